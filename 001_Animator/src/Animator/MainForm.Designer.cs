@@ -1,0 +1,1521 @@
+using Licensing;
+
+namespace Animator
+{
+    partial class MainForm
+    {
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
+            this.Ribbon = new DevExpress.XtraBars.Ribbon.RibbonControl();
+            this.appMenu = new DevExpress.XtraBars.Ribbon.ApplicationMenu(this.components);
+            this.previewPopup = new DevExpress.XtraBars.PopupControlContainer(this.components);
+            this.closePreviewButton = new DevExpress.XtraEditors.SimpleButton();
+            this.largeImages = new DevExpress.Utils.ImageCollection(this.components);
+            this.italicButton = new DevExpress.XtraBars.BarButtonItem();
+            this.boldButton = new DevExpress.XtraBars.BarButtonItem();
+            this.alignCenterButton = new DevExpress.XtraBars.BarButtonItem();
+            this.alignRightButton = new DevExpress.XtraBars.BarButtonItem();
+            this.copyButton = new DevExpress.XtraBars.BarButtonItem();
+            this.printPreviewButton = new DevExpress.XtraBars.BarButtonItem();
+            this.saveProjectButton = new DevExpress.XtraBars.BarButtonItem();
+            this.colorPopup = new DevExpress.XtraBars.PopupControlContainer(this.components);
+            this.colorPopupPanel = new DevExpress.XtraEditors.PanelControl();
+            this.colorPreviewLabel = new DevExpress.XtraEditors.LabelControl();
+            this.colorPreviewPanel = new DevExpress.XtraEditors.PanelControl();
+            this.openFileButton = new DevExpress.XtraBars.BarButtonItem();
+            this.saveFileButton = new DevExpress.XtraBars.BarButtonItem();
+            this.exitButton = new DevExpress.XtraBars.BarButtonItem();
+            this.playButton = new DevExpress.XtraBars.BarButtonItem();
+            this.pauseButton = new DevExpress.XtraBars.BarButtonItem();
+            this.stopButton = new DevExpress.XtraBars.BarButtonItem();
+            this.singleSelectionButton = new DevExpress.XtraBars.BarButtonItem();
+            this.zoomInButton = new DevExpress.XtraBars.BarButtonItem();
+            this.zoomOutButton = new DevExpress.XtraBars.BarButtonItem();
+            this.fitButton = new DevExpress.XtraBars.BarButtonItem();
+            this.gridButton = new DevExpress.XtraBars.BarButtonItem();
+            this.rulerButton = new DevExpress.XtraBars.BarButtonItem();
+            this.galleryItem = new DevExpress.XtraBars.RibbonGalleryBarItem();
+            this.insertButton = new DevExpress.XtraBars.BarButtonItem();
+            this.alignLeftButton = new DevExpress.XtraBars.BarButtonItem();
+            this.underlineButton = new DevExpress.XtraBars.BarButtonItem();
+            this.colorButton = new DevExpress.XtraBars.BarButtonItem();
+            this.highlightButton = new DevExpress.XtraBars.BarButtonItem();
+            this.strikeButton = new DevExpress.XtraBars.BarButtonItem();
+            this.clearFormatButton = new DevExpress.XtraBars.BarButtonItem();
+            this.statusLabelItem = new DevExpress.XtraBars.BarStaticItem();
+            this.importButton = new DevExpress.XtraBars.BarButtonItem();
+            this.exportButton = new DevExpress.XtraBars.BarButtonItem();
+            this.preferencesButton = new DevExpress.XtraBars.BarButtonItem();
+            this.optionsMenu = new DevExpress.XtraBars.BarSubItem();
+            this.resetButton = new DevExpress.XtraBars.BarButtonItem();
+            this.previewButton = new DevExpress.XtraBars.BarButtonItem();
+            this.renderButton = new DevExpress.XtraBars.BarButtonItem();
+            this.exportVideoButton = new DevExpress.XtraBars.BarButtonItem();
+            this.undoAllButton = new DevExpress.XtraBars.BarButtonItem();
+            this.redoButton = new DevExpress.XtraBars.BarButtonItem();
+            this.helpButton = new DevExpress.XtraBars.BarButtonItem();
+            this.aboutButton = new DevExpress.XtraBars.BarButtonItem();
+            this.effectGallery = new DevExpress.XtraBars.RibbonGalleryBarItem();
+            this.fontEditItem = new DevExpress.XtraBars.BarEditItem();
+            this.fontEditRepository = new DevExpress.XtraEditors.Repository.RepositoryItemFontEdit();
+            this.fontSizeEditItem = new DevExpress.XtraBars.BarEditItem();
+            this.fontSizeRepository = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
+            this.fontColorEditItem = new DevExpress.XtraBars.BarEditItem();
+            this.fontColorRepository = new DevExpress.XtraEditors.Repository.RepositoryItemColorEdit();
+            this.alignmentGroup = new DevExpress.XtraBars.BarButtonGroup();
+            this.showGridCheck = new DevExpress.XtraBars.BarCheckItem();
+            this.snapToGridCheck = new DevExpress.XtraBars.BarCheckItem();
+            this.showRulersCheck = new DevExpress.XtraBars.BarCheckItem();
+            this.showGuidesCheck = new DevExpress.XtraBars.BarCheckItem();
+            this.layerGroup = new DevExpress.XtraBars.BarButtonGroup();
+            this.lockLayerCheck = new DevExpress.XtraBars.BarCheckItem();
+            this.hideLayerCheck = new DevExpress.XtraBars.BarCheckItem();
+            this.soloLayerCheck = new DevExpress.XtraBars.BarCheckItem();
+            this.timelineGroup = new DevExpress.XtraBars.BarButtonGroup();
+            this.loopCheck = new DevExpress.XtraBars.BarCheckItem();
+            this.autoScrollCheck = new DevExpress.XtraBars.BarCheckItem();
+            this.snapToFramesCheck = new DevExpress.XtraBars.BarCheckItem();
+            this.previousFrameButton = new DevExpress.XtraBars.BarButtonItem();
+            this.playbackCheck = new DevExpress.XtraBars.BarCheckItem();
+            this.nextFrameButton = new DevExpress.XtraBars.BarButtonItem();
+            this.zoomFitButton = new DevExpress.XtraBars.BarButtonItem();
+            this.zoomActualButton = new DevExpress.XtraBars.BarButtonItem();
+            this.zoomSelectionButton = new DevExpress.XtraBars.BarButtonItem();
+            this.StatusItem = new DevExpress.XtraBars.BarStaticItem();
+            this.groupItem = new DevExpress.XtraBars.BarButtonItem();
+            this.openButton = new DevExpress.XtraBars.BarButtonItem();
+            this.closeButton = new DevExpress.XtraBars.BarButtonItem();
+            this.printButton = new DevExpress.XtraBars.BarButtonItem();
+            this.pasteButton = new DevExpress.XtraBars.BarButtonItem();
+            this.cutButton = new DevExpress.XtraBars.BarButtonItem();
+            this.selectAllButton = new DevExpress.XtraBars.BarButtonItem();
+            this.smallImages = new DevExpress.Utils.ImageCollection(this.components);
+            this.homePage = new DevExpress.XtraBars.Ribbon.RibbonPage();
+            this.alignGroup = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
+            this.homePageGroup = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
+            this.insertGroup = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
+            this.editPage = new DevExpress.XtraBars.Ribbon.RibbonPage();
+            this.editPageGroup = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
+            this.renderGroup = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
+            this.mainPage = new DevExpress.XtraBars.Ribbon.RibbonPage();
+            this.fileGroup = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
+            this.viewPageGroup = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
+            this.styleGroup = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
+            this.animationPage = new DevExpress.XtraBars.Ribbon.RibbonPage();
+            this.effectGroup = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
+            this.transitionGroup = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
+            this.toolsPage = new DevExpress.XtraBars.Ribbon.RibbonPage();
+            this.toolsPageGroup = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
+            this.clipboardGroup = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
+            this.previewPage = new DevExpress.XtraBars.Ribbon.RibbonPage();
+            this.previewPageGroup = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
+            this.textEditRepository = new DevExpress.XtraEditors.Repository.RepositoryItemTextEdit();
+            this.spinEditRepository = new DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit();
+            this.statusBar = new DevExpress.XtraBars.Ribbon.RibbonStatusBar();
+            this.sidePanel = new DevExpress.XtraEditors.PanelControl();
+            this.mainSplitContainer = new DevExpress.XtraEditors.SplitContainerControl();
+            this.MainSplitter = new DevExpress.XtraEditors.SplitContainerControl();
+            this.TracksEditor = new UserControl_TracksEditor();
+            this.LookAndFeelComponent = new DevExpress.LookAndFeel.DefaultLookAndFeel(this.components);
+            this.openFileDialog = new System.Windows.Forms.OpenFileDialog();
+            this.saveFileDialog = new System.Windows.Forms.SaveFileDialog();
+            this.exportDialog = new System.Windows.Forms.SaveFileDialog();
+            this.toolbarImages = new DevExpress.Utils.ImageCollection(this.components);
+            this.homeToolsPage = new DevExpress.XtraBars.Ribbon.RibbonPage();
+            this.navigationGroup = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
+            this.timelineToolsGroup = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
+            this.playAllButton = new DevExpress.XtraBars.BarButtonItem();
+            this.stepButton = new DevExpress.XtraBars.BarButtonItem();
+            this.rewindButton = new DevExpress.XtraBars.BarButtonItem();
+            this.forwardButton = new DevExpress.XtraBars.BarButtonItem();
+            this.splitButton = new DevExpress.XtraBars.BarButtonItem();
+            this.mergeButton = new DevExpress.XtraBars.BarButtonItem();
+            this.trimButton = new DevExpress.XtraBars.BarButtonItem();
+            ((System.ComponentModel.ISupportInitialize)(this.Ribbon)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.appMenu)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.previewPopup)).BeginInit();
+            this.previewPopup.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.largeImages)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.colorPopup)).BeginInit();
+            this.colorPopup.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.colorPopupPanel)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.colorPreviewPanel)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.fontEditRepository)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.fontSizeRepository)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.fontColorRepository)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.smallImages)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditRepository)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.spinEditRepository)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.sidePanel)).BeginInit();
+            this.sidePanel.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.mainSplitContainer)).BeginInit();
+            this.mainSplitContainer.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.MainSplitter)).BeginInit();
+            this.MainSplitter.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.toolbarImages)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // Ribbon
+            // 
+            this.Ribbon.ApplicationButtonDropDownControl = this.appMenu;
+            this.Ribbon.ApplicationButtonText = null;
+            this.Ribbon.ApplicationCaption = StringResources.GetString(78834);
+            this.Ribbon.ApplicationDocumentCaption = StringResources.GetString(8513);
+            this.Ribbon.ApplicationIcon = ImageResources.ssvideoeditornall;
+            this.Ribbon.ExpandCollapseItem.Id = 0;
+            this.Ribbon.ExpandCollapseItem.Name = "";
+            this.Ribbon.Images = this.largeImages;
+            this.Ribbon.Items.AddRange(new DevExpress.XtraBars.BarItem[] {
+            this.Ribbon.ExpandCollapseItem,
+            this.openFileButton,
+            this.saveFileButton,
+            this.exitButton,
+            this.playButton,
+            this.pauseButton,
+            this.stopButton,
+            this.singleSelectionButton,
+            this.zoomInButton,
+            this.zoomOutButton,
+            this.fitButton,
+            this.gridButton,
+            this.rulerButton,
+            this.galleryItem,
+            this.insertButton,
+            this.alignLeftButton,
+            this.alignCenterButton,
+            this.alignRightButton,
+            this.boldButton,
+            this.italicButton,
+            this.underlineButton,
+            this.colorButton,
+            this.highlightButton,
+            this.strikeButton,
+            this.clearFormatButton,
+            this.statusLabelItem,
+            this.importButton,
+            this.exportButton,
+            this.preferencesButton,
+            this.optionsMenu,
+            this.resetButton,
+            this.previewButton,
+            this.renderButton,
+            this.exportVideoButton,
+            this.undoAllButton,
+            this.redoButton,
+            this.helpButton,
+            this.saveProjectButton,
+            this.aboutButton,
+            this.effectGallery,
+            this.fontEditItem,
+            this.fontSizeEditItem,
+            this.fontColorEditItem,
+            this.alignmentGroup,
+            this.showGridCheck,
+            this.snapToGridCheck,
+            this.showRulersCheck,
+            this.showGuidesCheck,
+            this.layerGroup,
+            this.lockLayerCheck,
+            this.hideLayerCheck,
+            this.soloLayerCheck,
+            this.timelineGroup,
+            this.loopCheck,
+            this.autoScrollCheck,
+            this.snapToFramesCheck,
+            this.previousFrameButton,
+            this.playbackCheck,
+            this.nextFrameButton,
+            this.zoomFitButton,
+            this.zoomActualButton,
+            this.zoomSelectionButton,
+            this.StatusItem,
+            this.groupItem,
+            this.openButton,
+            this.closeButton,
+            this.printButton,
+            this.printPreviewButton,
+            this.copyButton,
+            this.pasteButton,
+            this.cutButton,
+            this.selectAllButton,
+            this.playAllButton,
+            this.stepButton,
+            this.rewindButton,
+            this.forwardButton,
+            this.splitButton,
+            this.mergeButton,
+            this.trimButton});
+            this.Ribbon.LargeImages = this.smallImages;
+            this.Ribbon.Location = new System.Drawing.Point(0, 0);
+            this.Ribbon.MaxItemId = 107;
+            this.Ribbon.Name = StringResources.GetString(8534);
+            this.Ribbon.Pages.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPage[] {
+            this.homePage,
+            this.editPage,
+            this.homeToolsPage,
+            this.mainPage,
+            this.animationPage,
+            this.toolsPage,
+            this.previewPage});
+            this.Ribbon.RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[] {
+            this.textEditRepository,
+            this.spinEditRepository,
+            this.fontEditRepository,
+            this.fontSizeRepository,
+            this.fontColorRepository});
+            this.Ribbon.RibbonStyle = DevExpress.XtraBars.Ribbon.RibbonControlStyle.Office2010;
+            this.Ribbon.SelectedPage = this.homeToolsPage;
+            this.Ribbon.Size = new System.Drawing.Size(976, 148);
+            this.Ribbon.StatusBar = this.statusBar;
+            this.Ribbon.TransparentEditors = true;
+            // 
+            // appMenu
+            // 
+            this.appMenu.BottomPaneControlContainer = this.previewPopup;
+            this.appMenu.ItemLinks.Add(this.italicButton);
+            this.appMenu.ItemLinks.Add(this.boldButton);
+            this.appMenu.ItemLinks.Add(this.alignCenterButton);
+            this.appMenu.ItemLinks.Add(this.alignRightButton);
+            this.appMenu.ItemLinks.Add(this.copyButton, true);
+            this.appMenu.ItemLinks.Add(this.printPreviewButton);
+            this.appMenu.ItemLinks.Add(this.saveProjectButton, true);
+            this.appMenu.Name = StringResources.GetString(8547);
+            this.appMenu.Ribbon = this.Ribbon;
+            this.appMenu.RightPaneControlContainer = this.colorPopup;
+            this.appMenu.ShowRightPane = true;
+            // 
+            // previewPopup
+            // 
+            this.previewPopup.Appearance.BackColor = System.Drawing.Color.Transparent;
+            this.previewPopup.Appearance.Options.UseBackColor = true;
+            this.previewPopup.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
+            this.previewPopup.Controls.Add(this.closePreviewButton);
+            this.previewPopup.Location = new System.Drawing.Point(153, 174);
+            this.previewPopup.Name = StringResources.GetString(8566);
+            this.previewPopup.Size = new System.Drawing.Size(141, 28);
+            this.previewPopup.TabIndex = 7;
+            this.previewPopup.Visible = false;
+            // 
+            // closePreviewButton
+            // 
+            this.closePreviewButton.AllowFocus = false;
+            this.closePreviewButton.ImageIndex = 12;
+            this.closePreviewButton.ImageList = this.largeImages;
+            this.closePreviewButton.Location = new System.Drawing.Point(3, 3);
+            this.closePreviewButton.Name = StringResources.GetString(8585);
+            this.closePreviewButton.Size = new System.Drawing.Size(111, 21);
+            this.closePreviewButton.TabIndex = 0;
+            this.closePreviewButton.Text = StringResources.GetString(78901);
+            this.closePreviewButton.Click += new System.EventHandler(this.CloseMainForm);
+            // 
+            // largeImages
+            // 
+            this.largeImages.ImageStream = ((DevExpress.Utils.ImageCollectionStreamer)(resources.GetObject(StringResources.GetString(8643))));
+            this.largeImages.Images.SetKeyName(0, StringResources.GetString(8700));
+            this.largeImages.Images.SetKeyName(1, StringResources.GetString(8741));
+            this.largeImages.Images.SetKeyName(2, StringResources.GetString(8786));
+            this.largeImages.Images.SetKeyName(3, StringResources.GetString(8845));
+            this.largeImages.Images.SetKeyName(4, StringResources.GetString(8896));
+            this.largeImages.Images.SetKeyName(5, StringResources.GetString(8939));
+            this.largeImages.Images.SetKeyName(6, StringResources.GetString(8978));
+            this.largeImages.Images.SetKeyName(7, StringResources.GetString(9019));
+            this.largeImages.Images.SetKeyName(8, StringResources.GetString(9066));
+            this.largeImages.Images.SetKeyName(9, StringResources.GetString(9113));
+            this.largeImages.Images.SetKeyName(10, StringResources.GetString(9187));
+            this.largeImages.Images.SetKeyName(11, StringResources.GetString(9154));
+            this.largeImages.Images.SetKeyName(12, StringResources.GetString(78936));
+            // 
+            // italicButton
+            // 
+            this.italicButton.Caption = StringResources.GetString(78969);
+            this.italicButton.Hint = StringResources.GetString(78994);
+            this.italicButton.Id = 30;
+            this.italicButton.LargeImageIndex = 12;
+            this.italicButton.Name = StringResources.GetString(44466);
+            this.italicButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnNewProjectClick);
+            // 
+            // boldButton
+            // 
+            this.boldButton.Caption = StringResources.GetString(79035);
+            this.boldButton.Hint = StringResources.GetString(79052);
+            this.boldButton.Id = 29;
+            this.boldButton.LargeImageIndex = 6;
+            this.boldButton.Name = StringResources.GetString(79101);
+            this.boldButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnInsertEmptyClick);
+            // 
+            // alignCenterButton
+            // 
+            this.alignCenterButton.Caption = StringResources.GetString(79132);
+            this.alignCenterButton.Hint = StringResources.GetString(79159);
+            this.alignCenterButton.Id = 27;
+            this.alignCenterButton.LargeImageIndex = 4;
+            this.alignCenterButton.Name = StringResources.GetString(29021);
+            this.alignCenterButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnSaveClick);
+            // 
+            // alignRightButton
+            // 
+            this.alignRightButton.Caption = StringResources.GetString(79200);
+            this.alignRightButton.Hint = StringResources.GetString(79239);
+            this.alignRightButton.Id = 28;
+            this.alignRightButton.LargeImageIndex = 5;
+            this.alignRightButton.Name = StringResources.GetString(79312);
+            this.alignRightButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnSaveAsClick);
+            // 
+            // copyButton
+            // 
+            this.copyButton.Caption = StringResources.GetString(79343);
+            this.copyButton.Id = 91;
+            this.copyButton.Name = StringResources.GetString(13641);
+            this.copyButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.CopyFrameImage_Click);
+            // 
+            // printPreviewButton
+            // 
+            this.printPreviewButton.Caption = StringResources.GetString(79406);
+            this.printPreviewButton.Id = 90;
+            this.printPreviewButton.Name = StringResources.GetString(27700);
+            this.printPreviewButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ExportTimelineText_Click);
+            // 
+            // saveProjectButton
+            // 
+            this.saveProjectButton.Caption = StringResources.GetString(79453);
+            this.saveProjectButton.Id = 55;
+            this.saveProjectButton.LargeImageIndex = 41;
+            this.saveProjectButton.Name = StringResources.GetString(12902);
+            this.saveProjectButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnImportTracksClick);
+            // 
+            // colorPopup
+            // 
+            this.colorPopup.Appearance.BackColor = System.Drawing.Color.Transparent;
+            this.colorPopup.Appearance.Options.UseBackColor = true;
+            this.colorPopup.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
+            this.colorPopup.Controls.Add(this.colorPopupPanel);
+            this.colorPopup.Controls.Add(this.colorPreviewLabel);
+            this.colorPopup.Controls.Add(this.colorPreviewPanel);
+            this.colorPopup.Location = new System.Drawing.Point(153, 6);
+            this.colorPopup.Name = StringResources.GetString(79508);
+            this.colorPopup.Size = new System.Drawing.Size(310, 162);
+            this.colorPopup.TabIndex = 5;
+            this.colorPopup.Visible = false;
+            // 
+            // colorPopupPanel
+            // 
+            this.colorPopupPanel.AutoSize = true;
+            this.colorPopupPanel.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
+            this.colorPopupPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.colorPopupPanel.Location = new System.Drawing.Point(0, 19);
+            this.colorPopupPanel.Name = StringResources.GetString(79529);
+            this.colorPopupPanel.Size = new System.Drawing.Size(310, 143);
+            this.colorPopupPanel.TabIndex = 2;
+            // 
+            // colorPreviewLabel
+            // 
+            this.colorPreviewLabel.Appearance.Font = new System.Drawing.Font(StringResources.GetString(69534), 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.colorPreviewLabel.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
+            this.colorPreviewLabel.Dock = System.Windows.Forms.DockStyle.Top;
+            this.colorPreviewLabel.LineLocation = DevExpress.XtraEditors.LineLocation.Bottom;
+            this.colorPreviewLabel.LineVisible = true;
+            this.colorPreviewLabel.Location = new System.Drawing.Point(0, 0);
+            this.colorPreviewLabel.Name = StringResources.GetString(38066);
+            this.colorPreviewLabel.Size = new System.Drawing.Size(310, 19);
+            this.colorPreviewLabel.TabIndex = 0;
+            this.colorPreviewLabel.Text = StringResources.GetString(79568);
+            // 
+            // colorPreviewPanel
+            // 
+            this.colorPreviewPanel.AutoSize = true;
+            this.colorPreviewPanel.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
+            this.colorPreviewPanel.Dock = System.Windows.Forms.DockStyle.Left;
+            this.colorPreviewPanel.Location = new System.Drawing.Point(0, 0);
+            this.colorPreviewPanel.Name = StringResources.GetString(52621);
+            this.colorPreviewPanel.Size = new System.Drawing.Size(0, 162);
+            this.colorPreviewPanel.TabIndex = 1;
+            // 
+            // openFileButton
+            // 
+            this.openFileButton.Caption = StringResources.GetString(11178);
+            this.openFileButton.Hint = StringResources.GetString(79603);
+            this.openFileButton.Id = 6;
+            this.openFileButton.ItemShortcut = new DevExpress.XtraBars.BarShortcut((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.X));
+            this.openFileButton.LargeImageIndex = 16;
+            this.openFileButton.Name = StringResources.GetString(24759);
+            this.openFileButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnDeleteItemClick);
+            // 
+            // saveFileButton
+            // 
+            this.saveFileButton.Caption = StringResources.GetString(44408);
+            this.saveFileButton.Hint = StringResources.GetString(79650);
+            this.saveFileButton.Id = 7;
+            this.saveFileButton.ItemShortcut = new DevExpress.XtraBars.BarShortcut((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.C));
+            this.saveFileButton.LargeImageIndex = 14;
+            this.saveFileButton.Name = StringResources.GetString(10646);
+            this.saveFileButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnCopyItemClick);
+            // 
+            // exitButton
+            // 
+            this.exitButton.Caption = StringResources.GetString(44417);
+            this.exitButton.Hint = StringResources.GetString(79699);
+            this.exitButton.Id = 8;
+            this.exitButton.ItemShortcut = new DevExpress.XtraBars.BarShortcut((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.V));
+            this.exitButton.LargeImageIndex = 18;
+            this.exitButton.Name = StringResources.GetString(25174);
+            this.exitButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnPasteClick);
+            // 
+            // playButton
+            // 
+            this.playButton.Caption = StringResources.GetString(44435);
+            this.playButton.Hint = StringResources.GetString(79772);
+            this.playButton.Id = 9;
+            this.playButton.ItemShortcut = new DevExpress.XtraBars.BarShortcut(System.Windows.Forms.Keys.Delete);
+            this.playButton.LargeImageIndex = 19;
+            this.playButton.Name = StringResources.GetString(26355);
+            this.playButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnDeleteClick);
+            // 
+            // pauseButton
+            // 
+            this.pauseButton.Caption = StringResources.GetString(44448);
+            this.pauseButton.Hint = StringResources.GetString(79839);
+            this.pauseButton.Id = 10;
+            this.pauseButton.ItemShortcut = new DevExpress.XtraBars.BarShortcut((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Z));
+            this.pauseButton.LargeImageIndex = 8;
+            this.pauseButton.Name = StringResources.GetString(29079);
+            this.pauseButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnUndoClick);
+            // 
+            // stopButton
+            // 
+            this.stopButton.Caption = StringResources.GetString(44457);
+            this.stopButton.Hint = StringResources.GetString(79872);
+            this.stopButton.Id = 11;
+            this.stopButton.ItemShortcut = new DevExpress.XtraBars.BarShortcut((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Y));
+            this.stopButton.LargeImageIndex = 9;
+            this.stopButton.Name = StringResources.GetString(79907);
+            this.stopButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRedoClick);
+            // 
+            // singleSelectionButton
+            // 
+            this.singleSelectionButton.Caption = StringResources.GetString(79936);
+            this.singleSelectionButton.Enabled = false;
+            this.singleSelectionButton.Hint = StringResources.GetString(79973);
+            this.singleSelectionButton.Id = 12;
+            this.singleSelectionButton.LargeImageIndex = 17;
+            this.singleSelectionButton.Name = StringResources.GetString(80030);
+            this.singleSelectionButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnEditClick);
+            // 
+            // zoomInButton
+            // 
+            this.zoomInButton.Caption = StringResources.GetString(80061);
+            this.zoomInButton.Hint = StringResources.GetString(80072);
+            this.zoomInButton.Id = 13;
+            this.zoomInButton.LargeImageIndex = 1;
+            this.zoomInButton.Name = StringResources.GetString(80127);
+            this.zoomInButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnVideoAudioItemClick);
+            // 
+            // zoomOutButton
+            // 
+            this.zoomOutButton.Caption = StringResources.GetString(80158);
+            this.zoomOutButton.Hint = StringResources.GetString(80169);
+            this.zoomOutButton.Id = 14;
+            this.zoomOutButton.LargeImageIndex = 0;
+            this.zoomOutButton.Name = StringResources.GetString(80218);
+            this.zoomOutButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnAudioItemClick);
+            // 
+            // fitButton
+            // 
+            this.fitButton.Caption = StringResources.GetString(8249);
+            this.fitButton.Hint = StringResources.GetString(80249);
+            this.fitButton.Id = 15;
+            this.fitButton.LargeImageIndex = 7;
+            this.fitButton.Name = StringResources.GetString(80324);
+            this.fitButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnAnimatorItemClick);
+            // 
+            // gridButton
+            // 
+            this.gridButton.Caption = StringResources.GetString(13585);
+            this.gridButton.Hint = StringResources.GetString(80355);
+            this.gridButton.Id = 16;
+            this.gridButton.LargeImageIndex = 10;
+            this.gridButton.Name = StringResources.GetString(27091);
+            this.gridButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnImageItemClick);
+            // 
+            // rulerButton
+            // 
+            this.rulerButton.Caption = StringResources.GetString(5860);
+            this.rulerButton.Hint = StringResources.GetString(80412);
+            this.rulerButton.Id = 18;
+            this.rulerButton.LargeImageIndex = 11;
+            this.rulerButton.Name = StringResources.GetString(11727);
+            this.rulerButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnTextItemClick);
+            // 
+            // galleryItem
+            // 
+            this.galleryItem.Caption = StringResources.GetString(80453);
+            this.galleryItem.Enabled = false;
+            this.galleryItem.Gallery.ColumnCount = 8;
+            this.galleryItem.Gallery.RowCount = 8;
+            this.galleryItem.Gallery.ShowGroupCaption = true;
+            this.galleryItem.Gallery.ItemClick += new DevExpress.XtraBars.Ribbon.GalleryItemClickEventHandler(this.OnGalleryItemClick);
+            this.galleryItem.Id = 19;
+            this.galleryItem.Name = StringResources.GetString(25061);
+            // 
+            // insertButton
+            // 
+            this.insertButton.Caption = StringResources.GetString(80466);
+            this.insertButton.Hint = StringResources.GetString(80497);
+            this.insertButton.Id = 24;
+            this.insertButton.LargeImageIndex = 21;
+            this.insertButton.Name = StringResources.GetString(80526);
+            this.insertButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnCreateVideoClick2);
+            // 
+            // alignLeftButton
+            // 
+            this.alignLeftButton.Caption = StringResources.GetString(80549);
+            this.alignLeftButton.Enabled = false;
+            this.alignLeftButton.Hint = StringResources.GetString(80594);
+            this.alignLeftButton.Id = 25;
+            this.alignLeftButton.LargeImageIndex = 26;
+            this.alignLeftButton.Name = StringResources.GetString(80641);
+            this.alignLeftButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnSelectTransitionClick);
+            // 
+            // underlineButton
+            // 
+            this.underlineButton.Caption = StringResources.GetString(24231);
+            this.underlineButton.Hint = StringResources.GetString(80676);
+            this.underlineButton.Id = 31;
+            this.underlineButton.LargeImageIndex = 27;
+            this.underlineButton.Name = StringResources.GetString(27175);
+            this.underlineButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnAddGifClick);
+            // 
+            // colorButton
+            // 
+            this.colorButton.Caption = StringResources.GetString(80747);
+            this.colorButton.Hint = StringResources.GetString(80778);
+            this.colorButton.Id = 32;
+            this.colorButton.LargeImageIndex = 22;
+            this.colorButton.Name = StringResources.GetString(80809);
+            this.colorButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnCreateVideoClick);
+            // 
+            // highlightButton
+            // 
+            this.highlightButton.Caption = StringResources.GetString(80832);
+            this.highlightButton.Hint = StringResources.GetString(80861);
+            this.highlightButton.Id = 33;
+            this.highlightButton.LargeImageIndex = 23;
+            this.highlightButton.Name = StringResources.GetString(80920);
+            this.highlightButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnAddText2SpeechClick);
+            // 
+            // strikeButton
+            // 
+            this.strikeButton.Caption = StringResources.GetString(80947);
+            this.strikeButton.Enabled = false;
+            this.strikeButton.Hint = StringResources.GetString(80968);
+            this.strikeButton.Id = 34;
+            this.strikeButton.LargeImageIndex = 25;
+            this.strikeButton.Name = StringResources.GetString(81027);
+            this.strikeButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnActivateDefaultActionClick);
+            // 
+            // clearFormatButton
+            // 
+            this.clearFormatButton.Caption = StringResources.GetString(81050);
+            this.clearFormatButton.Enabled = false;
+            this.clearFormatButton.Hint = StringResources.GetString(81067);
+            this.clearFormatButton.Id = 35;
+            this.clearFormatButton.LargeImageIndex = 24;
+            this.clearFormatButton.Name = StringResources.GetString(81122);
+            this.clearFormatButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnReshapeClick);
+            // 
+            // statusLabelItem
+            // 
+            this.statusLabelItem.Caption = StringResources.GetString(19907);
+            this.statusLabelItem.Id = 36;
+            this.statusLabelItem.Name = StringResources.GetString(81141);
+            this.statusLabelItem.TextAlignment = System.Drawing.StringAlignment.Near;
+            // 
+            // importButton
+            // 
+            this.importButton.Caption = StringResources.GetString(81168);
+            this.importButton.Enabled = false;
+            this.importButton.Hint = StringResources.GetString(81209);
+            this.importButton.Id = 44;
+            this.importButton.LargeImageIndex = 26;
+            this.importButton.Name = StringResources.GetString(81252);
+            this.importButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnEditTransitionClick);
+            // 
+            // exportButton
+            // 
+            this.exportButton.Caption = StringResources.GetString(81283);
+            this.exportButton.Hint = StringResources.GetString(81322);
+            this.exportButton.Id = 45;
+            this.exportButton.LargeImageIndex = 31;
+            this.exportButton.Name = StringResources.GetString(28236);
+            this.exportButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnVideoParametersClick);
+            // 
+            // preferencesButton
+            // 
+            this.preferencesButton.Caption = StringResources.GetString(81375);
+            this.preferencesButton.Hint = StringResources.GetString(81414);
+            this.preferencesButton.Id = 46;
+            this.preferencesButton.LargeImageIndex = 32;
+            this.preferencesButton.Name = StringResources.GetString(27526);
+            this.preferencesButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnPreferencesClick);
+            // 
+            // optionsMenu
+            // 
+            this.optionsMenu.Caption = StringResources.GetString(81457);
+            this.optionsMenu.Hint = StringResources.GetString(81466);
+            this.optionsMenu.Id = 47;
+            this.optionsMenu.LargeImageIndex = 33;
+            this.optionsMenu.Name = StringResources.GetString(24208);
+            // 
+            // resetButton
+            // 
+            this.resetButton.Caption = StringResources.GetString(68915);
+            this.resetButton.Hint = StringResources.GetString(81513);
+            this.resetButton.Id = 48;
+            this.resetButton.LargeImageIndex = 38;
+            this.resetButton.Name = StringResources.GetString(81602);
+            this.resetButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRulerCommandC);
+            // 
+            // previewButton
+            // 
+            this.previewButton.Caption = StringResources.GetString(81647);
+            this.previewButton.Hint = StringResources.GetString(81668);
+            this.previewButton.Id = 49;
+            this.previewButton.LargeImageIndex = 37;
+            this.previewButton.Name = StringResources.GetString(81763);
+            this.previewButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRulerCommandD);
+            // 
+            // renderButton
+            // 
+            this.renderButton.Caption = StringResources.GetString(81796);
+            this.renderButton.Hint = StringResources.GetString(81825);
+            this.renderButton.Id = 50;
+            this.renderButton.LargeImageIndex = 39;
+            this.renderButton.Name = StringResources.GetString(81926);
+            this.renderButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRulerCommandE);
+            // 
+            // exportVideoButton
+            // 
+            this.exportVideoButton.Caption = StringResources.GetString(81967);
+            this.exportVideoButton.Hint = StringResources.GetString(81984);
+            this.exportVideoButton.Id = 51;
+            this.exportVideoButton.LargeImageIndex = 40;
+            this.exportVideoButton.Name = StringResources.GetString(82075);
+            this.exportVideoButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRulerCommandF);
+            // 
+            // undoAllButton
+            // 
+            this.undoAllButton.Caption = StringResources.GetString(82094);
+            this.undoAllButton.Id = 52;
+            this.undoAllButton.LargeImageIndex = 35;
+            this.undoAllButton.Name = StringResources.GetString(82121);
+            this.undoAllButton.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
+            this.undoAllButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRulerCommandA);
+            // 
+            // redoButton
+            // 
+            this.redoButton.Caption = StringResources.GetString(82160);
+            this.redoButton.Id = 53;
+            this.redoButton.LargeImageIndex = 36;
+            this.redoButton.Name = StringResources.GetString(82175);
+            this.redoButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRulerCommandB);
+            // 
+            // helpButton
+            // 
+            this.helpButton.Caption = StringResources.GetString(82202);
+            this.helpButton.Hint = StringResources.GetString(82233);
+            this.helpButton.Id = 54;
+            this.helpButton.LargeImageIndex = 34;
+            this.helpButton.Name = StringResources.GetString(12684);
+            this.helpButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnClearRulerSelectionClick);
+            // 
+            // aboutButton
+            // 
+            this.aboutButton.Caption = StringResources.GetString(82284);
+            this.aboutButton.Hint = StringResources.GetString(82303);
+            this.aboutButton.Id = 58;
+            this.aboutButton.LargeImageIndex = 44;
+            this.aboutButton.Name = StringResources.GetString(82362);
+            this.aboutButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnAddTextTrackClick);
+            // 
+            // effectGallery
+            // 
+            this.effectGallery.Caption = StringResources.GetString(29108);
+            this.effectGallery.Gallery.ItemClick += new DevExpress.XtraBars.Ribbon.GalleryItemClickEventHandler(this.OnGalleryItemClick2);
+            this.effectGallery.Id = 59;
+            this.effectGallery.Name = StringResources.GetString(25218);
+            // 
+            // fontEditItem
+            // 
+            this.fontEditItem.Caption = StringResources.GetString(25320);
+            this.fontEditItem.Edit = this.fontEditRepository;
+            this.fontEditItem.Hint = StringResources.GetString(82385);
+            this.fontEditItem.Id = 60;
+            this.fontEditItem.Name = StringResources.GetString(25343);
+            this.fontEditItem.Width = 100;
+            this.fontEditItem.EditValueChanged += new System.EventHandler(this.OnRefreshRequested);
+            // 
+            // fontEditRepository
+            // 
+            this.fontEditRepository.AutoHeight = false;
+            this.fontEditRepository.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
+            this.fontEditRepository.Name = StringResources.GetString(32646);
+            this.fontEditRepository.UseParentBackground = true;
+            // 
+            // fontSizeEditItem
+            // 
+            this.fontSizeEditItem.Caption = StringResources.GetString(25411);
+            this.fontSizeEditItem.Edit = this.fontSizeRepository;
+            this.fontSizeEditItem.Hint = StringResources.GetString(82418);
+            this.fontSizeEditItem.Id = 61;
+            this.fontSizeEditItem.Name = StringResources.GetString(25434);
+            this.fontSizeEditItem.Width = 100;
+            this.fontSizeEditItem.EditValueChanged += new System.EventHandler(this.OnRefreshRequested);
+            // 
+            // fontSizeRepository
+            // 
+            this.fontSizeRepository.AutoHeight = false;
+            this.fontSizeRepository.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
+            this.fontSizeRepository.Items.AddRange(new object[] {
+            StringResources.GetString(25455),
+            StringResources.GetString(25458),
+            StringResources.GetString(25461),
+            StringResources.GetString(25466),
+            StringResources.GetString(25471),
+            StringResources.GetString(25476),
+            StringResources.GetString(25481),
+            StringResources.GetString(25486),
+            StringResources.GetString(25491),
+            StringResources.GetString(25496),
+            StringResources.GetString(25501),
+            StringResources.GetString(25506),
+            StringResources.GetString(25511),
+            StringResources.GetString(25516),
+            StringResources.GetString(25521),
+            StringResources.GetString(25526),
+            StringResources.GetString(25531),
+            StringResources.GetString(25536),
+            StringResources.GetString(25541),
+            StringResources.GetString(25546),
+            StringResources.GetString(25551),
+            StringResources.GetString(25556),
+            StringResources.GetString(25561)});
+            this.fontSizeRepository.Name = StringResources.GetString(15193);
+            this.fontSizeRepository.UseParentBackground = true;
+            // 
+            // fontColorEditItem
+            // 
+            this.fontColorEditItem.Caption = StringResources.GetString(26231);
+            this.fontColorEditItem.Edit = this.fontColorRepository;
+            this.fontColorEditItem.Hint = StringResources.GetString(82457);
+            this.fontColorEditItem.Id = 62;
+            this.fontColorEditItem.Name = StringResources.GetString(26256);
+            this.fontColorEditItem.Width = 100;
+            this.fontColorEditItem.EditValueChanged += new System.EventHandler(this.OnRefreshRequested);
+            // 
+            // fontColorRepository
+            // 
+            this.fontColorRepository.AutoHeight = false;
+            this.fontColorRepository.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
+            this.fontColorRepository.Name = StringResources.GetString(26279);
+            this.fontColorRepository.UseParentBackground = true;
+            // 
+            // alignmentGroup
+            // 
+            this.alignmentGroup.Caption = StringResources.GetString(45135);
+            this.alignmentGroup.Hint = StringResources.GetString(82492);
+            this.alignmentGroup.Id = 63;
+            this.alignmentGroup.ItemLinks.Add(this.showGridCheck);
+            this.alignmentGroup.ItemLinks.Add(this.snapToGridCheck);
+            this.alignmentGroup.ItemLinks.Add(this.showRulersCheck);
+            this.alignmentGroup.ItemLinks.Add(this.showGuidesCheck);
+            this.alignmentGroup.Name = StringResources.GetString(25644);
+            // 
+            // showGridCheck
+            // 
+            this.showGridCheck.Caption = StringResources.GetString(25669);
+            this.showGridCheck.Id = 64;
+            this.showGridCheck.ImageIndex = 0;
+            this.showGridCheck.Name = StringResources.GetString(25678);
+            this.showGridCheck.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRefreshItemClick);
+            // 
+            // snapToGridCheck
+            // 
+            this.snapToGridCheck.Caption = StringResources.GetString(25703);
+            this.snapToGridCheck.Id = 66;
+            this.snapToGridCheck.ImageIndex = 1;
+            this.snapToGridCheck.Name = StringResources.GetString(25716);
+            this.snapToGridCheck.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRefreshItemClick);
+            // 
+            // showRulersCheck
+            // 
+            this.showRulersCheck.Caption = StringResources.GetString(25745);
+            this.showRulersCheck.Id = 67;
+            this.showRulersCheck.ImageIndex = 3;
+            this.showRulersCheck.Name = StringResources.GetString(25764);
+            this.showRulersCheck.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRefreshItemClick);
+            // 
+            // showGuidesCheck
+            // 
+            this.showGuidesCheck.Caption = StringResources.GetString(25799);
+            this.showGuidesCheck.Id = 68;
+            this.showGuidesCheck.ImageIndex = 2;
+            this.showGuidesCheck.Name = StringResources.GetString(25818);
+            this.showGuidesCheck.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRefreshItemClick);
+            // 
+            // layerGroup
+            // 
+            this.layerGroup.Hint = StringResources.GetString(82527);
+            this.layerGroup.Id = 69;
+            this.layerGroup.ItemLinks.Add(this.lockLayerCheck);
+            this.layerGroup.ItemLinks.Add(this.hideLayerCheck);
+            this.layerGroup.ItemLinks.Add(this.soloLayerCheck);
+            this.layerGroup.Name = StringResources.GetString(25886);
+            // 
+            // lockLayerCheck
+            // 
+            this.lockLayerCheck.Caption = StringResources.GetString(25921);
+            this.lockLayerCheck.GroupIndex = 100;
+            this.lockLayerCheck.Id = 70;
+            this.lockLayerCheck.ImageIndex = 5;
+            this.lockLayerCheck.Name = StringResources.GetString(25930);
+            this.lockLayerCheck.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRefreshItemClick);
+            // 
+            // hideLayerCheck
+            // 
+            this.hideLayerCheck.Caption = StringResources.GetString(26147);
+            this.hideLayerCheck.GroupIndex = 100;
+            this.hideLayerCheck.Id = 71;
+            this.hideLayerCheck.ImageIndex = 4;
+            this.hideLayerCheck.Name = StringResources.GetString(82570);
+            this.hideLayerCheck.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRefreshItemClick);
+            // 
+            // soloLayerCheck
+            // 
+            this.soloLayerCheck.Caption = StringResources.GetString(26017);
+            this.soloLayerCheck.GroupIndex = 100;
+            this.soloLayerCheck.Id = 72;
+            this.soloLayerCheck.ImageIndex = 6;
+            this.soloLayerCheck.Name = StringResources.GetString(82609);
+            this.soloLayerCheck.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRefreshItemClick);
+            // 
+            // timelineGroup
+            // 
+            this.timelineGroup.Hint = StringResources.GetString(82646);
+            this.timelineGroup.Id = 73;
+            this.timelineGroup.ItemLinks.Add(this.loopCheck);
+            this.timelineGroup.ItemLinks.Add(this.autoScrollCheck);
+            this.timelineGroup.ItemLinks.Add(this.snapToFramesCheck);
+            this.timelineGroup.Name = StringResources.GetString(45135);
+            // 
+            // loopCheck
+            // 
+            this.loopCheck.Caption = StringResources.GetString(26117);
+            this.loopCheck.GroupIndex = 101;
+            this.loopCheck.Id = 74;
+            this.loopCheck.ImageIndex = 9;
+            this.loopCheck.Name = StringResources.GetString(82697);
+            this.loopCheck.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRefreshItemClick);
+            // 
+            // autoScrollCheck
+            // 
+            this.autoScrollCheck.Caption = StringResources.GetString(25965);
+            this.autoScrollCheck.GroupIndex = 101;
+            this.autoScrollCheck.Id = 75;
+            this.autoScrollCheck.ImageIndex = 8;
+            this.autoScrollCheck.Name = StringResources.GetString(25978);
+            this.autoScrollCheck.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRefreshItemClick);
+            // 
+            // snapToFramesCheck
+            // 
+            this.snapToFramesCheck.Caption = StringResources.GetString(26189);
+            this.snapToFramesCheck.GroupIndex = 101;
+            this.snapToFramesCheck.Id = 76;
+            this.snapToFramesCheck.ImageIndex = 7;
+            this.snapToFramesCheck.Name = StringResources.GetString(82730);
+            this.snapToFramesCheck.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRefreshItemClick);
+            // 
+            // previousFrameButton
+            // 
+            this.previousFrameButton.Caption = StringResources.GetString(26328);
+            this.previousFrameButton.Hint = StringResources.GetString(26328);
+            this.previousFrameButton.Id = 77;
+            this.previousFrameButton.ImageIndex = 11;
+            this.previousFrameButton.Name = StringResources.GetString(82769);
+            this.previousFrameButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ResetTextOutline_Click);
+            // 
+            // playbackCheck
+            // 
+            this.playbackCheck.Caption = StringResources.GetString(26384);
+            this.playbackCheck.Hint = StringResources.GetString(26384);
+            this.playbackCheck.Id = 78;
+            this.playbackCheck.ImageIndex = 10;
+            this.playbackCheck.Name = StringResources.GetString(26407);
+            this.playbackCheck.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.ApplyDropShadow_Click);
+            // 
+            // nextFrameButton
+            // 
+            this.nextFrameButton.Caption = StringResources.GetString(82798);
+            this.nextFrameButton.Hint = StringResources.GetString(82809);
+            this.nextFrameButton.Id = 79;
+            this.nextFrameButton.LargeImageIndex = 45;
+            this.nextFrameButton.Name = StringResources.GetString(12999);
+            this.nextFrameButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ReselectTracks_Click);
+            // 
+            // zoomFitButton
+            // 
+            this.zoomFitButton.Caption = StringResources.GetString(82878);
+            this.zoomFitButton.Hint = StringResources.GetString(82931);
+            this.zoomFitButton.Id = 80;
+            this.zoomFitButton.LargeImageIndex = 47;
+            this.zoomFitButton.Name = StringResources.GetString(13108);
+            this.zoomFitButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ShowHelp_Click);
+            // 
+            // zoomActualButton
+            // 
+            this.zoomActualButton.Caption = StringResources.GetString(82964);
+            this.zoomActualButton.Hint = StringResources.GetString(83009);
+            this.zoomActualButton.Id = 81;
+            this.zoomActualButton.LargeImageIndex = 48;
+            this.zoomActualButton.Name = StringResources.GetString(13195);
+            this.zoomActualButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ShowRegister_Click);
+            // 
+            // zoomSelectionButton
+            // 
+            this.zoomSelectionButton.Caption = StringResources.GetString(83048);
+            this.zoomSelectionButton.Hint = StringResources.GetString(83067);
+            this.zoomSelectionButton.Id = 82;
+            this.zoomSelectionButton.LargeImageIndex = 46;
+            this.zoomSelectionButton.Name = StringResources.GetString(13290);
+            this.zoomSelectionButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ShowAbout_Click);
+            // 
+            // StatusItem
+            // 
+            this.StatusItem.AutoSize = DevExpress.XtraBars.BarStaticItemSize.Spring;
+            this.StatusItem.Caption = StringResources.GetString(83098);
+            this.StatusItem.Id = 85;
+            this.StatusItem.Name = StringResources.GetString(83165);
+            this.StatusItem.TextAlignment = System.Drawing.StringAlignment.Near;
+            // 
+            // groupItem
+            // 
+            this.groupItem.Caption = StringResources.GetString(17666);
+            this.groupItem.Enabled = false;
+            this.groupItem.Hint = StringResources.GetString(83196);
+            this.groupItem.Id = 86;
+            this.groupItem.LargeImageIndex = 49;
+            this.groupItem.Name = StringResources.GetString(83265);
+            this.groupItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ShowMoveTrackItems_Click);
+            // 
+            // openButton
+            // 
+            this.openButton.Caption = StringResources.GetString(13139);
+            this.openButton.Hint = StringResources.GetString(83292);
+            this.openButton.Id = 87;
+            this.openButton.LargeImageIndex = 50;
+            this.openButton.Name = StringResources.GetString(83337);
+            this.openButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.SelectAllTrackItems_Click);
+            // 
+            // closeButton
+            // 
+            this.closeButton.Caption = StringResources.GetString(83374);
+            this.closeButton.Hint = StringResources.GetString(83391);
+            this.closeButton.Id = 88;
+            this.closeButton.LargeImageIndex = 51;
+            this.closeButton.Name = StringResources.GetString(10789);
+            this.closeButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OpenWebsite_Click);
+            // 
+            // printButton
+            // 
+            this.printButton.Caption = StringResources.GetString(83428);
+            this.printButton.Hint = StringResources.GetString(83453);
+            this.printButton.Id = 89;
+            this.printButton.LargeImageIndex = 52;
+            this.printButton.Name = StringResources.GetString(83520);
+            this.printButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.RunLinkedAction_Click);
+            // 
+            // pasteButton
+            // 
+            this.pasteButton.Caption = StringResources.GetString(83547);
+            this.pasteButton.Hint = StringResources.GetString(83602);
+            this.pasteButton.Id = 96;
+            this.pasteButton.LargeImageIndex = 57;
+            this.pasteButton.Name = StringResources.GetString(13736);
+            this.pasteButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ShowVoiceRecorder_Click);
+            // 
+            // cutButton
+            // 
+            this.cutButton.Caption = StringResources.GetString(31087);
+            this.cutButton.Hint = StringResources.GetString(83627);
+            this.cutButton.Id = 98;
+            this.cutButton.ImageIndex = 12;
+            this.cutButton.LargeImageIndex = 2;
+            this.cutButton.Name = StringResources.GetString(83670);
+            this.cutButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ExitMenu_Click);
+            // 
+            // selectAllButton
+            // 
+            this.selectAllButton.Caption = StringResources.GetString(83683);
+            this.selectAllButton.Hint = StringResources.GetString(83706);
+            this.selectAllButton.Id = 99;
+            this.selectAllButton.LargeImageIndex = 58;
+            this.selectAllButton.Name = StringResources.GetString(83767);
+            this.selectAllButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ShowGenerateJavascript_Click);
+            // 
+            // smallImages
+            // 
+            this.smallImages.ImageSize = new System.Drawing.Size(32, 32);
+            this.smallImages.ImageStream = ((DevExpress.Utils.ImageCollectionStreamer)(resources.GetObject(StringResources.GetString(29174))));
+            this.smallImages.Images.SetKeyName(0, StringResources.GetString(83792));
+            this.smallImages.Images.SetKeyName(1, StringResources.GetString(83811));
+            this.smallImages.Images.SetKeyName(2, StringResources.GetString(47547));
+            this.smallImages.Images.SetKeyName(3, StringResources.GetString(83830));
+            this.smallImages.Images.SetKeyName(4, StringResources.GetString(29231));
+            this.smallImages.Images.SetKeyName(5, StringResources.GetString(83861));
+            this.smallImages.Images.SetKeyName(6, StringResources.GetString(83884));
+            this.smallImages.Images.SetKeyName(7, StringResources.GetString(29368));
+            this.smallImages.Images.SetKeyName(8, StringResources.GetString(83901));
+            this.smallImages.Images.SetKeyName(9, StringResources.GetString(83918));
+            this.smallImages.Images.SetKeyName(10, StringResources.GetString(9218));
+            this.smallImages.Images.SetKeyName(11, StringResources.GetString(29829));
+            this.smallImages.Images.SetKeyName(12, StringResources.GetString(83935));
+            this.smallImages.Images.SetKeyName(13, StringResources.GetString(83950));
+            this.smallImages.Images.SetKeyName(14, StringResources.GetString(83971));
+            this.smallImages.Images.SetKeyName(15, StringResources.GetString(83988));
+            this.smallImages.Images.SetKeyName(16, StringResources.GetString(84007));
+            this.smallImages.Images.SetKeyName(17, StringResources.GetString(84022));
+            this.smallImages.Images.SetKeyName(18, StringResources.GetString(84039));
+            this.smallImages.Images.SetKeyName(19, StringResources.GetString(84058));
+            this.smallImages.Images.SetKeyName(20, StringResources.GetString(29790));
+            this.smallImages.Images.SetKeyName(21, StringResources.GetString(9237));
+            this.smallImages.Images.SetKeyName(22, StringResources.GetString(84079));
+            this.smallImages.Images.SetKeyName(23, StringResources.GetString(84110));
+            this.smallImages.Images.SetKeyName(24, StringResources.GetString(84129));
+            this.smallImages.Images.SetKeyName(25, StringResources.GetString(84152));
+            this.smallImages.Images.SetKeyName(26, StringResources.GetString(84191));
+            this.smallImages.Images.SetKeyName(27, StringResources.GetString(29686));
+            this.smallImages.Images.SetKeyName(28, StringResources.GetString(84220));
+            this.smallImages.Images.SetKeyName(29, StringResources.GetString(84245));
+            this.smallImages.Images.SetKeyName(30, StringResources.GetString(84272));
+            this.smallImages.Images.SetKeyName(31, StringResources.GetString(84299));
+            this.smallImages.Images.SetKeyName(32, StringResources.GetString(84326));
+            this.smallImages.Images.SetKeyName(33, StringResources.GetString(84367));
+            this.smallImages.Images.SetKeyName(34, StringResources.GetString(84388));
+            this.smallImages.Images.SetKeyName(35, StringResources.GetString(84429));
+            this.smallImages.Images.SetKeyName(36, StringResources.GetString(84464));
+            this.smallImages.Images.SetKeyName(37, StringResources.GetString(84485));
+            this.smallImages.Images.SetKeyName(38, StringResources.GetString(84512));
+            this.smallImages.Images.SetKeyName(39, StringResources.GetString(84553));
+            this.smallImages.Images.SetKeyName(40, StringResources.GetString(84592));
+            this.smallImages.Images.SetKeyName(41, StringResources.GetString(84617));
+            this.smallImages.Images.SetKeyName(42, StringResources.GetString(84662));
+            this.smallImages.Images.SetKeyName(43, StringResources.GetString(84691));
+            this.smallImages.Images.SetKeyName(44, StringResources.GetString(84734));
+            this.smallImages.Images.SetKeyName(45, StringResources.GetString(84761));
+            this.smallImages.Images.SetKeyName(46, StringResources.GetString(84784));
+            this.smallImages.Images.SetKeyName(47, StringResources.GetString(84803));
+            this.smallImages.Images.SetKeyName(48, StringResources.GetString(84820));
+            this.smallImages.Images.SetKeyName(49, StringResources.GetString(84841));
+            this.smallImages.Images.SetKeyName(50, StringResources.GetString(84858));
+            this.smallImages.Images.SetKeyName(51, StringResources.GetString(84885));
+            this.smallImages.Images.SetKeyName(52, StringResources.GetString(84918));
+            this.smallImages.Images.SetKeyName(53, StringResources.GetString(84953));
+            this.smallImages.Images.SetKeyName(54, StringResources.GetString(84976));
+            this.smallImages.Images.SetKeyName(55, StringResources.GetString(85011));
+            this.smallImages.Images.SetKeyName(56, StringResources.GetString(85032));
+            this.smallImages.Images.SetKeyName(57, StringResources.GetString(85067));
+            this.smallImages.Images.SetKeyName(58, StringResources.GetString(85102));
+            // 
+            // homePage
+            // 
+            this.homePage.Groups.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPageGroup[] {
+            this.alignGroup,
+            this.homePageGroup,
+            this.insertGroup});
+            this.homePage.Name = StringResources.GetString(31096);
+            this.homePage.Text = StringResources.GetString(30821);
+            // 
+            // alignGroup
+            // 
+            this.alignGroup.ItemLinks.Add(this.italicButton);
+            this.alignGroup.ItemLinks.Add(this.boldButton);
+            this.alignGroup.ItemLinks.Add(this.alignCenterButton);
+            this.alignGroup.ItemLinks.Add(this.alignRightButton);
+            this.alignGroup.ItemLinks.Add(this.exportButton);
+            this.alignGroup.Name = StringResources.GetString(31942);
+            this.alignGroup.Text = StringResources.GetString(85149);
+            // 
+            // homePageGroup
+            // 
+            this.homePageGroup.ItemLinks.Add(this.fitButton);
+            this.homePageGroup.ItemLinks.Add(this.zoomInButton);
+            this.homePageGroup.ItemLinks.Add(this.zoomOutButton);
+            this.homePageGroup.ItemLinks.Add(this.gridButton);
+            this.homePageGroup.ItemLinks.Add(this.underlineButton);
+            this.homePageGroup.ItemLinks.Add(this.rulerButton);
+            this.homePageGroup.ItemLinks.Add(this.highlightButton);
+            this.homePageGroup.ItemLinks.Add(this.aboutButton);
+            this.homePageGroup.Name = StringResources.GetString(31128);
+            this.homePageGroup.Text = StringResources.GetString(85158);
+            // 
+            // insertGroup
+            // 
+            this.insertGroup.AllowTextClipping = false;
+            this.insertGroup.ItemLinks.Add(this.selectAllButton);
+            this.insertGroup.ItemLinks.Add(this.insertButton);
+            this.insertGroup.ItemLinks.Add(this.colorButton);
+            this.insertGroup.ItemLinks.Add(this.printButton);
+            this.insertGroup.ItemLinks.Add(this.cutButton, true);
+            this.insertGroup.Name = StringResources.GetString(31054);
+            this.insertGroup.Text = StringResources.GetString(85189);
+            // 
+            // editPage
+            // 
+            this.editPage.Groups.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPageGroup[] {
+            this.editPageGroup,
+            this.renderGroup});
+            this.editPage.Name = StringResources.GetString(45465);
+            this.editPage.Text = StringResources.GetString(31119);
+            // 
+            // editPageGroup
+            // 
+            this.editPageGroup.ItemLinks.Add(this.openFileButton);
+            this.editPageGroup.ItemLinks.Add(this.saveFileButton);
+            this.editPageGroup.ItemLinks.Add(this.exitButton);
+            this.editPageGroup.ItemLinks.Add(this.playButton);
+            this.editPageGroup.ItemLinks.Add(this.pauseButton, true);
+            this.editPageGroup.ItemLinks.Add(this.stopButton);
+            this.editPageGroup.Name = StringResources.GetString(30932);
+            this.editPageGroup.Text = StringResources.GetString(85204);
+            // 
+            // renderGroup
+            // 
+            this.renderGroup.AllowTextClipping = false;
+            this.renderGroup.ItemLinks.Add(this.helpButton);
+            this.renderGroup.ItemLinks.Add(this.resetButton);
+            this.renderGroup.ItemLinks.Add(this.previewButton);
+            this.renderGroup.ItemLinks.Add(this.renderButton);
+            this.renderGroup.ItemLinks.Add(this.exportVideoButton);
+            this.renderGroup.ItemLinks.Add(this.nextFrameButton, true);
+            this.renderGroup.Name = StringResources.GetString(31373);
+            this.renderGroup.Text = StringResources.GetString(85267);
+            // 
+            // mainPage
+            // 
+            this.mainPage.Groups.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPageGroup[] {
+            this.fileGroup,
+            this.viewPageGroup,
+            this.styleGroup});
+            this.mainPage.Name = StringResources.GetString(85316);
+            this.mainPage.Text = StringResources.GetString(30535);
+            // 
+            // fileGroup
+            // 
+            this.fileGroup.AllowTextClipping = false;
+            this.fileGroup.ItemLinks.Add(this.groupItem);
+            this.fileGroup.ItemLinks.Add(this.openButton);
+            this.fileGroup.Name = StringResources.GetString(30830);
+            this.fileGroup.Text = StringResources.GetString(85343);
+            // 
+            // viewPageGroup
+            // 
+            this.viewPageGroup.ItemLinks.Add(this.clearFormatButton);
+            this.viewPageGroup.ItemLinks.Add(this.strikeButton);
+            this.viewPageGroup.ItemLinks.Add(this.singleSelectionButton);
+            this.viewPageGroup.ItemLinks.Add(this.alignLeftButton);
+            this.viewPageGroup.ItemLinks.Add(this.importButton);
+            this.viewPageGroup.Name = StringResources.GetString(31161);
+            this.viewPageGroup.Text = StringResources.GetString(85358);
+            // 
+            // styleGroup
+            // 
+            this.styleGroup.AllowTextClipping = false;
+            this.styleGroup.ItemLinks.Add(this.galleryItem);
+            this.styleGroup.Name = StringResources.GetString(31261);
+            this.styleGroup.Text = StringResources.GetString(85399);
+            // 
+            // animationPage
+            // 
+            this.animationPage.Groups.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPageGroup[] {
+            this.effectGroup,
+            this.transitionGroup});
+            this.animationPage.Name = StringResources.GetString(31229);
+            this.animationPage.Text = StringResources.GetString(30729);
+            // 
+            // effectGroup
+            // 
+            this.effectGroup.AllowTextClipping = false;
+            this.effectGroup.ItemLinks.Add(this.effectGallery);
+            this.effectGroup.Name = StringResources.GetString(31315);
+            this.effectGroup.Text = StringResources.GetString(25203);
+            // 
+            // transitionGroup
+            // 
+            this.transitionGroup.ItemLinks.Add(this.fontEditItem);
+            this.transitionGroup.ItemLinks.Add(this.fontSizeEditItem);
+            this.transitionGroup.ItemLinks.Add(this.fontColorEditItem);
+            this.transitionGroup.ItemLinks.Add(this.alignmentGroup);
+            this.transitionGroup.ItemLinks.Add(this.layerGroup);
+            this.transitionGroup.ItemLinks.Add(this.timelineGroup);
+            this.transitionGroup.ItemLinks.Add(this.previousFrameButton);
+            this.transitionGroup.ItemLinks.Add(this.playbackCheck);
+            this.transitionGroup.Name = StringResources.GetString(31509);
+            this.transitionGroup.Text = StringResources.GetString(30729);
+            // 
+            // toolsPage
+            // 
+            this.toolsPage.Groups.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPageGroup[] {
+            this.toolsPageGroup,
+            this.clipboardGroup});
+            this.toolsPage.Name = StringResources.GetString(30706);
+            this.toolsPage.Text = StringResources.GetString(85189);
+            // 
+            // toolsPageGroup
+            // 
+            this.toolsPageGroup.ItemLinks.Add(this.preferencesButton);
+            this.toolsPageGroup.ItemLinks.Add(this.optionsMenu);
+            this.toolsPageGroup.Name = StringResources.GetString(31871);
+            this.toolsPageGroup.Text = StringResources.GetString(85440);
+            // 
+            // clipboardGroup
+            // 
+            this.clipboardGroup.AllowTextClipping = false;
+            this.clipboardGroup.ItemLinks.Add(this.pasteButton);
+            this.clipboardGroup.Name = StringResources.GetString(31613);
+            this.clipboardGroup.Text = StringResources.GetString(85467);
+            // 
+            // previewPage
+            // 
+            this.previewPage.Groups.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPageGroup[] {
+            this.previewPageGroup});
+            this.previewPage.Name = StringResources.GetString(31475);
+            this.previewPage.Text = StringResources.GetString(85510);
+            // 
+            // previewPageGroup
+            // 
+            this.previewPageGroup.AllowTextClipping = false;
+            this.previewPageGroup.ItemLinks.Add(this.zoomFitButton);
+            this.previewPageGroup.ItemLinks.Add(this.zoomSelectionButton);
+            this.previewPageGroup.ItemLinks.Add(this.closeButton);
+            this.previewPageGroup.ItemLinks.Add(this.zoomActualButton, true);
+            this.previewPageGroup.Name = StringResources.GetString(31561);
+            this.previewPageGroup.Text = StringResources.GetString(85510);
+            // 
+            // textEditRepository
+            // 
+            this.textEditRepository.AutoHeight = false;
+            this.textEditRepository.Name = StringResources.GetString(31986);
+            // 
+            // spinEditRepository
+            // 
+            this.spinEditRepository.AutoHeight = false;
+            this.spinEditRepository.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton()});
+            this.spinEditRepository.Increment = new decimal(new int[] {
+            100,
+            0,
+            0,
+            0});
+            this.spinEditRepository.Name = StringResources.GetString(20622);
+            // 
+            // statusBar
+            // 
+            this.statusBar.ItemLinks.Add(this.statusLabelItem);
+            this.statusBar.ItemLinks.Add(this.StatusItem);
+            this.statusBar.Location = new System.Drawing.Point(0, 528);
+            this.statusBar.Name = StringResources.GetString(32693);
+            this.statusBar.Ribbon = this.Ribbon;
+            this.statusBar.Size = new System.Drawing.Size(976, 23);
+            // 
+            // sidePanel
+            // 
+            this.sidePanel.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
+            this.sidePanel.Controls.Add(this.mainSplitContainer);
+            this.sidePanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.sidePanel.Location = new System.Drawing.Point(0, 148);
+            this.sidePanel.Name = StringResources.GetString(32747);
+            this.sidePanel.Size = new System.Drawing.Size(976, 380);
+            this.sidePanel.TabIndex = 2;
+            // 
+            // mainSplitContainer
+            // 
+            this.mainSplitContainer.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.mainSplitContainer.Horizontal = false;
+            this.mainSplitContainer.Location = new System.Drawing.Point(0, 0);
+            this.mainSplitContainer.Name = StringResources.GetString(69428);
+            this.mainSplitContainer.Panel1.Controls.Add(this.MainSplitter);
+            this.mainSplitContainer.Panel2.Controls.Add(this.TracksEditor);
+            this.mainSplitContainer.Size = new System.Drawing.Size(976, 380);
+            this.mainSplitContainer.SplitterPosition = 223;
+            this.mainSplitContainer.TabIndex = 1;
+            // 
+            // MainSplitter
+            // 
+            this.MainSplitter.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.MainSplitter.Location = new System.Drawing.Point(0, 0);
+            this.MainSplitter.Name = StringResources.GetString(85519);
+            this.MainSplitter.Panel1.Controls.Add(this.previewPopup);
+            this.MainSplitter.Panel1.Controls.Add(this.colorPopup);
+            this.MainSplitter.Size = new System.Drawing.Size(976, 223);
+            this.MainSplitter.SplitterPosition = 521;
+            this.MainSplitter.TabIndex = 0;
+            this.MainSplitter.Text = StringResources.GetString(85519);
+            // 
+            // TracksEditor
+            // 
+            this.TracksEditor.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.TracksEditor.Location = new System.Drawing.Point(0, 0);
+            this.TracksEditor.Name = StringResources.GetString(85564);
+            this.TracksEditor.Size = new System.Drawing.Size(976, 151);
+            this.TracksEditor.TabIndex = 0;
+            // 
+            // LookAndFeelComponent
+            // 
+            this.LookAndFeelComponent.LookAndFeel.SkinName = StringResources.GetString(85605);
+            // 
+            // openFileDialog
+            // 
+            this.openFileDialog.DefaultExt = StringResources.GetString(85628);
+            this.openFileDialog.Filter = StringResources.GetString(85635);
+            this.openFileDialog.Title = StringResources.GetString(85704);
+            // 
+            // saveFileDialog
+            // 
+            this.saveFileDialog.DefaultExt = StringResources.GetString(85628);
+            this.saveFileDialog.Filter = StringResources.GetString(85635);
+            this.saveFileDialog.Title = StringResources.GetString(85777);
+            // 
+            // exportDialog
+            // 
+            this.exportDialog.DefaultExt = StringResources.GetString(85850);
+            this.exportDialog.Filter = StringResources.GetString(85857);
+            this.exportDialog.Title = StringResources.GetString(85904);
+            // 
+            // toolbarImages
+            // 
+            this.toolbarImages.ImageSize = new System.Drawing.Size(15, 15);
+            this.toolbarImages.ImageStream = ((DevExpress.Utils.ImageCollectionStreamer)(resources.GetObject(StringResources.GetString(33469))));
+            // 
+            // homeToolsPage
+            // 
+            this.homeToolsPage.Groups.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPageGroup[] {
+            this.navigationGroup,
+            this.timelineToolsGroup});
+            this.homeToolsPage.Name = StringResources.GetString(85955);
+            this.homeToolsPage.Text = StringResources.GetString(85970);
+            // 
+            // navigationGroup
+            // 
+            this.navigationGroup.ItemLinks.Add(this.playAllButton);
+            this.navigationGroup.ItemLinks.Add(this.stepButton);
+            this.navigationGroup.ItemLinks.Add(this.rewindButton);
+            this.navigationGroup.ItemLinks.Add(this.forwardButton);
+            this.navigationGroup.Name = StringResources.GetString(45521);
+            this.navigationGroup.Text = StringResources.GetString(44051);
+            // 
+            // timelineToolsGroup
+            // 
+            this.timelineToolsGroup.ItemLinks.Add(this.splitButton);
+            this.timelineToolsGroup.ItemLinks.Add(this.mergeButton);
+            this.timelineToolsGroup.ItemLinks.Add(this.trimButton);
+            this.timelineToolsGroup.Name = StringResources.GetString(30590);
+            this.timelineToolsGroup.Text = StringResources.GetString(85981);
+            // 
+            // playAllButton
+            // 
+            this.playAllButton.Caption = StringResources.GetString(45221);
+            this.playAllButton.Id = 100;
+            this.playAllButton.Name = StringResources.GetString(11854);
+            // 
+            // stepButton
+            // 
+            this.stepButton.Caption = StringResources.GetString(45259);
+            this.stepButton.Id = 101;
+            this.stepButton.Name = StringResources.GetString(44497);
+            // 
+            // rewindButton
+            // 
+            this.rewindButton.Caption = StringResources.GetString(45309);
+            this.rewindButton.Id = 102;
+            this.rewindButton.Name = StringResources.GetString(28612);
+            // 
+            // forwardButton
+            // 
+            this.forwardButton.Caption = StringResources.GetString(45343);
+            this.forwardButton.Id = 103;
+            this.forwardButton.Name = StringResources.GetString(13399);
+            // 
+            // splitButton
+            // 
+            this.splitButton.Caption = StringResources.GetString(45201);
+            this.splitButton.Id = 104;
+            this.splitButton.Name = StringResources.GetString(13819);
+            // 
+            // mergeButton
+            // 
+            this.mergeButton.Caption = StringResources.GetString(44435);
+            this.mergeButton.Id = 105;
+            this.mergeButton.Name = StringResources.GetString(13906);
+            // 
+            // trimButton
+            // 
+            this.trimButton.Caption = StringResources.GetString(86006);
+            this.trimButton.Id = 106;
+            this.trimButton.Name = StringResources.GetString(13985);
+            // 
+            // MainForm
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(976, 551);
+            this.Controls.Add(this.sidePanel);
+            this.Controls.Add(this.statusBar);
+            this.Controls.Add(this.Ribbon);
+            this.Icon = ((System.Drawing.Icon)(resources.GetObject(StringResources.GetString(6435))));
+            this.Name = StringResources.GetString(86027);
+            base.Ribbon = this.Ribbon;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.StatusBar = this.statusBar;
+            this.Text = StringResources.GetString(86044);
+            this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.OnFormClosing);
+            this.Load += new System.EventHandler(this.MainForm_Load);
+            this.Shown += new System.EventHandler(this.OnFrameContainerResize);
+            ((System.ComponentModel.ISupportInitialize)(this.Ribbon)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.appMenu)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.previewPopup)).EndInit();
+            this.previewPopup.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.largeImages)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.colorPopup)).EndInit();
+            this.colorPopup.ResumeLayout(false);
+            this.colorPopup.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.colorPopupPanel)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.colorPreviewPanel)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.fontEditRepository)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.fontSizeRepository)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.fontColorRepository)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.smallImages)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.textEditRepository)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.spinEditRepository)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.sidePanel)).EndInit();
+            this.sidePanel.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.mainSplitContainer)).EndInit();
+            this.mainSplitContainer.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.MainSplitter)).EndInit();
+            this.MainSplitter.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.toolbarImages)).EndInit();
+            this.ResumeLayout(false);
+
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,129 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Text;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using VideoTimeline.MediaDraw.CustomParticles;
+
+namespace Animator.MediaDrawEditor.BuildParticles
+{
+    /// <summary>
+    /// Panel with one fixed note label for the rotate-to-direction action; it keeps the last action
+    /// passed to EnterControl.
+    /// </summary>
+    public class UCActionRotateToDirection : DevExpress.XtraEditors.XtraUserControl
+    {
+            private System.ComponentModel.IContainer components = null;
+            private DevExpress.XtraLayout.LayoutControl layoutControl1;
+            private DevExpress.XtraEditors.LabelControl labelControl1;
+            private DevExpress.XtraLayout.LayoutControlGroup layoutControlGroup1;
+            private DevExpress.XtraLayout.LayoutControlItem layoutControlItem1;
+            private RotateToDirectionInfo _rotateToDirection = null;
+            private bool preventEventLoop = false;
+            public UCActionRotateToDirection()
+            {
+                InitializeComponent();
+            }
+
+            /// <summary>
+            /// The container is disposed only when disposing is true, never from the finalizer.
+            /// </summary>
+            protected override void Dispose(bool disposing)
+            {
+                if (disposing)
+                {
+                    if (components != null)
+                    {
+                        components.Dispose();
+                    }
+                }
+                base.Dispose(disposing);
+            }
+
+            private void InitializeComponent()
+            {
+                this.layoutControl1 = new DevExpress.XtraLayout.LayoutControl();
+                this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
+                this.layoutControlGroup1 = new DevExpress.XtraLayout.LayoutControlGroup();
+                this.layoutControlItem1 = new DevExpress.XtraLayout.LayoutControlItem();
+                ((System.ComponentModel.ISupportInitialize)(this.layoutControl1)).BeginInit();
+                this.layoutControl1.SuspendLayout();
+                ((System.ComponentModel.ISupportInitialize)(this.layoutControlGroup1)).BeginInit();
+                ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem1)).BeginInit();
+                this.SuspendLayout();
+                // 
+                // layoutControl1
+                // 
+                this.layoutControl1.Controls.Add(this.labelControl1);
+                this.layoutControl1.Dock = System.Windows.Forms.DockStyle.Fill;
+                this.layoutControl1.Location = new System.Drawing.Point(0, 0);
+                this.layoutControl1.Name = Licensing.StringResources.GetString(5077);
+                this.layoutControl1.Root = this.layoutControlGroup1;
+                this.layoutControl1.Size = new System.Drawing.Size(226, 167);
+                this.layoutControl1.TabIndex = 3;
+                this.layoutControl1.Text = Licensing.StringResources.GetString(5077);
+                // 
+                // labelControl1
+                // 
+                this.labelControl1.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
+                this.labelControl1.Location = new System.Drawing.Point(12, 12);
+                this.labelControl1.Name = Licensing.StringResources.GetString(38066);
+                this.labelControl1.Size = new System.Drawing.Size(202, 39);
+                this.labelControl1.StyleController = this.layoutControl1;
+                this.labelControl1.TabIndex = 7;
+                this.labelControl1.Text = Licensing.StringResources.GetString(193007);
+                // 
+                // layoutControlGroup1
+                // 
+                this.layoutControlGroup1.CustomizationFormText = Licensing.StringResources.GetString(5494);
+                this.layoutControlGroup1.EnableIndentsWithoutBorders = DevExpress.Utils.DefaultBoolean.True;
+                this.layoutControlGroup1.GroupBordersVisible = false;
+                this.layoutControlGroup1.Items.AddRange(new DevExpress.XtraLayout.BaseLayoutItem[] {
+                this.layoutControlItem1});
+                this.layoutControlGroup1.Location = new System.Drawing.Point(0, 0);
+                this.layoutControlGroup1.Name = Licensing.StringResources.GetString(5494);
+                this.layoutControlGroup1.Size = new System.Drawing.Size(226, 167);
+                this.layoutControlGroup1.Text = Licensing.StringResources.GetString(5494);
+                this.layoutControlGroup1.TextVisible = false;
+                // 
+                // layoutControlItem1
+                // 
+                this.layoutControlItem1.Control = this.labelControl1;
+                this.layoutControlItem1.CustomizationFormText = Licensing.StringResources.GetString(5589);
+                this.layoutControlItem1.Location = new System.Drawing.Point(0, 0);
+                this.layoutControlItem1.Name = Licensing.StringResources.GetString(5589);
+                this.layoutControlItem1.Size = new System.Drawing.Size(206, 147);
+                this.layoutControlItem1.Text = Licensing.StringResources.GetString(5589);
+                this.layoutControlItem1.TextSize = new System.Drawing.Size(0, 0);
+                this.layoutControlItem1.TextToControlDistance = 0;
+                this.layoutControlItem1.TextVisible = false;
+                // 
+                // UCActionRotateToDirection
+                // 
+                this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+                this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+                this.Controls.Add(this.layoutControl1);
+                this.Name = Licensing.StringResources.GetString(193259);
+                this.Size = new System.Drawing.Size(226, 167);
+                ((System.ComponentModel.ISupportInitialize)(this.layoutControl1)).EndInit();
+                this.layoutControl1.ResumeLayout(false);
+                ((System.ComponentModel.ISupportInitialize)(this.layoutControlGroup1)).EndInit();
+                ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem1)).EndInit();
+                this.ResumeLayout(false);
+            }
+
+            /// <summary>
+            /// Stores the action for this panel; the label text does not depend on it, so any
+            /// value, including null, is accepted.
+            /// </summary>
+            public void EnterControl(RotateToDirectionInfo rotateToDirection)
+            {
+                _rotateToDirection = rotateToDirection;
+                // The flag is raised and cleared with nothing between, so it is false again once
+                // this method returns.
+                preventEventLoop = true;
+                preventEventLoop = false;
+            }
+    }
+}

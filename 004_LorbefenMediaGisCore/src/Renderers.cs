@@ -1,0 +1,111 @@
+using System.Collections.Generic;
+using System.IO;
+
+namespace Lorbefen.MediaGis.Core
+{
+  /// <summary>
+  /// Ordered list of a layer's drawing styles; list order is the order written to and read from a
+  /// stream.
+  /// </summary>
+  public class Renderers: List<BaseRenderer>
+  {
+    /// <summary>
+    /// Swaps the item with the one before it; false for index 0 or out of range, list unchanged.
+    /// </summary>
+    public bool Up(int index)
+    {
+      if (index <= 0 || index > Count - 1)
+        return false;
+
+      BaseRenderer renederer = this[index - 1];
+      this[index - 1] = this[index];
+      this[index] = renederer;
+
+      return true;
+    }
+
+    /// <summary>
+    /// Swaps the item with the one after it; false for the last index or out of range.
+    /// </summary>
+    public bool Down(int index)
+    {
+      if (index < 0 || index >= Count - 1)
+        return false;
+
+      BaseRenderer renederer = this[index + 1];
+      this[index + 1] = this[index];
+      this[index] = renederer;
+
+      return true;
+    }
+
+    /// <summary>
+    /// Replaces the whole list with the stream contents. The version value is read only to advance
+    /// past it.
+    /// </summary>
+    public void LoadFromStream(BinaryReader r)
+    {
+      Clear();
+      short version = r.ReadInt16();
+      int count = r.ReadInt32();
+
+      for (int i = 0; i < count; i++)
+      {
+        byte id = r.ReadByte();
+        BaseRenderer renderer = null;
+        switch (id)
+        {
+          // Type codes must match those written by SaveToStream.
+          case 0:
+            renderer = new LineRenderer(); break;
+          case 1:
+            renderer = new AreaRenderer(); break;
+          case 2:
+            renderer = new SymbolRenderer(); break;
+          case 3:
+            renderer = new CustomRenderer(); break;
+        }
+
+        // An unknown code gets no renderer and reads none of its data, so the following records
+        // will be misread.
+        if (renderer != null)
+        {
+          renderer.LoadFromStream(r);
+          Add(renderer);
+        }
+      }
+    }
+
+    /// <summary>
+    /// Layout: Int16 version, Int32 count, then per item a type byte followed by the renderer's own
+    /// data.
+    /// </summary>
+    public void SaveToStream(BinaryWriter w)
+    {
+      short version = 100;
+      w.Write(version);
+      int count = Count;
+      w.Write(count);
+
+      for (int i = 0; i < count; i++)
+      {
+        BaseRenderer renderer = this[i];
+        // Types other than the four listed are written with code 5, which LoadFromStream does not
+        // recognise.
+        byte id = 5;
+        // Exact type comparison: a subclass of these types gets code 5 too.
+        if (renderer.GetType().Equals(typeof(LineRenderer)))
+          id = 0;
+        else if (renderer.GetType().Equals(typeof(AreaRenderer)))
+          id = 1;
+        else if (renderer.GetType().Equals(typeof(SymbolRenderer)))
+          id = 2;
+        else if (renderer.GetType().Equals(typeof(CustomRenderer)))
+          id = 3;
+
+        w.Write(id);
+        renderer.SaveToStream(w);
+      }
+    }
+  }
+}

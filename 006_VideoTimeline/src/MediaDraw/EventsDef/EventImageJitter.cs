@@ -1,0 +1,110 @@
+namespace VideoTimeline.MediaDraw.EventsDef
+{
+    using Lorbefen.MediaGis.Core;
+    using ImageFilter;
+    using System;
+    using System.IO;
+    using System.Drawing;
+    using VideoTimeline.MediaDraw.Shapes;
+
+    /// <summary>
+    /// Animates a jitter filter's degree from ParamsStart to ParamsEnd on an image or video shape.
+    /// </summary>
+    public class EventImageJitter : EventBase
+    {
+        JitterParams _ParamsStart = new JitterParams();
+        JitterParams _ParamsEnd = new JitterParams();
+        BaseShape _Shape = null;
+        bool _Setup = false;
+
+        public EventImageJitter(Layer layer, int oid)
+            : base(layer, oid)
+        {
+        }
+
+        protected override string GetDescription()
+        {
+            return "Image Jitter";
+        }
+
+        public JitterParams ParamsStart
+        {
+            get { return _ParamsStart; }
+        }
+
+        public JitterParams ParamsEnd
+        {
+            get { return _ParamsEnd; }
+        }
+
+        public override void LoadFromStream(BinaryReader reader)
+        {
+            base.LoadFromStream(reader);
+            // The version is skipped, but both parameter blocks must follow it in this order.
+            reader.ReadInt16();// Version
+
+            _ParamsStart.LoadFromStream(reader);
+            _ParamsEnd.LoadFromStream(reader);
+        }
+
+        public override void SaveToStream(BinaryWriter writer)
+        {
+            base.SaveToStream(writer);
+            const Int16 eventVersion = 100;
+            writer.Write(eventVersion);
+            _ParamsStart.SaveToStream(writer);
+            _ParamsEnd.SaveToStream(writer);
+        }
+
+        /// <summary>
+        /// The shape is reloaded on every start, but the type check runs only on the first one.
+        /// </summary>
+        public override void BeforeStart()
+        {
+            _Shape = Layer.LoadShape(Oid);
+            if (!_Setup)
+            {
+                _Setup = true;
+                if (_Shape == null || !(_Shape is MediaImageShape || _Shape is MediaImageWarpShape || _Shape is MediaVideoShape || _Shape is MediaVideoWarpShape))
+                {
+                    throw new ArgumentException(string.Format("Shape not found or shape is not an image {0}.{1}", Layer.Name, Oid));
+                }
+            }
+            base.BeforeStart();
+        }
+
+        public override void Update(TimeSpan ts, double position, Graphics graphics)
+        {
+            // Linear interpolation, rounded to the nearest integer. Example: start 2, end 10,
+            // position 0.25 gives 2 + 2 = 4.
+            int degree = _ParamsStart.Degree + (int)Math.Round((_ParamsEnd.Degree - _ParamsStart.Degree) * position);
+
+            // A fresh object each frame carries only Degree. Its other fields keep JitterParams
+            // defaults, not those of ParamsStart.
+            JitterParams jp = new JitterParams();
+            jp.Degree = degree;
+
+            if (_Shape is MediaImageShape)
+            {
+                ((MediaImageShape)_Shape).ImageFilterParams = jp;
+            }
+            else if (_Shape is MediaImageWarpShape)
+            {
+                ((MediaImageWarpShape)_Shape).ImageFilterParams = jp;
+            }
+            else if (_Shape is MediaVideoShape)
+            {
+                ((MediaVideoShape)_Shape).ImageFilterParams = jp;
+            }
+            else if (_Shape is MediaVideoWarpShape)
+            {
+                ((MediaVideoWarpShape)_Shape).ImageFilterParams = jp;
+            }
+
+            // Writes the shape back so the layer sees the new filter parameters.
+            Layer.UpdateShape(Oid, _Shape);
+
+            base.Update(ts, position, graphics);
+        }
+    }
+}

@@ -1,0 +1,736 @@
+namespace VideoTimeline.TrackItems
+{
+    using Lorbefen.MediaGis.Core;
+    using System;
+    using System.Drawing;
+    using System.Drawing.Imaging;
+    using System.IO;
+    using System.Reflection;
+    using System.Windows.Forms;
+    using VideoTimeline;
+    using VideoTimeline.Engine;
+    using VideoTimeline.MediaDraw.Shapes;
+    using VideoTimeline.TracksCore;
+
+    public class ImageTrackItem : BaseTrackItem
+    {
+        private MediaImageShape _ImageShape;
+        private ZoomMode _ZoomMode;
+        private bool _ApplyRandomTransitionAtStart;
+        private bool _ApplyRandomTransitionAtEnd;
+        private byte[] _Buffer;
+
+        protected override int GetTrackItemID()
+        {
+            return 1;
+        }
+
+        public ImageTrackItem() : this(string.Empty, TimeSpan.FromMilliseconds(0.0), TimeSpan.FromMilliseconds(1000.0), 1.0)
+        {
+        }
+
+        private Transitions.TransEffects _TransitionStart = Transitions.TransEffects.Fade;
+        private Transitions.TransEffects _TransitionEnd = Transitions.TransEffects.Fade;
+        private TimeSpan _TransitionDurationStart = TimeSpan.Zero;
+        private TimeSpan _TransitionDurationEnd = TimeSpan.Zero;
+
+        public ImageTrackItem(string fileName, TimeSpan start, TimeSpan end, double height) : base(start, end, height)
+        {
+            this._ImageShape = new MediaImageShape();
+            this._ImageShape.ImageName = fileName;
+        }
+
+        public MediaImageShape ImageShape
+        {
+            get
+            {
+                return this._ImageShape;
+            }
+            set
+            {
+                this._ImageShape = value;
+            }
+        }
+
+        public string FieldName
+        {
+            get
+            {
+                if (this._ImageShape == null)
+                {
+                    return string.Empty;
+                }
+                return this._ImageShape.FieldName;
+            }
+            set
+            {
+                if (this._ImageShape != null)
+                {
+                    this._ImageShape.FieldName = value;
+                }
+            }
+        }
+
+        public Transitions.TransEffects TransitionStart
+        {
+            get
+            {
+                return this._TransitionStart;
+            }
+            set
+            {
+                this._TransitionStart = value;
+            }
+        }
+
+        public Transitions.TransEffects TransitionEnd
+        {
+            get
+            {
+                return this._TransitionEnd;
+            }
+            set
+            {
+                this._TransitionEnd = value;
+            }
+        }
+
+        public TimeSpan TransitionDurationStart
+        {
+            get
+            {
+                return this._TransitionDurationStart;
+            }
+            set
+            {
+                this._TransitionDurationStart = value;
+            }
+        }
+
+        public TimeSpan TransitionDurationEnd
+        {
+            get
+            {
+                return this._TransitionDurationEnd;
+            }
+            set
+            {
+                this._TransitionDurationEnd = value;
+            }
+        }
+
+        public ZoomMode ZoomMode
+        {
+            get
+            {
+                return this._ZoomMode;
+            }
+            set
+            {
+                this._ZoomMode = value;
+            }
+        }
+
+        public bool ApplyRandomTransitionAtStart
+        {
+            get
+            {
+                return this._ApplyRandomTransitionAtStart;
+            }
+            set
+            {
+                this._ApplyRandomTransitionAtStart = value;
+            }
+        }
+
+        public bool ApplyRandomTransitionAtEnd
+        {
+            get
+            {
+                return this._ApplyRandomTransitionAtEnd;
+            }
+            set
+            {
+                this._ApplyRandomTransitionAtEnd = value;
+            }
+        }
+
+        public Image Thumbnail
+        {
+            get
+            {
+                Image image = null;
+                if ((this._Buffer != null) && (this._Buffer.Length > 0))
+                {
+                    // The image is built from a stream that is closed before it is returned. GDI+
+                    // may need the stream for the image's lifetime, so callers should draw it or
+                    // copy it right away.
+                    using (MemoryStream stream = new MemoryStream(this._Buffer))
+                    {
+                        image = Image.FromStream(stream);
+                    }
+                }
+                return image;
+            }
+            // The thumbnail is stored as a 32x32 BMP byte array, so any size is scaled to 32x32
+            // and the aspect ratio is lost. Null clears the stored bytes.
+            set
+            {
+                if (value == null)
+                {
+                    this._Buffer = null;
+                }
+                else
+                {
+                    Image image;
+                    using (image = new Bitmap(0x20, 0x20))
+                    {
+                        using (Graphics graphics = Graphics.FromImage(image))
+                        {
+                            graphics.DrawImage(value, 0, 0, 0x20, 0x20);
+                        }
+                        using (MemoryStream stream = new MemoryStream())
+                        {
+                            image.Save(stream, System.Drawing.Imaging.ImageFormat.Bmp);
+                            this._Buffer = stream.ToArray();
+                        }
+                    }
+                    image.Dispose();
+                }
+            }
+        }
+
+        public override void Draw(Track track, Grapher grapher, Graphics graphics, RectReal clipArea, ShapeDrawMode mode)
+        {
+            this.PenStyle.CopyFrom(TimelineGlobals.Preferences.ImageBackgroundPenStyle);
+            this.BrushStyle.CopyFrom(TimelineGlobals.Preferences.ImageBackgroundBrushStyle);
+            base.Draw(track, grapher, graphics, clipArea, mode);
+            if ((mode == ShapeDrawMode.Full) || (mode == ShapeDrawMode.Transparent))
+            {
+                RectReal rect = Globals.ClipBoxToArea(base.Bounds, clipArea);
+                rect.Ymin = base.Bounds.Ymin;
+                rect.Ymax = base.Bounds.Ymax;
+                Rectangle smallBox = grapher.RealToRect(rect);
+                // The thumbnail box is square at the clip's height and narrowed to the clip's
+                // width, then inset by 2 px on each side.
+                Rectangle rectangle3 = new Rectangle(smallBox.Left, smallBox.Top, smallBox.Height, smallBox.Height);
+                if (rectangle3.Width > smallBox.Width)
+                {
+                    rectangle3.Width = smallBox.Width;
+                }
+                rectangle3.Inflate(-2, -2);
+                Image thumbnail = this.Thumbnail;
+                try
+                {
+                    if (thumbnail == null)
+                    {
+                        Assembly assembly = typeof(TracksSource).Assembly;
+                        Stream manifestResourceStream = assembly.GetManifestResourceStream("VideoTimeline.Resources.image.png");
+                        if (manifestResourceStream != null)
+                        {
+                            thumbnail = new Bitmap(manifestResourceStream);
+                            manifestResourceStream.Close();
+                            manifestResourceStream.Dispose();
+                        }
+                    }
+                }
+                catch
+                {
+                    if (thumbnail != null)
+                    {
+                        thumbnail.Dispose();
+                        thumbnail = null;
+                    }
+                }
+                if (thumbnail != null)
+                {
+                    graphics.DrawImage(thumbnail, rectangle3);
+                    // The offset uses the thumbnail's own pixel width, for example 32 + 2 for a
+                    // stored thumbnail, and not the box width.
+                    rectangle3.Offset(thumbnail.Width + 2, 0);
+                    thumbnail.Dispose();
+                    thumbnail = null;
+                    if (!string.IsNullOrEmpty(this.FieldName))
+                    {
+                        Assembly executingAssembly = typeof(TracksSource).Assembly;
+                        Stream stream2 = executingAssembly.GetManifestResourceStream("VideoTimeline.Resources.database.png");
+                        if (stream2 != null)
+                        {
+                            thumbnail = new Bitmap(stream2);
+                            stream2.Close();
+                            stream2.Dispose();
+                            // The database badge is drawn at half size, but only when the clip has
+                            // a field name.
+                            rectangle3.Width /= 2;
+                            rectangle3.Height /= 2;
+                            graphics.DrawImage(thumbnail, rectangle3);
+                            thumbnail.Dispose();
+                            thumbnail = null;
+                        }
+                    }
+                }
+                else
+                {
+                    using (Pen pen = new Pen(Color.Black))
+                    {
+                        graphics.DrawRectangle(pen, rectangle3);
+                    }
+                }
+                this.DrawLeftArrow(track, grapher, graphics, clipArea, mode);
+                string str = Path.GetFileName(this.ImageShape.ImageName);
+                // The file name starts just after the thumbnail box and is trimmed with an
+                // ellipsis so it doesn't spill past the clip's right edge.
+                int width = rectangle3.Width;
+                rectangle3 = smallBox;
+                rectangle3.Offset(width + 2, 0);
+                if (rectangle3.Left < smallBox.Right)
+                {
+                    using (Brush brush = new SolidBrush(Color.Black))
+                    {
+                        using (Font font = new Font("Tahoma", 8f, GraphicsUnit.Point))
+                        {
+                            SizeF ef = graphics.MeasureString(str, font);
+                            if ((rectangle3.Left + ef.Width) > smallBox.Right)
+                            {
+                                rectangle3.Width = smallBox.Right - rectangle3.Left;
+                            }
+                            StringFormat format = new StringFormat();
+                            format.Alignment = StringAlignment.Near;
+                            format.LineAlignment = StringAlignment.Far;
+                            format.FormatFlags |= StringFormatFlags.NoWrap;
+                            format.Trimming = StringTrimming.EllipsisCharacter;
+                            graphics.DrawString(str, font, brush, rectangle3, format);
+                        }
+                    }
+                }
+                if (track != null)
+                {
+                    // The dashed start ramp is hidden when another enabled clip ends inside this
+                    // one. Its width is the duration in milliseconds, so X units are treated as
+                    // milliseconds.
+                    if (this.TransitionDurationStart != TimeSpan.Zero)
+                    {
+                        bool flag = false;
+                        TrackItemStorageEnumerator enumerator = track.GetTrackItemStorageEnumerator();
+                        try
+                        {
+                            foreach (TrackItemStorage storage in enumerator)
+                            {
+                                if (!storage.IsDeleted)
+                                {
+                                    BaseTrackItem item = storage.LoadTrackItem() as BaseTrackItem;
+                                    if (((item != null) && item.Enabled) && ((item.TrackEnd > base.TrackStart) && (item.TrackEnd < base.TrackEnd)))
+                                    {
+                                        flag = true;
+                                        break;
+                                    }
+                                    continue;
+                                }
+                            }
+                        }
+                        finally
+                        {
+                            if (enumerator != null)
+                            {
+                                enumerator.Dispose();
+                            }
+                        }
+                        if (!flag)
+                        {
+                            PolylineTrackItem item = new PolylineTrackItem(new PointReal[] { new PointReal(base.Bounds.Xmin, base.Bounds.Ymin + (base.Bounds.Height / 3.0)), new PointReal(base.Bounds.Xmin + this.TransitionDurationStart.TotalMilliseconds, base.Bounds.Ymax) });
+                            item.PenStyle.Style = LineStyle.DashLine;
+                            item.PenStyle.Color = Color.Black;
+                            item.PenStyle.Thickness = 0f;
+                            item.Draw(track, grapher, graphics, clipArea, mode);
+                        }
+                    }
+                    // The dashed end ramp is hidden when another enabled clip starts inside this
+                    // one.
+                    if (this.TransitionDurationEnd != TimeSpan.Zero)
+                    {
+                        bool flag2 = false;
+                        TrackItemStorageEnumerator enumerator2 = track.GetTrackItemStorageEnumerator();
+                        try
+                        {
+                            foreach (TrackItemStorage storage2 in enumerator2)
+                            {
+                                if (!storage2.IsDeleted)
+                                {
+                                    BaseTrackItem item2 = storage2.LoadTrackItem() as BaseTrackItem;
+                                    if (((item2 != null) && item2.Enabled) && ((item2.TrackStart > base.TrackStart) && (item2.TrackStart < base.TrackEnd)))
+                                    {
+                                        flag2 = true;
+                                        break;
+                                    }
+                                    continue;
+                                }
+                            }
+                        }
+                        finally
+                        {
+                            if (enumerator2 != null)
+                            {
+                                enumerator2.Dispose();
+                            }
+                        }
+                        if (!flag2)
+                        {
+                            PolylineTrackItem item3 = new PolylineTrackItem(new PointReal[] { new PointReal(base.Bounds.Xmax, base.Bounds.Ymin + (base.Bounds.Height / 3.0)), new PointReal(base.Bounds.Xmax - this.TransitionDurationEnd.TotalMilliseconds, base.Bounds.Ymax) });
+                            item3.PenStyle.Style = LineStyle.DashLine;
+                            item3.PenStyle.Color = Color.Black;
+                            item3.PenStyle.Thickness = 0f;
+                            item3.Draw(track, grapher, graphics, clipArea, mode);
+                        }
+                    }
+                }
+            }
+        }
+
+        public override void LoadFromStream(BinaryReader reader)
+        {
+            base.LoadFromStream(reader);
+            // num is the record version. The random-transition flags exist only when the version
+            // is 0x65 or higher, so older records leave them unchanged.
+            short num = reader.ReadInt16();
+            this._ImageShape.LoadFromStream(reader);
+            this._TransitionStart = (Transitions.TransEffects)reader.ReadByte();
+            this._TransitionEnd = (Transitions.TransEffects)reader.ReadByte();
+            this._TransitionDurationStart = TimeSpan.FromMilliseconds(reader.ReadDouble());
+            this._TransitionDurationEnd = TimeSpan.FromMilliseconds(reader.ReadDouble());
+            this._ZoomMode = (ZoomMode)reader.ReadByte();
+            int count = reader.ReadInt32();
+            // A count of zero or less means no thumbnail. This must match SaveToStream, which
+            // writes 0 for a null buffer.
+            this._Buffer = (count <= 0) ? null : reader.ReadBytes(count);
+            // This reads and discards an optional string so the stream stays aligned. SaveToStream
+            // always writes the absent marker.
+            if (reader.ReadByte() != 0)
+            {
+                reader.ReadString();
+            }
+            if (num >= 0x65)
+            {
+                this._ApplyRandomTransitionAtStart = reader.ReadByte() != 0;
+                this._ApplyRandomTransitionAtEnd = reader.ReadByte() != 0;
+            }
+        }
+
+        public override void SaveToStream(BinaryWriter writer)
+        {
+            base.SaveToStream(writer);
+            // Bump this version and guard new fields in LoadFromStream whenever you add to the
+            // record layout.
+            short num = 0x65;
+            writer.Write(num);
+            this._ImageShape.SaveToStream(writer);
+            byte num2 = (byte)this._TransitionStart;
+            writer.Write(num2);
+            num2 = (byte)this._TransitionEnd;
+            writer.Write(num2);
+            writer.Write(this._TransitionDurationStart.TotalMilliseconds);
+            writer.Write(this._TransitionDurationEnd.TotalMilliseconds);
+            num2 = (byte)this._ZoomMode;
+            writer.Write(num2);
+            int count = (this._Buffer != null) ? this._Buffer.Length : 0;
+            writer.Write(count);
+            if (count > 0)
+            {
+                writer.Write(this._Buffer);
+            }
+            string s = string.Empty;
+            num2 = !string.IsNullOrEmpty(s) ? ((byte)1) : ((byte)0);
+            writer.Write(num2);
+            if (num2 != 0)
+            {
+                writer.Write(s);
+            }
+            num2 = this._ApplyRandomTransitionAtStart ? ((byte)1) : ((byte)0);
+            writer.Write(num2);
+            num2 = this._ApplyRandomTransitionAtEnd ? ((byte)1) : ((byte)0);
+            writer.Write(num2);
+        }
+
+        public override Image GetImageAtSampleTime(TimeSpan tsrel, out bool dispose)
+        {
+            dispose = false;
+            // dispose is true only when the image was loaded here. The caller must then dispose
+            // it. An image cached on the shape is never disposed.
+            Image image = (this._ImageShape.Image != null) ? this._ImageShape.Image : Globals.Preferences.GetImage(this._ImageShape.ImageName, out dispose);
+            return image;
+        }
+
+        public static void DoBlendImageAtSampleTime(TracksSource source, Track track, int trackno, Grapher grapher, Graphics graphics, BaseTrackItem trackItem, MediaImageShape imageShape, ZoomMode frameUsage, TimeSpan trackStart, TimeSpan trackEnd, TimeSpan tsabs, BaseTrackItem overlap, bool forceFull, ref Bitmap bitmap, Transitions.TransEffects transitionStart, Transitions.TransEffects transitionEnd, TimeSpan transitionDurationStart, TimeSpan transitionDurationEnd)
+        {
+            // Everything below runs only when the frame is forced full, the shape has no bounds,
+            // or the zoom mode is the default. Otherwise only StretchToFrame draws, and any other
+            // mode draws nothing here.
+            if (forceFull || imageShape.Bounds.IsEmpty() || (frameUsage == default(ZoomMode)))
+            {
+                // The shape's points, rotation and bounds are saved here and stretched to the
+                // whole output frame for rendering. They are put back at the end, so any early
+                // return added below would leave the shape stretched.
+                RectReal rect = imageShape.Bounds;
+                PointReal real2 = imageShape.Points[0];
+                PointReal real3 = imageShape.Points[1];
+                double rotateAngle = imageShape.RotateAngle;
+                imageShape.Points.BeginUpdate();
+                imageShape.Points[0] = new PointReal(0.0, 0.0);
+                imageShape.Points[1] = new PointReal((double) source.Width, (double) source.Height);
+                imageShape.Points.EndUpdate();
+                imageShape.RotateAngle = 0.0;
+                imageShape.UpdateBounds(grapher);
+                bool flag = false;
+                // flag records that the image was loaded here and not owned by the shape. It is
+                // disposed and cleared at the end so that repeated frames don't keep the file's
+                // image alive.
+                if (imageShape.Image == null)
+                {
+                    imageShape.Image = Globals.Preferences.GetImage(imageShape.ImageName, out flag);
+                }
+                Bitmap image = null;
+                bool flag2 = false;
+                Image image2 = null;
+                // With the default zoom and a real crop box, the cropped area of the full-frame
+                // image is scaled into a new frame-sized bitmap. That bitmap stands in for the
+                // shape's image until the end, where image2 is put back.
+                if (!forceFull && !rect.IsEmpty() && (frameUsage == default(ZoomMode)))
+                {
+                    image = new Bitmap(source.Width, source.Height, PixelFormat.Format32bppArgb);
+                    using (Graphics graphics2 = Graphics.FromImage(image))
+                    {
+                        graphics2.Clear(source.BackColor);
+                        Rectangle r = grapher.RealToRect(rect);
+                        using (Bitmap bitmap2 = new Bitmap(source.Width, source.Height, PixelFormat.Format32bppArgb))
+                        {
+                            using (Graphics graphics3 = Graphics.FromImage(bitmap2))
+                            {
+                                graphics3.DrawImage(imageShape.Image, 0, 0, source.Width, source.Height);
+                            }
+                            graphics2.DrawImage(bitmap2, new Rectangle(0, 0, source.Width, source.Height), r, GraphicsUnit.Pixel);
+                        }
+                    }
+                    flag2 = true;
+                    image2 = imageShape.Image;
+                    imageShape.Image = image;
+                }
+                // A transition ramp is applied only when no other image or video clip overlaps
+                // this sample. An overlap is handled as a crossfade in the else branch.
+                if ((overlap == null) || (!(overlap is ImageTrackItem) && !(overlap is VideoTrackItem)))
+                {
+                    bool flag3 = false;
+                    // Fade-in applies strictly inside (trackStart, trackStart + duration). At
+                    // tsabs == trackStart the plain draw is used. For example, with a start of 0
+                    // ms and 500 ms, only 1 to 499 ms ramp.
+                    if ((imageShape.Image != null) && (((transitionStart != Transitions.TransEffects.None) && (transitionDurationStart != TimeSpan.Zero)) && ((tsabs > trackStart) && (tsabs < (trackStart + transitionDurationStart)))))
+                    {
+                        TrackItemStorageEnumerator enumerator = track.GetTrackItemStorageEnumerator();
+                        bool flag4 = false;
+                        // The fade-in is skipped when another enabled clip ends inside this clip's
+                        // span, the same test Draw uses to hide the start ramp. This enumerator is
+                        // not disposed, unlike the one in Draw.
+                        foreach (TrackItemStorage storage in enumerator)
+                        {
+                            if (!storage.IsDeleted)
+                            {
+                                BaseTrackItem item = storage.LoadTrackItem() as BaseTrackItem;
+                                if (((item != null) && item.Enabled) && ((item.TrackEnd > trackStart) && (item.TrackEnd < trackEnd)))
+                                {
+                                    flag4 = true;
+                                    break;
+                                }
+                            }
+                        }
+                        if (!flag4)
+                        {
+                            flag3 = true;
+                            if (imageShape.Image != null)
+                            {
+                                Bitmap image3 = imageShape.Image as Bitmap;
+                                if ((trackItem is ImageTrackItem) && (image3 != null))
+                                {
+                                    imageShape.Image = (Image) imageShape.ImageFilterParams.ApplyFilter(ref image3);
+                                }
+                                else if ((trackItem is VideoTrackItem) && (image3 != null))
+                                {
+                                    imageShape.Image = (Image) imageShape.ImageFilterParams.ApplyFilter(ref image3);
+                                }
+                            }
+                            // Fade-in goes from a frame filled with the background colour to the
+                            // image drawn over the current output. The result is written into
+                            // bitmap. Update gets the time since the clip start.
+                            using (Bitmap image4 = new Bitmap(source.Width, source.Height, source.VideoPixelFormat))
+                            {
+                                using (Graphics graphics5 = Graphics.FromImage(image4))
+                                {
+                                    graphics5.Clear(source.BackColor);
+                                }
+                                using (Bitmap bitmap4 = bitmap.Clone() as Bitmap)
+                                {
+                                    using (Graphics graphics6 = Graphics.FromImage(bitmap4))
+                                    {
+                                        graphics6.DrawImage(imageShape.Image, new Rectangle(0, 0, bitmap.Width, bitmap.Height), new Rectangle(0, 0, imageShape.Image.Width, imageShape.Image.Height), GraphicsUnit.Pixel);
+                                    }
+                                    using (Bitmap bitmap5 = new Bitmap(bitmap.Width, bitmap.Height, PixelFormat.Format32bppArgb))
+                                    {
+                                        using (Graphics graphics7 = Graphics.FromImage(bitmap5))
+                                        {
+                                            graphics7.DrawImage(bitmap4, new Rectangle(0, 0, bitmap.Width, bitmap.Height), new Rectangle(0, 0, bitmap4.Width, bitmap4.Height), GraphicsUnit.Pixel);
+                                            Transitions.ImageTransitionEffects effects = new Transitions.ImageTransitionEffects(transitionStart, image4, bitmap5, bitmap, 20, transitionDurationStart, source.FrameRate);
+                                            effects.Update(tsabs - trackItem.TrackStart);
+                                            effects.Dispose();
+                                            effects = null;
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                    }
+                    // Fade-out uses an inclusive window [trackEnd - duration, trackEnd], unlike
+                    // the exclusive fade-in window. For example, with an end of 5000 ms and 500
+                    // ms, 4500 to 5000 ms ramp.
+                    if ((imageShape.Image != null) && (((transitionEnd != Transitions.TransEffects.None) && (transitionDurationEnd != TimeSpan.Zero)) && ((tsabs >= (trackEnd - transitionDurationEnd)) && (tsabs <= trackEnd))))
+                    {
+                        TrackItemStorageEnumerator enumerator2 = track.GetTrackItemStorageEnumerator();
+                        bool flag5 = false;
+                        foreach (TrackItemStorage storage2 in enumerator2)
+                        {
+                            if (!storage2.IsDeleted)
+                            {
+                                BaseTrackItem item2 = storage2.LoadTrackItem() as BaseTrackItem;
+                                if (((item2 != null) && item2.Enabled) && ((item2.TrackStart > trackStart) && (item2.TrackStart < trackEnd)))
+                                {
+                                    flag5 = true;
+                                    break;
+                                }
+                            }
+                        }
+                        if (!flag5)
+                        {
+                            flag3 = true;
+                            if (imageShape.Image != null)
+                            {
+                                Bitmap image5 = imageShape.Image as Bitmap;
+                                if ((trackItem is ImageTrackItem) && (image5 != null))
+                                {
+                                    imageShape.Image = (Image) imageShape.ImageFilterParams.ApplyFilter(ref image5);
+                                }
+                                else if ((trackItem is VideoTrackItem) && (image5 != null))
+                                {
+                                    imageShape.Image = (Image) imageShape.ImageFilterParams.ApplyFilter(ref image5);
+                                }
+                            }
+                            // Fade-out goes from the image to a background-coloured frame. Update
+                            // gets the time elapsed since the fade-out began.
+                            using (Bitmap bitmap6 = new Bitmap(source.Width, source.Height, source.VideoPixelFormat))
+                            {
+                                using (Graphics graphics8 = Graphics.FromImage(bitmap6))
+                                {
+                                    graphics8.DrawImage(imageShape.Image, new Rectangle(0, 0, bitmap.Width, bitmap.Height), new Rectangle(0, 0, imageShape.Image.Width, imageShape.Image.Height), GraphicsUnit.Pixel);
+                                }
+                                using (Bitmap bitmap7 = new Bitmap(source.Width, source.Height, source.VideoPixelFormat))
+                                {
+                                    using (Graphics graphics9 = Graphics.FromImage(bitmap7))
+                                    {
+                                        graphics9.Clear(source.BackColor);
+                                        Transitions.ImageTransitionEffects effects2 = new Transitions.ImageTransitionEffects(transitionEnd, bitmap6, bitmap7, bitmap, 20, transitionDurationEnd, source.FrameRate);
+                                        effects2.Update(tsabs - (trackEnd - transitionDurationEnd));
+                                        effects2.Dispose();
+                                        effects2 = null;
+                                    }
+                                }
+                            }
+                        }
+                    }
+                    // flag3 is set whenever a start or end ramp drew the frame, so the plain shape
+                    // draw only runs when neither did.
+                    if (!flag3)
+                    {
+                        imageShape.Draw(grapher, ref bitmap, graphics, grapher.CurrentParams.VisualWindow, null, ShapeDrawMode.Full);
+                    }
+                }
+                else
+                {
+                    // The crossfade uses the overlapping clip's start transition, not this clip's.
+                    // Its length runs from the overlap's start to this clip's end. For example, if
+                    // this clip ends at 5000 ms and the overlap starts at 4000 ms, the crossfade
+                    // lasts 1000 ms.
+                    Transitions.TransEffects none = Transitions.TransEffects.None;
+                    if (overlap is ImageTrackItem)
+                    {
+                        none = ((ImageTrackItem) overlap).TransitionStart;
+                    }
+                    else if (overlap is VideoTrackItem)
+                    {
+                        none = ((VideoTrackItem) overlap).TransitionStart;
+                    }
+                    bool dispose = false;
+                    Image image6 = overlap.GetImageAtSampleTime(tsabs - overlap.TrackStart, out dispose);
+                    if (image6 != null)
+                    {
+                        // With no transition, the overlapping clip's frame simply replaces the
+                        // output. graphics is assumed to draw onto bitmap.
+                        if (none == Transitions.TransEffects.None)
+                        {
+                            graphics.DrawImage(image6, 0, 0, bitmap.Width, bitmap.Height);
+                        }
+                        else
+                        {
+                            using (Bitmap bitmap8 = bitmap.Clone() as Bitmap)
+                            {
+                                using (Graphics graphics10 = Graphics.FromImage(bitmap8))
+                                {
+                                    graphics10.DrawImage(imageShape.Image, new Rectangle(0, 0, bitmap.Width, bitmap.Height), new Rectangle(0, 0, imageShape.Image.Width, imageShape.Image.Height), GraphicsUnit.Pixel);
+                                }
+                                using (Bitmap bitmap9 = new Bitmap(bitmap.Width, bitmap.Height, PixelFormat.Format32bppArgb))
+                                {
+                                    using (Graphics graphics11 = Graphics.FromImage(bitmap9))
+                                    {
+                                        graphics11.DrawImage(image6, new Rectangle(0, 0, bitmap.Width, bitmap.Height), new Rectangle(0, 0, image6.Width, image6.Height), GraphicsUnit.Pixel);
+                                        Transitions.ImageTransitionEffects effects3 = new Transitions.ImageTransitionEffects(none, bitmap8, bitmap9, bitmap, 20, trackItem.TrackEnd - overlap.TrackStart, source.FrameRate);
+                                        effects3.Update(tsabs - overlap.TrackStart);
+                                        effects3.Dispose();
+                                    }
+                                }
+                            }
+                        }
+                        if (dispose)
+                        {
+                            image6.Dispose();
+                            image6 = null;
+                        }
+                    }
+                }
+                // The crop bitmap is removed first, and the loaded image is disposed after, so the
+                // image that gets disposed is the loaded one and not the crop.
+                if (flag2)
+                {
+                    imageShape.Image = image2;
+                    image.Dispose();
+                    image = null;
+                }
+                if (flag)
+                {
+                    imageShape.Image.Dispose();
+                    imageShape.Image = null;
+                }
+                // This puts back the geometry saved on entry. UpdateBounds is called here without
+                // the grapher that was used when stretching.
+                imageShape.Points.BeginUpdate();
+                imageShape.Points[0] = real2;
+                imageShape.Points[1] = real3;
+                imageShape.Points.EndUpdate();
+                imageShape.RotateAngle = rotateAngle;
+                imageShape.UpdateBounds();
+            }
+            else if (frameUsage == ZoomMode.StretchToFrame)
+            {
+                imageShape.Draw(grapher, ref bitmap, graphics, grapher.CurrentParams.VisualWindow, null, ShapeDrawMode.Full);
+            }
+        }
+
+        public override void BlendImageAtSampleTime(TracksSource source, Track track, int trackno, Grapher grapher, Graphics graphics, TimeSpan tsabs, BaseTrackItem overlap, bool forceFull, ref Bitmap bitmap)
+        {
+            DoBlendImageAtSampleTime(source, track, trackno, grapher, graphics, this, this._ImageShape, this._ZoomMode, base.TrackStart, base.TrackEnd, tsabs, overlap, forceFull, ref bitmap, this._TransitionStart, this._TransitionEnd, this._TransitionDurationStart, this._TransitionDurationEnd);
+        }
+    }
+}
