@@ -4,7 +4,6 @@ using Lorbefen.MediaGis.Core;
 using System.Drawing;
 using System.Drawing.Design;
 using System.Drawing.Drawing2D;
-using VideoTimeline.MediaDraw.EventsEditors;
 using VideoTimeline.Engine;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
