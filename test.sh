@@ -2,7 +2,10 @@
 # Builds every project that compiles and runs the tests under Mono inside a virtual X display.
 set -euo pipefail
 cd "$(dirname "$0")"
-dotnet build tests/Animator.Tests/Animator.Tests.csproj -c Release -nologo -v q
+# The projects that compile today; the tests project brings in the parts it references.
+for proj in stubs/AForge/AForge.csproj tests/Animator.Tests/Animator.Tests.csproj; do
+  dotnet build "$proj" -c Release -nologo -v q
+done
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 export MONO_IOMAP=all
 set +e
