@@ -121,7 +121,7 @@ namespace Lorbefen.MediaGis.Core
 			double ret = angle;
 			if (ret < 0.0) 
 			{
-				ret += Globals.TWO_PI;
+				ret += Globals.TwoPi;
 			}
 			return ret;
 		}
@@ -198,7 +198,7 @@ namespace Lorbefen.MediaGis.Core
 				// numerically larger, the sweep wraps through zero. Example: start 0.5, end 6.0
 				// gives (2π − 5.5)/(n − 1) per step, which is then negated.
 				sweepInc = endAngle > startAngle
-					?(Globals.TWO_PI - (endAngle - startAngle)) / (_NumPointsInCurve - 1)
+					?(Globals.TwoPi - (endAngle - startAngle)) / (_NumPointsInCurve - 1)
 					:(startAngle - endAngle) / (_NumPointsInCurve - 1);
 				sweepInc = - sweepInc;
 			}
@@ -209,7 +209,7 @@ namespace Lorbefen.MediaGis.Core
 				sweepInc =
 					endAngle > startAngle
 					?(endAngle - startAngle)  / (_NumPointsInCurve - 1)
-					:(Globals.TWO_PI - (startAngle - endAngle)) / (_NumPointsInCurve - 1);
+					:(Globals.TwoPi - (startAngle - endAngle)) / (_NumPointsInCurve - 1);
 			}
 			_CurvePoints.Clear();
 			angle = startAngle;
@@ -218,11 +218,11 @@ namespace Lorbefen.MediaGis.Core
 				// The running angle can leave [0, 2π] while stepping, so it is folded back by one
 				// turn before taking cos and sin.
 				deltaAngle = angle;
-				if (deltaAngle > Globals.TWO_PI)
-					deltaAngle -= Globals.TWO_PI;
+				if (deltaAngle > Globals.TwoPi)
+					deltaAngle -= Globals.TwoPi;
 				else if (deltaAngle < 0) 
 				{
-					deltaAngle += Globals.TWO_PI;
+					deltaAngle += Globals.TwoPi;
 				}
 				_CurvePoints.Add(Globals.Point2D(CenterX + Radius * Math.Cos(deltaAngle), CenterY + Radius * Math.Sin(deltaAngle)));
 				angle += sweepInc;
@@ -313,8 +313,8 @@ namespace Lorbefen.MediaGis.Core
 				// The angles from point 0 to points 1 and 2, in degrees, are compared. A
 				// difference below 0.1° counts as degenerate, and the raw control points are drawn
 				// as a polyline.
-				diam = Globals.RAD2DEG * Globals.Angle2D(Points[0], Points[1]);
-				diam2 = Globals.RAD2DEG * Globals.Angle2D(Points[0], Points[2]);
+				diam = Globals.RadToDeg * Globals.Angle2D(Points[0], Points[1]);
+				diam2 = Globals.RadToDeg * Globals.Angle2D(Points[0], Points[2]);
 			}
 			if (drawMode == ShapeDrawMode.RubberPen && Points.Count == 3 && Math.Abs(diam - diam2) >= 0.1)
 			{

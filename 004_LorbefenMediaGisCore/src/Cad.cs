@@ -1291,7 +1291,7 @@ namespace Lorbefen.MediaGis.Core
 			int max = dt.Rows.Count;
 			if (max > 0)
 			{
-				StartProgress(string.Format(StringManager.Layer_UpdatingExtension, layer.Name), 1, max);
+				StartProgress(string.Format(StringManager.Strings.Layer_UpdatingExtension, layer.Name), 1, max);
 			}
 			try
 			{

@@ -2,6 +2,190 @@ using System;
 
 namespace Lorbefen.MediaGis.Core
 {
+    /// <summary>
+    /// Stored as one byte and written by name in the preferences.
+    /// </summary>
+    public enum ArcStyle
+    {
+        Opened,
+        Chord,
+        Pie
+    }
+    public enum BarAppearance
+    {
+        Block,
+        Blockalternate
+    }
+    /// <summary>
+    /// Tangent keeps both handles of a Bezier node on one line; Broken lets them move apart.
+    /// </summary>
+    public enum BezierTangentType
+    {
+        Tangent=0,
+        Broken=1,
+        TANGENT=Tangent,
+        BROKEN=Broken
+    }
+    public enum CompareOperator
+    {
+        BT,
+        EQ,
+        GT,
+        GE,
+        LT,
+        LE,
+        Between=BT,
+        Equal=EQ,
+        Greater=GT,
+        GreaterEqual=GE,
+        Less=LT,
+        LessEqual=LE
+    }
+    /// <summary>
+    /// Flags, so ControlPointsToShow can combine several kinds; the names after SymbolHotSpot
+    /// are other spellings of the same kinds.
+    /// </summary>
+    [Flags]
+    public enum ControlPointType
+    {
+        None=0,
+        Node=1,
+        Move=2,
+        Rotate=4,
+        Bezier=8,
+        Custom=16,
+        SymbolCenter=32,
+        SymbolHotSpot=64,
+        Scale=128,
+        Line=256,
+        Hidden=None,
+        Unknown=None,
+        Vertex=Node,
+        CP_VERTICE=Node,
+        PartNode=Node,
+        deCurveVertex=Node,
+        Handle=Node,
+        Square=Node,
+        Route=Node,
+        Shape=Node,
+        Center=Move,
+        RotCenter=Move,
+        Moveable=Move,
+        CP_ROTATION=Rotate,
+        Tangent=Bezier,
+        CP_SCALING=Scale,
+        Resize=Scale,
+        Downright=Scale,
+        CP_SEGMENT_SELECTED=Line,
+        Side=Line,
+        MiddleArcControlPoint=Custom,
+        CustomControl=Custom,
+        CUSTOM=Custom,
+        UserDefined=Custom,
+        Special=Custom,
+        ExtraPoint=Custom,
+        Cross=Custom
+    }
+    /// <summary>
+    /// Stored as one byte in the Cad tables.
+    /// </summary>
+    public enum CoordSystem
+    {
+        Cartesian=0,
+        Projection=1,
+        LatLon=2,
+        Planar=Cartesian,
+        Euclidean=Cartesian,
+        Graph=Cartesian,
+        CoordSystemMetric=Cartesian,
+        Projected=Projection
+    }
+    /// <summary>
+    /// The values index Globals.ProjectionUnits, so they run from 0 with no gaps and no
+    /// repeated values.
+    /// </summary>
+    public enum CoordUnits
+    {
+        m,
+        km,
+        dm,
+        cm,
+        mm,
+        kmi,
+        inch,
+        ft,
+        yd,
+        mi,
+        fath,
+        ch,
+        link,
+        us_in,
+        us_ft,
+        us_yd,
+        us_ch,
+        us_mi,
+        ind_yd,
+        ind_ft,
+        ind_ch,
+        degrees
+    }
+    /// <summary>
+    /// Stored as one byte in BrushStyle; only Solid, QuickGradient and Gradient produce a brush.
+    /// Editors list the names and cast the list index back, so the values run 0..n without
+    /// repeats.
+    /// </summary>
+    public enum FillStyle
+    {
+        None=0,
+        Solid=1,
+        QuickGradient=2,
+        Gradient=3,
+        NoFill=4
+    }
+    public enum GradientStyle
+    {
+        Linear=0,
+        Radial=1
+    }
+    /// <summary>
+    /// Window selects shapes inside the frame; Crossing also selects shapes that touch it.
+    /// </summary>
+    public enum GroupMode
+    {
+        Window=0,
+        Crossing=1,
+        ModeSurface=Window,
+        ContainedShape=Window,
+        Contains=Window,
+        ModeBorder=Crossing,
+        Point=Crossing,
+        DownToTop=Crossing
+    }
+    /// <summary>
+    /// What the command-line parser recognised: one point or number, a list of points, or a
+    /// string. The names after StringValue are other spellings of the same kinds.
+    /// </summary>
+    public enum InputType
+    {
+        PointValue=0,
+        PointList=1,
+        StringValue=2,
+        Number=PointValue,
+        Long=PointValue,
+        Real=PointValue,
+        Coordinate=PointValue,
+        Coords=PointValue,
+        Point2D=PointValue,
+        Diff=PointValue,
+        Direction=PointValue,
+        Point=PointList,
+        TypedPoints=PointList,
+        Values=PointList,
+        TwoPoints=PointList,
+        AngleTwoPoints=PointList,
+        Shape=PointList,
+        AlphaNumeric=StringValue
+    }
     public enum LineStyle
     {
         None,
@@ -17,7 +201,45 @@ namespace Lorbefen.MediaGis.Core
     {
         Cursor=1,
         CursorFrame=2,
-        FullViewCursor=4
+        FullViewCursor=4,
+        Highlighter=8,
+        Both=Cursor|CursorFrame,
+        All=Cursor|CursorFrame|FullViewCursor|Highlighter,
+        // other spellings used by the actions
+        Highlight=Highlighter,
+        Circled=Highlighter,
+        Cross=Cursor,
+        CrossHair=Cursor,
+        Crosshair=Cursor,
+        CrossSelfA=Cursor,
+        EnableCross=Cursor,
+        Mouse=Cursor,
+        MouseMove=Cursor,
+        MouseDown=Cursor,
+        MouseDownRubber=Cursor,
+        MouseUpRubber=Cursor,
+        Control=Cursor,
+        UseFocusedControl=Cursor,
+        AccuDraw=Cursor,
+        Tips=Cursor,
+        Selected=Cursor,
+        Selection=Cursor,
+        Pan=Cursor,
+        Zoom=Cursor,
+        Refresh=Cursor,
+        Paint=Cursor,
+        OnPaint=Cursor,
+        ElementsOnMap=Cursor,
+        RubberBand=CursorFrame,
+        RubberList=CursorFrame,
+        RubberListScreen=CursorFrame,
+        Shapes=CursorFrame,
+        Shape1=CursorFrame,
+        Shape2=CursorFrame,
+        PolygonCursor=CursorFrame,
+        ReferenceLine=CursorFrame,
+        OrtoIndicator=CursorFrame,
+        FullCrosshair=FullViewCursor
     }
     /// <summary>
     /// The numeric values are fixed explicitly, so code that stores or casts them keeps working if
@@ -41,7 +263,17 @@ namespace Lorbefen.MediaGis.Core
         Origin,
         Parallel,
         KeyPoint,
-        Bisector
+        Bisector,
+        Point,
+        Quadrant,
+        StationingPoint,
+        Endpoint=EndPoint,
+        Midpoint=MidPoint,
+        Intersection=Intersect,
+        Perpendicular=Perpend,
+        ClosestPoint=Nearest,
+        Node=KeyPoint,
+        Insert=Origin
     }
 
     /// <summary>
@@ -65,7 +297,11 @@ namespace Lorbefen.MediaGis.Core
         Intersection,
         Xor,
         Union,
-        Split
+        Split,
+        Out=Difference,
+        In=Intersection,
+        Symdif=Xor,
+        TwoWayClipping=Split
     }
     public enum PreviewPresentation
     {
@@ -76,7 +312,12 @@ namespace Lorbefen.MediaGis.Core
     {
         All,
         Selection,
-        ExcludeSelection
+        ExcludeSelection,
+        Default=All,
+        Normal=All,
+        Screen=All,
+        WYSIWYG=All,
+        MODE_PRINT_WINDOW=All
     }
     public enum ProgressStage
     {
@@ -116,7 +357,9 @@ namespace Lorbefen.MediaGis.Core
         UpperLeft,
         UpperRight,
         LowerLeft,
-        LowerRight
+        LowerRight,
+        Float,
+        Body=Float
     }
     public enum ScaleAxis
     {
@@ -128,12 +371,16 @@ namespace Lorbefen.MediaGis.Core
     {
         Inches=0,
         Mms=1,
-        Cms=2
+        Cms=2,
+        Meters=3,
+        Feet=4
     }
     public enum SearchType
     {
         Overlaps,
-        All
+        All,
+        Contains,
+        Overlap=Overlaps
     }
     public enum ShadowStyle
     {
@@ -147,7 +394,32 @@ namespace Lorbefen.MediaGis.Core
     {
         Normal=0,
         Selection=1,
-        RubberPen=2
+        RubberPen=2,
+        None=Normal,
+        Selected=Selection,
+        // other spellings used by the shapes and track items
+        Default=Normal,
+        DEFAULT=Normal,
+        eNormal=Normal,
+        DrawNormal=Normal,
+        Solid=Normal,
+        Display=Normal,
+        Print=Normal,
+        Canvas=Normal,
+        Draw=Normal,
+        Final=Normal,
+        FinalDraw=Normal,
+        Full=Normal,
+        High=Normal,
+        Highest=Normal,
+        RealShape=Normal,
+        RealShapeWithLabels=Normal,
+        ShapeOnly=Normal,
+        Transparent=Normal,
+        Cover=Selection,
+        Edit=RubberPen,
+        RubberDraw=RubberPen,
+        Transformation=RubberPen
     }
 
     public enum SpatialRelation
@@ -159,7 +431,8 @@ namespace Lorbefen.MediaGis.Core
         Intersects=4,
         ContainsCentroid=5,
         Outside=6,
-        FullyOutside=7
+        FullyOutside=7,
+        Covers=Contains
     }
     public enum TextPosition
     {
@@ -203,7 +476,13 @@ namespace Lorbefen.MediaGis.Core
         Scale=8,
         Mirror=16,
         Offset=32,
-        BufferOffset=64
+        BufferOffset=64,
+        Move=Translate,
+        Translating=Translate,
+        TT_ROTATION=Rotate,
+        Rotating=Rotate,
+        TT_SCALING=Scale,
+        Scaling=Scale
     }
     public enum UnitType
     {
@@ -218,6 +497,7 @@ namespace Lorbefen.MediaGis.Core
     [Flags]
     public enum LineRelations
     {
+        nothing=0,
         DivToRight=0x1,
         DivToLeft=0x2,         
         AtDivStart=0x4,        

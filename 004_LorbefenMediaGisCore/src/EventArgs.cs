@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using Lorbefen.MediaGis.Core;
 using Lorbefen.MediaGis.Core.Expressions;
-using Lorbefen.MediaGis.DataSource;
 using Lorbefen.MediaGis.StringManager;
 
 namespace Lorbefen.MediaGis.Core

@@ -3124,21 +3124,21 @@ namespace Lorbefen.MediaGis.Core
         /// <summary>
         /// Writes one element with Bold, Italic, Underline and Strikeout children as XML booleans.
         /// </summary>
-        public static void SaveFontStyleToXml(XmlWriter writer, string localName, FontStyle fontStyle)
+        public static void SaveFontStyleToXml(XmlWriter writer, string localName, System.Drawing.FontStyle fontStyle)
         {
             writer.WriteStartElement(localName);
-            bool bold = (fontStyle & FontStyle.Bold) != 0;
+            bool bold = (fontStyle & System.Drawing.FontStyle.Bold) != 0;
             writer.WriteElementString("Bold", XmlConvert.ToString(bold));
-            bool italic = (fontStyle & FontStyle.Italic) != 0;
+            bool italic = (fontStyle & System.Drawing.FontStyle.Italic) != 0;
             writer.WriteElementString("Italic", XmlConvert.ToString(italic));
-            bool underline = (fontStyle & FontStyle.Underline) != 0;
+            bool underline = (fontStyle & System.Drawing.FontStyle.Underline) != 0;
             writer.WriteElementString("Underline", XmlConvert.ToString(underline));
-            bool strikeout = (fontStyle & FontStyle.Strikeout) != 0;
+            bool strikeout = (fontStyle & System.Drawing.FontStyle.Strikeout) != 0;
             writer.WriteElementString("Strikeout", XmlConvert.ToString(strikeout));
             writer.WriteEndElement();
         }
 
-        public static FontStyle LoadFontStyleFromXml(XmlReader reader, string localName)
+        public static System.Drawing.FontStyle LoadFontStyleFromXml(XmlReader reader, string localName)
         {
             bool bold = false;
             bool italic = false;
@@ -3178,22 +3178,22 @@ namespace Lorbefen.MediaGis.Core
                     }
                 }
             }
-            FontStyle fontStyle = FontStyle.Regular;
+            System.Drawing.FontStyle fontStyle = System.Drawing.FontStyle.Regular;
             if (bold)
             {
-                fontStyle |= FontStyle.Bold;
+                fontStyle |= System.Drawing.FontStyle.Bold;
             }
             if (italic)
             {
-                fontStyle |= FontStyle.Italic;
+                fontStyle |= System.Drawing.FontStyle.Italic;
             }
             if (underline)
             {
-                fontStyle |= FontStyle.Underline;
+                fontStyle |= System.Drawing.FontStyle.Underline;
             }
             if (strikeout)
             {
-                fontStyle |= FontStyle.Strikeout;
+                fontStyle |= System.Drawing.FontStyle.Strikeout;
             }
             return fontStyle;
         }

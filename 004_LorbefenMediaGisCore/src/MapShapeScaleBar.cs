@@ -15,7 +15,7 @@ namespace Lorbefen.MediaGis.Core
 		private string _FontName = "Arial";
 		private Color _FontColor = Color.RoyalBlue;
 		private float _FontSize = 7;
-		private FontStyle _FontStyle = FontStyle.Regular;
+		private System.Drawing.FontStyle _FontStyle = System.Drawing.FontStyle.Regular;
 		private Color _BackColor = Color.FromKnownColor(KnownColor.Info);
 		private BarAppearance _Appearance = BarAppearance.Blockalternate;
 		private PenStyle _LinesPen = new PenStyle();
@@ -87,7 +87,7 @@ namespace Lorbefen.MediaGis.Core
 			
 		[DefaultValue(0)]
 		[Description("Font style")]
-		public FontStyle FontStyle
+		public System.Drawing.FontStyle FontStyle
 		{
 			get	{ return _FontStyle; }
 			set	{ _FontStyle = value; }
@@ -510,7 +510,7 @@ namespace Lorbefen.MediaGis.Core
 			_FontName = (r.ReadByte() != 0) ? r.ReadString() : "Arial";
 			_FontColor = Globals.ReadColor(r);
 			_FontSize = r.ReadSingle();
-			_FontStyle = (FontStyle)r.ReadInt32();
+			_FontStyle = (System.Drawing.FontStyle)r.ReadInt32();
 			_BackColor = Globals.ReadColor(r);
 			_Appearance = (BarAppearance)r.ReadByte();
 			_LinesPen.LoadFromStream(r);

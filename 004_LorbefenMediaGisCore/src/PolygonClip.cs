@@ -1,32 +1,9 @@
 using System.Drawing;
 
-using Lorbefen.MediaGis.DataSource;
 using Lorbefen.MediaGis.Core.Expressions;
 
 namespace Lorbefen.MediaGis.Core
 {
-    /// <summary>
-    /// An enum that specifies the kind of operation to do.
-    /// </summary>
-    public enum PolygonClipOperation
-    {
-        /// <summary>
-        /// Specifies the Intersection operation.
-        /// </summary>
-        Intersection = 1,
-        /// <summary>
-        /// Specifies the Difference operation.
-        /// </summary>
-        Difference = 2,
-        /// <summary>
-        /// Specifies the Exclusive Or operation.
-        /// </summary>
-        Xor = 3,
-        /// <summary>
-        /// Specifies the Union operation.
-        /// </summary>
-        Union = 4
-    }
     /// <summary>
     /// An enum that specifies how a bundles inner or outer edges are connected.  
     /// </summary>
@@ -39,7 +16,11 @@ namespace Lorbefen.MediaGis.Core
         /// <summary>
         /// The edge is in the right bundle
         /// </summary>
-        RightBundle
+        RightBundle,
+        /// <summary>
+        /// The edge is in no bundle
+        /// </summary>
+        Unbundled
     }
     /// <summary>
     /// Structure to store a vertice list

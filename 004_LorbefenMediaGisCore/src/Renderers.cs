@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 
 namespace Lorbefen.MediaGis.Core
@@ -37,6 +38,41 @@ namespace Lorbefen.MediaGis.Core
       this[index] = renederer;
 
       return true;
+    }
+
+    /// <summary>
+    /// Renderers carry no zoom range of their own, so the thematics never hide a layer.
+    /// </summary>
+    public bool IsInZoomRange(Grapher grapher)
+    {
+      return true;
+    }
+
+    public bool HasRenderers(Grapher grapher)
+    {
+      return Count > 0 && IsInZoomRange(grapher);
+    }
+
+    public void Prepare(Layer layer, Grapher grapher, Graphics graphics, RectReal clipArea, IShapeEnumerator enumerator)
+    {
+      foreach (BaseRenderer renderer in this)
+        renderer.Prepare(layer, grapher, graphics, clipArea, enumerator);
+    }
+
+    public void UnPrepare(Layer layer, Grapher grapher, Graphics graphics, RectReal clipArea)
+    {
+      foreach (BaseRenderer renderer in this)
+        renderer.UnPrepare(layer, grapher, graphics, clipArea);
+    }
+
+    /// <summary>
+    /// Offers the shape to the renderers in list order; the first one that draws it ends the walk.
+    /// </summary>
+    public void DrawShapeToRenderers(Layer layer, int oid, BaseShape shape, Grapher grapher, Graphics graphics, RectReal clipArea, Region region, ShapeDrawMode mode)
+    {
+      foreach (BaseRenderer renderer in this)
+        if (renderer.Draw(layer, oid, shape, grapher, graphics, clipArea, region, mode))
+          return;
     }
 
     /// <summary>

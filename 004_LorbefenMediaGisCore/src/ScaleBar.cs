@@ -266,11 +266,11 @@ namespace Lorbefen.MediaGis.Core
 
             _fontColor = Color.FromArgb(a, red, green, blue);
 
-            FontStyle style = FontStyle.Regular;
-            if (bold) style |= FontStyle.Bold;
-            if (italic) style |= FontStyle.Italic;
-            if (underline) style |= FontStyle.Underline;
-            if (strikeout) style |= FontStyle.Strikeout;
+            System.Drawing.FontStyle style = System.Drawing.FontStyle.Regular;
+            if (bold) style |= System.Drawing.FontStyle.Bold;
+            if (italic) style |= System.Drawing.FontStyle.Italic;
+            if (underline) style |= System.Drawing.FontStyle.Underline;
+            if (strikeout) style |= System.Drawing.FontStyle.Strikeout;
             _font = new Font(face, (float)size, style, GraphicsUnit.Point);
 
             a = r.ReadByte();

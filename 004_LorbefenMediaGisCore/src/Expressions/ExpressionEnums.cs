@@ -16,7 +16,8 @@ namespace Lorbefen.MediaGis.Core.Expressions
     {
         Single=0,
         Multiple=1,
-        OnlyUnderscores=2
+        OnlyUnderscores=2,
+        ContainsPersSym=3
     }
     public enum LikePos
     {

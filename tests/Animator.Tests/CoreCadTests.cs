@@ -1,0 +1,105 @@
+using System.Collections.Generic;
+using System.IO;
+using Lorbefen.MediaGis.Core;
+using Xunit;
+
+namespace Animator.Tests
+{
+    public class CoreCadTests
+    {
+        static PolygonShape Square(double x, double y, double size)
+        {
+            PolygonShape shape = new PolygonShape(new[]
+            {
+                new PointReal(x, y), new PointReal(x + size, y), new PointReal(x + size, y + size),
+                new PointReal(x, y + size), new PointReal(x, y)
+            });
+            shape.UpdateBounds(null);
+            return shape;
+        }
+
+        static Layer NewLayer(Cad cad)
+        {
+            cad.New();
+            return cad.Layers[cad.AddLayer("Shapes")];
+        }
+
+        [Fact]
+        public void AddFindUpdateAndDeleteShapes()
+        {
+            using (Cad cad = new Cad())
+            {
+                Layer layer = NewLayer(cad);
+                int first = layer.AddShape(Square(0, 0, 10));
+                int second = layer.AddShape(Square(50, 50, 10));
+
+                Assert.Equal(new RectReal(0, 0, 10, 10), layer.LoadShape(first).Bounds);
+                layer.UpdateShape(first, Square(20, 30, 5));
+                Assert.Equal(new RectReal(20, 30, 25, 35), layer.LoadShape(first).Bounds);
+
+                Assert.True(layer.DeleteShape(second));
+                Assert.Equal(new List<int> { first }, layer.GetAllRecords());
+            }
+        }
+
+        [Fact]
+        public void WindowQueryReturnsOnlyShapesInTheWindow()
+        {
+            using (Cad cad = new Cad())
+            {
+                Layer layer = NewLayer(cad);
+                // More shapes than one R-tree page holds, so the tree has to split.
+                var inside = new List<int>();
+                for (int i = 0; i < 10; i++)
+                    for (int j = 0; j < 10; j++)
+                    {
+                        int oid = layer.AddShape(Square(i * 100, j * 100, 10));
+                        if (i >= 2 && i <= 3 && j >= 5 && j <= 7)
+                            inside.Add(oid);
+                    }
+
+                IShapeEnumerator enumerator = layer.GetEnumerator();
+                enumerator.SetGraphicFilter(new RectReal(195, 495, 350, 750), false);
+                var found = new List<int>();
+                enumerator.Reset();
+                while (enumerator.MoveNext())
+                    found.Add(enumerator.Oid);
+                enumerator.CancelFilter();
+
+                found.Sort();
+                Assert.Equal(inside, found);
+            }
+        }
+
+        [Fact]
+        public void SavedXmlOpensWithTheSameShapes()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xml");
+            try
+            {
+                using (Cad cad = new Cad())
+                {
+                    Layer layer = NewLayer(cad);
+                    layer.AddShape(Square(0, 0, 10));
+                    layer.AddShape(Square(40, 10, 20));
+                    cad.Save(file);
+                }
+                using (Cad cad = new Cad())
+                {
+                    // Opening replaces the open drawing's tables with the file's.
+                    cad.New();
+                    cad.Open(file);
+                    Layer layer = cad.Layers["Shapes"];
+                    var bounds = new List<RectReal>();
+                    foreach (int oid in layer.GetAllRecords())
+                        bounds.Add(layer.LoadShape(oid).Bounds);
+                    Assert.Equal(new[] { new RectReal(0, 0, 10, 10), new RectReal(40, 10, 60, 30) }, bounds);
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+    }
+}
