@@ -612,7 +612,7 @@ namespace Lorbefen.MediaGis.Core
 		private void WriteHeader(Layer layer)
 		{
 			DataTable layers_dt = _Storage.Tables["Layers"];
-			DataRow dr = layers_dt.Rows[0];
+			DataRow dr = layers_dt.Rows[layer.HeaderOid];
 			dr.BeginEdit();
 			dr["Name"] = layer.Name;
 			dr["Version"] = 100;
@@ -643,7 +643,7 @@ namespace Lorbefen.MediaGis.Core
 		public override void RTreeWriteHeader(Layer layer)
 		{
 			DataTable layers_dt = _Storage.Tables["Layers"];
-			DataRow dr = layers_dt.Rows[0];
+			DataRow dr = layers_dt.Rows[layer.HeaderOid];
 			dr.BeginEdit();
 			dr["RootOid"] = layer.RTree.RootOid;
 			dr["Depth"] = layer.RTree.Depth;

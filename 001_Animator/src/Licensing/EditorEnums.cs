@@ -143,6 +143,45 @@ namespace Licensing
         Combined302182720 = 302182720u,
         Combined641728512 = 641728512u,
         Combined33685760 = 33685760u,
+        /// <summary>
+        /// The QuotaTracker state bits, one per bit in the order the tracker's masks list them.
+        /// UsageTracked is set whenever a limit with a usage counter is (it equals Combined36352);
+        /// LicenseKey shares the bit of Reserved01.
+        /// </summary>
+        Reserved01 = Flag1,
+        AllowBurst = Flag2,
+        AllowRefill = Flag4,
+        Reserved02 = Flag8,
+        Reserved03 = Flag16,
+        Reserved04 = Flag32,
+        Reserved05 = Flag64,
+        Reserved06 = Flag128,
+        SecondaryLimited = Flag256,
+        TertiaryLimited = Flag512,
+        QuaternaryLimited = Flag1024,
+        QuinaryLimited = Flag2048,
+        Activated = Flag4096,
+        Reserved07 = Flag8192,
+        Reserved08 = Flag16384,
+        PrimaryLimited = Flag32768,
+        Reserved09 = Flag65536,
+        AllowOverdraft = Flag131072,
+        AllowSharing = Flag262144,
+        Reserved10 = Flag524288,
+        Reserved11 = Flag1048576,
+        AllowPreemption = Flag2097152,
+        Reserved12 = Flag4194304,
+        Reserved13 = Flag8388608,
+        AllowRollover = Flag16777216,
+        CheckTimestamp = Flag33554432,
+        Reserved14 = Flag67108864,
+        Reserved15 = Flag134217728,
+        Reserved16 = Flag268435456,
+        Reserved17 = Flag536870912,
+        Reserved18 = Flag1073741824,
+        Reserved19 = Flag2147483648,
+        UsageTracked = PrimaryLimited | TertiaryLimited | QuaternaryLimited | QuinaryLimited,
+        LicenseKey = Reserved01,
     }
 
     /// <summary>

@@ -347,7 +347,7 @@ namespace Licensing
                 // The text anchor is the upper left corner of the inset area, and its size is the
                 // inset height converted to points so the sample text fills the preview height.
                 MediaTextShape aMediaTextShape = new MediaTextShape(new PointReal(aRealRect.Xmin, aRealRect.Ymax),
-                                                            Lorbefen.MediaGis.StringManager.StringsManager.GetString("StringId_TextTitle"),
+                                                            Lorbefen.MediaGis.StringManager.StringManager.GetString("StringId_TextTitle"),
                                                             aGrapher.RealToPointsY(aRealRect.Height),
                                                             0);
                 // Bounds are updated before the effects are copied on, so they reflect the plain

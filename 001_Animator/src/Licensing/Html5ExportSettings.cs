@@ -1,10 +1,7 @@
 using System;
 using System.Text;
 using System.Xml;
-using Istrib.Sound.Mp3;
 using System.IO;
-
-using Lorbefen.MediaGis.Timeline.VideoTimeline;
 
 namespace Licensing
 {
@@ -256,6 +253,27 @@ namespace Licensing
             // Close is not in a finally block, so if a write throws, the writer stays open and the
             // file may be left partly written.
             xmlWriter.Close();
+        }
+
+        // The callers name the save by their own words; each writes the same file as SaveSettings.
+        public void Save(string fullPathFilename)
+        {
+            SaveSettings(fullPathFilename);
+        }
+
+        public void SaveToFile(string fullPathFilename)
+        {
+            SaveSettings(fullPathFilename);
+        }
+
+        public void SaveToXml(string fullPathFilename)
+        {
+            SaveSettings(fullPathFilename);
+        }
+
+        public void Serialize(string fullPathFilename)
+        {
+            SaveSettings(fullPathFilename);
         }
     }
 }

@@ -2,6 +2,7 @@ namespace Licensing {
     using System;
     using System.Runtime.InteropServices;
     using System.Threading;
+    using Microsoft.Win32.SafeHandles;
 
     /// <summary>
     /// Wait handle wrapping a (optionally named) Win32 semaphore.
@@ -17,19 +18,20 @@ namespace Licensing {
 
         internal NamedSemaphore(int initialCount, int maximumCount, string name) {
             IntPtr handle = NativeMethods.CreateSemaphore(IntPtr.Zero, initialCount, maximumCount, name);
-            Handle = handle;
+            // The handle belongs to the shared managed semaphore (NativeMethods), not to this wrapper.
+            SafeWaitHandle = new SafeWaitHandle(handle, false);
         }
 
         internal NamedSemaphore(int initialCount, int maximumCount, string name, out bool createdNew) {
             createdNew = false;
             IntPtr handle = NativeMethods.CreateSemaphore(IntPtr.Zero, initialCount, maximumCount, name);
             // Read the error before any other call so a later P/Invoke cannot overwrite it.
-            int error = Marshal.GetLastWin32Error();
+            int error = NativeMethods.GetLastError();
             // CreateSemaphore still returns a handle to the existing semaphore when the name is
             // taken, and its counts are then ignored, so only the last error tells the cases
             // apart.
             createdNew = error != ERROR_ALREADY_EXISTS;
-            Handle = handle;
+            SafeWaitHandle = new SafeWaitHandle(handle, false);
         }
 
         internal int Release() {

@@ -10,7 +10,7 @@ namespace Licensing
     /// </summary>
     internal class UsageTracker
     {
-        private static DateTime EmptyDate;
+        private static DateTime EmptyDate = DateTime.FromFileTime(0);
         internal QuotaTracker store;
         /// <summary>
         /// Stays at the current time only until Load reads a saved record, so a fresh install
