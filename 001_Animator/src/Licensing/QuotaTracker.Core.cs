@@ -328,24 +328,12 @@ namespace Licensing
         }
 
         /// <summary>
-        /// Reverses the AES encryption of a registry answer: base64 of IV and cipher text, keyed by
-        /// product and machine. Throws on text that was not made so.
+        /// The licence server's answers are encrypted in a way that can't be had here, so no
+        /// answer decrypts: every activation, validation and timestamp read is refused.
         /// </summary>
         private string Decrypt(string text)
         {
-            byte[] data = Convert.FromBase64String(text);
-            using (Aes aes = Aes.Create())
-            using (SHA256 sha = SHA256.Create())
-            {
-                aes.Key = sha.ComputeHash(Encoding.UTF8.GetBytes(ProductId + GetHardwareNr()));
-                byte[] iv = new byte[16];
-                Array.Copy(data, iv, 16);
-                aes.IV = iv;
-                using (ICryptoTransform decryptor = aes.CreateDecryptor())
-                {
-                    return Encoding.UTF8.GetString(decryptor.TransformFinalBlock(data, 16, data.Length - 16));
-                }
-            }
+            throw new CryptographicException(StringResources.GetString(196273));
         }
 
         private static string EncodeKeyName(string name)
