@@ -3,7 +3,7 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 # The projects that compile today; the tests project brings in the parts it references.
-for proj in stubs/AForge/AForge.csproj stubs/System.Speech/System.Speech.csproj stubs/Microsoft.Ajax.Utilities/Microsoft.Ajax.Utilities.csproj tests/Animator.Tests/Animator.Tests.csproj; do
+for proj in stubs/DevExpress/DevExpress.csproj stubs/AForge/AForge.csproj stubs/System.Speech/System.Speech.csproj stubs/Microsoft.Ajax.Utilities/Microsoft.Ajax.Utilities.csproj tests/Animator.Tests/Animator.Tests.csproj; do
   dotnet build "$proj" -c Release -nologo -v q
 done
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)

@@ -39,10 +39,10 @@ namespace Lorbefen.MediaGis.Core
         };
 
         /// <summary>
-        /// Computes subject (op) clipping and adds the resulting polygons to result. Each outer
-        /// contour becomes a PolygonShape (closed, first point repeated) holding its holes as
-        /// further parts, with the pen and brush of the first subject shape. grapher, when given,
-        /// is used to refresh the bounds of the new shapes.
+        /// Computes subject (op) clipping and adds the resulting contours to result, each as a
+        /// single-part PolygonShape (closed, first point repeated) with the pen and brush of the
+        /// first subject shape. grapher, when given, is used to refresh the bounds of the new
+        /// shapes.
         /// </summary>
         public static void PolygonClip(PolygonClipOperation operation, List<BaseShape> subject,
             List<BaseShape> clipping, List<BaseShape> result, Grapher grapher)
@@ -61,59 +61,22 @@ namespace Lorbefen.MediaGis.Core
             List<bool> holes = new List<bool>();
             List<pcPointList> contours = Clip(op, subj, clip, holes);
 
-            // Holes are attached to the smallest outer contour that holds them.
-            List<Vector> outers = new List<Vector>();
-            List<double> areas = new List<double>();
-            for (int c = 0; c < contours.Count; c++)
-            {
-                if (holes[c])
-                    continue;
-                Vector v = ToVector(contours[c]);
-                outers.Add(v);
-                areas.Add(Math.Abs(Globals.Area2D(v)));
-            }
-            for (int c = 0; c < contours.Count; c++)
-            {
-                if (!holes[c])
-                    continue;
-                Vector h = ToVector(contours[c]);
-                int best = -1;
-                double dist;
-                for (int i = 0; i < outers.Count; i++)
-                    if ((best < 0 || areas[i] < areas[best]) && outers[i].PointInPolygon2D(Middle(h), out dist, 0, null) != -3)
-                        best = i;
-                if (best < 0)
-                {
-                    outers.Add(h);
-                    areas.Add(0);
-                    continue;
-                }
-                Vector o = outers[best];
-                if (o.Parts.Count == 0)
-                    o.Parts.Add(0);
-                o.Parts.Add(o.Count);
-                o.AddVector(h);
-            }
-
+            // Outer contours come first, then the holes; callers that join the pieces into one
+            // multi-part polygon get the holes back by the even-odd rule.
             BaseShape style = (subject != null && subject.Count > 0) ? subject[0] : null;
-            foreach (Vector v in outers)
-            {
-                PolygonShape shape = new PolygonShape(v);
-                if (style != null && style.PenStyle != null && shape.PenStyle != null)
-                    shape.PenStyle.CopyFrom(style.PenStyle);
-                if (style != null && style.BrushStyle != null && shape.BrushStyle != null)
-                    shape.BrushStyle.CopyFrom(style.BrushStyle);
-                shape.UpdateBounds(grapher);
-                result.Add(shape);
-            }
-        }
-
-        /// <summary>
-        /// A point just inside the first edge of a hole, used to find the contour holding it.
-        /// </summary>
-        private static PointReal Middle(Vector v)
-        {
-            return new PointReal((v[0].X + v[1].X) / 2, (v[0].Y + v[1].Y) / 2);
+            for (int pass = 0; pass < 2; pass++)
+                for (int c = 0; c < contours.Count; c++)
+                {
+                    if (holes[c] != (pass == 1))
+                        continue;
+                    PolygonShape shape = new PolygonShape(ToVector(contours[c]));
+                    if (style != null && style.PenStyle != null && shape.PenStyle != null)
+                        shape.PenStyle.CopyFrom(style.PenStyle);
+                    if (style != null && style.BrushStyle != null && shape.BrushStyle != null)
+                        shape.BrushStyle.CopyFrom(style.BrushStyle);
+                    shape.UpdateBounds(grapher);
+                    result.Add(shape);
+                }
         }
 
         private static Vector ToVector(pcPointList c)

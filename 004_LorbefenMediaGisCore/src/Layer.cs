@@ -430,8 +430,12 @@ namespace Lorbefen.MediaGis.Core
         {
             DataSource.LayerSetGraphicFilter(this, visualArea, null);
         }
+        /// <summary>
+        /// Ends the filter of the layer's cursor and drops any scope.
+        /// </summary>
         public void CancelFilter()
         {
+            _Scope = null;
             DataSource.LayerCancelFilter(this, null);
         }
         #endregion
@@ -448,8 +452,9 @@ namespace Lorbefen.MediaGis.Core
             return list;
         }
         /// <summary>
-        /// Limits the enumerators of the layer to the records for which expression is true.
-        /// Returns false, leaving the scope as it was, when the expression is wrong.
+        /// Limits the enumerators of the layer to the records for which expression is true, until
+        /// CancelScope or CancelFilter. Returns false, leaving the scope as it was, when the
+        /// expression is wrong.
         /// </summary>
         public bool DefineScope(string expression)
         {

@@ -115,5 +115,13 @@ namespace Lorbefen.MediaGis.Core
 				return false;
 			return this == (PointReal)obj;
 		}
+
+		/// <summary>
+		/// The coordinates as text, e.g. for the clipboard.
+		/// </summary>
+		public override string ToString()
+		{
+			return X.ToString() + "; " + Y.ToString();
+		}
 	}
 }

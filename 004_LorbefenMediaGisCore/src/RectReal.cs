@@ -203,5 +203,13 @@ namespace Lorbefen.MediaGis.Core
 				return false;
 			return this == (RectReal)obj;
 		}
+
+		/// <summary>
+		/// The coordinates as text, e.g. for the clipboard.
+		/// </summary>
+		public override string ToString()
+		{
+			return Emin.ToString() + "; " + Emax.ToString();
+		}
 	}
 }

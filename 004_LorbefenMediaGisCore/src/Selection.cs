@@ -19,7 +19,6 @@ namespace Lorbefen.MediaGis.Core
 		public GraphicMaster GraphicMaster
 		{
 			get { return _GraphicMaster; }
-			set { _GraphicMaster = value; }
 		}
 
 		/// <summary>
@@ -55,7 +54,7 @@ namespace Lorbefen.MediaGis.Core
 		/// </summary>
 		public Selection(GraphicMaster graphicMaster)
 		{
-			GraphicMaster = graphicMaster;
+			_GraphicMaster = graphicMaster;
 			Enabled = true;
 		}
 
@@ -249,14 +248,9 @@ namespace Lorbefen.MediaGis.Core
 
 		public void RepaintSelectionArea()
 		{
-			RepaintSelectionArea(4);
-		}
-
-		public void RepaintSelectionArea(int marginSize)
-		{
 			if (this.GraphicMaster == null || Count == 0)
 				return;
-			this.GraphicMaster.RepaintRect(GetBounds(marginSize, false));
+			this.GraphicMaster.RepaintRect(GetBounds(4, false));
 		}
 
 		public void UnSelectAndRepaint()

@@ -593,7 +593,7 @@ namespace Lorbefen.MediaGis.Core
 				for (int i = s; i <= e; i++)
 					part[i - s] = grapher.RealToPointF(pts[i]);
 				path.StartFigure();
-				if (closed)
+				if (closed && part.Length > 2)
 					path.AddPolygon(part);
 				else
 					path.AddLines(part);

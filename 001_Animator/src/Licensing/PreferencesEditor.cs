@@ -11,7 +11,6 @@ using DevExpress.XtraVerticalGrid;
 using Animator.MediaDrawEditor.GlobalEditors;
 using DevExpress.XtraVerticalGrid.Rows;
 using DevExpress.XtraEditors.Repository;
-using DevExpress.XtraVerticalGrid.Internal;
 
 namespace Licensing
 {
@@ -166,10 +165,10 @@ namespace Licensing
         /// </summary>
         public string PolyClipTool
         {
-            get { return Globals.Preferences.PolyClipTool.ToString(); }
+            get { return Globals.Preferences.PolyClipTool.Operation.ToString(); }
             // This follows the same parse rule as ArcStyle: the name must match a PolygonClipTool
             // member. It has no row in the grid built by PopulateGrid.
-            set { Globals.Preferences.PolyClipTool = (PolygonClipTool)Enum.Parse(typeof(PolygonClipTool), value, true); OnSettingsChanged(); }
+            set { Globals.Preferences.PolyClipTool.Operation = (PolygonClipOperation)Enum.Parse(typeof(PolygonClipOperation), value, true); OnSettingsChanged(); }
         }
         [Description("Size of pen when rubber banding in pixels")]
         public float RubberPenWeight

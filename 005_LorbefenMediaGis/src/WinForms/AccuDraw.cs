@@ -1399,8 +1399,8 @@ namespace Lorbefen.MediaGis.WinForms
 				shape.UpdateBounds(_Owner.FocusedMapControl.Grapher);
 			}
 
-			shape.BrushStyle.Style = FillStyle.FSNULL;
-			shape.PenStyle.Style = LineStyle.Dashed;
+			shape.BrushStyle.Style = FillStyle.None;
+			shape.PenStyle.Style = LineStyle.UseDashStyle;
 			shape.PenStyle.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
 			shape.PenStyle.Color = _FrameColor;
 			shape.PenStyle.Thickness = (float)penWidth;
@@ -1486,7 +1486,7 @@ namespace Lorbefen.MediaGis.WinForms
 			rs.RotationAngle = (float)Rotangle;
 			rs.UpdateBounds(_Owner.FocusedMapControl.Grapher);
 
-			rs.BrushStyle.Style = FillStyle.FSNULL;
+			rs.BrushStyle.Style = FillStyle.None;
 			rs.PenStyle.Style = LineStyle.Solid;
 			rs.PenStyle.Color = HiliteColor;
 			rs.PenStyle.Thickness = (float)penWidth;

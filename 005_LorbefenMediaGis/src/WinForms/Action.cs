@@ -125,7 +125,7 @@ namespace Lorbefen.MediaGis.WinForms
 			_CursorFrame = new RectangleShape();
 			_CursorFrame.PenStyle.Thickness = 0;
 			_CursorFrame.PenStyle.Style = LineStyle.Solid;
-			_CursorFrame.BrushStyle.Style = FillStyle.Null;
+			_CursorFrame.BrushStyle.Style = FillStyle.None;
 			// The flag -2 marks the cursor frame as a special shape, separate from stored
 			// features.
 			_CursorFrame.Flag = -2;
@@ -1114,7 +1114,7 @@ namespace Lorbefen.MediaGis.WinForms
 			bool anySelected = false;
             BaseMapControl map = _Commander.FocusedMapControl;
 
-			GrapherState gState = map.Grapher.CurrentParams;
+			TransformParams gState = map.Grapher.CurrentParams;
 			RectReal vWindow = gState.VisualWindow;
 			RectReal whatToRepaint = RectReal.Invalid;
 			// Holding Alt while the polygon is completed removes the matching features from the
@@ -1160,7 +1160,7 @@ namespace Lorbefen.MediaGis.WinForms
 								}
 							}
 
-							GrapherState state = map.Grapher.CurrentParams;
+							TransformParams state = map.Grapher.CurrentParams;
 							// The graphic filter narrows the scan to rows near the polygon's
 							// bounds. The finally below always cancels it, so the layer is not
 							// left filtered for other readers.

@@ -3,11 +3,6 @@ using System;
 namespace Lorbefen.MediaGis.WinForms
 {
 	/// <summary>
-	/// Delegate for the ActionDoCommand event.
-	/// </summary>
-	public delegate void ActionDoCommandEventHandler(object sender, ActionDoCommandEventArgs e);
-
-	/// <summary>
 	/// Event data passed to the ActionDoCommand event.
 	/// </summary>
 	public class ActionDoCommandEventArgs : EventArgs

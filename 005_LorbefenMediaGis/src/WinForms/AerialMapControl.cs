@@ -118,10 +118,10 @@ namespace Lorbefen.MediaGis.WinForms
             _commander.MapControls.Add(item);
             ScaleBar.Visible = false;
             //init framestyle
-            _frame.PenStyle.Style = LineStyle.LineSolid;
+            _frame.PenStyle.Style = LineStyle.Solid;
             _frame.PenStyle.Thickness = GraphicMaster.Grapher.GetPixelsForPen(0.03F);
             _frame.PenStyle.Color = _framePenColor;
-            _frame.BrushStyle.Style = FillStyle.SolidBrush;
+            _frame.BrushStyle.Style = FillStyle.Solid;
             _frame.BrushStyle.Color = _frameFillColor;
             // The rubber box for a new window uses the same pen and fill as the frame.
             _newWin.PenStyle.CopyFrom(_frame.PenStyle);

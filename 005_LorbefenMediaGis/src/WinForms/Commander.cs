@@ -1179,7 +1179,7 @@ namespace Lorbefen.MediaGis.WinForms
 
             // With the full-view crosshair enabled, the action's own cursor is replaced by a draw
             // cross, unless the action draws its own cursor.
-            if ((action.MouseDrawElements & Action.MouseDrawOptions.Cursor) != 0 || !UseFullViewCursor)            
+            if ((action.MouseDrawElements & MouseDrawElements.Cursor) != 0 || !UseFullViewCursor)            
                 CursorAll(action.Cursor);
             else
                 CursorAll(GlobalResources.crDrawCross);
@@ -1248,7 +1248,7 @@ namespace Lorbefen.MediaGis.WinForms
                 ActionList.RemoveAt(index);
             KillAction(ref curAction);
 
-            if ((CurrentAction.MouseDrawElements & Action.MouseDrawOptions.Cursor) != 0)
+            if ((CurrentAction.MouseDrawElements & MouseDrawElements.Cursor) != 0)
                 CursorAll(CurrentAction.Cursor);
             else
                 CursorAll(Cursors.Cross);
@@ -1460,7 +1460,7 @@ namespace Lorbefen.MediaGis.WinForms
                     // In the flag frame, the locked offset defines a line parallel to the compass
                     // axis, one compass width long. Its ends are built unrotated and then rotated
                     // about the origin.
-                    if (AccuDraw.FrameStyle == AccuDraw.AccuFrameStyle.Flag)
+                    if (AccuDraw.FrameStyle == FrameStyle.Rectangular)
                     {
                         if (AccuDraw.DeltaXLocked)
                         {

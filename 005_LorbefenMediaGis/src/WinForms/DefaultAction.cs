@@ -117,7 +117,7 @@ namespace Lorbefen.MediaGis.WinForms
                     double AbsoluteAngle;
                     double Distance;
 
-                    if (((ModifierKeys & Keys.Control) != 0) && (_TransformType == TransformType.Rotate))
+                    if (((System.Windows.Forms.Control.ModifierKeys & Keys.Control) != 0) && (_TransformType == TransformType.Rotate))
                     {
                         Rads = Math.PI / (180.0 / 22.5); //22.5 Degrees
                         AbsoluteAngle = Math.Round(Globals.Angle2D(_ReferenceStart, APoint) / Rads) * Rads;
@@ -261,7 +261,7 @@ namespace Lorbefen.MediaGis.WinForms
                     if (_SelectionMode != SelectionMode.Reshaping || baseMapControl == null)
                         return;
 
-                    bool ShiftPressed = ((ModifierKeys & Keys.Shift) != 0);
+                    bool ShiftPressed = ((System.Windows.Forms.Control.ModifierKeys & Keys.Shift) != 0);
 
                     if (_TransformType == TransformType.Move)
                     {
@@ -322,7 +322,7 @@ namespace Lorbefen.MediaGis.WinForms
                         // Holding Shift on a corner handle keeps the aspect ratio by using the
                         // larger factor on both axes. This is skipped while the pointer is
                         // snapped. Edge handles fix the other axis at 1.
-                        if (_ScaleAxis == ScaleAxis.XY && !Commander.IsSnapped())
+                        if (_ScaleAxis == ScaleAxis.Both && !Commander.IsSnapped())
                         {
                             if (ShiftPressed)
                             {
@@ -399,7 +399,7 @@ namespace Lorbefen.MediaGis.WinForms
                                         // as a new shape on the current layer, and its database
                                         // columns are copied when an id above zero comes back. The
                                         // original shape is then left unchanged.
-                                        bool createCopy = CheckShiftState ? ModifierKeys == Keys.Control : false;
+                                        bool createCopy = CheckShiftState ? System.Windows.Forms.Control.ModifierKeys == Keys.Control : false;
                                         if (createCopy)
                                         {
                                             newShapeId = baseMapControl.DataSource.CurrentLayer().AddShape(ent);
@@ -613,7 +613,7 @@ namespace Lorbefen.MediaGis.WinForms
                                                 case ControlPointPosition.TopLeft:
                                                     _ReferenceStart = rect.Emax;
                                                     _ReferenceEnd = rect.Emin;
-                                                    _ScaleAxis = ScaleAxis.XY;
+                                                    _ScaleAxis = ScaleAxis.Both;
                                                     break;
 
                                                 case ControlPointPosition.TopCenter:
@@ -625,7 +625,7 @@ namespace Lorbefen.MediaGis.WinForms
                                                 case ControlPointPosition.TopRight:
                                                     _ReferenceStart = new PointReal(rect.Emin.X, rect.Emax.Y);
                                                     _ReferenceEnd = new PointReal(rect.Emax.X, rect.Emin.Y);
-                                                    _ScaleAxis = ScaleAxis.XY;
+                                                    _ScaleAxis = ScaleAxis.Both;
                                                     break;
 
                                                 case ControlPointPosition.MiddleRight:
@@ -637,7 +637,7 @@ namespace Lorbefen.MediaGis.WinForms
                                                 case ControlPointPosition.BottomRight:
                                                     _ReferenceStart = rect.Emin;
                                                     _ReferenceEnd = rect.Emax;
-                                                    _ScaleAxis = ScaleAxis.XY;
+                                                    _ScaleAxis = ScaleAxis.Both;
                                                     break;
 
                                                 case ControlPointPosition.BottomCenter:
@@ -649,7 +649,7 @@ namespace Lorbefen.MediaGis.WinForms
                                                 case ControlPointPosition.BottomLeft:
                                                     _ReferenceStart = new PointReal(rect.Emax.X, rect.Emin.Y);
                                                     _ReferenceEnd = new PointReal(rect.Emin.X, rect.Emax.Y);
-                                                    _ScaleAxis = ScaleAxis.XY;
+                                                    _ScaleAxis = ScaleAxis.Both;
                                                     break;
 
                                                 case ControlPointPosition.MiddleLeft:
@@ -759,7 +759,7 @@ namespace Lorbefen.MediaGis.WinForms
                                 }
                             }
 
-                            if ((ModifierKeys & Keys.Shift) != 0)
+                            if ((System.Windows.Forms.Control.ModifierKeys & Keys.Shift) != 0)
                             {
                                 if (baseMapControl.Selection.IsSelected(layer, shape_id))
                                 {
@@ -1001,7 +1001,7 @@ namespace Lorbefen.MediaGis.WinForms
                             _GoingDirection = GoingDirection.Left;
                             Color rubberColor = Globals.Preferences.RubberCrossFrameColor;
                             _Frame.PenStyle.Color = rubberColor;
-                            _Frame.PenStyle.Style = LineStyle.Dash;
+                            _Frame.PenStyle.Style = LineStyle.UseDashStyle;
                             _Frame.BrushStyle.Color = Color.FromArgb(32, rubberColor.R, rubberColor.G, rubberColor.B);
                         }
 
@@ -1128,7 +1128,7 @@ namespace Lorbefen.MediaGis.WinForms
                         // Dragging right to left also selects shapes crossing it. With Alt held,
                         // the last argument to SelectInFrame is false.
                         GroupMode selMode = (_UsedPts[1].X > _UsedPts[0].X ? GroupMode.ContainedShape : GroupMode.Crossing);
-                        bool contorno = (ModifierKeys & Keys.Alt) != 0;
+                        bool contorno = (System.Windows.Forms.Control.ModifierKeys & Keys.Alt) != 0;
                         result = this.Commander.FocusedMapControl.GraphicMaster.SelectInFrame(rctEnt, selMode, ref rctOld, _SelectedLayers, !contorno);
                         
                         if (existSelection)
@@ -1252,7 +1252,7 @@ namespace Lorbefen.MediaGis.WinForms
                         if (_Sizer == null)
                         {
                             _Sizer = CreateSizer(sizerBounds.Emin, sizerBounds.Emax);
-                            _Sizer.BrushStyle.Style = FillStyle.Transparent;
+                            _Sizer.BrushStyle.Style = FillStyle.None;
                         }
                         else
                         {

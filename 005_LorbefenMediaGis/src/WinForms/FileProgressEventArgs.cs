@@ -1,6 +1,6 @@
 using System;
 
-namespace Lorbefen.BrimeNia.WinForms
+namespace Lorbefen.MediaGis.WinForms
 {
 	/// <summary>
 	/// Used by OpenFile, OpenFiles, SaveFile and SaveFiles dialogs to notify the main application

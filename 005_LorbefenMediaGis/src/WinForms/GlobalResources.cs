@@ -119,6 +119,21 @@ namespace Lorbefen.MediaGis.WinForms
                 crTextTool = new Cursor(file);
                 file.Close();
             }
+
+            // Without the embedded resources the markers are blank placeholders (two distinct
+            // bitmaps, so focused and unfocused snaps still differ) and the cursors are system ones.
+            if (AccuSnapPicFocused == null)
+                AccuSnapPicFocused = new Bitmap(16, 16);
+            if (AccuSnapPicUnFocused == null)
+                AccuSnapPicUnFocused = new Bitmap(16, 16);
+            crZoomIn = crZoomIn ?? Cursors.Cross;
+            crZoomOut = crZoomOut ?? Cursors.Cross;
+            crScrollUp = crScrollUp ?? Cursors.PanNorth;
+            crScrollDown = crScrollDown ?? Cursors.PanSouth;
+            crRealTimeZoom = crRealTimeZoom ?? Cursors.SizeNS;
+            crDrawCross = crDrawCross ?? Cursors.Cross;
+            crRotate = crRotate ?? Cursors.Hand;
+            crTextTool = crTextTool ?? Cursors.IBeam;
         }
 	}
 }

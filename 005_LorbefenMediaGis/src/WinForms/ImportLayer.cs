@@ -1,8 +1,8 @@
 using System;
-using Lorbefen.BrimeNia.Core;
+using Lorbefen.MediaGis.Core;
 using System.Windows.Forms;
 
-namespace Lorbefen.BrimeNia.WinForms
+namespace Lorbefen.MediaGis.WinForms
 {
 	/// <summary>
 	/// Represents a single layer that can be imported. Features an import property

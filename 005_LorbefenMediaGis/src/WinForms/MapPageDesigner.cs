@@ -41,7 +41,7 @@ namespace Lorbefen.MediaGis.WinForms {
       private Color _ShadowFillColor = Color.FromArgb(180, Color.Silver);
       private bool _ShowShadow = true;
       private bool _ShowPrinterMargins = true;
-      private ScaleUnits _PaperUnits = ScaleUnits.inches;
+      private ScaleUnits _PaperUnits = ScaleUnits.Inches;
       private RectangleShape _PaperShape = null;
       private RectangleShape _ShadowShape = null;
       private PolylineShape _MarginLeftShape = null;
@@ -328,7 +328,7 @@ namespace Lorbefen.MediaGis.WinForms {
       /// Gets or sets a to display paper units. 
       /// A 'Cad' data source defines its coordinates in 'PaperUnits'
       /// </summary>
-      [DefaultValue(ScaleUnits.inches)]
+      [DefaultValue(ScaleUnits.Inches)]
       [Description("The paper units defined with which this control is displaying the paper.")]
       public ScaleUnits PaperUnits {
          get { return _PaperUnits; }
@@ -340,15 +340,15 @@ namespace Lorbefen.MediaGis.WinForms {
                // Grid defaults per unit: 1/4 in lines with 1/16 in snap, 5 mm lines with 1 mm
                // snap, or 2 mm lines and snap in centimetres. Other units keep the current grid.
                switch (value) {
-                  case ScaleUnits.inches:
+                  case ScaleUnits.Inches:
                      DataSource.GridSeparation = new PointReal(0.25, 0.25);
                      DataSource.GridSnap = new PointReal(0.0625, 0.0625);
                      break;
-                  case ScaleUnits.millimeters:
+                  case ScaleUnits.Mms:
                      DataSource.GridSeparation = new PointReal(5, 5);
                      DataSource.GridSnap = new PointReal(1, 1);
                      break;
-                  case ScaleUnits.centimeters:
+                  case ScaleUnits.Cms:
                      DataSource.GridSeparation = new PointReal(0.2, 0.2);
                      DataSource.GridSnap = new PointReal(0.2, 0.2);
                      break;
@@ -643,7 +643,7 @@ namespace Lorbefen.MediaGis.WinForms {
             FillStyle tempStyle = PaperShape.BrushStyle.Style;
             // The empty brush draws only the outline over the grid lines. The saved style is
             // restored so PaperShape's fill is unchanged after painting.
-            PaperShape.BrushStyle.Style = FillStyle.Empty;
+            PaperShape.BrushStyle.Style = FillStyle.None;
 
             PaperShape.Draw(grapher, ref TempBmp, graphics, mapArea, null, ShapeDrawMode.Solid);
             PaperShape.BrushStyle.Style = tempStyle;
@@ -917,9 +917,9 @@ namespace Lorbefen.MediaGis.WinForms {
                   ((MapShape)s).PaperUnits = _PaperUnits;
                   if (prevUnits != _PaperUnits) {
                      switch (prevUnits) {
-                        case ScaleUnits.inches: {
+                        case ScaleUnits.Inches: {
                               switch (PaperUnits) {
-                                 case ScaleUnits.millimeters: {
+                                 case ScaleUnits.Mms: {
                                        s.BeginUpdate();
                                        ((MapShape)s).PlottedUnits = ((MapShape)s).PlottedUnits * 25.4;
                                        for (int i = 0; i < ((MapShape)s).ScaleBar.Points.Count; i++) {
@@ -931,7 +931,7 @@ namespace Lorbefen.MediaGis.WinForms {
                                        s.EndUpdate();
                                        break;
                                     }
-                                 case ScaleUnits.centimeters: {
+                                 case ScaleUnits.Cms: {
                                        s.BeginUpdate();
                                        ((MapShape)s).PlottedUnits = ((MapShape)s).PlottedUnits * 2.54;
                                        for (int i = 0; i < ((MapShape)s).ScaleBar.Points.Count; i++) {
@@ -946,9 +946,9 @@ namespace Lorbefen.MediaGis.WinForms {
                               }
                               break;
                            }
-                        case ScaleUnits.millimeters: {
+                        case ScaleUnits.Mms: {
                               switch (PaperUnits) {
-                                 case ScaleUnits.inches: {
+                                 case ScaleUnits.Inches: {
                                        s.BeginUpdate();
                                        ((MapShape)s).PlottedUnits = ((MapShape)s).PlottedUnits / 25.4;
                                        for (int i = 0; i < ((MapShape)s).ScaleBar.Points.Count; i++) {
@@ -960,7 +960,7 @@ namespace Lorbefen.MediaGis.WinForms {
                                        s.EndUpdate();
                                        break;
                                     }
-                                 case ScaleUnits.centimeters: {
+                                 case ScaleUnits.Cms: {
                                        s.BeginUpdate();
                                        ((MapShape)s).PlottedUnits = ((MapShape)s).PlottedUnits / 10;
                                        for (int i = 0; i < ((MapShape)s).ScaleBar.Points.Count; i++) {
@@ -975,9 +975,9 @@ namespace Lorbefen.MediaGis.WinForms {
                               }
                               break;
                            }
-                        case ScaleUnits.centimeters: {
+                        case ScaleUnits.Cms: {
                               switch (PaperUnits) {
-                                 case ScaleUnits.inches: {
+                                 case ScaleUnits.Inches: {
                                        s.BeginUpdate();
                                        ((MapShape)s).PlottedUnits = ((MapShape)s).PlottedUnits / 2.54;
                                        for (int i = 0; i < ((MapShape)s).ScaleBar.Points.Count; i++) {
@@ -989,7 +989,7 @@ namespace Lorbefen.MediaGis.WinForms {
                                        s.EndUpdate();
                                        break;
                                     }
-                                 case ScaleUnits.millimeters: {
+                                 case ScaleUnits.Mms: {
                                        s.BeginUpdate();
                                        ((MapShape)s).PlottedUnits = ((MapShape)s).PlottedUnits * 10;
                                        for (int i = 0; i < ((MapShape)s).ScaleBar.Points.Count; i++) {
@@ -1021,9 +1021,9 @@ namespace Lorbefen.MediaGis.WinForms {
       public double Units2Inches(double Value) {
          double result = Value;
          // Inches and any other unit pass through unchanged. For example, 25.4 mm gives 1 in.
-         if (_PaperUnits == ScaleUnits.millimeters) {
+         if (_PaperUnits == ScaleUnits.Mms) {
             result = result / 25.4;
-         } else if (_PaperUnits == ScaleUnits.centimeters) {
+         } else if (_PaperUnits == ScaleUnits.Cms) {
             result = result / 2.54;
          }
          return result;
@@ -1032,9 +1032,9 @@ namespace Lorbefen.MediaGis.WinForms {
       public double Inches2Units(double Value) {
          double result = Value;
          // This is the inverse of Units2Inches: 1 in gives 25.4 mm or 2.54 cm.
-         if (_PaperUnits == ScaleUnits.millimeters) {
+         if (_PaperUnits == ScaleUnits.Mms) {
             result = result * 25.4;
-         } else if (_PaperUnits == ScaleUnits.centimeters) {
+         } else if (_PaperUnits == ScaleUnits.Cms) {
             result = result * 2.54;
          }
          return result;

@@ -230,7 +230,7 @@ namespace Lorbefen.MediaGis.WinForms
 					return; 
 				Lorbefen.MediaGis.Core.RectReal r = DataSource.Bounds;
 				Lorbefen.MediaGis.Core.BaseShape shape= new Lorbefen.MediaGis.Core.RectangleShape(r.Emin, r.Emax);
-				shape.PenStyle.Style = Lorbefen.MediaGis.Core.LineStyle.Simple;
+				shape.PenStyle.Style = Lorbefen.MediaGis.Core.LineStyle.UseDashStyle;
 				shape.PenStyle.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
 				shape.PenStyle.Color = _boundsColor;
 				shape.BrushStyle.Style = Lorbefen.MediaGis.Core.FillStyle.None;

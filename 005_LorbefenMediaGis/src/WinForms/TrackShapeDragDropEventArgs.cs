@@ -3,11 +3,6 @@ using System;
 namespace Lorbefen.MediaGis.WinForms
 {
 	/// <summary>
-	/// Delegate for the TrackShapeDragDrop and ShapeDragDropEvent events.
-	/// </summary>
-	public delegate void TrackShapeDragDropEventHandler(object sender, TrackShapeDragDropEventArgs e);
-
-	/// <summary>
 	/// Event data passed to the TrackShapeDragDrop event.
 	/// </summary>
 	public class TrackShapeDragDropEventArgs : EventArgs

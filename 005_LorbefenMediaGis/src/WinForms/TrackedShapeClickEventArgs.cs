@@ -3,11 +3,6 @@ using System;
 namespace Lorbefen.MediaGis.WinForms
 {
 	/// <summary>
-	/// Delegate for the ShapeSelect and ShapeDragDropEvent events.
-	/// </summary>
-	public delegate void TrackedShapeClickEventHandler(object sender, TrackedShapeClickEventArgs e);
-
-	/// <summary>
 	/// Event data passed to the ShapeSelect event.
 	/// </summary>
 	public class TrackedShapeClickEventArgs : EventArgs

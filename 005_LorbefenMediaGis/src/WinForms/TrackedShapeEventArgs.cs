@@ -3,11 +3,6 @@ using System;
 namespace Lorbefen.MediaGis.WinForms
 {
 	/// <summary>
-	/// Delegate for the ShapeTracked events.
-	/// </summary>
-	public delegate void TrackedShapeEventHandler(object sender, TrackedShapeEventArgs e);
-
-	/// <summary>
 	/// Event data passed to the ShapeSelect event.
 	/// </summary>
 	public class TrackedShapeEventArgs : EventArgs

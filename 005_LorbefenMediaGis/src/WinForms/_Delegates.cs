@@ -99,7 +99,37 @@ namespace Lorbefen.MediaGis.WinForms
 		/// <summary>
 		/// Set the selection mode to reshaping.
 		/// </summary>
-		Reshaping
+		Reshaping,
+
+		/// <summary>
+		/// No selection operation is running.
+		/// </summary>
+		None,
+
+		/// <summary>
+		/// The mouse is free: nothing is being dragged.
+		/// </summary>
+		Free,
+
+		/// <summary>
+		/// A selection frame is being dragged.
+		/// </summary>
+		Framing,
+
+		/// <summary>
+		/// The shapes inside a dragged frame are selected.
+		/// </summary>
+		FrameSelection,
+
+		/// <summary>
+		/// The selected shapes are being moved with a rubber band.
+		/// </summary>
+		RubberBanding,
+
+		/// <summary>
+		/// The selection is shown as a rubber band.
+		/// </summary>
+		RubberSelection
 	} // end enum SelectionMode
 
 	/// <summary>
@@ -120,7 +150,27 @@ namespace Lorbefen.MediaGis.WinForms
 		/// <summary>
 		/// Set the undo action to remove rotation.
 		/// </summary>
-		Untransform
+		Untransform,
+
+		/// <summary>
+		/// Set the undo action to undo a transformation.
+		/// </summary>
+		Transform,
+
+		/// <summary>
+		/// Set the undo action to undo a move.
+		/// </summary>
+		Move,
+
+		/// <summary>
+		/// Set the undo action to undo an insertion.
+		/// </summary>
+		Insert,
+
+		/// <summary>
+		/// Set the undo action to undo a new shape.
+		/// </summary>
+		New
 	} // end enum UndoAction
 
 	/// <summary>
@@ -141,7 +191,32 @@ namespace Lorbefen.MediaGis.WinForms
 		/// <summary>
 		/// The rubber band invert the screen colors.
 		/// </summary>
-		Absolute
+		Absolute,
+
+		/// <summary>
+		/// No frame is shown.
+		/// </summary>
+		None,
+
+		/// <summary>
+		/// The frame is always hidden.
+		/// </summary>
+		AlwaysHide,
+
+		/// <summary>
+		/// Cartesian frame: the rectangular one.
+		/// </summary>
+		FrameCartesian = Rectangular,
+
+		/// <summary>
+		/// Cylindric frame: the polar one.
+		/// </summary>
+		FrameCylindric = Polar,
+
+		/// <summary>
+		/// Oblique frame: the absolute one.
+		/// </summary>
+		FrameOblique = Absolute
 	}
 } // end namespace
 
@@ -232,7 +307,12 @@ namespace Lorbefen.MediaGis.WinForms.Actions
 		/// <summary>
 		/// Draw an arc  specify the first point, end point, center, sweep direction to create the arc from.
 		/// </summary>
-		FirstEndCenterSweep
+		FirstEndCenterSweep,
+
+		/// <summary>
+		/// The same method as CenterRadiusSweep: the center first, then the first end (radius) and the sweep.
+		/// </summary>
+		CenterFirstEndSweep = CenterRadiusSweep
 	}
 
 	/// <summary>

@@ -87,7 +87,7 @@ namespace Lorbefen.MediaGis.WinForms.Actions
         {
             CanDoOsnap = false;
 
-            _frame = Globals.CreateShape(typeof(RectangleShape), ShapeDrawingMode.Normal) as RectangleShape;
+            _frame = Globals.CreateShape(typeof(RectangleShape), (int)ShapeDrawMode.Normal) as RectangleShape;
 
             MouseDrawElements = MouseDrawElements.MouseMove | MouseDrawElements.Paint;
 

@@ -121,17 +121,17 @@ namespace Lorbefen.MediaGis.WinForms.Actions
 				else if( _ShapeType.IsAssignableFrom( typeof( PolygonShape ) ) )
 				{
 					_Shape = new PolygonShape( 100 );
-					_Shape.BrushStyle.Style = FillStyle.Hollow ;
+					_Shape.BrushStyle.Style = FillStyle.None ;
 
 					// Only polygons get the auxiliary copy, which DrawShapeRubberToAll normalises
 					// before painting.
 					_AuxPolygon = new PolygonShape( 100 );
-					_AuxPolygon.BrushStyle.Style = FillStyle.Hollow;
+					_AuxPolygon.BrushStyle.Style = FillStyle.None;
 				}
 				else
 				{
 					_Shape = new PolygonShape( 100 );
-					_Shape.BrushStyle.Style = FillStyle.Hollow ;
+					_Shape.BrushStyle.Style = FillStyle.None ;
 				}
 
 				// necesary for tracking

@@ -3,13 +3,13 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
-using Lorbefen.BrimeNia.Core;
-using Lorbefen.BrimeNia.StringManager;
+using Lorbefen.MediaGis.Core;
+using Lorbefen.MediaGis.StringManager;
 
-namespace Lorbefen.BrimeNia.WinForms.Actions
+namespace Lorbefen.MediaGis.WinForms.Actions
 {
 	[ToolboxItem(false)]
-	public class BreakAction : Action
+	public class BreakAction : Lorbefen.MediaGis.WinForms.Action
 	{
 		#region Designer code
 
@@ -347,29 +347,4 @@ namespace Lorbefen.BrimeNia.WinForms.Actions
 
 	}
 
-	#region Support
-	/// <summary>
-	/// Orders distance records for sorting; equal distances never return 0, so their order is
-	/// arbitrary.
-	/// </summary>
-	struct DistRec : IComparer<DistRec>
-	{
-		public double D;
-		public int Index;
-
-		/// <summary>
-		/// Compares the specified x and y.
-		/// </summary>
-		/// <param name="x">First item.</param>
-		/// <param name="y">Second Item.</param>
-		/// <returns>-1 if x less than y, 1 if x greater than y</returns>
-		public int Compare(DistRec x, DistRec y)
-		{
-			if (x.D < y.D)
-				return -1;
-			else
-				return 1;
-		}
-	}
-	#endregion
 }

@@ -2,10 +2,10 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Lorbefen.BrimeNia.Core;
-using Lorbefen.BrimeNia.StringManager;
+using Lorbefen.MediaGis.Core;
+using Lorbefen.MediaGis.StringManager;
 
-namespace Lorbefen.BrimeNia.WinForms.Actions
+namespace Lorbefen.MediaGis.WinForms.Actions
 {
 	#region Class DropSelectionAction
 	/// <summary>
@@ -13,7 +13,7 @@ namespace Lorbefen.BrimeNia.WinForms.Actions
 	/// absolute location, or mouse input for an interactive, mouse-controlled steering.
 	/// </summary>
 	[ToolboxItem(false)]
-	public class DropSelectionAction : Action
+	public class DropSelectionAction : Lorbefen.MediaGis.WinForms.Action
 	{
 		#region Designer code
 
@@ -154,7 +154,7 @@ namespace Lorbefen.BrimeNia.WinForms.Actions
 
 			int centroidCount = 0;
 			
-			foreach (Lorbefen.BrimeNia.Core.SelectionLayer selL in _mapViewerWithSel.Selection)
+			foreach (Lorbefen.MediaGis.Core.SelectionLayer selL in _mapViewerWithSel.Selection)
 			{
 				foreach (int oid in selL.SelectedOids)
 				{

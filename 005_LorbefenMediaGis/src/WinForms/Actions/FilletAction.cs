@@ -334,7 +334,7 @@ namespace Lorbefen.MediaGis.WinForms.Actions
                 _arc.UpdateBounds(grControl.Grapher);
                 _arc.MakeCurvePoints();
                 BaseShape pShp = _layer.LoadShape(_oid);
-                BaseShape pNewShp = Globals.CreateShape(pShp.GetType(), ShapeDrawingMode.Normal);
+                BaseShape pNewShp = Globals.CreateShape(pShp.GetType(), (int)ShapeDrawMode.Normal);
                 pNewShp.CopyFrom(pShp);
                 pNewShp.Points.Clear();
 

@@ -6,7 +6,7 @@ namespace Lorbefen.MediaGis.WinForms.Actions {
 	using Lorbefen.MediaGis.StringManager;
 
 	[System.ComponentModel.ToolboxItem(false)]
-	public class InsertVertexAction : Action {
+	public class InsertVertexAction : Lorbefen.MediaGis.WinForms.Action {
 		Layer _selLayer;
 		int _selOid;
 

@@ -6,7 +6,7 @@ namespace Lorbefen.MediaGis.WinForms.Actions {
 	using Lorbefen.MediaGis.StringManager;
 
 	[System.ComponentModel.ToolboxItem(false)]
-	public class PolygonFromBufferAction : Action {
+	public class PolygonFromBufferAction : Lorbefen.MediaGis.WinForms.Action {
 		private PolylineShape line, polyline;
 		private PolygonShape polygon;
 		private int currentIndex;

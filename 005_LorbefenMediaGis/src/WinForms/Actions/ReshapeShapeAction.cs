@@ -14,7 +14,7 @@ namespace Lorbefen.MediaGis.WinForms.Actions
 	// Remarks:
 	//     Move point to selected location: (Click left button).
 	//     Inherits from MediaGis.Action.
-	public class ReshapeShapeAction: WinForms.Actions.Action
+	public class ReshapeShapeAction: Lorbefen.MediaGis.WinForms.Action
     {
 
 			private static readonly object EditVertexEventKey = new object();

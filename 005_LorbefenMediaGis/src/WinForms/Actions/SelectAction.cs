@@ -200,11 +200,11 @@ namespace Lorbefen.MediaGis.WinForms.Actions
 				// The frame style shows which group mode a release at this point would use.
 				if (usedPts[1].X > usedPts[0].X)
 				{
-					this.frame.PenStyle.Style = LineStyle.LsPen;
+					this.frame.PenStyle.Style = LineStyle.Solid;
 				}
 				else
 				{
-					this.frame.PenStyle.Style = LineStyle.LsRectangle;
+					this.frame.PenStyle.Style = LineStyle.UseDashStyle;
 					this.frame.PenStyle.DashStyle = DashStyle.Dash;
 				}
 

@@ -2,18 +2,18 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Lorbefen.BrimeNia.Core;
+using Lorbefen.MediaGis.Core;
 
-namespace Lorbefen.BrimeNia.WinForms.Actions
+namespace Lorbefen.MediaGis.WinForms.Actions
 {
 	#region ShapeClickAction class
 	/// <summary>
 	/// Action to track a shape click. The event reveals the most recent clicked shape,
 	/// until the user presses ESC, double clicks or calls Cancel method.
 	/// </summary>
-	[System.Drawing.ToolboxBitmap(typeof(ShapeClickAction), "Lorbefen.BrimeNia.Core.Actions.ShapeClickAction.bmp")]
+	[System.Drawing.ToolboxBitmap(typeof(ShapeClickAction), "Lorbefen.MediaGis.Core.Actions.ShapeClickAction.bmp")]
 	[ToolboxItem(true)]
-	public class ShapeClickAction : Action
+	public class ShapeClickAction : Lorbefen.MediaGis.WinForms.Action
 	{
 
 		#region Designer code
@@ -80,7 +80,7 @@ namespace Lorbefen.BrimeNia.WinForms.Actions
 			this.KeyPress += new KeyPressEventHandler(ShapeClick_KeyPress);
 			this.Paint += new PaintEventHandler(ShapeClick_Paint);
 			Cursor = System.Windows.Forms.Cursors.Hand;
-			Caption = Lorbefen.BrimeNia.StringManager.Strings.ShapeClickAction_ClickShape;
+			Caption = Lorbefen.MediaGis.StringManager.Strings.ShapeClickAction_ClickShape;
 		}
 		#endregion
 

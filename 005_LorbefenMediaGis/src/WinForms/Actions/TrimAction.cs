@@ -10,7 +10,7 @@ namespace Lorbefen.MediaGis.WinForms.Actions {
 	/// the cutting edge and is never modified itself. The whole cut is one undo step.
 	/// </summary>
 	[ToolboxItem(false)]
-	public class TrimAction : Action {
+	public class TrimAction : Lorbefen.MediaGis.WinForms.Action {
 		private RectangleShape pickFrame;
 		private int aperture;
 		private bool isButtonUp;

@@ -53,12 +53,12 @@ namespace Lorbefen.MediaGis.WinForms.Actions
             _Frame = (RectangleShape)Lorbefen.MediaGis.Core.Globals.CreateShape(typeof(RectangleShape), 2);
             _Frame.PenStyle.Thickness = 3;
             _Frame.PenStyle.Color = Lorbefen.MediaGis.Core.Globals.Preferences.RubberColor;
-            _Frame.BrushStyle.Style = FillStyle.Transparent;
+            _Frame.BrushStyle.Style = FillStyle.None;
 
             _OuterFrame = (RectangleShape)Lorbefen.MediaGis.Core.Globals.CreateShape(typeof(RectangleShape), 2);
             _OuterFrame.PenStyle.Thickness = 3;
             _OuterFrame.PenStyle.Color = Lorbefen.MediaGis.Core.Globals.Preferences.RubberColor;
-            _OuterFrame.BrushStyle.Style = FillStyle.Transparent;
+            _OuterFrame.BrushStyle.Style = FillStyle.None;
 
             _AuxLine = new PolylineShape(new PointReal[] { new PointReal(0.0, 0.0), new PointReal(0.0, 0.0) });
 

@@ -13,7 +13,6 @@ using DevExpress.XtraLayout;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraEditors.Forms;
 using Lorbefen.MediaGis.Core;
 using VideoTimeline.MediaDraw;
 using VideoTimeline.ImageFilter;

@@ -1,0 +1,187 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using Lorbefen.MediaGis.Core;
+using Lorbefen.MediaGis.WinForms;
+using Lorbefen.MediaGis.WinForms.Actions;
+using Xunit;
+
+namespace Animator.Tests
+{
+    /// <summary>
+    /// A MapControl on a shown form with a Cad data source and one layer, driven by a Commander
+    /// through simulated mouse input. The map shows world (0,0)-(400,300) on 400 x 300 pixels.
+    /// </summary>
+    public class MapControlTests : IDisposable
+    {
+        class TestMap : MapControl
+        {
+            public void Mouse(MouseButtons button, int x, int y)
+            {
+                OnMouseMove(new MouseEventArgs(MouseButtons.None, 0, x, y, 0));
+                OnMouseDown(new MouseEventArgs(button, 1, x, y, 0));
+                OnMouseUp(new MouseEventArgs(button, 1, x, y, 0));
+            }
+
+            public void Drag(int x1, int y1, int x2, int y2)
+            {
+                OnMouseMove(new MouseEventArgs(MouseButtons.None, 0, x1, y1, 0));
+                OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, x1, y1, 0));
+                for (int i = 1; i <= 4; i++)
+                    OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, x1 + (x2 - x1) * i / 4, y1 + (y2 - y1) * i / 4, 0));
+                OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, x2, y2, 0));
+            }
+        }
+
+        readonly Form _form = new Form();
+        readonly TestMap _map = new TestMap();
+        readonly Cad _cad = new Cad();
+        readonly Commander _commander = new Commander();
+        readonly Layer _layer;
+        string _error;
+        Exception _uiError;
+
+        public MapControlTests()
+        {
+            _cad.New();
+            _layer = _cad.Layers[_cad.AddLayer("Shapes")];
+            _cad.CurrentLayerName = "Shapes";
+            _form.ClientSize = new Size(400, 300);
+            _map.Dock = DockStyle.Fill;
+            _form.Controls.Add(_map);
+            _form.Show();
+            Application.DoEvents();
+            _map.DataSource = _cad;
+            _map.ZoomWindow(new RectReal(0, 0, 400, 300));
+            _commander.UseRepaintThread = false;
+            _commander.MapControls.Add(_map);
+            Globals.Preferences.GridInfo.SnapToGrid = false;
+            Globals.Preferences.GeneralError += OnError;
+            // Mono ends the application when a paint handler throws and nobody handles it.
+            Application.ThreadException += OnUiError;
+        }
+
+        public void Dispose()
+        {
+            Globals.Preferences.GeneralError -= OnError;
+            Application.ThreadException -= OnUiError;
+            _commander.Dispose();
+            _form.Dispose();
+            _cad.Dispose();
+        }
+
+        void OnError(object sender, GeneralErrorEventArgs e)
+        {
+            _error = e.Exception.Message;
+        }
+
+        void OnUiError(object sender, System.Threading.ThreadExceptionEventArgs e)
+        {
+            _uiError = e.Exception;
+        }
+
+        Point Pixel(double x, double y)
+        {
+            return _map.Grapher.RealToPoint(new PointReal(x, y));
+        }
+
+        void Click(double x, double y, MouseButtons button = MouseButtons.Left)
+        {
+            Point p = Pixel(x, y);
+            _map.Mouse(button, p.X, p.Y);
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Clicks land on whole pixels, so map positions are checked to one unit (about a pixel).
+        /// </summary>
+        static void AssertNear(RectReal expected, RectReal actual)
+        {
+            Assert.InRange(actual.Emin.X, expected.Emin.X - 1, expected.Emin.X + 1);
+            Assert.InRange(actual.Emin.Y, expected.Emin.Y - 1, expected.Emin.Y + 1);
+            Assert.InRange(actual.Emax.X, expected.Emax.X - 1, expected.Emax.X + 1);
+            Assert.InRange(actual.Emax.Y, expected.Emax.Y - 1, expected.Emax.Y + 1);
+        }
+
+        int AddSquare(double x, double y, double size)
+        {
+            PolygonShape square = new PolygonShape(new[]
+            {
+                new PointReal(x, y), new PointReal(x + size, y), new PointReal(x + size, y + size),
+                new PointReal(x, y + size), new PointReal(x, y)
+            });
+            return _map.AddShape("Shapes", square);
+        }
+
+        [Fact]
+        public void PolygonCommandAddsThePolygonClickedOut()
+        {
+            _commander.DoCommand("POLYGON");
+            Assert.IsType<AddPolyShapeAction>(_commander.CurrentAction);
+
+            Click(100, 100);
+            Click(200, 100);
+            Click(200, 200);
+            Click(100, 200, MouseButtons.Right);
+
+            Assert.Null(_uiError);
+            Assert.Single(_layer.GetAllRecords());
+            BaseShape shape = _layer.LoadShape(_layer.GetAllRecords()[0]);
+            Assert.IsType<PolygonShape>(shape);
+            AssertNear(new RectReal(100, 100, 200, 200), shape.Bounds);
+
+            // The action stays for the next polygon until Escape.
+            _commander.MapControl_KeyPress(_map, new KeyPressEventArgs((char)Keys.Escape));
+            Assert.IsType<DefaultAction>(_commander.CurrentAction);
+        }
+
+        [Fact]
+        public void ClickOnAShapeSelectsIt()
+        {
+            int oid = AddSquare(100, 100, 100);
+            AddSquare(300, 200, 50);
+
+            Click(150, 150);
+
+            Assert.Equal(1, _map.Selection.SelectedCount);
+            Assert.True(_map.Selection.IsSelected(_layer, oid));
+        }
+
+        [Fact]
+        public void DraggingTheSelectionMovesIt()
+        {
+            int oid = AddSquare(100, 100, 100);
+            Click(150, 150);
+            Point from = Pixel(150, 150), to = Pixel(200, 130);
+
+            _map.Drag(from.X, from.Y, to.X, to.Y);
+            Application.DoEvents();
+
+            AssertNear(new RectReal(150, 80, 250, 180), _layer.LoadShape(oid).Bounds);
+        }
+
+        [Fact]
+        public void UndoRemovesTheAddedShapeAndRedoBringsItBack()
+        {
+            int oid = AddSquare(100, 100, 100);
+            Assert.True(_map.Undo.CanUndo());
+
+            _map.Undo.Undo();
+            Assert.Empty(_layer.GetAllRecords());
+            Assert.True(_map.Redo.CanRedo());
+
+            _map.Redo.Redo();
+            Assert.Equal(new[] { oid }, _layer.GetAllRecords());
+        }
+
+        [Fact]
+        public void UnknownCommandIsReportedAndNotRun()
+        {
+            _commander.DoCommand("NO_SUCH_COMMAND");
+
+            Assert.Equal(Lorbefen.MediaGis.StringManager.Strings.Commander_Unknown, _error);
+            Assert.IsType<DefaultAction>(_commander.CurrentAction);
+            Assert.Empty(_layer.GetAllRecords());
+        }
+    }
+}
