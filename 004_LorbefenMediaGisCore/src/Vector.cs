@@ -24,6 +24,7 @@ namespace Lorbefen.MediaGis.Core
 		private IntegerList _Parts = new IntegerList();
 		private bool _CanGrow = true;
 		private int _UpdateCount;
+		private bool _InChange;
 		private ValueChanged _Change;
 
 		public Vector(int capacity)
@@ -106,10 +107,23 @@ namespace Lorbefen.MediaGis.Core
 			return _UpdateCount > 0;
 		}
 
+		/// <summary>
+		/// Raises Change once the update ends; changes the handler itself makes (a shape that
+		/// rebuilds its points while updating its bounds) don't raise it again.
+		/// </summary>
 		private void OnChange()
 		{
-			if (_UpdateCount == 0 && _Change != null)
+			if (_UpdateCount != 0 || _Change == null || _InChange)
+				return;
+			_InChange = true;
+			try
+			{
 				_Change();
+			}
+			finally
+			{
+				_InChange = false;
+			}
 		}
 
 		/// <summary>

@@ -221,12 +221,12 @@ namespace Lorbefen.MediaGis.WinForms.Actions
             int shInd = Globals.GetShapeIndex("Text");
             var shType = Globals.GetShapeType(shInd);
             // The text type is looked up by name and must have a public constructor taking point,
-            // string and two doubles; otherwise this throws.
-            Type[] types = new Type[4] { typeof(PointReal), typeof(string), typeof(double), typeof(double) };
+            // string, a float font height and a double angle; otherwise this throws.
+            Type[] types = new Type[4] { typeof(PointReal), typeof(string), typeof(float), typeof(double) };
             ctor = shType.GetConstructor(BindingFlags.Public | BindingFlags.Instance, null, types, new ParameterModifier[0]);
 
             if (ctor is null) { throw new ArgumentException("Text with specific constructor not found !"); }
-            _TextShape = ctor.Invoke(new object[] { new PointReal(0, 0), "Text", _FontHeight, 0d }) as TextShape;
+            _TextShape = ctor.Invoke(new object[] { new PointReal(0, 0), "Text", (float)_FontHeight, 0d }) as TextShape;
 
             if (_FontStyle is { })
             {
