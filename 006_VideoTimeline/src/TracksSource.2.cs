@@ -11,12 +11,8 @@ using VideoTimeline.MediaDraw.Shapes;
 using TextShape = Lorbefen.MediaGis.Core.TextShape;
 using System.Collections.Generic;
 using VideoTimeline.MediaDraw;
-using VideoTimeline.MediaDraw.Zones;
-using VideoTimeline.MediaDraw.Filters;
-using VideoTimeline.MediaDraw.Generators;
 using System.IO;
 using System.Reflection;
-using VideoTimeline.Condition;
 
 namespace VideoTimeline
 {
@@ -757,52 +753,6 @@ namespace VideoTimeline
             sr.Close();
 
             return sb.ToString();
-        }
-
-        /* Inner structures */
-
-        private enum SavedInfoType
-        {
-            /// <summary>
-            /// For this kind, SavedData holds a List of ShapeSavedInfo.
-            /// </summary>
-            ShapeSavedInfoList,
-            /// <summary>
-            /// For this kind, SavedData holds the original string: a text, spoken text, image name
-            /// or audio file name.
-            /// </summary>
-            Text,
-            /// <summary>
-            /// For this kind, SavedData holds a copied Subtitles collection.
-            /// </summary>
-            Subtitles,
-            /// <summary>
-            /// For the two transition kinds, SavedData holds the original TransEffects value,
-            /// boxed.
-            /// </summary>
-            TransitionStart,
-            TransitionEnd
-        }
-        /// <summary>
-        /// One undo record. Track and Oid locate the stored item, and SavedInfoType says how to
-        /// read SavedData.
-        /// </summary>
-        private class TrackSavedInfo
-        {
-            public Track Track;
-            public Int64 Oid;
-            public Object SavedData;
-            public SavedInfoType SavedInfoType;
-        }
-        /// <summary>
-        /// Saved state for one shape of an animator, filled in by SolveCadExpressions.
-        /// </summary>
-        private class ShapeSavedInfo
-        {
-            public BaseShape Shape;
-            public MediaDraw.Particle.ParticleCreator Creator;
-            public String Text;
-
         }
     }
 }

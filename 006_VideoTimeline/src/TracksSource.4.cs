@@ -1,26 +1,20 @@
 using Lorbefen.MediaGis.Core;
-using Lorbefen.MediaGis.Core.Layers;
 using System;
 using System.Collections.Generic;
 using System.Text;
 using VideoTimeline.MediaDraw;
 using VideoTimeline.MediaDraw.Shapes;
-using VideoTimeline.MediaDraw.TimeLines;
 using System.Web.Script.Serialization;
 using System.IO;
 using System.Drawing;
-using System.Web.Script.Serialization.Debug;
 using VideoTimeline.FlintSharp.Actions;
 using VideoTimeline.MediaDraw.CustomParticles;
-using VideoTimeline.FlintSharp.Behaviors;
-using VideoTimeline.FlintSharp.Ease;
 using VideoTimeline.FlintSharp.Zones;
 using VideoTimeline.MediaDraw.EventsDef;
 using Actions = VideoTimeline.FlintSharp.Actions;
 using AForge.Imaging.Filters;
 using AForge.Imaging;
 using System.Drawing.Imaging;
-using VideoTimeline.Html5Canvas.Events;
 using System.Reflection;
 
 namespace VideoTimeline

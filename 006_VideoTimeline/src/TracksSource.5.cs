@@ -16,7 +16,6 @@ using VideoTimeline.MediaDraw;
 using VideoTimeline.MediaDraw.CustomParticles;
 using VideoTimeline.MediaDraw.Shapes;
 using VideoTimeline.MediaDraw.EventsDef;
-using VideoTimeline.TrackItems.Effects;
 
 using System.Drawing.Imaging;
 using VideoTimeline.FlintSharp.Zones;

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Drawing;
 using Lorbefen.MediaGis.Core;
+using FontStyle = System.Drawing.FontStyle;
 namespace VideoTimeline
     {
     public partial class TracksSource
@@ -366,7 +367,9 @@ namespace VideoTimeline
             TransitionStart,
             TransitionEnd,
             Subtitles,
-            ShapeSavedInfoList
+            ShapeSavedInfoList,
+            ImageName,
+            FileName
             }
         /// <summary>
         /// Holds one saved value for a track, keyed by its type and an oid.

@@ -10,14 +10,297 @@ namespace VideoTimeline
     using VideoTimeline.Engine;
     using VideoTimeline.MediaDraw;
     using VideoTimeline.MemCad;
-    using VideoTimeline.Properties;
     using VideoTimeline.TrackItems;
     using VideoTimeline.TracksCore;
+    using VideoTimeline.CommanderCore;
     using VideoTimeline.Transitions;
     using VideoTimeline.MediaDraw.Shapes;
 
     public partial class TracksSource
     {
+        #region Fields
+
+        Tracks _Tracks;
+        BaseSourceStorage _Storage;
+        List<TrackSavedInfo> _RestoreList = new List<TrackSavedInfo>();
+        string _FileName;
+        bool _HasChanged;
+        int _Width;
+        int _Height;
+        Color _BackColor;
+        double _FrameRate;
+        int _SampleRateAudio;
+        SmoothingMode _SmoothingMode;
+        System.Drawing.Imaging.PixelFormat _VideoPixelFormat;
+        string _Description;
+        string _PosterImage;
+        string _PosterImageUrl;
+        string _BackgroundCompositeOperation;
+        int _DefaultTrackCount = 5;
+        double _TrackHeight = 50;
+
+        #endregion
+
+        public TracksSource()
+        {
+            _Tracks = new Tracks(this);
+            ResetProperties();
+        }
+
+        /// <summary>
+        /// The settings of a new project: 640x480 at 25 fps on black.
+        /// </summary>
+        internal void ResetProperties()
+        {
+            _Width = 640;
+            _Height = 480;
+            _BackColor = Color.Black;
+            _FrameRate = 25;
+            _SampleRateAudio = 44100;
+            _SmoothingMode = SmoothingMode.AntiAlias;
+            _VideoPixelFormat = System.Drawing.Imaging.PixelFormat.Format32bppArgb;
+            _Description = string.Empty;
+            _PosterImage = string.Empty;
+            _PosterImageUrl = string.Empty;
+            _BackgroundCompositeOperation = "source-over";
+        }
+
+        #region Properties
+
+        public Tracks Tracks
+        {
+            get { return _Tracks; }
+        }
+
+        /// <summary>
+        /// The storage that opens and saves this source (set by the storage's constructor).
+        /// </summary>
+        public BaseSourceStorage Storage
+        {
+            get { return _Storage; }
+            set { _Storage = value; }
+        }
+
+        public string FileName
+        {
+            get { return _FileName; }
+            set { _FileName = value; }
+        }
+
+        public bool HasChanged
+        {
+            get { return _HasChanged; }
+            set { _HasChanged = value; }
+        }
+
+        public int Width
+        {
+            get => _Width;
+            set { _Width = value; _HasChanged = true; }
+        }
+
+        public int Height
+        {
+            get => _Height;
+            set { _Height = value; _HasChanged = true; }
+        }
+
+        public Color BackColor
+        {
+            get => _BackColor;
+            set { _BackColor = value; _HasChanged = true; }
+        }
+
+        public double FrameRate
+        {
+            get => _FrameRate;
+            set { _FrameRate = value; _HasChanged = true; }
+        }
+
+        public string PosterImage
+        {
+            get => _PosterImage;
+            set => _PosterImage = value;
+        }
+
+        public string PosterImageUrl
+        {
+            get => _PosterImageUrl;
+            set => _PosterImageUrl = value;
+        }
+
+        public string BackgroundCompositeOperation
+        {
+            get => _BackgroundCompositeOperation;
+            set => _BackgroundCompositeOperation = value;
+        }
+
+        /// <summary>
+        /// The number of empty tracks a new project starts with.
+        /// </summary>
+        public int DefaultTrackCount
+        {
+            get => _DefaultTrackCount;
+            set => _DefaultTrackCount = value;
+        }
+
+        /// <summary>
+        /// Height of one track in timeline units; the track at index i spans -(i+1)*h .. -i*h.
+        /// </summary>
+        public double TrackHeight
+        {
+            get => _TrackHeight;
+            set => _TrackHeight = value;
+        }
+
+        /// <summary>
+        /// The end of the last enabled item of all tracks.
+        /// </summary>
+        public TimeSpan TotalTime
+        {
+            get
+            {
+                RectReal bounds = Bounds;
+                return bounds.IsInvalid() ? TimeSpan.Zero : TimeSpan.FromMilliseconds(Math.Max(0, bounds.Xmax));
+            }
+        }
+
+        public int TotalFrames
+        {
+            get { return (int)Math.Ceiling(TotalTime.TotalMilliseconds * _FrameRate / 1000); }
+        }
+
+        /// <summary>
+        /// The union of the items of all tracks, RectReal.Invalid when there are none.
+        /// </summary>
+        public RectReal Bounds
+        {
+            get
+            {
+                RectReal bounds = RectReal.Invalid;
+                foreach (Track track in _Tracks)
+                {
+                    RectReal b = track.Bounds;
+                    if (b.IsInvalid())
+                        continue;
+                    bounds = bounds.IsInvalid() ? b : new RectReal(Math.Min(bounds.Xmin, b.Xmin), Math.Min(bounds.Ymin, b.Ymin), Math.Max(bounds.Xmax, b.Xmax), Math.Max(bounds.Ymax, b.Ymax));
+                }
+                return bounds;
+            }
+        }
+
+        #endregion
+
+        #region Events
+
+        public event SolveExpressionEventHandler SolveExpression;
+        public event EventHandler TracksCountChanged;
+        public event TrackItemEventHandler TrackItemChanged;
+        public event TrackItemEventHandler TrackItemTransformed;
+
+        /// <summary>
+        /// Asks the host for the value of a field; found stays false when nobody answers.
+        /// </summary>
+        public void OnSolveExpression(string expression, ref string value, out bool found)
+        {
+            found = false;
+            if (SolveExpression == null)
+                return;
+            var e = new SolveExpressionEventArgs(expression, value);
+            SolveExpression(this, e);
+            found = e.Found;
+            if (found)
+                value = e.Value;
+        }
+
+        /// <summary>
+        /// After tracks were added, removed or reordered: every item is moved to the band of its
+        /// track's new index.
+        /// </summary>
+        public void OnTracksCountChanged()
+        {
+            for (int i = 0; i < _Tracks.Count; i++)
+            {
+                Track track = _Tracks[i];
+                foreach (var oid in track.Storage.GetAllTrackItemStorageObjectsIDs())
+                {
+                    TrackItem item = track.LoadTrackItem(oid);
+                    if (item != null && track.PlaceInBand(item))
+                        track.UpdateTrackItem(oid, item);
+                }
+            }
+            _HasChanged = true;
+            TracksCountChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        public void OnTrackItemChanged(Track track, int oid)
+        {
+            _HasChanged = true;
+            TrackItemChanged?.Invoke(this, new TrackItemEventArgs(track, oid));
+        }
+
+        public bool OnIsTrackItemTransformed()
+        {
+            return TrackItemTransformed != null;
+        }
+
+        public void OnTrackItemTransformed(Track track, int oid)
+        {
+            _HasChanged = true;
+            TrackItemTransformed?.Invoke(this, new TrackItemEventArgs(track, oid));
+        }
+
+        #endregion
+
+        #region Tracks, files and frames
+
+        /// <summary>
+        /// Appends an empty track.
+        /// </summary>
+        public Track AddTrack(string name)
+        {
+            var track = new Track(this, name);
+            _Tracks.Add(track);
+            OnTracksCountChanged();
+            return track;
+        }
+
+        /// <summary>
+        /// Reads the project file through the storage; the tracks read replace the current ones.
+        /// </summary>
+        public void Open(string fileName, ProgressEventHandler progress)
+        {
+            _FileName = fileName;
+            _Storage.Open(progress);
+            _HasChanged = false;
+        }
+
+        /// <summary>
+        /// Writes the project to FileName through the storage.
+        /// </summary>
+        public void Save()
+        {
+            _Storage.Save();
+            _HasChanged = false;
+        }
+
+        /// <summary>
+        /// Drops every track; the settings stay.
+        /// </summary>
+        public void Close()
+        {
+            _Tracks.Clear();
+            _RestoreList.Clear();
+            _HasChanged = false;
+        }
+
+        public Image GetImageFromFrame(int frame, bool forceFull)
+        {
+            return GetImageAtSampleTime(TimeSpan.FromMilliseconds(frame * 1000d / _FrameRate), forceFull);
+        }
+
+        #endregion
+
         public System.Drawing.Imaging.PixelFormat VideoPixelFormat
         {
             get => _VideoPixelFormat;

@@ -94,6 +94,8 @@ namespace Animator.Tests
                 using (Graphics graphics = Graphics.FromImage(frame))
                 {
                     graphics.Clear(Color.White);
+                    // Seeking (not sequential play) runs the emitter up to the asked time.
+                    VideoTimeline.Engine.TimelineGlobals.PlayingSequentially = false;
                     loaded.Start(source, null, grapher, frame);
                     loaded.AnimateAt(TimeSpan.FromSeconds(0.5), graphics);
 

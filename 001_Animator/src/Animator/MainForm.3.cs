@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using VideoTimeline;
 using VideoTimeline.Engine;
 using VideoTimeline.TracksCore;
 using DevExpress.XtraBars;

@@ -3,15 +3,11 @@ using System.Drawing;
 using System.Data;
 using System.Text;
 using System.Windows.Forms;
-using Lorbefen.MediaGis.Core.Layer;
 using Lorbefen.MediaGis.Core;
 using Lorbefen.MediaGis.WinForms.Actions;
-using Lorbefen.MediaGis.Core.Shape;
 using VideoTimeline.MediaDraw.EventsDef;
 using VideoTimeline.MediaDraw;
 using VideoTimeline.Pages;
-using Istrib.Sound.Editor;
-using Lorbefen.MediaGis.Core.Projection;
 using Animator.MediaDrawEditor.GlobalEditors;
 
 

@@ -1834,7 +1834,7 @@ namespace Licensing
                     c = grid.Rows.Add(r);
                     break;
 
-                case ImageFilterType.Texturizer:
+                case ImageFilterType.Texturer:
                     r = new CategoryRow("FILTER_TEXTURIZER");
 
                     TexturerParams prmsc = filterParams as TexturerParams;

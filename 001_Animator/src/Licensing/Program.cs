@@ -68,6 +68,18 @@ namespace Licensing
             {
                   Directory.CreateDirectory( htmlTemplatesPath);
             }
+            // An empty templates folder gets the page templates shipped beside the program
+            // (HtmlTemplates\canvasDefault\index.html is the export dialog's default target).
+            string shippedTemplates = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HtmlTemplates");
+            if (Directory.Exists(shippedTemplates) && Directory.GetFileSystemEntries(htmlTemplatesPath).Length == 0)
+            {
+                foreach (string file in Directory.GetFiles(shippedTemplates, "*", SearchOption.AllDirectories))
+                {
+                    string dest = htmlTemplatesPath + file.Substring(shippedTemplates.Length);
+                    Directory.CreateDirectory(Path.GetDirectoryName(dest));
+                    File.Copy(file, dest);
+                }
+            }
             VideoTimeline.Engine.TimelineGlobals.Preferences.HtmlTemplatesPath = htmlTemplatesPath;
 
 

@@ -436,7 +436,7 @@ namespace VideoTimeline.CommanderCore
             if ((handler != null))
                 handler(
                     this,
-                    new AfterCommandEventArgs(action, actionID)
+                    new TrackAfterCommandEventArgs(action, actionID)
                     );
         }
 
@@ -1110,7 +1110,7 @@ namespace VideoTimeline.CommanderCore
 
             // The action's own cursor is used when it asks to draw the cursor or when the
             // full-view cursor is off; in every other case the cross cursor is shown.
-            if ((action.MouseDrawElements & DrawElements.Cursor) == DrawElements.Cursor || (!(UseFullViewCursor)))
+            if ((action.MouseDrawElements & MouseDrawElements.Cursor) == MouseDrawElements.Cursor || (!(UseFullViewCursor)))
             {
                 _TrackControl.Cursor = action.Cursor;
             }
@@ -1176,7 +1176,7 @@ namespace VideoTimeline.CommanderCore
             // so handlers already see the next action as current.
             KillAction(ref action);
 
-            if ((((CurrentAction.MouseDrawElements & DrawElements.Cursor) == DrawElements.Cursor)))
+            if ((((CurrentAction.MouseDrawElements & MouseDrawElements.Cursor) == MouseDrawElements.Cursor)))
             {
                 _TrackControl.Cursor = CurrentAction.Cursor;
             }

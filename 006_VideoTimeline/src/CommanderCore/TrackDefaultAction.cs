@@ -14,7 +14,6 @@ namespace VideoTimeline.CommanderCore
     using VideoTimeline.TrackItems;
     using VideoTimeline.TracksCore;
 
-    using SelectionMode = Lorbefen.MediaGis.WinForms.SelectionMode;
 
     public class TrackDefaultAction : TrackAction
     {
@@ -97,7 +96,7 @@ namespace VideoTimeline.CommanderCore
                                                             PointReal.Empty });
             _Frame.PenStyle.Thickness = TimelineGlobals.Preferences.RubberPenWeight;
             _Frame.PenStyle.DashStyle = DashStyle.Dash;
-            _Frame.BrushStyle.Style = FillStyle.Color;
+            _Frame.BrushStyle.Style = FillStyle.Solid;
 
             Cursor = Cursors.Default;
         }
@@ -1403,7 +1402,7 @@ namespace VideoTimeline.CommanderCore
 
                         color = TimelineGlobals.Preferences.RubberCrossFrameColor;
                         _Frame.PenStyle.Color = color;
-                        _Frame.PenStyle.Style = LineStyle.Dashed;
+                        _Frame.PenStyle.Style = LineStyle.UseDashStyle;
                         _Frame.BrushStyle.Color = Color.FromArgb(32, color.R, color.G, color.B);
                     }
                 }
@@ -1685,7 +1684,7 @@ namespace VideoTimeline.CommanderCore
                     if (_Sizer == null)
                     {
                         _Sizer = new RectangleTrackItem(r.Emin, r.Emax);
-                        _Sizer.BrushStyle.Style = FillStyle.Transparent;
+                        _Sizer.BrushStyle.Style = FillStyle.None;
                     }
                     else
                     {

@@ -372,10 +372,10 @@ namespace VideoTimeline.Engine
             // Thickness 0. All kinds follow this same pattern, so a new kind needs both objects
             // created here; until then its getter returns null.
             _DrawEventBackgroundBrushStyle = new BrushStyle();
-            _DrawEventBackgroundBrushStyle.Style = FillStyle.FromColor;
+            _DrawEventBackgroundBrushStyle.Style = FillStyle.QuickGradient;
             _DrawEventBackgroundBrushStyle.Color = Color.FromArgb(92, 114, 180);
-            _DrawEventBackgroundBrushStyle.QuickGradientParameters.GradientStyle = GradientStyle.QuickGradient;
-            _DrawEventBackgroundBrushStyle.QuickGradientParameters.QuickGradientLinearDirection = QuickGradientLinearDirection.LeftToRight;
+            _DrawEventBackgroundBrushStyle.QuickGradientParameters.GradientStyle = GradientStyle.Linear;
+            _DrawEventBackgroundBrushStyle.QuickGradientParameters.QuickGradientLinearDirection = QuickGradientLinearDirection.Horizontal;
             _DrawEventBackgroundBrushStyle.QuickGradientParameters.ToColor = Color.FromArgb(65, 86, 152);
 
             // Thickness is 0 for every outline pen set here.
@@ -385,10 +385,10 @@ namespace VideoTimeline.Engine
             _DrawEventBackgroundPenStyle.Thickness = 0;
 
             _DrawEventDisabledBackgroundBrushStyle = new BrushStyle();
-            _DrawEventDisabledBackgroundBrushStyle.Style = FillStyle.FromColor;
+            _DrawEventDisabledBackgroundBrushStyle.Style = FillStyle.QuickGradient;
             _DrawEventDisabledBackgroundBrushStyle.Color = Color.FromArgb(241, 242, 244);
-            _DrawEventDisabledBackgroundBrushStyle.QuickGradientParameters.GradientStyle = GradientStyle.QuickGradient;
-            _DrawEventDisabledBackgroundBrushStyle.QuickGradientParameters.QuickGradientLinearDirection = QuickGradientLinearDirection.LeftToRight;
+            _DrawEventDisabledBackgroundBrushStyle.QuickGradientParameters.GradientStyle = GradientStyle.Linear;
+            _DrawEventDisabledBackgroundBrushStyle.QuickGradientParameters.QuickGradientLinearDirection = QuickGradientLinearDirection.Horizontal;
             _DrawEventDisabledBackgroundBrushStyle.QuickGradientParameters.ToColor = Color.FromArgb(217, 218, 224);
 
             _DrawEventDisabledBackgroundPenStyle = new PenStyle();
@@ -397,10 +397,10 @@ namespace VideoTimeline.Engine
             _DrawEventDisabledBackgroundPenStyle.Thickness = 0;
 
             _ImageBackgroundBrushStyle = new BrushStyle();
-            _ImageBackgroundBrushStyle.Style = FillStyle.FromColor;
+            _ImageBackgroundBrushStyle.Style = FillStyle.QuickGradient;
             _ImageBackgroundBrushStyle.Color = Color.FromArgb(246, 230, 180);
-            _ImageBackgroundBrushStyle.QuickGradientParameters.GradientStyle = GradientStyle.QuickGradient;
-            _ImageBackgroundBrushStyle.QuickGradientParameters.QuickGradientLinearDirection = QuickGradientLinearDirection.LeftToRight;
+            _ImageBackgroundBrushStyle.QuickGradientParameters.GradientStyle = GradientStyle.Linear;
+            _ImageBackgroundBrushStyle.QuickGradientParameters.QuickGradientLinearDirection = QuickGradientLinearDirection.Horizontal;
             _ImageBackgroundBrushStyle.QuickGradientParameters.ToColor = Color.FromArgb(239, 153, 29);
 
             _ImageBackgroundPenStyle = new PenStyle();
@@ -409,10 +409,10 @@ namespace VideoTimeline.Engine
             _ImageBackgroundPenStyle.Thickness = 0;
 
             _VideoBackgroundBrushStyle = new BrushStyle();
-            _VideoBackgroundBrushStyle.Style = FillStyle.FromColor;
+            _VideoBackgroundBrushStyle.Style = FillStyle.QuickGradient;
             _VideoBackgroundBrushStyle.Color = Color.FromArgb(145, 227, 253);
-            _VideoBackgroundBrushStyle.QuickGradientParameters.GradientStyle = GradientStyle.QuickGradient;
-            _VideoBackgroundBrushStyle.QuickGradientParameters.QuickGradientLinearDirection = QuickGradientLinearDirection.LeftToRight;
+            _VideoBackgroundBrushStyle.QuickGradientParameters.GradientStyle = GradientStyle.Linear;
+            _VideoBackgroundBrushStyle.QuickGradientParameters.QuickGradientLinearDirection = QuickGradientLinearDirection.Horizontal;
             _VideoBackgroundBrushStyle.QuickGradientParameters.ToColor = Color.FromArgb(5, 171, 224);
 
             _VideoBackgroundPenStyle = new PenStyle();
@@ -421,10 +421,10 @@ namespace VideoTimeline.Engine
             _VideoBackgroundPenStyle.Thickness = 0;
 
             _TextBackgroundBrushStyle = new BrushStyle();
-            _TextBackgroundBrushStyle.Style = FillStyle.FromColor;
+            _TextBackgroundBrushStyle.Style = FillStyle.QuickGradient;
             _TextBackgroundBrushStyle.Color = Color.FromArgb(246, 255, 230);
-            _TextBackgroundBrushStyle.QuickGradientParameters.GradientStyle = GradientStyle.QuickGradient;
-            _TextBackgroundBrushStyle.QuickGradientParameters.QuickGradientLinearDirection = QuickGradientLinearDirection.LeftToRight;
+            _TextBackgroundBrushStyle.QuickGradientParameters.GradientStyle = GradientStyle.Linear;
+            _TextBackgroundBrushStyle.QuickGradientParameters.QuickGradientLinearDirection = QuickGradientLinearDirection.Horizontal;
             _TextBackgroundBrushStyle.QuickGradientParameters.ToColor = Color.FromArgb(184, 224, 52);
 
             _TextBackgroundPenStyle = new PenStyle();
@@ -433,10 +433,10 @@ namespace VideoTimeline.Engine
             _TextBackgroundPenStyle.Thickness = 0;
 
             _MultilineTextBackgroundBrushStyle = new BrushStyle();
-            _MultilineTextBackgroundBrushStyle.Style = FillStyle.FromColor;
+            _MultilineTextBackgroundBrushStyle.Style = FillStyle.QuickGradient;
             _MultilineTextBackgroundBrushStyle.Color = Color.FromArgb(255, 255, 255);
-            _MultilineTextBackgroundBrushStyle.QuickGradientParameters.GradientStyle = GradientStyle.QuickGradient;
-            _MultilineTextBackgroundBrushStyle.QuickGradientParameters.QuickGradientLinearDirection = QuickGradientLinearDirection.LeftToRight;
+            _MultilineTextBackgroundBrushStyle.QuickGradientParameters.GradientStyle = GradientStyle.Linear;
+            _MultilineTextBackgroundBrushStyle.QuickGradientParameters.QuickGradientLinearDirection = QuickGradientLinearDirection.Horizontal;
             _MultilineTextBackgroundBrushStyle.QuickGradientParameters.ToColor = Color.FromArgb(237, 237, 237);
 
             _MultilineTextBackgroundPenStyle = new PenStyle();
@@ -445,10 +445,10 @@ namespace VideoTimeline.Engine
             _MultilineTextBackgroundPenStyle.Thickness = 0;
 
             _AnimatorBackgroundBrushStyle = new BrushStyle();
-            _AnimatorBackgroundBrushStyle.Style = FillStyle.FromColor;
+            _AnimatorBackgroundBrushStyle.Style = FillStyle.QuickGradient;
             _AnimatorBackgroundBrushStyle.Color = Color.FromArgb(197, 218, 247);
-            _AnimatorBackgroundBrushStyle.QuickGradientParameters.GradientStyle = GradientStyle.QuickGradient;
-            _AnimatorBackgroundBrushStyle.QuickGradientParameters.QuickGradientLinearDirection = QuickGradientLinearDirection.LeftToRight;
+            _AnimatorBackgroundBrushStyle.QuickGradientParameters.GradientStyle = GradientStyle.Linear;
+            _AnimatorBackgroundBrushStyle.QuickGradientParameters.QuickGradientLinearDirection = QuickGradientLinearDirection.Horizontal;
             _AnimatorBackgroundBrushStyle.QuickGradientParameters.ToColor = Color.FromArgb(172, 200, 240);
 
             _AnimatorBackgroundPenStyle = new PenStyle();
@@ -457,10 +457,10 @@ namespace VideoTimeline.Engine
             _AnimatorBackgroundPenStyle.Thickness = 0;
 
             _AudioBackgroundBrushStyle = new BrushStyle();
-            _AudioBackgroundBrushStyle.Style = FillStyle.FromColor;
+            _AudioBackgroundBrushStyle.Style = FillStyle.QuickGradient;
             _AudioBackgroundBrushStyle.Color = Color.FromArgb(254, 187, 187);
-            _AudioBackgroundBrushStyle.QuickGradientParameters.GradientStyle = GradientStyle.QuickGradient;
-            _AudioBackgroundBrushStyle.QuickGradientParameters.QuickGradientLinearDirection = QuickGradientLinearDirection.LeftToRight;
+            _AudioBackgroundBrushStyle.QuickGradientParameters.GradientStyle = GradientStyle.Linear;
+            _AudioBackgroundBrushStyle.QuickGradientParameters.QuickGradientLinearDirection = QuickGradientLinearDirection.Horizontal;
             _AudioBackgroundBrushStyle.QuickGradientParameters.ToColor = Color.FromArgb(255, 91, 92);
 
             // This TracksFile pair sits between the audio brush and the audio pen. Each object is
@@ -471,10 +471,10 @@ namespace VideoTimeline.Engine
             _TracksFileBackgroundPenStyle.Thickness = 0;
 
             _TracksFileBackgroundBrushStyle = new BrushStyle();
-            _TracksFileBackgroundBrushStyle.Style = FillStyle.FromColor;
+            _TracksFileBackgroundBrushStyle.Style = FillStyle.QuickGradient;
             _TracksFileBackgroundBrushStyle.Color = Color.FromArgb(44, 82, 157);
-            _TracksFileBackgroundBrushStyle.QuickGradientParameters.GradientStyle = GradientStyle.QuickGradient;
-            _TracksFileBackgroundBrushStyle.QuickGradientParameters.QuickGradientLinearDirection = QuickGradientLinearDirection.LeftToRight;
+            _TracksFileBackgroundBrushStyle.QuickGradientParameters.GradientStyle = GradientStyle.Linear;
+            _TracksFileBackgroundBrushStyle.QuickGradientParameters.QuickGradientLinearDirection = QuickGradientLinearDirection.Horizontal;
             _TracksFileBackgroundBrushStyle.QuickGradientParameters.ToColor = Color.FromArgb(36, 68, 135);
 
             _AudioBackgroundPenStyle = new PenStyle();
@@ -483,10 +483,10 @@ namespace VideoTimeline.Engine
             _AudioBackgroundPenStyle.Thickness = 0;
 
             _Text2SpeechBackgroundBrushStyle = new BrushStyle();
-            _Text2SpeechBackgroundBrushStyle.Style = FillStyle.FromColor;
+            _Text2SpeechBackgroundBrushStyle.Style = FillStyle.QuickGradient;
             _Text2SpeechBackgroundBrushStyle.Color = Color.FromArgb(244, 151, 118);
-            _Text2SpeechBackgroundBrushStyle.QuickGradientParameters.GradientStyle = GradientStyle.QuickGradient;
-            _Text2SpeechBackgroundBrushStyle.QuickGradientParameters.QuickGradientLinearDirection = QuickGradientLinearDirection.LeftToRight;
+            _Text2SpeechBackgroundBrushStyle.QuickGradientParameters.GradientStyle = GradientStyle.Linear;
+            _Text2SpeechBackgroundBrushStyle.QuickGradientParameters.QuickGradientLinearDirection = QuickGradientLinearDirection.Horizontal;
             _Text2SpeechBackgroundBrushStyle.QuickGradientParameters.ToColor = Color.FromArgb(238, 98, 50);
 
             _Text2SpeechBackgroundPenStyle = new PenStyle();
@@ -495,10 +495,10 @@ namespace VideoTimeline.Engine
             _Text2SpeechBackgroundPenStyle.Thickness = 0;
 
             _SubtitlesBackgroundBrushStyle = new BrushStyle();
-            _SubtitlesBackgroundBrushStyle.Style = FillStyle.FromColor;
+            _SubtitlesBackgroundBrushStyle.Style = FillStyle.QuickGradient;
             _SubtitlesBackgroundBrushStyle.Color = Color.FromArgb(254, 255, 255);
-            _SubtitlesBackgroundBrushStyle.QuickGradientParameters.GradientStyle = GradientStyle.QuickGradient;
-            _SubtitlesBackgroundBrushStyle.QuickGradientParameters.QuickGradientLinearDirection = QuickGradientLinearDirection.LeftToRight;
+            _SubtitlesBackgroundBrushStyle.QuickGradientParameters.GradientStyle = GradientStyle.Linear;
+            _SubtitlesBackgroundBrushStyle.QuickGradientParameters.QuickGradientLinearDirection = QuickGradientLinearDirection.Horizontal;
             _SubtitlesBackgroundBrushStyle.QuickGradientParameters.ToColor = Color.FromArgb(210, 235, 249);
 
             _SubtitlesBackgroundPenStyle = new PenStyle();

@@ -216,7 +216,7 @@ namespace VideoTimeline.MemCad
             OnBeforeOpen();
             //initialize view defaults
             CoordSystem = CoordSystem.Graph;
-            CoordUnits = CoordUnits.Unspecified;
+            CoordUnits = CoordUnits.m;
             FileName = String.Empty;
             //can't initialize zoom area with 0,0,0,0
             foreach (GraphicMaster view in GraphicMasters)

@@ -98,7 +98,7 @@ namespace VideoTimeline.Pages
             _MemoryCad.GridSeparation = new PointReal(10, 10);
             _MemoryCad.GridSnap = new PointReal(5, 5);
             _MemoryCad.CoordSystem = CoordSystem.Euclidean;
-            _MemoryCad.CoordUnits = CoordUnits.Meters;
+            _MemoryCad.CoordUnits = CoordUnits.m;
             _MemoryCad.GridOffset = new PointReal(0, 0);
             _MemoryCad.Bounds = RectReal.Invalid;
             _MemoryCad.AerialViewLayerName = string.Empty;

@@ -338,7 +338,7 @@ namespace VideoTimeline.TrackItems
                         if (!flag)
                         {
                             PolylineTrackItem item = new PolylineTrackItem(new PointReal[] { new PointReal(base.Bounds.Xmin, base.Bounds.Ymin + (base.Bounds.Height / 3.0)), new PointReal(base.Bounds.Xmin + this.TransitionDurationStart.TotalMilliseconds, base.Bounds.Ymax) });
-                            item.PenStyle.Style = LineStyle.DashLine;
+                            item.PenStyle.Style = LineStyle.UseDashStyle;
                             item.PenStyle.Color = Color.Black;
                             item.PenStyle.Thickness = 0f;
                             item.Draw(track, grapher, graphics, clipArea, mode);
@@ -376,7 +376,7 @@ namespace VideoTimeline.TrackItems
                         if (!flag2)
                         {
                             PolylineTrackItem item3 = new PolylineTrackItem(new PointReal[] { new PointReal(base.Bounds.Xmax, base.Bounds.Ymin + (base.Bounds.Height / 3.0)), new PointReal(base.Bounds.Xmax - this.TransitionDurationEnd.TotalMilliseconds, base.Bounds.Ymax) });
-                            item3.PenStyle.Style = LineStyle.DashLine;
+                            item3.PenStyle.Style = LineStyle.UseDashStyle;
                             item3.PenStyle.Color = Color.Black;
                             item3.PenStyle.Thickness = 0f;
                             item3.Draw(track, grapher, graphics, clipArea, mode);

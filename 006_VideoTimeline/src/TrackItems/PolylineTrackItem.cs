@@ -38,6 +38,13 @@ namespace VideoTimeline.TrackItems
         }
 
         /// <summary>
+        /// Initializes a new instance of the PolylineTrackItem class as a segment.
+        /// </summary>
+        public PolylineTrackItem(PointReal p1, PointReal p2) : this(new PointReal[] { p1, p2 })
+        {
+        }
+
+        /// <summary>
         /// Initializes a new instance of the PolylineTrackItem class.
         /// </summary>
         /// <param name="vector">The points of the polyline.</param>

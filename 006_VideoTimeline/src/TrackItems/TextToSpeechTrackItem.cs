@@ -3,7 +3,6 @@ using System.Drawing;
 using System.IO;
 
 using Lorbefen.MediaGis.Core;
-using VideoTimeline.Drawing;
 using VideoTimeline.TracksCore;
 using VideoTimeline.Engine;
 using System.Speech.AudioFormat;
@@ -166,7 +165,7 @@ namespace VideoTimeline.TrackItems
                 box.Inflate(-2, -2);
 
                 // draw the voice image
-                Assembly a = typeof(VideoTimeline.TracksCore.TracksSource).Assembly;
+                Assembly a = typeof(VideoTimeline.TracksSource).Assembly;
 
                 using (Stream s = a.GetManifestResourceStream("VideoTimeline.Resources.voice.png"))
                 {

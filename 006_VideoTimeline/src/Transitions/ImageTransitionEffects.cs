@@ -4,9 +4,6 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using VideoTimeline.Engine;
 using VideoTimeline.MediaDraw;
-using Lorbefen.MediaGis.Core.Base.Data;
-using Lorbefen.MediaGis.Core.Base.Draws;
-using Lorbefen.MediaGis.Core.Base.Geometries;
 using Graphics = System.Drawing.Graphics;
 using Rectangle = System.Drawing.Rectangle;
 
@@ -38,7 +35,7 @@ namespace VideoTimeline.Transitions
         float yAumentaPos;
         float Aumento;
         int nHDivs = 3, nVDivs = 3;
-        EventsDef.EasingFunction m_Easing = EventsDef.EasingFunction.EaseInOutSine;
+        MediaDraw.EventsDef.EasingFunction m_Easing = MediaDraw.EventsDef.EasingFunction.EaseInOutSine;
         int m_Interval;
         int m_CurrentFrame;
         int m_TotalFrames;

@@ -223,17 +223,17 @@ namespace Animator.Dialogs
             this.TopFakeContainer.Text = "Низ";
             this.TopFakeContainer.TextSize = new System.Drawing.Size(0, 0);
 
-            this.TrackStartContainer.Control = this.edtEnd;
+            this.TrackStartContainer.Control = this.edtStart;
             this.TrackStartContainer.CustomizationFormText = Animator.Localization.Strings.MediaTrackItemDefaultVM_Start;
-            this.TrackStartContainer.Location = new System.Drawing.Point(0, 72);
+            this.TrackStartContainer.Location = new System.Drawing.Point(0, 48);
             this.TrackStartContainer.Name = "TrackStartContainer";
             this.TrackStartContainer.Size = new System.Drawing.Size(383, 24);
             this.TrackStartContainer.Text = Animator.Localization.Strings.MediaTrackItemDefaultVM_Start;
             this.TrackStartContainer.TextSize = new System.Drawing.Size(114, 13);
 
-            this.TrackEndContainer.Control = this.edtStart;
+            this.TrackEndContainer.Control = this.edtEnd;
             this.TrackEndContainer.CustomizationFormText = Animator.Localization.Strings.MediaTrackItemDefaultVM_End;
-            this.TrackEndContainer.Location = new System.Drawing.Point(0, 48);
+            this.TrackEndContainer.Location = new System.Drawing.Point(0, 72);
             this.TrackEndContainer.Name = "TrackEndContainer";
             this.TrackEndContainer.Size = new System.Drawing.Size(383, 24);
             this.TrackEndContainer.Text = Animator.Localization.Strings.MediaTrackItemDefaultVM_End;

@@ -182,6 +182,40 @@ namespace Animator.MediaDrawEditor
             }
         }
 
+        /// <summary>
+        /// Set by the editor while its window is resized, so repaints wait for the new size.
+        /// </summary>
+        [Browsable(false)]
+        public new bool InRepaint
+        {
+            get { return GraphicMaster.InRepaint; }
+            set { GraphicMaster.InRepaint = value; }
+        }
+
+        #endregion
+        #region Drawing commands
+        public void ZoomToLayer(Layer layer)
+        {
+            GraphicMaster.ZoomToLayer(layer);
+            Repaint();
+        }
+
+        public void SetViewTo(double xmin, double ymin, double xmax, double ymax)
+        {
+            GraphicMaster.SetViewTo(xmin, ymin, xmax, ymax);
+            Repaint();
+        }
+
+        public void UnGroupSelection()
+        {
+            GraphicMaster.UnGroupSelection();
+            Repaint();
+        }
+
+        public void ForceEndUpdate()
+        {
+            GraphicMaster.ForceEndUpdate();
+        }
         #endregion
         #region Handlers
         /// <summary>

@@ -9,6 +9,7 @@ using DevExpress.XtraEditors;
 using Lorbefen.MediaGis;
 using Lorbefen.MediaGis.Core;
 using Lorbefen.MediaGis.WinForms;
+using FrameStyle = Lorbefen.MediaGis.WinForms.FrameStyle;
 using VideoTimeline.MediaDraw.EventsDef;
 using DevExpress.XtraBars;
 using DevExpress.XtraNavBar;

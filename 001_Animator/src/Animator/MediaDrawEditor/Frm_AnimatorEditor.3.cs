@@ -7,21 +7,8 @@ using System.Security.Permissions;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 
-using Lorbefen.Collections;
-using Lorbefen.CoreSys;
-using Lorbefen.Swf;
-using Lorbefen.Xml;
 
 using Lorbefen.MediaGis.Core;
-using Lorbefen.MediaGis.Managers;
-using Lorbefen.MediaGis.Managers.Positioning;
-using Lorbefen.MediaGis.Managers.Measurments;
-using Lorbefen.MediaGis.Managers.Measurments.WaveLogging;
-using Lorbefen.MediaGis.AppConfigurator;
-using Lorbefen.MediaGis.DbStorage;
-using Lorbefen.MediaGis.Locations;
-using Lorbefen.MediaGis.Mappers;
-using Lorbefen.MediaGis.StorageType;
 using Lorbefen.MediaGis.WinForms;
 
 using Licensing;
@@ -30,18 +17,11 @@ using VideoTimeline;
 using VideoTimeline.MediaDraw;
 using VideoTimeline.MediaDraw.Shapes;
 using VideoTimeline.TrackItems;
-using VideoTimeline.Timeline;
 
-using VideoTimeline.MediaDraw.Layers;
-using VideoTimeline.MediaDraw.Style;
 
-using Animator.MediaDrawEditor.TrackItems;
 
-using Animator.Controls;
-using Animator.Controls.PreviewControls;
 using Animator.MediaDrawEditor.Actions;
 using Animator.MediaDrawEditor.GlobalEditors;
-using Animator.MediaDrawEditor.WordArtManager;
 using Animator.MediaDrawEditor.Miscel;
 
 namespace Animator.MediaDrawEditor

@@ -6,10 +6,7 @@ using System.IO;
 
 using DevExpress.XtraEditors;
 
-using Animator.Common.Controls;
-using Animator.MediaDraw;
 using Licensing;
-using Animator.MemoryMap;
 
 using Lorbefen.MediaGis.WinForms;
 
@@ -17,14 +14,9 @@ using Lorbefen.MediaGis.Core;
 using VideoTimeline.MediaDraw;
 using VideoTimeline;
 using VideoTimeline.MemCad;
-using VideoTimeline.MediaDraw.FormMediaDraw;
 using VideoTimeline.MediaDraw.Shapes;
 using VideoTimeline.TrackItems;
-using VideoTimeline.View;
-using VideoTimeline.MediaDraw.MediaBase;
 using VideoTimeline.Engine;
-using VideoTimeline.MediaDraw.AnimationEffects;
-using VideoTimeline.MediaDraw.MediaPluginLib;
 using VideoTimeline.MediaDraw.Shapes.MoreShapes;
 
 using DevExpress.XtraEditors.Repository;

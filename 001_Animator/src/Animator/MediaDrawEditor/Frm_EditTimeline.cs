@@ -371,9 +371,9 @@ namespace Animator.MediaDrawEditor
                 stringFormat.FormatFlags |= StringFormatFlags.NoWrap;
                 stringFormat.Trimming = StringTrimming.EllipsisCharacter;
 
-                using (Font font1 = new Font("Lucida Console", 8, FontStyle.Bold))
+                using (Font font1 = new Font("Lucida Console", 8, System.Drawing.FontStyle.Bold))
                 {
-                    using (Font font2 = new Font("Lucida Console", 8, FontStyle.Regular))
+                    using (Font font2 = new Font("Lucida Console", 8, System.Drawing.FontStyle.Regular))
                     {
                         using (Brush textBrush = new SolidBrush(Color.FromArgb(228, 255, 227)))
                         {

@@ -14,18 +14,9 @@ using DevExpress.XtraLayout;
 using DevExpress.XtraVerticalGrid;
 
 using VideoTimeline;
-using VideoTimeline.UndoCore;
 using VideoTimeline.TrackItems;
 using VideoTimeline.TracksCore;
-using VideoTimeline.TimeUnit;
-using VideoTimeline.Mixer;
-using VideoTimeline.Shapes;
-using VideoTimeline.GraphicCore;
-using VideoTimeline.Drawing;
-using VideoTimeline.Commands;
-using VideoTimeline.ToolsCore;
 using VideoTimeline.CommanderCore;
-using VideoTimeline.Editors;
 using VideoTimeline.ImageFilter;
 using VideoTimeline.Engine;
 

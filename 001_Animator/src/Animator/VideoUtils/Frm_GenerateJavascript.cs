@@ -204,7 +204,7 @@ namespace Animator.VideoUtils
             // use them as relative URL prefixes.
             List<string> files = trackInfo.Source2JavaScript(hgr, checkEdit_generateScripts.Checked, checkEdit_generateHtml.Checked, checkEdit_copyImages.Checked,
                 imagesDirectoryPath, textEdit_imageSubDir.Text + "/", checkEdit_PreserveAspectRatio.Checked, checkEdit_copySounds.Checked, soundsDirectoryPath,
-                textEdit_soundSubDir.Text + "/", "animation.js", false);
+                textEdit_soundSubDir.Text + "/", "animation", false);
 
             // The result list is read by position: data, then pheno, then animation script; it
             // must hold at least three entries.
@@ -230,8 +230,10 @@ namespace Animator.VideoUtils
             String browserPath = String.Empty;
             using (RegistryKey key = Registry.LocalMachine.OpenSubKey(path))
             {
-                string[] keys = key.GetSubKeyNames();
-                foreach (string appName in key.GetSubKeyNames())
+                // Without an App Paths key (Mono on Linux) no browser is listed here and Debian's
+                // chromium is used below.
+                string[] keys = key != null ? key.GetSubKeyNames() : new string[0];
+                foreach (string appName in keys)
                 {
                     // Only the IE case fills winAppPath; the other cases build browserPath
                     // straight from the key's default value joined with the executable name, so an
@@ -296,6 +298,10 @@ namespace Animator.VideoUtils
                         }
                     }
                 }
+            }
+            if (String.IsNullOrEmpty(browserPath) && File.Exists("/usr/bin/chromium"))
+            {
+                browserPath = "/usr/bin/chromium";
             }
             if( String.IsNullOrEmpty(browserPath) )
             {

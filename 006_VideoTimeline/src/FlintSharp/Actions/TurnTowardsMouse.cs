@@ -1,6 +1,5 @@
 using System;
 
-using VideoTimeline.FlintSharp.Core;
 using VideoTimeline.FlintSharp.Emitters;
 using VideoTimeline.FlintSharp.Particles;
 

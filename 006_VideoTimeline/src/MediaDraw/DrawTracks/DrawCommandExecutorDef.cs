@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using VideoTimeline.Interfaces;
 using VideoTimeline.MediaDraw.Shapes;
 
 namespace VideoTimeline.MediaDraw.DrawTracks

@@ -2,7 +2,6 @@ using System;
 using Lorbefen.MediaGis.Core;
 using VideoTimeline.MediaDraw.Shapes;
 using Lorbefen.MediaGis.WinForms;
-using Lorbefen.MediaGis.WinForms.MathExtensions;
 
 
 namespace VideoTimeline.MediaDraw.DrawTracks

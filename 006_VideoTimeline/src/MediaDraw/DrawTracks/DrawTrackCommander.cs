@@ -330,7 +330,7 @@ namespace VideoTimeline.MediaDraw.DrawTracks
         static readonly object AfterCommandEventKey = new object();
 
         [Description("This event is fired immediately before the command has finished executing.")]
-        public event AfterCommandEventHandler AfterCommand {
+        public event DrawAfterCommandEventHandler AfterCommand {
             add { Events.AddHandler(AfterCommandEventKey, value); }
             remove { Events.RemoveHandler(AfterCommandEventKey, value); }
         }

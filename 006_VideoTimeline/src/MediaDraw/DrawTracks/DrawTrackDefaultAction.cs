@@ -7,7 +7,7 @@ using Lorbefen.MediaGis.Core;
 using Lorbefen.MediaGis.WinForms;
 using VideoTimeline.Engine;
 using VideoTimeline.CommanderCore;
-using SelectionMode = Lorbefen.MediaGis.WinForms.SelectionMode;
+using SelectionMode = VideoTimeline.CommanderCore.SelectionMode;
 
 namespace VideoTimeline.MediaDraw.DrawTracks
 {
@@ -316,7 +316,7 @@ namespace VideoTimeline.MediaDraw.DrawTracks
                         _GoingDirection = GoingDirection.Left;
                         Color drawingColor = TimelineGlobals.Preferences.RubberCrossFrameColor;
                         _Frame.PenStyle.Color = drawingColor;
-                        _Frame.PenStyle.Style = LineStyle.Dot;
+                        _Frame.PenStyle.Style = LineStyle.UseDashStyle;
                         _Frame.BrushStyle.Color = System.Drawing.Color.FromArgb(32, drawingColor.R, drawingColor.G, drawingColor.B);
                     }
                 }
@@ -586,7 +586,7 @@ namespace VideoTimeline.MediaDraw.DrawTracks
 
                 // Shift keeps the aspect ratio by using the larger factor on both axes. This
                 // happens only for free scaling and only when not snapped.
-                if (_ScaleAxis == ScaleAxis.Free && !Commander.IsSnapped())
+                if (_ScaleAxis == ScaleAxis.Both && !Commander.IsSnapped())
                 {
                     if (isShiftDown)
                     {
@@ -595,11 +595,11 @@ namespace VideoTimeline.MediaDraw.DrawTracks
                         scaleY = factor;
                     }
                 }
-                else if (_ScaleAxis == ScaleAxis.Horizontal)
+                else if (_ScaleAxis == ScaleAxis.X)
                 {
                     scaleY = 1.0;
                 }
-                else if (_ScaleAxis == ScaleAxis.Vertical)
+                else if (_ScaleAxis == ScaleAxis.Y)
                 {
                     scaleX = 1.0;
                 }
@@ -846,12 +846,12 @@ namespace VideoTimeline.MediaDraw.DrawTracks
                                             // away from it.
                                             _ReferenceStart = new PointReal(bbox.Emax.X, (bbox.Emin.Y + bbox.Emax.Y) / 2);
                                             _ReferenceEnd = new PointReal(bbox.Emin.X, (bbox.Emin.Y + bbox.Emax.Y) / 2);
-                                            _ScaleAxis = ScaleAxis.Horizontal;
+                                            _ScaleAxis = ScaleAxis.X;
                                             break;
                                         case 1:
                                             _ReferenceStart = new PointReal(bbox.Emin.X, (bbox.Emin.Y + bbox.Emax.Y) / 2);
                                             _ReferenceEnd = new PointReal(bbox.Emax.X, (bbox.Emin.Y + bbox.Emax.Y) / 2);
-                                            _ScaleAxis = ScaleAxis.Horizontal;
+                                            _ScaleAxis = ScaleAxis.X;
                                             break;
                                     }
                                     _ReferenceLengthX = System.Math.Abs(_ReferenceStart.X - _ReferenceEnd.X);

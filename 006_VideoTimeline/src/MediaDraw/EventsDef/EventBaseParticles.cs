@@ -2,8 +2,6 @@ namespace VideoTimeline.MediaDraw.EventsDef
 {
     using System;
     using Lorbefen.MediaGis.Core;
-    using MediaGIS;
-    using VideoTimeline.MediaDraw.GraphicLayers;
 
     /// <summary>
     /// Base class for Particle Events.

@@ -3,9 +3,7 @@ using System.IO;
 using System.Drawing;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using VideoTimeline.Properties;
 using VideoTimeline.Engine;
-using VideoTimeline.Localization;
 using VideoTimeline.MediaDraw.Shapes;
 using VideoTimeline.FlintSharp;
 using VideoTimeline.FlintSharp.Actions;
@@ -15,6 +13,7 @@ using VideoTimeline.FlintSharp.Initializers;
 using VideoTimeline.FlintSharp.Zones;
 using VideoTimeline.FlintSharp.Activities;
 using VideoTimeline.FlintSharp.Particles;
+using Utils = VideoTimeline.FlintSharp.Utils;
 using VideoTimeline.MediaDraw.CustomParticles;
 using System.Drawing.Drawing2D;
 using Lorbefen.MediaGis.Core;
@@ -713,7 +712,7 @@ namespace VideoTimeline.MediaDraw.EventsDef
                             break;
                         case CounterId.ImageCounter:
                             {
-                                _emitter.Counter = new ImageCounter(Layer, _Shape, Grapher);
+                                _emitter.Counter = new ImageCounter(Layer, _Shape, Grapher) { ParticleSize = ((ImageCounterInfo)_Counter).ParticleSize };
                             }
                             break;
                     }

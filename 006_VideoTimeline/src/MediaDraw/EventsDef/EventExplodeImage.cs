@@ -8,8 +8,6 @@ using VideoTimeline.FlintSharp.Actions;
 using VideoTimeline.FlintSharp.Particles;
 using VideoTimeline.FlintSharp.Zones;
 using VideoTimeline.MediaDraw.Shapes;
-using VideoTimeline.MediaDraw.UI;
-using Lorbefen.MediaGis.UI;
 using Lorbefen.MediaGis.Core;
 using VideoTimeline.FlintSharp.Emitters;
 

@@ -6,8 +6,6 @@ using Lorbefen.MediaGis.Core;
 using Lorbefen.MediaGis.WinForms;
 using System.Windows.Forms;
 
-using VideoTimeline.MediaDraw.LayerDef;
-using VideoTimeline.MediaDraw.SessionDef;
 using VideoTimeline.MediaDraw.Shapes;
 
 using VideoTimeline.FlintSharp;

@@ -5,7 +5,6 @@ using VideoTimeline.MediaDraw.Shapes;
 using System.Reflection;
 using VideoTimeline.ImageFilter;
 using System.Windows.Forms;
-using Lorbefen.MediaGis.WinForms.Editor;
 using System.Drawing;
 
 namespace VideoTimeline.MediaDraw.EventsDef

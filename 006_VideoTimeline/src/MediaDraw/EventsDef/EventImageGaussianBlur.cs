@@ -4,7 +4,6 @@ using Lorbefen.MediaGis.Core;
 using System.Drawing;
 using System.Drawing.Design;
 using System.Drawing.Drawing2D;
-using VideoTimeline.MediaDraw.EventsEditors;
 using VideoTimeline.ImageFilter;
 
 namespace VideoTimeline.MediaDraw.EventsDef

@@ -8,13 +8,12 @@ using Lorbefen.MediaGis.Core;
 using Lorbefen.MediaGis.WinForms;
 
 using VideoTimeline.MediaDraw.Shapes;
-using VideoTimeline.MediaDraw.LayerDef;
-using VideoTimeline.MediaDraw.SessionDef;
 
 using VideoTimeline.Engine;
 using VideoTimeline.FlintSharp;
 using VideoTimeline.FlintSharp.Emitters;
 using VideoTimeline.FlintSharp.Particles;
+using Utils = VideoTimeline.FlintSharp.Utils;
 using VideoTimeline.FlintSharp.Actions;
 using VideoTimeline.FlintSharp.Counters;
 using VideoTimeline.FlintSharp.Initializers;

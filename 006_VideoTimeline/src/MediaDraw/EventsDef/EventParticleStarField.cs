@@ -5,7 +5,6 @@ using Lorbefen.MediaGis.Core;
 using System.Drawing;
 using System.Drawing.Design;
 using System.Drawing.Drawing2D;
-using VideoTimeline.MediaDraw.EventsEditors;
 using VideoTimeline.FlintSharp.Emitters;
 using VideoTimeline.FlintSharp.Particles;
 using VideoTimeline.FlintSharp.Initializers;

@@ -3,14 +3,12 @@ using System.Collections.Generic;
 using System.IO;
 using System.Drawing;
 
-using Lorbefen.WinForms.Plot;
 
 using Lorbefen.MediaGis.Core;
 using VideoTimeline.Engine;
 using VideoTimeline.MediaDraw.Shapes;
 using VideoTimeline.FlintSharp;
 using VideoTimeline.FlintSharp.Particles;
-using VideoTimeline.FlintSharp.Renderers;
 using VideoTimeline.FlintSharp.Easing;
 
 using VideoTimeline.FlintSharp.Emitters;
@@ -18,7 +16,6 @@ using VideoTimeline.FlintSharp.Counters;
 using VideoTimeline.FlintSharp.Initializers;
 using VideoTimeline.FlintSharp.Actions;
 using VideoTimeline.FlintSharp.Zones;
-using VideoTimeline.FlintSharp.Behaviours;
 
 
 namespace VideoTimeline.MediaDraw.EventsDef

@@ -5,7 +5,6 @@ using Lorbefen.MediaGis.Core;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using VideoTimeline;
-using History;
 
 namespace VideoTimeline.MediaDraw.EventsDef
 {

@@ -5,8 +5,6 @@ using Lorbefen.MediaGis.Core;
 using Lorbefen.MediaGis.WinForms;
 
 using VideoTimeline.MediaDraw.Shapes;
-using VideoTimeline.MediaDraw.LayerDef;
-using VideoTimeline.MediaDraw.SessionDef;
 
 using VideoTimeline.Engine;
 

@@ -19,7 +19,7 @@ namespace VideoTimeline.MediaDraw.Shapes
 			// Every constructor calls Init, so a path is hidden by default and is drawn as a
 			// 2-pixel whitesmoke dashed line.
 			Visible = false;
-			PenStyle.Style = LineStyle.Dash;
+			PenStyle.Style = LineStyle.UseDashStyle;
 			PenStyle.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
 			PenStyle.Color = Color.WhiteSmoke;
 			PenStyle.Thickness = 2;

@@ -52,7 +52,7 @@ namespace VideoTimeline.MediaDraw.Shapes
           _Cad.GridSeparation = new PointReal(10, 10);
           _Cad.GridSnap = new PointReal(5, 5);
           _Cad.CoordSystem = CoordSystem.Projected;
-          _Cad.CoordUnits = CoordUnits.Meter;
+          _Cad.CoordUnits = CoordUnits.m;
           _Cad.GridOffset = new PointReal(0, 0);
           _Cad.Bounds = RectReal.Invalid;
           _Cad.AerialViewLayerName = string.Empty;
@@ -305,10 +305,10 @@ namespace VideoTimeline.MediaDraw.Shapes
           prs[i] = grapher.RealToPoint(this.DrawPoints[i]);
 
         // Unlike the star, this pass ignores drawMode and draws the frame outline without fill.
-        if (IsIdentityTransform && OutlineEffect != OutlineEffectType.None)
+        if (IsIdentityTransform && OutlineEffect != OutlineEffect.None)
         {
           Brush outline_brush = null;
-          if (BrushStyle.CustomBrush == null && (BrushStyle.Style == FillStyle.LinearGradient || BrushStyle.Style == FillStyle.PathGradient))
+          if (BrushStyle.CustomBrush == null && (BrushStyle.Style == FillStyle.QuickGradient || BrushStyle.Style == FillStyle.Gradient))
             outline_brush = BrushStyle.CreateGradientBrush(grapher.RealToRect(Bounds));
           else
             outline_brush = BrushStyle.CreateBrush();

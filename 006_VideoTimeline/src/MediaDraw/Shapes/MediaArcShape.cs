@@ -270,8 +270,8 @@ namespace VideoTimeline.MediaDraw.Shapes
                         // A custom brush is not used on this path; gradients get a brush sized to
                         // the shape bounds in pixels.
                         if (BrushStyle.CustomBrush == null &&
-                            (BrushStyle.Style == FillStyle.RadialGradient ||
-                             BrushStyle.Style == FillStyle.LinearGradient))
+                            (BrushStyle.Style == FillStyle.Gradient ||
+                             BrushStyle.Style == FillStyle.QuickGradient))
                         {
                             brush = BrushStyle.CreateGradientBrush(grapher.RealToRect(Bounds));
                         }
@@ -325,8 +325,8 @@ namespace VideoTimeline.MediaDraw.Shapes
                             // here.
                             bBrushDispose = false;
                         }
-                        else if (BrushStyle.Style == FillStyle.RadialGradient ||
-                                 BrushStyle.Style == FillStyle.LinearGradient)
+                        else if (BrushStyle.Style == FillStyle.Gradient ||
+                                 BrushStyle.Style == FillStyle.QuickGradient)
                         {
                             // rect is reused; the arc has already been added, so replacing it only
                             // affects the gradient.

@@ -359,7 +359,7 @@ namespace VideoTimeline.MediaDraw.Shapes
         {
             get
             {
-                return GradientStyle.QuickGradient; // not supported;
+                return GradientStyle.Linear; // not supported;
             }
             set
             {
@@ -370,7 +370,7 @@ namespace VideoTimeline.MediaDraw.Shapes
         {
             get
             {
-                return QuickGradientLinearDirection.TopLeft; // not supported;
+                return QuickGradientLinearDirection.Vertical; // not supported;
             }
             set
             {

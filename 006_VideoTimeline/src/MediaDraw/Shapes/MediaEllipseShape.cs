@@ -265,7 +265,7 @@ namespace VideoTimeline.MediaDraw.Shapes
                     if (_OutlineEffect != OutlineEffect.None)
                     {
                         brush = null;
-                        if ((BrushStyle.CustomBrush == null) && ((BrushStyle.Style == FillStyle.LinearGradient) || (BrushStyle.Style == FillStyle.RadialGradient)))
+                        if ((BrushStyle.CustomBrush == null) && ((BrushStyle.Style == FillStyle.QuickGradient) || (BrushStyle.Style == FillStyle.Gradient)))
                         {
                             // The gradient here spans the unrotated Bounds in screen space, unlike
                             // the plain path below, which uses rct.
@@ -323,7 +323,7 @@ namespace VideoTimeline.MediaDraw.Shapes
                             brush = BrushStyle.CustomBrush;
                             userBrush = false;
                         }
-                        else if (BrushStyle.Style == FillStyle.LinearGradient || BrushStyle.Style == FillStyle.RadialGradient)
+                        else if (BrushStyle.Style == FillStyle.QuickGradient || BrushStyle.Style == FillStyle.Gradient)
                         {
                             brush = BrushStyle.CreateGradientBrush(rct);
                         }
@@ -682,7 +682,7 @@ namespace VideoTimeline.MediaDraw.Shapes
         {
             Visible = false;
             BrushStyle.Style = FillStyle.None;
-            PenStyle.Style = LineStyle.Dash;
+            PenStyle.Style = LineStyle.UseDashStyle;
             PenStyle.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
             PenStyle.Color = System.Drawing.Color.WhiteSmoke;
             PenStyle.Thickness = 2;

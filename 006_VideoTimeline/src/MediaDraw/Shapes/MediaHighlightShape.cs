@@ -31,7 +31,7 @@ namespace VideoTimeline.MediaDraw.Shapes
         : base(p1, p2)
         {
             PenStyle.Color = Color.WhiteSmoke;
-            PenStyle.Style = LineStyle.Dashed;
+            PenStyle.Style = LineStyle.UseDashStyle;
             PenStyle.DashStyle = DashStyle.Dot;
             BrushStyle.Style = FillStyle.NoFill;
         }
@@ -116,7 +116,7 @@ namespace VideoTimeline.MediaDraw.Shapes
             }
 
             double pos = 0.0;
-            return shape.DrawPoints.PointOnPolyLine2D(Points[0], ref pos, 0.0, TransformMatrix) == Globals.ON_NEXT_LINE;
+            return shape.DrawPoints.PointOnPolyLine2D(Points[0], ref pos, 0.0, TransformMatrix) == Globals.PICKED_SEGMENT;
         }
 
         public override bool ContainsCentroid(BaseShape shape)
@@ -141,8 +141,8 @@ namespace VideoTimeline.MediaDraw.Shapes
             if (shape.IsClosed())
             {
                 int status = shape.DrawPoints.PointInPolygon2D(Points[0], out pos, 0.0, TransformMatrix);
-                return status == Globals.OUTSIDE ||
-                       status == Globals.ON_NEXT_LINE;
+                return status == Globals.PICKED_NONE ||
+                       status == Globals.PICKED_SEGMENT;
             }
 
             return true;
@@ -164,11 +164,11 @@ namespace VideoTimeline.MediaDraw.Shapes
             double pos = 0.0;
             if (shape.IsClosed())
             {
-                return shape.DrawPoints.PointInPolygon2D(Points[0], out pos, 0.0, TransformMatrix) == Globals.OUTSIDE;
+                return shape.DrawPoints.PointInPolygon2D(Points[0], out pos, 0.0, TransformMatrix) == Globals.PICKED_NONE;
             }
             else
             {
-                return shape.DrawPoints.PointOnPolyLine2D(Points[0], ref pos, 0.0, TransformMatrix) == Globals.OUTSIDE;
+                return shape.DrawPoints.PointOnPolyLine2D(Points[0], ref pos, 0.0, TransformMatrix) == Globals.PICKED_NONE;
             }
         }
 
@@ -323,7 +323,7 @@ namespace VideoTimeline.MediaDraw.Shapes
         {
             get
             {
-                return GradientStyle.HorizontalToCenter;
+                return GradientStyle.Linear;
             }
             set
             {
@@ -334,7 +334,7 @@ namespace VideoTimeline.MediaDraw.Shapes
         {
             get
             {
-                return QuickGradientLinearDirection.Horizontally;
+                return QuickGradientLinearDirection.Horizontal;
             }
             set
             {

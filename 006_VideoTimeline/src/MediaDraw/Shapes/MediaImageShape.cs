@@ -261,7 +261,7 @@ namespace VideoTimeline.MediaDraw.Shapes
                 if (BrushStyle.CustomBrush == null)
                 {
                     // Quick gradients need the device bounds to size the gradient brush.
-                    if (BrushStyle.Style == FillStyle.QuickGradientLinear || BrushStyle.Style == FillStyle.QuickGradientRadial)
+                    if (BrushStyle.Style == FillStyle.QuickGradient || BrushStyle.Style == FillStyle.Gradient)
                         brush = BrushStyle.CreateGradientBrush(grapher.RealToRect(Bounds));
                     else
                         brush = BrushStyle.CreateBrush();

@@ -12,7 +12,7 @@ namespace VideoTimeline.MediaDraw.Shapes
         private void Init()
         {
             Visible = false;
-            PenStyle.Style = LineStyle.Dashed;
+            PenStyle.Style = LineStyle.UseDashStyle;
             PenStyle.DashStyle = DashStyle.Dash;
             PenStyle.Color = Color.WhiteSmoke;
             PenStyle.Thickness = 2.0f;

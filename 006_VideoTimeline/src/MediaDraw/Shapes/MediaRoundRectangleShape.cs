@@ -249,7 +249,7 @@ namespace VideoTimeline.MediaDraw.Shapes
                     Brush brush = null;
                     if (BrushStyle.CustomBrush == null &&
                         (BrushStyle.Style == FillStyle.QuickGradient ||
-                        BrushStyle.Style == FillStyle.Linear))
+                        BrushStyle.Style == FillStyle.Gradient))
                     {
                         // The gradient spans the shape's pixel bounds, so its ends line up with
                         // the shape's edges.
@@ -414,7 +414,7 @@ namespace VideoTimeline.MediaDraw.Shapes
                                 Brush brush = null;
                                 if (BrushStyle.CustomBrush == null &&
                                     (BrushStyle.Style == FillStyle.QuickGradient ||
-                                    BrushStyle.Style == FillStyle.Linear))
+                                    BrushStyle.Style == FillStyle.Gradient))
                                 {
                                     // The current rotated transform is handed to the gradient so
                                     // it can follow the rotated outline.
@@ -469,7 +469,7 @@ namespace VideoTimeline.MediaDraw.Shapes
                                 ownsBrush = false;
                             }
                             else if (BrushStyle.Style == FillStyle.QuickGradient ||
-                                BrushStyle.Style == FillStyle.Linear)
+                                BrushStyle.Style == FillStyle.Gradient)
                             {
                                 // Offset like the path, so the gradient lines up after the centre
                                 // translation.

@@ -168,17 +168,17 @@ namespace VideoTimeline.MediaDraw.Shapes {
         }
 
         public GradientStyle FillGradientStyle {
-            get { return GradientStyle.None; }
+            get { return GradientStyle.Linear; }
             set {  }
         }
 
         public QuickGradientLinearDirection FillLinearGradientDirection {
-            get { return QuickGradientLinearDirection.LeftToRight; }
+            get { return QuickGradientLinearDirection.Horizontal; }
             set {  }
         }
 
         public QuickGradientRadialPosition FillRadialGradientOrigin {
-            get { return QuickGradientRadialPosition.Centered; }
+            get { return QuickGradientRadialPosition.Center; }
             set {  }
         }
 

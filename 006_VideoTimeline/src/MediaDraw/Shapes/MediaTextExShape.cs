@@ -342,7 +342,7 @@ namespace VideoTimeline.MediaDraw.Shapes
                 // disposed.
                 if (drawMode == ShapeDrawMode.Normal && FontStyle.BrushStyle.CustomBrush == null)
                 {
-                    if (FontStyle.BrushStyle.Style == FillStyle.LinearGradient || FontStyle.BrushStyle.Style == FillStyle.RadialGradient)
+                    if (FontStyle.BrushStyle.Style == FillStyle.QuickGradient || FontStyle.BrushStyle.Style == FillStyle.Gradient)
                     {
                         gradBrush = FontStyle.BrushStyle.CreateGradientBrush(grapher.RealToRect(Bounds));
                         FontStyle.BrushStyle.CustomBrush = gradBrush;
@@ -411,7 +411,7 @@ namespace VideoTimeline.MediaDraw.Shapes
                             ot.Shadow(DropShadow.Color, DropShadow.Thickness, new System.Drawing.Point(DropShadow.OffsetX, DropShadow.OffsetY));
                     }
                     
-                    if ((FontStyle.BrushStyle.Style == FillStyle.LinearGradient) || (FontStyle.BrushStyle.Style == FillStyle.RadialGradient))
+                    if ((FontStyle.BrushStyle.Style == FillStyle.QuickGradient) || (FontStyle.BrushStyle.Style == FillStyle.Gradient))
                     {
                         #region Compute Gradients
 

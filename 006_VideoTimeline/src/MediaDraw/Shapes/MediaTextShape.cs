@@ -4,7 +4,6 @@ using System.IO;
 using MediaDraw.TextDesigner;
 using System.Drawing.Drawing2D;
 using Lorbefen.MediaGis.Core;
-using Lorbefen.MediaGis.Core.LayerTypes;
 
 namespace VideoTimeline.MediaDraw.Shapes
 {
@@ -223,7 +222,7 @@ namespace VideoTimeline.MediaDraw.Shapes
             {
                 if (drawMode == ShapeDrawMode.RealShape)
                 { // BOX
-                    if (this.PenStyle.Style != LineStyle.NoOutline || this.BrushStyle.Style != FillStyle.NoFill)
+                    if (this.PenStyle.Style != LineStyle.None || this.BrushStyle.Style != FillStyle.NoFill)
                     {
                         // The outline box is regenerated and drawn by the base class only in
                         // RealShape mode, and only when it has a visible pen or fill.
@@ -290,7 +289,7 @@ namespace VideoTimeline.MediaDraw.Shapes
                                     outline.Shadow(this.DropShadow.Color, this.DropShadow.Thickness, new Point(this.DropShadow.OffsetX, this.DropShadow.OffsetY));
                             }
 
-                            if (this.FontStyle.BrushStyle.Style == FillStyle.LinearGradient || this.FontStyle.BrushStyle.Style == FillStyle.RadialGradient)
+                            if (this.FontStyle.BrushStyle.Style == FillStyle.QuickGradient || this.FontStyle.BrushStyle.Style == FillStyle.Gradient)
                             {
                                 float num7 = 0f, num8 = 0f, width1 = 0f, height1 = 0f;
                                 // For gradients the string is measured in pixels and converted

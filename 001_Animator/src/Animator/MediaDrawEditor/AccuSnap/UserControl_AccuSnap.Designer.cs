@@ -89,6 +89,8 @@ namespace Animator.MediaDrawEditor.AccuSnap
       //
       this.imageList_documentManager.ImageStream = ( (System.Windows.Forms.ImageListStreamer)( resources.GetObject( "imageList_documentManager.ImageStream" ) ) );
       this.imageList_documentManager.TransparentColor = System.Drawing.Color.Olive;
+      // The image stream resource is missing: blank placeholders stand for its twelve images.
+      for( int i = this.imageList_documentManager.Images.Count; i < 12; i++ ) this.imageList_documentManager.Images.Add( new System.Drawing.Bitmap( 16, 16 ) );
       this.imageList_documentManager.Images.SetKeyName( 0, "" );
       this.imageList_documentManager.Images.SetKeyName( 1, "" );
       this.imageList_documentManager.Images.SetKeyName( 2, "" );

@@ -120,7 +120,7 @@ namespace Animator.MediaDrawEditor.Actions
                 //if drawing method draws additional shape, it needs to be added to graphic master
                 if (e != null)
                 {
-                    Commander.OnDrawingShape(this, e, k_Shape, k_index, out extraShapes);
+                    Commander.OnDrawingShape(this, e, k_Shape, k_index, ref extraShapes);
                     if (extraShapes != null)
                         Commander.Add2RubberListAll(extraShapes, false, false, false);
                 }
@@ -136,7 +136,7 @@ namespace Animator.MediaDrawEditor.Actions
                 //if drawing method draws additional shape, it needs to be added to graphic master
                 if (e != null)
                 {
-                    Commander.OnDrawingShape(this, e, k_Shape, k_index, out extraShapes);
+                    Commander.OnDrawingShape(this, e, k_Shape, k_index, ref extraShapes);
                     if (extraShapes != null)
                         ctl.GraphicMaster.Add2RubberList(extraShapes, false, false, false);
                 }
@@ -299,7 +299,7 @@ namespace Animator.MediaDrawEditor.Actions
                     if (this.OnIsTrackedShape())
                     {
                         bool bFinished = false;
-                        this.OnTrackedShape(ActionID, k_Shape, out bFinished);
+                        this.OnTrackedShape(ActionID, k_Shape, ref bFinished);
                         Commander.RefreshAll();
 
                         // OnTrackedShape can set finished property...
@@ -489,7 +489,7 @@ namespace Animator.MediaDrawEditor.Actions
                     if (this.OnIsTrackedShape())
                     {
                         bool bFinished = false;
-                        this.OnTrackedShape(ActionID, theNewShape, out bFinished);
+                        this.OnTrackedShape(ActionID, theNewShape, ref bFinished);
                         Commander.InvalidateAll();
 
                         // OnTrackedShape can set finished property...

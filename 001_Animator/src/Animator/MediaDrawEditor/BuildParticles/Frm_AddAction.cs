@@ -217,175 +217,175 @@ namespace Animator.MediaDrawEditor.BuildParticles
             // after the last selection.
             switch (ActionId)
             {
-                case ActionId.EditSource:
+                case ActionId.Accelerate:
                     actionTextEdit.Text = StringResources.GetString(92359);
                     break;
 
-                case ActionId.AddParticle:
+                case ActionId.Age:
                     actionTextEdit.Text = StringResources.GetString(92380);
                     break;
 
-                case ActionId.MinTtl:
+                case ActionId.AntiGravity:
                     actionTextEdit.Text = StringResources.GetString(92387);
                     break;
 
-                case ActionId.MaxTtl:
+                case ActionId.ApproachNeighbours:
                     actionTextEdit.Text = StringResources.GetString(92410);
                     break;
 
-                case ActionId.EmitCount:
+                case ActionId.BoundingBox:
                     actionTextEdit.Text = StringResources.GetString(92449);
                     break;
 
-                case ActionId.AnimationSpeed:
+                case ActionId.Collide:
                     actionTextEdit.Text = StringResources.GetString(92474);
                     break;
 
-                case ActionId.RandomScaling:
+                case ActionId.ColorChange:
                     actionTextEdit.Text = StringResources.GetString(92489);
                     break;
 
-                case ActionId.RandomRotation:
+                case ActionId.ColorRotate:
                     actionTextEdit.Text = StringResources.GetString(92514);
                     break;
 
-                case ActionId.RandomFlippingX:
+                case ActionId.DeathOffScreen:
                     actionTextEdit.Text = StringResources.GetString(92539);
                     break;
 
-                case ActionId.RandomFlippingY:
+                case ActionId.DeathSpeed:
                     actionTextEdit.Text = StringResources.GetString(92572);
                     break;
 
-                case ActionId.RandomZOrder:
+                case ActionId.DeathZone:
                     actionTextEdit.Text = StringResources.GetString(92595);
                     break;
 
-                case ActionId.RandomRemoval:
+                case ActionId.Explosion:
                     actionTextEdit.Text = StringResources.GetString(92616);
                     break;
 
-                case ActionId.RandomStateSelect:
+                case ActionId.Fade:
                     actionTextEdit.Text = StringResources.GetString(60854);
                     break;
 
-                case ActionId.RandomXYPos:
+                case ActionId.Friction:
                     actionTextEdit.Text = StringResources.GetString(92635);
                     break;
 
-                case ActionId.RandomSWPos:
+                case ActionId.GravityWell:
                     actionTextEdit.Text = StringResources.GetString(92652);
                     break;
 
-                case ActionId.RandomSHPos:
+                case ActionId.Jet:
                     actionTextEdit.Text = StringResources.GetString(92677);
                     break;
 
-                case ActionId.RandomSetSource:
+                case ActionId.LinearDrag:
                     actionTextEdit.Text = StringResources.GetString(92684);
                     break;
 
-                case ActionId.RandomColor:
+                case ActionId.MatchRotateVelocity:
                     actionTextEdit.Text = StringResources.GetString(92707);
                     break;
 
-                case ActionId.SetColor:
+                case ActionId.MatchVelocity:
                     actionTextEdit.Text = StringResources.GetString(92750);
                     break;
 
-                case ActionId.RandomEmitAngle:
+                case ActionId.MinimumDistance:
                     actionTextEdit.Text = StringResources.GetString(92779);
                     break;
 
-                case ActionId.RandomEmitWidth:
+                case ActionId.MouseAntiGravity:
                     actionTextEdit.Text = StringResources.GetString(92812);
                     break;
 
-                case ActionId.EmitUp:
+                case ActionId.MouseGravity:
                     actionTextEdit.Text = StringResources.GetString(92847);
                     break;
 
-                case ActionId.EmitDown:
+                case ActionId.Move:
                     actionTextEdit.Text = StringResources.GetString(17666);
                     break;
 
-                case ActionId.EmitRight:
+                case ActionId.MutualGravity:
                     actionTextEdit.Text = StringResources.GetString(92874);
                     break;
 
-                case ActionId.EmitLeft:
+                case ActionId.QuadraticDrag:
                     actionTextEdit.Text = StringResources.GetString(92903);
                     break;
 
-                case ActionId.EmitCircle:
+                case ActionId.RandomDrift:
                     actionTextEdit.Text = StringResources.GetString(92932);
                     break;
 
-                case ActionId.EmitCone:
+                case ActionId.Rotate:
                     actionTextEdit.Text = StringResources.GetString(16948);
                     break;
 
-                case ActionId.EmitRect:
+                case ActionId.RotateToDirection:
                     actionTextEdit.Text = StringResources.GetString(92957);
                     break;
 
-                case ActionId.EmitEllipseCenter:
+                case ActionId.RotationalFriction:
                     actionTextEdit.Text = StringResources.GetString(92996);
                     break;
 
-                case ActionId.EmitEllipseRim:
+                case ActionId.RotationalLinearDrag:
                     actionTextEdit.Text = StringResources.GetString(93035);
                     break;
 
-                case ActionId.EmitHorLine:
+                case ActionId.RotationalQuadraticDrag:
                     actionTextEdit.Text = StringResources.GetString(93080);
                     break;
 
-                case ActionId.EmitVerLine:
+                case ActionId.Scale:
                     actionTextEdit.Text = StringResources.GetString(17729);
                     break;
 
-                case ActionId.EmitParamLine:
+                case ActionId.SpeedLimit:
                     actionTextEdit.Text = StringResources.GetString(93131);
                     break;
 
-                case ActionId.EmitSource:
+                case ActionId.TargetColor:
                     actionTextEdit.Text = StringResources.GetString(93152);
                     break;
 
-                case ActionId.EmitSourceRect:
+                case ActionId.TargetRotateVelocity:
                     actionTextEdit.Text = StringResources.GetString(93177);
                     break;
 
-                case ActionId.EmitSourceEllipseCenter:
+                case ActionId.TargetScale:
                     actionTextEdit.Text = StringResources.GetString(93222);
                     break;
 
-                case ActionId.EmitSourceEllipseRim:
+                case ActionId.TargetVelocity:
                     actionTextEdit.Text = StringResources.GetString(93247);
                     break;
 
-                case ActionId.EmitSourceHorLine:
+                case ActionId.TurnAwayFromMouse:
                     actionTextEdit.Text = StringResources.GetString(93278);
                     break;
 
-                case ActionId.EmitSourceVerLine:
+                case ActionId.TurnTowardsMouse:
                     actionTextEdit.Text = StringResources.GetString(93337);
                     break;
 
-                case ActionId.EmitSourceParamLine:
+                case ActionId.TurnTowardsPoint:
                     actionTextEdit.Text = StringResources.GetString(93392);
                     break;
 
-                case ActionId.EmitSources:
+                case ActionId.TweenPosition:
                     actionTextEdit.Text = StringResources.GetString(93429);
                     break;
 
-                case ActionId.EmitSourcesRect:
+                case ActionId.TweenToZone:
                     actionTextEdit.Text = StringResources.GetString(93458);
                     break;
 
-                case ActionId.EmitSourcesEllipseCenter:
+                case ActionId.ZonedAction:
                     actionTextEdit.Text = StringResources.GetString(93485);
                     break;
 

@@ -84,27 +84,27 @@ namespace Animator.MediaDrawEditor.BuildParticles
 						initializerInfo = new VideoTimeline.MediaDraw.CustomParticles.ColorRotateInitInfo();
 						initializerInfo.Id = dialogAddInitializer.InitializerText;
 						break;
-					case VideoTimeline.MediaDraw.CustomParticles.InitializerId.LifetimeInit:
+					case VideoTimeline.MediaDraw.CustomParticles.InitializerId.Lifetime:
 						initializerInfo = new VideoTimeline.MediaDraw.CustomParticles.LifetimeInfo();
 						initializerInfo.Id = dialogAddInitializer.InitializerText;
 						break;
-					case VideoTimeline.MediaDraw.CustomParticles.InitializerId.PositionInit:
+					case VideoTimeline.MediaDraw.CustomParticles.InitializerId.Position:
 						initializerInfo = new VideoTimeline.MediaDraw.CustomParticles.PositionInfo();
 						initializerInfo.Id = dialogAddInitializer.InitializerText;
 						break;
-					case VideoTimeline.MediaDraw.CustomParticles.InitializerId.PositionAbsoluteInit:
+					case VideoTimeline.MediaDraw.CustomParticles.InitializerId.PositionAbsolute:
 						initializerInfo = new VideoTimeline.MediaDraw.CustomParticles.PositionAbsoluteInfo();
 						initializerInfo.Id = dialogAddInitializer.InitializerText;
 						break;
-					case VideoTimeline.MediaDraw.CustomParticles.InitializerId.RotateVelocityInit:
+					case VideoTimeline.MediaDraw.CustomParticles.InitializerId.RotateVelocity:
 						initializerInfo = new VideoTimeline.MediaDraw.CustomParticles.RotateVelocityInfo();
 						initializerInfo.Id = dialogAddInitializer.InitializerText;
 						break;
-					case VideoTimeline.MediaDraw.CustomParticles.InitializerId.RotationInit:
+					case VideoTimeline.MediaDraw.CustomParticles.InitializerId.Rotation:
 						initializerInfo = new VideoTimeline.MediaDraw.CustomParticles.RotationInfo();
 						initializerInfo.Id = dialogAddInitializer.InitializerText;
 						break;
-					case VideoTimeline.MediaDraw.CustomParticles.InitializerId.RotationAbsoluteInit:
+					case VideoTimeline.MediaDraw.CustomParticles.InitializerId.RotationAbsolute:
 						initializerInfo = new VideoTimeline.MediaDraw.CustomParticles.RotationAbsoluteInfo();
 						initializerInfo.Id = dialogAddInitializer.InitializerText;
 						break;
@@ -112,7 +112,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
 						initializerInfo = new VideoTimeline.MediaDraw.CustomParticles.ScaleInitInfo();
 						initializerInfo.Id = dialogAddInitializer.InitializerText;
 						break;
-					case VideoTimeline.MediaDraw.CustomParticles.InitializerId.VelocityInit:
+					case VideoTimeline.MediaDraw.CustomParticles.InitializerId.Velocity:
 						initializerInfo = new VideoTimeline.MediaDraw.CustomParticles.VelocityInfo();
 						initializerInfo.Id = dialogAddInitializer.InitializerText;
 						break;

@@ -175,11 +175,11 @@ namespace Animator.MediaDrawEditor.BuildParticles
 						action = new TargetVelocityInfo();
 						action.Id = f.ActionText;
 						break;
-					case ActionId.TurnAwayFromAnimationPath:
+					case ActionId.TurnAwayFromMouse:
 						action = new TurnAwayFromAnimationPathInfo();
 						action.Id = f.ActionText;
 						break;
-					case ActionId.TurnTowardsAnimationPath:
+					case ActionId.TurnTowardsMouse:
 						action = new TurnTowardsAnimationPathInfo();
 						action.Id = f.ActionText;
 						break;

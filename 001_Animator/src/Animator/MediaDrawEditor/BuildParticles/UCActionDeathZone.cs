@@ -21,7 +21,7 @@ namespace Animator.MediaDrawEditor.BuildParticles {
             } else if (this.deathZone.Zone is VideoTimeline.MediaDraw.CustomParticles.LinearRectangleZoneInfo) {
                 zoneId = VideoTimeline.MediaDraw.CustomParticles.ZoneId.LinearRectangle;
             } else if (this.deathZone.Zone is VideoTimeline.MediaDraw.CustomParticles.MultiZoneInfo) {
-                zoneId = VideoTimeline.MediaDraw.CustomParticles.ZoneId.Multi;
+                zoneId = VideoTimeline.MediaDraw.CustomParticles.ZoneId.MultiZone;
             } else if (this.deathZone.Zone is VideoTimeline.MediaDraw.CustomParticles.PointZoneInfo) {
                 zoneId = VideoTimeline.MediaDraw.CustomParticles.ZoneId.Point;
             } else if (this.deathZone.Zone is VideoTimeline.MediaDraw.CustomParticles.RectangleZoneInfo) {
@@ -81,7 +81,7 @@ namespace Animator.MediaDrawEditor.BuildParticles {
                 control = new UCLinearRectangleZone();
                 ((UCLinearRectangleZone)control).EnterControl((VideoTimeline.MediaDraw.CustomParticles.LinearRectangleZoneInfo)deathZone.Zone, true);
                 break;
-            case VideoTimeline.MediaDraw.CustomParticles.ZoneId.Multi:
+            case VideoTimeline.MediaDraw.CustomParticles.ZoneId.MultiZone:
                 if (!(deathZone.Zone is VideoTimeline.MediaDraw.CustomParticles.MultiZoneInfo)) {
                     deathZone.Zone = new VideoTimeline.MediaDraw.CustomParticles.MultiZoneInfo();
                 }

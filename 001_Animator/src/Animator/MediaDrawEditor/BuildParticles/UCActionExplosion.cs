@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using VideoTimeline.MediaDraw.CustomParticles;
-using VideoTimeline.MediaDraw.BuildActions;
 using VideoTimeline.MediaDraw.Shapes;
 using DevExpress.XtraEditors.Controls;
 using Lorbefen.MediaGis.Core;

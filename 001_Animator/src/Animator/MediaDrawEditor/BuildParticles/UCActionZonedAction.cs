@@ -6,9 +6,7 @@ using System.Data;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;
-using Lorbefen.dgControls;
 using VideoTimeline;
-using Lorbefen.Environment;
 using VideoTimeline.MediaDraw.CustomParticles;
 using Licensing;
 
@@ -75,265 +73,265 @@ namespace Animator.MediaDrawEditor.BuildParticles
             // Fallback when the zone matches none of the types below, including a null zone. The
             // list then shows Point, and InitWithSelectedActionType replaces the zone with a new
             // PointZoneInfo because a null value fails every type test.
-            ZoneId zone = ZoneId.PointZoneInfo;
+            ZoneId zone = ZoneId.Point;
             // The is-tests run in order and the first match wins. If one zone class derives from
             // another, the derived class must be tested first, or it will be shown as its base
             // type.
             if (entity.Zone is DiscZoneInfo)
             {
-                zone = ZoneId.DiscZoneInfo;
+                zone = ZoneId.Disc;
             }
             else
                 if (entity.Zone is DiscSectorZoneInfo)
                 {
-                    zone = ZoneId.DiscSectorZoneInfo;
+                    zone = ZoneId.DiscSector;
                 }
                 else
                     if (entity.Zone is LineZoneInfo)
                     {
-                        zone = ZoneId.LineZoneInfo;
+                        zone = ZoneId.Line;
                     }
                     else
                         if (entity.Zone is LinearRectangleZoneInfo)
                         {
-                            zone = ZoneId.LinearRectangleZoneInfo;
+                            zone = ZoneId.LinearRectangle;
                         }
                         else
                             if (entity.Zone is MultiZoneInfo)
                             {
-                                zone = ZoneId.MultiZoneInfo;
+                                zone = ZoneId.MultiZone;
                             }
                             else
                                 if (entity.Zone is PointZoneInfo)
                                 {
-                                    zone = ZoneId.PointZoneInfo;
+                                    zone = ZoneId.Point;
                                 }
                                 else
                                     if (entity.Zone is RectangleZoneInfo)
                                     {
-                                        zone = ZoneId.RectangleZoneInfo;
+                                        zone = ZoneId.Rectangle;
                                     }
 
             lstAction.Items.AddRange(Enum.GetNames(typeof(ActionId)));
             // Fallback when the action matches none of the types below, including a null action.
             // InitWithSelectedActionType then replaces it with a new AccelerateInfo.
-            ActionId action = ActionId.AccelerateInfo;
+            ActionId action = ActionId.Accelerate;
             ActionInfo actionInfo = entity.Action;
             // As with the zones, the first matching is-test wins, so derived action classes must
             // come before their bases.
             if (actionInfo is AccelerateInfo)
             {
-                action = ActionId.AccelerateInfo;
+                action = ActionId.Accelerate;
             }
             else
                 if (actionInfo is AgeInfo)
                 {
-                    action = ActionId.AgeInfo;
+                    action = ActionId.Age;
                 }
                 else
                     if (actionInfo is AntiGravityInfo)
                     {
-                        action = ActionId.AntiGravityInfo;
+                        action = ActionId.AntiGravity;
                     }
                     else
                         if (actionInfo is ApproachNeighboursInfo)
                         {
-                            action = ActionId.ApproachNeighboursInfo;
+                            action = ActionId.ApproachNeighbours;
                         }
                         else
                             if (actionInfo is BoundingBoxInfo)
                             {
-                                action = ActionId.BoundingBoxInfo;
+                                action = ActionId.BoundingBox;
                             }
                             else
                                 if (actionInfo is CollideInfo)
                                 {
-                                    action = ActionId.CollideInfo;
+                                    action = ActionId.Collide;
                                 }
                                 else
                                     if (actionInfo is ColorChangeInfo)
                                     {
-                                        action = ActionId.ColorChangeInfo;
+                                        action = ActionId.ColorChange;
                                     }
                                     else
                                         if (actionInfo is ColorRotateInfo)
                                         {
-                                            action = ActionId.ColorRotateInfo;
+                                            action = ActionId.ColorRotate;
                                         }
                                         else
                                             if (actionInfo is DeathOffScreenInfo)
                                             {
-                                                action = ActionId.DeathOffScreenInfo;
+                                                action = ActionId.DeathOffScreen;
                                             }
                                             else
                                                 if (actionInfo is DeathSpeedInfo)
                                                 {
-                                                    action = ActionId.DeathSpeedInfo;
+                                                    action = ActionId.DeathSpeed;
                                                 }
                                                 else
                                                     if (actionInfo is DeathZoneInfo)
                                                     {
-                                                        action = ActionId.DeathZoneInfo;
+                                                        action = ActionId.DeathZone;
                                                     }
                                                     else
                                                         if (actionInfo is ExplosionInfo)
                                                         {
-                                                            action = ActionId.ExplosionInfo;
+                                                            action = ActionId.Explosion;
                                                         }
                                                         else
                                                             if (actionInfo is FadeInfo)
                                                             {
-                                                                action = ActionId.FadeInfo;
+                                                                action = ActionId.Fade;
                                                             }
                                                             else
                                                                 if (actionInfo is FrictionInfo)
                                                                 {
-                                                                    action = ActionId.FrictionInfo;
+                                                                    action = ActionId.Friction;
                                                                 }
                                                                 else
                                                                     if (actionInfo is GravityWellInfo)
                                                                     {
-                                                                        action = ActionId.GravityWellInfo;
+                                                                        action = ActionId.GravityWell;
                                                                     }
                                                                     else
                                                                         if (actionInfo is JetInfo)
                                                                         {
-                                                                            action = ActionId.JetInfo;
+                                                                            action = ActionId.Jet;
                                                                         }
                                                                         else
                                                                             if (actionInfo is LinearDragInfo)
                                                                             {
-                                                                                action = ActionId.LinearDragInfo;
+                                                                                action = ActionId.LinearDrag;
                                                                             }
                                                                             else
                                                                                 if (actionInfo is MatchRotateVelocityInfo)
                                                                                 {
-                                                                                    action = ActionId.MatchRotateVelocityInfo;
+                                                                                    action = ActionId.MatchRotateVelocity;
                                                                                 }
                                                                                 else
                                                                                     if (actionInfo is MatchVelocityInfo)
                                                                                     {
-                                                                                        action = ActionId.MatchVelocityInfo;
+                                                                                        action = ActionId.MatchVelocity;
                                                                                     }
                                                                                     else
                                                                                         if (actionInfo is MinimumDistanceInfo)
                                                                                         {
-                                                                                            action = ActionId.MinimumDistanceInfo;
+                                                                                            action = ActionId.MinimumDistance;
                                                                                         }
                                                                                         else
                                                                                             if (actionInfo is MouseAntiGravityInfo)
                                                                                             {
-                                                                                                action = ActionId.MouseAntiGravityInfo;
+                                                                                                action = ActionId.MouseAntiGravity;
                                                                                             }
                                                                                             else
                                                                                                 if (actionInfo is MouseGravityInfo)
                                                                                                 {
-                                                                                                    action = ActionId.MouseGravityInfo;
+                                                                                                    action = ActionId.MouseGravity;
                                                                                                 }
                                                                                                 else
                                                                                                     if (actionInfo is MoveInfo)
                                                                                                     {
-                                                                                                        action = ActionId.MoveInfo;
+                                                                                                        action = ActionId.Move;
                                                                                                     }
                                                                                                     else
                                                                                                         if (actionInfo is MutualGravityInfo)
                                                                                                         {
-                                                                                                            action = ActionId.MutualGravityInfo;
+                                                                                                            action = ActionId.MutualGravity;
                                                                                                         }
                                                                                                         else
                                                                                                             if (actionInfo is QuadraticDragInfo)
                                                                                                             {
-                                                                                                                action = ActionId.QuadraticDragInfo;
+                                                                                                                action = ActionId.QuadraticDrag;
                                                                                                             }
                                                                                                             else
                                                                                                                 if (actionInfo is RandomDriftInfo)
                                                                                                                 {
-                                                                                                                    action = ActionId.RandomDriftInfo;
+                                                                                                                    action = ActionId.RandomDrift;
                                                                                                                 }
                                                                                                                 else
                                                                                                                     if (actionInfo is RotateInfo)
                                                                                                                     {
-                                                                                                                        action = ActionId.RotateInfo;
+                                                                                                                        action = ActionId.Rotate;
                                                                                                                     }
                                                                                                                     else
                                                                                                                         if (actionInfo is RotateToDirectionInfo)
                                                                                                                         {
-                                                                                                                            action = ActionId.RotateToDirectionInfo;
+                                                                                                                            action = ActionId.RotateToDirection;
                                                                                                                         }
                                                                                                                         else
                                                                                                                             if (actionInfo is RotationalFrictionInfo)
                                                                                                                             {
-                                                                                                                                action = ActionId.RotationalFrictionInfo;
+                                                                                                                                action = ActionId.RotationalFriction;
                                                                                                                             }
                                                                                                                             else
                                                                                                                                 if (actionInfo is RotationalLinearDragInfo)
                                                                                                                                 {
-                                                                                                                                    action = ActionId.RotationalLinearDragInfo;
+                                                                                                                                    action = ActionId.RotationalLinearDrag;
                                                                                                                                 }
                                                                                                                                 else
                                                                                                                                     if (actionInfo is RotationalQuadraticDragInfo)
                                                                                                                                     {
-                                                                                                                                        action = ActionId.RotationalQuadraticDragInfo;
+                                                                                                                                        action = ActionId.RotationalQuadraticDrag;
                                                                                                                                     }
                                                                                                                                     else
                                                                                                                                         if (actionInfo is ScaleInfo)
                                                                                                                                         {
-                                                                                                                                            action = ActionId.ScaleInfo;
+                                                                                                                                            action = ActionId.Scale;
                                                                                                                                         }
                                                                                                                                         else
                                                                                                                                             if (actionInfo is SpeedLimitInfo)
                                                                                                                                             {
-                                                                                                                                                action = ActionId.SpeedLimitInfo;
+                                                                                                                                                action = ActionId.SpeedLimit;
                                                                                                                                             }
                                                                                                                                             else
                                                                                                                                                 if (actionInfo is TargetColorInfo)
                                                                                                                                                 {
-                                                                                                                                                    action = ActionId.TargetColorInfo;
+                                                                                                                                                    action = ActionId.TargetColor;
                                                                                                                                                 }
                                                                                                                                                 else
                                                                                                                                                     if (actionInfo is TargetRotateVelocityInfo)
                                                                                                                                                     {
-                                                                                                                                                        action = ActionId.TargetRotateVelocityInfo;
+                                                                                                                                                        action = ActionId.TargetRotateVelocity;
                                                                                                                                                     }
                                                                                                                                                     else
                                                                                                                                                         if (actionInfo is TargetScaleInfo)
                                                                                                                                                         {
-                                                                                                                                                            action = ActionId.TargetScaleInfo;
+                                                                                                                                                            action = ActionId.TargetScale;
                                                                                                                                                         }
                                                                                                                                                         else
                                                                                                                                                             if (actionInfo is TargetVelocityInfo)
                                                                                                                                                             {
-                                                                                                                                                                action = ActionId.TargetVelocityInfo;
+                                                                                                                                                                action = ActionId.TargetVelocity;
                                                                                                                                                             }
                                                                                                                                                             else
                                                                                                                                                                 if (actionInfo is TurnAwayFromAnimationPathInfo)
                                                                                                                                                                 {
-                                                                                                                                                                    action = ActionId.TurnAwayFromAnimationPathInfo;
+                                                                                                                                                                    action = ActionId.TurnAwayFromMouse;
                                                                                                                                                                 }
                                                                                                                                                                 else
                                                                                                                                                                     if (actionInfo is TurnTowardsAnimationPathInfo)
                                                                                                                                                                     {
-                                                                                                                                                                        action = ActionId.TurnTowardsAnimationPathInfo;
+                                                                                                                                                                        action = ActionId.TurnTowardsMouse;
                                                                                                                                                                     }
                                                                                                                                                                     else
                                                                                                                                                                         if (actionInfo is TurnTowardsPointInfo)
                                                                                                                                                                         {
-                                                                                                                                                                            action = ActionId.TurnTowardsPointInfo;
+                                                                                                                                                                            action = ActionId.TurnTowardsPoint;
                                                                                                                                                                         }
                                                                                                                                                                         else
                                                                                                                                                                             if (actionInfo is TweenPositionInfo)
                                                                                                                                                                             {
-                                                                                                                                                                                action = ActionId.TweenPositionInfo;
+                                                                                                                                                                                action = ActionId.TweenPosition;
                                                                                                                                                                             }
                                                                                                                                                                             else
                                                                                                                                                                                 if (actionInfo is TweenToZoneInfo)
                                                                                                                                                                                 {
-                                                                                                                                                                                    action = ActionId.TweenToZoneInfo;
+                                                                                                                                                                                    action = ActionId.TweenToZone;
                                                                                                                                                                                 }
                                                                                                                                                                                 else
                                                                                                                                                                                     if (actionInfo is ZonedActionInfo)
                                                                                                                                                                                     {
-                                                                                                                                                                                        action = ActionId.ZonedActionInfo;
+                                                                                                                                                                                        action = ActionId.ZonedAction;
                                                                                                                                                                                     }
 
             // This is set while updating is still true, so CheckedChanged returns early and the
@@ -390,7 +388,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
 
             switch (zone)
             {
-                case ZoneId.DiscZoneInfo:
+                case ZoneId.Disc:
                     {
                         // An existing zone of the chosen type is kept, so reselecting the same
                         // type keeps its settings. Choosing a different type discards the old zone
@@ -403,7 +401,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCDiscZone)ctrlZone).EnterControl((DiscZoneInfo)entity.Zone, true);
                         break;
                     }
-                case ZoneId.DiscSectorZoneInfo:
+                case ZoneId.DiscSector:
                     {
                         if (!(entity.Zone is DiscSectorZoneInfo))
                         {
@@ -413,7 +411,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCDiscSectorZone)ctrlZone).EnterControl((DiscSectorZoneInfo)entity.Zone, true);
                         break;
                     }
-                case ZoneId.LineZoneInfo:
+                case ZoneId.Line:
                     {
                         if (!(entity.Zone is LineZoneInfo))
                         {
@@ -423,7 +421,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCLineZone)ctrlZone).EnterControl((LineZoneInfo)entity.Zone, true);
                         break;
                     }
-                case ZoneId.LinearRectangleZoneInfo:
+                case ZoneId.LinearRectangle:
                     {
                         if (!(entity.Zone is LinearRectangleZoneInfo))
                         {
@@ -433,7 +431,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCLinearRectangleZone)ctrlZone).EnterControl((LinearRectangleZoneInfo)entity.Zone, true);
                         break;
                     }
-                case ZoneId.MultiZoneInfo:
+                case ZoneId.MultiZone:
                     {
                         if (!(entity.Zone is MultiZoneInfo))
                         {
@@ -443,7 +441,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCMultiZone)ctrlZone).EnterControl((MultiZoneInfo)entity.Zone, true);
                         break;
                     }
-                case ZoneId.PointZoneInfo:
+                case ZoneId.Point:
                     {
                         if (!(entity.Zone is PointZoneInfo))
                         {
@@ -453,7 +451,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCPointZone)ctrlZone).EnterControl((PointZoneInfo)entity.Zone, true);
                         break;
                     }
-                case ZoneId.RectangleZoneInfo:
+                case ZoneId.Rectangle:
                     {
                         if (!(entity.Zone is RectangleZoneInfo))
                         {
@@ -493,7 +491,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
 
             switch (action)
             {
-                case ActionId.AccelerateInfo:
+                case ActionId.Accelerate:
                     {
                         // The same rule as for the zones: the action is kept when its type already
                         // matches, and otherwise it is replaced by a new default instance, which
@@ -506,7 +504,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCActionAccelerate)ctrlAction).EnterControl((AccelerateInfo)entity.Action);
                         break;
                     }
-                case ActionId.AgeInfo:
+                case ActionId.Age:
                     {
                         if (!(entity.Action is AgeInfo))
                         {
@@ -516,7 +514,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCActionAge)ctrlAction).EnterControl((AgeInfo)entity.Action);
                         break;
                     }
-                case ActionId.AntiGravityInfo:
+                case ActionId.AntiGravity:
                     {
                         if (!(entity.Action is AntiGravityInfo))
                         {
@@ -526,7 +524,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCActionAntiGravity)ctrlAction).EnterControl((AntiGravityInfo)entity.Action);
                         break;
                     }
-                case ActionId.ApproachNeighboursInfo:
+                case ActionId.ApproachNeighbours:
                     {
                         if (!(entity.Action is ApproachNeighboursInfo))
                         {
@@ -536,7 +534,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCActionApproachNeighbours)ctrlAction).EnterControl((ApproachNeighboursInfo)entity.Action);
                         break;
                     }
-                case ActionId.BoundingBoxInfo:
+                case ActionId.BoundingBox:
                     {
                         if (!(entity.Action is BoundingBoxInfo))
                         {
@@ -546,7 +544,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCActionBoundingBox)ctrlAction).EnterControl((BoundingBoxInfo)entity.Action);
                         break;
                     }
-                case ActionId.CollideInfo:
+                case ActionId.Collide:
                     {
                         if (!(entity.Action is CollideInfo))
                         {
@@ -556,7 +554,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCActionCollide)ctrlAction).EnterControl((CollideInfo)entity.Action);
                         break;
                     }
-                case ActionId.ColorChangeInfo:
+                case ActionId.ColorChange:
                     {
                         if (!(entity.Action is ColorChangeInfo))
                         {
@@ -566,7 +564,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCActionColorChange)ctrlAction).EnterControl((ColorChangeInfo)entity.Action);
                         break;
                     }
-                case ActionId.ColorRotateInfo:
+                case ActionId.ColorRotate:
                     {
                         if (!(entity.Action is ColorRotateInfo))
                         {
@@ -576,7 +574,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCActionColorRotate)ctrlAction).EnterControl((ColorRotateInfo)entity.Action);
                         break;
                     }
-                case ActionId.DeathOffScreenInfo:
+                case ActionId.DeathOffScreen:
                     {
                         if (!(entity.Action is DeathOffScreenInfo))
                         {
@@ -586,7 +584,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCActionDeathOffScreen)ctrlAction).EnterControl((DeathOffScreenInfo)entity.Action);
                         break;
                     }
-                case ActionId.DeathSpeedInfo:
+                case ActionId.DeathSpeed:
                     {
                         if (!(entity.Action is DeathSpeedInfo))
                         {
@@ -596,7 +594,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCActionDeathSpeed)ctrlAction).EnterControl((DeathSpeedInfo)entity.Action);
                         break;
                     }
-                case ActionId.DeathZoneInfo:
+                case ActionId.DeathZone:
                     {
                         if (!(entity.Action is DeathZoneInfo))
                         {
@@ -606,7 +604,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCActionDeathZone)ctrlAction).EnterControl((DeathZoneInfo)entity.Action);
                         break;
                     }
-                case ActionId.ExplosionInfo:
+                case ActionId.Explosion:
                     {
                         if (!(entity.Action is ExplosionInfo))
                         {
@@ -616,7 +614,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCActionExplosion)ctrlAction).EnterControl((ExplosionInfo)entity.Action);
                         break;
                     }
-                case ActionId.FadeInfo:
+                case ActionId.Fade:
                     {
                         if (!(entity.Action is FadeInfo))
                         {
@@ -626,7 +624,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCActionFade)ctrlAction).EnterControl((FadeInfo)entity.Action);
                         break;
                     }
-                case ActionId.FrictionInfo:
+                case ActionId.Friction:
                     {
                         if (!(entity.Action is FrictionInfo))
                         {
@@ -636,7 +634,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCActionFriction)ctrlAction).EnterControl((FrictionInfo)entity.Action);
                         break;
                     }
-                case ActionId.GravityWellInfo:
+                case ActionId.GravityWell:
                     {
                         if (!(entity.Action is GravityWellInfo))
                         {
@@ -646,7 +644,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCActionGravityWell)ctrlAction).EnterControl((GravityWellInfo)entity.Action);
                         break;
                     }
-                case ActionId.JetInfo:
+                case ActionId.Jet:
                     {
                         if (!(entity.Action is JetInfo))
                         {
@@ -656,7 +654,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCActionJet)ctrlAction).EnterControl((JetInfo)entity.Action);
                         break;
                     }
-                case ActionId.LinearDragInfo:
+                case ActionId.LinearDrag:
                     {
                         if (!(entity.Action is LinearDragInfo))
                         {
@@ -666,7 +664,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCActionLinearDrag)ctrlAction).EnterControl((LinearDragInfo)entity.Action);
                         break;
                     }
-                case ActionId.MatchRotateVelocityInfo:
+                case ActionId.MatchRotateVelocity:
                     {
                         if (!(entity.Action is MatchRotateVelocityInfo))
                         {
@@ -676,7 +674,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCActionMatchRotateVelocity)ctrlAction).EnterControl((MatchRotateVelocityInfo)entity.Action);
                         break;
                     }
-                case ActionId.MatchVelocityInfo:
+                case ActionId.MatchVelocity:
                     {
                         if (!(entity.Action is MatchVelocityInfo))
                         {
@@ -686,7 +684,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCActionMatchVelocity)ctrlAction).EnterControl((MatchVelocityInfo)entity.Action);
                         break;
                     }
-                case ActionId.MinimumDistanceInfo:
+                case ActionId.MinimumDistance:
                     {
                         if (!(entity.Action is MinimumDistanceInfo))
                         {
@@ -696,7 +694,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCActionMinimumDistance)ctrlAction).EnterControl((MinimumDistanceInfo)entity.Action);
                         break;
                     }
-                case ActionId.MouseAntiGravityInfo:
+                case ActionId.MouseAntiGravity:
                     {
                         if (!(entity.Action is MouseAntiGravityInfo))
                         {
@@ -706,7 +704,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCActionMouseAntiGravity)ctrlAction).EnterControl((MouseAntiGravityInfo)entity.Action);
                         break;
                     }
-                case ActionId.MouseGravityInfo:
+                case ActionId.MouseGravity:
                     {
                         if (!(entity.Action is MouseGravityInfo))
                         {
@@ -716,7 +714,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCActionMouseGravity)ctrlAction).EnterControl((MouseGravityInfo)entity.Action);
                         break;
                     }
-                case ActionId.MoveInfo:
+                case ActionId.Move:
                     {
                         if (!(entity.Action is MoveInfo))
                         {
@@ -726,7 +724,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCActionMove)ctrlAction).EnterControl((MoveInfo)entity.Action);
                         break;
                     }
-                case ActionId.MutualGravityInfo:
+                case ActionId.MutualGravity:
                     {
                         if (!(entity.Action is MutualGravityInfo))
                         {
@@ -736,7 +734,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCActionMutualGravity)ctrlAction).EnterControl((MutualGravityInfo)entity.Action);
                         break;
                     }
-                case ActionId.QuadraticDragInfo:
+                case ActionId.QuadraticDrag:
                     {
                         if (!(entity.Action is QuadraticDragInfo))
                         {
@@ -746,7 +744,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCActionQuadraticDrag)ctrlAction).EnterControl((QuadraticDragInfo)entity.Action);
                         break;
                     }
-                case ActionId.RandomDriftInfo:
+                case ActionId.RandomDrift:
                     {
                         if (!(entity.Action is RandomDriftInfo))
                         {
@@ -756,7 +754,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCActionRandomDrift)ctrlAction).EnterControl((RandomDriftInfo)entity.Action);
                         break;
                     }
-                case ActionId.RotateInfo:
+                case ActionId.Rotate:
                     {
                         if (!(entity.Action is RotateInfo))
                         {
@@ -766,7 +764,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCActionRotate)ctrlAction).EnterControl((RotateInfo)entity.Action);
                         break;
                     }
-                case ActionId.RotateToDirectionInfo:
+                case ActionId.RotateToDirection:
                     {
                         if (!(entity.Action is RotateToDirectionInfo))
                         {
@@ -776,7 +774,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCActionRotateToDirection)ctrlAction).EnterControl((RotateToDirectionInfo)entity.Action);
                         break;
                     }
-                case ActionId.RotationalFrictionInfo:
+                case ActionId.RotationalFriction:
                     {
                         if (!(entity.Action is RotationalFrictionInfo))
                         {
@@ -786,7 +784,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCActionRotationalFriction)ctrlAction).EnterControl((RotationalFrictionInfo)entity.Action);
                         break;
                     }
-                case ActionId.RotationalLinearDragInfo:
+                case ActionId.RotationalLinearDrag:
                     {
                         if (!(entity.Action is RotationalLinearDragInfo))
                         {
@@ -796,7 +794,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCActionRotationalLinearDrag)ctrlAction).EnterControl((RotationalLinearDragInfo)entity.Action);
                         break;
                     }
-                case ActionId.RotationalQuadraticDragInfo:
+                case ActionId.RotationalQuadraticDrag:
                     {
                         if (!(entity.Action is RotationalQuadraticDragInfo))
                         {
@@ -806,7 +804,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCActionRotationalQuadraticDrag)ctrlAction).EnterControl((RotationalQuadraticDragInfo)entity.Action);
                         break;
                     }
-                case ActionId.ScaleInfo:
+                case ActionId.Scale:
                     {
                         if (!(entity.Action is ScaleInfo))
                         {
@@ -816,7 +814,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCActionScale)ctrlAction).EnterControl((ScaleInfo)entity.Action);
                         break;
                     }
-                case ActionId.SpeedLimitInfo:
+                case ActionId.SpeedLimit:
                     {
                         if (!(entity.Action is SpeedLimitInfo))
                         {
@@ -826,7 +824,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCActionSpeedLimit)ctrlAction).EnterControl((SpeedLimitInfo)entity.Action);
                         break;
                     }
-                case ActionId.TargetColorInfo:
+                case ActionId.TargetColor:
                     {
                         if (!(entity.Action is TargetColorInfo))
                         {
@@ -836,7 +834,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCActionTargetColor)ctrlAction).EnterControl((TargetColorInfo)entity.Action);
                         break;
                     }
-                case ActionId.TargetRotateVelocityInfo:
+                case ActionId.TargetRotateVelocity:
                     {
                         if (!(entity.Action is TargetRotateVelocityInfo))
                         {
@@ -846,7 +844,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCActionTargetRotateVelocity)ctrlAction).EnterControl((TargetRotateVelocityInfo)entity.Action);
                         break;
                     }
-                case ActionId.TargetScaleInfo:
+                case ActionId.TargetScale:
                     {
                         if (!(entity.Action is TargetScaleInfo))
                         {
@@ -856,7 +854,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCActionTargetScale)ctrlAction).EnterControl((TargetScaleInfo)entity.Action);
                         break;
                     }
-                case ActionId.TargetVelocityInfo:
+                case ActionId.TargetVelocity:
                     {
                         if (!(entity.Action is TargetVelocityInfo))
                         {
@@ -866,7 +864,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCActionTargetVelocity)ctrlAction).EnterControl((TargetVelocityInfo)entity.Action);
                         break;
                     }
-                case ActionId.TurnAwayFromAnimationPathInfo:
+                case ActionId.TurnAwayFromMouse:
                     {
                         if (!(entity.Action is TurnAwayFromAnimationPathInfo))
                         {
@@ -878,7 +876,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCActionTurnAwayFromMouse)ctrlAction).EnterControl((TurnAwayFromAnimationPathInfo)entity.Action);
                         break;
                     }
-                case ActionId.TurnTowardsAnimationPathInfo:
+                case ActionId.TurnTowardsMouse:
                     {
                         if (!(entity.Action is TurnTowardsAnimationPathInfo))
                         {
@@ -888,7 +886,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCActionTurnTowardsMouse)ctrlAction).EnterControl((TurnTowardsAnimationPathInfo)entity.Action);
                         break;
                     }
-                case ActionId.TurnTowardsPointInfo:
+                case ActionId.TurnTowardsPoint:
                     {
                         if (!(entity.Action is TurnTowardsPointInfo))
                         {
@@ -898,7 +896,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCActionTurnTowardsPoint)ctrlAction).EnterControl((TurnTowardsPointInfo)entity.Action);
                         break;
                     }
-                case ActionId.TweenPositionInfo:
+                case ActionId.TweenPosition:
                     {
                         if (!(entity.Action is TweenPositionInfo))
                         {
@@ -908,7 +906,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCActionTweenPosition)ctrlAction).EnterControl((TweenPositionInfo)entity.Action);
                         break;
                     }
-                case ActionId.TweenToZoneInfo:
+                case ActionId.TweenToZone:
                     {
                         if (!(entity.Action is TweenToZoneInfo))
                         {
@@ -918,7 +916,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                         ((UCActionTweenToZone)ctrlAction).EnterControl((TweenToZoneInfo)entity.Action);
                         break;
                     }
-                case ActionId.ZonedActionInfo:
+                case ActionId.ZonedAction:
                     {
                         // A new ZonedActionInfo is created only when the action is not one
                         // already, so an existing nested zoned action keeps its zone and action.

@@ -63,22 +63,22 @@ namespace Animator.MediaDrawEditor.BuildParticles
 
             // PointZone is the fallback when Zone matches none of the listed types, including when
             // it is null.
-            ZoneId z = ZoneId.PointZone;
+            ZoneId z = ZoneId.Point;
             if (this._Position.Zone is DiscZoneInfo)
             {
-                z = ZoneId.DiscZone;
+                z = ZoneId.Disc;
             }
             else if (this._Position.Zone is DiscSectorZoneInfo)
             {
-                z = ZoneId.DiscSectorZone;
+                z = ZoneId.DiscSector;
             }
             else if (this._Position.Zone is LineZoneInfo)
             {
-                z = ZoneId.LineZone;
+                z = ZoneId.Line;
             }
             else if (this._Position.Zone is LinearRectangleZoneInfo)
             {
-                z = ZoneId.LinearRectangleZone;
+                z = ZoneId.LinearRectangle;
             }
             else if (this._Position.Zone is MultiZoneInfo)
             {
@@ -86,11 +86,11 @@ namespace Animator.MediaDrawEditor.BuildParticles
             }
             else if (this._Position.Zone is PointZoneInfo)
             {
-                z = ZoneId.PointZone;
+                z = ZoneId.Point;
             }
             else if (this._Position.Zone is RectangleZoneInfo)
             {
-                z = ZoneId.RectangleZone;
+                z = ZoneId.Rectangle;
             }
 
             // The flag is cleared before the selection is set, so the SelectedIndexChanged handler
@@ -126,7 +126,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
 
             switch (zoneId)
             {
-                case ZoneId.DiscZone:
+                case ZoneId.Disc:
                     // An existing zone of the chosen type is kept with its values. Choosing a
                     // different type replaces the zone with a new default instance, and the old
                     // shape's values are lost.
@@ -137,21 +137,21 @@ namespace Animator.MediaDrawEditor.BuildParticles
                     ((UCDiscZone)control).EnterControl((DiscZoneInfo)this._Position.Zone, true);
                     break;
 
-                case ZoneId.DiscSectorZone:
+                case ZoneId.DiscSector:
                     if (!(this._Position.Zone is DiscSectorZoneInfo))
                         this._Position.Zone = new DiscSectorZoneInfo();
 
                     control = new BuildParticles.UCDiscSectorZone();
                     ((UCDiscSectorZone)control).EnterControl((DiscSectorZoneInfo)this._Position.Zone, true);
                     break;
-                case ZoneId.LineZone:
+                case ZoneId.Line:
                     if (!(this._Position.Zone is LineZoneInfo))
                         this._Position.Zone = new LineZoneInfo();
 
                     control = new BuildParticles.UCLineZone();
                     ((UCLineZone)control).EnterControl((LineZoneInfo)this._Position.Zone, true);
                     break;
-                case ZoneId.LinearRectangleZone:
+                case ZoneId.LinearRectangle:
                     if (!(this._Position.Zone is LinearRectangleZoneInfo))
                         this._Position.Zone = new LinearRectangleZoneInfo();
 
@@ -165,14 +165,14 @@ namespace Animator.MediaDrawEditor.BuildParticles
                     control = new BuildParticles.UCMultiZone();
                     ((UCMultiZone)control).EnterControl((MultiZoneInfo)this._Position.Zone, true);
                     break;
-                case ZoneId.PointZone:
+                case ZoneId.Point:
                     if (!(this._Position.Zone is PointZoneInfo))
                         this._Position.Zone = new PointZoneInfo();
 
                     control = new BuildParticles.UCPointZone();
                     ((UCPointZone)control).EnterControl((PointZoneInfo)this._Position.Zone, true);
                     break;
-                case ZoneId.RectangleZone:
+                case ZoneId.Rectangle:
                     if (!(this._Position.Zone is RectangleZoneInfo))
                         this._Position.Zone = new RectangleZoneInfo();
 

@@ -198,14 +198,14 @@ namespace Animator.MediaDrawEditor.BuildParticles
             InternalChange = true;
             listBoxControlZone.Items.AddRange(Enum.GetNames(typeof(ZoneId)));
             // A Zone of none of the listed types, null included, is shown as PointZone.
-            ZoneId zoneType = ZoneId.PointZone;
-            if (m_PositionAbsolute.Zone is DiscZoneInfo) zoneType = ZoneId.DiscZone;
-            else if (m_PositionAbsolute.Zone is DiscSectorZoneInfo) zoneType = ZoneId.DiscSectorZone;
-            else if (m_PositionAbsolute.Zone is LineZoneInfo) zoneType = ZoneId.LineZone;
-            else if (m_PositionAbsolute.Zone is LinearRectangleZoneInfo) zoneType = ZoneId.LinearRectangleZone;
+            ZoneId zoneType = ZoneId.Point;
+            if (m_PositionAbsolute.Zone is DiscZoneInfo) zoneType = ZoneId.Disc;
+            else if (m_PositionAbsolute.Zone is DiscSectorZoneInfo) zoneType = ZoneId.DiscSector;
+            else if (m_PositionAbsolute.Zone is LineZoneInfo) zoneType = ZoneId.Line;
+            else if (m_PositionAbsolute.Zone is LinearRectangleZoneInfo) zoneType = ZoneId.LinearRectangle;
             else if (m_PositionAbsolute.Zone is MultiZoneInfo) zoneType = ZoneId.MultiZone;
-            else if (m_PositionAbsolute.Zone is PointZoneInfo) zoneType = ZoneId.PointZone;
-            else if (m_PositionAbsolute.Zone is RectangleZoneInfo) zoneType = ZoneId.RectangleZone;
+            else if (m_PositionAbsolute.Zone is PointZoneInfo) zoneType = ZoneId.Point;
+            else if (m_PositionAbsolute.Zone is RectangleZoneInfo) zoneType = ZoneId.Rectangle;
 
             // Cleared before setting SelectedIndex so that this selection does run the handler and
             // builds the editor for the current zone.
@@ -232,7 +232,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
             }
             switch (zoneId)
             { 
-                case ZoneId.DiscZone:
+                case ZoneId.Disc:
                     // The existing zone is kept when it already has the chosen type, so its
                     // settings stay. Only a change of shape replaces it with a new default zone.
                     // The same rule holds in each case below.
@@ -242,17 +242,17 @@ namespace Animator.MediaDrawEditor.BuildParticles
                     updateCtrl = new UCDiscZone();
                     ((UCDiscZone)updateCtrl).EnterControl((DiscZoneInfo)m_PositionAbsolute.Zone,true);
                     break;
-                case ZoneId.DiscSectorZone:
+                case ZoneId.DiscSector:
                     if (!(m_PositionAbsolute.Zone is DiscSectorZoneInfo)) m_PositionAbsolute.Zone = new DiscSectorZoneInfo();
                     updateCtrl = new UCDiscSectorZone();
                     ((UCDiscSectorZone)updateCtrl).EnterControl((DiscSectorZoneInfo)m_PositionAbsolute.Zone, true);
                     break;
-                case ZoneId.LineZone:
+                case ZoneId.Line:
                     if (!(m_PositionAbsolute.Zone is LineZoneInfo)) m_PositionAbsolute.Zone = new LineZoneInfo();
                     updateCtrl = new UCLineZone();
                     ((UCLineZone)updateCtrl).EnterControl((LineZoneInfo)m_PositionAbsolute.Zone, true);
                     break;
-                case ZoneId.LinearRectangleZone:
+                case ZoneId.LinearRectangle:
                     if (!(m_PositionAbsolute.Zone is LinearRectangleZoneInfo)) m_PositionAbsolute.Zone = new LinearRectangleZoneInfo();
                     updateCtrl = new UCLinearRectangleZone();
                     ((UCLinearRectangleZone)updateCtrl).EnterControl((LinearRectangleZoneInfo)m_PositionAbsolute.Zone, true);
@@ -262,12 +262,12 @@ namespace Animator.MediaDrawEditor.BuildParticles
                     updateCtrl = new UCMultiZone();
                     ((UCMultiZone)updateCtrl).EnterControl((MultiZoneInfo)m_PositionAbsolute.Zone, true);
                     break;
-                case ZoneId.PointZone:
+                case ZoneId.Point:
                     if (!(m_PositionAbsolute.Zone is PointZoneInfo)) m_PositionAbsolute.Zone = new PointZoneInfo();
                     updateCtrl = new UCPointZone();
                     ((UCPointZone)updateCtrl).EnterControl((PointZoneInfo)m_PositionAbsolute.Zone, true);
                     break;
-                case ZoneId.RectangleZone:
+                case ZoneId.Rectangle:
                     if (!(m_PositionAbsolute.Zone is RectangleZoneInfo)) m_PositionAbsolute.Zone = new RectangleZoneInfo();
                     updateCtrl = new UCRectangleZone();
                     ((UCRectangleZone)updateCtrl).EnterControl((RectangleZoneInfo)m_PositionAbsolute.Zone, true);

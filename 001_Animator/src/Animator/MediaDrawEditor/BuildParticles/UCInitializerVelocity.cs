@@ -198,16 +198,16 @@ namespace Animator.MediaDrawEditor.BuildParticles {
                 VideoTimeline.MediaDraw.CustomParticles.ZoneId.Point;
             if (this.velocity.Zone is
                 VideoTimeline.MediaDraw.CustomParticles.DiscZoneInfo)
-                zoneId = VideoTimeline.MediaDraw.CustomParticles.ZoneId.DiscZone;
+                zoneId = VideoTimeline.MediaDraw.CustomParticles.ZoneId.Disc;
             else if (this.velocity.Zone is
                 VideoTimeline.MediaDraw.CustomParticles.DiscSectorZoneInfo)
-                zoneId = VideoTimeline.MediaDraw.CustomParticles.ZoneId.DiscSectorZone;
+                zoneId = VideoTimeline.MediaDraw.CustomParticles.ZoneId.DiscSector;
             else if (this.velocity.Zone is 
                 VideoTimeline.MediaDraw.CustomParticles.LineZoneInfo)
-                zoneId = VideoTimeline.MediaDraw.CustomParticles.ZoneId.LineZone;
+                zoneId = VideoTimeline.MediaDraw.CustomParticles.ZoneId.Line;
             else if (this.velocity.Zone is
                 VideoTimeline.MediaDraw.CustomParticles.LinearRectangleZoneInfo)
-                zoneId = VideoTimeline.MediaDraw.CustomParticles.ZoneId.LinearRectangleZone;
+                zoneId = VideoTimeline.MediaDraw.CustomParticles.ZoneId.LinearRectangle;
             else if (this.velocity.Zone is
                 VideoTimeline.MediaDraw.CustomParticles.MultiZoneInfo)
                 zoneId = VideoTimeline.MediaDraw.CustomParticles.ZoneId.MultiZone;
@@ -216,7 +216,7 @@ namespace Animator.MediaDrawEditor.BuildParticles {
                 zoneId = VideoTimeline.MediaDraw.CustomParticles.ZoneId.Point;
             else if (this.velocity.Zone is
                 VideoTimeline.MediaDraw.CustomParticles.RectangleZoneInfo)
-                zoneId = VideoTimeline.MediaDraw.CustomParticles.ZoneId.RectangleZone;
+                zoneId = VideoTimeline.MediaDraw.CustomParticles.ZoneId.Rectangle;
             enterFlag = false;
             // Raising enterFlag before AddRange and clearing it only here keeps
             // SelectedIndexChanged from acting while the list is filled, so the single handler run
@@ -252,7 +252,7 @@ namespace Animator.MediaDrawEditor.BuildParticles {
 
             switch (zoneId)
             {
-                case VideoTimeline.MediaDraw.CustomParticles.ZoneId.DiscZone:
+                case VideoTimeline.MediaDraw.CustomParticles.ZoneId.Disc:
                     // The existing zone is kept when it already has the chosen type, so choosing
                     // the same type again keeps the user's settings. Only a change of type
                     // replaces the zone with fresh default data, and the old settings are lost.
@@ -268,7 +268,7 @@ namespace Animator.MediaDrawEditor.BuildParticles {
                         VideoTimeline.MediaDraw.CustomParticles.DiscZoneInfo)
                         this.velocity.Zone, false);
                     break;
-                case VideoTimeline.MediaDraw.CustomParticles.ZoneId.DiscSectorZone:
+                case VideoTimeline.MediaDraw.CustomParticles.ZoneId.DiscSector:
                     if (!(this.velocity.Zone is
                         VideoTimeline.MediaDraw.CustomParticles.DiscSectorZoneInfo))
                         this.velocity.Zone = new
@@ -278,7 +278,7 @@ namespace Animator.MediaDrawEditor.BuildParticles {
                         VideoTimeline.MediaDraw.CustomParticles.DiscSectorZoneInfo)
                         this.velocity.Zone, false);
                     break;
-                case VideoTimeline.MediaDraw.CustomParticles.ZoneId.LineZone:
+                case VideoTimeline.MediaDraw.CustomParticles.ZoneId.Line:
                     if (!(this.velocity.Zone is
                         VideoTimeline.MediaDraw.CustomParticles.LineZoneInfo))
                         this.velocity.Zone = new
@@ -288,7 +288,7 @@ namespace Animator.MediaDrawEditor.BuildParticles {
                         VideoTimeline.MediaDraw.CustomParticles.LineZoneInfo)
                         this.velocity.Zone, false);
                     break;
-                case VideoTimeline.MediaDraw.CustomParticles.ZoneId.LinearRectangleZone:
+                case VideoTimeline.MediaDraw.CustomParticles.ZoneId.LinearRectangle:
                     if (!(this.velocity.Zone is
                         VideoTimeline.MediaDraw.CustomParticles.LinearRectangleZoneInfo))
                         this.velocity.Zone = new
@@ -318,7 +318,7 @@ namespace Animator.MediaDrawEditor.BuildParticles {
                         VideoTimeline.MediaDraw.CustomParticles.PointZoneInfo)
                         this.velocity.Zone, false);
                     break;
-                case VideoTimeline.MediaDraw.CustomParticles.ZoneId.RectangleZone:
+                case VideoTimeline.MediaDraw.CustomParticles.ZoneId.Rectangle:
                     if (!(this.velocity.Zone is
                         VideoTimeline.MediaDraw.CustomParticles.RectangleZoneInfo))
                         this.velocity.Zone = new

@@ -158,7 +158,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                         param = new ImageFilter.ColourFilteringParams();
                         break;
 
-                    case ImageFilter.ImageFilterType.HueModifer:
+                    case ImageFilter.ImageFilterType.HueModifiers:
                         param = new ImageFilter.HueModifiersParams();
                         break;
 

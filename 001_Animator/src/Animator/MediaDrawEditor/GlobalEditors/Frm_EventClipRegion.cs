@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Lorbefen.MediaGis.Core;
-using Lorbefen.MediaGis.Core.Extensions;
 using Licensing;
 using VideoTimeline.MediaDraw.EventsDef;
 using VideoTimeline.MediaDraw.Shapes;

@@ -6,10 +6,8 @@ using VideoTimeline.MediaDraw.EventsDef;
 using Lorbefen.MediaGis.Core;
 using System.Diagnostics;
 using VideoTimeline.MediaDraw.Shapes;
-using Lorbefen.MediaGis.Core.GisObjects;
-using Lorbefen.MediaGis.Core.StringManager;
+using Lorbefen.MediaGis.StringManager;
 using Lorbefen.MediaGis.WinForms;
-using VideoTimeline.MediaDraw.Core;
 using Licensing;
 
 namespace Animator.MediaDrawEditor.GlobalEditors

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using Lorbefen.MediaGis.Core;
-using Lorbefen.MediaGis.WinForms.Editors;
 using Licensing;
 using VideoTimeline.MediaDraw.EventsDef;
 using VideoTimeline.MediaDraw.Shapes;

@@ -3,16 +3,9 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using VideoTimeline.MediaDraw.EventsDef;
-using VideoTimeline.MediaDraw.EventsDef.Editors;
 using DevExpress.XtraEditors;
 using VideoTimeline.MediaDraw;
-using VideoTimeline.MediaDraw.Interfaces;
 using Lorbefen.MediaGis.Core;
-using Lorbefen.MediaGis.Core.Enumerators;
-using Lorbefen.MediaGis.Core.Builder;
-using Lorbefen.MediaGis.Core.Builder.GisObjectsBuilder.Flash;
-using Lorbefen.MediaGis.Core.Builder.GisObjectsBuilder.Flash.Shapes;
-using VideoTimeline.TimeAnalysis;
 using Animator.MediaDrawEditor.GlobalEditors.UserControls;
 using Licensing;
 

@@ -5,7 +5,6 @@ using System.Text;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using VideoTimeline.MediaDraw;
-using VideoTimeline.MediaDraw.MapObjects;
 using Lorbefen.MediaGis.Core;
 using Lorbefen.MediaGis.WinForms;
 using VideoTimeline.MediaDraw.EventsDef;

@@ -20,8 +20,6 @@ using VideoTimeline.MediaDraw.Shapes;
 using VideoTimeline.Engine;
 
 using Animator.MediaDrawEditor.Actions;
-using Animator.MediaDrawEditor.Dialogs;
-using Animator.MediaDrawEditor.Core;
 
 using Licensing;
 

@@ -17,7 +17,6 @@ using Lorbefen.MediaGis.Core;
 using VideoTimeline.MediaDraw;
 using VideoTimeline.ImageFilter;
 using VideoTimeline.MediaDraw.Shapes;
-using VideoTimeline.Script;
 using Licensing;
 
 namespace Animator.MediaDrawEditor.GlobalEditors
@@ -300,7 +299,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 if (!isCurrentFrameEditor)
                 {
                     // Bild
-                    tmpEditorRow = new EditorRow("Image");
+                    tmpEditorRow = new EditorRow("ImageName");
                     tmpEditorRow.Properties.Caption = "Image";
                     tmpEditorRow.Properties.RowEdit = ripb;
                     tmpEditorRow.Properties.Value = ImageName;
@@ -579,7 +578,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 //Fontstyle-----
                 erTmp = new EditorRow();
                 erTmp.Properties.Caption = "Font fill";
-                erTmp.Properties.FieldName = "FontFill";
+                erTmp.Properties.FieldName = "FontFillStyle";
                 erTmp.Properties.RowEdit = vg.RepositoryItems[comboIndex];
                 erTmp.Properties.Value = FontFillStyle;
                 int indx151 = tmpCategoryRow.ChildRows.Add(erTmp);
@@ -621,7 +620,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 //LinearGradientColor-----
                 erTmp = new EditorRow();
                 erTmp.Properties.Caption = "Font Linear Gradient Color";
-                erTmp.Properties.FieldName = "FontGradientColor";
+                erTmp.Properties.FieldName = "FontGradientToColor";
                 erTmp.Properties.RowEdit = vg.RepositoryItems[ri];
                 erTmp.Properties.Value = FontGradientToColor;
                 int indx158 = tmpCategoryRow.ChildRows.Add(erTmp);
@@ -1197,7 +1196,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                     tmpCategoryRow.ChildRows.Add(tmpEditorRow);
                 }
 
-                EditorRow erTmp = new EditorRow("InsideTextDropShadowEffect");
+                EditorRow erTmp = new EditorRow("InsideTextOutlineEffect");
                 erTmp.Properties.Caption = "Outline Effect";
                 // This uses the shared outline combo built near the top, through its repository
                 // index ri2.
@@ -1241,7 +1240,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 //Fontstyle-----
                 erTmp = new EditorRow();
                 erTmp.Properties.Caption = "Font fill";
-                erTmp.Properties.FieldName = "FontFill";
+                erTmp.Properties.FieldName = "FontFillStyle";
                 erTmp.Properties.RowEdit = vg.RepositoryItems[comboIndex];
                 erTmp.Properties.Value = FontFillStyle;
                 int indx151 = tmpCategoryRow.ChildRows.Add(erTmp);
@@ -1281,7 +1280,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 //LinearGradientColor-----
                 erTmp = new EditorRow();
                 erTmp.Properties.Caption = "Font Linear Gradient Color";
-                erTmp.Properties.FieldName = "FontGradientColor";
+                erTmp.Properties.FieldName = "FontGradientToColor";
                 erTmp.Properties.RowEdit = vg.RepositoryItems[ri];
                 erTmp.Properties.Value = FontGradientToColor;
                 int indx158 = tmpCategoryRow.ChildRows.Add(erTmp);

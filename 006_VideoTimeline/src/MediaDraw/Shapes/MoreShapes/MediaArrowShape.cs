@@ -136,7 +136,7 @@ namespace VideoTimeline.MediaDraw.Shapes.MoreShapes
 
             OutlineText outline;
 
-            if (testing && drawMode == ShapeDrawMode.Normal && OutlineEffect != OutlineEffectMode.None)
+            if (testing && drawMode == ShapeDrawMode.Normal && OutlineEffect != OutlineEffect.None)
             {
                 using (GraphicsPath gp = new GraphicsPath(FillMode.Winding))
                 {
@@ -155,8 +155,8 @@ namespace VideoTimeline.MediaDraw.Shapes.MoreShapes
 
                     Brush brush = null;
                     if (BrushStyle.CustomBrush == null
-                        && (BrushStyle.Style == FillStyle.LinearGradientFill
-                            || BrushStyle.Style == FillStyle.CircleGradientFill))
+                        && (BrushStyle.Style == FillStyle.QuickGradient
+                            || BrushStyle.Style == FillStyle.Gradient))
                         brush = BrushStyle.CreateGradientBrush(grapher.RealToRect(Bounds));
                     else
                         brush = BrushStyle.CreateBrush();
@@ -190,8 +190,8 @@ namespace VideoTimeline.MediaDraw.Shapes.MoreShapes
 
             Brush brush2 = null;
             if (BrushStyle.CustomBrush == null
-                && (BrushStyle.Style == FillStyle.LinearGradientFill
-                    || BrushStyle.Style == FillStyle.CircleGradientFill))
+                && (BrushStyle.Style == FillStyle.QuickGradient
+                    || BrushStyle.Style == FillStyle.Gradient))
             {
                 brush2 = BrushStyle.CreateGradientBrush(grapher.RealToRect(Bounds));
                 // The gradient is hung on BrushStyle for the DrawClosed calls and taken off again

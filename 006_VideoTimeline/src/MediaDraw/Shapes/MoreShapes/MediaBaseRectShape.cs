@@ -55,6 +55,62 @@ namespace VideoTimeline.MediaDraw.Shapes.MoreShapes
             this.TextShape.Draw(grapher, ref bitmap, graphics, clipArea, null, drawMode);
         }
 
+        /// <summary>
+        /// Draws the closed outline points (first point repeated last) as this shape: through
+        /// OutlineText with the outline effect and drop shadow when untransformed in normal mode,
+        /// otherwise filled and stroked plainly; then the caption.
+        /// </summary>
+        protected void DrawPolygon(Grapher grapher, ref Bitmap bitmap, Graphics graphics, RectReal clipArea, ShapeDrawMode drawMode, Vector points)
+        {
+            graphics.SmoothingMode = this.SmoothingMode;
+            bool identity = TransformMatrix == null || TransformMatrix.IsEqualTo(Globals.IDENTITY_MATRIX2D);
+            Brush brush = null;
+            if (BrushStyle.CustomBrush == null && BrushStyle.Style != FillStyle.None && BrushStyle.Style != FillStyle.Solid)
+                brush = BrushStyle.CreateGradientBrush(grapher.RealToRect(Bounds));
+            if (identity && drawMode == ShapeDrawMode.Normal && this._OutlineEffect != OutlineEffect.NoOutline)
+            {
+                Point[] pts = new Point[points.Count];
+                for (int i = 0; i < points.Count; i++)
+                    pts[i] = grapher.RealToPoint(points[i]);
+                Brush fill = brush != null ? brush : BrushStyle.CreateBrush();
+                using (GraphicsPath path = new GraphicsPath(FillMode.Winding))
+                {
+                    OutlineText text = new OutlineText();
+                    text.EnableShadow(DropShadow.Visible);
+                    if (DropShadow.Visible)
+                    {
+                        text.SetNullShadow();
+                        if (DropShadow.Extruded)
+                            text.Extrude(DropShadow.Color, DropShadow.Thickness, new Point(DropShadow.OffsetX, DropShadow.OffsetY));
+                        else if (DropShadow.Diffused)
+                            text.DiffusedShadow(DropShadow.Color, DropShadow.Thickness, new Point(DropShadow.OffsetX, DropShadow.OffsetY));
+                        else
+                            text.Shadow(DropShadow.Color, DropShadow.Thickness, new Point(DropShadow.OffsetX, DropShadow.OffsetY));
+                    }
+                    path.AddPolygon(pts);
+                    SetOutlineEffect(text, fill);
+                    text.DrawPath(graphics, path, true);
+                }
+                if (fill != null)
+                    fill.Dispose();
+            }
+            else
+            {
+                // A gradient is handed to DrawClosed through CustomBrush for this draw only.
+                if (brush != null)
+                    BrushStyle.CustomBrush = brush;
+                points.DrawClosed(grapher, graphics, clipArea, Bounds, PenStyle, BrushStyle, TransformMatrix, ShapeDrawMode.Normal);
+                if (drawMode != ShapeDrawMode.Normal)
+                    points.DrawClosed(grapher, graphics, clipArea, Bounds, PenStyle, BrushStyle, TransformMatrix, drawMode);
+                if (brush != null)
+                {
+                    BrushStyle.CustomBrush = null;
+                    brush.Dispose();
+                }
+            }
+            DrawText(grapher, ref bitmap, graphics, clipArea, drawMode);
+        }
+
         public override void LoadFromStream(BinaryReader reader)
         {
             base.LoadFromStream(reader);

@@ -238,7 +238,7 @@ namespace VideoTimeline.MediaDraw.Shapes.MoreShapes
                     Brush brush = null;
                     if (this.BrushStyle.CustomBrush == null)
                     {
-                        if (this.BrushStyle.Style == FillStyle.LinearGradient || this.BrushStyle.Style == FillStyle.RadialGradient)
+                        if (this.BrushStyle.Style == FillStyle.QuickGradient || this.BrushStyle.Style == FillStyle.Gradient)
                         {
                             brush = this.BrushStyle.CreateGradientBrush(grapher.RealToRect(Bounds));
                         }
@@ -416,7 +416,7 @@ namespace VideoTimeline.MediaDraw.Shapes.MoreShapes
                             Brush brush = null;
                             if (this.BrushStyle.CustomBrush == null)
                             {
-                                if (this.BrushStyle.Style == FillStyle.LinearGradient || this.BrushStyle.Style == FillStyle.RadialGradient)
+                                if (this.BrushStyle.Style == FillStyle.QuickGradient || this.BrushStyle.Style == FillStyle.Gradient)
                                 {
                                     // The gradient is built against the current rotated graphics
                                     // transform, so the gradient turns with the shape.
@@ -479,7 +479,7 @@ namespace VideoTimeline.MediaDraw.Shapes.MoreShapes
                         }
                         else
                         {
-                            if (this.BrushStyle.Style == FillStyle.LinearGradient || this.BrushStyle.Style == FillStyle.RadialGradient)
+                            if (this.BrushStyle.Style == FillStyle.QuickGradient || this.BrushStyle.Style == FillStyle.Gradient)
                             {
                                 // The gradient rectangle is moved by the same offset as the path,
                                 // so under rotation the gradient lines up with the shape drawn

@@ -126,11 +126,11 @@ namespace VideoTimeline.MediaDraw.Shapes.MoreShapes
                 PointReal p11 = Globals.Perpend(p9, p13, p10);
                 PointReal p12 = Globals.Perpend(p0, p13, p10);
 
-                Vector vertices = new Vector(new PointReal[] { p0, p1, p2, p5, p7, p6, p8, p9, p11, p12, p0 });
+                Vector vertices = new Vector(11); vertices.AddPoints(new PointReal[] { p0, p1, p2, p5, p7, p6, p8, p9, p11, p12, p0 });
 
                 // The outline-effect path is used only for untransformed canvas drawing. It draws
                 // the text itself and returns, so the plain fill below is not painted over it.
-                if (bNonTransform && drawMode == ShapeDrawMode.Canvas && this.OutlineEffect != OutlineText.Effect.None)
+                if (bNonTransform && drawMode == ShapeDrawMode.Canvas && this.OutlineEffect != OutlineEffect.None)
                 {
                     using (GraphicsPath path = new GraphicsPath(FillMode.Winding))
                     {
@@ -141,7 +141,7 @@ namespace VideoTimeline.MediaDraw.Shapes.MoreShapes
                         }
                         Point[] p = points.ToArray();
                         Brush internalBrush = null;
-                        if (this.BrushStyle.CustomBrush == null && (this.BrushStyle.Style == FillStyle.Vertical || this.BrushStyle.Style == FillStyle.Horizontal))
+                        if (this.BrushStyle.CustomBrush == null && (this.BrushStyle.Style == FillStyle.QuickGradient || this.BrushStyle.Style == FillStyle.Gradient))
                         {
                             internalBrush = this.BrushStyle.CreateGradientBrush(grapher.RealToRect(Bounds));
                         }
@@ -189,7 +189,7 @@ namespace VideoTimeline.MediaDraw.Shapes.MoreShapes
                 Brush brush = null;
                 if (this.BrushStyle.CustomBrush == null)
                 {
-                    if (this.BrushStyle.Style == FillStyle.Vertical || this.BrushStyle.Style == FillStyle.Horizontal)
+                    if (this.BrushStyle.Style == FillStyle.QuickGradient || this.BrushStyle.Style == FillStyle.Gradient)
                     {
                         brush = this.BrushStyle.CreateGradientBrush(grapher.RealToRect(Bounds));
                         this.BrushStyle.CustomBrush = brush;

@@ -105,7 +105,7 @@ namespace VideoTimeline.MediaDraw.Shapes.MoreShapes
 
         // The outline-effect path draws straight in device pixels, so it runs only with no
         // transform and in normal draw mode.
-        if (IsIdentityTransform && drawMode == ShapeDrawMode.None && OutlineEffect != OutlineEffectType.None)
+        if (IsIdentityTransform && drawMode == ShapeDrawMode.None && OutlineEffect != OutlineEffect.None)
         {
           using (GraphicsPath gp = new GraphicsPath(FillMode.Winding))
           {
@@ -114,7 +114,7 @@ namespace VideoTimeline.MediaDraw.Shapes.MoreShapes
               pts.Add(grapher.RealToPoint(p));
             Point[] prs = pts.ToArray();
             Brush brush = null;
-            if (BrushStyle.CustomBrush == null && (BrushStyle.Style == FillStyle.LinearGradient || BrushStyle.Style == FillStyle.PathGradient))
+            if (BrushStyle.CustomBrush == null && (BrushStyle.Style == FillStyle.QuickGradient || BrushStyle.Style == FillStyle.Gradient))
               brush = BrushStyle.CreateGradientBrush(grapher.RealToRect(Bounds));
             else
               brush = BrushStyle.CreateBrush();
@@ -144,7 +144,7 @@ namespace VideoTimeline.MediaDraw.Shapes.MoreShapes
         }
 
         Brush gradient_brush = null;
-        if (BrushStyle.CustomBrush == null && (BrushStyle.Style == FillStyle.LinearGradient || BrushStyle.Style == FillStyle.PathGradient))
+        if (BrushStyle.CustomBrush == null && (BrushStyle.Style == FillStyle.QuickGradient || BrushStyle.Style == FillStyle.Gradient))
         {
           gradient_brush = BrushStyle.CreateGradientBrush(grapher.RealToRect(Bounds));
           // The gradient brush is put on BrushStyle for the duration of the draw so DrawClosed

@@ -276,7 +276,7 @@ namespace VideoTimeline.MediaDraw.Shapes.MoreShapes
                 // from the new bounds.
                 if (this.BrushStyle.CustomBrush == null)
                 {
-                    if (this.BrushStyle.Style == FillStyle.LinearGradient || this.BrushStyle.Style == FillStyle.RadialGradient)
+                    if (this.BrushStyle.Style == FillStyle.QuickGradient || this.BrushStyle.Style == FillStyle.Gradient)
                     {
                         drawBrush = this.BrushStyle.CreateGradientBrush(grapher.RealToRect(points1.Bounds));
                         this.BrushStyle.CustomBrush = drawBrush;
@@ -437,7 +437,7 @@ namespace VideoTimeline.MediaDraw.Shapes.MoreShapes
             {
                 if (drawMode == ShapeDrawMode.DEFAULT)
                 {
-                    if (OutlineEffect != OutlineEffectType.None)
+                    if (OutlineEffect != OutlineEffect.None)
                     {
                         // The outline-effect path applies only to untransformed DEFAULT draws. It
                         // fills and shadows through OutlineText, then draws text and returns
@@ -456,7 +456,7 @@ namespace VideoTimeline.MediaDraw.Shapes.MoreShapes
 
                             if (this.BrushStyle.CustomBrush == null)
                             {
-                                if (this.BrushStyle.Style == FillStyle.LinearGradient || this.BrushStyle.Style == FillStyle.RadialGradient)
+                                if (this.BrushStyle.Style == FillStyle.QuickGradient || this.BrushStyle.Style == FillStyle.Gradient)
                                 {
                                     drawBrush = this.BrushStyle.CreateGradientBrush(grapher.RealToRect(points1_.Bounds));
                                 }
@@ -515,7 +515,7 @@ namespace VideoTimeline.MediaDraw.Shapes.MoreShapes
 
                                 if (this.BrushStyle.CustomBrush == null)
                                 {
-                                    if (this.BrushStyle.Style == FillStyle.LinearGradient || this.BrushStyle.Style == FillStyle.RadialGradient)
+                                    if (this.BrushStyle.Style == FillStyle.QuickGradient || this.BrushStyle.Style == FillStyle.Gradient)
                                     {
                                         drawBrush = this.BrushStyle.CreateGradientBrush(grapher.RealToRect(points1_.Bounds));
                                         this.BrushStyle.CustomBrush = drawBrush;

@@ -120,7 +120,7 @@ namespace VideoTimeline.MediaDraw.Shapes.MoreShapes
                     // Gradient and diagonal fills need a brush sized to the shape's device bounds.
                     // The brush is owned here and disposed after drawing.
                     if (this.BrushStyle.CustomBrush == null &&
-                        (this.BrushStyle.Style == FillStyle.Diagonal || this.BrushStyle.Style == FillStyle.Gradient))
+                        (this.BrushStyle.Style == FillStyle.QuickGradient || this.BrushStyle.Style == FillStyle.Gradient))
                         brush = this.BrushStyle.CreateGradientBrush(grapher.RealToRect(Bounds));
                     else
                         brush = this.BrushStyle.CreateBrush();
@@ -159,7 +159,7 @@ namespace VideoTimeline.MediaDraw.Shapes.MoreShapes
             Brush newBrush;
             newBrush = null;
             if (this.BrushStyle.CustomBrush == null &&
-                (this.BrushStyle.Style == FillStyle.Diagonal || this.BrushStyle.Style == FillStyle.Gradient))
+                (this.BrushStyle.Style == FillStyle.QuickGradient || this.BrushStyle.Style == FillStyle.Gradient))
             {
                 newBrush = this.BrushStyle.CreateGradientBrush(grapher.RealToRect(Bounds));
                 // The brush is assigned only for the duration of DrawClosed so it uses the

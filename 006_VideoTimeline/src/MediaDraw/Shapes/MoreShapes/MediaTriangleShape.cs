@@ -113,8 +113,8 @@ namespace VideoTimeline.MediaDraw.Shapes.MoreShapes
                         brush = null;
                         if (BrushStyle.CustomBrush == null)
                         {
-                            if (BrushStyle.Style == FillStyle.HorizontalGradient ||
-                                BrushStyle.Style == FillStyle.VerticalGradient)
+                            if (BrushStyle.Style == FillStyle.QuickGradient ||
+                                BrushStyle.Style == FillStyle.Gradient)
                             {
                                 // Gradients need the shape's bounds in device pixels so the
                                 // gradient spans the triangle's rectangle.
@@ -175,8 +175,8 @@ namespace VideoTimeline.MediaDraw.Shapes.MoreShapes
             brush = null;
             if (BrushStyle.CustomBrush == null)
             {
-                if (BrushStyle.Style == FillStyle.HorizontalGradient ||
-                                BrushStyle.Style == FillStyle.VerticalGradient)
+                if (BrushStyle.Style == FillStyle.QuickGradient ||
+                                BrushStyle.Style == FillStyle.Gradient)
                 {
                     brush = BrushStyle.CreateGradientBrush(grapher.RealToRect(Bounds));
                     // The gradient brush is handed to DrawClosed through CustomBrush and must be

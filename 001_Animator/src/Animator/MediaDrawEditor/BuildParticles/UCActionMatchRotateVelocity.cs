@@ -1,0 +1,154 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraLayout;
+using VideoTimeline.MediaDraw.CustomParticles;
+
+namespace Animator.MediaDrawEditor.BuildParticles
+{
+    /// <summary>
+    /// Editor of the MatchRotateVelocity action: particles take on the spin of their neighbours.
+    /// </summary>
+    public class UCActionMatchRotateVelocity : XtraUserControl
+    {
+        MatchRotateVelocityInfo mMatchRotateVelocity;
+        bool mLoading;
+
+        private IContainer components = null;
+        private LayoutControl layoutControl1;
+        private LayoutControlGroup layoutControlGroup1;
+        private SpinEdit spinAcceleration;
+        private LayoutControlItem lciSpinAcceleration;
+        private SpinEdit spinMaxDistance;
+        private LayoutControlItem lciSpinMaxDistance;
+
+        public UCActionMatchRotateVelocity()
+        {
+            InitializeComponent();
+        }
+
+        public void EnterControl(MatchRotateVelocityInfo matchRotateVelocity)
+        {
+            mMatchRotateVelocity = matchRotateVelocity;
+            // Setting the editors raises their change events; mLoading keeps them from writing
+            // back while the values are loaded.
+            mLoading = true;
+            spinAcceleration.Value = (decimal)mMatchRotateVelocity.Acceleration;
+            spinMaxDistance.Value = (decimal)mMatchRotateVelocity.MaxDistance;
+            mLoading = false;
+        }
+
+        /// <summary>
+        /// Writes every editor back into the settings after any change.
+        /// </summary>
+        void UpdateValues()
+        {
+            if (mLoading)
+                return;
+            mMatchRotateVelocity.Acceleration = (float)spinAcceleration.Value;
+            mMatchRotateVelocity.MaxDistance = (float)spinMaxDistance.Value;
+        }
+
+        private void OnValueChanged(object sender, EventArgs e)
+        {
+            UpdateValues();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.layoutControl1 = new LayoutControl();
+            this.layoutControlGroup1 = new LayoutControlGroup();
+            this.spinAcceleration = new SpinEdit();
+            this.lciSpinAcceleration = new LayoutControlItem();
+            this.spinMaxDistance = new SpinEdit();
+            this.lciSpinMaxDistance = new LayoutControlItem();
+            ((ISupportInitialize)(this.layoutControl1)).BeginInit();
+            this.layoutControl1.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // layoutControl1
+            // 
+            this.layoutControl1.Controls.Add(this.spinAcceleration);
+            this.layoutControl1.Controls.Add(this.spinMaxDistance);
+            this.layoutControl1.Dock = DockStyle.Fill;
+            this.layoutControl1.Location = new Point(0, 0);
+            this.layoutControl1.Name = Licensing.StringResources.GetString(5077);
+            this.layoutControl1.Root = this.layoutControlGroup1;
+            this.layoutControl1.Size = new Size(259, 72);
+            this.layoutControl1.TabIndex = 1;
+            // 
+            // spinAcceleration
+            // 
+            this.spinAcceleration.Properties.IsFloatValue = true;
+            this.spinAcceleration.Properties.Increment = 0.1M;
+            this.spinAcceleration.Name = "spinAcceleration";
+            this.spinAcceleration.Size = new Size(235, 20);
+            this.spinAcceleration.TabIndex = 2;
+            this.spinAcceleration.StyleController = this.layoutControl1;
+            this.spinAcceleration.EditValueChanged += new EventHandler(this.OnValueChanged);
+            // 
+            // lciSpinAcceleration
+            // 
+            this.lciSpinAcceleration.Control = this.spinAcceleration;
+            this.lciSpinAcceleration.Location = new Point(0, 0);
+            this.lciSpinAcceleration.Name = "lciSpinAcceleration";
+            this.lciSpinAcceleration.Size = new Size(239, 24);
+            this.lciSpinAcceleration.Text = "Acceleration";
+            this.lciSpinAcceleration.TextSize = new Size(90, 13);
+            // 
+            // spinMaxDistance
+            // 
+            this.spinMaxDistance.Properties.IsFloatValue = true;
+            this.spinMaxDistance.Properties.Increment = 0.1M;
+            this.spinMaxDistance.Name = "spinMaxDistance";
+            this.spinMaxDistance.Size = new Size(235, 20);
+            this.spinMaxDistance.TabIndex = 3;
+            this.spinMaxDistance.StyleController = this.layoutControl1;
+            this.spinMaxDistance.EditValueChanged += new EventHandler(this.OnValueChanged);
+            // 
+            // lciSpinMaxDistance
+            // 
+            this.lciSpinMaxDistance.Control = this.spinMaxDistance;
+            this.lciSpinMaxDistance.Location = new Point(0, 24);
+            this.lciSpinMaxDistance.Name = "lciSpinMaxDistance";
+            this.lciSpinMaxDistance.Size = new Size(239, 24);
+            this.lciSpinMaxDistance.Text = "MaxDistance";
+            this.lciSpinMaxDistance.TextSize = new Size(90, 13);
+            // 
+            // layoutControlGroup1
+            // 
+            this.layoutControlGroup1.EnableIndentsWithoutBorders = DevExpress.Utils.DefaultBoolean.True;
+            this.layoutControlGroup1.GroupBordersVisible = false;
+            this.layoutControlGroup1.Items.AddRange(new BaseLayoutItem[] {
+            this.lciSpinAcceleration,
+            this.lciSpinMaxDistance});
+            this.layoutControlGroup1.Location = new Point(0, 0);
+            this.layoutControlGroup1.Name = Licensing.StringResources.GetString(5494);
+            this.layoutControlGroup1.Size = new Size(239, 48);
+            this.layoutControlGroup1.TextVisible = false;
+            // 
+            // UCActionMatchRotateVelocity
+            // 
+            this.AutoScaleDimensions = new SizeF(6F, 13F);
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.Controls.Add(this.layoutControl1);
+            this.Name = "UCActionMatchRotateVelocity";
+            this.Size = new Size(259, 72);
+            ((ISupportInitialize)(this.layoutControl1)).EndInit();
+            this.layoutControl1.ResumeLayout(false);
+            this.ResumeLayout(false);
+        }
+    }
+}

@@ -1,0 +1,154 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraLayout;
+using VideoTimeline.MediaDraw.CustomParticles;
+
+namespace Animator.MediaDrawEditor.BuildParticles
+{
+    /// <summary>
+    /// Editor of the MutualGravity action: particles attract one another.
+    /// </summary>
+    public class UCActionMutualGravity : XtraUserControl
+    {
+        MutualGravityInfo mMutualGravity;
+        bool mLoading;
+
+        private IContainer components = null;
+        private LayoutControl layoutControl1;
+        private LayoutControlGroup layoutControlGroup1;
+        private SpinEdit spinPower;
+        private LayoutControlItem lciSpinPower;
+        private SpinEdit spinMaxDistance;
+        private LayoutControlItem lciSpinMaxDistance;
+
+        public UCActionMutualGravity()
+        {
+            InitializeComponent();
+        }
+
+        public void EnterControl(MutualGravityInfo mutualGravity)
+        {
+            mMutualGravity = mutualGravity;
+            // Setting the editors raises their change events; mLoading keeps them from writing
+            // back while the values are loaded.
+            mLoading = true;
+            spinPower.Value = (decimal)mMutualGravity.Power;
+            spinMaxDistance.Value = (decimal)mMutualGravity.MaxDistance;
+            mLoading = false;
+        }
+
+        /// <summary>
+        /// Writes every editor back into the settings after any change.
+        /// </summary>
+        void UpdateValues()
+        {
+            if (mLoading)
+                return;
+            mMutualGravity.Power = (float)spinPower.Value;
+            mMutualGravity.MaxDistance = (float)spinMaxDistance.Value;
+        }
+
+        private void OnValueChanged(object sender, EventArgs e)
+        {
+            UpdateValues();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.layoutControl1 = new LayoutControl();
+            this.layoutControlGroup1 = new LayoutControlGroup();
+            this.spinPower = new SpinEdit();
+            this.lciSpinPower = new LayoutControlItem();
+            this.spinMaxDistance = new SpinEdit();
+            this.lciSpinMaxDistance = new LayoutControlItem();
+            ((ISupportInitialize)(this.layoutControl1)).BeginInit();
+            this.layoutControl1.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // layoutControl1
+            // 
+            this.layoutControl1.Controls.Add(this.spinPower);
+            this.layoutControl1.Controls.Add(this.spinMaxDistance);
+            this.layoutControl1.Dock = DockStyle.Fill;
+            this.layoutControl1.Location = new Point(0, 0);
+            this.layoutControl1.Name = Licensing.StringResources.GetString(5077);
+            this.layoutControl1.Root = this.layoutControlGroup1;
+            this.layoutControl1.Size = new Size(259, 72);
+            this.layoutControl1.TabIndex = 1;
+            // 
+            // spinPower
+            // 
+            this.spinPower.Properties.IsFloatValue = true;
+            this.spinPower.Properties.Increment = 0.1M;
+            this.spinPower.Name = "spinPower";
+            this.spinPower.Size = new Size(235, 20);
+            this.spinPower.TabIndex = 2;
+            this.spinPower.StyleController = this.layoutControl1;
+            this.spinPower.EditValueChanged += new EventHandler(this.OnValueChanged);
+            // 
+            // lciSpinPower
+            // 
+            this.lciSpinPower.Control = this.spinPower;
+            this.lciSpinPower.Location = new Point(0, 0);
+            this.lciSpinPower.Name = "lciSpinPower";
+            this.lciSpinPower.Size = new Size(239, 24);
+            this.lciSpinPower.Text = "Power";
+            this.lciSpinPower.TextSize = new Size(90, 13);
+            // 
+            // spinMaxDistance
+            // 
+            this.spinMaxDistance.Properties.IsFloatValue = true;
+            this.spinMaxDistance.Properties.Increment = 0.1M;
+            this.spinMaxDistance.Name = "spinMaxDistance";
+            this.spinMaxDistance.Size = new Size(235, 20);
+            this.spinMaxDistance.TabIndex = 3;
+            this.spinMaxDistance.StyleController = this.layoutControl1;
+            this.spinMaxDistance.EditValueChanged += new EventHandler(this.OnValueChanged);
+            // 
+            // lciSpinMaxDistance
+            // 
+            this.lciSpinMaxDistance.Control = this.spinMaxDistance;
+            this.lciSpinMaxDistance.Location = new Point(0, 24);
+            this.lciSpinMaxDistance.Name = "lciSpinMaxDistance";
+            this.lciSpinMaxDistance.Size = new Size(239, 24);
+            this.lciSpinMaxDistance.Text = "MaxDistance";
+            this.lciSpinMaxDistance.TextSize = new Size(90, 13);
+            // 
+            // layoutControlGroup1
+            // 
+            this.layoutControlGroup1.EnableIndentsWithoutBorders = DevExpress.Utils.DefaultBoolean.True;
+            this.layoutControlGroup1.GroupBordersVisible = false;
+            this.layoutControlGroup1.Items.AddRange(new BaseLayoutItem[] {
+            this.lciSpinPower,
+            this.lciSpinMaxDistance});
+            this.layoutControlGroup1.Location = new Point(0, 0);
+            this.layoutControlGroup1.Name = Licensing.StringResources.GetString(5494);
+            this.layoutControlGroup1.Size = new Size(239, 48);
+            this.layoutControlGroup1.TextVisible = false;
+            // 
+            // UCActionMutualGravity
+            // 
+            this.AutoScaleDimensions = new SizeF(6F, 13F);
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.Controls.Add(this.layoutControl1);
+            this.Name = "UCActionMutualGravity";
+            this.Size = new Size(259, 72);
+            ((ISupportInitialize)(this.layoutControl1)).EndInit();
+            this.layoutControl1.ResumeLayout(false);
+            this.ResumeLayout(false);
+        }
+    }
+}

@@ -1,0 +1,2455 @@
+// Designer part of the drawing editor: the ribbon (one item per handler of the other pieces), the canvas with its
+// scroll bars, and the side panel with AccuSnap, AccuDraw and the layer list. Captions are the item names
+// (the original captions are hidden strings).
+namespace Animator.MediaDrawEditor
+{
+    using System;
+    using System.ComponentModel;
+    using System.Drawing;
+    using System.Windows.Forms;
+    using DevExpress.XtraBars;
+    using DevExpress.XtraBars.Docking;
+    using DevExpress.XtraBars.Ribbon;
+    using DevExpress.XtraEditors.Repository;
+    using DevExpress.XtraNavBar;
+    using Lorbefen.MediaGis.WinForms;
+    using Licensing;
+
+    public partial class Frm_AnimatorEditor : RibbonForm, IDrawEditorHost
+    {
+        #region Windows Form Designer generated code
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new Container();
+            this.MainRibbon = new RibbonControl();
+            this.saveChangesItem = new BarButtonItem();
+            this.applyCloseItem = new BarButtonItem();
+            this.exitItem = new BarButtonItem();
+            this.playPreviewItem = new BarButtonItem();
+            this.editTimelineItem = new BarButtonItem();
+            this.saveTemplateItem = new BarButtonItem();
+            this.loadTemplateItem = new BarButtonItem();
+            this.openAnimatorItem = new BarButtonItem();
+            this.editAnimatorItem = new BarButtonItem();
+            this.deleteSelectionItem = new BarButtonItem();
+            this.copyBoundsItem = new BarButtonItem();
+            this.copyPointItem = new BarButtonItem();
+            this.deleteFileItem = new BarButtonItem();
+            this.preferencesItem = new BarButtonItem();
+            this.selectItem = new BarButtonItem();
+            this.circleSelectItem = new BarButtonItem();
+            this.polygonSelectItem = new BarButtonItem();
+            this.selectAllItem = new BarButtonItem();
+            this.unselectAllItem = new BarButtonItem();
+            this.clearItem = new BarButtonItem();
+            this.startModeOneItem = new BarButtonItem();
+            this.startModeTwoItem = new BarButtonItem();
+            this.startModeThreeItem = new BarButtonItem();
+            this.startModeFourItem = new BarButtonItem();
+            this.startModeFiveItem = new BarButtonItem();
+            this.startModeSixItem = new BarButtonItem();
+            this.startModeSevenItem = new BarButtonItem();
+            this.startModeEightItem = new BarButtonItem();
+            this.startModeNineItem = new BarButtonItem();
+            this.startModeTenItem = new BarButtonItem();
+            this.startModeElevenItem = new BarButtonItem();
+            this.startModeTwelveItem = new BarButtonItem();
+            this.startModeThirteenItem = new BarButtonItem();
+            this.startModeFourteenItem = new BarButtonItem();
+            this.startModeFifteenItem = new BarButtonItem();
+            this.startModeSixteenItem = new BarButtonItem();
+            this.startModeSeventeenItem = new BarButtonItem();
+            this.startModeEighteenItem = new BarButtonItem();
+            this.drawCommandOneItem = new BarButtonItem();
+            this.drawCommandTwoItem = new BarButtonItem();
+            this.drawCommandThreeItem = new BarButtonItem();
+            this.drawCommandFourItem = new BarButtonItem();
+            this.drawCommandFiveItem = new BarButtonItem();
+            this.drawCommandSixItem = new BarButtonItem();
+            this.ellipseSegmentsItem = new BarButtonItem();
+            this.clearCanvasItem = new BarButtonItem();
+            this.textCommandItem = new BarButtonItem();
+            this.doCommandItem = new BarButtonItem();
+            this.firstCommandItem = new BarButtonItem();
+            this.secondCommandItem = new BarButtonItem();
+            this.resetCommandItem = new BarButtonItem();
+            this.deleteAllItem = new BarButtonItem();
+            this.roundRectangleItem = new BarButtonItem();
+            this.triangleItem = new BarButtonItem();
+            this.arrowItem = new BarButtonItem();
+            this.rectCalloutItem = new BarButtonItem();
+            this.doubleArrowItem = new BarButtonItem();
+            this.diamondItem = new BarButtonItem();
+            this.roundRectCalloutItem = new BarButtonItem();
+            this.roundedRectangleItem = new BarButtonItem();
+            this.diagonalRoundRectItem = new BarButtonItem();
+            this.fourPointStarItem = new BarButtonItem();
+            this.fivePointStarItem = new BarButtonItem();
+            this.sixPointStarItem = new BarButtonItem();
+            this.guideAreaItem = new BarButtonItem();
+            this.polylineItem = new BarButtonItem();
+            this.polygonItem = new BarButtonItem();
+            this.animationPathItem = new BarButtonItem();
+            this.polygonGuideItem = new BarButtonItem();
+            this.polylineGuideItem = new BarButtonItem();
+            this.ellipseGuideItem = new BarButtonItem();
+            this.ribbonCheckEnableHints = new BarCheckItem();
+            this.ribbonEditFont = new BarEditItem();
+            this.ribbonEditFontFamily = new BarEditItem();
+            this.ribbonEditLineColor = new BarEditItem();
+            this.textColorItem = new BarButtonItem();
+            this.ribbonCheckShowBounds = new BarCheckItem();
+            this.ribbonCheckShowGuides = new BarCheckItem();
+            this.ribbonCheckShowHandles = new BarCheckItem();
+            this.ribbonCheckShowLabels = new BarCheckItem();
+            this.ribbonCheckLockRatio = new BarCheckItem();
+            this.ribbonCheckSnapAngles = new BarCheckItem();
+            this.ribbonCheckSnapEdges = new BarCheckItem();
+            this.ribbonCheckShowOutline = new BarCheckItem();
+            this.ribbonCheckShowOpacity = new BarCheckItem();
+            this.ribbonCheckShowShadow = new BarCheckItem();
+            this.clearOutlinesItem = new BarButtonItem();
+            this.ribbonCheckLoop = new BarCheckItem();
+            this.wordArtGalleryItem = new RibbonGalleryBarItem();
+            this.manageWordArtItem = new BarButtonItem();
+            this.styleGalleryItem = new RibbonGalleryBarItem();
+            this.manageStylesItem = new BarButtonItem();
+            this.bringToFrontItem = new BarButtonItem();
+            this.sendToBackItem = new BarButtonItem();
+            this.moveForwardItem = new BarButtonItem();
+            this.sendBackwardsItem = new BarButtonItem();
+            this.groupItem = new BarButtonItem();
+            this.ungroupItem = new BarButtonItem();
+            this.snapModeAItem = new BarButtonItem();
+            this.snapModeBItem = new BarButtonItem();
+            this.snapModeCItem = new BarButtonItem();
+            this.snapModeDItem = new BarButtonItem();
+            this.snapModeEItem = new BarButtonItem();
+            this.snapModeFItem = new BarButtonItem();
+            this.snapModeGItem = new BarButtonItem();
+            this.snapModeHItem = new BarButtonItem();
+            this.snapModeIItem = new BarButtonItem();
+            this.snapModeJItem = new BarButtonItem();
+            this.ribbonEditOpacity = new BarEditItem();
+            this.ribbonEditRotation = new BarEditItem();
+            this.ribbonEditScale = new BarEditItem();
+            this.ribbonEditPositionX = new BarEditItem();
+            this.selectionToPolygonItem = new BarButtonItem();
+            this.selectionToPolylineItem = new BarButtonItem();
+            this.simplifyPolygonItem = new BarButtonItem();
+            this.textToPolygonsItem = new BarButtonItem();
+            this.clipPolygonsItem = new BarButtonItem();
+            this.toGuidesItem = new BarButtonItem();
+            this.toAnimationPathsItem = new BarButtonItem();
+            this.cropToImageItem = new BarButtonItem();
+            this.copyToLayerItem = new BarButtonItem();
+            this.layerFilterItem = new BarButtonItem();
+            this.measuresItem = new BarButtonItem();
+            this.inspectorItem = new BarButtonItem();
+            this.inspectorEventsItem = new BarButtonItem();
+            this.imageFilterItem = new BarButtonItem();
+            this.connectDatabaseItem = new BarButtonItem();
+            this.gradientEditorItem = new BarButtonItem();
+            this.buttonEditorItem = new BarButtonItem();
+            this.galleryItem = new RibbonGalleryBarItem();
+            this.fillGalleryItem = new RibbonGalleryBarItem();
+            this.zoomInItem = new BarButtonItem();
+            this.zoomOutItem = new BarButtonItem();
+            this.zoomPreviousItem = new BarButtonItem();
+            this.zoomSelectionItem = new BarButtonItem();
+            this.zoomLayerItem = new BarButtonItem();
+            this.zoomExtensionItem = new BarButtonItem();
+            this.zoomFitItem = new BarButtonItem();
+            this.centerViewItem = new BarButtonItem();
+            this.regenerateItem = new BarButtonItem();
+            this.rebuildTreeItem = new BarButtonItem();
+            this.updateBoundsItem = new BarButtonItem();
+            this.ribbonCheckCompactMode = new BarCheckItem();
+            this.ribbonCheckShowStatusBar = new BarCheckItem();
+            this.ribbonCheckShowToolbar = new BarCheckItem();
+            this.configureGridItem = new BarButtonItem();
+            this.ribbonCheckTimelineLoop = new BarCheckItem();
+            this.ribbonEditFontSize = new BarEditItem();
+            this.ribbonCheckSnapToObjects = new BarCheckItem();
+            this.ribbonCheckShowGridLines = new BarCheckItem();
+            this.deleteGuidelineItem = new BarButtonItem();
+            this.clearGuidesItem = new BarButtonItem();
+            this.accuSnapConfigItem = new BarButtonItem();
+            this.accuDrawConfigItem = new BarButtonItem();
+            this.rotateAccuDrawItem = new BarButtonItem();
+            this.unrotatedAccuDrawItem = new BarButtonItem();
+            this.snapAccuDrawOriginItem = new BarButtonItem();
+            this.orthoItem = new BarCheckItem();
+            this.clearVertexSnapItem = new BarButtonItem();
+            this.ribbonMenuLayouts = new BarSubItem();
+            this.editVertexItem = new BarButtonItem();
+            this.deleteVertexItem = new BarButtonItem();
+            this.ribbonButtonHelpContents = new BarButtonItem();
+            this.ribbonButtonHelpIndex = new BarButtonItem();
+            this.ribbonButtonHelpSupport = new BarButtonItem();
+            this.ribbonButtonHelpUpdates = new BarButtonItem();
+            this.ribbonButtonHelpFeedback = new BarButtonItem();
+            this.ribbonButtonHelpTutorial = new BarButtonItem();
+            this.ribbonButtonHelpShortcuts = new BarButtonItem();
+            this.staticItemStatusMessage = new BarStaticItem();
+            this.staticItemStatusPosition = new BarStaticItem();
+            this.staticItemStatusZoom = new BarStaticItem();
+            this.staticItemStatusTime = new BarStaticItem();
+            this.repositoryFont = new RepositoryItemFontEdit();
+            this.repositoryFontSize = new RepositoryItemSpinEdit();
+            this.repositoryLineColor = new RepositoryItemColorEdit();
+            this.repositoryPositionX = new RepositoryItemSpinEdit();
+            this.repositoryPositionY = new RepositoryItemSpinEdit();
+            this.repositoryWidth = new RepositoryItemSpinEdit();
+            this.repositoryHeight = new RepositoryItemSpinEdit();
+            this.repositoryArcStyle = new RepositoryItemComboBox();
+            this.ribbonPageHome = new RibbonPage();
+            this.ribbonGroupFile = new RibbonPageGroup();
+            this.ribbonGroupTemplates = new RibbonPageGroup();
+            this.ribbonGroupEdit = new RibbonPageGroup();
+            this.ribbonGroupSelect = new RibbonPageGroup();
+            this.ribbonPageDraw = new RibbonPage();
+            this.ribbonGroupCommands = new RibbonPageGroup();
+            this.ribbonGroupShapes = new RibbonPageGroup();
+            this.ribbonGroupPaths = new RibbonPageGroup();
+            this.ribbonPageFormat = new RibbonPage();
+            this.ribbonGroupFont = new RibbonPageGroup();
+            this.ribbonGroupTextAlign = new RibbonPageGroup();
+            this.ribbonGroupTextEffects = new RibbonPageGroup();
+            this.ribbonGroupStyles = new RibbonPageGroup();
+            this.ribbonPageArrange = new RibbonPage();
+            this.ribbonGroupOrder = new RibbonPageGroup();
+            this.ribbonGroupAlign = new RibbonPageGroup();
+            this.ribbonGroupPosition = new RibbonPageGroup();
+            this.ribbonGroupGeometry = new RibbonPageGroup();
+            this.ribbonPageEffects = new RibbonPage();
+            this.ribbonGroupEditors = new RibbonPageGroup();
+            this.ribbonGroupLibrary = new RibbonPageGroup();
+            this.ribbonPageView = new RibbonPage();
+            this.ribbonGroupZoom = new RibbonPageGroup();
+            this.ribbonGroupGrid = new RibbonPageGroup();
+            this.ribbonGroupGuides = new RibbonPageGroup();
+            this.ribbonGroupAccuDraw = new RibbonPageGroup();
+            this.extraPage = new RibbonPage();
+            this.ribbonGroupNodes = new RibbonPageGroup();
+            this.ribbonStatusBar = new RibbonStatusBar();
+            this.mediaCommander = new Commander(this.components);
+            this.dockManager = new DockManager(this.components);
+            this.dockPanelRight = new DockPanel();
+            this.controlContainerRight = new ControlContainer();
+            this.navBarControl = new NavBarControl();
+            this.accuSnapPanel = new Animator.MediaDrawEditor.AccuSnap.UserControl_AccuSnap();
+            this.accuDrawControl = new Animator.MediaDrawEditor.AccuDraw.UserControl_AccuDraw();
+            this.panelCanvas = new DevExpress.XtraEditors.PanelControl();
+            this.drawEditor = new DrawEditorControl();
+            this.horizontalScrollBar = new DevExpress.XtraEditors.HScrollBar();
+            this.timelineVerticalScroll = new DevExpress.XtraEditors.VScrollBar();
+            ((ISupportInitialize)this.MainRibbon).BeginInit();
+            ((ISupportInitialize)this.repositoryFont).BeginInit();
+            ((ISupportInitialize)this.repositoryFontSize).BeginInit();
+            ((ISupportInitialize)this.repositoryLineColor).BeginInit();
+            ((ISupportInitialize)this.repositoryPositionX).BeginInit();
+            ((ISupportInitialize)this.repositoryPositionY).BeginInit();
+            ((ISupportInitialize)this.repositoryWidth).BeginInit();
+            ((ISupportInitialize)this.repositoryHeight).BeginInit();
+            ((ISupportInitialize)this.repositoryArcStyle).BeginInit();
+            ((ISupportInitialize)this.dockManager).BeginInit();
+            this.dockPanelRight.SuspendLayout();
+            this.controlContainerRight.SuspendLayout();
+            ((ISupportInitialize)this.panelCanvas).BeginInit();
+            this.panelCanvas.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // MainRibbon
+            // 
+            this.MainRibbon.ApplicationButtonText = null;
+            this.MainRibbon.ExpandCollapseItem.Id = 0;
+            this.MainRibbon.ExpandCollapseItem.Name = "";
+            this.MainRibbon.Items.AddRange(new BarItem[] {
+                this.MainRibbon.ExpandCollapseItem,
+                this.saveChangesItem,
+                this.applyCloseItem,
+                this.exitItem,
+                this.playPreviewItem,
+                this.editTimelineItem,
+                this.saveTemplateItem,
+                this.loadTemplateItem,
+                this.openAnimatorItem,
+                this.editAnimatorItem,
+                this.deleteSelectionItem,
+                this.copyBoundsItem,
+                this.copyPointItem,
+                this.deleteFileItem,
+                this.preferencesItem,
+                this.selectItem,
+                this.circleSelectItem,
+                this.polygonSelectItem,
+                this.selectAllItem,
+                this.unselectAllItem,
+                this.clearItem,
+                this.startModeOneItem,
+                this.startModeTwoItem,
+                this.startModeThreeItem,
+                this.startModeFourItem,
+                this.startModeFiveItem,
+                this.startModeSixItem,
+                this.startModeSevenItem,
+                this.startModeEightItem,
+                this.startModeNineItem,
+                this.startModeTenItem,
+                this.startModeElevenItem,
+                this.startModeTwelveItem,
+                this.startModeThirteenItem,
+                this.startModeFourteenItem,
+                this.startModeFifteenItem,
+                this.startModeSixteenItem,
+                this.startModeSeventeenItem,
+                this.startModeEighteenItem,
+                this.drawCommandOneItem,
+                this.drawCommandTwoItem,
+                this.drawCommandThreeItem,
+                this.drawCommandFourItem,
+                this.drawCommandFiveItem,
+                this.drawCommandSixItem,
+                this.ellipseSegmentsItem,
+                this.clearCanvasItem,
+                this.textCommandItem,
+                this.doCommandItem,
+                this.firstCommandItem,
+                this.secondCommandItem,
+                this.resetCommandItem,
+                this.deleteAllItem,
+                this.roundRectangleItem,
+                this.triangleItem,
+                this.arrowItem,
+                this.rectCalloutItem,
+                this.doubleArrowItem,
+                this.diamondItem,
+                this.roundRectCalloutItem,
+                this.roundedRectangleItem,
+                this.diagonalRoundRectItem,
+                this.fourPointStarItem,
+                this.fivePointStarItem,
+                this.sixPointStarItem,
+                this.guideAreaItem,
+                this.polylineItem,
+                this.polygonItem,
+                this.animationPathItem,
+                this.polygonGuideItem,
+                this.polylineGuideItem,
+                this.ellipseGuideItem,
+                this.ribbonCheckEnableHints,
+                this.ribbonEditFont,
+                this.ribbonEditFontFamily,
+                this.ribbonEditLineColor,
+                this.textColorItem,
+                this.ribbonCheckShowBounds,
+                this.ribbonCheckShowGuides,
+                this.ribbonCheckShowHandles,
+                this.ribbonCheckShowLabels,
+                this.ribbonCheckLockRatio,
+                this.ribbonCheckSnapAngles,
+                this.ribbonCheckSnapEdges,
+                this.ribbonCheckShowOutline,
+                this.ribbonCheckShowOpacity,
+                this.ribbonCheckShowShadow,
+                this.clearOutlinesItem,
+                this.ribbonCheckLoop,
+                this.wordArtGalleryItem,
+                this.manageWordArtItem,
+                this.styleGalleryItem,
+                this.manageStylesItem,
+                this.bringToFrontItem,
+                this.sendToBackItem,
+                this.moveForwardItem,
+                this.sendBackwardsItem,
+                this.groupItem,
+                this.ungroupItem,
+                this.snapModeAItem,
+                this.snapModeBItem,
+                this.snapModeCItem,
+                this.snapModeDItem,
+                this.snapModeEItem,
+                this.snapModeFItem,
+                this.snapModeGItem,
+                this.snapModeHItem,
+                this.snapModeIItem,
+                this.snapModeJItem,
+                this.ribbonEditOpacity,
+                this.ribbonEditRotation,
+                this.ribbonEditScale,
+                this.ribbonEditPositionX,
+                this.selectionToPolygonItem,
+                this.selectionToPolylineItem,
+                this.simplifyPolygonItem,
+                this.textToPolygonsItem,
+                this.clipPolygonsItem,
+                this.toGuidesItem,
+                this.toAnimationPathsItem,
+                this.cropToImageItem,
+                this.copyToLayerItem,
+                this.layerFilterItem,
+                this.measuresItem,
+                this.inspectorItem,
+                this.inspectorEventsItem,
+                this.imageFilterItem,
+                this.connectDatabaseItem,
+                this.gradientEditorItem,
+                this.buttonEditorItem,
+                this.galleryItem,
+                this.fillGalleryItem,
+                this.zoomInItem,
+                this.zoomOutItem,
+                this.zoomPreviousItem,
+                this.zoomSelectionItem,
+                this.zoomLayerItem,
+                this.zoomExtensionItem,
+                this.zoomFitItem,
+                this.centerViewItem,
+                this.regenerateItem,
+                this.rebuildTreeItem,
+                this.updateBoundsItem,
+                this.ribbonCheckCompactMode,
+                this.ribbonCheckShowStatusBar,
+                this.ribbonCheckShowToolbar,
+                this.configureGridItem,
+                this.ribbonCheckTimelineLoop,
+                this.ribbonEditFontSize,
+                this.ribbonCheckSnapToObjects,
+                this.ribbonCheckShowGridLines,
+                this.deleteGuidelineItem,
+                this.clearGuidesItem,
+                this.accuSnapConfigItem,
+                this.accuDrawConfigItem,
+                this.rotateAccuDrawItem,
+                this.unrotatedAccuDrawItem,
+                this.snapAccuDrawOriginItem,
+                this.orthoItem,
+                this.clearVertexSnapItem,
+                this.ribbonMenuLayouts,
+                this.editVertexItem,
+                this.deleteVertexItem,
+                this.ribbonButtonHelpContents,
+                this.ribbonButtonHelpIndex,
+                this.ribbonButtonHelpSupport,
+                this.ribbonButtonHelpUpdates,
+                this.ribbonButtonHelpFeedback,
+                this.ribbonButtonHelpTutorial,
+                this.ribbonButtonHelpShortcuts,
+                this.staticItemStatusMessage,
+                this.staticItemStatusPosition,
+                this.staticItemStatusZoom,
+                this.staticItemStatusTime});
+            this.MainRibbon.Location = new Point(0, 0);
+            this.MainRibbon.MaxItemId = 174;
+            this.MainRibbon.Name = "MainRibbon";
+            this.MainRibbon.Pages.AddRange(new RibbonPage[] {
+                this.ribbonPageHome,
+                this.ribbonPageDraw,
+                this.ribbonPageFormat,
+                this.ribbonPageArrange,
+                this.ribbonPageEffects,
+                this.ribbonPageView,
+                this.extraPage});
+            this.MainRibbon.RepositoryItems.AddRange(new RepositoryItem[] {
+                this.repositoryFont,
+                this.repositoryFontSize,
+                this.repositoryLineColor,
+                this.repositoryPositionX,
+                this.repositoryPositionY,
+                this.repositoryWidth,
+                this.repositoryHeight,
+                this.repositoryArcStyle});
+            this.MainRibbon.RibbonStyle = RibbonControlStyle.Office2010;
+            this.MainRibbon.SelectedPage = this.ribbonPageHome;
+            this.MainRibbon.Size = new Size(1024, 148);
+            this.MainRibbon.StatusBar = this.ribbonStatusBar;
+            // 
+            // saveChangesItem
+            // 
+            this.saveChangesItem.Caption = "saveChangesItem";
+            this.saveChangesItem.Id = 1;
+            this.saveChangesItem.Name = "saveChangesItem";
+            this.saveChangesItem.ItemClick += new ItemClickEventHandler(this.SaveChangesClick);
+            // 
+            // applyCloseItem
+            // 
+            this.applyCloseItem.Caption = "applyCloseItem";
+            this.applyCloseItem.Id = 2;
+            this.applyCloseItem.Name = "applyCloseItem";
+            this.applyCloseItem.ItemClick += new ItemClickEventHandler(this.ApplyChangesAndClose);
+            // 
+            // exitItem
+            // 
+            this.exitItem.Caption = "exitItem";
+            this.exitItem.Id = 3;
+            this.exitItem.Name = "exitItem";
+            this.exitItem.ItemClick += new ItemClickEventHandler(this.OnExitClick);
+            // 
+            // playPreviewItem
+            // 
+            this.playPreviewItem.Caption = "playPreviewItem";
+            this.playPreviewItem.Id = 4;
+            this.playPreviewItem.Name = "playPreviewItem";
+            this.playPreviewItem.ItemClick += new ItemClickEventHandler(this.PlayPreviewClick);
+            // 
+            // editTimelineItem
+            // 
+            this.editTimelineItem.Caption = "editTimelineItem";
+            this.editTimelineItem.Id = 5;
+            this.editTimelineItem.Name = "editTimelineItem";
+            this.editTimelineItem.ItemClick += new ItemClickEventHandler(this.OnEditTimelineClick);
+            // 
+            // saveTemplateItem
+            // 
+            this.saveTemplateItem.Caption = "saveTemplateItem";
+            this.saveTemplateItem.Id = 6;
+            this.saveTemplateItem.Name = "saveTemplateItem";
+            this.saveTemplateItem.ItemClick += new ItemClickEventHandler(this.SaveAsTemplate);
+            // 
+            // loadTemplateItem
+            // 
+            this.loadTemplateItem.Caption = "loadTemplateItem";
+            this.loadTemplateItem.Id = 7;
+            this.loadTemplateItem.Name = "loadTemplateItem";
+            this.loadTemplateItem.ItemClick += new ItemClickEventHandler(this.LoadTemplate);
+            // 
+            // openAnimatorItem
+            // 
+            this.openAnimatorItem.Caption = "openAnimatorItem";
+            this.openAnimatorItem.Id = 8;
+            this.openAnimatorItem.Name = "openAnimatorItem";
+            this.openAnimatorItem.ItemClick += new ItemClickEventHandler(this.OnOpenAnimatorClick);
+            // 
+            // editAnimatorItem
+            // 
+            this.editAnimatorItem.Caption = "editAnimatorItem";
+            this.editAnimatorItem.Id = 9;
+            this.editAnimatorItem.Name = "editAnimatorItem";
+            this.editAnimatorItem.ItemClick += new ItemClickEventHandler(this.OnEditAnimatorClick);
+            // 
+            // deleteSelectionItem
+            // 
+            this.deleteSelectionItem.Caption = "deleteSelectionItem";
+            this.deleteSelectionItem.Id = 10;
+            this.deleteSelectionItem.Name = "deleteSelectionItem";
+            this.deleteSelectionItem.ItemClick += new ItemClickEventHandler(this.OnDeleteSelectionClick);
+            // 
+            // copyBoundsItem
+            // 
+            this.copyBoundsItem.Caption = "copyBoundsItem";
+            this.copyBoundsItem.Id = 11;
+            this.copyBoundsItem.Name = "copyBoundsItem";
+            this.copyBoundsItem.ItemClick += new ItemClickEventHandler(this.CopyShapeBoundsClick);
+            // 
+            // copyPointItem
+            // 
+            this.copyPointItem.Caption = "copyPointItem";
+            this.copyPointItem.Id = 12;
+            this.copyPointItem.Name = "copyPointItem";
+            this.copyPointItem.ItemClick += new ItemClickEventHandler(this.CopyCurrentPointClick);
+            // 
+            // deleteFileItem
+            // 
+            this.deleteFileItem.Caption = "deleteFileItem";
+            this.deleteFileItem.Id = 13;
+            this.deleteFileItem.Name = "deleteFileItem";
+            this.deleteFileItem.ItemClick += new ItemClickEventHandler(this.OnDeleteFileClick);
+            // 
+            // preferencesItem
+            // 
+            this.preferencesItem.Caption = "preferencesItem";
+            this.preferencesItem.Id = 14;
+            this.preferencesItem.Name = "preferencesItem";
+            this.preferencesItem.ItemClick += new ItemClickEventHandler(this.PreferencesClick);
+            // 
+            // selectItem
+            // 
+            this.selectItem.Caption = "selectItem";
+            this.selectItem.Id = 15;
+            this.selectItem.Name = "selectItem";
+            this.selectItem.ItemClick += new ItemClickEventHandler(this.OnSelectActionClick);
+            // 
+            // circleSelectItem
+            // 
+            this.circleSelectItem.Caption = "circleSelectItem";
+            this.circleSelectItem.Id = 16;
+            this.circleSelectItem.Name = "circleSelectItem";
+            this.circleSelectItem.ItemClick += new ItemClickEventHandler(this.OnCircleSelectActionClick);
+            // 
+            // polygonSelectItem
+            // 
+            this.polygonSelectItem.Caption = "polygonSelectItem";
+            this.polygonSelectItem.Id = 17;
+            this.polygonSelectItem.Name = "polygonSelectItem";
+            this.polygonSelectItem.ItemClick += new ItemClickEventHandler(this.OnPolygonSelectActionClick);
+            // 
+            // selectAllItem
+            // 
+            this.selectAllItem.Caption = "selectAllItem";
+            this.selectAllItem.Id = 18;
+            this.selectAllItem.Name = "selectAllItem";
+            this.selectAllItem.ItemClick += new ItemClickEventHandler(this.OnSelectAllClick);
+            // 
+            // unselectAllItem
+            // 
+            this.unselectAllItem.Caption = "unselectAllItem";
+            this.unselectAllItem.Id = 19;
+            this.unselectAllItem.Name = "unselectAllItem";
+            this.unselectAllItem.ItemClick += new ItemClickEventHandler(this.OnUnselectAllClick);
+            // 
+            // clearItem
+            // 
+            this.clearItem.Caption = "clearItem";
+            this.clearItem.Id = 20;
+            this.clearItem.Name = "clearItem";
+            this.clearItem.ItemClick += new ItemClickEventHandler(this.OnClearClick);
+            // 
+            // startModeOneItem
+            // 
+            this.startModeOneItem.Caption = "startModeOneItem";
+            this.startModeOneItem.Id = 21;
+            this.startModeOneItem.Name = "startModeOneItem";
+            this.startModeOneItem.ItemClick += new ItemClickEventHandler(this.OnStartModeOneClick);
+            // 
+            // startModeTwoItem
+            // 
+            this.startModeTwoItem.Caption = "startModeTwoItem";
+            this.startModeTwoItem.Id = 22;
+            this.startModeTwoItem.Name = "startModeTwoItem";
+            this.startModeTwoItem.ItemClick += new ItemClickEventHandler(this.OnStartModeTwoClick);
+            // 
+            // startModeThreeItem
+            // 
+            this.startModeThreeItem.Caption = "startModeThreeItem";
+            this.startModeThreeItem.Id = 23;
+            this.startModeThreeItem.Name = "startModeThreeItem";
+            this.startModeThreeItem.ItemClick += new ItemClickEventHandler(this.OnStartModeThreeClick);
+            // 
+            // startModeFourItem
+            // 
+            this.startModeFourItem.Caption = "startModeFourItem";
+            this.startModeFourItem.Id = 24;
+            this.startModeFourItem.Name = "startModeFourItem";
+            this.startModeFourItem.ItemClick += new ItemClickEventHandler(this.OnStartModeFourClick);
+            // 
+            // startModeFiveItem
+            // 
+            this.startModeFiveItem.Caption = "startModeFiveItem";
+            this.startModeFiveItem.Id = 25;
+            this.startModeFiveItem.Name = "startModeFiveItem";
+            this.startModeFiveItem.ItemClick += new ItemClickEventHandler(this.OnStartModeFiveClick);
+            // 
+            // startModeSixItem
+            // 
+            this.startModeSixItem.Caption = "startModeSixItem";
+            this.startModeSixItem.Id = 26;
+            this.startModeSixItem.Name = "startModeSixItem";
+            this.startModeSixItem.ItemClick += new ItemClickEventHandler(this.OnStartModeSixClick);
+            // 
+            // startModeSevenItem
+            // 
+            this.startModeSevenItem.Caption = "startModeSevenItem";
+            this.startModeSevenItem.Id = 27;
+            this.startModeSevenItem.Name = "startModeSevenItem";
+            this.startModeSevenItem.ItemClick += new ItemClickEventHandler(this.OnStartModeSevenClick);
+            // 
+            // startModeEightItem
+            // 
+            this.startModeEightItem.Caption = "startModeEightItem";
+            this.startModeEightItem.Id = 28;
+            this.startModeEightItem.Name = "startModeEightItem";
+            this.startModeEightItem.ItemClick += new ItemClickEventHandler(this.OnStartModeEightClick);
+            // 
+            // startModeNineItem
+            // 
+            this.startModeNineItem.Caption = "startModeNineItem";
+            this.startModeNineItem.Id = 29;
+            this.startModeNineItem.Name = "startModeNineItem";
+            this.startModeNineItem.ItemClick += new ItemClickEventHandler(this.OnStartModeNineClick);
+            // 
+            // startModeTenItem
+            // 
+            this.startModeTenItem.Caption = "startModeTenItem";
+            this.startModeTenItem.Id = 30;
+            this.startModeTenItem.Name = "startModeTenItem";
+            this.startModeTenItem.ItemClick += new ItemClickEventHandler(this.OnStartModeTenClick);
+            // 
+            // startModeElevenItem
+            // 
+            this.startModeElevenItem.Caption = "startModeElevenItem";
+            this.startModeElevenItem.Id = 31;
+            this.startModeElevenItem.Name = "startModeElevenItem";
+            this.startModeElevenItem.ItemClick += new ItemClickEventHandler(this.OnStartModeElevenClick);
+            // 
+            // startModeTwelveItem
+            // 
+            this.startModeTwelveItem.Caption = "startModeTwelveItem";
+            this.startModeTwelveItem.Id = 32;
+            this.startModeTwelveItem.Name = "startModeTwelveItem";
+            this.startModeTwelveItem.ItemClick += new ItemClickEventHandler(this.OnStartModeTwelveClick);
+            // 
+            // startModeThirteenItem
+            // 
+            this.startModeThirteenItem.Caption = "startModeThirteenItem";
+            this.startModeThirteenItem.Id = 33;
+            this.startModeThirteenItem.Name = "startModeThirteenItem";
+            this.startModeThirteenItem.ItemClick += new ItemClickEventHandler(this.OnStartModeThirteenClick);
+            // 
+            // startModeFourteenItem
+            // 
+            this.startModeFourteenItem.Caption = "startModeFourteenItem";
+            this.startModeFourteenItem.Id = 34;
+            this.startModeFourteenItem.Name = "startModeFourteenItem";
+            this.startModeFourteenItem.ItemClick += new ItemClickEventHandler(this.OnStartModeFourteenClick);
+            // 
+            // startModeFifteenItem
+            // 
+            this.startModeFifteenItem.Caption = "startModeFifteenItem";
+            this.startModeFifteenItem.Id = 35;
+            this.startModeFifteenItem.Name = "startModeFifteenItem";
+            this.startModeFifteenItem.ItemClick += new ItemClickEventHandler(this.OnStartModeFifteenClick);
+            // 
+            // startModeSixteenItem
+            // 
+            this.startModeSixteenItem.Caption = "startModeSixteenItem";
+            this.startModeSixteenItem.Id = 36;
+            this.startModeSixteenItem.Name = "startModeSixteenItem";
+            this.startModeSixteenItem.ItemClick += new ItemClickEventHandler(this.OnStartModeSixteenClick);
+            // 
+            // startModeSeventeenItem
+            // 
+            this.startModeSeventeenItem.Caption = "startModeSeventeenItem";
+            this.startModeSeventeenItem.Id = 37;
+            this.startModeSeventeenItem.Name = "startModeSeventeenItem";
+            this.startModeSeventeenItem.ItemClick += new ItemClickEventHandler(this.OnStartModeSeventeenClick);
+            // 
+            // startModeEighteenItem
+            // 
+            this.startModeEighteenItem.Caption = "startModeEighteenItem";
+            this.startModeEighteenItem.Id = 38;
+            this.startModeEighteenItem.Name = "startModeEighteenItem";
+            this.startModeEighteenItem.ItemClick += new ItemClickEventHandler(this.OnStartModeEighteenClick);
+            // 
+            // drawCommandOneItem
+            // 
+            this.drawCommandOneItem.Caption = "drawCommandOneItem";
+            this.drawCommandOneItem.Id = 39;
+            this.drawCommandOneItem.Name = "drawCommandOneItem";
+            this.drawCommandOneItem.ItemClick += new ItemClickEventHandler(this.OnDrawCommandOneClick);
+            // 
+            // drawCommandTwoItem
+            // 
+            this.drawCommandTwoItem.Caption = "drawCommandTwoItem";
+            this.drawCommandTwoItem.Id = 40;
+            this.drawCommandTwoItem.Name = "drawCommandTwoItem";
+            this.drawCommandTwoItem.ItemClick += new ItemClickEventHandler(this.OnDrawCommandTwoClick);
+            // 
+            // drawCommandThreeItem
+            // 
+            this.drawCommandThreeItem.Caption = "drawCommandThreeItem";
+            this.drawCommandThreeItem.Id = 41;
+            this.drawCommandThreeItem.Name = "drawCommandThreeItem";
+            this.drawCommandThreeItem.ItemClick += new ItemClickEventHandler(this.OnDrawCommandThreeClick);
+            // 
+            // drawCommandFourItem
+            // 
+            this.drawCommandFourItem.Caption = "drawCommandFourItem";
+            this.drawCommandFourItem.Id = 42;
+            this.drawCommandFourItem.Name = "drawCommandFourItem";
+            this.drawCommandFourItem.ItemClick += new ItemClickEventHandler(this.OnDrawCommandFourClick);
+            // 
+            // drawCommandFiveItem
+            // 
+            this.drawCommandFiveItem.Caption = "drawCommandFiveItem";
+            this.drawCommandFiveItem.Id = 43;
+            this.drawCommandFiveItem.Name = "drawCommandFiveItem";
+            this.drawCommandFiveItem.ItemClick += new ItemClickEventHandler(this.OnDrawCommandFiveClick);
+            // 
+            // drawCommandSixItem
+            // 
+            this.drawCommandSixItem.Caption = "drawCommandSixItem";
+            this.drawCommandSixItem.Id = 44;
+            this.drawCommandSixItem.Name = "drawCommandSixItem";
+            this.drawCommandSixItem.ItemClick += new ItemClickEventHandler(this.OnDrawCommandSixClick);
+            // 
+            // ellipseSegmentsItem
+            // 
+            this.ellipseSegmentsItem.Caption = "ellipseSegmentsItem";
+            this.ellipseSegmentsItem.Id = 45;
+            this.ellipseSegmentsItem.Name = "ellipseSegmentsItem";
+            this.ellipseSegmentsItem.ItemClick += new ItemClickEventHandler(this.OnEllipseSegmentsItemClick);
+            // 
+            // clearCanvasItem
+            // 
+            this.clearCanvasItem.Caption = "clearCanvasItem";
+            this.clearCanvasItem.Id = 46;
+            this.clearCanvasItem.Name = "clearCanvasItem";
+            this.clearCanvasItem.ItemClick += new ItemClickEventHandler(this.ClearCanvasClick);
+            // 
+            // textCommandItem
+            // 
+            this.textCommandItem.Caption = "textCommandItem";
+            this.textCommandItem.Id = 47;
+            this.textCommandItem.Name = "textCommandItem";
+            this.textCommandItem.ItemClick += new ItemClickEventHandler(this.ClearAndRunTextCommand);
+            // 
+            // doCommandItem
+            // 
+            this.doCommandItem.Caption = "doCommandItem";
+            this.doCommandItem.Id = 48;
+            this.doCommandItem.Name = "doCommandItem";
+            this.doCommandItem.ItemClick += new ItemClickEventHandler(this.OnDoCommandClick);
+            // 
+            // firstCommandItem
+            // 
+            this.firstCommandItem.Caption = "firstCommandItem";
+            this.firstCommandItem.Id = 49;
+            this.firstCommandItem.Name = "firstCommandItem";
+            this.firstCommandItem.ItemClick += new ItemClickEventHandler(this.ClearAndRunFirstCommand);
+            // 
+            // secondCommandItem
+            // 
+            this.secondCommandItem.Caption = "secondCommandItem";
+            this.secondCommandItem.Id = 50;
+            this.secondCommandItem.Name = "secondCommandItem";
+            this.secondCommandItem.ItemClick += new ItemClickEventHandler(this.ClearAndRunSecondCommand);
+            // 
+            // resetCommandItem
+            // 
+            this.resetCommandItem.Caption = "resetCommandItem";
+            this.resetCommandItem.Id = 51;
+            this.resetCommandItem.Name = "resetCommandItem";
+            this.resetCommandItem.ItemClick += new ItemClickEventHandler(this.OnResetCommandClick);
+            // 
+            // deleteAllItem
+            // 
+            this.deleteAllItem.Caption = "deleteAllItem";
+            this.deleteAllItem.Id = 52;
+            this.deleteAllItem.Name = "deleteAllItem";
+            this.deleteAllItem.ItemClick += new ItemClickEventHandler(this.OnDeleteAllClick);
+            // 
+            // roundRectangleItem
+            // 
+            this.roundRectangleItem.Caption = "roundRectangleItem";
+            this.roundRectangleItem.Id = 53;
+            this.roundRectangleItem.Name = "roundRectangleItem";
+            this.roundRectangleItem.ItemClick += new ItemClickEventHandler(this.OnAddRoundRectangleClick);
+            // 
+            // triangleItem
+            // 
+            this.triangleItem.Caption = "triangleItem";
+            this.triangleItem.Id = 54;
+            this.triangleItem.Name = "triangleItem";
+            this.triangleItem.ItemClick += new ItemClickEventHandler(this.AddTriangleShape);
+            // 
+            // arrowItem
+            // 
+            this.arrowItem.Caption = "arrowItem";
+            this.arrowItem.Id = 55;
+            this.arrowItem.Name = "arrowItem";
+            this.arrowItem.ItemClick += new ItemClickEventHandler(this.AddArrowShape);
+            // 
+            // rectCalloutItem
+            // 
+            this.rectCalloutItem.Caption = "rectCalloutItem";
+            this.rectCalloutItem.Id = 56;
+            this.rectCalloutItem.Name = "rectCalloutItem";
+            this.rectCalloutItem.ItemClick += new ItemClickEventHandler(this.AddRectCalloutShape);
+            // 
+            // doubleArrowItem
+            // 
+            this.doubleArrowItem.Caption = "doubleArrowItem";
+            this.doubleArrowItem.Id = 57;
+            this.doubleArrowItem.Name = "doubleArrowItem";
+            this.doubleArrowItem.ItemClick += new ItemClickEventHandler(this.AddDoubleArrowShape);
+            // 
+            // diamondItem
+            // 
+            this.diamondItem.Caption = "diamondItem";
+            this.diamondItem.Id = 58;
+            this.diamondItem.Name = "diamondItem";
+            this.diamondItem.ItemClick += new ItemClickEventHandler(this.AddDiamondShape);
+            // 
+            // roundRectCalloutItem
+            // 
+            this.roundRectCalloutItem.Caption = "roundRectCalloutItem";
+            this.roundRectCalloutItem.Id = 59;
+            this.roundRectCalloutItem.Name = "roundRectCalloutItem";
+            this.roundRectCalloutItem.ItemClick += new ItemClickEventHandler(this.AddRoundRectCalloutShape);
+            // 
+            // roundedRectangleItem
+            // 
+            this.roundedRectangleItem.Caption = "roundedRectangleItem";
+            this.roundedRectangleItem.Id = 60;
+            this.roundedRectangleItem.Name = "roundedRectangleItem";
+            this.roundedRectangleItem.ItemClick += new ItemClickEventHandler(this.AddRoundRectangleShape);
+            // 
+            // diagonalRoundRectItem
+            // 
+            this.diagonalRoundRectItem.Caption = "diagonalRoundRectItem";
+            this.diagonalRoundRectItem.Id = 61;
+            this.diagonalRoundRectItem.Name = "diagonalRoundRectItem";
+            this.diagonalRoundRectItem.ItemClick += new ItemClickEventHandler(this.AddDiagonalRoundRectShape);
+            // 
+            // fourPointStarItem
+            // 
+            this.fourPointStarItem.Caption = "fourPointStarItem";
+            this.fourPointStarItem.Id = 62;
+            this.fourPointStarItem.Name = "fourPointStarItem";
+            this.fourPointStarItem.ItemClick += new ItemClickEventHandler(this.AddFourPointStarShape);
+            // 
+            // fivePointStarItem
+            // 
+            this.fivePointStarItem.Caption = "fivePointStarItem";
+            this.fivePointStarItem.Id = 63;
+            this.fivePointStarItem.Name = "fivePointStarItem";
+            this.fivePointStarItem.ItemClick += new ItemClickEventHandler(this.AddFivePointStarShape);
+            // 
+            // sixPointStarItem
+            // 
+            this.sixPointStarItem.Caption = "sixPointStarItem";
+            this.sixPointStarItem.Id = 64;
+            this.sixPointStarItem.Name = "sixPointStarItem";
+            this.sixPointStarItem.ItemClick += new ItemClickEventHandler(this.AddSixPointStarShape);
+            // 
+            // guideAreaItem
+            // 
+            this.guideAreaItem.Caption = "guideAreaItem";
+            this.guideAreaItem.Id = 65;
+            this.guideAreaItem.Name = "guideAreaItem";
+            this.guideAreaItem.ItemClick += new ItemClickEventHandler(this.AddGuideAreaClick);
+            // 
+            // polylineItem
+            // 
+            this.polylineItem.Caption = "polylineItem";
+            this.polylineItem.Id = 66;
+            this.polylineItem.Name = "polylineItem";
+            this.polylineItem.ItemClick += new ItemClickEventHandler(this.OnThirdSettingsClick);
+            // 
+            // polygonItem
+            // 
+            this.polygonItem.Caption = "polygonItem";
+            this.polygonItem.Id = 67;
+            this.polygonItem.Name = "polygonItem";
+            this.polygonItem.ItemClick += new ItemClickEventHandler(this.OnFourthSettingsClick);
+            // 
+            // animationPathItem
+            // 
+            this.animationPathItem.Caption = "animationPathItem";
+            this.animationPathItem.Id = 68;
+            this.animationPathItem.Name = "animationPathItem";
+            this.animationPathItem.ItemClick += new ItemClickEventHandler(this.OnToolItemOneClick);
+            // 
+            // polygonGuideItem
+            // 
+            this.polygonGuideItem.Caption = "polygonGuideItem";
+            this.polygonGuideItem.Id = 69;
+            this.polygonGuideItem.Name = "polygonGuideItem";
+            this.polygonGuideItem.ItemClick += new ItemClickEventHandler(this.StopAndResetSession);
+            // 
+            // polylineGuideItem
+            // 
+            this.polylineGuideItem.Caption = "polylineGuideItem";
+            this.polylineGuideItem.Id = 70;
+            this.polylineGuideItem.Name = "polylineGuideItem";
+            this.polylineGuideItem.ItemClick += new ItemClickEventHandler(this.OnFirstToolClick);
+            // 
+            // ellipseGuideItem
+            // 
+            this.ellipseGuideItem.Caption = "ellipseGuideItem";
+            this.ellipseGuideItem.Id = 71;
+            this.ellipseGuideItem.Name = "ellipseGuideItem";
+            this.ellipseGuideItem.ItemClick += new ItemClickEventHandler(this.OnRunClick);
+            // 
+            // ribbonCheckEnableHints
+            // 
+            this.ribbonCheckEnableHints.Caption = "ribbonCheckEnableHints";
+            this.ribbonCheckEnableHints.Id = 72;
+            this.ribbonCheckEnableHints.Name = "ribbonCheckEnableHints";
+            this.ribbonCheckEnableHints.ItemClick += new ItemClickEventHandler(this.TextToolToggle);
+            // 
+            // ribbonEditFont
+            // 
+            this.ribbonEditFont.Id = 73;
+            this.ribbonEditFont.Name = "ribbonEditFont";
+            this.ribbonEditFont.Edit = this.repositoryFont;
+            this.ribbonEditFont.Width = 90;
+            this.ribbonEditFont.EditValueChanged += new EventHandler(this.TextFontNameChanged);
+            // 
+            // ribbonEditFontFamily
+            // 
+            this.ribbonEditFontFamily.Id = 74;
+            this.ribbonEditFontFamily.Name = "ribbonEditFontFamily";
+            this.ribbonEditFontFamily.Edit = this.repositoryFontSize;
+            this.ribbonEditFontFamily.Width = 90;
+            this.ribbonEditFontFamily.EditValueChanged += new EventHandler(this.TextFontSizeChanged);
+            // 
+            // ribbonEditLineColor
+            // 
+            this.ribbonEditLineColor.Id = 75;
+            this.ribbonEditLineColor.Name = "ribbonEditLineColor";
+            this.ribbonEditLineColor.Edit = this.repositoryLineColor;
+            this.ribbonEditLineColor.Width = 90;
+            // 
+            // textColorItem
+            // 
+            this.textColorItem.Caption = "textColorItem";
+            this.textColorItem.Id = 76;
+            this.textColorItem.Name = "textColorItem";
+            this.textColorItem.ItemClick += new ItemClickEventHandler(this.TextFontColorClick);
+            // 
+            // ribbonCheckShowBounds
+            // 
+            this.ribbonCheckShowBounds.Caption = "ribbonCheckShowBounds";
+            this.ribbonCheckShowBounds.Id = 77;
+            this.ribbonCheckShowBounds.Name = "ribbonCheckShowBounds";
+            this.ribbonCheckShowBounds.ItemClick += new ItemClickEventHandler(this.TextBoldToggled);
+            // 
+            // ribbonCheckShowGuides
+            // 
+            this.ribbonCheckShowGuides.Caption = "ribbonCheckShowGuides";
+            this.ribbonCheckShowGuides.Id = 78;
+            this.ribbonCheckShowGuides.Name = "ribbonCheckShowGuides";
+            this.ribbonCheckShowGuides.ItemClick += new ItemClickEventHandler(this.TextItalicToggled);
+            // 
+            // ribbonCheckShowHandles
+            // 
+            this.ribbonCheckShowHandles.Caption = "ribbonCheckShowHandles";
+            this.ribbonCheckShowHandles.Id = 79;
+            this.ribbonCheckShowHandles.Name = "ribbonCheckShowHandles";
+            this.ribbonCheckShowHandles.ItemClick += new ItemClickEventHandler(this.TextUnderlineToggled);
+            // 
+            // ribbonCheckShowLabels
+            // 
+            this.ribbonCheckShowLabels.Caption = "ribbonCheckShowLabels";
+            this.ribbonCheckShowLabels.Id = 80;
+            this.ribbonCheckShowLabels.Name = "ribbonCheckShowLabels";
+            this.ribbonCheckShowLabels.ItemClick += new ItemClickEventHandler(this.TextStrikeoutToggled);
+            // 
+            // ribbonCheckLockRatio
+            // 
+            this.ribbonCheckLockRatio.Caption = "ribbonCheckLockRatio";
+            this.ribbonCheckLockRatio.Id = 81;
+            this.ribbonCheckLockRatio.Name = "ribbonCheckLockRatio";
+            this.ribbonCheckLockRatio.GroupIndex = 1;
+            this.ribbonCheckLockRatio.ItemClick += new ItemClickEventHandler(this.TextAlignNearClick);
+            // 
+            // ribbonCheckSnapAngles
+            // 
+            this.ribbonCheckSnapAngles.Caption = "ribbonCheckSnapAngles";
+            this.ribbonCheckSnapAngles.Id = 82;
+            this.ribbonCheckSnapAngles.Name = "ribbonCheckSnapAngles";
+            this.ribbonCheckSnapAngles.GroupIndex = 1;
+            this.ribbonCheckSnapAngles.ItemClick += new ItemClickEventHandler(this.TextAlignCenterClick);
+            // 
+            // ribbonCheckSnapEdges
+            // 
+            this.ribbonCheckSnapEdges.Caption = "ribbonCheckSnapEdges";
+            this.ribbonCheckSnapEdges.Id = 83;
+            this.ribbonCheckSnapEdges.Name = "ribbonCheckSnapEdges";
+            this.ribbonCheckSnapEdges.GroupIndex = 1;
+            this.ribbonCheckSnapEdges.ItemClick += new ItemClickEventHandler(this.TextAlignFarClick);
+            // 
+            // ribbonCheckShowOutline
+            // 
+            this.ribbonCheckShowOutline.Caption = "ribbonCheckShowOutline";
+            this.ribbonCheckShowOutline.Id = 84;
+            this.ribbonCheckShowOutline.Name = "ribbonCheckShowOutline";
+            this.ribbonCheckShowOutline.GroupIndex = 2;
+            this.ribbonCheckShowOutline.ItemClick += new ItemClickEventHandler(this.TextLineAlignNearClick);
+            // 
+            // ribbonCheckShowOpacity
+            // 
+            this.ribbonCheckShowOpacity.Caption = "ribbonCheckShowOpacity";
+            this.ribbonCheckShowOpacity.Id = 85;
+            this.ribbonCheckShowOpacity.Name = "ribbonCheckShowOpacity";
+            this.ribbonCheckShowOpacity.GroupIndex = 2;
+            this.ribbonCheckShowOpacity.ItemClick += new ItemClickEventHandler(this.TextLineAlignCenterClick);
+            // 
+            // ribbonCheckShowShadow
+            // 
+            this.ribbonCheckShowShadow.Caption = "ribbonCheckShowShadow";
+            this.ribbonCheckShowShadow.Id = 86;
+            this.ribbonCheckShowShadow.Name = "ribbonCheckShowShadow";
+            this.ribbonCheckShowShadow.GroupIndex = 2;
+            this.ribbonCheckShowShadow.ItemClick += new ItemClickEventHandler(this.TextLineAlignFarChanged);
+            // 
+            // clearOutlinesItem
+            // 
+            this.clearOutlinesItem.Caption = "clearOutlinesItem";
+            this.clearOutlinesItem.Id = 87;
+            this.clearOutlinesItem.Name = "clearOutlinesItem";
+            this.clearOutlinesItem.ItemClick += new ItemClickEventHandler(this.ClearTextOutlines);
+            // 
+            // ribbonCheckLoop
+            // 
+            this.ribbonCheckLoop.Caption = "ribbonCheckLoop";
+            this.ribbonCheckLoop.Id = 88;
+            this.ribbonCheckLoop.Name = "ribbonCheckLoop";
+            this.ribbonCheckLoop.ItemClick += new ItemClickEventHandler(this.ApplyDropShadow);
+            // 
+            // wordArtGalleryItem
+            // 
+            this.wordArtGalleryItem.Caption = "wordArtGalleryItem";
+            this.wordArtGalleryItem.Id = 89;
+            this.wordArtGalleryItem.Name = "wordArtGalleryItem";
+            this.wordArtGalleryItem.Gallery.ItemClick += new GalleryItemClickEventHandler(this.WordArtGalleryClick);
+            // 
+            // manageWordArtItem
+            // 
+            this.manageWordArtItem.Caption = "manageWordArtItem";
+            this.manageWordArtItem.Id = 90;
+            this.manageWordArtItem.Name = "manageWordArtItem";
+            this.manageWordArtItem.ItemClick += new ItemClickEventHandler(this.ManageWordArtStylesClick);
+            // 
+            // styleGalleryItem
+            // 
+            this.styleGalleryItem.Caption = "styleGalleryItem";
+            this.styleGalleryItem.Id = 91;
+            this.styleGalleryItem.Name = "styleGalleryItem";
+            this.styleGalleryItem.Gallery.ItemClick += new GalleryItemClickEventHandler(this.ApplyGalleryStyleClick);
+            // 
+            // manageStylesItem
+            // 
+            this.manageStylesItem.Caption = "manageStylesItem";
+            this.manageStylesItem.Id = 92;
+            this.manageStylesItem.Name = "manageStylesItem";
+            this.manageStylesItem.ItemClick += new ItemClickEventHandler(this.ManageStylesClick);
+            // 
+            // bringToFrontItem
+            // 
+            this.bringToFrontItem.Caption = "bringToFrontItem";
+            this.bringToFrontItem.Id = 93;
+            this.bringToFrontItem.Name = "bringToFrontItem";
+            this.bringToFrontItem.ItemClick += new ItemClickEventHandler(this.OnBringToFrontClick);
+            // 
+            // sendToBackItem
+            // 
+            this.sendToBackItem.Caption = "sendToBackItem";
+            this.sendToBackItem.Id = 94;
+            this.sendToBackItem.Name = "sendToBackItem";
+            this.sendToBackItem.ItemClick += new ItemClickEventHandler(this.OnSendToBackClick);
+            // 
+            // moveForwardItem
+            // 
+            this.moveForwardItem.Caption = "moveForwardItem";
+            this.moveForwardItem.Id = 95;
+            this.moveForwardItem.Name = "moveForwardItem";
+            this.moveForwardItem.ItemClick += new ItemClickEventHandler(this.OnMoveForwardClick);
+            // 
+            // sendBackwardsItem
+            // 
+            this.sendBackwardsItem.Caption = "sendBackwardsItem";
+            this.sendBackwardsItem.Id = 96;
+            this.sendBackwardsItem.Name = "sendBackwardsItem";
+            this.sendBackwardsItem.ItemClick += new ItemClickEventHandler(this.OnSendBackwardsClick);
+            // 
+            // groupItem
+            // 
+            this.groupItem.Caption = "groupItem";
+            this.groupItem.Id = 97;
+            this.groupItem.Name = "groupItem";
+            this.groupItem.ItemClick += new ItemClickEventHandler(this.OnGroupSelectionClick);
+            // 
+            // ungroupItem
+            // 
+            this.ungroupItem.Caption = "ungroupItem";
+            this.ungroupItem.Id = 98;
+            this.ungroupItem.Name = "ungroupItem";
+            this.ungroupItem.ItemClick += new ItemClickEventHandler(this.OnUngroupSelectionClick);
+            // 
+            // snapModeAItem
+            // 
+            this.snapModeAItem.Caption = "snapModeAItem";
+            this.snapModeAItem.Id = 99;
+            this.snapModeAItem.Name = "snapModeAItem";
+            this.snapModeAItem.ItemClick += new ItemClickEventHandler(this.OnSnapModeAClick);
+            // 
+            // snapModeBItem
+            // 
+            this.snapModeBItem.Caption = "snapModeBItem";
+            this.snapModeBItem.Id = 100;
+            this.snapModeBItem.Name = "snapModeBItem";
+            this.snapModeBItem.ItemClick += new ItemClickEventHandler(this.OnSnapModeBClick);
+            // 
+            // snapModeCItem
+            // 
+            this.snapModeCItem.Caption = "snapModeCItem";
+            this.snapModeCItem.Id = 101;
+            this.snapModeCItem.Name = "snapModeCItem";
+            this.snapModeCItem.ItemClick += new ItemClickEventHandler(this.OnSnapModeCClick);
+            // 
+            // snapModeDItem
+            // 
+            this.snapModeDItem.Caption = "snapModeDItem";
+            this.snapModeDItem.Id = 102;
+            this.snapModeDItem.Name = "snapModeDItem";
+            this.snapModeDItem.ItemClick += new ItemClickEventHandler(this.OnSnapModeDClick);
+            // 
+            // snapModeEItem
+            // 
+            this.snapModeEItem.Caption = "snapModeEItem";
+            this.snapModeEItem.Id = 103;
+            this.snapModeEItem.Name = "snapModeEItem";
+            this.snapModeEItem.ItemClick += new ItemClickEventHandler(this.OnSnapModeEClick);
+            // 
+            // snapModeFItem
+            // 
+            this.snapModeFItem.Caption = "snapModeFItem";
+            this.snapModeFItem.Id = 104;
+            this.snapModeFItem.Name = "snapModeFItem";
+            this.snapModeFItem.ItemClick += new ItemClickEventHandler(this.OnSnapModeFClick);
+            // 
+            // snapModeGItem
+            // 
+            this.snapModeGItem.Caption = "snapModeGItem";
+            this.snapModeGItem.Id = 105;
+            this.snapModeGItem.Name = "snapModeGItem";
+            this.snapModeGItem.ItemClick += new ItemClickEventHandler(this.OnSnapModeGClick);
+            // 
+            // snapModeHItem
+            // 
+            this.snapModeHItem.Caption = "snapModeHItem";
+            this.snapModeHItem.Id = 106;
+            this.snapModeHItem.Name = "snapModeHItem";
+            this.snapModeHItem.ItemClick += new ItemClickEventHandler(this.OnSnapModeHClick);
+            // 
+            // snapModeIItem
+            // 
+            this.snapModeIItem.Caption = "snapModeIItem";
+            this.snapModeIItem.Id = 107;
+            this.snapModeIItem.Name = "snapModeIItem";
+            this.snapModeIItem.ItemClick += new ItemClickEventHandler(this.OnSnapModeIClick);
+            // 
+            // snapModeJItem
+            // 
+            this.snapModeJItem.Caption = "snapModeJItem";
+            this.snapModeJItem.Id = 108;
+            this.snapModeJItem.Name = "snapModeJItem";
+            this.snapModeJItem.ItemClick += new ItemClickEventHandler(this.OnSnapModeJClick);
+            // 
+            // ribbonEditOpacity
+            // 
+            this.ribbonEditOpacity.Id = 109;
+            this.ribbonEditOpacity.Name = "ribbonEditOpacity";
+            this.ribbonEditOpacity.Edit = this.repositoryPositionX;
+            this.ribbonEditOpacity.Width = 90;
+            this.ribbonEditOpacity.EditValueChanged += new EventHandler(this.OnTranslateXChanged);
+            // 
+            // ribbonEditRotation
+            // 
+            this.ribbonEditRotation.Id = 110;
+            this.ribbonEditRotation.Name = "ribbonEditRotation";
+            this.ribbonEditRotation.Edit = this.repositoryPositionY;
+            this.ribbonEditRotation.Width = 90;
+            this.ribbonEditRotation.EditValueChanged += new EventHandler(this.OnTranslateYChanged);
+            // 
+            // ribbonEditScale
+            // 
+            this.ribbonEditScale.Id = 111;
+            this.ribbonEditScale.Name = "ribbonEditScale";
+            this.ribbonEditScale.Edit = this.repositoryWidth;
+            this.ribbonEditScale.Width = 90;
+            this.ribbonEditScale.EditValueChanged += new EventHandler(this.OnScaleWidthChanged);
+            // 
+            // ribbonEditPositionX
+            // 
+            this.ribbonEditPositionX.Id = 112;
+            this.ribbonEditPositionX.Name = "ribbonEditPositionX";
+            this.ribbonEditPositionX.Edit = this.repositoryHeight;
+            this.ribbonEditPositionX.Width = 90;
+            this.ribbonEditPositionX.EditValueChanged += new EventHandler(this.OnScaleHeightChanged);
+            // 
+            // selectionToPolygonItem
+            // 
+            this.selectionToPolygonItem.Caption = "selectionToPolygonItem";
+            this.selectionToPolygonItem.Id = 113;
+            this.selectionToPolygonItem.Name = "selectionToPolygonItem";
+            this.selectionToPolygonItem.ItemClick += new ItemClickEventHandler(this.OnSelectionToPolygonClick);
+            // 
+            // selectionToPolylineItem
+            // 
+            this.selectionToPolylineItem.Caption = "selectionToPolylineItem";
+            this.selectionToPolylineItem.Id = 114;
+            this.selectionToPolylineItem.Name = "selectionToPolylineItem";
+            this.selectionToPolylineItem.ItemClick += new ItemClickEventHandler(this.OnSelectionToPolylineClick);
+            // 
+            // simplifyPolygonItem
+            // 
+            this.simplifyPolygonItem.Caption = "simplifyPolygonItem";
+            this.simplifyPolygonItem.Id = 115;
+            this.simplifyPolygonItem.Name = "simplifyPolygonItem";
+            this.simplifyPolygonItem.ItemClick += new ItemClickEventHandler(this.SimplifyPolygonClick);
+            // 
+            // textToPolygonsItem
+            // 
+            this.textToPolygonsItem.Caption = "textToPolygonsItem";
+            this.textToPolygonsItem.Id = 116;
+            this.textToPolygonsItem.Name = "textToPolygonsItem";
+            this.textToPolygonsItem.ItemClick += new ItemClickEventHandler(this.InvokeExternalCommandClick);
+            // 
+            // clipPolygonsItem
+            // 
+            this.clipPolygonsItem.Caption = "clipPolygonsItem";
+            this.clipPolygonsItem.Id = 117;
+            this.clipPolygonsItem.Name = "clipPolygonsItem";
+            this.clipPolygonsItem.ItemClick += new ItemClickEventHandler(this.OnDefaultActionItemClick);
+            // 
+            // toGuidesItem
+            // 
+            this.toGuidesItem.Caption = "toGuidesItem";
+            this.toGuidesItem.Id = 118;
+            this.toGuidesItem.Name = "toGuidesItem";
+            this.toGuidesItem.ItemClick += new ItemClickEventHandler(this.OnOptionsClick);
+            // 
+            // toAnimationPathsItem
+            // 
+            this.toAnimationPathsItem.Caption = "toAnimationPathsItem";
+            this.toAnimationPathsItem.Id = 119;
+            this.toAnimationPathsItem.Name = "toAnimationPathsItem";
+            this.toAnimationPathsItem.ItemClick += new ItemClickEventHandler(this.OnToolItemTwoClick);
+            // 
+            // cropToImageItem
+            // 
+            this.cropToImageItem.Caption = "cropToImageItem";
+            this.cropToImageItem.Id = 120;
+            this.cropToImageItem.Name = "cropToImageItem";
+            this.cropToImageItem.ItemClick += new ItemClickEventHandler(this.RunStartSession);
+            // 
+            // copyToLayerItem
+            // 
+            this.copyToLayerItem.Caption = "copyToLayerItem";
+            this.copyToLayerItem.Id = 121;
+            this.copyToLayerItem.Name = "copyToLayerItem";
+            this.copyToLayerItem.ItemClick += new ItemClickEventHandler(this.OnSecondSettingsClick);
+            // 
+            // layerFilterItem
+            // 
+            this.layerFilterItem.Caption = "layerFilterItem";
+            this.layerFilterItem.Id = 122;
+            this.layerFilterItem.Name = "layerFilterItem";
+            this.layerFilterItem.ItemClick += new ItemClickEventHandler(this.OnFirstSettingsClick);
+            // 
+            // measuresItem
+            // 
+            this.measuresItem.Caption = "measuresItem";
+            this.measuresItem.Id = 123;
+            this.measuresItem.Name = "measuresItem";
+            this.measuresItem.ItemClick += new ItemClickEventHandler(this.OnMeasuresClick);
+            // 
+            // inspectorItem
+            // 
+            this.inspectorItem.Caption = "inspectorItem";
+            this.inspectorItem.Id = 124;
+            this.inspectorItem.Name = "inspectorItem";
+            this.inspectorItem.ItemClick += new ItemClickEventHandler(this.OnInspectorClick);
+            // 
+            // inspectorEventsItem
+            // 
+            this.inspectorEventsItem.Caption = "inspectorEventsItem";
+            this.inspectorEventsItem.Id = 125;
+            this.inspectorEventsItem.Name = "inspectorEventsItem";
+            this.inspectorEventsItem.ItemClick += new ItemClickEventHandler(this.OnInspectorEventsClick);
+            // 
+            // imageFilterItem
+            // 
+            this.imageFilterItem.Caption = "imageFilterItem";
+            this.imageFilterItem.Id = 126;
+            this.imageFilterItem.Name = "imageFilterItem";
+            this.imageFilterItem.ItemClick += new ItemClickEventHandler(this.OnImageFilterClick);
+            // 
+            // connectDatabaseItem
+            // 
+            this.connectDatabaseItem.Caption = "connectDatabaseItem";
+            this.connectDatabaseItem.Id = 127;
+            this.connectDatabaseItem.Name = "connectDatabaseItem";
+            this.connectDatabaseItem.ItemClick += new ItemClickEventHandler(this.OnConnectDatabaseClick);
+            // 
+            // gradientEditorItem
+            // 
+            this.gradientEditorItem.Caption = "gradientEditorItem";
+            this.gradientEditorItem.Id = 128;
+            this.gradientEditorItem.Name = "gradientEditorItem";
+            this.gradientEditorItem.ItemClick += new ItemClickEventHandler(this.OnGradientEditorClick);
+            // 
+            // buttonEditorItem
+            // 
+            this.buttonEditorItem.Caption = "buttonEditorItem";
+            this.buttonEditorItem.Id = 129;
+            this.buttonEditorItem.Name = "buttonEditorItem";
+            this.buttonEditorItem.ItemClick += new ItemClickEventHandler(this.OnButtonEditorClick);
+            // 
+            // galleryItem
+            // 
+            this.galleryItem.Caption = "galleryItem";
+            this.galleryItem.Id = 130;
+            this.galleryItem.Name = "galleryItem";
+            this.galleryItem.Gallery.ItemClick += new GalleryItemClickEventHandler(this.OnGalleryItemClick);
+            // 
+            // fillGalleryItem
+            // 
+            this.fillGalleryItem.Caption = "fillGalleryItem";
+            this.fillGalleryItem.Id = 131;
+            this.fillGalleryItem.Name = "fillGalleryItem";
+            this.fillGalleryItem.Gallery.ItemClick += new GalleryItemClickEventHandler(this.OnGalleryItemClicked);
+            // 
+            // zoomInItem
+            // 
+            this.zoomInItem.Caption = "zoomInItem";
+            this.zoomInItem.Id = 132;
+            this.zoomInItem.Name = "zoomInItem";
+            this.zoomInItem.ItemClick += new ItemClickEventHandler(this.OnZoomInClick);
+            // 
+            // zoomOutItem
+            // 
+            this.zoomOutItem.Caption = "zoomOutItem";
+            this.zoomOutItem.Id = 133;
+            this.zoomOutItem.Name = "zoomOutItem";
+            this.zoomOutItem.ItemClick += new ItemClickEventHandler(this.OnZoomOutClick);
+            // 
+            // zoomPreviousItem
+            // 
+            this.zoomPreviousItem.Caption = "zoomPreviousItem";
+            this.zoomPreviousItem.Id = 134;
+            this.zoomPreviousItem.Name = "zoomPreviousItem";
+            this.zoomPreviousItem.ItemClick += new ItemClickEventHandler(this.OnZoomPreviousClick);
+            // 
+            // zoomSelectionItem
+            // 
+            this.zoomSelectionItem.Caption = "zoomSelectionItem";
+            this.zoomSelectionItem.Id = 135;
+            this.zoomSelectionItem.Name = "zoomSelectionItem";
+            this.zoomSelectionItem.ItemClick += new ItemClickEventHandler(this.OnZoomToSelectionClick);
+            // 
+            // zoomLayerItem
+            // 
+            this.zoomLayerItem.Caption = "zoomLayerItem";
+            this.zoomLayerItem.Id = 136;
+            this.zoomLayerItem.Name = "zoomLayerItem";
+            this.zoomLayerItem.ItemClick += new ItemClickEventHandler(this.OnZoomToLayerClick);
+            // 
+            // zoomExtensionItem
+            // 
+            this.zoomExtensionItem.Caption = "zoomExtensionItem";
+            this.zoomExtensionItem.Id = 137;
+            this.zoomExtensionItem.Name = "zoomExtensionItem";
+            this.zoomExtensionItem.ItemClick += new ItemClickEventHandler(this.OnZoomToExtensionClick);
+            // 
+            // zoomFitItem
+            // 
+            this.zoomFitItem.Caption = "zoomFitItem";
+            this.zoomFitItem.Id = 138;
+            this.zoomFitItem.Name = "zoomFitItem";
+            this.zoomFitItem.ItemClick += new ItemClickEventHandler(this.ZoomToFitClick);
+            // 
+            // centerViewItem
+            // 
+            this.centerViewItem.Caption = "centerViewItem";
+            this.centerViewItem.Id = 139;
+            this.centerViewItem.Name = "centerViewItem";
+            this.centerViewItem.ItemClick += new ItemClickEventHandler(this.OnTracksSourceDrawClick);
+            // 
+            // regenerateItem
+            // 
+            this.regenerateItem.Caption = "regenerateItem";
+            this.regenerateItem.Id = 140;
+            this.regenerateItem.Name = "regenerateItem";
+            this.regenerateItem.ItemClick += new ItemClickEventHandler(this.OnRegenerateDrawingClick);
+            // 
+            // rebuildTreeItem
+            // 
+            this.rebuildTreeItem.Caption = "rebuildTreeItem";
+            this.rebuildTreeItem.Id = 141;
+            this.rebuildTreeItem.Name = "rebuildTreeItem";
+            this.rebuildTreeItem.ItemClick += new ItemClickEventHandler(this.OnRebuildTreeClick);
+            // 
+            // updateBoundsItem
+            // 
+            this.updateBoundsItem.Caption = "updateBoundsItem";
+            this.updateBoundsItem.Id = 142;
+            this.updateBoundsItem.Name = "updateBoundsItem";
+            this.updateBoundsItem.ItemClick += new ItemClickEventHandler(this.OnUpdateBoundsClick);
+            // 
+            // ribbonCheckCompactMode
+            // 
+            this.ribbonCheckCompactMode.Caption = "ribbonCheckCompactMode";
+            this.ribbonCheckCompactMode.Id = 143;
+            this.ribbonCheckCompactMode.Name = "ribbonCheckCompactMode";
+            this.ribbonCheckCompactMode.ItemClick += new ItemClickEventHandler(this.ShowCurrentFrameImageClick);
+            // 
+            // ribbonCheckShowStatusBar
+            // 
+            this.ribbonCheckShowStatusBar.Caption = "ribbonCheckShowStatusBar";
+            this.ribbonCheckShowStatusBar.Id = 144;
+            this.ribbonCheckShowStatusBar.Name = "ribbonCheckShowStatusBar";
+            this.ribbonCheckShowStatusBar.ItemClick += new ItemClickEventHandler(this.OnShowGridChanged);
+            // 
+            // ribbonCheckShowToolbar
+            // 
+            this.ribbonCheckShowToolbar.Caption = "ribbonCheckShowToolbar";
+            this.ribbonCheckShowToolbar.Id = 145;
+            this.ribbonCheckShowToolbar.Name = "ribbonCheckShowToolbar";
+            this.ribbonCheckShowToolbar.ItemClick += new ItemClickEventHandler(this.OnSnapToGridChanged);
+            // 
+            // configureGridItem
+            // 
+            this.configureGridItem.Caption = "configureGridItem";
+            this.configureGridItem.Id = 146;
+            this.configureGridItem.Name = "configureGridItem";
+            this.configureGridItem.ItemClick += new ItemClickEventHandler(this.OnConfigureGridClick);
+            // 
+            // ribbonCheckTimelineLoop
+            // 
+            this.ribbonCheckTimelineLoop.Caption = "ribbonCheckTimelineLoop";
+            this.ribbonCheckTimelineLoop.Id = 147;
+            this.ribbonCheckTimelineLoop.Name = "ribbonCheckTimelineLoop";
+            this.ribbonCheckTimelineLoop.ItemClick += new ItemClickEventHandler(this.OnShowNumbersClick);
+            // 
+            // ribbonEditFontSize
+            // 
+            this.ribbonEditFontSize.Id = 148;
+            this.ribbonEditFontSize.Name = "ribbonEditFontSize";
+            this.ribbonEditFontSize.Edit = this.repositoryArcStyle;
+            this.ribbonEditFontSize.Width = 90;
+            this.ribbonEditFontSize.EditValueChanged += new EventHandler(this.OnArcStyleEditValueChanged);
+            // 
+            // ribbonCheckSnapToObjects
+            // 
+            this.ribbonCheckSnapToObjects.Caption = "ribbonCheckSnapToObjects";
+            this.ribbonCheckSnapToObjects.Id = 149;
+            this.ribbonCheckSnapToObjects.Name = "ribbonCheckSnapToObjects";
+            this.ribbonCheckSnapToObjects.ItemClick += new ItemClickEventHandler(this.OnShowGuidesClick);
+            // 
+            // ribbonCheckShowGridLines
+            // 
+            this.ribbonCheckShowGridLines.Caption = "ribbonCheckShowGridLines";
+            this.ribbonCheckShowGridLines.Id = 150;
+            this.ribbonCheckShowGridLines.Name = "ribbonCheckShowGridLines";
+            this.ribbonCheckShowGridLines.ItemClick += new ItemClickEventHandler(this.SnapToGuidesClick);
+            // 
+            // deleteGuidelineItem
+            // 
+            this.deleteGuidelineItem.Caption = "deleteGuidelineItem";
+            this.deleteGuidelineItem.Id = 151;
+            this.deleteGuidelineItem.Name = "deleteGuidelineItem";
+            this.deleteGuidelineItem.ItemClick += new ItemClickEventHandler(this.OnDeleteGuidelineClick);
+            // 
+            // clearGuidesItem
+            // 
+            this.clearGuidesItem.Caption = "clearGuidesItem";
+            this.clearGuidesItem.Id = 152;
+            this.clearGuidesItem.Name = "clearGuidesItem";
+            this.clearGuidesItem.ItemClick += new ItemClickEventHandler(this.OnClearGuidesClick);
+            // 
+            // accuSnapConfigItem
+            // 
+            this.accuSnapConfigItem.Caption = "accuSnapConfigItem";
+            this.accuSnapConfigItem.Id = 153;
+            this.accuSnapConfigItem.Name = "accuSnapConfigItem";
+            this.accuSnapConfigItem.ItemClick += new ItemClickEventHandler(this.OnAccuSnapConfigClick);
+            // 
+            // accuDrawConfigItem
+            // 
+            this.accuDrawConfigItem.Caption = "accuDrawConfigItem";
+            this.accuDrawConfigItem.Id = 154;
+            this.accuDrawConfigItem.Name = "accuDrawConfigItem";
+            this.accuDrawConfigItem.ItemClick += new ItemClickEventHandler(this.OnAccuDrawConfigClick);
+            // 
+            // rotateAccuDrawItem
+            // 
+            this.rotateAccuDrawItem.Caption = "rotateAccuDrawItem";
+            this.rotateAccuDrawItem.Id = 155;
+            this.rotateAccuDrawItem.Name = "rotateAccuDrawItem";
+            this.rotateAccuDrawItem.ItemClick += new ItemClickEventHandler(this.OnRotateAccuDrawClick);
+            // 
+            // unrotatedAccuDrawItem
+            // 
+            this.unrotatedAccuDrawItem.Caption = "unrotatedAccuDrawItem";
+            this.unrotatedAccuDrawItem.Id = 156;
+            this.unrotatedAccuDrawItem.Name = "unrotatedAccuDrawItem";
+            this.unrotatedAccuDrawItem.ItemClick += new ItemClickEventHandler(this.OnShowUnrotatedAccuDrawClick);
+            // 
+            // snapAccuDrawOriginItem
+            // 
+            this.snapAccuDrawOriginItem.Caption = "snapAccuDrawOriginItem";
+            this.snapAccuDrawOriginItem.Id = 157;
+            this.snapAccuDrawOriginItem.Name = "snapAccuDrawOriginItem";
+            this.snapAccuDrawOriginItem.ItemClick += new ItemClickEventHandler(this.OnSnapAccuDrawOriginClick);
+            // 
+            // orthoItem
+            // 
+            this.orthoItem.Caption = "orthoItem";
+            this.orthoItem.Id = 158;
+            this.orthoItem.Name = "orthoItem";
+            this.orthoItem.ItemClick += new ItemClickEventHandler(this.OnOrthoClick);
+            // 
+            // clearVertexSnapItem
+            // 
+            this.clearVertexSnapItem.Caption = "clearVertexSnapItem";
+            this.clearVertexSnapItem.Id = 159;
+            this.clearVertexSnapItem.Name = "clearVertexSnapItem";
+            this.clearVertexSnapItem.ItemClick += new ItemClickEventHandler(this.OnClearVertexSnapClick);
+            // 
+            // ribbonMenuLayouts
+            // 
+            this.ribbonMenuLayouts.Caption = "ribbonMenuLayouts";
+            this.ribbonMenuLayouts.Id = 160;
+            this.ribbonMenuLayouts.Name = "ribbonMenuLayouts";
+            this.ribbonMenuLayouts.ItemClick += new ItemClickEventHandler(this.UpdateSkinCheckedItems);
+            // 
+            // editVertexItem
+            // 
+            this.editVertexItem.Caption = "editVertexItem";
+            this.editVertexItem.Id = 161;
+            this.editVertexItem.Name = "editVertexItem";
+            this.editVertexItem.ItemClick += new ItemClickEventHandler(this.OnEditSelectedVertexClick);
+            // 
+            // deleteVertexItem
+            // 
+            this.deleteVertexItem.Caption = "deleteVertexItem";
+            this.deleteVertexItem.Id = 162;
+            this.deleteVertexItem.Name = "deleteVertexItem";
+            this.deleteVertexItem.ItemClick += new ItemClickEventHandler(this.DeleteVertexClick);
+            // 
+            // ribbonButtonHelpContents
+            // 
+            this.ribbonButtonHelpContents.Caption = "ribbonButtonHelpContents";
+            this.ribbonButtonHelpContents.Id = 163;
+            this.ribbonButtonHelpContents.Name = "ribbonButtonHelpContents";
+            this.ribbonButtonHelpContents.ItemClick += new ItemClickEventHandler(this.MakeVertexTangentClick);
+            // 
+            // ribbonButtonHelpIndex
+            // 
+            this.ribbonButtonHelpIndex.Caption = "ribbonButtonHelpIndex";
+            this.ribbonButtonHelpIndex.Id = 164;
+            this.ribbonButtonHelpIndex.Name = "ribbonButtonHelpIndex";
+            this.ribbonButtonHelpIndex.ItemClick += new ItemClickEventHandler(this.MakeVertexBrokenClick);
+            // 
+            // ribbonButtonHelpSupport
+            // 
+            this.ribbonButtonHelpSupport.Caption = "ribbonButtonHelpSupport";
+            this.ribbonButtonHelpSupport.Id = 165;
+            this.ribbonButtonHelpSupport.Name = "ribbonButtonHelpSupport";
+            this.ribbonButtonHelpSupport.ItemClick += new ItemClickEventHandler(this.VertexToCurveClick);
+            // 
+            // ribbonButtonHelpUpdates
+            // 
+            this.ribbonButtonHelpUpdates.Caption = "ribbonButtonHelpUpdates";
+            this.ribbonButtonHelpUpdates.Id = 166;
+            this.ribbonButtonHelpUpdates.Name = "ribbonButtonHelpUpdates";
+            this.ribbonButtonHelpUpdates.ItemClick += new ItemClickEventHandler(this.VertexToLinearClick);
+            // 
+            // ribbonButtonHelpFeedback
+            // 
+            this.ribbonButtonHelpFeedback.Caption = "ribbonButtonHelpFeedback";
+            this.ribbonButtonHelpFeedback.Id = 167;
+            this.ribbonButtonHelpFeedback.Name = "ribbonButtonHelpFeedback";
+            this.ribbonButtonHelpFeedback.ItemClick += new ItemClickEventHandler(this.AllToCurveClick);
+            // 
+            // ribbonButtonHelpTutorial
+            // 
+            this.ribbonButtonHelpTutorial.Caption = "ribbonButtonHelpTutorial";
+            this.ribbonButtonHelpTutorial.Id = 168;
+            this.ribbonButtonHelpTutorial.Name = "ribbonButtonHelpTutorial";
+            this.ribbonButtonHelpTutorial.ItemClick += new ItemClickEventHandler(this.AllToLinearClick);
+            // 
+            // ribbonButtonHelpShortcuts
+            // 
+            this.ribbonButtonHelpShortcuts.Caption = "ribbonButtonHelpShortcuts";
+            this.ribbonButtonHelpShortcuts.Id = 169;
+            this.ribbonButtonHelpShortcuts.Name = "ribbonButtonHelpShortcuts";
+            this.ribbonButtonHelpShortcuts.ItemClick += new ItemClickEventHandler(this.OnSelectNextNodeClick);
+            // 
+            // staticItemStatusMessage
+            // 
+            this.staticItemStatusMessage.Id = 170;
+            this.staticItemStatusMessage.Name = "staticItemStatusMessage";
+            this.staticItemStatusMessage.AutoSize = BarStaticItemSize.Spring;
+            // 
+            // staticItemStatusPosition
+            // 
+            this.staticItemStatusPosition.Id = 171;
+            this.staticItemStatusPosition.Name = "staticItemStatusPosition";
+            // 
+            // staticItemStatusZoom
+            // 
+            this.staticItemStatusZoom.Id = 172;
+            this.staticItemStatusZoom.Name = "staticItemStatusZoom";
+            // 
+            // staticItemStatusTime
+            // 
+            this.staticItemStatusTime.Id = 173;
+            this.staticItemStatusTime.Name = "staticItemStatusTime";
+            // 
+            // repositoryFont
+            // 
+            this.repositoryFont.AutoHeight = false;
+            this.repositoryFont.Name = "repositoryFont";
+            // 
+            // repositoryFontSize
+            // 
+            this.repositoryFontSize.AutoHeight = false;
+            this.repositoryFontSize.Name = "repositoryFontSize";
+            // 
+            // repositoryLineColor
+            // 
+            this.repositoryLineColor.AutoHeight = false;
+            this.repositoryLineColor.Name = "repositoryLineColor";
+            // 
+            // repositoryPositionX
+            // 
+            this.repositoryPositionX.AutoHeight = false;
+            this.repositoryPositionX.Name = "repositoryPositionX";
+            // 
+            // repositoryPositionY
+            // 
+            this.repositoryPositionY.AutoHeight = false;
+            this.repositoryPositionY.Name = "repositoryPositionY";
+            // 
+            // repositoryWidth
+            // 
+            this.repositoryWidth.AutoHeight = false;
+            this.repositoryWidth.Name = "repositoryWidth";
+            // 
+            // repositoryHeight
+            // 
+            this.repositoryHeight.AutoHeight = false;
+            this.repositoryHeight.Name = "repositoryHeight";
+            // 
+            // repositoryArcStyle
+            // 
+            this.repositoryArcStyle.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
+            this.repositoryArcStyle.Name = "repositoryArcStyle";
+            // 
+            // ribbonPageHome
+            // 
+            this.ribbonPageHome.Groups.AddRange(new RibbonPageGroup[] {
+                this.ribbonGroupFile,
+                this.ribbonGroupTemplates,
+                this.ribbonGroupEdit,
+                this.ribbonGroupSelect});
+            this.ribbonPageHome.Name = "ribbonPageHome";
+            this.ribbonPageHome.Text = "ribbonPageHome";
+            // 
+            // ribbonGroupFile
+            // 
+            this.ribbonGroupFile.ItemLinks.Add(this.saveChangesItem);
+            this.ribbonGroupFile.ItemLinks.Add(this.applyCloseItem);
+            this.ribbonGroupFile.ItemLinks.Add(this.exitItem);
+            this.ribbonGroupFile.ItemLinks.Add(this.playPreviewItem);
+            this.ribbonGroupFile.ItemLinks.Add(this.editTimelineItem);
+            this.ribbonGroupFile.Name = "ribbonGroupFile";
+            this.ribbonGroupFile.Text = "ribbonGroupFile";
+            // 
+            // ribbonGroupTemplates
+            // 
+            this.ribbonGroupTemplates.ItemLinks.Add(this.saveTemplateItem);
+            this.ribbonGroupTemplates.ItemLinks.Add(this.loadTemplateItem);
+            this.ribbonGroupTemplates.ItemLinks.Add(this.openAnimatorItem);
+            this.ribbonGroupTemplates.ItemLinks.Add(this.editAnimatorItem);
+            this.ribbonGroupTemplates.Name = "ribbonGroupTemplates";
+            this.ribbonGroupTemplates.Text = "ribbonGroupTemplates";
+            // 
+            // ribbonGroupEdit
+            // 
+            this.ribbonGroupEdit.ItemLinks.Add(this.deleteSelectionItem);
+            this.ribbonGroupEdit.ItemLinks.Add(this.copyBoundsItem);
+            this.ribbonGroupEdit.ItemLinks.Add(this.copyPointItem);
+            this.ribbonGroupEdit.ItemLinks.Add(this.deleteFileItem);
+            this.ribbonGroupEdit.ItemLinks.Add(this.preferencesItem);
+            this.ribbonGroupEdit.Name = "ribbonGroupEdit";
+            this.ribbonGroupEdit.Text = "ribbonGroupEdit";
+            // 
+            // ribbonGroupSelect
+            // 
+            this.ribbonGroupSelect.ItemLinks.Add(this.selectItem);
+            this.ribbonGroupSelect.ItemLinks.Add(this.circleSelectItem);
+            this.ribbonGroupSelect.ItemLinks.Add(this.polygonSelectItem);
+            this.ribbonGroupSelect.ItemLinks.Add(this.selectAllItem);
+            this.ribbonGroupSelect.ItemLinks.Add(this.unselectAllItem);
+            this.ribbonGroupSelect.ItemLinks.Add(this.clearItem);
+            this.ribbonGroupSelect.Name = "ribbonGroupSelect";
+            this.ribbonGroupSelect.Text = "ribbonGroupSelect";
+            // 
+            // ribbonPageDraw
+            // 
+            this.ribbonPageDraw.Groups.AddRange(new RibbonPageGroup[] {
+                this.ribbonGroupCommands,
+                this.ribbonGroupShapes,
+                this.ribbonGroupPaths});
+            this.ribbonPageDraw.Name = "ribbonPageDraw";
+            this.ribbonPageDraw.Text = "ribbonPageDraw";
+            // 
+            // ribbonGroupCommands
+            // 
+            this.ribbonGroupCommands.ItemLinks.Add(this.startModeOneItem);
+            this.ribbonGroupCommands.ItemLinks.Add(this.startModeTwoItem);
+            this.ribbonGroupCommands.ItemLinks.Add(this.startModeThreeItem);
+            this.ribbonGroupCommands.ItemLinks.Add(this.startModeFourItem);
+            this.ribbonGroupCommands.ItemLinks.Add(this.startModeFiveItem);
+            this.ribbonGroupCommands.ItemLinks.Add(this.startModeSixItem);
+            this.ribbonGroupCommands.ItemLinks.Add(this.startModeSevenItem);
+            this.ribbonGroupCommands.ItemLinks.Add(this.startModeEightItem);
+            this.ribbonGroupCommands.ItemLinks.Add(this.startModeNineItem);
+            this.ribbonGroupCommands.ItemLinks.Add(this.startModeTenItem);
+            this.ribbonGroupCommands.ItemLinks.Add(this.startModeElevenItem);
+            this.ribbonGroupCommands.ItemLinks.Add(this.startModeTwelveItem);
+            this.ribbonGroupCommands.ItemLinks.Add(this.startModeThirteenItem);
+            this.ribbonGroupCommands.ItemLinks.Add(this.startModeFourteenItem);
+            this.ribbonGroupCommands.ItemLinks.Add(this.startModeFifteenItem);
+            this.ribbonGroupCommands.ItemLinks.Add(this.startModeSixteenItem);
+            this.ribbonGroupCommands.ItemLinks.Add(this.startModeSeventeenItem);
+            this.ribbonGroupCommands.ItemLinks.Add(this.startModeEighteenItem);
+            this.ribbonGroupCommands.ItemLinks.Add(this.drawCommandOneItem);
+            this.ribbonGroupCommands.ItemLinks.Add(this.drawCommandTwoItem);
+            this.ribbonGroupCommands.ItemLinks.Add(this.drawCommandThreeItem);
+            this.ribbonGroupCommands.ItemLinks.Add(this.drawCommandFourItem);
+            this.ribbonGroupCommands.ItemLinks.Add(this.drawCommandFiveItem);
+            this.ribbonGroupCommands.ItemLinks.Add(this.drawCommandSixItem);
+            this.ribbonGroupCommands.ItemLinks.Add(this.ellipseSegmentsItem);
+            this.ribbonGroupCommands.ItemLinks.Add(this.clearCanvasItem);
+            this.ribbonGroupCommands.ItemLinks.Add(this.textCommandItem);
+            this.ribbonGroupCommands.ItemLinks.Add(this.doCommandItem);
+            this.ribbonGroupCommands.ItemLinks.Add(this.firstCommandItem);
+            this.ribbonGroupCommands.ItemLinks.Add(this.secondCommandItem);
+            this.ribbonGroupCommands.ItemLinks.Add(this.resetCommandItem);
+            this.ribbonGroupCommands.ItemLinks.Add(this.deleteAllItem);
+            this.ribbonGroupCommands.Name = "ribbonGroupCommands";
+            this.ribbonGroupCommands.Text = "ribbonGroupCommands";
+            // 
+            // ribbonGroupShapes
+            // 
+            this.ribbonGroupShapes.ItemLinks.Add(this.roundRectangleItem);
+            this.ribbonGroupShapes.ItemLinks.Add(this.triangleItem);
+            this.ribbonGroupShapes.ItemLinks.Add(this.arrowItem);
+            this.ribbonGroupShapes.ItemLinks.Add(this.rectCalloutItem);
+            this.ribbonGroupShapes.ItemLinks.Add(this.doubleArrowItem);
+            this.ribbonGroupShapes.ItemLinks.Add(this.diamondItem);
+            this.ribbonGroupShapes.ItemLinks.Add(this.roundRectCalloutItem);
+            this.ribbonGroupShapes.ItemLinks.Add(this.roundedRectangleItem);
+            this.ribbonGroupShapes.ItemLinks.Add(this.diagonalRoundRectItem);
+            this.ribbonGroupShapes.ItemLinks.Add(this.fourPointStarItem);
+            this.ribbonGroupShapes.ItemLinks.Add(this.fivePointStarItem);
+            this.ribbonGroupShapes.ItemLinks.Add(this.sixPointStarItem);
+            this.ribbonGroupShapes.ItemLinks.Add(this.guideAreaItem);
+            this.ribbonGroupShapes.Name = "ribbonGroupShapes";
+            this.ribbonGroupShapes.Text = "ribbonGroupShapes";
+            // 
+            // ribbonGroupPaths
+            // 
+            this.ribbonGroupPaths.ItemLinks.Add(this.polylineItem);
+            this.ribbonGroupPaths.ItemLinks.Add(this.polygonItem);
+            this.ribbonGroupPaths.ItemLinks.Add(this.animationPathItem);
+            this.ribbonGroupPaths.ItemLinks.Add(this.polygonGuideItem);
+            this.ribbonGroupPaths.ItemLinks.Add(this.polylineGuideItem);
+            this.ribbonGroupPaths.ItemLinks.Add(this.ellipseGuideItem);
+            this.ribbonGroupPaths.ItemLinks.Add(this.ribbonCheckEnableHints);
+            this.ribbonGroupPaths.Name = "ribbonGroupPaths";
+            this.ribbonGroupPaths.Text = "ribbonGroupPaths";
+            // 
+            // ribbonPageFormat
+            // 
+            this.ribbonPageFormat.Groups.AddRange(new RibbonPageGroup[] {
+                this.ribbonGroupFont,
+                this.ribbonGroupTextAlign,
+                this.ribbonGroupTextEffects,
+                this.ribbonGroupStyles});
+            this.ribbonPageFormat.Name = "ribbonPageFormat";
+            this.ribbonPageFormat.Text = "ribbonPageFormat";
+            // 
+            // ribbonGroupFont
+            // 
+            this.ribbonGroupFont.ItemLinks.Add(this.ribbonEditFont);
+            this.ribbonGroupFont.ItemLinks.Add(this.ribbonEditFontFamily);
+            this.ribbonGroupFont.ItemLinks.Add(this.ribbonEditLineColor);
+            this.ribbonGroupFont.ItemLinks.Add(this.textColorItem);
+            this.ribbonGroupFont.ItemLinks.Add(this.ribbonCheckShowBounds);
+            this.ribbonGroupFont.ItemLinks.Add(this.ribbonCheckShowGuides);
+            this.ribbonGroupFont.ItemLinks.Add(this.ribbonCheckShowHandles);
+            this.ribbonGroupFont.ItemLinks.Add(this.ribbonCheckShowLabels);
+            this.ribbonGroupFont.Name = "ribbonGroupFont";
+            this.ribbonGroupFont.Text = "ribbonGroupFont";
+            // 
+            // ribbonGroupTextAlign
+            // 
+            this.ribbonGroupTextAlign.ItemLinks.Add(this.ribbonCheckLockRatio);
+            this.ribbonGroupTextAlign.ItemLinks.Add(this.ribbonCheckSnapAngles);
+            this.ribbonGroupTextAlign.ItemLinks.Add(this.ribbonCheckSnapEdges);
+            this.ribbonGroupTextAlign.ItemLinks.Add(this.ribbonCheckShowOutline);
+            this.ribbonGroupTextAlign.ItemLinks.Add(this.ribbonCheckShowOpacity);
+            this.ribbonGroupTextAlign.ItemLinks.Add(this.ribbonCheckShowShadow);
+            this.ribbonGroupTextAlign.Name = "ribbonGroupTextAlign";
+            this.ribbonGroupTextAlign.Text = "ribbonGroupTextAlign";
+            // 
+            // ribbonGroupTextEffects
+            // 
+            this.ribbonGroupTextEffects.ItemLinks.Add(this.clearOutlinesItem);
+            this.ribbonGroupTextEffects.ItemLinks.Add(this.ribbonCheckLoop);
+            this.ribbonGroupTextEffects.ItemLinks.Add(this.wordArtGalleryItem);
+            this.ribbonGroupTextEffects.ItemLinks.Add(this.manageWordArtItem);
+            this.ribbonGroupTextEffects.Name = "ribbonGroupTextEffects";
+            this.ribbonGroupTextEffects.Text = "ribbonGroupTextEffects";
+            // 
+            // ribbonGroupStyles
+            // 
+            this.ribbonGroupStyles.ItemLinks.Add(this.styleGalleryItem);
+            this.ribbonGroupStyles.ItemLinks.Add(this.manageStylesItem);
+            this.ribbonGroupStyles.Name = "ribbonGroupStyles";
+            this.ribbonGroupStyles.Text = "ribbonGroupStyles";
+            // 
+            // ribbonPageArrange
+            // 
+            this.ribbonPageArrange.Groups.AddRange(new RibbonPageGroup[] {
+                this.ribbonGroupOrder,
+                this.ribbonGroupAlign,
+                this.ribbonGroupPosition,
+                this.ribbonGroupGeometry});
+            this.ribbonPageArrange.Name = "ribbonPageArrange";
+            this.ribbonPageArrange.Text = "ribbonPageArrange";
+            // 
+            // ribbonGroupOrder
+            // 
+            this.ribbonGroupOrder.ItemLinks.Add(this.bringToFrontItem);
+            this.ribbonGroupOrder.ItemLinks.Add(this.sendToBackItem);
+            this.ribbonGroupOrder.ItemLinks.Add(this.moveForwardItem);
+            this.ribbonGroupOrder.ItemLinks.Add(this.sendBackwardsItem);
+            this.ribbonGroupOrder.ItemLinks.Add(this.groupItem);
+            this.ribbonGroupOrder.ItemLinks.Add(this.ungroupItem);
+            this.ribbonGroupOrder.Name = "ribbonGroupOrder";
+            this.ribbonGroupOrder.Text = "ribbonGroupOrder";
+            // 
+            // ribbonGroupAlign
+            // 
+            this.ribbonGroupAlign.ItemLinks.Add(this.snapModeAItem);
+            this.ribbonGroupAlign.ItemLinks.Add(this.snapModeBItem);
+            this.ribbonGroupAlign.ItemLinks.Add(this.snapModeCItem);
+            this.ribbonGroupAlign.ItemLinks.Add(this.snapModeDItem);
+            this.ribbonGroupAlign.ItemLinks.Add(this.snapModeEItem);
+            this.ribbonGroupAlign.ItemLinks.Add(this.snapModeFItem);
+            this.ribbonGroupAlign.ItemLinks.Add(this.snapModeGItem);
+            this.ribbonGroupAlign.ItemLinks.Add(this.snapModeHItem);
+            this.ribbonGroupAlign.ItemLinks.Add(this.snapModeIItem);
+            this.ribbonGroupAlign.ItemLinks.Add(this.snapModeJItem);
+            this.ribbonGroupAlign.Name = "ribbonGroupAlign";
+            this.ribbonGroupAlign.Text = "ribbonGroupAlign";
+            // 
+            // ribbonGroupPosition
+            // 
+            this.ribbonGroupPosition.ItemLinks.Add(this.ribbonEditOpacity);
+            this.ribbonGroupPosition.ItemLinks.Add(this.ribbonEditRotation);
+            this.ribbonGroupPosition.ItemLinks.Add(this.ribbonEditScale);
+            this.ribbonGroupPosition.ItemLinks.Add(this.ribbonEditPositionX);
+            this.ribbonGroupPosition.Name = "ribbonGroupPosition";
+            this.ribbonGroupPosition.Text = "ribbonGroupPosition";
+            // 
+            // ribbonGroupGeometry
+            // 
+            this.ribbonGroupGeometry.ItemLinks.Add(this.selectionToPolygonItem);
+            this.ribbonGroupGeometry.ItemLinks.Add(this.selectionToPolylineItem);
+            this.ribbonGroupGeometry.ItemLinks.Add(this.simplifyPolygonItem);
+            this.ribbonGroupGeometry.ItemLinks.Add(this.textToPolygonsItem);
+            this.ribbonGroupGeometry.ItemLinks.Add(this.clipPolygonsItem);
+            this.ribbonGroupGeometry.ItemLinks.Add(this.toGuidesItem);
+            this.ribbonGroupGeometry.ItemLinks.Add(this.toAnimationPathsItem);
+            this.ribbonGroupGeometry.ItemLinks.Add(this.cropToImageItem);
+            this.ribbonGroupGeometry.ItemLinks.Add(this.copyToLayerItem);
+            this.ribbonGroupGeometry.ItemLinks.Add(this.layerFilterItem);
+            this.ribbonGroupGeometry.ItemLinks.Add(this.measuresItem);
+            this.ribbonGroupGeometry.Name = "ribbonGroupGeometry";
+            this.ribbonGroupGeometry.Text = "ribbonGroupGeometry";
+            // 
+            // ribbonPageEffects
+            // 
+            this.ribbonPageEffects.Groups.AddRange(new RibbonPageGroup[] {
+                this.ribbonGroupEditors,
+                this.ribbonGroupLibrary});
+            this.ribbonPageEffects.Name = "ribbonPageEffects";
+            this.ribbonPageEffects.Text = "ribbonPageEffects";
+            // 
+            // ribbonGroupEditors
+            // 
+            this.ribbonGroupEditors.ItemLinks.Add(this.inspectorItem);
+            this.ribbonGroupEditors.ItemLinks.Add(this.inspectorEventsItem);
+            this.ribbonGroupEditors.ItemLinks.Add(this.imageFilterItem);
+            this.ribbonGroupEditors.ItemLinks.Add(this.connectDatabaseItem);
+            this.ribbonGroupEditors.ItemLinks.Add(this.gradientEditorItem);
+            this.ribbonGroupEditors.Name = "ribbonGroupEditors";
+            this.ribbonGroupEditors.Text = "ribbonGroupEditors";
+            // 
+            // ribbonGroupLibrary
+            // 
+            this.ribbonGroupLibrary.ItemLinks.Add(this.buttonEditorItem);
+            this.ribbonGroupLibrary.ItemLinks.Add(this.galleryItem);
+            this.ribbonGroupLibrary.ItemLinks.Add(this.fillGalleryItem);
+            this.ribbonGroupLibrary.Name = "ribbonGroupLibrary";
+            this.ribbonGroupLibrary.Text = "ribbonGroupLibrary";
+            // 
+            // ribbonPageView
+            // 
+            this.ribbonPageView.Groups.AddRange(new RibbonPageGroup[] {
+                this.ribbonGroupZoom,
+                this.ribbonGroupGrid,
+                this.ribbonGroupGuides,
+                this.ribbonGroupAccuDraw});
+            this.ribbonPageView.Name = "ribbonPageView";
+            this.ribbonPageView.Text = "ribbonPageView";
+            // 
+            // ribbonGroupZoom
+            // 
+            this.ribbonGroupZoom.ItemLinks.Add(this.zoomInItem);
+            this.ribbonGroupZoom.ItemLinks.Add(this.zoomOutItem);
+            this.ribbonGroupZoom.ItemLinks.Add(this.zoomPreviousItem);
+            this.ribbonGroupZoom.ItemLinks.Add(this.zoomSelectionItem);
+            this.ribbonGroupZoom.ItemLinks.Add(this.zoomLayerItem);
+            this.ribbonGroupZoom.ItemLinks.Add(this.zoomExtensionItem);
+            this.ribbonGroupZoom.ItemLinks.Add(this.zoomFitItem);
+            this.ribbonGroupZoom.ItemLinks.Add(this.centerViewItem);
+            this.ribbonGroupZoom.ItemLinks.Add(this.regenerateItem);
+            this.ribbonGroupZoom.ItemLinks.Add(this.rebuildTreeItem);
+            this.ribbonGroupZoom.ItemLinks.Add(this.updateBoundsItem);
+            this.ribbonGroupZoom.ItemLinks.Add(this.ribbonCheckCompactMode);
+            this.ribbonGroupZoom.Name = "ribbonGroupZoom";
+            this.ribbonGroupZoom.Text = "ribbonGroupZoom";
+            // 
+            // ribbonGroupGrid
+            // 
+            this.ribbonGroupGrid.ItemLinks.Add(this.ribbonCheckShowStatusBar);
+            this.ribbonGroupGrid.ItemLinks.Add(this.ribbonCheckShowToolbar);
+            this.ribbonGroupGrid.ItemLinks.Add(this.configureGridItem);
+            this.ribbonGroupGrid.ItemLinks.Add(this.ribbonCheckTimelineLoop);
+            this.ribbonGroupGrid.ItemLinks.Add(this.ribbonEditFontSize);
+            this.ribbonGroupGrid.Name = "ribbonGroupGrid";
+            this.ribbonGroupGrid.Text = "ribbonGroupGrid";
+            // 
+            // ribbonGroupGuides
+            // 
+            this.ribbonGroupGuides.ItemLinks.Add(this.ribbonCheckSnapToObjects);
+            this.ribbonGroupGuides.ItemLinks.Add(this.ribbonCheckShowGridLines);
+            this.ribbonGroupGuides.ItemLinks.Add(this.deleteGuidelineItem);
+            this.ribbonGroupGuides.ItemLinks.Add(this.clearGuidesItem);
+            this.ribbonGroupGuides.Name = "ribbonGroupGuides";
+            this.ribbonGroupGuides.Text = "ribbonGroupGuides";
+            // 
+            // ribbonGroupAccuDraw
+            // 
+            this.ribbonGroupAccuDraw.ItemLinks.Add(this.accuSnapConfigItem);
+            this.ribbonGroupAccuDraw.ItemLinks.Add(this.accuDrawConfigItem);
+            this.ribbonGroupAccuDraw.ItemLinks.Add(this.rotateAccuDrawItem);
+            this.ribbonGroupAccuDraw.ItemLinks.Add(this.unrotatedAccuDrawItem);
+            this.ribbonGroupAccuDraw.ItemLinks.Add(this.snapAccuDrawOriginItem);
+            this.ribbonGroupAccuDraw.ItemLinks.Add(this.orthoItem);
+            this.ribbonGroupAccuDraw.ItemLinks.Add(this.clearVertexSnapItem);
+            this.ribbonGroupAccuDraw.ItemLinks.Add(this.ribbonMenuLayouts);
+            this.ribbonGroupAccuDraw.Name = "ribbonGroupAccuDraw";
+            this.ribbonGroupAccuDraw.Text = "ribbonGroupAccuDraw";
+            // 
+            // extraPage
+            // 
+            this.extraPage.Groups.AddRange(new RibbonPageGroup[] {
+                this.ribbonGroupNodes});
+            this.extraPage.Name = "extraPage";
+            this.extraPage.Text = "extraPage";
+            this.extraPage.Visible = false;
+            // 
+            // ribbonGroupNodes
+            // 
+            this.ribbonGroupNodes.ItemLinks.Add(this.editVertexItem);
+            this.ribbonGroupNodes.ItemLinks.Add(this.deleteVertexItem);
+            this.ribbonGroupNodes.ItemLinks.Add(this.ribbonButtonHelpContents);
+            this.ribbonGroupNodes.ItemLinks.Add(this.ribbonButtonHelpIndex);
+            this.ribbonGroupNodes.ItemLinks.Add(this.ribbonButtonHelpSupport);
+            this.ribbonGroupNodes.ItemLinks.Add(this.ribbonButtonHelpUpdates);
+            this.ribbonGroupNodes.ItemLinks.Add(this.ribbonButtonHelpFeedback);
+            this.ribbonGroupNodes.ItemLinks.Add(this.ribbonButtonHelpTutorial);
+            this.ribbonGroupNodes.ItemLinks.Add(this.ribbonButtonHelpShortcuts);
+            this.ribbonGroupNodes.Name = "ribbonGroupNodes";
+            this.ribbonGroupNodes.Text = "ribbonGroupNodes";
+            // 
+            // ribbonStatusBar
+            // 
+            this.ribbonStatusBar.ItemLinks.Add(this.staticItemStatusMessage);
+            this.ribbonStatusBar.ItemLinks.Add(this.staticItemStatusPosition);
+            this.ribbonStatusBar.ItemLinks.Add(this.staticItemStatusZoom);
+            this.ribbonStatusBar.ItemLinks.Add(this.staticItemStatusTime);
+            this.ribbonStatusBar.Location = new Point(0, 705);
+            this.ribbonStatusBar.Name = "ribbonStatusBar";
+            this.ribbonStatusBar.Ribbon = this.MainRibbon;
+            this.ribbonStatusBar.Size = new Size(1024, 23);
+            // 
+            // mediaCommander
+            // 
+            this.mediaCommander.AccuSnap.HiliteSnapped = true;
+            this.mediaCommander.AccuSnap.OsnapSetting = Lorbefen.MediaGis.Core.OsnapSetting.Endpoint | Lorbefen.MediaGis.Core.OsnapSetting.Center;
+            this.mediaCommander.AccuSnap.SnapLayerName = null;
+            this.mediaCommander.DynamicUpdate = false;
+            this.mediaCommander.GuideSnapAperture = new Point(12, 12);
+            this.mediaCommander.UseFullViewCursor = true;
+            this.mediaCommander.UseOrto = false;
+            this.mediaCommander.UseRepaintThread = true;
+            this.mediaCommander.ExecCommand += new ExecCommandEventHandler(this.OnExecCommand);
+            this.mediaCommander.AccuDrawChange += new EventHandler(this.OnAccuDrawAttach);
+            this.mediaCommander.AccuSnapChange += new EventHandler(this.OnResetToDefaultRequested);
+            this.mediaCommander.SetStatusMessage += new StatusMessageEventHandler(this.OnStatusMessageChanged);
+            this.mediaCommander.BeforeCommand += new BeforeCommandEventHandler(this.OnBeforeCommand);
+            this.mediaCommander.AfterCommand += new AfterCommandEventHandler(this.HandleAfterCommand);
+            this.mediaCommander.GetCaption += new TextEventHandler(this.OnTextEventNoOp1);
+            this.mediaCommander.SetCaption += new TextEventHandler(this.OnTextEventNoOp2);
+            this.mediaCommander.SetText += new TextEventHandler(this.OnTextEventNoOp3);
+            // 
+            // dockManager
+            // 
+            this.dockManager.Form = this;
+            this.dockManager.RootPanels.AddRange(new DockPanel[] {
+                this.dockPanelRight});
+            // 
+            // dockPanelRight
+            // 
+            this.dockPanelRight.Controls.Add(this.controlContainerRight);
+            this.dockPanelRight.Dock = DockingStyle.Right;
+            this.dockPanelRight.Location = new Point(804, 148);
+            this.dockPanelRight.Name = "dockPanelRight";
+            this.dockPanelRight.OriginalSize = new Size(220, 200);
+            this.dockPanelRight.Size = new Size(220, 557);
+            this.dockPanelRight.Text = "dockPanelRight";
+            // 
+            // controlContainerRight
+            // 
+            this.controlContainerRight.Controls.Add(this.navBarControl);
+            this.controlContainerRight.Controls.Add(this.accuDrawControl);
+            this.controlContainerRight.Controls.Add(this.accuSnapPanel);
+            this.controlContainerRight.Location = new Point(2, 24);
+            this.controlContainerRight.Name = "controlContainerRight";
+            this.controlContainerRight.Size = new Size(216, 531);
+            this.controlContainerRight.TabIndex = 0;
+            // 
+            // navBarControl
+            // 
+            this.navBarControl.ActiveGroup = null;
+            this.navBarControl.AllowSelectedLink = true;
+            this.navBarControl.Dock = DockStyle.Fill;
+            this.navBarControl.Name = "navBarControl";
+            this.navBarControl.OptionsNavPane.ExpandedWidth = 214;
+            this.navBarControl.TabIndex = 2;
+            this.navBarControl.LinkClicked += new NavBarLinkEventHandler(this.OnNavBarLinkClicked);
+            // 
+            // accuDrawControl
+            // 
+            this.accuDrawControl.Dock = DockStyle.Top;
+            this.accuDrawControl.Name = "accuDrawControl";
+            this.accuDrawControl.TabIndex = 1;
+            // 
+            // accuSnapPanel
+            // 
+            this.accuSnapPanel.Dock = DockStyle.Top;
+            this.accuSnapPanel.Name = "accuSnapPanel";
+            this.accuSnapPanel.TabIndex = 0;
+            // 
+            // panelCanvas
+            // 
+            this.panelCanvas.Controls.Add(this.drawEditor);
+            this.panelCanvas.Controls.Add(this.timelineVerticalScroll);
+            this.panelCanvas.Controls.Add(this.horizontalScrollBar);
+            this.panelCanvas.Dock = DockStyle.Fill;
+            this.panelCanvas.Location = new Point(0, 148);
+            this.panelCanvas.Name = "panelCanvas";
+            this.panelCanvas.Size = new Size(804, 557);
+            this.panelCanvas.TabIndex = 1;
+            // 
+            // drawEditor
+            // 
+            this.drawEditor.BackColor = Color.FromArgb(154, 192, 236);
+            this.drawEditor.Dock = DockStyle.Fill;
+            this.drawEditor.DoubleBufferPixelFormat = System.Drawing.Imaging.PixelFormat.Format32bppArgb;
+            this.drawEditor.EditingMode = EditingMode.Drawing;
+            this.drawEditor.Name = "drawEditor";
+            this.drawEditor.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+            this.drawEditor.TabIndex = 0;
+            this.drawEditor.MouseMove2D += new Lorbefen.MediaGis.Core.MouseEventHandler2D(this.OnMouseCoordsChanged);
+            this.drawEditor.ShapeDblClick += new Lorbefen.MediaGis.Core.ShapeSelectEventHandler(this.OnShapeSelected);
+            this.drawEditor.ZoomChange += new Lorbefen.MediaGis.Core.ZoomChangeEventHandler(this.OnZoomChanged);
+            // 
+            // horizontalScrollBar
+            // 
+            this.horizontalScrollBar.Dock = DockStyle.Bottom;
+            this.horizontalScrollBar.LargeChange = 10;
+            this.horizontalScrollBar.Maximum = 1000;
+            this.horizontalScrollBar.Name = "horizontalScrollBar";
+            this.horizontalScrollBar.Scroll += new ScrollEventHandler(this.OnHorizontalScroll);
+            // 
+            // timelineVerticalScroll
+            // 
+            this.timelineVerticalScroll.Dock = DockStyle.Right;
+            this.timelineVerticalScroll.LargeChange = 10;
+            this.timelineVerticalScroll.Maximum = 1000;
+            this.timelineVerticalScroll.Name = "timelineVerticalScroll";
+            this.timelineVerticalScroll.Scroll += new ScrollEventHandler(this.OnVerticalScroll);
+            // 
+            // Frm_AnimatorEditor
+            // 
+            this.AutoScaleDimensions = new SizeF(6F, 13F);
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.ClientSize = new Size(1024, 728);
+            this.Controls.Add(this.panelCanvas);
+            this.Controls.Add(this.dockPanelRight);
+            this.Controls.Add(this.ribbonStatusBar);
+            this.Controls.Add(this.MainRibbon);
+            this.KeyPreview = true;
+            this.Name = "Frm_AnimatorEditor";
+            this.Ribbon = this.MainRibbon;
+            this.StartPosition = FormStartPosition.CenterParent;
+            this.StatusBar = this.ribbonStatusBar;
+            this.Text = "Frm_AnimatorEditor";
+            this.FormClosing += new FormClosingEventHandler(this.OnFormClosing);
+            this.Shown += new EventHandler(this.ZoomToFitClick);
+            this.ResizeBegin += new EventHandler(this.MarkInRepaint);
+            this.ResizeEnd += new EventHandler(this.OnViewReset);
+            ((ISupportInitialize)this.repositoryFont).EndInit();
+            ((ISupportInitialize)this.repositoryFontSize).EndInit();
+            ((ISupportInitialize)this.repositoryLineColor).EndInit();
+            ((ISupportInitialize)this.repositoryPositionX).EndInit();
+            ((ISupportInitialize)this.repositoryPositionY).EndInit();
+            ((ISupportInitialize)this.repositoryWidth).EndInit();
+            ((ISupportInitialize)this.repositoryHeight).EndInit();
+            ((ISupportInitialize)this.repositoryArcStyle).EndInit();
+            ((ISupportInitialize)this.dockManager).EndInit();
+            this.dockPanelRight.ResumeLayout(false);
+            this.controlContainerRight.ResumeLayout(false);
+            ((ISupportInitialize)this.panelCanvas).EndInit();
+            this.panelCanvas.ResumeLayout(false);
+            ((ISupportInitialize)this.MainRibbon).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+        #endregion
+
+        private System.ComponentModel.IContainer components;
+        private DevExpress.XtraBars.Ribbon.RibbonControl MainRibbon;
+        private DevExpress.XtraBars.BarButtonItem saveChangesItem;
+        private DevExpress.XtraBars.BarButtonItem applyCloseItem;
+        private DevExpress.XtraBars.BarButtonItem exitItem;
+        private DevExpress.XtraBars.BarButtonItem playPreviewItem;
+        private DevExpress.XtraBars.BarButtonItem editTimelineItem;
+        private DevExpress.XtraBars.BarButtonItem saveTemplateItem;
+        private DevExpress.XtraBars.BarButtonItem loadTemplateItem;
+        private DevExpress.XtraBars.BarButtonItem openAnimatorItem;
+        private DevExpress.XtraBars.BarButtonItem editAnimatorItem;
+        private DevExpress.XtraBars.BarButtonItem deleteSelectionItem;
+        private DevExpress.XtraBars.BarButtonItem copyBoundsItem;
+        private DevExpress.XtraBars.BarButtonItem copyPointItem;
+        private DevExpress.XtraBars.BarButtonItem deleteFileItem;
+        private DevExpress.XtraBars.BarButtonItem preferencesItem;
+        private DevExpress.XtraBars.BarButtonItem selectItem;
+        private DevExpress.XtraBars.BarButtonItem circleSelectItem;
+        private DevExpress.XtraBars.BarButtonItem polygonSelectItem;
+        private DevExpress.XtraBars.BarButtonItem selectAllItem;
+        private DevExpress.XtraBars.BarButtonItem unselectAllItem;
+        private DevExpress.XtraBars.BarButtonItem clearItem;
+        private DevExpress.XtraBars.BarButtonItem startModeOneItem;
+        private DevExpress.XtraBars.BarButtonItem startModeTwoItem;
+        private DevExpress.XtraBars.BarButtonItem startModeThreeItem;
+        private DevExpress.XtraBars.BarButtonItem startModeFourItem;
+        private DevExpress.XtraBars.BarButtonItem startModeFiveItem;
+        private DevExpress.XtraBars.BarButtonItem startModeSixItem;
+        private DevExpress.XtraBars.BarButtonItem startModeSevenItem;
+        private DevExpress.XtraBars.BarButtonItem startModeEightItem;
+        private DevExpress.XtraBars.BarButtonItem startModeNineItem;
+        private DevExpress.XtraBars.BarButtonItem startModeTenItem;
+        private DevExpress.XtraBars.BarButtonItem startModeElevenItem;
+        private DevExpress.XtraBars.BarButtonItem startModeTwelveItem;
+        private DevExpress.XtraBars.BarButtonItem startModeThirteenItem;
+        private DevExpress.XtraBars.BarButtonItem startModeFourteenItem;
+        private DevExpress.XtraBars.BarButtonItem startModeFifteenItem;
+        private DevExpress.XtraBars.BarButtonItem startModeSixteenItem;
+        private DevExpress.XtraBars.BarButtonItem startModeSeventeenItem;
+        private DevExpress.XtraBars.BarButtonItem startModeEighteenItem;
+        private DevExpress.XtraBars.BarButtonItem drawCommandOneItem;
+        private DevExpress.XtraBars.BarButtonItem drawCommandTwoItem;
+        private DevExpress.XtraBars.BarButtonItem drawCommandThreeItem;
+        private DevExpress.XtraBars.BarButtonItem drawCommandFourItem;
+        private DevExpress.XtraBars.BarButtonItem drawCommandFiveItem;
+        private DevExpress.XtraBars.BarButtonItem drawCommandSixItem;
+        private DevExpress.XtraBars.BarButtonItem ellipseSegmentsItem;
+        private DevExpress.XtraBars.BarButtonItem clearCanvasItem;
+        private DevExpress.XtraBars.BarButtonItem textCommandItem;
+        private DevExpress.XtraBars.BarButtonItem doCommandItem;
+        private DevExpress.XtraBars.BarButtonItem firstCommandItem;
+        private DevExpress.XtraBars.BarButtonItem secondCommandItem;
+        private DevExpress.XtraBars.BarButtonItem resetCommandItem;
+        private DevExpress.XtraBars.BarButtonItem deleteAllItem;
+        private DevExpress.XtraBars.BarButtonItem roundRectangleItem;
+        private DevExpress.XtraBars.BarButtonItem triangleItem;
+        private DevExpress.XtraBars.BarButtonItem arrowItem;
+        private DevExpress.XtraBars.BarButtonItem rectCalloutItem;
+        private DevExpress.XtraBars.BarButtonItem doubleArrowItem;
+        private DevExpress.XtraBars.BarButtonItem diamondItem;
+        private DevExpress.XtraBars.BarButtonItem roundRectCalloutItem;
+        private DevExpress.XtraBars.BarButtonItem roundedRectangleItem;
+        private DevExpress.XtraBars.BarButtonItem diagonalRoundRectItem;
+        private DevExpress.XtraBars.BarButtonItem fourPointStarItem;
+        private DevExpress.XtraBars.BarButtonItem fivePointStarItem;
+        private DevExpress.XtraBars.BarButtonItem sixPointStarItem;
+        private DevExpress.XtraBars.BarButtonItem guideAreaItem;
+        private DevExpress.XtraBars.BarButtonItem polylineItem;
+        private DevExpress.XtraBars.BarButtonItem polygonItem;
+        private DevExpress.XtraBars.BarButtonItem animationPathItem;
+        private DevExpress.XtraBars.BarButtonItem polygonGuideItem;
+        private DevExpress.XtraBars.BarButtonItem polylineGuideItem;
+        private DevExpress.XtraBars.BarButtonItem ellipseGuideItem;
+        private DevExpress.XtraBars.BarCheckItem ribbonCheckEnableHints;
+        private DevExpress.XtraBars.BarEditItem ribbonEditFont;
+        private DevExpress.XtraBars.BarEditItem ribbonEditFontFamily;
+        private DevExpress.XtraBars.BarEditItem ribbonEditLineColor;
+        private DevExpress.XtraBars.BarButtonItem textColorItem;
+        private DevExpress.XtraBars.BarCheckItem ribbonCheckShowBounds;
+        private DevExpress.XtraBars.BarCheckItem ribbonCheckShowGuides;
+        private DevExpress.XtraBars.BarCheckItem ribbonCheckShowHandles;
+        private DevExpress.XtraBars.BarCheckItem ribbonCheckShowLabels;
+        private DevExpress.XtraBars.BarCheckItem ribbonCheckLockRatio;
+        private DevExpress.XtraBars.BarCheckItem ribbonCheckSnapAngles;
+        private DevExpress.XtraBars.BarCheckItem ribbonCheckSnapEdges;
+        private DevExpress.XtraBars.BarCheckItem ribbonCheckShowOutline;
+        private DevExpress.XtraBars.BarCheckItem ribbonCheckShowOpacity;
+        private DevExpress.XtraBars.BarCheckItem ribbonCheckShowShadow;
+        private DevExpress.XtraBars.BarButtonItem clearOutlinesItem;
+        private DevExpress.XtraBars.BarCheckItem ribbonCheckLoop;
+        private DevExpress.XtraBars.RibbonGalleryBarItem wordArtGalleryItem;
+        private DevExpress.XtraBars.BarButtonItem manageWordArtItem;
+        private DevExpress.XtraBars.RibbonGalleryBarItem styleGalleryItem;
+        private DevExpress.XtraBars.BarButtonItem manageStylesItem;
+        private DevExpress.XtraBars.BarButtonItem bringToFrontItem;
+        private DevExpress.XtraBars.BarButtonItem sendToBackItem;
+        private DevExpress.XtraBars.BarButtonItem moveForwardItem;
+        private DevExpress.XtraBars.BarButtonItem sendBackwardsItem;
+        private DevExpress.XtraBars.BarButtonItem groupItem;
+        private DevExpress.XtraBars.BarButtonItem ungroupItem;
+        private DevExpress.XtraBars.BarButtonItem snapModeAItem;
+        private DevExpress.XtraBars.BarButtonItem snapModeBItem;
+        private DevExpress.XtraBars.BarButtonItem snapModeCItem;
+        private DevExpress.XtraBars.BarButtonItem snapModeDItem;
+        private DevExpress.XtraBars.BarButtonItem snapModeEItem;
+        private DevExpress.XtraBars.BarButtonItem snapModeFItem;
+        private DevExpress.XtraBars.BarButtonItem snapModeGItem;
+        private DevExpress.XtraBars.BarButtonItem snapModeHItem;
+        private DevExpress.XtraBars.BarButtonItem snapModeIItem;
+        private DevExpress.XtraBars.BarButtonItem snapModeJItem;
+        private DevExpress.XtraBars.BarEditItem ribbonEditOpacity;
+        private DevExpress.XtraBars.BarEditItem ribbonEditRotation;
+        private DevExpress.XtraBars.BarEditItem ribbonEditScale;
+        private DevExpress.XtraBars.BarEditItem ribbonEditPositionX;
+        private DevExpress.XtraBars.BarButtonItem selectionToPolygonItem;
+        private DevExpress.XtraBars.BarButtonItem selectionToPolylineItem;
+        private DevExpress.XtraBars.BarButtonItem simplifyPolygonItem;
+        private DevExpress.XtraBars.BarButtonItem textToPolygonsItem;
+        private DevExpress.XtraBars.BarButtonItem clipPolygonsItem;
+        private DevExpress.XtraBars.BarButtonItem toGuidesItem;
+        private DevExpress.XtraBars.BarButtonItem toAnimationPathsItem;
+        private DevExpress.XtraBars.BarButtonItem cropToImageItem;
+        private DevExpress.XtraBars.BarButtonItem copyToLayerItem;
+        private DevExpress.XtraBars.BarButtonItem layerFilterItem;
+        private DevExpress.XtraBars.BarButtonItem measuresItem;
+        private DevExpress.XtraBars.BarButtonItem inspectorItem;
+        private DevExpress.XtraBars.BarButtonItem inspectorEventsItem;
+        private DevExpress.XtraBars.BarButtonItem imageFilterItem;
+        private DevExpress.XtraBars.BarButtonItem connectDatabaseItem;
+        private DevExpress.XtraBars.BarButtonItem gradientEditorItem;
+        private DevExpress.XtraBars.BarButtonItem buttonEditorItem;
+        private DevExpress.XtraBars.RibbonGalleryBarItem galleryItem;
+        private DevExpress.XtraBars.RibbonGalleryBarItem fillGalleryItem;
+        private DevExpress.XtraBars.BarButtonItem zoomInItem;
+        private DevExpress.XtraBars.BarButtonItem zoomOutItem;
+        private DevExpress.XtraBars.BarButtonItem zoomPreviousItem;
+        private DevExpress.XtraBars.BarButtonItem zoomSelectionItem;
+        private DevExpress.XtraBars.BarButtonItem zoomLayerItem;
+        private DevExpress.XtraBars.BarButtonItem zoomExtensionItem;
+        private DevExpress.XtraBars.BarButtonItem zoomFitItem;
+        private DevExpress.XtraBars.BarButtonItem centerViewItem;
+        private DevExpress.XtraBars.BarButtonItem regenerateItem;
+        private DevExpress.XtraBars.BarButtonItem rebuildTreeItem;
+        private DevExpress.XtraBars.BarButtonItem updateBoundsItem;
+        private DevExpress.XtraBars.BarCheckItem ribbonCheckCompactMode;
+        private DevExpress.XtraBars.BarCheckItem ribbonCheckShowStatusBar;
+        private DevExpress.XtraBars.BarCheckItem ribbonCheckShowToolbar;
+        private DevExpress.XtraBars.BarButtonItem configureGridItem;
+        private DevExpress.XtraBars.BarCheckItem ribbonCheckTimelineLoop;
+        private DevExpress.XtraBars.BarEditItem ribbonEditFontSize;
+        private DevExpress.XtraBars.BarCheckItem ribbonCheckSnapToObjects;
+        private DevExpress.XtraBars.BarCheckItem ribbonCheckShowGridLines;
+        private DevExpress.XtraBars.BarButtonItem deleteGuidelineItem;
+        private DevExpress.XtraBars.BarButtonItem clearGuidesItem;
+        private DevExpress.XtraBars.BarButtonItem accuSnapConfigItem;
+        private DevExpress.XtraBars.BarButtonItem accuDrawConfigItem;
+        private DevExpress.XtraBars.BarButtonItem rotateAccuDrawItem;
+        private DevExpress.XtraBars.BarButtonItem unrotatedAccuDrawItem;
+        private DevExpress.XtraBars.BarButtonItem snapAccuDrawOriginItem;
+        private DevExpress.XtraBars.BarCheckItem orthoItem;
+        private DevExpress.XtraBars.BarButtonItem clearVertexSnapItem;
+        private DevExpress.XtraBars.BarSubItem ribbonMenuLayouts;
+        private DevExpress.XtraBars.BarButtonItem editVertexItem;
+        private DevExpress.XtraBars.BarButtonItem deleteVertexItem;
+        private DevExpress.XtraBars.BarButtonItem ribbonButtonHelpContents;
+        private DevExpress.XtraBars.BarButtonItem ribbonButtonHelpIndex;
+        private DevExpress.XtraBars.BarButtonItem ribbonButtonHelpSupport;
+        private DevExpress.XtraBars.BarButtonItem ribbonButtonHelpUpdates;
+        private DevExpress.XtraBars.BarButtonItem ribbonButtonHelpFeedback;
+        private DevExpress.XtraBars.BarButtonItem ribbonButtonHelpTutorial;
+        private DevExpress.XtraBars.BarButtonItem ribbonButtonHelpShortcuts;
+        private DevExpress.XtraBars.BarStaticItem staticItemStatusMessage;
+        private DevExpress.XtraBars.BarStaticItem staticItemStatusPosition;
+        private DevExpress.XtraBars.BarStaticItem staticItemStatusZoom;
+        private DevExpress.XtraBars.BarStaticItem staticItemStatusTime;
+        private DevExpress.XtraEditors.Repository.RepositoryItemFontEdit repositoryFont;
+        private DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit repositoryFontSize;
+        private DevExpress.XtraEditors.Repository.RepositoryItemColorEdit repositoryLineColor;
+        private DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit repositoryPositionX;
+        private DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit repositoryPositionY;
+        private DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit repositoryWidth;
+        private DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit repositoryHeight;
+        private DevExpress.XtraEditors.Repository.RepositoryItemComboBox repositoryArcStyle;
+        private DevExpress.XtraBars.Ribbon.RibbonPage ribbonPageHome;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonGroupFile;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonGroupTemplates;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonGroupEdit;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonGroupSelect;
+        private DevExpress.XtraBars.Ribbon.RibbonPage ribbonPageDraw;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonGroupCommands;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonGroupShapes;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonGroupPaths;
+        private DevExpress.XtraBars.Ribbon.RibbonPage ribbonPageFormat;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonGroupFont;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonGroupTextAlign;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonGroupTextEffects;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonGroupStyles;
+        private DevExpress.XtraBars.Ribbon.RibbonPage ribbonPageArrange;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonGroupOrder;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonGroupAlign;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonGroupPosition;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonGroupGeometry;
+        private DevExpress.XtraBars.Ribbon.RibbonPage ribbonPageEffects;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonGroupEditors;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonGroupLibrary;
+        private DevExpress.XtraBars.Ribbon.RibbonPage ribbonPageView;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonGroupZoom;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonGroupGrid;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonGroupGuides;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonGroupAccuDraw;
+        private DevExpress.XtraBars.Ribbon.RibbonPage extraPage;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonGroupNodes;
+        private DevExpress.XtraBars.Ribbon.RibbonStatusBar ribbonStatusBar;
+        private Lorbefen.MediaGis.WinForms.Commander mediaCommander;
+        private DevExpress.XtraBars.Docking.DockManager dockManager;
+        private DevExpress.XtraBars.Docking.DockPanel dockPanelRight;
+        private DevExpress.XtraBars.Docking.ControlContainer controlContainerRight;
+        private DevExpress.XtraNavBar.NavBarControl navBarControl;
+        private Animator.MediaDrawEditor.AccuSnap.UserControl_AccuSnap accuSnapPanel;
+        private Animator.MediaDrawEditor.AccuDraw.UserControl_AccuDraw accuDrawControl;
+        private DevExpress.XtraEditors.PanelControl panelCanvas;
+        private DrawEditorControl drawEditor;
+        private DevExpress.XtraEditors.HScrollBar horizontalScrollBar;
+        private DevExpress.XtraEditors.VScrollBar timelineVerticalScroll;
+    }
+}

@@ -1,0 +1,10 @@
+namespace VideoTimeline.CommanderCore
+{
+    /// <summary>
+    /// Options of a track item search.
+    /// </summary>
+    public enum FindOptions
+    {
+        None
+    }
+}

@@ -1,0 +1,23 @@
+namespace VideoTimeline.FlintSharp.Easing
+{
+    /// <summary>Quartic (t^4) easing.</summary>
+    public class Quartic
+    {
+        public static double EaseIn( double t, double b, double c, double d )
+        {
+            return c * ( t /= d ) * t * t * t + b;
+        }
+
+        public static double EaseOut( double t, double b, double c, double d )
+        {
+            return -c * ( ( t = t / d - 1 ) * t * t * t - 1 ) + b;
+        }
+
+        public static double EaseInOut( double t, double b, double c, double d )
+        {
+            if ( ( t /= d * 0.5 ) < 1 )
+                return c * 0.5 * t * t * t * t + b;
+            return -c * 0.5 * ( ( t -= 2 ) * t * t * t - 2 ) + b;
+        }
+    }
+}

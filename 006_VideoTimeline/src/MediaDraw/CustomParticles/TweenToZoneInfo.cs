@@ -1,0 +1,31 @@
+using System.IO;
+
+namespace VideoTimeline.MediaDraw.CustomParticles
+{
+  /// <summary>
+  /// Settings of the TweenToZone action: movement into a zone over the particle's life.
+  /// </summary>
+  public class TweenToZoneInfo : ActionInfo
+  {
+    public TweenToZoneInfo()
+    {
+      Zone = new PointZoneInfo();
+    }
+
+    public override string Id { get; set; }
+
+    public ZoneInfo Zone { get; set; }
+
+    public override void LoadFromStream(BinaryReader reader)
+    {
+      Id = InfoStream.ReadString(reader);
+      Zone = InfoStream.ReadZone(reader);
+    }
+
+    public override void SaveToStream(BinaryWriter writer)
+    {
+      InfoStream.WriteString(writer, Id);
+      InfoStream.WriteZone(writer, Zone);
+    }
+  }
+}

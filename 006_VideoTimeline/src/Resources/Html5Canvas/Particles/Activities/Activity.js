@@ -1,0 +1,6 @@
+// Base of the emitter activities.
+function Activity() {
+}
+
+Activity.prototype.update = function (emitter, dt) {
+};

@@ -1,0 +1,4 @@
+// Linear Flint easing, as an ease-in curve over 0..1 (EasingFunction builds the other types).
+function FlintEaseLinear(p) {
+    return p;
+}

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace VideoTimeline.TrackItems
+{
+    /// <summary>
+    /// The cues of a subtitles item.
+    /// </summary>
+    public class Subtitles : List<Subtitle>
+    {
+    }
+}
