@@ -9,7 +9,6 @@ namespace Animator.ButtonEditor
     using VideoTimeline.Pages;
     using VideoTimeline;
     using Lorbefen.MediaGis.WinForms;
-    using Lorbefen.MediaGis.Core.MgGridLayerSource;
 
     [ToolboxItem(true)]
     public class ButtonEditorControl : BaseMapControl

@@ -2,6 +2,7 @@
 
 using System;
 using System.Drawing;
+using FontStyle = System.Drawing.FontStyle;
 using System.Drawing.Drawing2D;
 using System.IO;
 using System.Data;
