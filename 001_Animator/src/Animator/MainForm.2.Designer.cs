@@ -141,7 +141,7 @@ namespace Animator
                     memoryCache.New();
 
                     memoryCache.CoordSystem = CoordSystem.Planar;
-                    memoryCache.CoordUnits = CoordUnits.Unit;
+                    memoryCache.CoordUnits = CoordUnits.m;
                     memoryCache.Bounds = RectReal.Invalid;
                     memoryCache.AerialViewLayerName = string.Empty;
                     var layer = memoryCache.Layers[memoryCache.AddLayer("Static", null)];
@@ -193,7 +193,7 @@ namespace Animator
                     memoryCache.New();
 
                     memoryCache.CoordSystem = CoordSystem.Planar;
-                    memoryCache.CoordUnits = CoordUnits.Unit;
+                    memoryCache.CoordUnits = CoordUnits.m;
                     memoryCache.Bounds = RectReal.Invalid;
                     memoryCache.AerialViewLayerName = string.Empty;
                     var layer = memoryCache.Layers[memoryCache.AddLayer("Static", null)];
@@ -236,7 +236,7 @@ namespace Animator
                     memoryCache.New();
 
                     memoryCache.CoordSystem = CoordSystem.Planar;
-                    memoryCache.CoordUnits = CoordUnits.Unit;
+                    memoryCache.CoordUnits = CoordUnits.m;
                     memoryCache.Bounds = RectReal.Invalid;
                     memoryCache.AerialViewLayerName = string.Empty;
                     var layer = memoryCache.Layers[memoryCache.AddLayer("Static", null)];
@@ -275,7 +275,7 @@ namespace Animator
                     memoryCache = new MemoryCad();
 
                     memoryCache.CoordSystem = CoordSystem.Planar;
-                    memoryCache.CoordUnits = CoordUnits.Unit;
+                    memoryCache.CoordUnits = CoordUnits.m;
                     memoryCache.Bounds = RectReal.Invalid;
                     memoryCache.AerialViewLayerName = string.Empty;
                     var layer = memoryCache.Layers[memoryCache.AddLayer("Static", null)];
@@ -313,7 +313,7 @@ namespace Animator
                     memoryCache = new MemoryCad();
 
                     memoryCache.CoordSystem = CoordSystem.Planar;
-                    memoryCache.CoordUnits = CoordUnits.Unit;
+                    memoryCache.CoordUnits = CoordUnits.m;
                     memoryCache.Bounds = RectReal.Invalid;
                     memoryCache.AerialViewLayerName = string.Empty;
                     var layer = memoryCache.Layers[memoryCache.AddLayer("Static", null)];

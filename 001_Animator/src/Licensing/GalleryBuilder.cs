@@ -358,7 +358,7 @@ namespace Licensing
                 aMediaTextShape.Glow.CopyFrom(aTextGlow);
                 aMediaTextShape.DropShadow.CopyFrom(aTextDropShadow);
                 Bitmap aDrawBmp = null;
-                aMediaTextShape.Draw(aGrapher, ref aDrawBmp, aGraphics, aRect);
+                aMediaTextShape.Draw(aGrapher, ref aDrawBmp, aGraphics, aRect, null, ShapeDrawMode.Normal);
             }
             return aBmp;
         }
@@ -681,7 +681,7 @@ namespace Licensing
                 aRectangleShape.PenStyle.CopyFrom(aPenStyle);
 
                 Bitmap aDrawBmp = null;
-                aRectangleShape.Draw(aGrapher, ref aDrawBmp, aGraphics, aRect);
+                aRectangleShape.Draw(aGrapher, ref aDrawBmp, aGraphics, aRect, null, ShapeDrawMode.Normal);
             }
             return aBmp;
         }
@@ -790,7 +790,7 @@ namespace Licensing
                             // may be null at that point.
                             if (((MediaTextExShape)aShape).OutlineEffect == OutlineEffect.None)
                             {
-                                if (aBrushStyle != null && (aBrushStyle.Style == FillStyle.Solid || aBrushStyle.Style == FillStyle.NonTransparent))
+                                if (aBrushStyle != null && (aBrushStyle.Style == FillStyle.Solid || aBrushStyle.Style == FillStyle.Solid))
                                 {
                                     ((MediaTextExShape)aShape).BrushStyle.CopyFrom(aBrushStyle);
                                     ((MediaTextExShape)aShape).PenStyle.CopyFrom(aPenStyle);

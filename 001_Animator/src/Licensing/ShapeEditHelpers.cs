@@ -24,6 +24,7 @@ using VideoTimeline.TrackItems;
 using VideoTimeline.Engine;
 
 using Globals = Lorbefen.MediaGis.Core.Globals;
+using FrameStyle = Lorbefen.MediaGis.WinForms.FrameStyle;
 
 namespace Licensing
 {
@@ -540,7 +541,7 @@ internal class ShapeEditHelpers
         memCad.GridSeparation = new PointReal(10, 10);
         memCad.GridSnap = new PointReal(5, 5);
         memCad.CoordSystem = CoordSystem.CoordSystemMetric;
-        memCad.CoordUnits = CoordUnits.CoordUnitMillimeter;
+        memCad.CoordUnits = CoordUnits.mm;
         memCad.GridOffset = new Lorbefen.MediaGis.Core.PointReal(0.0, 0.0);
         // An invalid bounds value marks the extent as not yet known until shapes are added.
         memCad.Bounds = RectReal.Invalid;

@@ -26,7 +26,7 @@ namespace Animator.ButtonEditor
             if (this.GraphicMaster != null)
             {
                 GraphicMaster.BackColor = Color.FromArgb(154, 192, 236);
-                GraphicMaster.BackgroundFillStyle = FillStyle.LinearGradient;
+                GraphicMaster.BackgroundFillStyle = FillStyle.Gradient;
                 this.BackColor = GraphicMaster.BackColor;
                 // The base grid drawing is cleared here because this control draws its own dot
                 // grid in DrawGrid.
@@ -176,7 +176,7 @@ namespace Animator.ButtonEditor
                         new PointReal(0, _source.Height/2d),
                         new PointReal(0, -_source.Height/2d)
                     }
-                    ) {PenStyle = {Style = LineStyle.DashDot, Color = Color.Silver, Thickness = 4}};
+                    ) {PenStyle = {Style = LineStyle.UseDashStyle, Color = Color.Silver, Thickness = 4}};
                 Bitmap background = null;
                 line.Draw(grapher, ref background, graphics, viewArea, null);
                 // Draw the page's center horizontal line
@@ -185,7 +185,7 @@ namespace Animator.ButtonEditor
                         new PointReal(-_source.Width/2d, 0),
                         new PointReal(_source.Width/2d, 0)
                     }
-                    ) {PenStyle = {Style = LineStyle.DashDot, Color = Color.Silver, Thickness = 4}};
+                    ) {PenStyle = {Style = LineStyle.UseDashStyle, Color = Color.Silver, Thickness = 4}};
                 line.Draw(grapher, ref background, graphics, viewArea, null);
             }
 

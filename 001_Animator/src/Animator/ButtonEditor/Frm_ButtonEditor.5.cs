@@ -37,7 +37,7 @@ namespace Animator.ButtonEditor
                     = new VideoTimeline.MediaDraw.Shapes.MediaTextExShape(
                     new PointReal(0, 0), Resources.ObjectText, 1, 1, 12f, 0);
 
-                tShape.FontStyle.BrushStyle.Style = FillStyle.SolidColor;
+                tShape.FontStyle.BrushStyle.Style = FillStyle.Solid;
                 tShape.FontStyle.BrushStyle.Color = Color.White;
 
                 addTextForm.EnterDialog(this, mediaCommander, tShape, false, mediaCommander.MapControls[0].MapControl.Grapher, tracksSource);
@@ -155,7 +155,7 @@ namespace Animator.ButtonEditor
                             // forced to a solid colour.
                             if (barEditColor.EditValue != null)
                                 MTS.FontStyle.BrushStyle.Color = (Color)barEditColor.EditValue;
-                            MTS.FontStyle.BrushStyle.Style = FillStyle.SolidColor;
+                            MTS.FontStyle.BrushStyle.Style = FillStyle.Solid;
                         }
                         
 

@@ -251,7 +251,7 @@ namespace Animator.MediaDrawEditor
             {
                 // A blue-grey solid background. The control's own BackColor is set to match it.
                 GraphicMaster.BackColor = Color.FromArgb(154, 192, 236);
-                GraphicMaster.BackgroundFillStyle = Lorbefen.MediaGis.Core.FillStyle.eFillSolid;
+                GraphicMaster.BackgroundFillStyle = Lorbefen.MediaGis.Core.FillStyle.Solid;
                 this.BackColor = GraphicMaster.BackColor;
                 GraphicMaster.DrawGrid = null;
                 GraphicMaster.ScaleBar.Visible = false;
@@ -457,9 +457,9 @@ namespace Animator.MediaDrawEditor
                     case EditingMode.ShapesLibrary:
                         break;
                 }
-                round.BrushStyle.Style = FillStyle.eFillSolid;
+                round.BrushStyle.Style = FillStyle.Solid;
                 round.BrushStyle.Color = m_VideoAreaFillColor;
-                round.PenStyle.Style = LineStyle.eSolidLine;
+                round.PenStyle.Style = LineStyle.Solid;
                 round.PenStyle.Color = m_VideoAreaOutlineColor;
                 Bitmap bmpPattern = null;
                 round.Draw(grapher, ref bmpPattern, graphics, viewArea, null, ShapeDrawMode.eNormal);
@@ -517,9 +517,9 @@ namespace Animator.MediaDrawEditor
                 // outline in the same colour.
                 MediaRoundRectangleShape round5 = new MediaRoundRectangleShape(imageRect.Emin, imageRect.Emax );
                 round5.UpdateBounds(this.Grapher);
-                round5.BrushStyle.Style = FillStyle.eFillSolid;
+                round5.BrushStyle.Style = FillStyle.Solid;
                 round5.BrushStyle.Color = source.BackColor;
-                round5.PenStyle.Style = LineStyle.eSolidLine;
+                round5.PenStyle.Style = LineStyle.Solid;
                 round5.PenStyle.Color = source.BackColor;
                 round5.PenStyle.Thickness = 0f;
                 Bitmap bmpPattern5 = null;

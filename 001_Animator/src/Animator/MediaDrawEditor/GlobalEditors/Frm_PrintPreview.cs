@@ -87,18 +87,18 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             this.printPreviewControl.DataSource.Layers[0].Zap();
             // These default pen and brush settings are global preferences and are left as set here
             // after the preview closes.
-            Lorbefen.MediaGis.Core.Globals.Preferences.DefPenStyle.Style = barCheckItemActualSize.Checked ? Lorbefen.MediaGis.Core.LineStyle.LsDashed : Lorbefen.MediaGis.Core.LineStyle.LsSolid;
+            Lorbefen.MediaGis.Core.Globals.Preferences.DefPenStyle.Style = barCheckItemActualSize.Checked ? Lorbefen.MediaGis.Core.LineStyle.UseDashStyle : Lorbefen.MediaGis.Core.LineStyle.Solid;
             Lorbefen.MediaGis.Core.Globals.Preferences.DefPenStyle.Color = Color.Black;
             Lorbefen.MediaGis.Core.Globals.Preferences.DefPenStyle.Thickness = 0;
-            Lorbefen.MediaGis.Core.Globals.Preferences.DefBrushStyle.Style = Lorbefen.MediaGis.Core.FillStyle.BsWhite;
+            Lorbefen.MediaGis.Core.Globals.Preferences.DefBrushStyle.Style = Lorbefen.MediaGis.Core.FillStyle.Solid;
             this.printPreviewControl.DataSource.BeforePaintShape += new Lorbefen.MediaGis.Core.BeforePaintShapeEventHandler(DataSource_BeforePaintShape);
             // The map frame is added with no fill and a solid outline, then the previous defaults
             // are restored right after AddMap.
             Lorbefen.MediaGis.Core.FillStyle fs = Lorbefen.MediaGis.Core.Globals.Preferences.DefBrushStyle.Style;
-            Lorbefen.MediaGis.Core.Globals.Preferences.DefBrushStyle.Style = Lorbefen.MediaGis.Core.FillStyle.BsNoFill;
+            Lorbefen.MediaGis.Core.Globals.Preferences.DefBrushStyle.Style = Lorbefen.MediaGis.Core.FillStyle.None;
 
             Lorbefen.MediaGis.Core.LineStyle ls = Lorbefen.MediaGis.Core.Globals.Preferences.DefPenStyle.Style;
-            Lorbefen.MediaGis.Core.Globals.Preferences.DefPenStyle.Style = Lorbefen.MediaGis.Core.LineStyle.LsSolid;
+            Lorbefen.MediaGis.Core.Globals.Preferences.DefPenStyle.Style = Lorbefen.MediaGis.Core.LineStyle.Solid;
             // The two scale values are passed in the order aScaley, aScalex.
             int id = this.printPreviewControl.AddMap(0, printPreviewControl.MarginLeft, -printPreviewControl.MarginTop, printPreviewControl.PrintablePageWidth
                 , printPreviewControl.PrintablePageHeight, aScaley, aScalex, aExtentsW, aExtentsH, bPressButton,

@@ -113,7 +113,7 @@ namespace Animator.MediaDrawEditor.Miscel
       {
         //calc inclination when one point is added and more
         //Degrees from positive x axis
-        totalAngle = Globals.RADIANS * Globals.Angle2D(tempPline.Points[tempPline.Points.Count - 2], tempPline.Points[tempPline.Points.Count - 1]);
+        totalAngle = Globals.RadToDeg * Globals.Angle2D(tempPline.Points[tempPline.Points.Count - 2], tempPline.Points[tempPline.Points.Count - 1]);
       }
       BaseMapControl mapControl = m_cmd.FocusedMapControl;
       // Returns before any label is touched when no map control has focus, so the previous values
@@ -218,7 +218,7 @@ namespace Animator.MediaDrawEditor.Miscel
         else
         {
           //Degrees from positive x axis
-          totalAngle = Globals.RADIANS * Globals.Angle2D(lastPointEntered, newPoint);
+          totalAngle = Globals.RadToDeg * Globals.Angle2D(lastPointEntered, newPoint);
           surface = m_newShape.Area;
           perimeter = m_newShape.Perimeter;
         }

@@ -135,8 +135,8 @@ namespace Animator.MediaDrawEditor.GlobalEditors.UserControls
                 {
                     return (Lorbefen.MediaGis.Core.QuickGradientLinearDirection)d_cmbLineTypes.SelectedIndex;
                 }
-                // With nothing selected, the result falls back to LeftToRight.
-                return Lorbefen.MediaGis.Core.QuickGradientLinearDirection.LeftToRight;
+                // With nothing selected, the result falls back to Horizontal.
+                return Lorbefen.MediaGis.Core.QuickGradientLinearDirection.Horizontal;
             }
         }
 
