@@ -115,7 +115,8 @@ namespace VideoTimeline.Engine
         }
 
         /// <summary>
-        /// A new parameter object of the filter's own class; null for None and NoFilter.
+        /// A new parameter object of the filter's own class; None and NoFilter get the plain base
+        /// parameters (no filtering), which still carry the stored id and position.
         /// </summary>
         public static ImageFilterParams GetImageFilterParams(ImageFilterType filterType)
         {
@@ -153,6 +154,8 @@ namespace VideoTimeline.Engine
                 case ImageFilterType.Highlight: return new HighlightParams();
                 case ImageFilterType.ChromaKey: return new ChromaKeyParams();
                 case ImageFilterType.FragmentBlur: return new FragmentBlurParams();
+                case ImageFilterType.None:
+                case ImageFilterType.NoFilter: return new ImageFilterParams();
                 default: return null;
             }
         }

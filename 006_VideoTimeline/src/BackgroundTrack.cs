@@ -1,6 +1,6 @@
 using Lorbefen.MediaGis.Core;
 
-namespace VideoTimeline.TracksCore
+namespace VideoTimeline
 {
     /// <summary>
     /// The band a track (or an event row) takes on a timeline: from time 0 to the end of the
