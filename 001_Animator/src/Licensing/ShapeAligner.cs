@@ -80,7 +80,7 @@ namespace Licensing
             if (EditorSession.Host.DrawEditorControl is DrawEditorControl)
             {
                 if (EditorSession.Host.EditingMode
-				   == MediaDrawEditorControl.EditorModeEnum.BaseModel)
+				   == EditingMode.Drawing)
                 {
                     // In base-model mode the canvas runs from (0,0) to (Width,Height). In other
                     // modes it is centred on the origin.
@@ -307,7 +307,7 @@ namespace Licensing
             if (action == null)
                 EditorSession.Host.Commander.Clear();
 
-            baseMap.Selection.GetBounds(RenderContent.AllContent, false);
+            baseMap.Selection.GetBounds(DetailLevel.AllBounds, false);
             
             ShapeList shapes = new ShapeList();
             List<Layer> layerList = new List<Layer>();

@@ -53,11 +53,11 @@ namespace Animator.MediaDrawEditor.GlobalEditors
         }
 
         /// <summary>
-        /// The shape itself when it is a text, else null.
+        /// The text of the shape: the shape itself, or the text inside a rectangle-like shape.
         /// </summary>
         private MediaTextExShape TextEx
         {
-            get { return baseShape as MediaTextExShape; }
+            get { return MediaDrawUtils.GetTextExShape(baseShape); }
         }
 
         /// <summary>
@@ -666,56 +666,56 @@ namespace Animator.MediaDrawEditor.GlobalEditors
 
         public bool FormatFlags_DirectionRightToLeft
         {
-            get { return (TextEx.FormatFlags & StringFormatFlags.DirectionRightToLeft) != 0; }
-            set { TextEx.FormatFlags = value ? TextEx.FormatFlags | StringFormatFlags.DirectionRightToLeft : TextEx.FormatFlags & ~StringFormatFlags.DirectionRightToLeft; OnChanged(); }
+            get { return TextEx != null && (TextEx.FormatFlags & StringFormatFlags.DirectionRightToLeft) != 0; }
+            set { if (TextEx == null) return; TextEx.FormatFlags = value ? TextEx.FormatFlags | StringFormatFlags.DirectionRightToLeft : TextEx.FormatFlags & ~StringFormatFlags.DirectionRightToLeft; OnChanged(); }
         }
 
         public bool FormatFlags_DirectionVertical
         {
-            get { return (TextEx.FormatFlags & StringFormatFlags.DirectionVertical) != 0; }
-            set { TextEx.FormatFlags = value ? TextEx.FormatFlags | StringFormatFlags.DirectionVertical : TextEx.FormatFlags & ~StringFormatFlags.DirectionVertical; OnChanged(); }
+            get { return TextEx != null && (TextEx.FormatFlags & StringFormatFlags.DirectionVertical) != 0; }
+            set { if (TextEx == null) return; TextEx.FormatFlags = value ? TextEx.FormatFlags | StringFormatFlags.DirectionVertical : TextEx.FormatFlags & ~StringFormatFlags.DirectionVertical; OnChanged(); }
         }
 
         public bool FormatFlags_FitBlackBox
         {
-            get { return (TextEx.FormatFlags & StringFormatFlags.FitBlackBox) != 0; }
-            set { TextEx.FormatFlags = value ? TextEx.FormatFlags | StringFormatFlags.FitBlackBox : TextEx.FormatFlags & ~StringFormatFlags.FitBlackBox; OnChanged(); }
+            get { return TextEx != null && (TextEx.FormatFlags & StringFormatFlags.FitBlackBox) != 0; }
+            set { if (TextEx == null) return; TextEx.FormatFlags = value ? TextEx.FormatFlags | StringFormatFlags.FitBlackBox : TextEx.FormatFlags & ~StringFormatFlags.FitBlackBox; OnChanged(); }
         }
 
         public bool FormatFlags_DisplayFormatControl
         {
-            get { return (TextEx.FormatFlags & StringFormatFlags.DisplayFormatControl) != 0; }
-            set { TextEx.FormatFlags = value ? TextEx.FormatFlags | StringFormatFlags.DisplayFormatControl : TextEx.FormatFlags & ~StringFormatFlags.DisplayFormatControl; OnChanged(); }
+            get { return TextEx != null && (TextEx.FormatFlags & StringFormatFlags.DisplayFormatControl) != 0; }
+            set { if (TextEx == null) return; TextEx.FormatFlags = value ? TextEx.FormatFlags | StringFormatFlags.DisplayFormatControl : TextEx.FormatFlags & ~StringFormatFlags.DisplayFormatControl; OnChanged(); }
         }
 
         public bool FormatFlags_NoFontFallback
         {
-            get { return (TextEx.FormatFlags & StringFormatFlags.NoFontFallback) != 0; }
-            set { TextEx.FormatFlags = value ? TextEx.FormatFlags | StringFormatFlags.NoFontFallback : TextEx.FormatFlags & ~StringFormatFlags.NoFontFallback; OnChanged(); }
+            get { return TextEx != null && (TextEx.FormatFlags & StringFormatFlags.NoFontFallback) != 0; }
+            set { if (TextEx == null) return; TextEx.FormatFlags = value ? TextEx.FormatFlags | StringFormatFlags.NoFontFallback : TextEx.FormatFlags & ~StringFormatFlags.NoFontFallback; OnChanged(); }
         }
 
         public bool FormatFlags_MeasureTrailingSpaces
         {
-            get { return (TextEx.FormatFlags & StringFormatFlags.MeasureTrailingSpaces) != 0; }
-            set { TextEx.FormatFlags = value ? TextEx.FormatFlags | StringFormatFlags.MeasureTrailingSpaces : TextEx.FormatFlags & ~StringFormatFlags.MeasureTrailingSpaces; OnChanged(); }
+            get { return TextEx != null && (TextEx.FormatFlags & StringFormatFlags.MeasureTrailingSpaces) != 0; }
+            set { if (TextEx == null) return; TextEx.FormatFlags = value ? TextEx.FormatFlags | StringFormatFlags.MeasureTrailingSpaces : TextEx.FormatFlags & ~StringFormatFlags.MeasureTrailingSpaces; OnChanged(); }
         }
 
         public bool FormatFlags_NoWrap
         {
-            get { return (TextEx.FormatFlags & StringFormatFlags.NoWrap) != 0; }
-            set { TextEx.FormatFlags = value ? TextEx.FormatFlags | StringFormatFlags.NoWrap : TextEx.FormatFlags & ~StringFormatFlags.NoWrap; OnChanged(); }
+            get { return TextEx != null && (TextEx.FormatFlags & StringFormatFlags.NoWrap) != 0; }
+            set { if (TextEx == null) return; TextEx.FormatFlags = value ? TextEx.FormatFlags | StringFormatFlags.NoWrap : TextEx.FormatFlags & ~StringFormatFlags.NoWrap; OnChanged(); }
         }
 
         public bool FormatFlags_LineLimit
         {
-            get { return (TextEx.FormatFlags & StringFormatFlags.LineLimit) != 0; }
-            set { TextEx.FormatFlags = value ? TextEx.FormatFlags | StringFormatFlags.LineLimit : TextEx.FormatFlags & ~StringFormatFlags.LineLimit; OnChanged(); }
+            get { return TextEx != null && (TextEx.FormatFlags & StringFormatFlags.LineLimit) != 0; }
+            set { if (TextEx == null) return; TextEx.FormatFlags = value ? TextEx.FormatFlags | StringFormatFlags.LineLimit : TextEx.FormatFlags & ~StringFormatFlags.LineLimit; OnChanged(); }
         }
 
         public bool FormatFlags_NoClip
         {
-            get { return (TextEx.FormatFlags & StringFormatFlags.NoClip) != 0; }
-            set { TextEx.FormatFlags = value ? TextEx.FormatFlags | StringFormatFlags.NoClip : TextEx.FormatFlags & ~StringFormatFlags.NoClip; OnChanged(); }
+            get { return TextEx != null && (TextEx.FormatFlags & StringFormatFlags.NoClip) != 0; }
+            set { if (TextEx == null) return; TextEx.FormatFlags = value ? TextEx.FormatFlags | StringFormatFlags.NoClip : TextEx.FormatFlags & ~StringFormatFlags.NoClip; OnChanged(); }
         }
 
         public bool Bold

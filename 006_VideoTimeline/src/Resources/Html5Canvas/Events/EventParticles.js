@@ -14,6 +14,10 @@ EventParticles.prototype.apply = function (pos, t, item) {
     this._c = this._shape.center();
 };
 
+EventParticles.prototype.restore = function () {
+    this._t = -1;
+};
+
 EventParticles.prototype.draw = function (ctx, g, item) {
     if (this._t < 0 || (this.duration > 0 && this._t > this.duration))
         return;
