@@ -545,8 +545,8 @@ namespace VideoTimeline
         {
             if (disposing)
             {
-                _Undo.Dispose();
                 _Redo.Dispose();
+                _Undo.Dispose();
             }
             base.Dispose(disposing);
         }

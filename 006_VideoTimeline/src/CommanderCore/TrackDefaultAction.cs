@@ -401,7 +401,7 @@ namespace VideoTimeline.CommanderCore
                 _AddingTrackItem.Enabled = true;
                 // trackIndexEnd comes from the absolute Y, so it can exceed Tracks.Count - 1 when
                 // the cursor is below the last track.
-                Track trk = TrackCtrl.TracksSource.Tracks[trackIndexEnd];
+                Track trk = TrackCtrl.TracksSource.Tracks[Math.Min(trackIndexEnd, TrackCtrl.TracksSource.Tracks.Count - 1)];
                 trk.AddTrackItem(_AddingTrackItem);
 
                 _Sizer = null;

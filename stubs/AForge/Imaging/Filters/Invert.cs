@@ -1,5 +1,5 @@
 // Stands in for AForge.Imaging.Filters.Invert: every colour value v becomes its maximum minus v
-// (255 - v for bytes, 65535 - v for 16-bit words). Images with an alpha channel are not accepted.
+// (255 - v for bytes, 65535 - v for 16-bit words). Alpha is copied unchanged.
 using System.Collections.Generic;
 using System.Drawing.Imaging;
 
@@ -11,6 +11,8 @@ namespace AForge.Imaging.Filters
         {
             { PixelFormat.Format8bppIndexed, PixelFormat.Format8bppIndexed },
             { PixelFormat.Format24bppRgb, PixelFormat.Format24bppRgb },
+            { PixelFormat.Format32bppRgb, PixelFormat.Format32bppRgb },
+            { PixelFormat.Format32bppArgb, PixelFormat.Format32bppArgb },
             { PixelFormat.Format16bppGrayScale, PixelFormat.Format16bppGrayScale },
             { PixelFormat.Format48bppRgb, PixelFormat.Format48bppRgb },
         };
@@ -28,7 +30,8 @@ namespace AForge.Imaging.Filters
             for (int y = 0; y < data.Height; y++)
             {
                 for (int i = y * data.Stride, end = i + rowBytes; i < end; i++)
-                    data.Bytes[i] = (byte)(255 - data.Bytes[i]);
+                    if (data.PixelSize != 4 || (i - y * data.Stride) % 4 != 3)
+                        data.Bytes[i] = (byte)(255 - data.Bytes[i]);
             }
         }
     }
