@@ -2,10 +2,7 @@
 # Builds every project that compiles and runs the tests under Mono inside a virtual X display.
 set -euo pipefail
 cd "$(dirname "$0")"
-# The projects that compile today; the tests project brings in the parts it references.
-for proj in stubs/DevExpress/DevExpress.csproj stubs/AForge/AForge.csproj stubs/System.Speech/System.Speech.csproj stubs/Microsoft.Ajax.Utilities/Microsoft.Ajax.Utilities.csproj tests/Animator.Tests/Animator.Tests.csproj; do
-  dotnet build "$proj" -c Release -nologo -v q
-done
+dotnet build Animator.slnx -c Release -nologo -v q
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 export MONO_IOMAP=all
 set +e

@@ -5,6 +5,15 @@ namespace Lorbefen.MediaGis.StringManager {
     /// </summary>
     public static class StringManager {
         
+        /// <summary>
+        /// The folder of the help pages: the program's own folder, ending in a separator.
+        /// </summary>
+        public static string AppHelpPath {
+            get {
+                return global::System.AppDomain.CurrentDomain.BaseDirectory;
+            }
+        }
+        
         public static string GetString(string name) {
             return Strings.ResourceManager.GetString(name, Strings.Culture) ?? name;
         }

@@ -28,11 +28,13 @@ namespace Lorbefen.MediaGis.Core
 		public string ColumnName
 		{
 			get { return _ColumnName; }
+			set { _ColumnName = value; }
 		}
 
 		public Type DataType
 		{
 			get { return _DataType; }
+			set { _DataType = value; }
 		}
 
 		/// <summary>
@@ -41,6 +43,7 @@ namespace Lorbefen.MediaGis.Core
 		public int Size
 		{
 			get { return _Size; }
+			set { _Size = value; }
 		}
 
 		public string Caption

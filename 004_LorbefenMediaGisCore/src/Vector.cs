@@ -235,6 +235,17 @@ namespace Lorbefen.MediaGis.Core
 			OnChange();
 		}
 
+		/// <summary>
+		/// Takes the given points as one part.
+		/// </summary>
+		public void CopyFrom(List<PointReal> points)
+		{
+			base.Clear();
+			base.AddRange(points);
+			_Parts.Clear();
+			OnChange();
+		}
+
 		public Vector Clone()
 		{
 			Vector v = new Vector(this.Count);

@@ -57,11 +57,9 @@ namespace Licensing
 
                 // Both paths are quoted so that spaces in folder or file names do not split the
                 // arguments.
-                string arguments = string.Format("encode \"{0}\" \"{1}\"", inputFilePath, outputFilePath);
+                string arguments = string.Format(CachePreferences.COMPRESSION_ARGUMENTS, inputFilePath, outputFilePath);
 
-                string externalProgram = System.IO.Path.Combine(
-                    System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath),
-                    CachePreferences.COMPRESSED_CACHE_FOLDER_NAME + "\\CacheCompression.exe");
+                string externalProgram = CachePreferences.FFMPEG;
 
                 ProcessStartInfo startInfo = new ProcessStartInfo(externalProgram, arguments);
                 startInfo.WorkingDirectory = System.IO.Path.GetDirectoryName(externalProgram);

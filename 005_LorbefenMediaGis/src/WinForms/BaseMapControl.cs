@@ -202,6 +202,7 @@ namespace Lorbefen.MediaGis.WinForms
 		public bool InRepaint
 		{
 			get { return _GraphicMaster.InRepaint; }
+			set { _GraphicMaster.InRepaint = value; }
 		}
 
 		/// <summary>

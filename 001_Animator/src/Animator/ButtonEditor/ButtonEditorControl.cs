@@ -47,7 +47,7 @@ namespace Animator.ButtonEditor
                 // Assigning a new button always resets the status, so no status carries over from
                 // the previous button.
                 _button = value;
-                ButtonStatus = CurrentButtonStatus.None;
+                ButtonStatus = CurrentButtonStatus.Normal;
             }
             get { return _button; }
         }
@@ -178,7 +178,7 @@ namespace Animator.ButtonEditor
                     }
                     ) {PenStyle = {Style = LineStyle.UseDashStyle, Color = Color.Silver, Thickness = 4}};
                 Bitmap background = null;
-                line.Draw(grapher, ref background, graphics, viewArea, null);
+                line.Draw(grapher, ref background, graphics, viewArea, null, ShapeDrawMode.Normal);
                 // Draw the page's center horizontal line
                 line = new PolylineShape(new []
                     {
@@ -186,7 +186,7 @@ namespace Animator.ButtonEditor
                         new PointReal(_source.Width/2d, 0)
                     }
                     ) {PenStyle = {Style = LineStyle.UseDashStyle, Color = Color.Silver, Thickness = 4}};
-                line.Draw(grapher, ref background, graphics, viewArea, null);
+                line.Draw(grapher, ref background, graphics, viewArea, null, ShapeDrawMode.Normal);
             }
 
             // The background repaint comes after the guides and before the shapes, and the grid is

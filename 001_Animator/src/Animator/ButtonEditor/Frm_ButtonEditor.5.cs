@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using FontStyle = System.Drawing.FontStyle;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 
@@ -16,6 +17,7 @@ using VideoTimeline.MediaDraw;
 using Animator.MediaDrawEditor;
 using Animator.MediaDrawEditor.Miscel;
 using Licensing;
+using Animator.Properties;
 
 namespace Animator.ButtonEditor
 {

@@ -6,6 +6,7 @@ using FontStyle = System.Drawing.FontStyle;
 using System.IO;
 
 using Lorbefen.MediaGis.Core;
+using ShapeEventHandler = Lorbefen.MediaGis.Core.ShapeEventHandler;
 using Lorbefen.MediaGis.WinForms;
 using VideoTimeline;
 using VideoTimeline.MemCad;

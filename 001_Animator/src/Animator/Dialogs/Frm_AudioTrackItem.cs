@@ -96,13 +96,13 @@ namespace Animator.Dialogs
             // buttons
             // 
             this.btnOk.DialogResult = DialogResult.OK;
-            this.btnOk.Text = "ОК";
+            this.btnOk.Text = StringResources.GetString(6387);
             this.btnCancel.DialogResult = DialogResult.Cancel;
-            this.btnCancel.Text = "Отмена";
-            this.Root.AddItem("Путь к файлу", this.edtPath);
-            this.Root.AddItem("Смещение (мсек)", this.edtStart);
-            this.Root.AddItem("Длительность (мсек)", this.edtDuration);
-            this.Root.AddItem("Volume (%)", this.edtVolume);
+            this.btnCancel.Text = StringResources.GetString(6363);
+            this.Root.AddItem(StringResources.GetString(59631), this.edtPath);
+            this.Root.AddItem(StringResources.GetString(5542), this.edtStart);
+            this.Root.AddItem(StringResources.GetString(54012), this.edtDuration);
+            this.Root.AddItem(StringResources.GetString(54087), this.edtVolume);
             this.Root.AddItem(string.Empty, this.chkRepeatable).TextVisible = false;
             this.Root.AddItem(string.Empty, this.btnOk).TextVisible = false;
             this.Root.AddItem(string.Empty, this.btnCancel).TextVisible = false;
@@ -121,7 +121,7 @@ namespace Animator.Dialogs
             this.FormBorderStyle = FormBorderStyle.SizableToolWindow;
             this.Name = "Frm_AudioTrackItem";
             this.StartPosition = FormStartPosition.CenterScreen;
-            this.Text = "Audio";
+            this.Text = StringResources.GetString(80158);
             this.layoutControl.ResumeLayout(false);
             this.ResumeLayout(false);
         }

@@ -89,12 +89,12 @@ namespace Animator.Dialogs
             // buttons
             // 
             this.btnOk.DialogResult = DialogResult.OK;
-            this.btnOk.Text = "ОК";
+            this.btnOk.Text = Licensing.StringResources.GetString(6387);
             this.btnCancel.DialogResult = DialogResult.Cancel;
-            this.btnCancel.Text = "Отмена";
-            this.Root.AddItem("Путь к файлу", this.edtPath);
-            this.Root.AddItem("Смещение (мсек)", this.edtStart);
-            this.Root.AddItem("Длительность (мсек)", this.edtDuration);
+            this.btnCancel.Text = Licensing.StringResources.GetString(6363);
+            this.Root.AddItem(Licensing.StringResources.GetString(59631), this.edtPath);
+            this.Root.AddItem(Licensing.StringResources.GetString(5542), this.edtStart);
+            this.Root.AddItem(Licensing.StringResources.GetString(54012), this.edtDuration);
             this.Root.AddItem(string.Empty, this.chkRepeatable).TextVisible = false;
             this.Root.AddItem(string.Empty, this.btnOk).TextVisible = false;
             this.Root.AddItem(string.Empty, this.btnCancel).TextVisible = false;
@@ -113,7 +113,7 @@ namespace Animator.Dialogs
             this.FormBorderStyle = FormBorderStyle.SizableToolWindow;
             this.Name = "Frm_GifTrackItem";
             this.StartPosition = FormStartPosition.CenterScreen;
-            this.Text = "GIF";
+            this.Text = Licensing.StringResources.GetString(24231);
             this.layoutControl.ResumeLayout(false);
             this.ResumeLayout(false);
         }

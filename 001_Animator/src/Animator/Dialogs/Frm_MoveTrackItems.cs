@@ -52,10 +52,10 @@ namespace Animator.Dialogs
             this.spinOffset.Properties.MinValue = -3600000;
             this.spinOffset.Properties.MaxValue = 3600000;
             this.btnOk.DialogResult = DialogResult.OK;
-            this.btnOk.Text = "ОК";
+            this.btnOk.Text = Licensing.StringResources.GetString(6387);
             this.btnCancel.DialogResult = DialogResult.Cancel;
-            this.btnCancel.Text = "Отмена";
-            this.layoutControl.Root.AddItem("Смещение (мсек)", this.spinOffset);
+            this.btnCancel.Text = Licensing.StringResources.GetString(6363);
+            this.layoutControl.Root.AddItem(Licensing.StringResources.GetString(5542), this.spinOffset);
             this.layoutControl.Root.AddItem(string.Empty, this.btnOk).TextVisible = false;
             this.layoutControl.Root.AddItem(string.Empty, this.btnCancel).TextVisible = false;
             this.AcceptButton = this.btnOk;
@@ -65,7 +65,7 @@ namespace Animator.Dialogs
             this.FormBorderStyle = FormBorderStyle.SizableToolWindow;
             this.Name = "Frm_MoveTrackItems";
             this.StartPosition = FormStartPosition.CenterScreen;
-            this.Text = "Move";
+            this.Text = Licensing.StringResources.GetString(17666);
             this.layoutControl.ResumeLayout(false);
             this.ResumeLayout(false);
         }

@@ -635,15 +635,14 @@ namespace Animator.Dialogs
 			}
 
 
-			// Start and end are computed here, but the constructor below recomputes the start and
-			// passes the duration, not the end.
+			// The clip runs from the start time for the measured duration.
 			TimeSpan tmpStartTime = TimeSpan.FromMilliseconds(System.Convert.ToDouble(this.m_sbStartTime.Value));
 			TimeSpan tmpEndTime = tmpStartTime + TimeSpan.FromMilliseconds(System.Convert.ToDouble(this.m_sbDuration.Value));
 
 			TextToSpeechTrackItem item = new TextToSpeechTrackItem(
 				this.m_txtBox.Text,
-				TimeSpan.FromMilliseconds(System.Convert.ToDouble(this.m_sbStartTime.Value)),
-				TimeSpan.FromMilliseconds(System.Convert.ToDouble(this.m_sbDuration.Value)),
+				tmpStartTime,
+				tmpEndTime,
 				1
 				);
 

@@ -81,12 +81,12 @@ namespace Animator.Dialogs
             // buttons
             // 
             this.btnOk.DialogResult = DialogResult.OK;
-            this.btnOk.Text = "ОК";
+            this.btnOk.Text = Licensing.StringResources.GetString(6387);
             this.btnCancel.DialogResult = DialogResult.Cancel;
-            this.btnCancel.Text = "Отмена";
-            this.Root.AddItem("Text", this.edtText);
-            this.Root.AddItem("Смещение (мсек)", this.edtStart);
-            this.Root.AddItem("Длительность (мсек)", this.edtDuration);
+            this.btnCancel.Text = Licensing.StringResources.GetString(6363);
+            this.Root.AddItem(Licensing.StringResources.GetString(6006), this.edtText);
+            this.Root.AddItem(Licensing.StringResources.GetString(5542), this.edtStart);
+            this.Root.AddItem(Licensing.StringResources.GetString(54012), this.edtDuration);
             this.Root.AddItem(string.Empty, this.chkRepeatable).TextVisible = false;
             this.Root.AddItem(string.Empty, this.btnOk).TextVisible = false;
             this.Root.AddItem(string.Empty, this.btnCancel).TextVisible = false;
@@ -100,7 +100,7 @@ namespace Animator.Dialogs
             this.FormBorderStyle = FormBorderStyle.SizableToolWindow;
             this.Name = "Frm_TextTrackitem";
             this.StartPosition = FormStartPosition.CenterScreen;
-            this.Text = "Text";
+            this.Text = Licensing.StringResources.GetString(5860);
             this.layoutControl.ResumeLayout(false);
             this.ResumeLayout(false);
         }

@@ -152,7 +152,7 @@ namespace Animator.Dialogs
                 string param = string.Format(" -y -i \"{0}\" -aspect 4:3 -b 4000k -maxrate 10000k -r 25 \"{1}\"",
                     sourcePath, destPath);
 
-                string ffmpeg = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "ffmpeg.exe");
+                string ffmpeg = CachePreferences.FFMPEG;
 
                 ProcessStartInfo startInfo = new ProcessStartInfo(ffmpeg, param);
                 startInfo.WorkingDirectory = Path.GetDirectoryName(ffmpeg);

@@ -71,9 +71,9 @@ namespace Animator.Dialogs
             this.edtPosterImage.ButtonClick += new ButtonPressedEventHandler(this.EdtPosterImageButtonClick);
             this.openFileDialog.Filter = "Images (*.bmp;*.jpg;*.jpeg;*.png;*.gif)|*.bmp;*.jpg;*.jpeg;*.png;*.gif";
             this.btnOk.DialogResult = DialogResult.OK;
-            this.btnOk.Text = "ОК";
+            this.btnOk.Text = Licensing.StringResources.GetString(6387);
             this.btnCancel.DialogResult = DialogResult.Cancel;
-            this.btnCancel.Text = "Отмена";
+            this.btnCancel.Text = Licensing.StringResources.GetString(6363);
             this.layoutControl.Root.AddItem("Width", this.spinWidth);
             this.layoutControl.Root.AddItem("Height", this.spinHeight);
             this.layoutControl.Root.AddItem("Frame Rate", this.spinFrameRate);
@@ -90,7 +90,7 @@ namespace Animator.Dialogs
             this.FormBorderStyle = FormBorderStyle.SizableToolWindow;
             this.Name = "Frm_VideoParameters";
             this.StartPosition = FormStartPosition.CenterScreen;
-            this.Text = "Video";
+            this.Text = Licensing.StringResources.GetString(81283);
             this.layoutControl.ResumeLayout(false);
             this.ResumeLayout(false);
         }

@@ -18,5 +18,13 @@ namespace Animator.Properties
         /// Title of the vertex editor: point {0} of {1}.
         /// </summary>
         internal const string CanvasAnimator_PolyVertexEditor_PointIndex = "Point {0} / {1}";
+
+        /// <summary>
+        /// Button editor: text of a new text shape, base name of a new button, caption with the
+        /// button's name.
+        /// </summary>
+        internal const string ObjectText = "Text";
+        internal const string BasicButtonName = "Button";
+        internal const string LabelButtonEditor = "Button Editor - {0}";
     }
 }

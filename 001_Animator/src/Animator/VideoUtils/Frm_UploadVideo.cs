@@ -177,11 +177,11 @@ namespace Animator.VideoUtils
             this.btnUpload.Text = "Upload";
             this.btnUpload.Click += new EventHandler(this.OnUploadClick);
             this.btnClose.DialogResult = DialogResult.Cancel;
-            this.btnClose.Text = "Close";
+            this.btnClose.Text = Licensing.StringResources.GetString(6363);
             this.layoutControl.Root.AddItem("Uploader", this.listUploaders);
             this.layoutControl.Root.AddItem(string.Empty, this.pictureIcon).TextVisible = false;
             this.layoutControl.Root.AddItem(string.Empty, this.btnConfigure).TextVisible = false;
-            this.layoutControl.Root.AddItem("Video File", this.edtFile);
+            this.layoutControl.Root.AddItem(Licensing.StringResources.GetString(59631), this.edtFile);
             this.layoutControl.Root.AddItem("Title", this.edtTitle);
             this.layoutControl.Root.AddItem("Tags", this.edtTags);
             this.layoutControl.Root.AddItem("Description", this.memoDescription);
@@ -196,7 +196,7 @@ namespace Animator.VideoUtils
             this.FormBorderStyle = FormBorderStyle.SizableToolWindow;
             this.Name = "Frm_UploadVideo";
             this.StartPosition = FormStartPosition.CenterScreen;
-            this.Text = "Upload";
+            this.Text = Licensing.StringResources.GetString(83428);
             this.layoutControl.ResumeLayout(false);
             this.ResumeLayout(false);
         }

@@ -45,7 +45,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
 
             mTimePeriod = timePeriod;
             
-            mpSpiCountParicles.Value = mTimePeriod.NumParticles;
+            mpSpiCountParicles.Value = (decimal)mTimePeriod.NumParticles;
             
             mpSpiDuration.Value = (decimal)mTimePeriod.Duration;
 
