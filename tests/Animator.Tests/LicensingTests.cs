@@ -1,7 +1,3 @@
-// Enable once 001 builds: reference ..\..\001_Animator\Animator.csproj, give 001
-// [assembly: InternalsVisibleTo("Animator.Tests")] (the Licensing types are internal), and define
-// ANIMATOR_LICENSING (or drop the #if). These tests use Licensing types only.
-#if ANIMATOR_LICENSING
 using System;
 using System.IO;
 using Licensing;
@@ -77,4 +73,3 @@ namespace Animator.Tests
         }
     }
 }
-#endif
