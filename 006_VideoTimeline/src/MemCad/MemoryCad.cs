@@ -807,13 +807,13 @@ namespace VideoTimeline.MemCad
 
             MemoryLayer memLayer = GetMemoryLayerFor(layer);
             // Emptying Shapes while oid numbering lives inside MemoryLayer.AddShape. The new root
-            // here is not a leaf, unlike in AddLayer and LayerRebuildTree.
+            // is a leaf, as in AddLayer and LayerRebuildTree.
             memLayer.Shapes.Clear();
             memLayer.RTreePages.Clear();
             RTreePage page = new RTreePage();
             page.Parent = -1;
             page.FullEntries = 0;
-            page.IsLeaf = false;
+            page.IsLeaf = true;
             int pageId = memLayer.AddRTreePage(page);
             layer.RTree.RootOid = pageId; //Leaves it with no data
             layer.RTree.Depth = 0;
