@@ -34,8 +34,8 @@ namespace DevExpress.XtraEditors
             inner.KeyPress += (s, e) => OnKeyPress(e);
             inner.Click += (s, e) => OnClick(e);
             inner.DoubleClick += (s, e) => OnDoubleClick(e);
-            properties.PropertiesChanged += (s, e) => ApplyProperties();
-            properties.Appearance.Changed += (s, e) => ApplyProperties();
+            properties.PropertiesChanged += (s, e) => ApplyPropertiesQuietly();
+            properties.Appearance.Changed += (s, e) => ApplyPropertiesQuietly();
             Size = new Size(100, 20);
         }
         public IStyleController StyleController { get; set; }
@@ -46,7 +46,15 @@ namespace DevExpress.XtraEditors
         public event EventHandler EditValueChanged;
         public abstract object EditValue { get; set; }
         public override string Text { get => Inner == null ? base.Text : Inner.Text; set { if (Inner == null) base.Text = value; else Inner.Text = value; } }
-        protected void RaiseEditValueChanged() { EditValueChanged?.Invoke(this, EventArgs.Empty); }
+        bool applyingProperties;
+        /// <summary>A value the new limits clamp is not an edit: no EditValueChanged while they apply.</summary>
+        void ApplyPropertiesQuietly()
+        {
+            applyingProperties = true;
+            try { ApplyProperties(); }
+            finally { applyingProperties = false; }
+        }
+        protected void RaiseEditValueChanged() { if (!applyingProperties) EditValueChanged?.Invoke(this, EventArgs.Empty); }
         /// <summary>Buttons the inner control already draws itself (a combo's arrow, spin buttons) get no side button.</summary>
         protected virtual bool HasOwnButton(EditorButton button) => false;
         protected virtual void OnEditorButtonClick(EditorButton button)
