@@ -92,6 +92,10 @@ namespace Animator
                 Globals.Preferences.ReadXml(preferencesFile);
             Globals.Preferences.GeneralError += Preferences_GeneralError;
 
+            // style galleries, from the style library
+            GalleryBuilder.PopulateBrushPenGallery(galleryItem);
+            GalleryBuilder.PopulateOutlineGallery(effectGallery);
+
             // current frame preview, showing the frame of the timeline ruler
             currentFrameContainer = new UserControl_CurrentFrameContainer();
             currentFrameContainer.Dock = DockStyle.Fill;

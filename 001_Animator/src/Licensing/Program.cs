@@ -101,6 +101,11 @@ namespace Licensing
 			// The working-files path is kept in EditorSession.LastMessage; LoadLicense and both
 			// settings loads below read it from there, so it must be set first.
 			EditorSession.LastMessage = commandFilesPathTmp;
+			// The style library ships beside the program; the working folder gets it on first start.
+			string shippedStyles = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "StyleLibrary.xml");
+			string styleLibrary = Path.Combine(commandFilesPathTmp, "StyleLibrary.xml");
+			if (File.Exists(shippedStyles) && !File.Exists(styleLibrary))
+				File.Copy(shippedStyles, styleLibrary);
 
 			// init license manager
 			LoadLicense();

@@ -100,6 +100,7 @@ namespace VideoTimeline.TrackItems
                 item.LoadFromStream(reader);
                 _TrackItems.Add(item);
             }
+            UpdateBounds();
         }
 
         public override void SaveToStream(BinaryWriter writer)

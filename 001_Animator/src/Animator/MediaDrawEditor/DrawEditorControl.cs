@@ -182,16 +182,6 @@ namespace Animator.MediaDrawEditor
             }
         }
 
-        /// <summary>
-        /// Set by the editor while its window is resized, so repaints wait for the new size.
-        /// </summary>
-        [Browsable(false)]
-        public new bool InRepaint
-        {
-            get { return GraphicMaster.InRepaint; }
-            set { GraphicMaster.InRepaint = value; }
-        }
-
         #endregion
         #region Drawing commands
         public void ZoomToLayer(Layer layer)

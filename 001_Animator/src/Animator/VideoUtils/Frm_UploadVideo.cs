@@ -18,7 +18,7 @@ namespace Animator.VideoUtils
         /////
         private System.ComponentModel.IContainer components = null;
         private LayoutControl layoutControl;
-        private ListBoxControl listUploaders;
+        private ComboBoxEdit listUploaders;
         private PictureEdit pictureIcon;
         private ButtonEdit edtFile;
         private TextEdit edtTitle;
@@ -59,7 +59,7 @@ namespace Animator.VideoUtils
                     if (uploader == null || !uploader.SupportsVideos)
                         continue;
                     uploaders.Add(uploader);
-                    listUploaders.Items.Add(uploader.UploaderName);
+                    listUploaders.Properties.Items.Add(uploader.UploaderName);
                 }
             }
             if (uploaders.Count > 0)
@@ -145,7 +145,7 @@ namespace Animator.VideoUtils
         private void InitializeComponent()
         {
             this.layoutControl = new LayoutControl();
-            this.listUploaders = new ListBoxControl();
+            this.listUploaders = new ComboBoxEdit();
             this.pictureIcon = new PictureEdit();
             this.edtFile = new ButtonEdit();
             this.edtTitle = new TextEdit();
@@ -164,6 +164,7 @@ namespace Animator.VideoUtils
             this.layoutControl.Root = new LayoutControlGroup();
             this.layoutControl.Root.GroupBordersVisible = false;
             this.layoutControl.Root.TextVisible = false;
+            this.listUploaders.Properties.TextEditStyle = TextEditStyles.DisableTextEditor;
             this.listUploaders.SelectedIndexChanged += new EventHandler(this.OnUploaderSelected);
             this.edtFile.Properties.Buttons.Add(new EditorButton());
             this.edtFile.ButtonClick += new ButtonPressedEventHandler(this.OnFileButtonClick);

@@ -74,9 +74,9 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             this.layoutControl.Root.GroupBordersVisible = false;
             this.layoutControl.Root.TextVisible = false;
             this.btnOk.DialogResult = DialogResult.OK;
-            this.btnOk.Text = "OK";
+            this.btnOk.Text = Licensing.StringResources.GetString(6387);
             this.btnCancel.DialogResult = DialogResult.Cancel;
-            this.btnCancel.Text = "Cancel";
+            this.btnCancel.Text = Licensing.StringResources.GetString(6363);
             this.layoutControl.Root.AddItem("Image Url:", this.edtUrl);
             this.layoutControl.Root.AddItem(string.Empty, this.btnOk).TextVisible = false;
             this.layoutControl.Root.AddItem(string.Empty, this.btnCancel).TextVisible = false;

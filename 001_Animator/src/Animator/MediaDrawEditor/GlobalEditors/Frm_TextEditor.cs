@@ -84,9 +84,9 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             this.layoutControl.Root.GroupBordersVisible = false;
             this.layoutControl.Root.TextVisible = false;
             this.btnOk.DialogResult = DialogResult.OK;
-            this.btnOk.Text = "OK";
+            this.btnOk.Text = Licensing.StringResources.GetString(6387);
             this.btnCancel.DialogResult = DialogResult.Cancel;
-            this.btnCancel.Text = "Cancel";
+            this.btnCancel.Text = Licensing.StringResources.GetString(6363);
             this.layoutControl.Root.AddItem(string.Empty, this.memoText).TextVisible = false;
             this.layoutControl.Root.AddItem(string.Empty, this.btnOk).TextVisible = false;
             this.layoutControl.Root.AddItem(string.Empty, this.btnCancel).TextVisible = false;
@@ -97,7 +97,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             this.FormBorderStyle = FormBorderStyle.SizableToolWindow;
             this.Name = "Frm_TextEditor";
             this.StartPosition = FormStartPosition.CenterParent;
-            this.Text = "Text";
+            this.Text = Licensing.StringResources.GetString(6006);
             this.layoutControl.ResumeLayout(false);
             this.ResumeLayout(false);
         }

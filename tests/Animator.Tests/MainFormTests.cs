@@ -1,0 +1,342 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using Licensing;
+using VideoTimeline;
+using VideoTimeline.Engine;
+using VideoTimeline.TrackItems;
+using VideoTimeline.TracksCore;
+using Xunit;
+
+namespace Animator.Tests
+{
+    /// <summary>
+    /// The main window's jobs, each run from the program's start (Program.Main under its own
+    /// application data folder) and driven through the handlers a click on the ribbon runs.
+    /// Modal windows (save prompt, file dialogs) are answered the way a user would, once shown.
+    /// </summary>
+    public class MainFormTests
+    {
+        static readonly string Home = Path.Combine(Path.GetTempPath(), "MainFormTests");
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+
+        static MainFormTests()
+        {
+            // LocalApplicationData is read from XDG_DATA_HOME under Mono.
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Home);
+        }
+
+        static string AppFolder(int id)
+        {
+            return Path.Combine(Home, StringResources.GetString(49762), StringResources.GetString(49785), StringResources.GetString(id));
+        }
+
+        static string Templates { get { return AppFolder(49823); } }
+
+        /// <summary>Runs Program.Main and the job once the main window shows; then closes the window.</summary>
+        static void Start(Action<MainForm> job)
+        {
+            MainForm before = Program.MainWindow;
+            Exception failure = null;
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                MainForm form = Program.MainWindow;
+                if (form == null || form == before || !form.Visible)
+                    return;
+                Application.Idle -= idle;
+                try { job(form); }
+                catch (Exception ex) { failure = ex; }
+                if (!form.IsDisposed)
+                {
+                    Source(form).HasChanged = false;
+                    form.Close();
+                }
+            };
+            Application.Idle += idle;
+            typeof(Program).GetMethod("Main", Any).Invoke(null, null);
+            // The window stays subscribed to the shared preferences' errors (one window per
+            // process); other tests expect those errors thrown again.
+            Lorbefen.MediaGis.Core.Globals.Preferences.GeneralError -= (Lorbefen.MediaGis.Core.GeneralErrorEventHandler)Delegate.CreateDelegate(
+                typeof(Lorbefen.MediaGis.Core.GeneralErrorEventHandler), Program.MainWindow, typeof(MainForm).GetMethod("Preferences_GeneralError", Any));
+            if (failure != null)
+                ExceptionDispatchInfo.Capture(failure).Throw();
+        }
+
+        static T Field<T>(MainForm form, string name)
+        {
+            return (T)typeof(MainForm).GetField(name, Any).GetValue(form);
+        }
+
+        /// <summary>Raises the ribbon item's ItemClick, as a click on it does.</summary>
+        static void Click(MainForm form, string item)
+        {
+            BarItem barItem = Field<BarItem>(form, item);
+            ItemClickEventHandler handler = (ItemClickEventHandler)typeof(BarItem).GetField("ItemClick", Any).GetValue(barItem);
+            handler(barItem, new ItemClickEventArgs(barItem));
+        }
+
+        /// <summary>
+        /// Answers the modal windows that open while the action runs, in order, and returns their
+        /// titles. A file dialog is answered with its accept button after its FileName is set.
+        /// </summary>
+        static List<string> Answer(Action action, params Action<Form>[] answers)
+        {
+            List<string> shown = new List<string>();
+            Queue<Action<Form>> pending = new Queue<Action<Form>>(answers);
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && !(f is MainForm));
+                    if (modal == null || pending.Count == 0)
+                        return;
+                    shown.Add(modal.Text);
+                    pending.Dequeue()(modal);
+                };
+                timer.Start();
+                action();
+            }
+            return shown;
+        }
+
+        static Action<Form> Reply(DialogResult result)
+        {
+            return f => f.DialogResult = result;
+        }
+
+        static Action<Form> PickFile(FileDialog dialog, string fileName)
+        {
+            // Mono's file dialog, opened in the templates folder: the bare name is typed into its
+            // file name box (a whole path would be read as a pattern, the folder names holding
+            // '*') and its Open/Save button is pressed.
+            return f =>
+            {
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(dialog)).Text = Path.GetFileName(fileName);
+                ((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(dialog)).PerformClick();
+            };
+        }
+
+        static TracksSource Source(MainForm form)
+        {
+            return form.TracksEditor.TrackControl.TracksSource;
+        }
+
+        static List<int> Items(Track track)
+        {
+            return track.GetTrackItemStorageEnumerator().Cast<TrackItemStorage>().Where(s => !s.IsDeleted).Select(s => s.Oid).ToList();
+        }
+
+        /// <summary>A text item on the given track, as the add-text job leaves it.</summary>
+        static int AddText(MainForm form, int track, double startSeconds)
+        {
+            Track t = Source(form).Tracks[track];
+            int oid = t.AddTrackItem(new MultilineTextTrackItem("Hello", TimeSpan.FromSeconds(startSeconds), TimeSpan.FromSeconds(startSeconds + 1), 1));
+            Source(form).HasChanged = true;
+            return oid;
+        }
+
+        /// <summary>A project file in the templates folder holding one text item.</summary>
+        static string Project(string name)
+        {
+            string file = Path.Combine(Templates, name);
+            Directory.CreateDirectory(Templates);
+            TracksSource source = new TracksSource();
+            new MemSourceStorage(source).New();
+            source.AddTrack("One").AddTrackItem(new MultilineTextTrackItem("Saved", TimeSpan.Zero, TimeSpan.FromSeconds(2), 1));
+            source.FileName = file;
+            source.Save();
+            return file;
+        }
+
+        static string Caption(MainForm form)
+        {
+            return form.Ribbon.ApplicationDocumentCaption;
+        }
+
+        [Fact]
+        public void StartOpensTheMainWindowWithItsFoldersAndLicence()
+        {
+            Start(form =>
+            {
+                foreach (int folder in new[] { 49812, 49823, 49842, 49869, 49882 })
+                    Assert.True(Directory.Exists(AppFolder(folder)));
+                Assert.Equal(Templates, TimelineGlobals.Preferences.TemplatesPath);
+                Assert.Equal(AppFolder(49882), EditorSession.LastMessage);
+                // A fresh folder gets the default key, which runs as a counted trial.
+                Assert.True(Program.IsLicenseValid);
+                Assert.True(Program.IsLicenseTimeLimited);
+                Assert.True(File.Exists(Path.Combine(AppFolder(49882), StringResources.GetString(49932))));
+                Assert.Equal(Source(form).DefaultTrackCount, Source(form).Tracks.Count);
+                Assert.Equal(StringResources.GetString(8513), Caption(form));
+            });
+        }
+
+        [Fact]
+        public void NewProjectAsksToSaveAndStartsEmpty()
+        {
+            Start(form =>
+            {
+                AddText(form, 0, 0);
+                List<string> shown = Answer(() => Click(form, "italicButton"), Reply(DialogResult.No));
+
+                Assert.Equal(new[] { StringResources.GetString(8104) }, shown);
+                Assert.False(Source(form).HasChanged);
+                Assert.Empty(Items(Source(form).Tracks[0]));
+                Assert.Equal(StringResources.GetString(8513), Caption(form));
+            });
+        }
+
+        [Fact]
+        public void OpenReadsTheChosenProject()
+        {
+            string file = Project("open.prj");
+            Start(form =>
+            {
+                OpenFileDialog dialog = Field<OpenFileDialog>(form, "openFileDialog");
+                Answer(() => Click(form, "boldButton"), PickFile(dialog, file));
+
+                Assert.Single(Source(form).Tracks);
+                Assert.Single(Items(Source(form).Tracks[0]));
+                Assert.Equal("open", Caption(form));
+                Assert.Equal("open.prj", Field<AnimationEngine>(form, "animationEngine")[0]);
+            });
+        }
+
+        [Fact]
+        public void SaveAsThenSaveWriteTheProject()
+        {
+            string file = Path.Combine(Templates, "saved.prj");
+            File.Delete(file);
+            Start(form =>
+            {
+                AddText(form, 0, 0);
+                SaveFileDialog dialog = Field<SaveFileDialog>(form, "saveFileDialog");
+                Answer(() => Click(form, "alignRightButton"), PickFile(dialog, file));
+                Assert.True(File.Exists(file));
+                Assert.False(Source(form).HasChanged);
+                Assert.Equal("saved", Caption(form));
+
+                AddText(form, 1, 3);
+                List<string> shown = Answer(() => Click(form, "alignCenterButton"));
+                Assert.Empty(shown);
+                Assert.False(Source(form).HasChanged);
+            });
+
+            TracksSource reread = new TracksSource();
+            new MemSourceStorage(reread);
+            reread.Open(file, null);
+            Assert.Single(Items(reread.Tracks[0]));
+            Assert.Single(Items(reread.Tracks[1]));
+        }
+
+        [Fact]
+        public void RecentFileEntryOpensItsProject()
+        {
+            string file = Project("recent.prj");
+            // A bare name from an earlier session stands for a file in the templates folder.
+            Directory.CreateDirectory(AppFolder(49882));
+            File.WriteAllText(Path.Combine(AppFolder(49882), StringResources.GetString(86991)), "recent.prj" + Environment.NewLine);
+            Start(form =>
+            {
+                Assert.Equal("recent.prj", Field<AnimationEngine>(form, "animationEngine")[0]);
+                // The application menu fills its recent-files pane when shown.
+                typeof(DevExpress.XtraBars.Ribbon.RibbonControl).GetMethod("ShowApplicationMenu", Any).Invoke(form.Ribbon, null);
+                Control entry = Field<Control>(form, "colorPopupPanel").Controls.Cast<Control>().Single();
+                Assert.Equal("recent.prj", entry.Text);
+
+                typeof(Control).GetMethod("OnClick", Any).Invoke(entry, new object[] { EventArgs.Empty });
+                Assert.Single(Items(Source(form).Tracks[0]));
+                Assert.Equal("recent", Caption(form));
+            });
+        }
+
+        [Fact]
+        public void ExitAsksToSaveAndSavesBeforeClosing()
+        {
+            string file = Path.Combine(Templates, "exit.prj");
+            File.Delete(file);
+            string settings = Path.Combine(AppFolder(49882), StringResources.GetString(6945));
+            File.Delete(settings);
+            Start(form =>
+            {
+                AddText(form, 0, 0);
+                SaveFileDialog dialog = Field<SaveFileDialog>(form, "saveFileDialog");
+                List<string> shown = Answer(() => Click(form, "cutButton"), Reply(DialogResult.Yes), PickFile(dialog, file));
+
+                Assert.Equal(StringResources.GetString(8104), shown[0]);
+                Assert.True(form.IsDisposed || !form.Visible);
+            });
+            Assert.True(File.Exists(file));
+            Assert.True(File.Exists(settings));
+        }
+
+        [Fact]
+        public void TimelineCutCopyPasteDeleteUndoRedo()
+        {
+            Start(form =>
+            {
+                TrackControl control = form.TracksEditor.TrackControl;
+                Track track = Source(form).Tracks[0];
+                int first = AddText(form, 0, 0);
+                AddText(form, 0, 5);
+                control.Focus();
+                Assert.True(control.Focused);
+
+                control.Selection.Add(track, first);
+                Click(form, "saveFileButton"); // copy
+                Click(form, "exitButton"); // paste
+                Assert.Equal(3, Items(track).Count + Items(Source(form).Tracks[1]).Count);
+
+                control.Selection.Clear();
+                control.Selection.Add(track, first);
+                Click(form, "playButton"); // delete
+                Assert.DoesNotContain(first, Items(track));
+                Click(form, "pauseButton"); // undo
+                Assert.Contains(first, Items(track));
+                Click(form, "stopButton"); // redo
+                Assert.DoesNotContain(first, Items(track));
+
+                int second = Items(track).First();
+                control.Selection.Clear();
+                control.Selection.Add(track, second);
+                Click(form, "openFileButton"); // cut
+                Assert.DoesNotContain(second, Items(track));
+                Assert.True(Clipboard.GetDataObject() != null);
+            });
+        }
+
+        [Fact]
+        public void SelectAllSelectsEveryItem()
+        {
+            Start(form =>
+            {
+                AddText(form, 0, 0);
+                AddText(form, 0, 4);
+                AddText(form, 2, 1);
+                Click(form, "openButton");
+                Assert.Equal(3, form.TracksEditor.TrackControl.Selection.SelectedCount);
+            });
+        }
+
+        [Fact]
+        public void OpeningAFileThatIsNotAProjectIsRefused()
+        {
+            string notes = Path.Combine(Templates, "notes.txt");
+            File.WriteAllText(notes, "just some notes");
+            Start(form =>
+            {
+                OpenFileDialog dialog = Field<OpenFileDialog>(form, "openFileDialog");
+                Exception error = null;
+                Answer(() => { try { Click(form, "boldButton"); } catch (Exception ex) { error = ex; } }, PickFile(dialog, notes));
+                Assert.IsAssignableFrom<IOException>(error);
+                Assert.Equal("just some notes", File.ReadAllText(notes));
+            });
+        }
+    }
+}
