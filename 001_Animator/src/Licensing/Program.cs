@@ -112,6 +112,8 @@ namespace Licensing
 	
 			// register media shapes
 			MediaGlobals.RegisterMisaNos();
+			// the button library the button editor saves
+			MediaGlobals.ButtonsLibrary.Open(Path.Combine(EditorSession.LastMessage, StringResources.GetString(43814)));
 			// Visual styles and text rendering must be set before the first form is created.
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);
