@@ -6,7 +6,7 @@ dotnet build Animator.slnx -c Release -nologo -v q
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 export MONO_IOMAP=all
 set +e
-xvfb-run -a mono "$runner" tests/Animator.Tests/bin/Release/Animator.Tests.dll -noshadow -parallel none | tee /tmp/animator-tests.log
+timeout --kill-after=30 1500 xvfb-run -a mono "$runner" tests/Animator.Tests/bin/Release/Animator.Tests.dll -noshadow -parallel none | tee /tmp/animator-tests.log
 rc=${PIPESTATUS[0]}
 set -e
 summary=$(grep -oP 'Total: \d+, Errors: \d+, Failed: \d+, Skipped: \d+' /tmp/animator-tests.log | tail -1)
