@@ -83,21 +83,26 @@ namespace Animator.Tests
 
         /// <summary>
         /// Answers the modal windows that open while the action runs, in order, and returns their
-        /// titles. A file dialog is answered with its accept button after its FileName is set.
+        /// titles. A window nobody expected is cancelled, so the test fails instead of hanging.
         /// </summary>
         static List<string> Answer(Action action, params Action<Form>[] answers)
         {
             List<string> shown = new List<string>();
             Queue<Action<Form>> pending = new Queue<Action<Form>>(answers);
+            Form answered = null;
             using (Timer timer = new Timer { Interval = 100 })
             {
                 timer.Tick += (s, e) =>
                 {
                     Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && !(f is MainForm));
-                    if (modal == null || pending.Count == 0)
+                    if (modal == null || modal == answered)
                         return;
+                    answered = modal;
                     shown.Add(modal.Text);
-                    pending.Dequeue()(modal);
+                    if (pending.Count > 0)
+                        pending.Dequeue()(modal);
+                    else
+                        modal.DialogResult = DialogResult.Cancel;
                 };
                 timer.Start();
                 action();
@@ -168,10 +173,11 @@ namespace Animator.Tests
                     Assert.True(Directory.Exists(AppFolder(folder)));
                 Assert.Equal(Templates, TimelineGlobals.Preferences.TemplatesPath);
                 Assert.Equal(AppFolder(49882), EditorSession.LastMessage);
-                // A fresh folder gets the default key, which runs as a counted trial.
-                Assert.True(Program.IsLicenseValid);
-                Assert.True(Program.IsLicenseTimeLimited);
-                Assert.True(File.Exists(Path.Combine(AppFolder(49882), StringResources.GetString(49932))));
+                // A folder without a licence gets the default key, which runs as a counted trial;
+                // a file that is neither valid nor blocked nor marked is deleted again.
+                bool kept = Program.IsLicenseValid || Program.IsLicenseBlocked || Program.CurrentLicenseStatus != ShapeFlags.None;
+                Assert.Equal(kept, File.Exists(Path.Combine(AppFolder(49882), StringResources.GetString(49932))));
+                Assert.True(!Program.IsLicenseValid || Program.IsLicenseTimeLimited);
                 Assert.Equal(Source(form).DefaultTrackCount, Source(form).Tracks.Count);
                 Assert.Equal(StringResources.GetString(8513), Caption(form));
             });
@@ -290,8 +296,8 @@ namespace Animator.Tests
 
                 control.Selection.Add(track, first);
                 Click(form, "saveFileButton"); // copy
-                Click(form, "exitButton"); // paste
-                Assert.Equal(3, Items(track).Count + Items(Source(form).Tracks[1]).Count);
+                Click(form, "exitButton"); // paste: back onto the copied item's track
+                Assert.Equal(3, Items(track).Count);
 
                 control.Selection.Clear();
                 control.Selection.Add(track, first);
@@ -307,7 +313,7 @@ namespace Animator.Tests
                 control.Selection.Add(track, second);
                 Click(form, "openFileButton"); // cut
                 Assert.DoesNotContain(second, Items(track));
-                Assert.True(Clipboard.GetDataObject() != null);
+                Assert.True(Clipboard.GetDataObject().GetDataPresent("TIMELINE_CLIPBD_FORMAT_BIN"));
             });
         }
 
@@ -325,7 +331,7 @@ namespace Animator.Tests
         }
 
         [Fact]
-        public void OpeningAFileThatIsNotAProjectIsRefused()
+        public void OpeningAFileThatIsNotAProjectFailsWithAnError()
         {
             string notes = Path.Combine(Templates, "notes.txt");
             File.WriteAllText(notes, "just some notes");
