@@ -128,8 +128,14 @@ namespace DevExpress.XtraBars.Ribbon
     /// <summary>Application button menu: its links, then the right and bottom pane containers.</summary>
     public class ApplicationMenu : PopupMenu
     {
-        public ApplicationMenu() { }
-        public ApplicationMenu(IContainer container) : base(container) { }
+        /// <summary>The panes hide when the menu closes, so each opening shows them anew.</summary>
+        public ApplicationMenu() { Menu.Closed += (s, e) => HidePanes(); }
+        public ApplicationMenu(IContainer container) : base(container) { Menu.Closed += (s, e) => HidePanes(); }
+        void HidePanes()
+        {
+            if (RightPaneControlContainer != null) RightPaneControlContainer.Visible = false;
+            if (BottomPaneControlContainer != null) BottomPaneControlContainer.Visible = false;
+        }
         public RibbonControl Ribbon { get; set; }
         public PopupControlContainer RightPaneControlContainer { get; set; }
         public PopupControlContainer BottomPaneControlContainer { get; set; }
