@@ -18,10 +18,14 @@ namespace Animator.MediaDrawEditor.Actions
     public class MediaDrawReshapeAction : ReshapeShapeAction
     {
         private int nodeIndex = -1;
+        // the shape picked for reshaping (the action clears the map selection when it starts)
+        private Layer pickedLayer;
+        private int pickedOid;
 
         public MediaDrawReshapeAction() : base()
         {
             EditVertex += new EditVertexEventHandler(OnEditVertexRequested);
+            SelectWhenReshaping += (s, e) => { pickedLayer = e.Layer; pickedOid = e.Oid; };
             // The node page stays open while this action runs; AfterCommand hides it again.
             if (EditorSession.Host != null)
                 EditorSession.Host.ShowEditNodePage();
@@ -76,16 +80,16 @@ namespace Animator.MediaDrawEditor.Actions
         }
 
         /// <summary>
-        /// Moves the current point to the next vertex of the first selected shape, so the vertex
+        /// Moves the current point to the next vertex of the picked shape, so the vertex
         /// commands act on it, and enables the node page buttons for its type.
         /// </summary>
         public void SelectNextNode()
         {
             BaseMapControl map = Commander.FocusedMapControl;
-            if (map == null || map.Selection.SelectedCount == 0)
+            if (map == null || pickedLayer == null)
                 return;
 
-            BaseShape shape = map.Selection[0].Layer.LoadShape(map.Selection[0].SelectedOids[0]);
+            BaseShape shape = pickedLayer.LoadShape(pickedOid);
             if (shape == null || shape.Points.Count == 0)
                 return;
 

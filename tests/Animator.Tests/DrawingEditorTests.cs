@@ -1,0 +1,473 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Windows.Forms;
+using Animator.MediaDrawEditor;
+using Animator.MediaDrawEditor.Actions;
+using Animator.MediaDrawEditor.GlobalEditors;
+using DevExpress.XtraBars;
+using Licensing;
+using Lorbefen.MediaGis.Core;
+using BaseMapControl = Lorbefen.MediaGis.WinForms.BaseMapControl;
+using VideoTimeline;
+using VideoTimeline.Engine;
+using VideoTimeline.MediaDraw;
+using VideoTimeline.MediaDraw.EventsDef;
+using VideoTimeline.MediaDraw.Shapes;
+using VideoTimeline.MediaDraw.Shapes.MoreShapes;
+using VideoTimeline.MemCad;
+using VideoTimeline.TrackItems;
+using VideoTimeline.TracksCore;
+using Xunit;
+
+namespace Animator.Tests
+{
+    /// <summary>The folders and program state the editor reads, as the program's start leaves them.</summary>
+    public class DrawingEditorFixture
+    {
+        public static readonly string Home = Path.Combine(Path.GetTempPath(), "DrawingEditorTests");
+
+        public DrawingEditorFixture()
+        {
+            Directory.CreateDirectory(Home);
+            EditorSession.LastMessage = Home;
+            Globals.Preferences.ImagesPath = Home;
+            TimelineGlobals.Preferences.TemplatesPath = Home;
+            TimelineGlobals.Preferences.MediaPath = Home;
+            const BindingFlags statics = BindingFlags.Static | BindingFlags.NonPublic;
+            if (Program.UserSettings == null)
+                typeof(Program).GetField("userSettings", statics).SetValue(null, new Html5ExportSettings());
+            if (Program.MainWindow == null)
+                typeof(Program).GetField("mainForm", statics).SetValue(null, new MainForm());
+            MediaGlobals.RegisterMisaNos();
+        }
+    }
+
+    /// <summary>
+    /// The drawing editor's jobs on an animator item of a track, driven through the handlers its
+    /// ribbon items run and mouse input on its canvas; modal windows are answered once shown.
+    /// </summary>
+    public class DrawingEditorTests : IClassFixture<DrawingEditorFixture>
+    {
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+
+        Track track;
+        TimelineRuler ruler;
+
+        public DrawingEditorTests()
+        {
+            TrackControl control = new TrackControl();
+            track = control.TracksSource.AddTrack("T");
+            ruler = new TimelineRuler { TrackControl = control };
+        }
+
+        int NewItem()
+        {
+            return track.AddTrackItem(new AnimatorTrackItem("anim", TimeSpan.Zero, TimeSpan.FromSeconds(2), 1));
+        }
+
+        /// <summary>Opens the editor on the item, runs the job once it shows, closes it if the job did not.</summary>
+        DialogResult Edit(int index, Action<Frm_AnimatorEditor> job)
+        {
+            Exception failure = null;
+            using (Frm_AnimatorEditor editor = new Frm_AnimatorEditor())
+            {
+                editor.Shown += (s, e) => editor.BeginInvoke((MethodInvoker)(() =>
+                {
+                    try { job(editor); }
+                    catch (Exception ex) { failure = ex; }
+                    if (editor.DialogResult == DialogResult.None)
+                        editor.Close();
+                }));
+                DialogResult result = editor.EnterDialog(ruler, track, index, (AnimatorTrackItem)track.LoadTrackItem(index));
+                if (failure != null)
+                    ExceptionDispatchInfo.Capture(failure).Throw();
+                return result;
+            }
+        }
+
+        static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, Any).GetValue(form);
+        }
+
+        /// <summary>A click on the ribbon item (a check item toggles first).</summary>
+        static void Click(object form, string item)
+        {
+            typeof(BarItem).GetMethod("OnClick", Any).Invoke(Field<BarItem>(form, item), new object[] { null });
+        }
+
+        static void Mouse(Control map, string name, MouseButtons button, Point p)
+        {
+            typeof(Control).GetMethod(name, Any).Invoke(map, new object[] { new MouseEventArgs(button, button == MouseButtons.None ? 0 : 1, p.X, p.Y, 0) });
+        }
+
+        /// <summary>Moves to and clicks each world point (x, y pairs) on the canvas.</summary>
+        static void ClickAt(Frm_AnimatorEditor ed, MouseButtons button, params double[] xy)
+        {
+            BaseMapControl map = ed.DrawEditorControl;
+            for (int i = 0; i < xy.Length; i += 2)
+            {
+                Point p = map.Grapher.RealToPoint(new PointReal(xy[i], xy[i + 1]));
+                Mouse(map, "OnMouseMove", MouseButtons.None, p);
+                Mouse(map, "OnMouseDown", button, p);
+                Mouse(map, "OnMouseUp", button, p);
+            }
+        }
+
+        /// <summary>Picks the tool and clicks its points; a right click ends a growing shape.</summary>
+        static void Draw(Frm_AnimatorEditor ed, string tool, params double[] xy)
+        {
+            Click(ed, tool);
+            ClickAt(ed, MouseButtons.Left, xy);
+            if (xy.Length > 4)
+                ClickAt(ed, MouseButtons.Right, xy[xy.Length - 2] + 10, xy[xy.Length - 1] + 10);
+        }
+
+        static List<BaseShape> Shapes(MemoryCad cad)
+        {
+            List<BaseShape> shapes = new List<BaseShape>();
+            foreach (Layer layer in cad.Layers)
+            {
+                IShapeEnumerator en = layer.GetEnumerator();
+                en.Reset();
+                while (en.MoveNext())
+                    if (!en.IsDeleted)
+                        shapes.Add(en.LoadShape());
+            }
+            return shapes;
+        }
+
+        static Layer Canvas(Frm_AnimatorEditor ed)
+        {
+            return ed.ActiveDataSource.Layers[0];
+        }
+
+        static void Select(Frm_AnimatorEditor ed, params int[] oids)
+        {
+            ed.DrawEditorControl.Selection.Clear();
+            foreach (int oid in oids)
+                ed.DrawEditorControl.Selection.Add(Canvas(ed), oid);
+        }
+
+        /// <summary>Runs the action, answering in order the modal windows it opens; returns their types.</summary>
+        static List<string> Answer(Action action, params Action<Form>[] answers)
+        {
+            List<string> shown = new List<string>();
+            HashSet<Form> before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            Queue<Action<Form>> pending = new Queue<Action<Form>>(answers);
+            using (Timer timer = new Timer { Interval = 150 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal && !before.Contains(f));
+                    if (modal == null || pending.Count == 0)
+                        return;
+                    before.Add(modal);
+                    shown.Add(modal.GetType().Name);
+                    pending.Dequeue()(modal);
+                };
+                timer.Start();
+                action();
+            }
+            return shown;
+        }
+
+        static readonly Action<Form> Accept = f =>
+        {
+            if (f.AcceptButton != null) f.AcceptButton.PerformClick(); else f.DialogResult = DialogResult.OK;
+        };
+
+        static Action<Form> Type(string text)
+        {
+            return f =>
+            {
+                foreach (Control c in f.Controls)
+                    if (c is DevExpress.XtraEditors.TextEdit) c.Text = text;
+                Accept(f);
+            };
+        }
+
+        /// <summary>
+        /// Mono's file dialog given the file the user picks in its list. (Its Open button reads a
+        /// name holding '*', as the placeholder template extension does, as a pattern.)
+        /// </summary>
+        static Action<Form> PickFile(string name)
+        {
+            return f =>
+            {
+                FileDialog dialog = (FileDialog)f.GetType().GetField("owner", Any).GetValue(f);
+                dialog.FileName = Path.Combine(TimelineGlobals.Preferences.TemplatesPath, name);
+                typeof(FileDialog).GetField("disable_form_closed_event", Any).SetValue(dialog, true); // else closing cancels
+                f.DialogResult = DialogResult.OK;
+            };
+        }
+
+        [Fact]
+        public void SaveChangesWritesTheItemApplyClosesWithOkExitCancels()
+        {
+            int index = NewItem();
+            string prefs = Path.Combine(EditorSession.LastMessage, StringResources.GetString(6672));
+            File.Delete(prefs);
+            DialogResult applied = Edit(index, ed =>
+            {
+                Draw(ed, "roundRectangleItem", 100, 100, 300, 200);
+                Assert.Single(Shapes(ed.ActiveDataSource));
+                Assert.Empty(Shapes(((AnimatorTrackItem)track.LoadTrackItem(index)).Cad));
+                Click(ed, "saveChangesItem");
+                Assert.Single(Shapes(((AnimatorTrackItem)track.LoadTrackItem(index)).Cad));
+                Draw(ed, "roundRectangleItem", 400, 100, 500, 200);
+                Click(ed, "applyCloseItem");
+            });
+            Assert.Equal(DialogResult.OK, applied);
+            Assert.Equal(2, Shapes(((AnimatorTrackItem)track.LoadTrackItem(index)).Cad).Count);
+            Assert.True(File.Exists(prefs));
+
+            DialogResult exited = Edit(index, ed =>
+            {
+                Draw(ed, "roundRectangleItem", 100, 300, 200, 400);
+                Click(ed, "exitItem");
+            });
+            Assert.Equal(DialogResult.Cancel, exited);
+            Assert.Equal(2, Shapes(((AnimatorTrackItem)track.LoadTrackItem(index)).Cad).Count);
+        }
+
+        [Fact]
+        public void PresetShapesAreDrawnByTwoClicks()
+        {
+            Edit(NewItem(), ed =>
+            {
+                Draw(ed, "triangleItem", 50, 50, 150, 150);
+                Draw(ed, "diamondItem", 200, 50, 300, 150);
+                Draw(ed, "fivePointStarItem", 350, 50, 450, 150);
+                Draw(ed, "arrowItem", 50, 200, 150, 260);
+                Assert.Equal(new[] { typeof(MediaTriangleShape), typeof(MediaDiamondShape), typeof(MediaFivePointStarShape), typeof(MediaArrowShape) },
+                    Shapes(ed.ActiveDataSource).Select(s => s.GetType()));
+                Assert.True(Shapes(ed.ActiveDataSource)[0].Bounds.Width > 90);
+            });
+        }
+
+        [Fact]
+        public void PolylineAndPolygonFollowTheClicks()
+        {
+            Edit(NewItem(), ed =>
+            {
+                Draw(ed, "polylineItem", 50, 50, 150, 60, 200, 160);
+                Draw(ed, "polygonItem", 300, 50, 400, 60, 380, 160, 320, 150);
+                List<BaseShape> shapes = Shapes(ed.ActiveDataSource);
+                Assert.Equal(2, shapes.Count);
+                Assert.IsType<MediaPolylineShape>(shapes[0]);
+                Assert.Equal(3, shapes[0].Points.Count);
+                Assert.IsType<MediaPolygonShape>(shapes[1]);
+                // the polygon is stored closed: its first point again at the end
+                Assert.Equal(new[] { 300.0, 400, 380, 320, 300 }, shapes[1].Points.Cast<PointReal>().Select(p => Math.Round(p.X / 10) * 10));
+            });
+        }
+
+        [Fact]
+        public void TextIsPlacedByAClickAndFormattedFromTheRibbon()
+        {
+            Edit(NewItem(), ed =>
+            {
+                Click(ed, "ribbonCheckEnableHints");
+                Assert.True(Field<Form>(ed, "addTextForm").Visible);
+                ClickAt(ed, MouseButtons.Left, 100, 100);
+                MediaTextExShape text = Assert.IsType<MediaTextExShape>(Shapes(ed.ActiveDataSource).Single());
+                Assert.Equal(StringResources.GetString(7658), text.Text);
+                Click(ed, "ribbonCheckEnableHints");
+                Assert.Null(Field<Form>(ed, "addTextForm"));
+
+                Select(ed, 1);
+                Click(ed, "ribbonCheckShowBounds"); // bold
+                text = (MediaTextExShape)Canvas(ed).LoadShape(1);
+                Assert.Equal(System.Drawing.FontStyle.Bold, text.FontStyle.Style);
+            });
+        }
+
+        [Fact]
+        public void InspectorEditIsWrittenBackToTheShape()
+        {
+            Edit(NewItem(), ed =>
+            {
+                Draw(ed, "roundRectangleItem", 100, 100, 300, 200);
+                Select(ed, 1);
+                List<string> shown = Answer(() => Click(ed, "inspectorItem"), f =>
+                {
+                    object editor = Field<object>(f, "selectedShapeEditor");
+                    editor.GetType().GetProperty("Radius").SetValue(editor, 20.0);
+                    editor.GetType().GetProperty("PenThickness").SetValue(editor, 3f);
+                    f.Close();
+                });
+                Assert.Equal(new[] { "Frm_Inspector" }, shown);
+                MediaRoundRectangleShape stored = (MediaRoundRectangleShape)Canvas(ed).LoadShape(1);
+                Assert.Equal(20.0, stored.Radius);
+                Assert.Equal(3f, stored.PenStyle.Thickness);
+            });
+        }
+
+        [Fact]
+        public void EventListAddsAndRemovesAnEventOfTheShape()
+        {
+            Edit(NewItem(), ed =>
+            {
+                Draw(ed, "roundRectangleItem", 100, 100, 300, 200);
+                List<string> editors = null;
+                Select(ed, 1);
+                List<string> shown = Answer(() => Click(ed, "inspectorEventsItem"), f =>
+                {
+                    editors = Answer(() => Click(f, "barButtonItem_Show"), Accept);
+                    f.Close();
+                });
+                Assert.Equal(new[] { "Frm_InspectorEvents" }, shown);
+                Assert.Equal(new[] { "Frm_EventShow" }, editors);
+                Assert.IsType<EventShow>(AnimatorTrackItem.LoadShapeEvents(Canvas(ed), 1).Single());
+
+                Select(ed, 1);
+                Answer(() => Click(ed, "inspectorEventsItem"), f =>
+                {
+                    Field<ListBox>(f, "listBoxControl_Events").SelectedIndex = 0;
+                    editors = Answer(() => Field<Button>(f, "simpleButton_Remove").PerformClick(), m => m.DialogResult = DialogResult.Yes);
+                    f.Close();
+                });
+                Assert.Single(editors); // the confirmation
+                Assert.Empty(AnimatorTrackItem.LoadShapeEvents(Canvas(ed), 1));
+            });
+        }
+
+        [Fact]
+        public void TemplateIsSavedAndLoadedIntoAnotherItem()
+        {
+            string name = "tpl" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            Edit(NewItem(), ed =>
+            {
+                Draw(ed, "roundRectangleItem", 100, 100, 300, 200);
+                Draw(ed, "triangleItem", 350, 100, 450, 200);
+                Assert.Equal(new[] { "Frm_SaveAsTemplate" }, Answer(() => Click(ed, "saveTemplateItem"), Type(name)));
+            });
+            string file = Path.Combine(TimelineGlobals.Preferences.TemplatesPath, name + "." + StringResources.GetString(7972));
+            Assert.True(File.Exists(file));
+
+            Edit(NewItem(), ed =>
+            {
+                Assert.Equal(new[] { "DialogForm" }, Answer(() => Click(ed, "loadTemplateItem"), PickFile(Path.GetFileName(file))));
+                Assert.Equal(new[] { typeof(MediaRoundRectangleShape), typeof(MediaTriangleShape) }, Shapes(ed.ActiveDataSource).Select(s => s.GetType()));
+            });
+        }
+
+        [Fact]
+        public void NestedAnimationIsInsertedFromATemplateAndEditedInItsOwnEditor()
+        {
+            string name = "nest" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            Edit(NewItem(), ed =>
+            {
+                Draw(ed, "triangleItem", 100, 100, 200, 200);
+                Answer(() => Click(ed, "saveTemplateItem"), Type(name));
+            });
+            Edit(NewItem(), ed =>
+            {
+                Answer(() => Click(ed, "openAnimatorItem"), PickFile(name + "." + StringResources.GetString(7972)));
+                ClickAt(ed, MouseButtons.Left, 100, 100, 300, 250);
+                MediaAnimatorShape nested = Assert.IsType<MediaAnimatorShape>(Shapes(ed.ActiveDataSource).Single());
+                Assert.Single(Shapes(nested.Cad));
+
+                Select(ed, 1);
+                List<string> shown = Answer(() => Click(ed, "editAnimatorItem"), f =>
+                {
+                    Frm_AnimatorEditor inner = (Frm_AnimatorEditor)f;
+                    Assert.Same(inner, EditorSession.Host);
+                    Draw(inner, "diamondItem", 300, 50, 400, 150);
+                    Click(inner, "applyCloseItem");
+                });
+                Assert.Equal(new[] { "Frm_AnimatorEditor" }, shown);
+                Assert.Same(ed, EditorSession.Host);
+                nested = (MediaAnimatorShape)Canvas(ed).LoadShape(1);
+                Assert.Equal(new[] { typeof(MediaTriangleShape), typeof(MediaDiamondShape) }, Shapes(nested.Cad).Select(s => s.GetType()));
+            });
+        }
+
+        [Fact]
+        public void SelectZoomGroupAndDelete()
+        {
+            Edit(NewItem(), ed =>
+            {
+                BaseMapControl map = ed.DrawEditorControl;
+                Draw(ed, "roundRectangleItem", 100, 100, 200, 200);
+                Draw(ed, "triangleItem", 300, 100, 400, 200);
+                Click(ed, "selectAllItem");
+                Assert.Equal(2, map.Selection.SelectedCount);
+
+                double scale = map.Grapher.CurrentParams.XScale;
+                Click(ed, "zoomInItem");
+                Assert.True(map.Grapher.CurrentParams.XScale > scale);
+                Click(ed, "zoomOutItem");
+                Assert.Equal(scale, map.Grapher.CurrentParams.XScale, 6);
+
+                Click(ed, "groupItem");
+                Assert.IsType<MediaGroupShape>(Shapes(ed.ActiveDataSource).Single());
+                Click(ed, "selectAllItem");
+                Click(ed, "ungroupItem");
+                Assert.Equal(2, Shapes(ed.ActiveDataSource).Count);
+
+                Click(ed, "selectAllItem");
+                // delete first offers to copy the shapes to another layer
+                Assert.Equal(new[] { "Frm_LayerSelect" }, Answer(() => Click(ed, "deleteSelectionItem"), f => f.Close()));
+                Assert.Empty(Shapes(ed.ActiveDataSource));
+            });
+        }
+
+        [Fact]
+        public void VertexCommandsWalkAndDeleteNodes()
+        {
+            Edit(NewItem(), ed =>
+            {
+                Draw(ed, "polylineItem", 50, 50, 150, 60, 200, 160, 250, 100);
+                // The reshape action the editor's media commands push (MediaDrawCommands.AddMisaNo);
+                // a click on a vertex picks the shape and the point.
+                ed.MediaCommander.Push(new MediaDrawReshapeAction(), true, string.Empty, string.Empty);
+                PointReal vertex = Canvas(ed).LoadShape(1).Points[1];
+                ClickAt(ed, MouseButtons.Left, vertex.X, vertex.Y);
+                Click(ed, "deleteVertexItem");
+                BaseShape line = Canvas(ed).LoadShape(1);
+                Assert.Equal(3, line.Points.Count);
+                Assert.DoesNotContain(vertex, line.Points.Cast<PointReal>());
+
+                Click(ed, "ribbonButtonHelpShortcuts"); // next node
+                Click(ed, "ribbonButtonHelpShortcuts");
+                Assert.Equal(line.Points[1], ed.MediaCommander.CurrentPoint);
+            });
+        }
+
+        [Fact]
+        public void GridAndGuides()
+        {
+            bool grid = Globals.Preferences.GridInfo.ShowGrid;
+            Edit(NewItem(), ed =>
+            {
+                bool shown = Globals.Preferences.GridInfo.ShowGrid;
+                Click(ed, "ribbonCheckShowStatusBar");
+                Assert.NotEqual(shown, Globals.Preferences.GridInfo.ShowGrid);
+                bool guides = Globals.Preferences.ShowGuides;
+                Click(ed, "ribbonCheckSnapToObjects");
+                Assert.NotEqual(guides, Globals.Preferences.ShowGuides);
+
+                Answer(() => Click(ed, "configureGridItem"), f =>
+                {
+                    Field<DevExpress.XtraEditors.SpinEdit>(f, "spinSeparationX").Value = 25;
+                    Accept(f);
+                });
+                Assert.Equal(25, ed.ActiveDataSource.GridSeparation.X);
+
+                ed.ActiveDataSource.HorizontalGuides.Add(120);
+                ed.ActiveDataSource.VerticalGuides.Add(80);
+                Click(ed, "clearGuidesItem");
+                Assert.Empty(ed.ActiveDataSource.HorizontalGuides.Cast<double>());
+                Assert.Empty(ed.ActiveDataSource.VerticalGuides.Cast<double>());
+            });
+            Assert.Equal(grid, Globals.Preferences.GridInfo.ShowGrid);
+        }
+    }
+}
