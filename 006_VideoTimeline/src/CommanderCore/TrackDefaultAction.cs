@@ -14,6 +14,7 @@ namespace VideoTimeline.CommanderCore
     using VideoTimeline.TrackItems;
     using VideoTimeline.TracksCore;
 
+    using SelectionMode = Lorbefen.MediaGis.WinForms.SelectionMode;
 
     public class TrackDefaultAction : TrackAction
     {

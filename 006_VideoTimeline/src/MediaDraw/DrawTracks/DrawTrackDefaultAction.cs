@@ -7,7 +7,7 @@ using Lorbefen.MediaGis.Core;
 using Lorbefen.MediaGis.WinForms;
 using VideoTimeline.Engine;
 using VideoTimeline.CommanderCore;
-using SelectionMode = VideoTimeline.CommanderCore.SelectionMode;
+using SelectionMode = Lorbefen.MediaGis.WinForms.SelectionMode;
 
 namespace VideoTimeline.MediaDraw.DrawTracks
 {
