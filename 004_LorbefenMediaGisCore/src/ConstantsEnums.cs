@@ -177,7 +177,7 @@ namespace Lorbefen.MediaGis.Core
         Coords=PointValue,
         Point2D=PointValue,
         Diff=PointValue,
-        Direction=PointValue,
+        Direction=StringValue,
         Point=PointList,
         TypedPoints=PointList,
         Values=PointList,

@@ -136,6 +136,19 @@ namespace Animator.Tests
         }
 
         [Fact]
+        public void TypedAAfterTheFirstPointSwitchesThePolylineToArcs()
+        {
+            _commander.DoCommand("POLYLINE");
+            Click(100, 100);
+
+            bool processed = false;
+            _commander.CurrentAction.OnActionDoCommand("A", ref processed);
+
+            Assert.True(processed);
+            Assert.Equal(Lorbefen.MediaGis.StringManager.Strings.AddarcAction_EndPoint, _commander.CurrentAction.Caption);
+        }
+
+        [Fact]
         public void ClickOnAShapeSelectsIt()
         {
             int oid = AddSquare(100, 100, 100);
