@@ -140,7 +140,8 @@ namespace Lorbefen.MediaGis.Core
         Solid=1,
         QuickGradient=2,
         Gradient=3,
-        NoFill=4
+        NoFill=4,
+        NonTransparent=5
     }
     public enum GradientStyle
     {

@@ -790,7 +790,7 @@ namespace Licensing
                             // may be null at that point.
                             if (((MediaTextExShape)aShape).OutlineEffect == OutlineEffect.None)
                             {
-                                if (aBrushStyle != null && (aBrushStyle.Style == FillStyle.Solid || aBrushStyle.Style == FillStyle.Solid))
+                                if (aBrushStyle != null && (aBrushStyle.Style == FillStyle.Solid || aBrushStyle.Style == FillStyle.NonTransparent))
                                 {
                                     ((MediaTextExShape)aShape).BrushStyle.CopyFrom(aBrushStyle);
                                     ((MediaTextExShape)aShape).PenStyle.CopyFrom(aPenStyle);
