@@ -126,11 +126,6 @@ namespace Lorbefen.MediaGis.Core
 
         #region Scanbeam machinery
 
-        private static bool Optimal(pcEdgeNode[] v, int i, int n)
-        {
-            return v[(i - 1 + n) % n].vertex.Y != v[i].vertex.Y || v[(i + 1) % n].vertex.Y != v[i].vertex.Y;
-        }
-
         private static bool OptimalPoint(PointReal[] v, int i, int n)
         {
             return v[(i - 1 + n) % n].Y != v[i].Y || v[(i + 1) % n].Y != v[i].Y;

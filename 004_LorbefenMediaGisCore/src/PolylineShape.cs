@@ -459,34 +459,6 @@ namespace Lorbefen.MediaGis.Core
             return (BezierList.Count > 0);
         }
 
-        /// <summary>
-        /// Mark the item in the points array with the given index as being the
-        /// start of an arc.  Point.Count must be > 2 and the index must also be within the
-        /// points array.
-        /// Since Point.Count refers to a point count and index starts with 0, index must
-        /// be &lt;= Point.Count - 3 since an arc is made up of triples of points.
-        /// </summary>
-        public void AddArcStart(int index)
-        {
-            // An arc needs three consecutive points, so the start must be at most Count - 3; e.g.
-            // with 6 points, 3 is the last valid start.
-            if ((index < 0) || (index > (Points.Count - 3)))
-                return;
-
-            // An edge cannot be both arc and Bezier; a Bezier on that start index is removed.
-            if (ContainsBeziers())
-            {
-                if (BezierList.IndexOfSegment(index) >= 0)
-                    BezierList.RemoveAt(BezierList.IndexOfSegment(index));
-            }
-
-            if (ArcsStartIndex.IndexOfValue(index) >= 0)
-                ArcsStartIndex[ArcsStartIndex.IndexOfValue(index)] = index;
-            else
-                ArcsStartIndex.Add(index);
-            // Kept sorted because UpdateBounds walks arcs in ascending order.
-            ArcsStartIndex.Sort();
-        }
         public bool AddCurve(int Index)
         {
             BezierPoint curvePoint = new BezierPoint();

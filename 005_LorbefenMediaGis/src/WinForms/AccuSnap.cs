@@ -444,7 +444,6 @@ namespace Lorbefen.MediaGis.WinForms
 		/// <param name="reader">The stream to read</param>
 		public void LoadFromStream(BinaryReader reader)
 		{
-			// The field order must match SaveToStream.
 			_Enabled = reader.ReadBoolean();
 			_HiliteSnapped = reader.ReadBoolean();
 			_OsnapSetting = (OsnapSetting)reader.ReadInt32();
@@ -457,24 +456,6 @@ namespace Lorbefen.MediaGis.WinForms
 			_CtrlShiftSuspend = reader.ReadBoolean();
 		}
 
-		/// <summary>
-		/// Save the settings to a stream.
-		/// </summary>
-		/// <param name="writer">The stream to write</param>
-		public void SaveToStream(BinaryWriter writer)
-		{
-			writer.Write(_Enabled);
-			writer.Write(_HiliteSnapped);
-			writer.Write((int)_OsnapSetting);
-			writer.Write(_VertexSnapEnabled);
-			writer.Write(_VertexSnapColor.ToArgb());
-			writer.Write(_UseShiftKeyForVertexSnap);
-			writer.Write(_SnapLayerName ?? string.Empty);
-			writer.Write(_SnapDivisor);
-			writer.Write(_Sensitivity);
-			writer.Write(_CtrlShiftSuspend);
-		}
-
 		public void LoadFromFile(string fileName)
 		{
 			BinaryReader reader = new BinaryReader(new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
@@ -485,19 +466,6 @@ namespace Lorbefen.MediaGis.WinForms
 			finally
 			{
 				reader.Close();
-			}
-		}
-
-		public void SaveToFile(string fileName)
-		{
-			BinaryWriter writer = new BinaryWriter(new FileStream(fileName, FileMode.Create, FileAccess.Write));
-			try
-			{
-				SaveToStream(writer);
-			}
-			finally
-			{
-				writer.Close();
 			}
 		}
 	}
