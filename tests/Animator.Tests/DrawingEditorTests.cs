@@ -269,6 +269,20 @@ namespace Animator.Tests
         }
 
         [Fact]
+        public void PolylineToolWindowButtonATurnsTheNextSegmentIntoAnArc()
+        {
+            Edit(NewItem(), ed =>
+            {
+                Draw(ed, "polylineItem", 50, 50);
+                ((Button)Field<Control>(EditorSession.AddPolyShapeForm, "panelModes").Controls["buttonA"]).PerformClick();
+                ClickAt(ed, MouseButtons.Left, 150, 150);
+                ClickAt(ed, MouseButtons.Right, 160, 160);
+                // a straight segment would leave two points; the arc is stored as many
+                Assert.True(Shapes(ed.ActiveDataSource)[0].Points.Count > 3);
+            });
+        }
+
+        [Fact]
         public void TextIsPlacedByAClickAndFormattedFromTheRibbon()
         {
             Edit(NewItem(), ed =>

@@ -78,7 +78,9 @@ namespace Animator.MediaDrawEditor.Actions
 
         private void OnModeClick(object sender, EventArgs e)
         {
-            commander.DoCommand((string)((Control)sender).Tag);
+            // the letter is typed input for the drawing action, not a command of its own
+            bool processed = false;
+            action.OnActionDoCommand((string)((Control)sender).Tag, ref processed);
             if (commander.FocusedMapControl != null)
                 commander.FocusedMapControl.Focus();
         }
