@@ -180,7 +180,6 @@ namespace Animator.VideoUtils
 
             String imagesDirectoryPath = Path.Combine(targetDirectory, textEdit_imageSubDir.Text);
             String scriptsDirectoryPath = Path.Combine(targetDirectory, textEdit_scriptSubDir.Text);
-            // The sounds folder is not created here, unlike the images and scripts folders.
             String soundsDirectoryPath = Path.Combine(targetDirectory, textEdit_soundSubDir.Text);
             if (!Directory.Exists(imagesDirectoryPath))
             {
@@ -189,6 +188,10 @@ namespace Animator.VideoUtils
             if (!Directory.Exists(scriptsDirectoryPath))
             {
                 DirectoryInfo info1 = Directory.CreateDirectory(scriptsDirectoryPath);
+            }
+            if (!Directory.Exists(soundsDirectoryPath))
+            {
+                DirectoryInfo info2 = Directory.CreateDirectory(soundsDirectoryPath);
             }
 
             Grapher srcGrapher = Program.MainWindow.CurrentFrameContainer.CurrentFrameControl.Grapher;
