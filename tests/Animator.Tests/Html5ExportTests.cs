@@ -22,7 +22,7 @@ using Xunit;
 namespace Animator.Tests
 {
     /// <summary>
-    /// The HTML5 export (M32), run from the program's start: a project with a moving shape, a text,
+    /// The HTML5 export (M32), run from the program's start: a project with a moving shape, texts,
     /// an image and a sound exported with a browser button of the export dialog into the default
     /// page template's folders.
     /// </summary>
@@ -116,6 +116,10 @@ namespace Animator.Tests
                 MediaTextExShape text = new MediaTextExShape(new PointReal(200, 260), "Hello canvas", 400, 80, 28, 0);
                 text.UpdateBounds(null);
                 layer.AddShape(text);
+                // a text bound with the editor's bind item: the page fills in the customer fields
+                MediaTextExShape bound = new MediaTextExShape(new PointReal(200, 100), "Text", 400, 80, 28, 0) { BindingText = "Hi [Customer.Name] [Customer.LastName]" };
+                bound.UpdateBounds(null);
+                layer.AddShape(bound);
                 MediaImageShape image = new MediaImageShape(new PointReal(600, 300), new PointReal(720, 380), "picture.png");
                 image.UpdateBounds(null);
                 layer.AddShape(image);
@@ -133,6 +137,8 @@ namespace Animator.Tests
             Assert.Contains("function animation(", animation);
             Assert.Contains("new EventMove", animation);
             Assert.Contains("Hello canvas", animation);
+            Assert.Contains("Hi [Customer.Name] [Customer.LastName]", animation);
+            Assert.Contains("this.source.replaceurlparms();", animation);
             Assert.Contains("images/picture.png", animation);
             Assert.Contains("sounds/sound.wav", animation);
             Assert.True(File.Exists(Path.Combine(target, "images", "picture.png")));

@@ -118,7 +118,9 @@ namespace Animator.VideoUtils
 
             // Generation happens from the browser buttons while the dialog is open; the settings
             // below are saved whatever the dialog result.
+            csInfo.SolveExpression += TracksSource_SolveExpression;
             DialogResult result2 = ShowDialog();
+            csInfo.SolveExpression -= TracksSource_SolveExpression;
             
             //backup html5 generator settings, these settings are important for future html5 generator calls
             //and this functions copies setting from GUI at the end of html5 generation.
@@ -344,6 +346,15 @@ namespace Animator.VideoUtils
         {
             Close();
         }
+        /// <summary>
+        /// The customer fields of a bound text are filled in by the page from its query
+        /// (v_customer, v_lastName), so the export answers them with the field itself.
+        /// </summary>
+        private void TracksSource_SolveExpression(object sender, SolveExpressionEventArgs e)
+        {
+            e.Found = String.Compare(e.Expression, "[Customer.Name]", true) == 0 || String.Compare(e.Expression, "[Customer.LastName]", true) == 0;
+        }
+
         private void bi_ie_ItemClick(object sender, ItemClickEventArgs e)
         {
             LaunchNetworkBrowser(BrowserId.IE);
