@@ -9,6 +9,7 @@ using DevExpress.XtraBars;
 using Licensing;
 using VideoTimeline;
 using VideoTimeline.Engine;
+using VideoTimeline.MediaDraw.Shapes;
 using VideoTimeline.TrackItems;
 using VideoTimeline.TracksCore;
 using Xunit;
@@ -328,6 +329,34 @@ namespace Animator.Tests
                 Click(form, "openButton");
                 Assert.Equal(3, form.TracksEditor.TrackControl.Selection.SelectedCount);
             });
+        }
+
+        [Fact]
+        public void TextEffectFromTheGalleryStaysOnTheItemAndInTheFile()
+        {
+            string file = Path.Combine(Templates, "effect.prj");
+            File.Delete(file);
+            Start(form =>
+            {
+                Track track = Source(form).Tracks[0];
+                int oid = AddText(form, 0, 0);
+                TrackControl control = form.TracksEditor.TrackControl;
+                control.Selection.Add(track, oid);
+                Click(form, "strikeButton"); // selects the item's text on the current frame
+                DevExpress.XtraBars.Ribbon.BarGallery gallery = Field<RibbonGalleryBarItem>(form, "effectGallery").Gallery;
+                typeof(DevExpress.XtraBars.Ribbon.BarGallery).GetMethod("RaiseItemClick", Any).Invoke(gallery, new object[] { gallery.Groups[0].Items.Last() });
+
+                control.Selection.Clear();
+                control.Selection.Add(track, oid);
+                Assert.NotEqual(OutlineEffect.None, ((MultilineTextTrackItem)track.LoadTrackItem(oid)).TextShape.OutlineEffect);
+                Answer(() => Click(form, "alignRightButton"), PickFile(Field<SaveFileDialog>(form, "saveFileDialog"), file));
+            });
+
+            TracksSource reread = new TracksSource();
+            new MemSourceStorage(reread);
+            reread.Open(file, null);
+            Track saved = reread.Tracks[0];
+            Assert.NotEqual(OutlineEffect.None, ((MultilineTextTrackItem)saved.LoadTrackItem(Items(saved).Single())).TextShape.OutlineEffect);
         }
 
         [Fact]

@@ -311,10 +311,14 @@ namespace Animator
         }
 
         /// <summary>
-        /// The gallery took the focus; the frame gets it back so that Esc reaches its commander.
+        /// After a text effect from the gallery: the frame's text shape is written back into the
+        /// selected track item, and the frame gets the focus back from the gallery so that Esc
+        /// reaches its commander.
         /// </summary>
         private void GetBackOnEscKey()
         {
+            SelectionLayer selection = currentFrameContainer.CurrentFrameControl.Selection[0];
+            OnPreviewShapeTransformed(this, new ShapeEventArgs(selection.Layer, selection.SelectedOids[0]));
             currentFrameContainer.CurrentFrameControl.Focus();
         }
 
