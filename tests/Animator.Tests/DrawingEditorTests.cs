@@ -469,5 +469,19 @@ namespace Animator.Tests
             });
             Assert.Equal(grid, Globals.Preferences.GridInfo.ShowGrid);
         }
+
+        [Fact]
+        public void SkinChosenFromTheLayoutsMenuIsChecked()
+        {
+            Edit(NewItem(), ed =>
+            {
+                BarSubItem menu = Field<BarSubItem>(ed, "ribbonMenuLayouts");
+                BarItem skin = menu.ItemLinks.Select(l => l.Item).First(i => i.Caption != Program.MainWindow.DefaultLookAndFeel.LookAndFeel.ActiveSkinName);
+                typeof(BarItem).GetMethod("OnClick", Any).Invoke(skin, new object[] { null });
+                Click(ed, "ribbonMenuLayouts"); // opening the menu checks the active skin
+                Assert.Equal(skin.Tag, Program.MainWindow.DefaultLookAndFeel.LookAndFeel.ActiveSkinName);
+                Assert.Equal(new[] { skin }, menu.ItemLinks.Select(l => (BarCheckItem)l.Item).Where(i => i.Checked));
+            });
+        }
     }
 }

@@ -360,6 +360,29 @@ namespace Animator.Tests
         }
 
         [Fact]
+        public void SkinChosenFromTheToolsMenuIsCheckedAndSetAgainAfterARestart()
+        {
+            string chosen = null;
+            Start(form =>
+            {
+                BarSubItem menu = Field<BarSubItem>(form, "optionsMenu");
+                BarItem skin = menu.ItemLinks.Select(l => l.Item).First(i => i.Caption != form.DefaultLookAndFeel.LookAndFeel.ActiveSkinName);
+                chosen = (string)skin.Tag;
+                typeof(BarItem).GetMethod("OnClick", Any).Invoke(skin, new object[] { null });
+                Assert.Equal(chosen, form.DefaultLookAndFeel.LookAndFeel.ActiveSkinName);
+                Assert.True(((BarCheckItem)skin).Checked);
+            });
+            // A new process starts with the stand-in's own skin; the settings file brings the chosen one back.
+            new DevExpress.LookAndFeel.UserLookAndFeel().SetSkinStyle("Default");
+            Start(form =>
+            {
+                Assert.Equal(chosen, form.DefaultLookAndFeel.LookAndFeel.ActiveSkinName);
+                Click(form, "optionsMenu"); // opening the menu checks the active skin
+                Assert.Equal(new[] { chosen }, Field<BarSubItem>(form, "optionsMenu").ItemLinks.Select(l => (BarCheckItem)l.Item).Where(i => i.Checked).Select(i => (string)i.Tag));
+            });
+        }
+
+        [Fact]
         public void OpeningAFileThatIsNotAProjectFailsWithAnError()
         {
             string notes = Path.Combine(Templates, "notes.txt");

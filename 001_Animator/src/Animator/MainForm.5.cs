@@ -95,6 +95,9 @@ namespace Animator
             // style galleries, from the style library
             GalleryBuilder.PopulateBrushPenGallery(galleryItem);
             GalleryBuilder.PopulateOutlineGallery(effectGallery);
+            // skins, checked when the menu opens
+            FillSkinMenu(optionsMenu);
+            optionsMenu.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(UpdateSkinCheckedItems);
 
             // current frame preview, showing the frame of the timeline ruler
             currentFrameContainer = new UserControl_CurrentFrameContainer();
@@ -160,6 +163,15 @@ namespace Animator
             TracksEditor.TrackControl.Repaint();
         }
 
+        /// <summary>
+        /// The item of the active skin is checked, the others are not.
+        /// </summary>
+        private void UpdateSkinCheckedItems(object sender, EventArgs e)
+        {
+            foreach (DevExpress.XtraBars.BarItemLink link in optionsMenu.ItemLinks)
+                ((DevExpress.XtraBars.BarCheckItem)link.Item).Checked = (link.Item.Caption == LookAndFeelComponent.LookAndFeel.ActiveSkinName);
+        }
+
         private void Preferences_GeneralError(object sender, GeneralErrorEventArgs e)
         {
             statusLabelItem.Caption = e.Exception.Message;
@@ -187,6 +199,22 @@ namespace Animator
                 fileLabel.Cursor = Cursors.Hand;
                 fileLabel.Click += (s, args) => OnRecentFileClick(fileName, args);
                 colorPopupPanel.Controls.Add(fileLabel);
+            }
+        }
+
+        /// <summary>
+        /// Fills a skin menu of this window or of the drawing editor with one check item per skin,
+        /// captioned and tagged with the skin name; a click sets that skin.
+        /// </summary>
+        internal void FillSkinMenu(DevExpress.XtraBars.BarSubItem menu)
+        {
+            foreach (DevExpress.Skins.SkinContainer skin in DevExpress.Skins.SkinManager.Default.Skins)
+            {
+                DevExpress.XtraBars.BarCheckItem item = new DevExpress.XtraBars.BarCheckItem();
+                item.Caption = skin.SkinName;
+                item.Tag = skin.SkinName;
+                item.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(SetSkin_Click);
+                menu.ItemLinks.Add(item);
             }
         }
 

@@ -1,5 +1,7 @@
-// Stands in for DevExpress.LookAndFeel: keeps the chosen skin name (plain WinForms draws no skins).
+// Stands in for DevExpress.LookAndFeel and DevExpress.Skins.SkinManager: lists the skin names and keeps
+// the chosen one (plain WinForms draws no skins).
 using System.ComponentModel;
+using System.Linq;
 
 namespace DevExpress.LookAndFeel
 {
@@ -17,5 +19,22 @@ namespace DevExpress.LookAndFeel
         public DefaultLookAndFeel() { }
         public DefaultLookAndFeel(IContainer container) { container?.Add(this); }
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+    }
+}
+
+namespace DevExpress.Skins
+{
+    public class SkinContainer
+    {
+        internal SkinContainer(string skinName) { SkinName = skinName; }
+        public string SkinName { get; }
+    }
+
+    /// <summary>The skins a look and feel can be set to.</summary>
+    public class SkinManager
+    {
+        public static SkinManager Default { get; } = new SkinManager();
+        public SkinContainer[] Skins { get; } = new[] { "DevExpress Style", "Office 2013", "Metropolis", "Black", "Blue", "Caramel" }
+            .Select(name => new SkinContainer(name)).ToArray();
     }
 }

@@ -141,6 +141,7 @@ namespace Animator.MediaDrawEditor
             GalleryBuilder.PopulateBrushPenGallery(styleGalleryItem);
             GalleryBuilder.PopulateBrushPenGallery(fillGalleryItem);
             GalleryBuilder.PopulateOutlineGallery(wordArtGalleryItem);
+            Program.MainWindow.FillSkinMenu(ribbonMenuLayouts);
 
             // the scroll bars pan endlessly: they start in the middle of their range
             horizontalScrollBar.Value = (horizontalScrollBar.Minimum + horizontalScrollBar.Maximum) / 2;
