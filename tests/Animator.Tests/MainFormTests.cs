@@ -383,6 +383,17 @@ namespace Animator.Tests
         }
 
         [Fact]
+        public void ExportTimelineTextPutsTheCurrentFrameOptionsOnTheClipboard()
+        {
+            Start(form =>
+            {
+                AddText(form, 0, 0);
+                Click(form, "printPreviewButton");
+                Assert.StartsWith(Source(form).Tracks[0].Name + "\tMultilineTextTrackItem\t", Clipboard.GetText());
+            });
+        }
+
+        [Fact]
         public void OpeningAFileThatIsNotAProjectFailsWithAnError()
         {
             string notes = Path.Combine(Templates, "notes.txt");

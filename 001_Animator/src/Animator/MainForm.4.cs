@@ -197,6 +197,8 @@ namespace Animator
         private void ExportTimelineText_Click(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             string options = Licensing.FilterAttributeReader.GetOptionDescriptionList(TracksEditor.TrackControl.TracksSource, TracksEditor.TimelineRuler.CurrentTimeline);
+            // SetText refuses an empty text (no item plays at the current frame); SetDataObject takes it.
+            Clipboard.SetDataObject(options, true);
         }
 
         private void SetSkin_Click(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
