@@ -9,6 +9,7 @@ using DevExpress.XtraBars;
 using Licensing;
 using VideoTimeline;
 using VideoTimeline.Engine;
+using VideoTimeline.MediaDraw.Shapes;
 using VideoTimeline.TrackItems;
 using VideoTimeline.TracksCore;
 using Xunit;
@@ -327,6 +328,68 @@ namespace Animator.Tests
                 AddText(form, 2, 1);
                 Click(form, "openButton");
                 Assert.Equal(3, form.TracksEditor.TrackControl.Selection.SelectedCount);
+            });
+        }
+
+        [Fact]
+        public void TextEffectFromTheGalleryStaysOnTheItemAndInTheFile()
+        {
+            string file = Path.Combine(Templates, "effect.prj");
+            File.Delete(file);
+            Start(form =>
+            {
+                Track track = Source(form).Tracks[0];
+                int oid = AddText(form, 0, 0);
+                TrackControl control = form.TracksEditor.TrackControl;
+                control.Selection.Add(track, oid);
+                Click(form, "strikeButton"); // selects the item's text on the current frame
+                DevExpress.XtraBars.Ribbon.BarGallery gallery = Field<RibbonGalleryBarItem>(form, "effectGallery").Gallery;
+                typeof(DevExpress.XtraBars.Ribbon.BarGallery).GetMethod("RaiseItemClick", Any).Invoke(gallery, new object[] { gallery.Groups[0].Items.Last() });
+
+                control.Selection.Clear();
+                control.Selection.Add(track, oid);
+                Assert.NotEqual(OutlineEffect.None, ((MultilineTextTrackItem)track.LoadTrackItem(oid)).TextShape.OutlineEffect);
+                Answer(() => Click(form, "alignRightButton"), PickFile(Field<SaveFileDialog>(form, "saveFileDialog"), file));
+            });
+
+            TracksSource reread = new TracksSource();
+            new MemSourceStorage(reread);
+            reread.Open(file, null);
+            Track saved = reread.Tracks[0];
+            Assert.NotEqual(OutlineEffect.None, ((MultilineTextTrackItem)saved.LoadTrackItem(Items(saved).Single())).TextShape.OutlineEffect);
+        }
+
+        [Fact]
+        public void SkinChosenFromTheToolsMenuIsCheckedAndSetAgainAfterARestart()
+        {
+            string chosen = null;
+            Start(form =>
+            {
+                BarSubItem menu = Field<BarSubItem>(form, "optionsMenu");
+                BarItem skin = menu.ItemLinks.Select(l => l.Item).First(i => i.Caption != form.DefaultLookAndFeel.LookAndFeel.ActiveSkinName);
+                chosen = (string)skin.Tag;
+                typeof(BarItem).GetMethod("OnClick", Any).Invoke(skin, new object[] { null });
+                Assert.Equal(chosen, form.DefaultLookAndFeel.LookAndFeel.ActiveSkinName);
+                Assert.True(((BarCheckItem)skin).Checked);
+            });
+            // A new process starts with the stand-in's own skin; the settings file brings the chosen one back.
+            new DevExpress.LookAndFeel.UserLookAndFeel().SetSkinStyle("Default");
+            Start(form =>
+            {
+                Assert.Equal(chosen, form.DefaultLookAndFeel.LookAndFeel.ActiveSkinName);
+                Click(form, "optionsMenu"); // opening the menu checks the active skin
+                Assert.Equal(new[] { chosen }, Field<BarSubItem>(form, "optionsMenu").ItemLinks.Select(l => (BarCheckItem)l.Item).Where(i => i.Checked).Select(i => (string)i.Tag));
+            });
+        }
+
+        [Fact]
+        public void ExportTimelineTextPutsTheCurrentFrameOptionsOnTheClipboard()
+        {
+            Start(form =>
+            {
+                AddText(form, 0, 0);
+                Click(form, "printPreviewButton");
+                Assert.StartsWith(Source(form).Tracks[0].Name + "\tMultilineTextTrackItem\t", Clipboard.GetText());
             });
         }
 
