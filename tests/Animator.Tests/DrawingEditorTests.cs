@@ -23,6 +23,7 @@ using VideoTimeline.MemCad;
 using VideoTimeline.TrackItems;
 using VideoTimeline.TracksCore;
 using Xunit;
+using static Animator.Tests.ModalWindows;
 
 namespace Animator.Tests
 {
@@ -154,29 +155,6 @@ namespace Animator.Tests
                 ed.DrawEditorControl.Selection.Add(Canvas(ed), oid);
         }
 
-        /// <summary>Runs the action, answering in order the modal windows it opens; returns their types.</summary>
-        static List<string> Answer(Action action, params Action<Form>[] answers)
-        {
-            List<string> shown = new List<string>();
-            HashSet<Form> before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
-            Queue<Action<Form>> pending = new Queue<Action<Form>>(answers);
-            using (Timer timer = new Timer { Interval = 150 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal && !before.Contains(f));
-                    if (modal == null || pending.Count == 0)
-                        return;
-                    before.Add(modal);
-                    shown.Add(modal.GetType().Name);
-                    pending.Dequeue()(modal);
-                };
-                timer.Start();
-                action();
-            }
-            return shown;
-        }
-
         static readonly Action<Form> Accept = f =>
         {
             if (f.AcceptButton != null) f.AcceptButton.PerformClick(); else f.DialogResult = DialogResult.OK;
@@ -193,8 +171,9 @@ namespace Animator.Tests
         }
 
         /// <summary>
-        /// Mono's file dialog given the file the user picks in its list. (Its Open button reads a
-        /// name holding '*', as the placeholder template extension does, as a pattern.)
+        /// Mono's file dialog given the template file by its FileName: the user's way (the file
+        /// picked in the list or typed, then Open) is stopped by a hidden string, the template
+        /// extension (7972), whose placeholder holds '*' and so is read by Open as a pattern.
         /// </summary>
         static Action<Form> PickFile(string name)
         {

@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using System.Windows.Forms;
+using DevExpress.XtraLayout;
 using Licensing;
 using Lorbefen.MediaGis.Core;
 using VideoTimeline.MediaDraw;
@@ -16,6 +16,7 @@ using VideoTimeline.MediaDraw.Shapes;
 using VideoTimeline.MemCad;
 using VideoTimeline.TrackItems;
 using Xunit;
+using static Animator.Tests.ModalWindows;
 
 namespace Animator.Tests
 {
@@ -70,33 +71,6 @@ namespace Animator.Tests
                 editValue.SetValue(editor, value);
             else
                 ((Control)editor).Text = Convert.ToString(value);
-        }
-
-        /// <summary>Runs the action; each modal window that opens meanwhile goes to the next answer.</summary>
-        static List<string> Answer(Action action, params Action<Form>[] answers)
-        {
-            List<string> shown = new List<string>();
-            Form last = null;
-            Exception failure = null;
-            Queue<Action<Form>> pending = new Queue<Action<Form>>(answers);
-            using (Timer timer = new Timer { Interval = 100 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
-                    if (modal == null || pending.Count == 0 || modal == last)
-                        return;
-                    shown.Add(modal.GetType().Name);
-                    last = modal;
-                    try { pending.Dequeue()(modal); }
-                    catch (Exception ex) { failure = failure ?? ex; modal.DialogResult = DialogResult.Cancel; }
-                };
-                timer.Start();
-                action();
-            }
-            if (failure != null)
-                ExceptionDispatchInfo.Capture(failure).Throw();
-            return shown;
         }
 
         static void PressOk(Form form)
@@ -177,13 +151,18 @@ namespace Animator.Tests
             {
                 ListBox counters = (ListBox)Get(f, "counterList");
                 counters.SelectedIndex = counters.Items.IndexOf("Steady");
-                // the builder's own buttons (their designer names are swapped, the handlers are not)
-                Answer(() => f.GetType().GetMethod("OnAddInitializerClick", Any).Invoke(f, new object[] { null, EventArgs.Empty }), pick);
+                // the builder's add buttons, each on its tab page (their names and captions are swapped, the handlers are not)
+                Action<string, string> add = (page, button) =>
+                {
+                    ((TabbedControlGroup)Get(f, "tabsGroup")).SelectedTabPage = (LayoutControlGroup)Get(f, page);
+                    Answer(((Button)Get(f, button)).PerformClick, pick);
+                };
+                add("counterEditorGroup", "activityDownButton");
                 // the new Position initializer's editor: emit from a disc zone
                 ListBox zones = (ListBox)Get(Controls(f).First(c => c.GetType().Name == "UCInitializerPosition"), "_lstZones");
                 zones.SelectedIndex = zones.Items.IndexOf("Disc");
-                Answer(() => f.GetType().GetMethod("OnAddInitializerClick", Any).Invoke(f, new object[] { null, EventArgs.Empty }), pick);
-                Answer(() => f.GetType().GetMethod("AddActionClick", Any).Invoke(f, new object[] { null, EventArgs.Empty }), pick);
+                add("counterEditorGroup", "activityDownButton");
+                add("activityRootGroup", "activityEditDownButton");
                 ((Button)Get(f, "cancelButton")).PerformClick();
             };
             EventCustomParticles loaded = EditSaveLoad(ev, "Frm_EventCustomParticles", build);

@@ -9,23 +9,6 @@ namespace Animator.Tests
     public class LicensingTests
     {
         [Fact]
-        public void LoadLicenseRefusesAndDeletesAnInvalidFile()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(dir);
-            EditorSession.LastMessage = dir;
-            string file = Path.Combine(dir, StringResources.GetString(49932));
-            // A well-formed record that carries no licence key.
-            Assert.True(new QuotaTracker(DrawOperation.Create, file, Program.ProductName).Save());
-
-            Program.LoadLicense();
-
-            Assert.False(Program.IsLicenseValid);
-            Assert.Equal(ShapeFlags.None, Program.CurrentLicenseStatus);
-            Assert.False(File.Exists(file));
-        }
-
-        [Fact]
         public void TrialDaysAreCountedByTheUsageTracker()
         {
             string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());

@@ -12,6 +12,7 @@ using VideoTimeline.Engine;
 using VideoTimeline.TrackItems;
 using VideoTimeline.TracksCore;
 using Xunit;
+using static Animator.Tests.ModalWindows;
 
 namespace Animator.Tests
 {
@@ -81,38 +82,14 @@ namespace Animator.Tests
             handler(barItem, new ItemClickEventArgs(barItem));
         }
 
-        /// <summary>
-        /// Answers the modal windows that open while the action runs, in order, and returns their
-        /// titles. A window nobody expected is cancelled, so the test fails instead of hanging.
-        /// </summary>
-        static List<string> Answer(Action action, params Action<Form>[] answers)
+        /// <summary>The save prompt (titled with the hidden string 8104), answered with the given button.</summary>
+        static Action<Form> SavePrompt(DialogResult result)
         {
-            List<string> shown = new List<string>();
-            Queue<Action<Form>> pending = new Queue<Action<Form>>(answers);
-            Form answered = null;
-            using (Timer timer = new Timer { Interval = 100 })
+            return f =>
             {
-                timer.Tick += (s, e) =>
-                {
-                    Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && !(f is MainForm));
-                    if (modal == null || modal == answered)
-                        return;
-                    answered = modal;
-                    shown.Add(modal.Text);
-                    if (pending.Count > 0)
-                        pending.Dequeue()(modal);
-                    else
-                        modal.DialogResult = DialogResult.Cancel;
-                };
-                timer.Start();
-                action();
-            }
-            return shown;
-        }
-
-        static Action<Form> Reply(DialogResult result)
-        {
-            return f => f.DialogResult = result;
+                Assert.Equal(StringResources.GetString(8104), f.Text);
+                f.DialogResult = result;
+            };
         }
 
         static Action<Form> PickFile(FileDialog dialog, string fileName)
@@ -164,23 +141,36 @@ namespace Animator.Tests
             return form.Ribbon.ApplicationDocumentCaption;
         }
 
+        static string Licence { get { return Path.Combine(AppFolder(49882), StringResources.GetString(49932)); } }
+
         [Fact]
-        public void StartOpensTheMainWindowWithItsFoldersAndLicence()
+        public void StartOpensTheMainWindowWithItsFoldersAndATrialLicence()
         {
+            if (Directory.Exists(Home))
+                Directory.Delete(Home, true);
             Start(form =>
             {
                 foreach (int folder in new[] { 49812, 49823, 49842, 49869, 49882 })
                     Assert.True(Directory.Exists(AppFolder(folder)));
                 Assert.Equal(Templates, TimelineGlobals.Preferences.TemplatesPath);
                 Assert.Equal(AppFolder(49882), EditorSession.LastMessage);
-                // A folder without a licence gets the default key, which runs as a counted trial;
-                // a file that is neither valid nor blocked nor marked is deleted again.
-                bool kept = Program.IsLicenseValid || Program.IsLicenseBlocked || Program.CurrentLicenseStatus != ShapeFlags.None;
-                Assert.Equal(kept, File.Exists(Path.Combine(AppFolder(49882), StringResources.GetString(49932))));
-                Assert.True(!Program.IsLicenseValid || Program.IsLicenseTimeLimited);
                 Assert.Equal(Source(form).DefaultTrackCount, Source(form).Tracks.Count);
                 Assert.Equal(StringResources.GetString(8513), Caption(form));
             });
+            // A fresh data folder gets the default key, which the program reads back as a trial.
+            QuotaTracker trial = new QuotaTracker(DrawOperation.Create, Licence, Program.ProductName);
+            Assert.True(trial.Load());
+            Assert.True(trial.IsTimeLimited());
+        }
+
+        [Fact]
+        public void StartRemovesALicenceFileThatFailsItsCheck()
+        {
+            Directory.CreateDirectory(AppFolder(49882));
+            // A well-formed record that carries no licence key.
+            Assert.True(new QuotaTracker(DrawOperation.Create, Licence, Program.ProductName).Save());
+            Start(form => { });
+            Assert.False(File.Exists(Licence));
         }
 
         [Fact]
@@ -189,9 +179,9 @@ namespace Animator.Tests
             Start(form =>
             {
                 AddText(form, 0, 0);
-                List<string> shown = Answer(() => Click(form, "italicButton"), Reply(DialogResult.No));
+                List<string> shown = Answer(() => Click(form, "italicButton"), SavePrompt(DialogResult.No));
 
-                Assert.Equal(new[] { StringResources.GetString(8104) }, shown);
+                Assert.Equal(new[] { "MessageBoxForm" }, shown);
                 Assert.False(Source(form).HasChanged);
                 Assert.Empty(Items(Source(form).Tracks[0]));
                 Assert.Equal(StringResources.GetString(8513), Caption(form));
@@ -273,9 +263,9 @@ namespace Animator.Tests
             {
                 AddText(form, 0, 0);
                 SaveFileDialog dialog = Field<SaveFileDialog>(form, "saveFileDialog");
-                List<string> shown = Answer(() => Click(form, "cutButton"), Reply(DialogResult.Yes), PickFile(dialog, file));
+                List<string> shown = Answer(() => Click(form, "cutButton"), SavePrompt(DialogResult.Yes), PickFile(dialog, file));
 
-                Assert.Equal(StringResources.GetString(8104), shown[0]);
+                Assert.Equal(new[] { "MessageBoxForm", "DialogForm" }, shown);
                 Assert.True(form.IsDisposed || !form.Visible);
             });
             Assert.True(File.Exists(file));

@@ -70,33 +70,7 @@ namespace Animator.Tests
         static List<string> Click(MainForm form, string item, params Action<Form>[] answers)
         {
             BarItem barItem = (BarItem)Get(form, item);
-            List<string> shown = new List<string>();
-            Queue<Action<Form>> pending = new Queue<Action<Form>>(answers);
-            Form last = null;
-            Exception failure = null;
-            using (Timer timer = new Timer { Interval = 100 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
-                    if (modal == null || modal == last || pending.Count == 0)
-                        return;
-                    last = modal;
-                    shown.Add(modal.GetType().Name);
-                    // answered once the tick has returned, so the timer also answers the windows the answer opens
-                    Action<Form> answer = pending.Dequeue();
-                    modal.BeginInvoke((Action)(() =>
-                    {
-                        try { answer(modal); }
-                        catch (Exception ex) { failure = failure ?? ex; modal.DialogResult = DialogResult.Cancel; }
-                    }));
-                };
-                timer.Start();
-                ((ItemClickEventHandler)typeof(BarItem).GetField("ItemClick", Any).GetValue(barItem))(barItem, new ItemClickEventArgs(barItem));
-            }
-            if (failure != null)
-                ExceptionDispatchInfo.Capture(failure).Throw();
-            return shown;
+            return ModalWindows.Answer(() => ((ItemClickEventHandler)typeof(BarItem).GetField("ItemClick", Any).GetValue(barItem))(barItem, new ItemClickEventArgs(barItem)), answers);
         }
 
         static void SetValue(Form form, string field, object value)

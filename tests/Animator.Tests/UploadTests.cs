@@ -9,6 +9,7 @@ using DevExpress.XtraEditors;
 using Licensing;
 using MediaUploader;
 using Xunit;
+using static Animator.Tests.ModalWindows;
 using YouTubeUploader;
 
 namespace Animator.Tests
@@ -33,50 +34,28 @@ namespace Animator.Tests
             File.WriteAllBytes(video, content);
             string uploaded = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "BrareDex", "MarketingData", "Plugins", "Uploaded");
             Func<int> count = () => Directory.Exists(uploaded) ? Directory.GetFiles(uploaded).Length : 0;
-            int before = count(), afterCancel = -1, rounds = 0, ticks = 0;
-            string idAfterCancel = null, id = null, url = null;
+            int before = count();
+            string id = null, url = null;
 
             // the plug-in folder's scan stands as done, holding the YouTube plug-in
             PluginLoader.PluginsPath = Path.GetTempPath();
             PluginLoader.Uploaders = new List<IMediaUploader> { new UploadVideos() };
-            Timer timer = new Timer { Interval = 200 };
-            timer.Tick += (sender, e) =>
+            List<string> shown = Answer(PluginLoader.LoadPlugins, f =>
             {
-                Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
-                if (++ticks > 150)
-                    Application.OpenForms.Cast<Form>().ToList().ForEach(f => f.Close());
-                else if (top is FormYouTubeUploader && rounds == 1)
-                    top.Close();
-                else if (top is FormYouTubeUploader)
-                    top.Controls.OfType<Button>().First().PerformClick();
-                else if (top is Frm_UploadVideo && rounds < 2)
-                {
-                    if (rounds++ == 0)
-                    {
-                        Field<TextEdit>(top, "edtFile").Text = video;
-                        Field<TextEdit>(top, "edtTitle").Text = "Test video";
-                        Field<TextEdit>(top, "edtTags").Text = "test";
-                    }
-                    else
-                    {
-                        idAfterCancel = Field<TextEdit>(top, "edtVideoId").Text;
-                        afterCancel = count();
-                    }
-                    top.BeginInvoke(new Action(Field<Button>(top, "btnUpload").PerformClick));
-                }
-                else if (top is Frm_UploadVideo)
-                {
-                    id = Field<TextEdit>(top, "edtVideoId").Text;
-                    url = Field<TextEdit>(top, "edtUrl").Text;
-                    top.Close();
-                }
-            };
-            timer.Start();
-            PluginLoader.LoadPlugins();
-            timer.Dispose();
+                Field<TextEdit>(f, "edtFile").Text = video;
+                Field<TextEdit>(f, "edtTitle").Text = "Test video";
+                Field<TextEdit>(f, "edtTags").Text = "test";
+                Button upload = Field<Button>(f, "btnUpload");
+                Assert.Equal(new[] { "FormYouTubeUploader" }, Answer(upload.PerformClick, u => u.Close()));
+                Assert.Equal("", Field<TextEdit>(f, "edtVideoId").Text);
+                Assert.Equal(before, count());
+                Assert.Equal(new[] { "FormYouTubeUploader" }, Answer(upload.PerformClick, u => u.Controls.OfType<Button>().First().PerformClick()));
+                id = Field<TextEdit>(f, "edtVideoId").Text;
+                url = Field<TextEdit>(f, "edtUrl").Text;
+                f.Close();
+            });
 
-            Assert.Equal("", idAfterCancel);
-            Assert.Equal(before, afterCancel);
+            Assert.Equal(new[] { "Frm_UploadVideo" }, shown);
             string copy = Path.Combine(uploaded, id + ".avi");
             Assert.Equal(content, File.ReadAllBytes(copy));
             Assert.Equal(new Uri(copy).AbsoluteUri, url);

@@ -1,0 +1,54 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.ExceptionServices;
+using System.Windows.Forms;
+
+namespace Animator.Tests
+{
+    /// <summary>Answers the modal windows an action opens, as a user would, in the order they open.</summary>
+    static class ModalWindows
+    {
+        /// <summary>How many Answer calls run, one inside another's answer; only the innermost answers.</summary>
+        static int depth;
+
+        /// <summary>
+        /// Runs the action; each modal window that opens meanwhile goes to the next answer, and the
+        /// windows' type names are returned. A window beyond the answers is cancelled, so the test
+        /// fails instead of hanging; a failure inside an answer cancels its window and is thrown
+        /// once the action has returned.
+        /// </summary>
+        public static List<string> Answer(Action action, params Action<Form>[] answers)
+        {
+            List<string> shown = new List<string>();
+            HashSet<Form> seen = new HashSet<Form>(Application.OpenForms.Cast<Form>().Where(f => f.Visible));
+            Queue<Action<Form>> pending = new Queue<Action<Form>>(answers);
+            Exception failure = null;
+            int level = ++depth;
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal && !seen.Contains(f));
+                    if (modal == null || depth != level)
+                        return;
+                    seen.Add(modal);
+                    shown.Add(modal.GetType().Name);
+                    Action<Form> answer = pending.Count > 0 ? pending.Dequeue() : f => f.DialogResult = DialogResult.Cancel;
+                    // answered once the tick has returned, so the timer also answers the windows the answer opens
+                    modal.BeginInvoke((Action)(() =>
+                    {
+                        try { answer(modal); }
+                        catch (Exception ex) { failure = failure ?? ex; modal.DialogResult = DialogResult.Cancel; }
+                    }));
+                };
+                timer.Start();
+                try { action(); }
+                finally { depth--; }
+            }
+            if (failure != null)
+                ExceptionDispatchInfo.Capture(failure).Throw();
+            return shown;
+        }
+    }
+}
