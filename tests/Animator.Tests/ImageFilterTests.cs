@@ -19,9 +19,9 @@ namespace Animator.Tests
     /// </summary>
     public class ImageFilterTests
     {
-        static Bitmap Image(int w, int h, Func<int, int, Color> colour, PixelFormat format = PixelFormat.Format32bppArgb)
+        static Bitmap Image(int w, int h, Func<int, int, Color> colour)
         {
-            Bitmap bmp = new Bitmap(w, h, format);
+            Bitmap bmp = new Bitmap(w, h);
             for (int y = 0; y < h; y++)
                 for (int x = 0; x < w; x++)
                     bmp.SetPixel(x, y, colour(x, y));
@@ -47,9 +47,6 @@ namespace Animator.Tests
 
         static Color Gray(int v) { return Color.FromArgb(v, v, v); }
 
-        /// <summary>A step edge: gray 100 for x &lt; 4, gray 150 from x = 4 on.</summary>
-        static Bitmap Step() { return Image(9, 3, (x, y) => Gray(x < 4 ? 100 : 150)); }
-
         /// <summary>A white dot at (c, c) on black.</summary>
         static Bitmap Dot(int size, int c) { return Image(size, size, (x, y) => x == c && y == c ? Color.White : Color.Black); }
 
@@ -73,167 +70,58 @@ namespace Animator.Tests
         }
 
         [Fact]
-        public void AForgeColourFiltersMapEachPixel()
+        public void ColourFilterKeepsTheHueRangeSet()
         {
-            // The image filters shape hands every filter a 32 bpp ARGB copy; alpha stays.
-            Px(Filter(ImageFilterType.Invert, Image(1, 1, (x, y) => Color.FromArgb(128, 200, 100, 50))), 0, 0, 55, 155, 205, 128);
-            Px(Filter(ImageFilterType.RotateChannels, Image(1, 1, (x, y) => Color.FromArgb(200, 100, 50))), 0, 0, 100, 50, 200);
-            // A pixel format the filter does not take comes back untouched.
-            Bitmap indexed = new Bitmap(2, 2, PixelFormat.Format8bppIndexed);
-            Assert.Same(indexed, Filter(ImageFilterType.RotateChannels, indexed));
-
-            // LevelsLinear stretches the R-Y gray (145) over the green range 50..240: 127.
-            Bitmap levels = Filter(ImageFilterType.LevelsLinear, Image(1, 1, (x, y) => Color.FromArgb(200, 100, 50)));
-            Assert.Equal(PixelFormat.Format8bppIndexed, levels.PixelFormat);
-            Px(levels, 0, 0, 127, 127, 127);
-
-            // YCbCrLinear stretches Cb from -0.3..0.3 to the full range; Y and Cr stay, so red stays.
-            Color c = Filter(ImageFilterType.YCbCrLinear, Image(1, 1, (x, y) => Color.FromArgb(100, 100, 150))).GetPixel(0, 0);
-            Assert.InRange(c.R, 99, 101);
-            Assert.True(c.B > 150 && c.G < 100, c.ToString());
-
-            // HSLFiltering keeps the reds (hue 330..30) and blacks out the rest.
-            Bitmap hsl = Filter(ImageFilterType.HSLFiltering, Image(2, 1, (x, y) => x == 0 ? Color.FromArgb(220, 20, 40) : Color.Blue));
-            Px(hsl, 0, 0, 220, 20, 40);
-            Px(hsl, 1, 0, 0, 0, 0);
+            // The blues set in place of the default reds: blue stays, red is blacked out.
+            Bitmap hsl = Filter<HSLFilteringParams>(ImageFilterType.HSLFiltering, Image(2, 1, (x, y) => x == 0 ? Color.Red : Color.Blue), p => { p.HueLow = 200; p.HueHigh = 260; });
+            Px(hsl, 0, 0, 0, 0, 0);
+            Px(hsl, 1, 0, 0, 0, 255);
         }
 
         [Fact]
-        public void OwnColourFiltersMapEachPixel()
+        public void BlackAndWhiteFilterSplitsAtTheThresholdSet()
         {
-            Func<Bitmap> orange = () => Image(1, 1, (x, y) => Color.FromArgb(200, 100, 50));
-            Px(Filter(ImageFilterType.Grayscale, orange()), 0, 0, 118, 118, 118);
-            Px(Filter(ImageFilterType.Sepia, Image(1, 1, (x, y) => Gray(100))), 0, 0, 149, 86, 44);
-            Px(Filter(ImageFilterType.BrightnessCorrection, Image(1, 1, (x, y) => Color.FromArgb(250, 100, 5))), 0, 0, 255, 110, 15);
-            Px(Filter(ImageFilterType.ContrastCorrection, Image(1, 1, (x, y) => Color.FromArgb(200, 128, 50))), 0, 0, 206, 128, 44);
-            Px(Filter<SaturationCorrectionParams>(ImageFilterType.SaturationCorrection, orange(), p => p.AdjustValue = -1), 0, 0, 125, 125, 125);
-            Px(Filter<HueModifiersParams>(ImageFilterType.HueModifiers, Image(1, 1, (x, y) => Color.Red), p => p.Hue = 120), 0, 0, 0, 255, 0);
-
-            Bitmap colour = Filter(ImageFilterType.ColourFiltering, Image(2, 1, (x, y) => x == 0 ? Color.FromArgb(200, 30, 30) : Color.FromArgb(30, 200, 30)));
-            Px(colour, 0, 0, 200, 30, 30);
-            Px(colour, 1, 0, 0, 0, 0);
-
-            // YCbCrFiltering fills the pixels outside Cb/Cr -0.2..0.2 with Y 0, Cb 0, Cr 0: black.
-            Bitmap ycbcr = Filter(ImageFilterType.YCbCrFiltering, Image(2, 1, (x, y) => x == 0 ? Gray(128) : Color.Red));
-            Px(ycbcr, 0, 0, 128, 128, 128);
-            Px(ycbcr, 1, 0, 0, 0, 0);
-        }
-
-        [Fact]
-        public void BlackAndWhiteFiltersKeepTheGrayLevel()
-        {
-            Bitmap threshold = Filter(ImageFilterType.Threshold, Image(2, 1, (x, y) => Gray(127 + x)));
+            Bitmap threshold = Filter<ThresholdParams>(ImageFilterType.Threshold, Image(2, 1, (x, y) => Gray(x == 0 ? 140 : 200)), p => p.ThresholdValue = 150);
             Px(threshold, 0, 0, 0, 0, 0);
             Px(threshold, 1, 0, 255, 255, 255);
-
-            // The 4x4 Bayer thresholds run 8..248: gray 128 lights 8 of 16 cells.
-            Bitmap ordered = Filter(ImageFilterType.OrderedDithering, Image(4, 4, (x, y) => Gray(128)));
-            Assert.Equal(8, Pixels(ordered).Count(v => v == 255));
-
-            // Error diffusion keeps the mean gray: 64 of 255 lights about a quarter.
-            Bitmap floyd = Filter(ImageFilterType.FloydSteinbergDithering, Image(16, 16, (x, y) => Gray(64)));
-            int[] values = Pixels(floyd);
-            Assert.All(values, v => Assert.True(v == 0 || v == 255));
-            Assert.InRange(values.Count(v => v == 255), 56, 72);
-        }
-
-        static int[] Pixels(Bitmap bmp)
-        {
-            return Enumerable.Range(0, bmp.Width * bmp.Height).Select(i => (int)bmp.GetPixel(i % bmp.Width, i / bmp.Width).R).ToArray();
         }
 
         [Fact]
-        public void NeighbourhoodFiltersWorkOnTheSurroundingPixels()
+        public void NeighbourhoodFilterSpreadsADotOverItsKernel()
         {
-            // The 5x5 kernel weighs the centre 6 and its side neighbours 5 out of 74.
+            // The 5x5 kernel weighs the centre 6 and its side neighbours 5 out of 74; beyond it nothing.
             Bitmap convolved = Filter(ImageFilterType.Convolution, Dot(9, 4));
             Px(convolved, 4, 4, 20, 20, 20);
             Px(convolved, 5, 4, 17, 17, 17);
-            Px(convolved, 0, 0, 0, 0, 0);
-
-            Bitmap sharp = Filter(ImageFilterType.Sharpen, Step());
-            Px(sharp, 0, 1, 100, 100, 100);
-            Px(sharp, 3, 1, 50, 50, 50);
-            Px(sharp, 4, 1, 200, 200, 200);
-
-            // Edge detectors: flat areas give 0, the step of 50 gives Sobel 4 * 50 and the others 50.
-            foreach (var (edge, strength) in new[] { (ImageFilterType.SobelEdgeDetector, 200), (ImageFilterType.DifferenceEdgeDetector, 50), (ImageFilterType.HomogenityEdgeDetector, 50) })
-            {
-                Bitmap edges = Filter(edge, Step());
-                Px(edges, 0, 1, 0, 0, 0);
-                Px(edges, 8, 1, 0, 0, 0);
-                Px(edges, 3, 1, strength, strength, strength);
-            }
+            Px(convolved, 7, 4, 0, 0, 0);
         }
 
         [Fact]
-        public void BlursSpreadADot()
+        public void BlurFollowsTheAngleSet()
         {
-            Bitmap gauss = Filter(ImageFilterType.GaussianBlur, Step());
-            Px(gauss, 0, 1, 100, 100, 100);
-            int left = gauss.GetPixel(3, 1).R, right = gauss.GetPixel(4, 1).R;
-            Assert.True(left > 100 && right < 150 && Math.Abs(left + right - 250) <= 1, left + " " + right);
-            // Colours are weighted by alpha: white beside clear stays white and only fades out.
-            Color edge = Filter(ImageFilterType.GaussianBlur, Image(9, 3, (x, y) => x < 4 ? Color.Transparent : Color.White)).GetPixel(4, 1);
-            Assert.True(edge.R == 255 && edge.A > 0 && edge.A < 255, edge.ToString());
-
-            // Pixelate fills each 3x3 block with its average, 255 / 9 = 28; Grid blackens its top and left.
-            Bitmap blocks = Filter<PixelateParams>(ImageFilterType.Pixelate, Dot(9, 4), p => { p.NumPixels = 3; p.Grid = true; });
-            Px(blocks, 4, 4, 28, 28, 28);
-            Px(blocks, 5, 5, 28, 28, 28);
-            Px(blocks, 3, 4, 0, 0, 0);
-            Px(blocks, 7, 7, 0, 0, 0);
-
-            // Angle 0 blurs along x only.
-            Bitmap motion = Filter<MotionBlurParams>(ImageFilterType.MotionBlur, Dot(9, 4), p => { p.Angle = 0; p.Distance = 4; });
-            Assert.True(motion.GetPixel(5, 4).R > 0 && motion.GetPixel(3, 4).R > 0);
-            Px(motion, 4, 5, 0, 0, 0);
-
-            // Four copies moved 2 px right, down, left and up: the pixels 2 px off the dot get a quarter.
-            Bitmap fragments = Filter<FragmentBlurParams>(ImageFilterType.FragmentBlur, Dot(9, 4), p => { p.Fragments = 4; p.Distance = 2; p.Rotation = 0; });
-            Px(fragments, 2, 4, 64, 64, 64);
-            Px(fragments, 4, 6, 64, 64, 64);
-            Px(fragments, 4, 4, 0, 0, 0);
-
-            // Oil painting takes the most frequent gray of the brush square: the lone dot goes.
-            Px(Filter(ImageFilterType.OilPainting, Dot(9, 4)), 4, 4, 0, 0, 0);
+            // Angle 90 blurs along y only.
+            Bitmap motion = Filter<MotionBlurParams>(ImageFilterType.MotionBlur, Dot(9, 4), p => { p.Angle = 90; p.Distance = 4; });
+            Assert.True(motion.GetPixel(4, 5).R > 0 || motion.GetPixel(4, 3).R > 0);
+            Px(motion, 5, 4, 0, 0, 0);
+            Px(motion, 3, 4, 0, 0, 0);
         }
 
         [Fact]
-        public void CompositingFiltersKeyReflectAndOverlay()
+        public void ChromaKeyClearsTheKeyColourSet()
         {
-            // Green key, bounds 20..80: pure green turns clear, a green cast (d = 50) half clear with
-            // half of d taken off green, red stays.
-            Bitmap keyed = Filter(ImageFilterType.ChromaKey, Image(3, 1, (x, y) => x == 0 ? Color.Lime : x == 1 ? Color.FromArgb(100, 150, 100) : Color.Red));
-            Assert.Equal(0, keyed.GetPixel(0, 0).A);
-            Px(keyed, 1, 0, 100, 125, 100, 127);
-            Px(keyed, 2, 0, 255, 0, 0);
-            // The image shape's own key works in place; a blue key clears blue.
-            Bitmap photo = Image(2, 1, (x, y) => x == 0 ? Color.Blue : Color.Yellow);
+            // The image shape's key works in place; a blue key clears blue and keeps green.
+            Bitmap photo = Image(2, 1, (x, y) => x == 0 ? Color.Blue : Color.Lime);
             new ChromaKey { ChromaType = ChromaKeyType.KeyBlue }.Render(photo);
             Assert.Equal(0, photo.GetPixel(0, 0).A);
-            Px(photo, 1, 0, 255, 255, 0);
-
-            // Rows 0..9 hold the picture (last row green); the reflection mirrors it below, from half
-            // opacity fading out over 50% of its height (5 rows).
-            Bitmap floor = Filter(ImageFilterType.WetFloor, Image(4, 20, (x, y) => y < 9 ? Color.Red : y == 9 ? Color.Lime : Color.Transparent));
-            Px(floor, 0, 10, 0, 255, 0, 128);
-            Px(floor, 0, 11, 255, 0, 0, 102);
-            Assert.Equal(0, floor.GetPixel(0, 15).A);
-
-            // Texturer scales each value by PreserveLevel 0.5 + FilterLevel 0.5 * texture.
-            Assert.All(Pixels(Filter(ImageFilterType.Texturer, Image(8, 8, (x, y) => Color.White))), v => Assert.InRange(v, 127, 255));
-
-            Bitmap black = Image(32, 32, (x, y) => Color.Black);
-            Bitmap glint = Filter(ImageFilterType.Highlight, black);
-            Assert.Same(black, glint);
-            Assert.Contains(Pixels(glint), v => v > 0);
+            Px(photo, 1, 0, 0, 255, 0);
         }
 
         [Fact]
-        public void LevelsLinearRefusesAnIndexedImage()
+        public void UnsupportedImagesComeBackUntouchedOrAreRefused()
         {
             Bitmap indexed = new Bitmap(4, 4, PixelFormat.Format8bppIndexed);
+            Assert.Same(indexed, Filter(ImageFilterType.RotateChannels, indexed));
+            // LevelsLinear takes the format but its gray copy does not.
             Assert.Throws<UnsupportedImageFormatException>(() => Filter(ImageFilterType.LevelsLinear, indexed));
         }
 

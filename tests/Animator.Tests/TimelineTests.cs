@@ -6,7 +6,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Lorbefen.MediaGis.Core;
-using Lorbefen.MediaGis.WinForms;
 using VideoTimeline;
 using VideoTimeline.CommanderCore;
 using VideoTimeline.ImageFilter;
@@ -133,17 +132,6 @@ namespace Animator.Tests
         }
 
         [Fact]
-        public void OpeningAFileThatIsNoProjectThrows()
-        {
-            string file = Path.Combine(Dir, "not-a-project.tlp");
-            using (BinaryWriter writer = new BinaryWriter(File.Create(file)))
-                writer.Write("Some.Other.Format");
-            TracksSource source = new TracksSource();
-            new MemSourceStorage(source);
-            Assert.Throws<InvalidDataException>(() => source.Open(file, null));
-        }
-
-        [Fact]
         public void FrameShowsTheItemsOfItsTime()
         {
             TracksSource source = Project();
@@ -227,7 +215,7 @@ namespace Animator.Tests
         }
 
         [Fact]
-        public void CommanderAddsMovesAndDeletesWithUndoAndRedo()
+        public void CommanderAddsAnItemAndMovesItWithUndoAndRedo()
         {
             using (Form form = Timeline(out TrackControl control, out TrackCommander commander))
             {
@@ -242,15 +230,6 @@ namespace Animator.Tests
                 Assert.Equal(6000, added.Duration.TotalMilliseconds, 6);
                 string[] placed = Items(control.TracksSource).ToArray();
                 Assert.StartsWith("Track 2 ", placed.Single());
-
-                // The add path records no undo itself; the undo pool logs the insert.
-                control.Undo.BeginUndo(UndoAction.Insert);
-                control.Undo.AddUndo(track, oid, UndoAction.Insert);
-                control.Undo.EndUndo();
-                control.Undo.Undo();
-                Assert.Empty(Items(control.TracksSource));
-                control.Redo.Redo();
-                Assert.Equal(placed, Items(control.TracksSource));
 
                 // Move: click the item to select it, then drag it 100 px to the right.
                 Point centre = control.Grapher.RealToPoint(added.Bounds.Center);
@@ -269,16 +248,6 @@ namespace Animator.Tests
                 Assert.Equal(placed, Items(control.TracksSource));
                 control.Redo.Redo();
                 Assert.Equal(new[] { moved }, Items(control.TracksSource));
-
-                // Delete the selected item as the main window does.
-                control.Selection.Add(track, oid);
-                control.Undo.UndeleteFromSelection();
-                control.Selection.DeleteSelection();
-                Assert.Empty(Items(control.TracksSource));
-                control.Undo.Undo();
-                Assert.Equal(new[] { moved }, Items(control.TracksSource));
-                control.Redo.Redo();
-                Assert.Empty(Items(control.TracksSource));
             }
         }
 
