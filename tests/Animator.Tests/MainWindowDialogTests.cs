@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -18,9 +19,9 @@ using Xunit;
 namespace Animator.Tests
 {
     /// <summary>
-    /// The main window's item dialogs, side panel, transitions, preferences and register, each
-    /// run from Program.Main and reached through the ribbon item's handler. Modal windows are
-    /// answered from a timer, as a user would answer them.
+    /// The main window's item dialogs, video creation, side panel, transitions, preferences and
+    /// register, each run from Program.Main and reached through the ribbon item's handler. Modal
+    /// windows are answered from a timer, as a user would answer them.
     /// </summary>
     public class MainWindowDialogTests
     {
@@ -117,6 +118,26 @@ namespace Animator.Tests
             return oid;
         }
 
+        /// <summary>
+        /// Mono's file dialog: the bare name typed into its name box and Open pressed, once the
+        /// dialog has drawn its thumbnails (pressing earlier deadlocks its thumbnail thread).
+        /// </summary>
+        static Action<Form> PickFile(string file)
+        {
+            return f =>
+            {
+                FileDialog dialog = (FileDialog)Get(f, "owner");
+                Timer later = new Timer { Interval = 2000 };
+                later.Tick += (s, e) =>
+                {
+                    later.Dispose();
+                    ((ComboBox)Get(dialog, "fileNameComboBox")).Text = Path.GetFileName(file);
+                    ((Button)Get(dialog, "openSaveButton")).PerformClick();
+                };
+                later.Start();
+            };
+        }
+
         [Fact]
         public void TextAndGifItemsAreAddedThroughTheirDialogs()
         {
@@ -129,23 +150,66 @@ namespace Animator.Tests
                 string gif = Path.Combine(TimelineGlobals.Preferences.MediaPath, "dot.gif");
                 using (Bitmap bitmap = new Bitmap(8, 8))
                     bitmap.Save(gif, ImageFormat.Gif);
-                // Mono's file dialog: the bare name typed into its name box and Open pressed, once
-                // the dialog has drawn its thumbnails (pressing earlier deadlocks its thumbnail thread)
-                Action<Form> pickFile = f =>
-                {
-                    FileDialog dialog = (FileDialog)Get(f, "owner");
-                    Timer later = new Timer { Interval = 2000 };
-                    later.Tick += (s, e) =>
-                    {
-                        later.Dispose();
-                        ((ComboBox)Get(dialog, "fileNameComboBox")).Text = Path.GetFileName(gif);
-                        ((Button)Get(dialog, "openSaveButton")).PerformClick();
-                    };
-                    later.Start();
-                };
-                Assert.Equal(new[] { "DialogForm", "Frm_GifTrackItem" }, Click(form, "underlineButton", pickFile, PressOk));
+                Assert.Equal(new[] { "DialogForm", "Frm_GifTrackItem" }, Click(form, "underlineButton", PickFile(gif), PressOk));
                 Place(form);
                 Assert.Equal(gif, Assert.Single(Items<GifTrackItem>(form)).ImageShape.ImageName);
+            });
+        }
+
+        [Fact]
+        public void VideoIsConvertedAndShownOnTheTrack()
+        {
+            Start(form =>
+            {
+                string clip = Path.Combine(TimelineGlobals.Preferences.MediaPath, "clip.mp4");
+                Process.Start("ffmpeg", "-v error -y -f lavfi -i testsrc=duration=2:size=160x120:rate=10 \"" + clip + "\"").WaitForExit();
+                Assert.Equal(new[] { "DialogForm", "Frm_VideoAudioTrackItem" }, Click(form, "zoomInButton", PickFile(clip), PressOk));
+                Place(form);
+                VideoAudioTrackItem item = Assert.Single(Items<VideoAudioTrackItem>(form));
+                Assert.Equal(Path.ChangeExtension(clip, "avi"), ((VideoTrackItem)item.TrackItems[0]).FileName);
+                Assert.Equal(2.0, item.Duration.TotalSeconds, 1);
+                // the test pattern, not the black background
+                using (Bitmap shown = (Bitmap)form.TracksEditor.TrackControl.TracksSource.GetImageAtSampleTime(item.TrackStart + TimeSpan.FromSeconds(1), true))
+                {
+                    long sum = 0;
+                    for (int y = 0; y < shown.Height; y += 4)
+                        for (int x = 0; x < shown.Width; x += 4)
+                            sum += shown.GetPixel(x, y).R + shown.GetPixel(x, y).G + shown.GetPixel(x, y).B;
+                    Assert.True(sum / ((shown.Width / 4) * (shown.Height / 4)) > 150);
+                }
+            });
+        }
+
+        [Fact]
+        public void CreateVideoWritesEveryFrame()
+        {
+            Start(form =>
+            {
+                TracksSource source = form.TracksEditor.TrackControl.TracksSource;
+                source.Width = 160;
+                source.Height = 120;
+                source.FrameRate = 10;
+                string png = Path.Combine(TimelineGlobals.Preferences.MediaPath, "red.png");
+                using (Bitmap bitmap = new Bitmap(32, 24))
+                {
+                    using (Graphics g = Graphics.FromImage(bitmap))
+                        g.Clear(Color.Red);
+                    bitmap.Save(png, ImageFormat.Png);
+                }
+                source.Tracks[0].AddTrackItem(new ImageTrackItem(png, TimeSpan.Zero, TimeSpan.FromSeconds(1.5), 1));
+                string video = Path.Combine(TimelineGlobals.Preferences.VideosPath, "project.avi");
+                File.Delete(video);
+                Assert.Equal(new[] { "Frm_CreateVideo" }, Click(form, "colorButton", f =>
+                {
+                    ((Control)Get(f, "_btnFilePath")).Text = video;
+                    ((Button)Get(f, "_btnOk")).PerformClick();
+                }));
+
+                FrameGrabber grabber = new FrameGrabber(video);
+                Assert.Equal(15, grabber.FrameCount);
+                Assert.Equal(new Size(160, 120), new Size(grabber.Width, grabber.Height));
+                using (Bitmap frame = (Bitmap)grabber.GetImage(7))
+                    Assert.Equal(Color.Red.ToArgb(), frame.GetPixel(80, 60).ToArgb());
             });
         }
 
