@@ -379,11 +379,17 @@ namespace Animator.MediaDrawEditor {
 			MediaCommander.DoCommand(StringResources.GetString(7344));
         }
 
+        private void OnAddMediaClick(object sender, ItemClickEventArgs e) {
+            // Each media item holds its command in Tag; the commander hands it on to
+            // OnExecCommand, where AddMisaNo adds the shape.
+            MediaCommander.Clear();
+            MediaCommander.DoCommand((string)e.Item.Tag, string.Empty);
+        }
+
         private void OnExecCommand(object sender, ExecCommandEventArgs e) {
-            // Commands are upper-cased before lookup, so matching in AddMisaNo is
-            // case-insensitive; Handled reports whether a media shape command consumed it.
-            string upcaseCommand = e.Command.ToUpper();
-            e.Handled = MediaDrawCommands.AddMisaNo(MediaCommander, upcaseCommand, e.ActionID);
+            // The command goes on as sent: AddMisaNo matches the names case-sensitively. Handled
+            // reports whether a media shape command consumed it.
+            e.Handled = MediaDrawCommands.AddMisaNo(MediaCommander, e.Command, e.ActionID);
         }
 
         private void OnInspectorClosed(object sender, System.ComponentModel.CancelEventArgs e) {
