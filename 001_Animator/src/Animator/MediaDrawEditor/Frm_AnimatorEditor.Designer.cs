@@ -35,6 +35,12 @@ namespace Animator.MediaDrawEditor
             this.loadTemplateItem = new BarButtonItem();
             this.openAnimatorItem = new BarButtonItem();
             this.editAnimatorItem = new BarButtonItem();
+            this.mediaImageItem = new BarButtonItem();
+            this.mediaImageFromTimelineItem = new BarButtonItem();
+            this.mediaAnimatedGifItem = new BarButtonItem();
+            this.mediaVideoItem = new BarButtonItem();
+            this.mediaVideoFromTimelineItem = new BarButtonItem();
+            this.mediaRectangleItem = new BarButtonItem();
             this.deleteSelectionItem = new BarButtonItem();
             this.copyBoundsItem = new BarButtonItem();
             this.copyPointItem = new BarButtonItem();
@@ -210,6 +216,7 @@ namespace Animator.MediaDrawEditor
             this.ribbonPageHome = new RibbonPage();
             this.ribbonGroupFile = new RibbonPageGroup();
             this.ribbonGroupTemplates = new RibbonPageGroup();
+            this.ribbonGroupMedia = new RibbonPageGroup();
             this.ribbonGroupEdit = new RibbonPageGroup();
             this.ribbonGroupSelect = new RibbonPageGroup();
             this.ribbonPageDraw = new RibbonPage();
@@ -280,6 +287,12 @@ namespace Animator.MediaDrawEditor
                 this.loadTemplateItem,
                 this.openAnimatorItem,
                 this.editAnimatorItem,
+                this.mediaImageItem,
+                this.mediaImageFromTimelineItem,
+                this.mediaAnimatedGifItem,
+                this.mediaVideoItem,
+                this.mediaVideoFromTimelineItem,
+                this.mediaRectangleItem,
                 this.deleteSelectionItem,
                 this.copyBoundsItem,
                 this.copyPointItem,
@@ -445,7 +458,7 @@ namespace Animator.MediaDrawEditor
                 this.staticItemStatusZoom,
                 this.staticItemStatusTime});
             this.MainRibbon.Location = new Point(0, 0);
-            this.MainRibbon.MaxItemId = 174;
+            this.MainRibbon.MaxItemId = 180;
             this.MainRibbon.Name = "MainRibbon";
             this.MainRibbon.Pages.AddRange(new RibbonPage[] {
                 this.ribbonPageHome,
@@ -531,6 +544,54 @@ namespace Animator.MediaDrawEditor
             this.editAnimatorItem.Id = 9;
             this.editAnimatorItem.Name = "editAnimatorItem";
             this.editAnimatorItem.ItemClick += new ItemClickEventHandler(this.OnEditAnimatorClick);
+            // 
+            // mediaImageItem
+            // 
+            this.mediaImageItem.Caption = "mediaImageItem";
+            this.mediaImageItem.Id = 174;
+            this.mediaImageItem.Name = "mediaImageItem";
+            this.mediaImageItem.Tag = "Frame_Editor.AddMediaImage";
+            this.mediaImageItem.ItemClick += new ItemClickEventHandler(this.OnAddMediaClick);
+            // 
+            // mediaImageFromTimelineItem
+            // 
+            this.mediaImageFromTimelineItem.Caption = "mediaImageFromTimelineItem";
+            this.mediaImageFromTimelineItem.Id = 175;
+            this.mediaImageFromTimelineItem.Name = "mediaImageFromTimelineItem";
+            this.mediaImageFromTimelineItem.Tag = "Frame_Editor.AddMediaImageFromTimeline";
+            this.mediaImageFromTimelineItem.ItemClick += new ItemClickEventHandler(this.OnAddMediaClick);
+            // 
+            // mediaAnimatedGifItem
+            // 
+            this.mediaAnimatedGifItem.Caption = "mediaAnimatedGifItem";
+            this.mediaAnimatedGifItem.Id = 176;
+            this.mediaAnimatedGifItem.Name = "mediaAnimatedGifItem";
+            this.mediaAnimatedGifItem.Tag = "Frame_Editor.AddMediaAnimatedGif";
+            this.mediaAnimatedGifItem.ItemClick += new ItemClickEventHandler(this.OnAddMediaClick);
+            // 
+            // mediaVideoItem
+            // 
+            this.mediaVideoItem.Caption = "mediaVideoItem";
+            this.mediaVideoItem.Id = 177;
+            this.mediaVideoItem.Name = "mediaVideoItem";
+            this.mediaVideoItem.Tag = "Frame_Editor.AddMediaVideo";
+            this.mediaVideoItem.ItemClick += new ItemClickEventHandler(this.OnAddMediaClick);
+            // 
+            // mediaVideoFromTimelineItem
+            // 
+            this.mediaVideoFromTimelineItem.Caption = "mediaVideoFromTimelineItem";
+            this.mediaVideoFromTimelineItem.Id = 178;
+            this.mediaVideoFromTimelineItem.Name = "mediaVideoFromTimelineItem";
+            this.mediaVideoFromTimelineItem.Tag = "Frame_Editor.AddMediaVideoFromTimeline";
+            this.mediaVideoFromTimelineItem.ItemClick += new ItemClickEventHandler(this.OnAddMediaClick);
+            // 
+            // mediaRectangleItem
+            // 
+            this.mediaRectangleItem.Caption = "mediaRectangleItem";
+            this.mediaRectangleItem.Id = 179;
+            this.mediaRectangleItem.Name = "mediaRectangleItem";
+            this.mediaRectangleItem.Tag = "Frame_Editor.AddMediaRectangle";
+            this.mediaRectangleItem.ItemClick += new ItemClickEventHandler(this.OnAddMediaClick);
             // 
             // deleteSelectionItem
             // 
@@ -1731,6 +1792,7 @@ namespace Animator.MediaDrawEditor
             this.ribbonPageHome.Groups.AddRange(new RibbonPageGroup[] {
                 this.ribbonGroupFile,
                 this.ribbonGroupTemplates,
+                this.ribbonGroupMedia,
                 this.ribbonGroupEdit,
                 this.ribbonGroupSelect});
             this.ribbonPageHome.Name = "ribbonPageHome";
@@ -1754,6 +1816,17 @@ namespace Animator.MediaDrawEditor
             this.ribbonGroupTemplates.ItemLinks.Add(this.editAnimatorItem);
             this.ribbonGroupTemplates.Name = "ribbonGroupTemplates";
             this.ribbonGroupTemplates.Text = "ribbonGroupTemplates";
+            // 
+            // ribbonGroupMedia
+            // 
+            this.ribbonGroupMedia.ItemLinks.Add(this.mediaImageItem);
+            this.ribbonGroupMedia.ItemLinks.Add(this.mediaImageFromTimelineItem);
+            this.ribbonGroupMedia.ItemLinks.Add(this.mediaAnimatedGifItem);
+            this.ribbonGroupMedia.ItemLinks.Add(this.mediaVideoItem);
+            this.ribbonGroupMedia.ItemLinks.Add(this.mediaVideoFromTimelineItem);
+            this.ribbonGroupMedia.ItemLinks.Add(this.mediaRectangleItem);
+            this.ribbonGroupMedia.Name = "ribbonGroupMedia";
+            this.ribbonGroupMedia.Text = "ribbonGroupMedia";
             // 
             // ribbonGroupEdit
             // 
@@ -2238,6 +2311,12 @@ namespace Animator.MediaDrawEditor
         private DevExpress.XtraBars.BarButtonItem loadTemplateItem;
         private DevExpress.XtraBars.BarButtonItem openAnimatorItem;
         private DevExpress.XtraBars.BarButtonItem editAnimatorItem;
+        private DevExpress.XtraBars.BarButtonItem mediaImageItem;
+        private DevExpress.XtraBars.BarButtonItem mediaImageFromTimelineItem;
+        private DevExpress.XtraBars.BarButtonItem mediaAnimatedGifItem;
+        private DevExpress.XtraBars.BarButtonItem mediaVideoItem;
+        private DevExpress.XtraBars.BarButtonItem mediaVideoFromTimelineItem;
+        private DevExpress.XtraBars.BarButtonItem mediaRectangleItem;
         private DevExpress.XtraBars.BarButtonItem deleteSelectionItem;
         private DevExpress.XtraBars.BarButtonItem copyBoundsItem;
         private DevExpress.XtraBars.BarButtonItem copyPointItem;
@@ -2413,6 +2492,7 @@ namespace Animator.MediaDrawEditor
         private DevExpress.XtraBars.Ribbon.RibbonPage ribbonPageHome;
         private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonGroupFile;
         private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonGroupTemplates;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonGroupMedia;
         private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonGroupEdit;
         private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonGroupSelect;
         private DevExpress.XtraBars.Ribbon.RibbonPage ribbonPageDraw;
