@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -425,9 +426,10 @@ namespace Animator.Tests
             Edit(NewItem(), ed =>
             {
                 Draw(ed, "polylineItem", 50, 50, 150, 60, 200, 160, 250, 100);
-                // The reshape action the editor's media commands push (MediaDrawCommands.AddMisaNo);
+                // The media rectangle item starts the reshape action (MediaDrawCommands.AddMisaNo);
                 // a click on a vertex picks the shape and the point.
-                ed.MediaCommander.Push(new MediaDrawReshapeAction(), true, string.Empty, string.Empty);
+                Click(ed, "mediaRectangleItem");
+                Assert.IsType<MediaDrawReshapeAction>(ed.MediaCommander.CurrentAction);
                 PointReal vertex = Canvas(ed).LoadShape(1).Points[1];
                 ClickAt(ed, MouseButtons.Left, vertex.X, vertex.Y);
                 Click(ed, "deleteVertexItem");
@@ -439,6 +441,53 @@ namespace Animator.Tests
                 Click(ed, "ribbonButtonHelpShortcuts");
                 Assert.Equal(line.Points[1], ed.MediaCommander.CurrentPoint);
             });
+        }
+
+        [Fact]
+        public void ImageGifAndVideoAreInsertedSavedAndShownInTheFrame()
+        {
+            string input = Path.Combine(DrawingEditorFixture.Home, "input");
+            Directory.CreateDirectory(input);
+            string png = Path.Combine(input, "red.png"), gif = Path.Combine(input, "blue.gif"), clip = Path.Combine(input, "clip.mp4");
+            using (Bitmap bmp = new Bitmap(40, 20))
+            {
+                using (Graphics g = Graphics.FromImage(bmp))
+                    g.Clear(Color.Red);
+                bmp.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            Process.Start("ffmpeg", "-v error -y -f lavfi -i color=c=blue:size=20x20:rate=2:duration=1 \"" + gif + "\"").WaitForExit();
+            Process.Start("ffmpeg", "-v error -y -f lavfi -i testsrc=duration=1:size=160x120:rate=10 \"" + clip + "\"").WaitForExit();
+            foreach (string copy in new[] { "red.png", "blue.gif", "clip.mgvid" })
+                File.Delete(Path.Combine(DrawingEditorFixture.Home, copy));
+
+            int index = NewItem();
+            Action<Form> yes = m => m.DialogResult = DialogResult.Yes;
+            Edit(index, ed =>
+            {
+                // each item asks for the file; an image from elsewhere is copied after a confirmation
+                Assert.Equal(new[] { "DialogForm", "MessageBoxForm" }, Answer(() => Click(ed, "mediaImageItem"), PickFile(png), yes));
+                ClickAt(ed, MouseButtons.Left, 100, 400, 300, 300);
+                Answer(() => Click(ed, "mediaAnimatedGifItem"), PickFile(gif), yes);
+                ClickAt(ed, MouseButtons.Left, 400, 400, 500, 300);
+                Assert.Equal(new[] { "DialogForm" }, Answer(() => Click(ed, "mediaVideoItem"), PickFile(clip)));
+                ClickAt(ed, MouseButtons.Left, 100, 250, 260, 0);
+                Click(ed, "applyCloseItem");
+            });
+            Assert.True(File.Exists(Path.Combine(DrawingEditorFixture.Home, "red.png")));
+            Assert.True(File.Exists(Path.Combine(DrawingEditorFixture.Home, "blue.gif")));
+            // the video goes through the conversion into the media folder; its shape keeps the frame's 4:3
+            Assert.True(new FrameGrabber(Path.Combine(DrawingEditorFixture.Home, "clip.mgvid")).FrameCount > 0);
+            List<BaseShape> saved = Shapes(((AnimatorTrackItem)track.LoadTrackItem(index)).Cad);
+            Assert.Equal(new[] { typeof(MediaImageShape), typeof(MediaAnimatedGifShape), typeof(MediaVideoShape) }, saved.Select(s => s.GetType()));
+            Assert.Equal(120, saved[2].Bounds.Height, 0);
+
+            using (Bitmap frame = (Bitmap)ruler.TrackControl.TracksSource.GetImageAtSampleTime(TimeSpan.FromSeconds(0.5), true))
+            {
+                int height = frame.Height;
+                Assert.Equal(Color.Red.ToArgb(), frame.GetPixel(200, height - 350).ToArgb());
+                Assert.Equal(Color.Blue.ToArgb(), frame.GetPixel(450, height - 350).ToArgb());
+                Assert.NotEqual(Color.Black.ToArgb(), frame.GetPixel(180, height - 190).ToArgb());
+            }
         }
 
         [Fact]
