@@ -5,6 +5,7 @@ using DevExpress.XtraVerticalGrid;
 using VideoTimeline.ImageFilter;
 using System.Reflection;
 using DevExpress.XtraVerticalGrid.Rows;
+using DevExpress.XtraVerticalGrid.Events;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using System.Drawing.Design;
@@ -41,8 +42,8 @@ namespace Licensing
         Dictionary<SpinEditKey, RepositoryItemSpinEdit> decimalEditors = new Dictionary<SpinEditKey, RepositoryItemSpinEdit>();
 
         /// <summary>
-        /// Raised after every wrapper property setter has written to FilterParams. It is not raised
-        /// by BuildRows.
+        /// Raised after every wrapper property setter and every row edit has written to
+        /// FilterParams. It is not raised by BuildRows.
         /// </summary>
         public event EventHandler ParametersChanged;
 
@@ -1171,6 +1172,43 @@ namespace Licensing
         private VGridControlBase grid;
 
         /// <summary>
+        /// A row's grid name is "Filter_Property"; the params classes carry the part after the
+        /// first underscore, so "Pixelate_NumPixels" is PixelateParams.NumPixels.
+        /// </summary>
+        static string ParamsPropertyName(string gridName)
+        {
+            return gridName.Substring(gridName.IndexOf('_') + 1);
+        }
+
+        /// <summary>
+        /// The params class whose rows BuildRows makes; GetProperty takes a row's grid name.
+        /// </summary>
+        struct ParamsType
+        {
+            Type type;
+
+            public static implicit operator ParamsType(Type type)
+            {
+                return new ParamsType { type = type };
+            }
+
+            public PropertyInfo GetProperty(string gridName)
+            {
+                return type.GetProperty(ParamsPropertyName(gridName));
+            }
+        }
+
+        /// <summary>
+        /// The rows' FieldNames name no property of this class, so the grid keeps an edited value
+        /// in its row; it is written here to the property of FilterParams that the row shows.
+        /// </summary>
+        void OnCellValueChanged(object sender, CellValueChangedEventArgs e)
+        {
+            FilterParams.GetType().GetProperty(ParamsPropertyName(e.Row.Properties.FieldName)).SetValue(FilterParams, e.Value, null);
+            OnParametersChanged();
+        }
+
+        /// <summary>
         /// Picks the repository editor for one filter property by its CLR type. propertyInfo must
         /// not be null, because its PropertyType is read first. A name passed to GetProperty that
         /// does not exist on the type therefore fails here with NullReferenceException. Each new
@@ -1288,6 +1326,8 @@ namespace Licensing
             // FilterParams already pointing at the new filter.
             this.grid = grid;
             this.FilterParams = filterParams;
+            grid.CellValueChanged -= OnCellValueChanged;
+            grid.CellValueChanged += OnCellValueChanged;
 
             // Close the active in-place editor first. Removing its repository item and row while
             // it is still open would leave the grid editing a row that no longer exists.
@@ -1299,7 +1339,7 @@ namespace Licensing
             grid.Rows.Clear();
             DevExpress.XtraVerticalGrid.Rows.EditorRow ppp;
             CategoryRow r;
-            Type tpType;
+            ParamsType tpType;
             
             
             // A FilterType with no case leaves the grid with no rows.
@@ -1754,8 +1794,8 @@ namespace Licensing
 
                     ppp = new EditorRow();
                     ppp.Properties.Caption = "FILTER_JITTER_JITTER";
-                    ppp.Properties.FieldName = "Jittering_Jitter";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("Jittering_Jitter"), prms8, grid);
+                    ppp.Properties.FieldName = "Jittering_Degree";
+                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("Jittering_Degree"), prms8, grid);
                     ppp.Properties.Value = prms8.Degree;
                     r.ChildRows.Add(ppp);
 
@@ -1846,8 +1886,8 @@ namespace Licensing
                     // is fetched back by that index.
                     c = grid.RepositoryItems.Count; grid.RepositoryItems.Add(new RepositoryItemComboBox());
                     // The combo box lists the TexturerType names in Enum.GetNames order. The row
-                    // value is set to the enum value itself, and the TexturerTypeName setter turns
-                    // a chosen name back into the enum.
+                    // value is set to the enum value itself, so the grid turns a chosen name back
+                    // into the enum.
                     ComboBoxFiller.AddItems(grid.RepositoryItems[c] as RepositoryItemComboBox, Enum.GetNames(typeof(TexturerType)));
 
                     ppp = new EditorRow();
