@@ -108,7 +108,9 @@ namespace Animator.MediaDrawEditor.GlobalEditors
 			DialogResult dr = base.ShowDialog();
 			// The shape is written back only when the dialog ends with OK and a layer was given.
 			if (dr != DialogResult.OK || layer == null) return dr;
-			layer.UpdateShape(oid, shape);
+			// LoadShape gives a new copy each time and the filter was stored from fresh copies, so the
+			// shape loaded before the dialog is loaded again rather than written back out of date.
+			layer.UpdateShape(oid, layer.LoadShape(oid));
 			return dr;
 			} // ------------------------------ EnterDialog() ---
 		//====================================================================================
