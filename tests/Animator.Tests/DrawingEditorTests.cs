@@ -310,6 +310,39 @@ namespace Animator.Tests
         }
 
         [Fact]
+        public void ImageFilterChosenAndEditedInItsDialogIsKeptByOk()
+        {
+            int index = NewItem();
+            Func<Bitmap> frame = () => (Bitmap)ruler.TrackControl.TracksSource.GetImageAtSampleTime(TimeSpan.FromSeconds(1), true);
+            Bitmap plain = null;
+            Edit(index, ed =>
+            {
+                Draw(ed, "roundRectangleItem", 100, 100, 300, 200);
+                BaseShape rectangle = Canvas(ed).LoadShape(1);
+                rectangle.BrushStyle.Color = Color.Red; // its black fill would not show on the black frame
+                Canvas(ed).UpdateShape(1, rectangle);
+                Select(ed, 1);
+                Click(ed, "cropToImageItem");
+                Click(ed, "saveChangesItem");
+                plain = frame();
+                Select(ed, 2);
+                Answer(() => Click(ed, "imageFilterItem"), f =>
+                {
+                    Field<DevExpress.XtraEditors.ComboBoxEdit>(f, "cbImageParams").SelectedItem = "Pixelate";
+                    Control rows = Field<Control>(f, "pgImageParams").Controls[0];
+                    rows.Controls.OfType<DevExpress.XtraEditors.SpinEdit>().Single().Value = 12;
+                    Field<Button>(f, "btApply").PerformClick();
+                });
+                Click(ed, "saveChangesItem");
+            });
+            MediaImageShape saved = Shapes(((AnimatorTrackItem)track.LoadTrackItem(index)).Cad).OfType<MediaImageShape>().Single();
+            Assert.Equal(12, Assert.IsType<VideoTimeline.ImageFilter.PixelateParams>(saved.ImageFilterParams).NumPixels);
+            Bitmap filtered = frame();
+            Assert.Contains(Enumerable.Range(0, plain.Width * plain.Height),
+                i => plain.GetPixel(i % plain.Width, i / plain.Width) != filtered.GetPixel(i % plain.Width, i / plain.Width));
+        }
+
+        [Fact]
         public void EventListAddsAndRemovesAnEventOfTheShape()
         {
             Edit(NewItem(), ed =>
