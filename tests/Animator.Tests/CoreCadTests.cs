@@ -2,22 +2,12 @@ using System.Collections.Generic;
 using System.IO;
 using Lorbefen.MediaGis.Core;
 using Xunit;
+using static Animator.Tests.TestHelpers;
 
 namespace Animator.Tests
 {
     public class CoreCadTests
     {
-        static PolygonShape Square(double x, double y, double size)
-        {
-            PolygonShape shape = new PolygonShape(new[]
-            {
-                new PointReal(x, y), new PointReal(x + size, y), new PointReal(x + size, y + size),
-                new PointReal(x, y + size), new PointReal(x, y)
-            });
-            shape.UpdateBounds(null);
-            return shape;
-        }
-
         static Layer NewLayer(Cad cad)
         {
             cad.New();

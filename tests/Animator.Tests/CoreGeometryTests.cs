@@ -1,20 +1,12 @@
 using System.Collections.Generic;
 using Lorbefen.MediaGis.Core;
 using Xunit;
+using static Animator.Tests.TestHelpers;
 
 namespace Animator.Tests
 {
     public class CoreGeometryTests
     {
-        static PolygonShape Square(double x, double y, double size)
-        {
-            return new PolygonShape(new[]
-            {
-                new PointReal(x, y), new PointReal(x + size, y), new PointReal(x + size, y + size),
-                new PointReal(x, y + size), new PointReal(x, y)
-            });
-        }
-
         [Fact]
         public void ClipOverlappingPolygons()
         {

@@ -25,6 +25,7 @@ using VideoTimeline.TrackItems;
 using VideoTimeline.TracksCore;
 using Xunit;
 using static Animator.Tests.ModalWindows;
+using static Animator.Tests.TestHelpers;
 
 namespace Animator.Tests
 {
@@ -55,8 +56,6 @@ namespace Animator.Tests
     /// </summary>
     public class DrawingEditorTests : IClassFixture<DrawingEditorFixture>
     {
-        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
-
         Track track;
         TimelineRuler ruler;
 
@@ -90,22 +89,6 @@ namespace Animator.Tests
                     ExceptionDispatchInfo.Capture(failure).Throw();
                 return result;
             }
-        }
-
-        static T Field<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, Any).GetValue(form);
-        }
-
-        /// <summary>A click on the ribbon item (a check item toggles first).</summary>
-        static void Click(object form, string item)
-        {
-            typeof(BarItem).GetMethod("OnClick", Any).Invoke(Field<BarItem>(form, item), new object[] { null });
-        }
-
-        static void Mouse(Control map, string name, MouseButtons button, Point p)
-        {
-            typeof(Control).GetMethod(name, Any).Invoke(map, new object[] { new MouseEventArgs(button, button == MouseButtons.None ? 0 : 1, p.X, p.Y, 0) });
         }
 
         /// <summary>Moves to and clicks each world point (x, y pairs) on the canvas.</summary>
@@ -176,11 +159,11 @@ namespace Animator.Tests
         /// picked in the list or typed, then Open) is stopped by a hidden string, the template
         /// extension (7972), whose placeholder holds '*' and so is read by Open as a pattern.
         /// </summary>
-        static Action<Form> PickFile(string name)
+        static Action<Form> GiveFileName(string name)
         {
             return f =>
             {
-                FileDialog dialog = (FileDialog)f.GetType().GetField("owner", Any).GetValue(f);
+                FileDialog dialog = Field<FileDialog>(f, "owner");
                 dialog.FileName = Path.Combine(TimelineGlobals.Preferences.TemplatesPath, name);
                 typeof(FileDialog).GetField("disable_form_closed_event", Any).SetValue(dialog, true); // else closing cancels
                 f.DialogResult = DialogResult.OK;
@@ -289,7 +272,7 @@ namespace Animator.Tests
             {
                 Draw(ed, "roundRectangleItem", 100, 100, 300, 200);
                 Select(ed, 1);
-                List<string> shown = Answer(() => Click(ed, "inspectorItem"), f =>
+                List<string> shown = Click(ed, "inspectorItem", f =>
                 {
                     object editor = Field<object>(f, "selectedShapeEditor");
                     editor.GetType().GetProperty("Radius").SetValue(editor, 20.0);
@@ -320,7 +303,7 @@ namespace Animator.Tests
                 Click(ed, "saveChangesItem");
                 plain = frame();
                 Select(ed, 2);
-                Answer(() => Click(ed, "imageFilterItem"), f =>
+                Click(ed, "imageFilterItem", f =>
                 {
                     Field<DevExpress.XtraEditors.ComboBoxEdit>(f, "cbImageParams").SelectedItem = "Pixelate";
                     Control rows = Field<Control>(f, "pgImageParams").Controls[0];
@@ -344,9 +327,9 @@ namespace Animator.Tests
                 Draw(ed, "roundRectangleItem", 100, 100, 300, 200);
                 List<string> editors = null;
                 Select(ed, 1);
-                List<string> shown = Answer(() => Click(ed, "inspectorEventsItem"), f =>
+                List<string> shown = Click(ed, "inspectorEventsItem", f =>
                 {
-                    editors = Answer(() => Click(f, "barButtonItem_Show"), Accept);
+                    editors = Click(f, "barButtonItem_Show", Accept);
                     f.Close();
                 });
                 Assert.Equal(new[] { "Frm_InspectorEvents" }, shown);
@@ -354,7 +337,7 @@ namespace Animator.Tests
                 Assert.IsType<EventShow>(AnimatorTrackItem.LoadShapeEvents(Canvas(ed), 1).Single());
 
                 Select(ed, 1);
-                Answer(() => Click(ed, "inspectorEventsItem"), f =>
+                Click(ed, "inspectorEventsItem", f =>
                 {
                     Field<ListBox>(f, "listBoxControl_Events").SelectedIndex = 0;
                     editors = Answer(() => Field<Button>(f, "simpleButton_Remove").PerformClick(), m => m.DialogResult = DialogResult.Yes);
@@ -373,14 +356,14 @@ namespace Animator.Tests
             {
                 Draw(ed, "roundRectangleItem", 100, 100, 300, 200);
                 Draw(ed, "triangleItem", 350, 100, 450, 200);
-                Assert.Equal(new[] { "Frm_SaveAsTemplate" }, Answer(() => Click(ed, "saveTemplateItem"), Type(name)));
+                Assert.Equal(new[] { "Frm_SaveAsTemplate" }, Click(ed, "saveTemplateItem", Type(name)));
             });
             string file = Path.Combine(TimelineGlobals.Preferences.TemplatesPath, name + "." + StringResources.GetString(7972));
             Assert.True(File.Exists(file));
 
             Edit(NewItem(), ed =>
             {
-                Assert.Equal(new[] { "DialogForm" }, Answer(() => Click(ed, "loadTemplateItem"), PickFile(Path.GetFileName(file))));
+                Assert.Equal(new[] { "DialogForm" }, Click(ed, "loadTemplateItem", GiveFileName(Path.GetFileName(file))));
                 Assert.Equal(new[] { typeof(MediaRoundRectangleShape), typeof(MediaTriangleShape) }, Shapes(ed.ActiveDataSource).Select(s => s.GetType()));
             });
         }
@@ -392,17 +375,17 @@ namespace Animator.Tests
             Edit(NewItem(), ed =>
             {
                 Draw(ed, "triangleItem", 100, 100, 200, 200);
-                Answer(() => Click(ed, "saveTemplateItem"), Type(name));
+                Click(ed, "saveTemplateItem", Type(name));
             });
             Edit(NewItem(), ed =>
             {
-                Answer(() => Click(ed, "openAnimatorItem"), PickFile(name + "." + StringResources.GetString(7972)));
+                Click(ed, "openAnimatorItem", GiveFileName(name + "." + StringResources.GetString(7972)));
                 ClickAt(ed, MouseButtons.Left, 100, 100, 300, 250);
                 MediaAnimatorShape nested = Assert.IsType<MediaAnimatorShape>(Shapes(ed.ActiveDataSource).Single());
                 Assert.Single(Shapes(nested.Cad));
 
                 Select(ed, 1);
-                List<string> shown = Answer(() => Click(ed, "editAnimatorItem"), f =>
+                List<string> shown = Click(ed, "editAnimatorItem", f =>
                 {
                     Frm_AnimatorEditor inner = (Frm_AnimatorEditor)f;
                     Assert.Same(inner, EditorSession.Host);
@@ -441,7 +424,7 @@ namespace Animator.Tests
 
                 Click(ed, "selectAllItem");
                 // delete first offers to copy the shapes to another layer
-                Assert.Equal(new[] { "Frm_LayerSelect" }, Answer(() => Click(ed, "deleteSelectionItem"), f => f.Close()));
+                Assert.Equal(new[] { "Frm_LayerSelect" }, Click(ed, "deleteSelectionItem", f => f.Close()));
                 Assert.Empty(Shapes(ed.ActiveDataSource));
             });
         }
@@ -491,11 +474,11 @@ namespace Animator.Tests
             Edit(index, ed =>
             {
                 // each item asks for the file; an image from elsewhere is copied after a confirmation
-                Assert.Equal(new[] { "DialogForm", "MessageBoxForm" }, Answer(() => Click(ed, "mediaImageItem"), PickFile(png), yes));
+                Assert.Equal(new[] { "DialogForm", "MessageBoxForm" }, Click(ed, "mediaImageItem", GiveFileName(png), yes));
                 ClickAt(ed, MouseButtons.Left, 100, 400, 300, 300);
-                Answer(() => Click(ed, "mediaAnimatedGifItem"), PickFile(gif), yes);
+                Click(ed, "mediaAnimatedGifItem", GiveFileName(gif), yes);
                 ClickAt(ed, MouseButtons.Left, 400, 400, 500, 300);
-                Assert.Equal(new[] { "DialogForm" }, Answer(() => Click(ed, "mediaVideoItem"), PickFile(clip)));
+                Assert.Equal(new[] { "DialogForm" }, Click(ed, "mediaVideoItem", GiveFileName(clip)));
                 ClickAt(ed, MouseButtons.Left, 100, 250, 260, 0);
                 Click(ed, "applyCloseItem");
             });
@@ -529,7 +512,7 @@ namespace Animator.Tests
                 Click(ed, "ribbonCheckSnapToObjects");
                 Assert.NotEqual(guides, Globals.Preferences.ShowGuides);
 
-                Answer(() => Click(ed, "configureGridItem"), f =>
+                Click(ed, "configureGridItem", f =>
                 {
                     Field<DevExpress.XtraEditors.SpinEdit>(f, "spinSeparationX").Value = 25;
                     Accept(f);
@@ -552,7 +535,7 @@ namespace Animator.Tests
             {
                 BarSubItem menu = Field<BarSubItem>(ed, "ribbonMenuLayouts");
                 BarItem skin = menu.ItemLinks.Select(l => l.Item).First(i => i.Caption != Program.MainWindow.DefaultLookAndFeel.LookAndFeel.ActiveSkinName);
-                typeof(BarItem).GetMethod("OnClick", Any).Invoke(skin, new object[] { null });
+                Click(skin);
                 Click(ed, "ribbonMenuLayouts"); // opening the menu checks the active skin
                 Assert.Equal(skin.Tag, Program.MainWindow.DefaultLookAndFeel.LookAndFeel.ActiveSkinName);
                 Assert.Equal(new[] { skin }, menu.ItemLinks.Select(l => (BarCheckItem)l.Item).Where(i => i.Checked));

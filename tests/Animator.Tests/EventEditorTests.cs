@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using System.Windows.Forms;
@@ -17,6 +16,7 @@ using VideoTimeline.MemCad;
 using VideoTimeline.TrackItems;
 using Xunit;
 using static Animator.Tests.ModalWindows;
+using static Animator.Tests.TestHelpers;
 
 namespace Animator.Tests
 {
@@ -27,8 +27,6 @@ namespace Animator.Tests
     /// </summary>
     public class EventEditorTests : IDisposable
     {
-        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
-
         /// <summary>Stands in for the drawing editor window: only its drawing is asked for.</summary>
         class Host : RealProxy
         {
@@ -56,38 +54,6 @@ namespace Animator.Tests
         public void Dispose()
         {
             EditorSession.Host = null;
-        }
-
-        static object Get(object owner, string field)
-        {
-            return owner.GetType().GetField(field, Any).GetValue(owner);
-        }
-
-        static void Set(Form form, string field, object value)
-        {
-            object editor = Get(form, field);
-            PropertyInfo editValue = editor.GetType().GetProperty("EditValue");
-            if (editValue != null)
-                editValue.SetValue(editor, value);
-            else
-                ((Control)editor).Text = Convert.ToString(value);
-        }
-
-        static void PressOk(Form form)
-        {
-            Button ok = form.AcceptButton as Button
-                ?? Controls(form).OfType<Button>().First(b => b.DialogResult == DialogResult.OK);
-            ok.PerformClick();
-        }
-
-        static IEnumerable<Control> Controls(Control parent)
-        {
-            foreach (Control c in parent.Controls)
-            {
-                yield return c;
-                foreach (Control d in Controls(c))
-                    yield return d;
-            }
         }
 
         /// <summary>Edits the event in its editor (one setting, then OK), saves it with the shape and loads it back.</summary>
@@ -143,27 +109,27 @@ namespace Animator.Tests
             Queue<string> picks = new Queue<string>(new[] { "Position", "Lifetime", "Move" });
             Action<Form> pick = f =>
             {
-                ListBox list = (ListBox)Get(f, f.GetType().Name == "Frm_AddAction" ? "actionListBox" : "initializerListBox");
+                ListBox list = Field<ListBox>(f, f.GetType().Name == "Frm_AddAction" ? "actionListBox" : "initializerListBox");
                 list.SelectedIndex = list.Items.IndexOf(picks.Dequeue());
-                ((Button)Get(f, "okButton")).PerformClick();
+                Field<Button>(f, "okButton").PerformClick();
             };
             Action<Form> build = f =>
             {
-                ListBox counters = (ListBox)Get(f, "counterList");
+                ListBox counters = Field<ListBox>(f, "counterList");
                 counters.SelectedIndex = counters.Items.IndexOf("Steady");
                 // the builder's add buttons, each on its tab page (their names and captions are swapped, the handlers are not)
                 Action<string, string> add = (page, button) =>
                 {
-                    ((TabbedControlGroup)Get(f, "tabsGroup")).SelectedTabPage = (LayoutControlGroup)Get(f, page);
-                    Answer(((Button)Get(f, button)).PerformClick, pick);
+                    Field<TabbedControlGroup>(f, "tabsGroup").SelectedTabPage = Field<LayoutControlGroup>(f, page);
+                    Answer(Field<Button>(f, button).PerformClick, pick);
                 };
                 add("counterEditorGroup", "activityDownButton");
                 // the new Position initializer's editor: emit from a disc zone
-                ListBox zones = (ListBox)Get(Controls(f).First(c => c.GetType().Name == "UCInitializerPosition"), "_lstZones");
+                ListBox zones = Field<ListBox>(Controls(f).First(c => c.GetType().Name == "UCInitializerPosition"), "_lstZones");
                 zones.SelectedIndex = zones.Items.IndexOf("Disc");
                 add("counterEditorGroup", "activityDownButton");
                 add("activityRootGroup", "activityEditDownButton");
-                ((Button)Get(f, "cancelButton")).PerformClick();
+                Field<Button>(f, "cancelButton").PerformClick();
             };
             EventCustomParticles loaded = EditSaveLoad(ev, "Frm_EventCustomParticles", build);
 

@@ -3,12 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
-using System.Linq;
-using System.Reflection;
-using System.Runtime.ExceptionServices;
-using System.Windows.Forms;
-using Animator.VideoUtils;
-using DevExpress.XtraBars;
 using Licensing;
 using Lorbefen.MediaGis.Core;
 using VideoTimeline;
@@ -18,6 +12,7 @@ using VideoTimeline.MediaDraw.EventsDef;
 using VideoTimeline.MediaDraw.Shapes;
 using VideoTimeline.TrackItems;
 using Xunit;
+using static Animator.Tests.TestHelpers;
 
 namespace Animator.Tests
 {
@@ -29,7 +24,6 @@ namespace Animator.Tests
     public class Html5ExportTests
     {
         static readonly string Home = Path.Combine(Path.GetTempPath(), "Html5ExportTests");
-        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
 
         /// <summary>
         /// Runs Program.Main, builds the project in its main window, clicks the export item and,
@@ -37,57 +31,11 @@ namespace Animator.Tests
         /// </summary>
         static void Export(Action<TracksSource> build)
         {
-            string other = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Home);
-            MainForm before = Program.MainWindow;
-            Exception failure = null;
-            EventHandler idle = null;
-            idle = (s, e) =>
+            Start(Home, form =>
             {
-                MainForm form = Program.MainWindow;
-                if (form == null || form == before || !form.Visible)
-                    return;
-                Application.Idle -= idle;
-                TracksSource source = form.TracksEditor.TrackControl.TracksSource;
-                using (Timer timer = new Timer { Interval = 100 })
-                {
-                    timer.Tick += (t, a) =>
-                    {
-                        Form dialog = Application.OpenForms.OfType<Frm_GenerateJavascript>().FirstOrDefault(f => f.Visible);
-                        if (dialog == null)
-                            return;
-                        timer.Stop();
-                        dialog.BeginInvoke((Action)(() =>
-                        {
-                            try { Click(dialog, "bi_chrome"); }
-                            catch (Exception ex) { failure = ex; }
-                            dialog.Close();
-                        }));
-                    };
-                    try
-                    {
-                        build(source);
-                        timer.Start();
-                        Click(form, "selectAllButton");
-                    }
-                    catch (Exception ex) { failure = failure ?? ex; }
-                }
-                source.HasChanged = false;
-                form.Close();
-            };
-            Application.Idle += idle;
-            typeof(Program).GetMethod("Main", Any).Invoke(null, null);
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", other);
-            Lorbefen.MediaGis.Core.Globals.Preferences.GeneralError -= (GeneralErrorEventHandler)Delegate.CreateDelegate(
-                typeof(GeneralErrorEventHandler), Program.MainWindow, typeof(MainForm).GetMethod("Preferences_GeneralError", Any));
-            if (failure != null)
-                ExceptionDispatchInfo.Capture(failure).Throw();
-        }
-
-        static void Click(Form form, string item)
-        {
-            BarItem barItem = (BarItem)form.GetType().GetField(item, Any).GetValue(form);
-            ((ItemClickEventHandler)typeof(BarItem).GetField("ItemClick", Any).GetValue(barItem))(barItem, new ItemClickEventArgs(barItem));
+                build(form.TracksEditor.TrackControl.TracksSource);
+                Click(form, "selectAllButton", dialog => { Click(dialog, "bi_chrome"); dialog.Close(); });
+            });
         }
 
         [Fact]

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using Licensing;
@@ -14,6 +12,7 @@ using VideoTimeline.TrackItems;
 using VideoTimeline.TracksCore;
 using Xunit;
 using static Animator.Tests.ModalWindows;
+using static Animator.Tests.TestHelpers;
 
 namespace Animator.Tests
 {
@@ -25,13 +24,6 @@ namespace Animator.Tests
     public class MainFormTests
     {
         static readonly string Home = Path.Combine(Path.GetTempPath(), "MainFormTests");
-        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
-
-        static MainFormTests()
-        {
-            // LocalApplicationData is read from XDG_DATA_HOME under Mono.
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Home);
-        }
 
         static string AppFolder(int id)
         {
@@ -40,49 +32,6 @@ namespace Animator.Tests
 
         static string Templates { get { return AppFolder(49823); } }
 
-        /// <summary>Runs Program.Main and the job once the main window shows; then closes the window.</summary>
-        static void Start(Action<MainForm> job)
-        {
-            MainForm before = Program.MainWindow;
-            Exception failure = null;
-            EventHandler idle = null;
-            idle = (s, e) =>
-            {
-                MainForm form = Program.MainWindow;
-                if (form == null || form == before || !form.Visible)
-                    return;
-                Application.Idle -= idle;
-                try { job(form); }
-                catch (Exception ex) { failure = ex; }
-                if (!form.IsDisposed)
-                {
-                    Source(form).HasChanged = false;
-                    form.Close();
-                }
-            };
-            Application.Idle += idle;
-            typeof(Program).GetMethod("Main", Any).Invoke(null, null);
-            // The window stays subscribed to the shared preferences' errors (one window per
-            // process); other tests expect those errors thrown again.
-            Lorbefen.MediaGis.Core.Globals.Preferences.GeneralError -= (Lorbefen.MediaGis.Core.GeneralErrorEventHandler)Delegate.CreateDelegate(
-                typeof(Lorbefen.MediaGis.Core.GeneralErrorEventHandler), Program.MainWindow, typeof(MainForm).GetMethod("Preferences_GeneralError", Any));
-            if (failure != null)
-                ExceptionDispatchInfo.Capture(failure).Throw();
-        }
-
-        static T Field<T>(MainForm form, string name)
-        {
-            return (T)typeof(MainForm).GetField(name, Any).GetValue(form);
-        }
-
-        /// <summary>Raises the ribbon item's ItemClick, as a click on it does.</summary>
-        static void Click(MainForm form, string item)
-        {
-            BarItem barItem = Field<BarItem>(form, item);
-            ItemClickEventHandler handler = (ItemClickEventHandler)typeof(BarItem).GetField("ItemClick", Any).GetValue(barItem);
-            handler(barItem, new ItemClickEventArgs(barItem));
-        }
-
         /// <summary>The save prompt (titled with the hidden string 8104), answered with the given button.</summary>
         static Action<Form> SavePrompt(DialogResult result)
         {
@@ -90,18 +39,6 @@ namespace Animator.Tests
             {
                 Assert.Equal(StringResources.GetString(8104), f.Text);
                 f.DialogResult = result;
-            };
-        }
-
-        static Action<Form> PickFile(FileDialog dialog, string fileName)
-        {
-            // Mono's file dialog, opened in the templates folder: the bare name is typed into its
-            // file name box (a whole path would be read as a pattern, the folder names holding
-            // '*') and its Open/Save button is pressed.
-            return f =>
-            {
-                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(dialog)).Text = Path.GetFileName(fileName);
-                ((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(dialog)).PerformClick();
             };
         }
 
@@ -149,7 +86,7 @@ namespace Animator.Tests
         {
             if (Directory.Exists(Home))
                 Directory.Delete(Home, true);
-            Start(form =>
+            Start(Home, form =>
             {
                 foreach (int folder in new[] { 49812, 49823, 49842, 49869, 49882 })
                     Assert.True(Directory.Exists(AppFolder(folder)));
@@ -170,17 +107,17 @@ namespace Animator.Tests
             Directory.CreateDirectory(AppFolder(49882));
             // A well-formed record that carries no licence key.
             Assert.True(new QuotaTracker(DrawOperation.Create, Licence, Program.ProductName).Save());
-            Start(form => { });
+            Start(Home, form => { });
             Assert.False(File.Exists(Licence));
         }
 
         [Fact]
         public void NewProjectAsksToSaveAndStartsEmpty()
         {
-            Start(form =>
+            Start(Home, form =>
             {
                 AddText(form, 0, 0);
-                List<string> shown = Answer(() => Click(form, "italicButton"), SavePrompt(DialogResult.No));
+                List<string> shown = Click(form, "italicButton", SavePrompt(DialogResult.No));
 
                 Assert.Equal(new[] { "MessageBoxForm" }, shown);
                 Assert.False(Source(form).HasChanged);
@@ -193,10 +130,9 @@ namespace Animator.Tests
         public void OpenReadsTheChosenProject()
         {
             string file = Project("open.prj");
-            Start(form =>
+            Start(Home, form =>
             {
-                OpenFileDialog dialog = Field<OpenFileDialog>(form, "openFileDialog");
-                Answer(() => Click(form, "boldButton"), PickFile(dialog, file));
+                Click(form, "boldButton", PickFile(file));
 
                 Assert.Single(Source(form).Tracks);
                 Assert.Single(Items(Source(form).Tracks[0]));
@@ -210,18 +146,16 @@ namespace Animator.Tests
         {
             string file = Path.Combine(Templates, "saved.prj");
             File.Delete(file);
-            Start(form =>
+            Start(Home, form =>
             {
                 AddText(form, 0, 0);
-                SaveFileDialog dialog = Field<SaveFileDialog>(form, "saveFileDialog");
-                Answer(() => Click(form, "alignRightButton"), PickFile(dialog, file));
+                Click(form, "alignRightButton", PickFile(file));
                 Assert.True(File.Exists(file));
                 Assert.False(Source(form).HasChanged);
                 Assert.Equal("saved", Caption(form));
 
                 AddText(form, 1, 3);
-                List<string> shown = Answer(() => Click(form, "alignCenterButton"));
-                Assert.Empty(shown);
+                Assert.Empty(Click(form, "alignCenterButton"));
                 Assert.False(Source(form).HasChanged);
             });
 
@@ -239,7 +173,7 @@ namespace Animator.Tests
             // A bare name from an earlier session stands for a file in the templates folder.
             Directory.CreateDirectory(AppFolder(49882));
             File.WriteAllText(Path.Combine(AppFolder(49882), StringResources.GetString(86991)), "recent.prj" + Environment.NewLine);
-            Start(form =>
+            Start(Home, form =>
             {
                 Assert.Equal("recent.prj", Field<AnimationEngine>(form, "animationEngine")[0]);
                 // The application menu fills its recent-files pane when shown.
@@ -260,11 +194,10 @@ namespace Animator.Tests
             File.Delete(file);
             string settings = Path.Combine(AppFolder(49882), StringResources.GetString(6945));
             File.Delete(settings);
-            Start(form =>
+            Start(Home, form =>
             {
                 AddText(form, 0, 0);
-                SaveFileDialog dialog = Field<SaveFileDialog>(form, "saveFileDialog");
-                List<string> shown = Answer(() => Click(form, "cutButton"), SavePrompt(DialogResult.Yes), PickFile(dialog, file));
+                List<string> shown = Click(form, "cutButton", SavePrompt(DialogResult.Yes), PickFile(file));
 
                 Assert.Equal(new[] { "MessageBoxForm", "DialogForm" }, shown);
                 Assert.True(form.IsDisposed || !form.Visible);
@@ -276,7 +209,7 @@ namespace Animator.Tests
         [Fact]
         public void TimelineCutCopyPasteDeleteUndoRedo()
         {
-            Start(form =>
+            Start(Home, form =>
             {
                 TrackControl control = form.TracksEditor.TrackControl;
                 Track track = Source(form).Tracks[0];
@@ -311,7 +244,7 @@ namespace Animator.Tests
         [Fact]
         public void SelectAllSelectsEveryItem()
         {
-            Start(form =>
+            Start(Home, form =>
             {
                 AddText(form, 0, 0);
                 AddText(form, 0, 4);
@@ -326,7 +259,7 @@ namespace Animator.Tests
         {
             string file = Path.Combine(Templates, "effect.prj");
             File.Delete(file);
-            Start(form =>
+            Start(Home, form =>
             {
                 Track track = Source(form).Tracks[0];
                 int oid = AddText(form, 0, 0);
@@ -339,7 +272,7 @@ namespace Animator.Tests
                 control.Selection.Clear();
                 control.Selection.Add(track, oid);
                 Assert.NotEqual(OutlineEffect.None, ((MultilineTextTrackItem)track.LoadTrackItem(oid)).TextShape.OutlineEffect);
-                Answer(() => Click(form, "alignRightButton"), PickFile(Field<SaveFileDialog>(form, "saveFileDialog"), file));
+                Click(form, "alignRightButton", PickFile(file));
             });
 
             TracksSource reread = new TracksSource();
@@ -353,18 +286,18 @@ namespace Animator.Tests
         public void SkinChosenFromTheToolsMenuIsCheckedAndSetAgainAfterARestart()
         {
             string chosen = null;
-            Start(form =>
+            Start(Home, form =>
             {
                 BarSubItem menu = Field<BarSubItem>(form, "optionsMenu");
                 BarItem skin = menu.ItemLinks.Select(l => l.Item).First(i => i.Caption != form.DefaultLookAndFeel.LookAndFeel.ActiveSkinName);
                 chosen = (string)skin.Tag;
-                typeof(BarItem).GetMethod("OnClick", Any).Invoke(skin, new object[] { null });
+                Click(skin);
                 Assert.Equal(chosen, form.DefaultLookAndFeel.LookAndFeel.ActiveSkinName);
                 Assert.True(((BarCheckItem)skin).Checked);
             });
             // A new process starts with the stand-in's own skin; the settings file brings the chosen one back.
             new DevExpress.LookAndFeel.UserLookAndFeel().SetSkinStyle("Default");
-            Start(form =>
+            Start(Home, form =>
             {
                 Assert.Equal(chosen, form.DefaultLookAndFeel.LookAndFeel.ActiveSkinName);
                 Click(form, "optionsMenu"); // opening the menu checks the active skin
@@ -375,7 +308,7 @@ namespace Animator.Tests
         [Fact]
         public void ExportTimelineTextPutsTheCurrentFrameOptionsOnTheClipboard()
         {
-            Start(form =>
+            Start(Home, form =>
             {
                 AddText(form, 0, 0);
                 Click(form, "printPreviewButton");
@@ -388,11 +321,10 @@ namespace Animator.Tests
         {
             string notes = Path.Combine(Templates, "notes.txt");
             File.WriteAllText(notes, "just some notes");
-            Start(form =>
+            Start(Home, form =>
             {
-                OpenFileDialog dialog = Field<OpenFileDialog>(form, "openFileDialog");
                 Exception error = null;
-                Answer(() => { try { Click(form, "boldButton"); } catch (Exception ex) { error = ex; } }, PickFile(dialog, notes));
+                try { Click(form, "boldButton", PickFile(notes)); } catch (Exception ex) { error = ex; }
                 Assert.IsAssignableFrom<IOException>(error);
                 Assert.Equal("just some notes", File.ReadAllText(notes));
             });

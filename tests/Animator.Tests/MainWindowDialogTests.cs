@@ -5,16 +5,15 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
-using DevExpress.XtraBars;
 using Licensing;
 using VideoTimeline;
 using VideoTimeline.Engine;
 using VideoTimeline.TrackItems;
 using VideoTimeline.TracksCore;
 using Xunit;
+using static Animator.Tests.ModalWindows;
+using static Animator.Tests.TestHelpers;
 
 namespace Animator.Tests
 {
@@ -26,78 +25,11 @@ namespace Animator.Tests
     public class MainWindowDialogTests
     {
         static readonly string Home = Path.Combine(Path.GetTempPath(), "MainWindowDialogTests");
-        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
-
-        static void Start(Action<MainForm> job)
-        {
-            // LocalApplicationData is read from XDG_DATA_HOME under Mono; the other classes' value is put back after
-            string other = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Home);
-            MainForm before = Program.MainWindow;
-            Exception failure = null;
-            EventHandler idle = null;
-            idle = (s, e) =>
-            {
-                MainForm form = Program.MainWindow;
-                if (form == null || form == before || !form.Visible)
-                    return;
-                Application.Idle -= idle;
-                try { job(form); }
-                catch (Exception ex) { failure = ex; }
-                form.TracksEditor.TrackControl.TracksSource.HasChanged = false;
-                form.Close();
-            };
-            Application.Idle += idle;
-            typeof(Program).GetMethod("Main", Any).Invoke(null, null);
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", other);
-            Lorbefen.MediaGis.Core.Globals.Preferences.GeneralError -= (Lorbefen.MediaGis.Core.GeneralErrorEventHandler)Delegate.CreateDelegate(
-                typeof(Lorbefen.MediaGis.Core.GeneralErrorEventHandler), Program.MainWindow, typeof(MainForm).GetMethod("Preferences_GeneralError", Any));
-            if (failure != null)
-                ExceptionDispatchInfo.Capture(failure).Throw();
-        }
-
-        static object Get(object owner, string field)
-        {
-            for (Type t = owner.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(field, Any | BindingFlags.DeclaredOnly);
-                if (f != null)
-                    return f.GetValue(owner);
-            }
-            throw new MissingFieldException(owner.GetType().Name, field);
-        }
-
-        /// <summary>Clicks the ribbon item; the modal windows it opens get the answers in turn. Returns their types.</summary>
-        static List<string> Click(MainForm form, string item, params Action<Form>[] answers)
-        {
-            BarItem barItem = (BarItem)Get(form, item);
-            return ModalWindows.Answer(() => ((ItemClickEventHandler)typeof(BarItem).GetField("ItemClick", Any).GetValue(barItem))(barItem, new ItemClickEventArgs(barItem)), answers);
-        }
-
-        static void SetValue(Form form, string field, object value)
-        {
-            object editor = Get(form, field);
-            editor.GetType().GetProperty("EditValue").SetValue(editor, value);
-        }
-
-        static void PressOk(Form form)
-        {
-            (form.AcceptButton as Button ?? Controls(form).OfType<Button>().First(b => b.DialogResult == DialogResult.OK)).PerformClick();
-        }
-
-        static IEnumerable<Control> Controls(Control parent)
-        {
-            foreach (Control c in parent.Controls)
-                foreach (Control d in new[] { c }.Concat(Controls(c)))
-                    yield return d;
-        }
 
         /// <summary>Drops the item being added where the dialog put it, as releasing the mouse does.</summary>
         static void Place(MainForm form)
         {
-            object action = form.TracksEditorControl.Commander.CurrentAction;
-            Point p = (Point)Get(action, "_MouseDownPos");
-            typeof(Control).GetMethod("OnMouseUp", Any).Invoke(form.TracksEditor.TrackControl, new object[] { new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0) });
+            Mouse(form.TracksEditor.TrackControl, "OnMouseUp", MouseButtons.Left, Field<Point>(form.TracksEditorControl.Commander.CurrentAction, "_MouseDownPos"));
         }
 
         static List<T> Items<T>(MainForm form) where T : TrackItem
@@ -118,32 +50,12 @@ namespace Animator.Tests
             return oid;
         }
 
-        /// <summary>
-        /// Mono's file dialog: the bare name typed into its name box and Open pressed, once the
-        /// dialog has drawn its thumbnails (pressing earlier deadlocks its thumbnail thread).
-        /// </summary>
-        static Action<Form> PickFile(string file)
-        {
-            return f =>
-            {
-                FileDialog dialog = (FileDialog)Get(f, "owner");
-                Timer later = new Timer { Interval = 2000 };
-                later.Tick += (s, e) =>
-                {
-                    later.Dispose();
-                    ((ComboBox)Get(dialog, "fileNameComboBox")).Text = Path.GetFileName(file);
-                    ((Button)Get(dialog, "openSaveButton")).PerformClick();
-                };
-                later.Start();
-            };
-        }
-
         [Fact]
         public void TextAndGifItemsAreAddedThroughTheirDialogs()
         {
-            Start(form =>
+            Start(Home, form =>
             {
-                Assert.Equal(new[] { "Frm_TextTrackitem" }, Click(form, "rulerButton", f => { ((Control)Get(f, "edtText")).Text = "Hello"; PressOk(f); }));
+                Assert.Equal(new[] { "Frm_TextTrackitem" }, Click(form, "rulerButton", f => { Field<Control>(f, "edtText").Text = "Hello"; PressOk(f); }));
                 Place(form);
                 Assert.Equal("Hello", Assert.Single(Items<MultilineTextTrackItem>(form)).TextShape.Text);
 
@@ -159,7 +71,7 @@ namespace Animator.Tests
         [Fact]
         public void VideoIsConvertedAndShownOnTheTrack()
         {
-            Start(form =>
+            Start(Home, form =>
             {
                 string clip = Path.Combine(TimelineGlobals.Preferences.MediaPath, "clip.mp4");
                 Process.Start("ffmpeg", "-v error -y -f lavfi -i testsrc=duration=2:size=160x120:rate=10 \"" + clip + "\"").WaitForExit();
@@ -183,7 +95,7 @@ namespace Animator.Tests
         [Fact]
         public void CreateVideoWritesEveryFrame()
         {
-            Start(form =>
+            Start(Home, form =>
             {
                 TracksSource source = form.TracksEditor.TrackControl.TracksSource;
                 source.Width = 160;
@@ -201,8 +113,8 @@ namespace Animator.Tests
                 File.Delete(video);
                 Assert.Equal(new[] { "Frm_CreateVideo" }, Click(form, "colorButton", f =>
                 {
-                    ((Control)Get(f, "_btnFilePath")).Text = video;
-                    ((Button)Get(f, "_btnOk")).PerformClick();
+                    Field<Control>(f, "_btnFilePath").Text = video;
+                    Field<Button>(f, "_btnOk").PerformClick();
                 }));
 
                 FrameGrabber grabber = new FrameGrabber(video);
@@ -216,14 +128,13 @@ namespace Animator.Tests
         [Fact]
         public void SidePanelPageWritesTheEditBack()
         {
-            Start(form =>
+            Start(Home, form =>
             {
                 Track track = form.TracksEditor.TrackControl.TracksSource.Tracks[0];
                 int oid = Select(form, track, new MultilineTextTrackItem("Hello", TimeSpan.Zero, TimeSpan.FromSeconds(1), 1));
                 Control page = Controls(form.MainSplitter.Panel2).First(c => c.GetType().Name == "UserControl_TextTrackItem");
-                ((Control)Get(page, "memoEdit1")).Text = "Edited";
-                object start = Get(page, "spinEdit_start");
-                start.GetType().GetProperty("EditValue").SetValue(start, 2000m);
+                Field<Control>(page, "memoEdit1").Text = "Edited";
+                Set(page, "spinEdit_start", 2000m);
                 MultilineTextTrackItem item = (MultilineTextTrackItem)track.LoadTrackItem(oid);
                 Assert.Equal(TimeSpan.FromSeconds(2), item.TrackStart);
                 Assert.Equal("Edited", item.TextShape.Text);
@@ -233,7 +144,7 @@ namespace Animator.Tests
         [Fact]
         public void TransitionsAreChosenForStartAndEnd()
         {
-            Start(form =>
+            Start(Home, form =>
             {
                 Track track = form.TracksEditor.TrackControl.TracksSource.Tracks[0];
                 string png = Path.Combine(TimelineGlobals.Preferences.MediaPath, "dot.png");
@@ -244,10 +155,9 @@ namespace Animator.Tests
                 Action<Form> choose = f =>
                 {
                     Control control = Controls(f).First(c => c.GetType().Name == "UserControl_SelectTransition");
-                    object effect = Get(control, "comboEffect");
+                    object effect = Field<object>(control, "comboEffect");
                     effect.GetType().GetProperty("SelectedIndex").SetValue(effect, 2);
-                    object frames = Get(control, "spinFrames");
-                    frames.GetType().GetProperty("EditValue").SetValue(frames, (decimal)fps);
+                    Set(control, "spinFrames", (decimal)fps);
                     PressOk(f);
                 };
                 Assert.Equal(new[] { "Frm_SelectTransition" }, Click(form, "alignLeftButton", choose));
@@ -263,14 +173,14 @@ namespace Animator.Tests
         [Fact]
         public void MoveShiftsTheSelectedItems()
         {
-            Start(form =>
+            Start(Home, form =>
             {
                 TracksSource source = form.TracksEditor.TrackControl.TracksSource;
                 int a = source.Tracks[0].AddTrackItem(new MultilineTextTrackItem("A", TimeSpan.FromSeconds(1), TimeSpan.FromSeconds(2), 1));
                 int b = source.Tracks[1].AddTrackItem(new MultilineTextTrackItem("B", TimeSpan.FromSeconds(3), TimeSpan.FromSeconds(4), 1));
                 form.TracksEditor.TrackControl.Selection.Add(source.Tracks[0], a);
                 form.TracksEditor.TrackControl.Selection.Add(source.Tracks[1], b);
-                Assert.Equal(new[] { "Frm_MoveTrackItems" }, Click(form, "groupItem", f => { SetValue(f, "spinOffset", 1500m); PressOk(f); }));
+                Assert.Equal(new[] { "Frm_MoveTrackItems" }, Click(form, "groupItem", f => { Set(f, "spinOffset", 1500m); PressOk(f); }));
                 Assert.Equal(TimeSpan.FromSeconds(2.5), ((BaseTrackItem)source.Tracks[0].LoadTrackItem(a)).TrackStart);
                 Assert.Equal(TimeSpan.FromSeconds(4.5), ((BaseTrackItem)source.Tracks[1].LoadTrackItem(b)).TrackStart);
             });
@@ -279,14 +189,14 @@ namespace Animator.Tests
         [Fact]
         public void PreferencesOkWritesTheSettingsFile()
         {
-            Start(form =>
+            Start(Home, form =>
             {
                 string file = Path.Combine(EditorSession.LastMessage, StringResources.GetString(0xcf46));
                 File.Delete(file);
                 int views = Lorbefen.MediaGis.Core.Globals.Preferences.MaxSavedViews + 3;
                 Assert.Equal(new[] { "Frm_Preferences" }, Click(form, "preferencesButton", f =>
                 {
-                    object grid = Get(f, "propertyGridControl");
+                    object grid = Field<object>(f, "propertyGridControl");
                     object editor = grid.GetType().GetProperty("SelectedObject").GetValue(grid);
                     editor.GetType().GetProperty("MaxSavedViews").SetValue(editor, views);
                     PressOk(f);
@@ -300,14 +210,14 @@ namespace Animator.Tests
         [Fact]
         public void RegisterRefusesAWrongKey()
         {
-            Start(form =>
+            Start(Home, form =>
             {
                 string file = Path.Combine(EditorSession.LastMessage, StringResources.GetString(49932));
                 QuotaTracker tracker = new QuotaTracker(DrawOperation.Create, file, Program.ProductName);
                 string before = tracker.ReadLicenceString() ? tracker.licenze : null;
                 tracker.ReleaseResources();
                 List<string> shown = Click(form, "zoomActualButton",
-                    f => { ((Control)Get(f, "memoEdit_LicenzCodeInput")).Text = "WRONG-KEY"; ((Button)Get(f, "btnOk")).PerformClick(); },
+                    f => { Field<Control>(f, "memoEdit_LicenzCodeInput").Text = "WRONG-KEY"; Field<Button>(f, "btnOk").PerformClick(); },
                     f => f.DialogResult = DialogResult.OK);
                 // the register dialog, then the code's refusal
                 Assert.Equal(2, shown.Count);

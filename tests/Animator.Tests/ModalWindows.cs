@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
+using static Animator.Tests.TestHelpers;
 
 namespace Animator.Tests
 {
@@ -49,6 +51,41 @@ namespace Animator.Tests
             if (failure != null)
                 ExceptionDispatchInfo.Capture(failure).Throw();
             return shown;
+        }
+
+        /// <summary>Presses the form's OK button: its accept button, else the button that closes it with OK.</summary>
+        public static void PressOk(Form form)
+        {
+            (form.AcceptButton as Button ?? Controls(form).OfType<Button>().First(b => b.DialogResult == DialogResult.OK)).PerformClick();
+        }
+
+        /// <summary>Every control inside the parent, each before its own children.</summary>
+        public static IEnumerable<Control> Controls(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+                foreach (Control d in new[] { c }.Concat(Controls(c)))
+                    yield return d;
+        }
+
+        /// <summary>
+        /// Mono's file dialog: the bare name typed into its name box (a whole path would be read as
+        /// a pattern where the folder names hold '*') and Open/Save pressed, once the dialog has
+        /// drawn its thumbnails (pressing earlier deadlocks its thumbnail thread).
+        /// </summary>
+        public static Action<Form> PickFile(string file)
+        {
+            return f =>
+            {
+                FileDialog dialog = Field<FileDialog>(f, "owner");
+                Timer later = new Timer { Interval = 2000 };
+                later.Tick += (s, e) =>
+                {
+                    later.Dispose();
+                    Field<ComboBox>(dialog, "fileNameComboBox").Text = Path.GetFileName(file);
+                    Field<Button>(dialog, "openSaveButton").PerformClick();
+                };
+                later.Start();
+            };
         }
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Lorbefen.MediaGis.Core;
 using VideoTimeline;
@@ -15,6 +14,7 @@ using VideoTimeline.MediaDraw.Shapes;
 using VideoTimeline.TrackItems;
 using VideoTimeline.TracksCore;
 using Xunit;
+using static Animator.Tests.TestHelpers;
 
 namespace Animator.Tests
 {
@@ -163,12 +163,6 @@ namespace Animator.Tests
             Assert.Equal(Color.Black.ToArgb(), frame(3500).GetPixel(200, 305).ToArgb());
             source.Tracks[2].Visible = false;
             Assert.Equal(Color.Black.ToArgb(), frame(600).GetPixel(5, 5).ToArgb());
-        }
-
-        static void Mouse(Control control, string handler, MouseButtons button, Point at)
-        {
-            control.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(control, new object[] { new MouseEventArgs(button, 1, at.X, at.Y, 0) });
         }
 
         static List<string> Items(TracksSource source)

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Animator.VideoUtils;
 using DevExpress.XtraEditors;
@@ -10,6 +9,7 @@ using Licensing;
 using MediaUploader;
 using Xunit;
 using static Animator.Tests.ModalWindows;
+using static Animator.Tests.TestHelpers;
 using YouTubeUploader;
 
 namespace Animator.Tests
@@ -21,11 +21,6 @@ namespace Animator.Tests
     /// </summary>
     public class UploadTests
     {
-        static T Field<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
         [Fact]
         public void UploadDialogUploadsThroughThePlugin()
         {
