@@ -160,8 +160,8 @@ namespace DevExpress.XtraBars.Ribbon
     /// </summary>
     public class RibbonControl : Control, ISupportInitialize, IBarOwner
     {
-        readonly ToolStrip pageStrip = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden, Dock = DockStyle.Top, RenderMode = ToolStripRenderMode.System };
-        readonly ToolStrip groupStrip = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden, Dock = DockStyle.Top, ImageScalingSize = new Size(24, 24) };
+        readonly ToolStrip pageStrip = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden, Dock = DockStyle.Top, RenderMode = ToolStripRenderMode.System, LayoutStyle = ToolStripLayoutStyle.Flow };
+        readonly ToolStrip groupStrip = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden, Dock = DockStyle.Top, ImageScalingSize = new Size(24, 24), LayoutStyle = ToolStripLayoutStyle.Flow };
         readonly ToolStripButton appButton = new ToolStripButton { Font = new Font(SystemFonts.MenuFont, FontStyle.Bold) };
         RibbonPage selectedPage;
         RibbonStatusBar statusBar;
@@ -255,8 +255,12 @@ namespace DevExpress.XtraBars.Ribbon
                 }
             pageStrip.ResumeLayout();
             groupStrip.ResumeLayout();
-            Height = pageStrip.PreferredSize.Height + Math.Max(groupStrip.PreferredSize.Height, 32);
+            Height = FitHeight(Width);
         }
+
+        /// <summary>Both strips wrap their items onto more rows (no overflow), so the ribbon's height follows its width.</summary>
+        int FitHeight(int width) { return pageStrip.GetPreferredSize(new Size(width, 0)).Height + Math.Max(groupStrip.GetPreferredSize(new Size(width, 0)).Height, 32); }
+        protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified) { base.SetBoundsCore(x, y, width, FitHeight(width), specified); }
 
         void ShowApplicationMenu()
         {
