@@ -498,8 +498,9 @@ namespace VideoTimeline
             }
         /// <summary>
         /// Returns true when any visible, enabled text, whether an animator text shape or a
-        /// multiline text item, contains a [Customer.Name] or [Customer.LastName] placeholder. The
-        /// match ignores case.
+        /// multiline text item, contains a [Customer.Name] or [Customer.LastName] placeholder in
+        /// its text or in its binding text (the template the export puts into the text once the
+        /// fields are answered). The match ignores case.
         /// </summary>
         public bool HasCustomerReferences()
             {
@@ -546,8 +547,8 @@ namespace VideoTimeline
                                     if (shape is MediaDraw.Shapes.MediaTextExShape)
                                         {
                                         MediaDraw.Shapes.MediaTextExShape text = shape as VideoTimeline.MediaDraw.Shapes.MediaTextExShape;
-                                        if (text.Text.IndexOf("[Customer.Name]", StringComparison.CurrentCultureIgnoreCase) >= 0 ||
-                                            text.Text.IndexOf("[Customer.LastName]", StringComparison.CurrentCultureIgnoreCase) >= 0 )
+                                        if ((text.Text + text.BindingText).IndexOf("[Customer.Name]", StringComparison.CurrentCultureIgnoreCase) >= 0 ||
+                                            (text.Text + text.BindingText).IndexOf("[Customer.LastName]", StringComparison.CurrentCultureIgnoreCase) >= 0 )
                                             {
                                             return true;
                                             }
@@ -558,8 +559,8 @@ namespace VideoTimeline
                         else if (trackItem is VideoTimeline.TrackItems.MultilineTextTrackItem)
                             {
                             VideoTimeline.TrackItems.MultilineTextTrackItem multilineTextTrackItem = trackItem as VideoTimeline.TrackItems.MultilineTextTrackItem;
-                            if (multilineTextTrackItem.TextShape.Text.IndexOf("[Customer.Name]", StringComparison.CurrentCultureIgnoreCase) >= 0 ||
-                                multilineTextTrackItem.TextShape.Text.IndexOf("[Customer.LastName]", StringComparison.CurrentCultureIgnoreCase) >= 0)
+                            if ((multilineTextTrackItem.TextShape.Text + multilineTextTrackItem.TextShape.BindingText).IndexOf("[Customer.Name]", StringComparison.CurrentCultureIgnoreCase) >= 0 ||
+                                (multilineTextTrackItem.TextShape.Text + multilineTextTrackItem.TextShape.BindingText).IndexOf("[Customer.LastName]", StringComparison.CurrentCultureIgnoreCase) >= 0)
                                 {
                                 return true;
                                 }

@@ -33,10 +33,12 @@ namespace Animator.Tests
 
         /// <summary>
         /// Runs Program.Main, builds the project in its main window, clicks the export item and,
-        /// in the export dialog, the chrome button; then closes both windows.
+        /// in the export dialog, the chrome button; then closes both windows. Returns whether the
+        /// dialog opened with its customer fields enabled.
         /// </summary>
-        static void Export(Action<TracksSource> build)
+        static bool Export(Action<TracksSource> build)
         {
+            bool customerFields = false;
             string other = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Home);
             MainForm before = Program.MainWindow;
@@ -57,6 +59,7 @@ namespace Animator.Tests
                         if (dialog == null)
                             return;
                         timer.Stop();
+                        customerFields = ((Control)dialog.GetType().GetField("textEdit_custmerName", Any).GetValue(dialog)).Enabled;
                         dialog.BeginInvoke((Action)(() =>
                         {
                             try { Click(dialog, "bi_chrome"); }
@@ -82,6 +85,7 @@ namespace Animator.Tests
                 typeof(GeneralErrorEventHandler), Program.MainWindow, typeof(MainForm).GetMethod("Preferences_GeneralError", Any));
             if (failure != null)
                 ExceptionDispatchInfo.Capture(failure).Throw();
+            return customerFields;
         }
 
         static void Click(Form form, string item)
@@ -94,7 +98,7 @@ namespace Animator.Tests
         public void ExportWritesEngineAndProjectScriptsAndCopiesTheMedia()
         {
             string target = null;
-            Export(source =>
+            bool customerFields = Export(source =>
             {
                 string media = TimelineGlobals.Preferences.MediaPath;
                 target = Path.Combine(TimelineGlobals.Preferences.HtmlTemplatesPath, "canvasDefault");
@@ -116,7 +120,8 @@ namespace Animator.Tests
                 MediaTextExShape text = new MediaTextExShape(new PointReal(200, 260), "Hello canvas", 400, 80, 28, 0);
                 text.UpdateBounds(null);
                 layer.AddShape(text);
-                // a text bound with the editor's bind item: the page fills in the customer fields
+                // a text bound with the editor's bind item: the page fills in the customer fields, so
+                // the dialog asks for them from its first opening
                 MediaTextExShape bound = new MediaTextExShape(new PointReal(200, 100), "Text", 400, 80, 28, 0) { BindingText = "Hi [Customer.Name] [Customer.LastName]" };
                 bound.UpdateBounds(null);
                 layer.AddShape(bound);
@@ -127,6 +132,7 @@ namespace Animator.Tests
                 source.Tracks[1].AddTrackItem(new AudioTrackItem(Path.Combine(media, "sound.wav"), TimeSpan.Zero, TimeSpan.FromSeconds(2), 1));
             });
 
+            Assert.True(customerFields);
             string js = Path.Combine(target, "js");
             string[] names = { "TracksData.js", "TracksPheno.js", "TracksAnimation.js" };
             string data = File.ReadAllText(Path.Combine(js, names[0]));
