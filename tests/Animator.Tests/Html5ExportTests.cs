@@ -27,22 +27,30 @@ namespace Animator.Tests
 
         /// <summary>
         /// Runs Program.Main, builds the project in its main window, clicks the export item and,
-        /// in the export dialog, the chrome button; then closes both windows.
+        /// in the export dialog, the chrome button; then closes both windows. Returns whether the
+        /// dialog opened with its customer fields enabled.
         /// </summary>
-        static void Export(Action<TracksSource> build)
+        static bool Export(Action<TracksSource> build)
         {
+            bool customerFields = false;
             Start(Home, form =>
             {
                 build(form.TracksEditor.TrackControl.TracksSource);
-                Click(form, "selectAllButton", dialog => { Click(dialog, "bi_chrome"); dialog.Close(); });
+                Click(form, "selectAllButton", dialog =>
+                {
+                    customerFields = Field<System.Windows.Forms.Control>(dialog, "textEdit_custmerName").Enabled;
+                    Click(dialog, "bi_chrome");
+                    dialog.Close();
+                });
             });
+            return customerFields;
         }
 
         [Fact]
         public void ExportWritesEngineAndProjectScriptsAndCopiesTheMedia()
         {
             string target = null;
-            Export(source =>
+            bool customerFields = Export(source =>
             {
                 string media = TimelineGlobals.Preferences.MediaPath;
                 target = Path.Combine(TimelineGlobals.Preferences.HtmlTemplatesPath, "canvasDefault");
@@ -64,7 +72,8 @@ namespace Animator.Tests
                 MediaTextExShape text = new MediaTextExShape(new PointReal(200, 260), "Hello canvas", 400, 80, 28, 0);
                 text.UpdateBounds(null);
                 layer.AddShape(text);
-                // a text bound with the editor's bind item: the page fills in the customer fields
+                // a text bound with the editor's bind item: the page fills in the customer fields, so
+                // the dialog asks for them from its first opening
                 MediaTextExShape bound = new MediaTextExShape(new PointReal(200, 100), "Text", 400, 80, 28, 0) { BindingText = "Hi [Customer.Name] [Customer.LastName]" };
                 bound.UpdateBounds(null);
                 layer.AddShape(bound);
@@ -75,6 +84,7 @@ namespace Animator.Tests
                 source.Tracks[1].AddTrackItem(new AudioTrackItem(Path.Combine(media, "sound.wav"), TimeSpan.Zero, TimeSpan.FromSeconds(2), 1));
             });
 
+            Assert.True(customerFields);
             string js = Path.Combine(target, "js");
             string[] names = { "TracksData.js", "TracksPheno.js", "TracksAnimation.js" };
             string data = File.ReadAllText(Path.Combine(js, names[0]));
