@@ -436,18 +436,25 @@ namespace Animator.Tests
             });
         }
 
-        [Fact]
-        public void ImageGifAndVideoAreInsertedSavedAndShownInTheFrame()
+        /// <summary>A red 40x20 PNG outside the images folder, to be inserted.</summary>
+        static string RedImage()
         {
-            string input = Path.Combine(DrawingEditorFixture.Home, "input");
-            Directory.CreateDirectory(input);
-            string png = Path.Combine(input, "red.png"), gif = Path.Combine(input, "blue.gif"), clip = Path.Combine(input, "clip.mp4");
+            string png = Path.Combine(DrawingEditorFixture.Home, "input", "red.png");
+            Directory.CreateDirectory(Path.GetDirectoryName(png));
             using (Bitmap bmp = new Bitmap(40, 20))
             {
                 using (Graphics g = Graphics.FromImage(bmp))
                     g.Clear(Color.Red);
                 bmp.Save(png, System.Drawing.Imaging.ImageFormat.Png);
             }
+            return png;
+        }
+
+        [Fact]
+        public void ImageGifAndVideoAreInsertedSavedAndShownInTheFrame()
+        {
+            string png = RedImage(), input = Path.GetDirectoryName(png);
+            string gif = Path.Combine(input, "blue.gif"), clip = Path.Combine(input, "clip.mp4");
             Process.Start("ffmpeg", "-v error -y -f lavfi -i color=c=blue:size=20x20:rate=2:duration=1 \"" + gif + "\"").WaitForExit();
             Process.Start("ffmpeg", "-v error -y -f lavfi -i testsrc=duration=1:size=160x120:rate=10 \"" + clip + "\"").WaitForExit();
             foreach (string copy in new[] { "red.png", "blue.gif", "clip.mgvid" })
@@ -481,6 +488,30 @@ namespace Animator.Tests
                 Assert.Equal(Color.Blue.ToArgb(), frame.GetPixel(450, height - 350).ToArgb());
                 Assert.NotEqual(Color.Black.ToArgb(), frame.GetPixel(180, height - 190).ToArgb());
             }
+        }
+
+        [Fact]
+        public void ImageFromTheTimelineLosingACornerIsStillDrawn()
+        {
+            string png = RedImage();
+            Edit(NewItem(), ed =>
+            {
+                BaseMapControl map = ed.DrawEditorControl;
+                Answer(() => Click(ed, "mediaImageFromTimelineItem"), PickFile(png), m => m.DialogResult = DialogResult.Yes);
+                ClickAt(ed, MouseButtons.Left, 100, 400, 300, 300);
+                Click(ed, "mediaRectangleItem");
+                ClickAt(ed, MouseButtons.Left, 300, 400);
+                Click(ed, "deleteVertexItem");
+                // the corners left make a triangle; its closing point stands as the fourth corner
+                Assert.IsType<MediaImageWarpShape>(Canvas(ed).LoadShape(1));
+                Assert.Equal(4, Canvas(ed).LoadShape(1).Points.Count);
+                using (Bitmap shot = new Bitmap(map.Width, map.Height))
+                {
+                    map.DrawToBitmap(shot, new Rectangle(Point.Empty, map.Size));
+                    Point inside = map.Grapher.RealToPoint(new PointReal(150, 320));
+                    Assert.Equal(Color.Red.ToArgb(), shot.GetPixel(inside.X, inside.Y).ToArgb());
+                }
+            });
         }
 
         [Fact]

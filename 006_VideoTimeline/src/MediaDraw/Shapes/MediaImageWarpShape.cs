@@ -181,6 +181,11 @@ namespace VideoTimeline.MediaDraw.Shapes
                     float u0 = i / (float)WarpCells, u1 = (i + 1 + ei) / WarpCells;
                     float v0 = j / (float)WarpCells, v1 = (j + 1 + ej) / WarpCells;
                     PointF[] dest = { Bilerp(q, u0, v0), Bilerp(q, u1, v0), Bilerp(q, u0, v1) };
+                    // A cell on a collapsed edge has no area (corners dragged together, or a
+                    // deleted corner, which leaves the ring's closing point as corner 3), and
+                    // libgdiplus aborts the program on it: such a cell is skipped.
+                    if (Math.Abs((dest[1].X - dest[0].X) * (dest[2].Y - dest[0].Y) - (dest[1].Y - dest[0].Y) * (dest[2].X - dest[0].X)) < 0.01f)
+                        continue;
                     graphics.DrawImage(image, dest, new RectangleF(i * cw, j * ch, cw * (1 + ei), ch * (1 + ej)), GraphicsUnit.Pixel, attributes);
                 }
             }
