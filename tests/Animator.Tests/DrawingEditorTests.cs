@@ -259,6 +259,10 @@ namespace Animator.Tests
                 ClickAt(ed, MouseButtons.Right, 160, 160);
                 // a straight segment would leave two points; the arc is stored as many
                 Assert.True(Shapes(ed.ActiveDataSource)[0].Points.Count > 3);
+                // the window's tool goes on: the next polyline is a new shape of straight segments
+                ClickAt(ed, MouseButtons.Left, 300, 50, 400, 60, 380, 160);
+                ClickAt(ed, MouseButtons.Right, 390, 170);
+                Assert.Equal(new[] { 300.0, 400, 380 }, Shapes(ed.ActiveDataSource)[1].Points.Cast<PointReal>().Select(p => Math.Round(p.X / 10) * 10));
             });
         }
 

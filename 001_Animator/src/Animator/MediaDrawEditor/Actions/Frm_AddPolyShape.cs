@@ -39,11 +39,7 @@ namespace Animator.MediaDrawEditor.Actions
             this.commander = commander;
             this.shapeType = shapeType;
 
-            action = new AddPolyShapeAction(components);
-            // the action draws the plain outline; the media shape is made from it when done
-            action.ShapeIndex = typeof(PolygonShape).IsAssignableFrom(shapeType) ? typeof(PolygonShape) : typeof(PolylineShape);
-            action.TrackedShape += new TrackedShapeEventHandler(OnOutlineDone);
-            action.Finalized += new EventHandler(OnActionFinished);
+            action = NewAction();
             commander.Push(action, true, shapeType.Name, string.Empty);
 
             if (commander.FocusedMapControl != null)
@@ -53,13 +49,28 @@ namespace Animator.MediaDrawEditor.Actions
                 commander.FocusedMapControl.Focus();
         }
 
+        private AddPolyShapeAction NewAction()
+        {
+            AddPolyShapeAction polyAction = new AddPolyShapeAction(components);
+            // the action draws the plain outline; the media shape is made from it when done
+            polyAction.ShapeIndex = typeof(PolygonShape).IsAssignableFrom(shapeType) ? typeof(PolygonShape) : typeof(PolylineShape);
+            polyAction.TrackedShape += new TrackedShapeEventHandler(OnOutlineDone);
+            polyAction.Finalized += new EventHandler(OnActionFinished);
+            return polyAction;
+        }
+
+        /// <summary>
+        /// The action keeps its points and segment mode after a shape, so it finishes and the
+        /// commander starts a fresh one chained to it (line mode, no points) for the next shape.
+        /// </summary>
         private void OnOutlineDone(object sender, TrackedShapeEventArgs e)
         {
             BaseShape shape = (BaseShape)Activator.CreateInstance(shapeType, e.Shape);
             BaseMapControl map = commander.FocusedMapControl;
             shape.UpdateBounds(map.Grapher);
             action.ActionAddNewShape(shape);
-            e.Finished = false;
+            e.Finished = true;
+            action = (AddPolyShapeAction)(action.ChainedTo = NewAction());
         }
 
         /// <summary>
@@ -67,6 +78,8 @@ namespace Animator.MediaDrawEditor.Actions
         /// </summary>
         private void OnActionFinished(object sender, EventArgs e)
         {
+            if (((AddPolyShapeAction)sender).ChainedTo != null)
+                return;
             Hide();
             // deferred: the action ending now belongs to this form and is disposed with it
             BeginInvoke(new MethodInvoker(delegate
