@@ -517,7 +517,7 @@ namespace Animator.Tests
             Edit(NewItem(), ed =>
             {
                 BaseMapControl map = ed.DrawEditorControl;
-                Answer(() => Click(ed, "mediaImageFromTimelineItem"), PickFile(png), m => m.DialogResult = DialogResult.Yes);
+                Click(ed, "mediaImageFromTimelineItem", GiveFileName(png), m => m.DialogResult = DialogResult.Yes);
                 ClickAt(ed, MouseButtons.Left, 100, 400, 300, 300);
                 Click(ed, "mediaRectangleItem");
                 ClickAt(ed, MouseButtons.Left, 300, 400);
