@@ -29,66 +29,73 @@ using static Animator.Tests.TestHelpers;
 
 namespace Animator.Tests
 {
-    /// <summary>The folders and program state the editor reads, as the program's start leaves them.</summary>
-    public class DrawingEditorFixture
-    {
-        public static readonly string Home = Path.Combine(Path.GetTempPath(), "DrawingEditorTests");
-
-        public DrawingEditorFixture()
-        {
-            Directory.CreateDirectory(Home);
-            EditorSession.LastMessage = Home;
-            Globals.Preferences.ImagesPath = Home;
-            TimelineGlobals.Preferences.TemplatesPath = Home;
-            TimelineGlobals.Preferences.MediaPath = Home;
-            const BindingFlags statics = BindingFlags.Static | BindingFlags.NonPublic;
-            if (Program.UserSettings == null)
-                typeof(Program).GetField("userSettings", statics).SetValue(null, new Html5ExportSettings());
-            if (Program.MainWindow == null)
-                typeof(Program).GetField("mainForm", statics).SetValue(null, new MainForm());
-            MediaGlobals.RegisterMisaNos();
-        }
-    }
-
     /// <summary>
-    /// The drawing editor's jobs on an animator item of a track, driven through the handlers its
-    /// ribbon items run and mouse input on its canvas; modal windows are answered once shown.
+    /// The drawing editor's jobs on an animator item of a track, each from the program's start:
+    /// the item added from the main window's ribbon and opened in the editor from there, then
+    /// driven through the editor's ribbon items and mouse input on its canvas; modal windows are
+    /// answered once shown.
     /// </summary>
-    public class DrawingEditorTests : IClassFixture<DrawingEditorFixture>
+    public class DrawingEditorTests
     {
-        Track track;
-        TimelineRuler ruler;
+        static readonly string Home = Path.Combine(Path.GetTempPath(), "DrawingEditorTests");
 
-        public DrawingEditorTests()
+        /// <summary>The track of the last item added or opened.</summary>
+        static Track track;
+
+        /// <summary>The main window of the running start; null outside one.</summary>
+        static MainForm Running
         {
-            TrackControl control = new TrackControl();
-            track = control.TracksSource.AddTrack("T");
-            ruler = new TimelineRuler { TrackControl = control };
+            get { return Program.MainWindow != null && Program.MainWindow.Visible ? Program.MainWindow : null; }
         }
 
-        int NewItem()
+        /// <summary>Clicks the timeline at the point, as a user picks the item there; that item's oid (its track in track).</summary>
+        static int Pick(Point at)
         {
-            return track.AddTrackItem(new AnimatorTrackItem("anim", TimeSpan.Zero, TimeSpan.FromSeconds(2), 1));
+            TrackControl control = Running.TracksEditor.TrackControl;
+            Mouse(control, "OnMouseDown", MouseButtons.Left, at);
+            Mouse(control, "OnMouseUp", MouseButtons.Left, at);
+            int index;
+            control.GetCurrentOneSelectedTrackItem(out track, out index);
+            return index;
         }
 
-        /// <summary>Opens the editor on the item, runs the job once it shows, closes it if the job did not.</summary>
-        DialogResult Edit(int index, Action<Frm_AnimatorEditor> job)
+        /// <summary>
+        /// A new animator item as the main window adds it: its ribbon item (fitButton), the
+        /// dialog's OK with the offset where the timeline's items end, a click placing it on a
+        /// track. Outside a start it is 0: Edit adds it once it has started the program.
+        /// </summary>
+        internal static int NewItem()
         {
-            Exception failure = null;
-            using (Frm_AnimatorEditor editor = new Frm_AnimatorEditor())
+            if (Running == null)
+                return 0;
+            TimeSpan end = Running.TracksEditor.TrackControl.TracksSource.TotalTime;
+            Click(Running, "fitButton", f => { Set(f, "spinEditOffset", (decimal)end.TotalMilliseconds); PressOk(f); });
+            return Pick(Place(Running));
+        }
+
+        /// <summary>
+        /// Opens the editor on the item as the main window does (the item clicked on the timeline,
+        /// then singleSelectionButton), runs the job once it shows, closes it if the job did not.
+        /// Outside a start it runs from the program's start, on a new item.
+        /// </summary>
+        internal static DialogResult Edit(int index, Action<Frm_AnimatorEditor> job)
+        {
+            DialogResult result = DialogResult.None;
+            if (Running == null)
             {
-                editor.Shown += (s, e) => editor.BeginInvoke((MethodInvoker)(() =>
-                {
-                    try { job(editor); }
-                    catch (Exception ex) { failure = ex; }
-                    if (editor.DialogResult == DialogResult.None)
-                        editor.Close();
-                }));
-                DialogResult result = editor.EnterDialog(ruler, track, index, (AnimatorTrackItem)track.LoadTrackItem(index));
-                if (failure != null)
-                    ExceptionDispatchInfo.Capture(failure).Throw();
+                Start(Home, form => result = Edit(NewItem(), job));
                 return result;
             }
+            Assert.Equal(index, Pick(Running.TracksEditor.TrackControl.Grapher.RealToPoint(track.LoadTrackItem(index).Bounds.Center)));
+            Form editor = null;
+            Assert.Equal(new[] { "Frm_AnimatorEditor" }, Click(Running, "singleSelectionButton", f =>
+            {
+                editor = f;
+                job((Frm_AnimatorEditor)f);
+                if (f.DialogResult == DialogResult.None)
+                    f.Close();
+            }));
+            return editor.DialogResult;
         }
 
         /// <summary>Moves to and clicks each world point (x, y pairs) on the canvas.</summary>
@@ -105,7 +112,7 @@ namespace Animator.Tests
         }
 
         /// <summary>Picks the tool and clicks its points; a right click ends a growing shape.</summary>
-        static void Draw(Frm_AnimatorEditor ed, string tool, params double[] xy)
+        internal static void Draw(Frm_AnimatorEditor ed, string tool, params double[] xy)
         {
             Click(ed, tool);
             ClickAt(ed, MouseButtons.Left, xy);
@@ -127,12 +134,12 @@ namespace Animator.Tests
             return shapes;
         }
 
-        static Layer Canvas(Frm_AnimatorEditor ed)
+        internal static Layer Canvas(Frm_AnimatorEditor ed)
         {
             return ed.ActiveDataSource.Layers[0];
         }
 
-        static void Select(Frm_AnimatorEditor ed, params int[] oids)
+        internal static void Select(Frm_AnimatorEditor ed, params int[] oids)
         {
             ed.DrawEditorControl.Selection.Clear();
             foreach (int oid in oids)
@@ -173,30 +180,33 @@ namespace Animator.Tests
         [Fact]
         public void SaveChangesWritesTheItemApplyClosesWithOkExitCancels()
         {
-            int index = NewItem();
-            string prefs = Path.Combine(EditorSession.LastMessage, StringResources.GetString(6672));
-            File.Delete(prefs);
-            DialogResult applied = Edit(index, ed =>
+            Start(Home, form =>
             {
-                Draw(ed, "roundRectangleItem", 100, 100, 300, 200);
-                Assert.Single(Shapes(ed.ActiveDataSource));
-                Assert.Empty(Shapes(((AnimatorTrackItem)track.LoadTrackItem(index)).Cad));
-                Click(ed, "saveChangesItem");
-                Assert.Single(Shapes(((AnimatorTrackItem)track.LoadTrackItem(index)).Cad));
-                Draw(ed, "roundRectangleItem", 400, 100, 500, 200);
-                Click(ed, "applyCloseItem");
-            });
-            Assert.Equal(DialogResult.OK, applied);
-            Assert.Equal(2, Shapes(((AnimatorTrackItem)track.LoadTrackItem(index)).Cad).Count);
-            Assert.True(File.Exists(prefs));
+                int index = NewItem();
+                string prefs = Path.Combine(EditorSession.LastMessage, StringResources.GetString(6672));
+                File.Delete(prefs);
+                DialogResult applied = Edit(index, ed =>
+                {
+                    Draw(ed, "roundRectangleItem", 100, 100, 300, 200);
+                    Assert.Single(Shapes(ed.ActiveDataSource));
+                    Assert.Empty(Shapes(((AnimatorTrackItem)track.LoadTrackItem(index)).Cad));
+                    Click(ed, "saveChangesItem");
+                    Assert.Single(Shapes(((AnimatorTrackItem)track.LoadTrackItem(index)).Cad));
+                    Draw(ed, "roundRectangleItem", 400, 100, 500, 200);
+                    Click(ed, "applyCloseItem");
+                });
+                Assert.Equal(DialogResult.OK, applied);
+                Assert.Equal(2, Shapes(((AnimatorTrackItem)track.LoadTrackItem(index)).Cad).Count);
+                Assert.True(File.Exists(prefs));
 
-            DialogResult exited = Edit(index, ed =>
-            {
-                Draw(ed, "roundRectangleItem", 100, 300, 200, 400);
-                Click(ed, "exitItem");
+                DialogResult exited = Edit(index, ed =>
+                {
+                    Draw(ed, "roundRectangleItem", 100, 300, 200, 400);
+                    Click(ed, "exitItem");
+                });
+                Assert.Equal(DialogResult.Cancel, exited);
+                Assert.Equal(2, Shapes(((AnimatorTrackItem)track.LoadTrackItem(index)).Cad).Count);
             });
-            Assert.Equal(DialogResult.Cancel, exited);
-            Assert.Equal(2, Shapes(((AnimatorTrackItem)track.LoadTrackItem(index)).Cad).Count);
         }
 
         [Fact]
@@ -289,34 +299,37 @@ namespace Animator.Tests
         [Fact]
         public void ImageFilterChosenAndEditedInItsDialogIsKeptByOk()
         {
-            int index = NewItem();
-            Func<Bitmap> frame = () => (Bitmap)ruler.TrackControl.TracksSource.GetImageAtSampleTime(TimeSpan.FromSeconds(1), true);
-            Bitmap plain = null;
-            Edit(index, ed =>
+            Start(Home, form =>
             {
-                Draw(ed, "roundRectangleItem", 100, 100, 300, 200);
-                BaseShape rectangle = Canvas(ed).LoadShape(1);
-                rectangle.BrushStyle.Color = Color.Red; // its black fill would not show on the black frame
-                Canvas(ed).UpdateShape(1, rectangle);
-                Select(ed, 1);
-                Click(ed, "cropToImageItem");
-                Click(ed, "saveChangesItem");
-                plain = frame();
-                Select(ed, 2);
-                Click(ed, "imageFilterItem", f =>
+                int index = NewItem();
+                Func<Bitmap> frame = () => (Bitmap)track.TracksSource.GetImageAtSampleTime(TimeSpan.FromSeconds(1), true);
+                Bitmap plain = null;
+                Edit(index, ed =>
                 {
-                    Field<DevExpress.XtraEditors.ComboBoxEdit>(f, "cbImageParams").SelectedItem = "Pixelate";
-                    Control rows = Field<Control>(f, "pgImageParams").Controls[0];
-                    rows.Controls.OfType<DevExpress.XtraEditors.SpinEdit>().Single().Value = 12;
-                    Field<Button>(f, "btApply").PerformClick();
+                    Draw(ed, "roundRectangleItem", 100, 100, 300, 200);
+                    BaseShape rectangle = Canvas(ed).LoadShape(1);
+                    rectangle.BrushStyle.Color = Color.Red; // its black fill would not show on the black frame
+                    Canvas(ed).UpdateShape(1, rectangle);
+                    Select(ed, 1);
+                    Click(ed, "cropToImageItem");
+                    Click(ed, "saveChangesItem");
+                    plain = frame();
+                    Select(ed, 2);
+                    Click(ed, "imageFilterItem", f =>
+                    {
+                        Field<DevExpress.XtraEditors.ComboBoxEdit>(f, "cbImageParams").SelectedItem = "Pixelate";
+                        Control rows = Field<Control>(f, "pgImageParams").Controls[0];
+                        rows.Controls.OfType<DevExpress.XtraEditors.SpinEdit>().Single().Value = 12;
+                        Field<Button>(f, "btApply").PerformClick();
+                    });
+                    Click(ed, "saveChangesItem");
                 });
-                Click(ed, "saveChangesItem");
+                MediaImageShape saved = Shapes(((AnimatorTrackItem)track.LoadTrackItem(index)).Cad).OfType<MediaImageShape>().Single();
+                Assert.Equal(12, Assert.IsType<VideoTimeline.ImageFilter.PixelateParams>(saved.ImageFilterParams).NumPixels);
+                Bitmap filtered = frame();
+                Assert.Contains(Enumerable.Range(0, plain.Width * plain.Height),
+                    i => plain.GetPixel(i % plain.Width, i / plain.Width) != filtered.GetPixel(i % plain.Width, i / plain.Width));
             });
-            MediaImageShape saved = Shapes(((AnimatorTrackItem)track.LoadTrackItem(index)).Cad).OfType<MediaImageShape>().Single();
-            Assert.Equal(12, Assert.IsType<VideoTimeline.ImageFilter.PixelateParams>(saved.ImageFilterParams).NumPixels);
-            Bitmap filtered = frame();
-            Assert.Contains(Enumerable.Range(0, plain.Width * plain.Height),
-                i => plain.GetPixel(i % plain.Width, i / plain.Width) != filtered.GetPixel(i % plain.Width, i / plain.Width));
         }
 
         [Fact]
@@ -351,51 +364,57 @@ namespace Animator.Tests
         [Fact]
         public void TemplateIsSavedAndLoadedIntoAnotherItem()
         {
-            string name = "tpl" + Guid.NewGuid().ToString("N").Substring(0, 6);
-            Edit(NewItem(), ed =>
+            Start(Home, form =>
             {
-                Draw(ed, "roundRectangleItem", 100, 100, 300, 200);
-                Draw(ed, "triangleItem", 350, 100, 450, 200);
-                Assert.Equal(new[] { "Frm_SaveAsTemplate" }, Click(ed, "saveTemplateItem", Type(name)));
-            });
-            string file = Path.Combine(TimelineGlobals.Preferences.TemplatesPath, name + "." + StringResources.GetString(7972));
-            Assert.True(File.Exists(file));
+                string name = "tpl" + Guid.NewGuid().ToString("N").Substring(0, 6);
+                Edit(NewItem(), ed =>
+                {
+                    Draw(ed, "roundRectangleItem", 100, 100, 300, 200);
+                    Draw(ed, "triangleItem", 350, 100, 450, 200);
+                    Assert.Equal(new[] { "Frm_SaveAsTemplate" }, Click(ed, "saveTemplateItem", Type(name)));
+                });
+                string file = Path.Combine(TimelineGlobals.Preferences.TemplatesPath, name + "." + StringResources.GetString(7972));
+                Assert.True(File.Exists(file));
 
-            Edit(NewItem(), ed =>
-            {
-                Assert.Equal(new[] { "DialogForm" }, Click(ed, "loadTemplateItem", GiveFileName(Path.GetFileName(file))));
-                Assert.Equal(new[] { typeof(MediaRoundRectangleShape), typeof(MediaTriangleShape) }, Shapes(ed.ActiveDataSource).Select(s => s.GetType()));
+                Edit(NewItem(), ed =>
+                {
+                    Assert.Equal(new[] { "DialogForm" }, Click(ed, "loadTemplateItem", GiveFileName(Path.GetFileName(file))));
+                    Assert.Equal(new[] { typeof(MediaRoundRectangleShape), typeof(MediaTriangleShape) }, Shapes(ed.ActiveDataSource).Select(s => s.GetType()));
+                });
             });
         }
 
         [Fact]
         public void NestedAnimationIsInsertedFromATemplateAndEditedInItsOwnEditor()
         {
-            string name = "nest" + Guid.NewGuid().ToString("N").Substring(0, 6);
-            Edit(NewItem(), ed =>
+            Start(Home, form =>
             {
-                Draw(ed, "triangleItem", 100, 100, 200, 200);
-                Click(ed, "saveTemplateItem", Type(name));
-            });
-            Edit(NewItem(), ed =>
-            {
-                Click(ed, "openAnimatorItem", GiveFileName(name + "." + StringResources.GetString(7972)));
-                ClickAt(ed, MouseButtons.Left, 100, 100, 300, 250);
-                MediaAnimatorShape nested = Assert.IsType<MediaAnimatorShape>(Shapes(ed.ActiveDataSource).Single());
-                Assert.Single(Shapes(nested.Cad));
-
-                Select(ed, 1);
-                List<string> shown = Click(ed, "editAnimatorItem", f =>
+                string name = "nest" + Guid.NewGuid().ToString("N").Substring(0, 6);
+                Edit(NewItem(), ed =>
                 {
-                    Frm_AnimatorEditor inner = (Frm_AnimatorEditor)f;
-                    Assert.Same(inner, EditorSession.Host);
-                    Draw(inner, "diamondItem", 300, 50, 400, 150);
-                    Click(inner, "applyCloseItem");
+                    Draw(ed, "triangleItem", 100, 100, 200, 200);
+                    Click(ed, "saveTemplateItem", Type(name));
                 });
-                Assert.Equal(new[] { "Frm_AnimatorEditor" }, shown);
-                Assert.Same(ed, EditorSession.Host);
-                nested = (MediaAnimatorShape)Canvas(ed).LoadShape(1);
-                Assert.Equal(new[] { typeof(MediaTriangleShape), typeof(MediaDiamondShape) }, Shapes(nested.Cad).Select(s => s.GetType()));
+                Edit(NewItem(), ed =>
+                {
+                    Click(ed, "openAnimatorItem", GiveFileName(name + "." + StringResources.GetString(7972)));
+                    ClickAt(ed, MouseButtons.Left, 100, 100, 300, 250);
+                    MediaAnimatorShape nested = Assert.IsType<MediaAnimatorShape>(Shapes(ed.ActiveDataSource).Single());
+                    Assert.Single(Shapes(nested.Cad));
+
+                    Select(ed, 1);
+                    List<string> shown = Click(ed, "editAnimatorItem", f =>
+                    {
+                        Frm_AnimatorEditor inner = (Frm_AnimatorEditor)f;
+                        Assert.Same(inner, EditorSession.Host);
+                        Draw(inner, "diamondItem", 300, 50, 400, 150);
+                        Click(inner, "applyCloseItem");
+                    });
+                    Assert.Equal(new[] { "Frm_AnimatorEditor" }, shown);
+                    Assert.Same(ed, EditorSession.Host);
+                    nested = (MediaAnimatorShape)Canvas(ed).LoadShape(1);
+                    Assert.Equal(new[] { typeof(MediaTriangleShape), typeof(MediaDiamondShape) }, Shapes(nested.Cad).Select(s => s.GetType()));
+                });
             });
         }
 
@@ -455,77 +474,83 @@ namespace Animator.Tests
         [Fact]
         public void ImageGifAndVideoAreInsertedSavedAndShownInTheFrame()
         {
-            string input = Path.Combine(DrawingEditorFixture.Home, "input");
-            Directory.CreateDirectory(input);
-            string png = Path.Combine(input, "red.png"), gif = Path.Combine(input, "blue.gif"), clip = Path.Combine(input, "clip.mp4");
-            using (Bitmap bmp = new Bitmap(40, 20))
+            Start(Home, form =>
             {
-                using (Graphics g = Graphics.FromImage(bmp))
-                    g.Clear(Color.Red);
-                bmp.Save(png, System.Drawing.Imaging.ImageFormat.Png);
-            }
-            Process.Start("ffmpeg", "-v error -y -f lavfi -i color=c=blue:size=20x20:rate=2:duration=1 \"" + gif + "\"").WaitForExit();
-            Process.Start("ffmpeg", "-v error -y -f lavfi -i testsrc=duration=1:size=160x120:rate=10 \"" + clip + "\"").WaitForExit();
-            foreach (string copy in new[] { "red.png", "blue.gif", "clip.mgvid" })
-                File.Delete(Path.Combine(DrawingEditorFixture.Home, copy));
+                string input = Path.Combine(Home, "input"), media = TimelineGlobals.Preferences.MediaPath;
+                Directory.CreateDirectory(input);
+                string png = Path.Combine(input, "red.png"), gif = Path.Combine(input, "blue.gif"), clip = Path.Combine(input, "clip.mp4");
+                using (Bitmap bmp = new Bitmap(40, 20))
+                {
+                    using (Graphics g = Graphics.FromImage(bmp))
+                        g.Clear(Color.Red);
+                    bmp.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                }
+                Process.Start("ffmpeg", "-v error -y -f lavfi -i color=c=blue:size=20x20:rate=2:duration=1 \"" + gif + "\"").WaitForExit();
+                Process.Start("ffmpeg", "-v error -y -f lavfi -i testsrc=duration=1:size=160x120:rate=10 \"" + clip + "\"").WaitForExit();
+                foreach (string copy in new[] { "red.png", "blue.gif", "clip.mgvid" })
+                    File.Delete(Path.Combine(media, copy));
 
-            int index = NewItem();
-            Action<Form> yes = m => m.DialogResult = DialogResult.Yes;
-            Edit(index, ed =>
-            {
-                // each item asks for the file; an image from elsewhere is copied after a confirmation
-                Assert.Equal(new[] { "DialogForm", "MessageBoxForm" }, Click(ed, "mediaImageItem", GiveFileName(png), yes));
-                ClickAt(ed, MouseButtons.Left, 100, 400, 300, 300);
-                Click(ed, "mediaAnimatedGifItem", GiveFileName(gif), yes);
-                ClickAt(ed, MouseButtons.Left, 400, 400, 500, 300);
-                Assert.Equal(new[] { "DialogForm" }, Click(ed, "mediaVideoItem", GiveFileName(clip)));
-                ClickAt(ed, MouseButtons.Left, 100, 250, 260, 0);
-                Click(ed, "applyCloseItem");
+                int index = NewItem();
+                Action<Form> yes = m => m.DialogResult = DialogResult.Yes;
+                Edit(index, ed =>
+                {
+                    // each item asks for the file; an image from elsewhere is copied after a confirmation
+                    Assert.Equal(new[] { "DialogForm", "MessageBoxForm" }, Click(ed, "mediaImageItem", GiveFileName(png), yes));
+                    ClickAt(ed, MouseButtons.Left, 100, 400, 300, 300);
+                    Click(ed, "mediaAnimatedGifItem", GiveFileName(gif), yes);
+                    ClickAt(ed, MouseButtons.Left, 400, 400, 500, 300);
+                    Assert.Equal(new[] { "DialogForm" }, Click(ed, "mediaVideoItem", GiveFileName(clip)));
+                    ClickAt(ed, MouseButtons.Left, 100, 250, 260, 0);
+                    Click(ed, "applyCloseItem");
+                });
+                Assert.True(File.Exists(Path.Combine(media, "red.png")));
+                Assert.True(File.Exists(Path.Combine(media, "blue.gif")));
+                // the video goes through the conversion into the media folder; its shape keeps the frame's 4:3
+                Assert.True(new FrameGrabber(Path.Combine(media, "clip.mgvid")).FrameCount > 0);
+                List<BaseShape> saved = Shapes(((AnimatorTrackItem)track.LoadTrackItem(index)).Cad);
+                Assert.Equal(new[] { typeof(MediaImageShape), typeof(MediaAnimatedGifShape), typeof(MediaVideoShape) }, saved.Select(s => s.GetType()));
+                Assert.Equal(120, saved[2].Bounds.Height, 0);
+
+                using (Bitmap frame = (Bitmap)track.TracksSource.GetImageAtSampleTime(TimeSpan.FromSeconds(0.5), true))
+                {
+                    int height = frame.Height;
+                    Assert.Equal(Color.Red.ToArgb(), frame.GetPixel(200, height - 350).ToArgb());
+                    Assert.Equal(Color.Blue.ToArgb(), frame.GetPixel(450, height - 350).ToArgb());
+                    Assert.NotEqual(Color.Black.ToArgb(), frame.GetPixel(180, height - 190).ToArgb());
+                }
             });
-            Assert.True(File.Exists(Path.Combine(DrawingEditorFixture.Home, "red.png")));
-            Assert.True(File.Exists(Path.Combine(DrawingEditorFixture.Home, "blue.gif")));
-            // the video goes through the conversion into the media folder; its shape keeps the frame's 4:3
-            Assert.True(new FrameGrabber(Path.Combine(DrawingEditorFixture.Home, "clip.mgvid")).FrameCount > 0);
-            List<BaseShape> saved = Shapes(((AnimatorTrackItem)track.LoadTrackItem(index)).Cad);
-            Assert.Equal(new[] { typeof(MediaImageShape), typeof(MediaAnimatedGifShape), typeof(MediaVideoShape) }, saved.Select(s => s.GetType()));
-            Assert.Equal(120, saved[2].Bounds.Height, 0);
-
-            using (Bitmap frame = (Bitmap)ruler.TrackControl.TracksSource.GetImageAtSampleTime(TimeSpan.FromSeconds(0.5), true))
-            {
-                int height = frame.Height;
-                Assert.Equal(Color.Red.ToArgb(), frame.GetPixel(200, height - 350).ToArgb());
-                Assert.Equal(Color.Blue.ToArgb(), frame.GetPixel(450, height - 350).ToArgb());
-                Assert.NotEqual(Color.Black.ToArgb(), frame.GetPixel(180, height - 190).ToArgb());
-            }
         }
 
         [Fact]
         public void GridAndGuides()
         {
-            bool grid = Globals.Preferences.GridInfo.ShowGrid;
-            Edit(NewItem(), ed =>
+            Start(Home, form =>
             {
-                bool shown = Globals.Preferences.GridInfo.ShowGrid;
-                Click(ed, "ribbonCheckShowStatusBar");
-                Assert.NotEqual(shown, Globals.Preferences.GridInfo.ShowGrid);
-                bool guides = Globals.Preferences.ShowGuides;
-                Click(ed, "ribbonCheckSnapToObjects");
-                Assert.NotEqual(guides, Globals.Preferences.ShowGuides);
-
-                Click(ed, "configureGridItem", f =>
+                bool grid = Globals.Preferences.GridInfo.ShowGrid;
+                Edit(NewItem(), ed =>
                 {
-                    Field<DevExpress.XtraEditors.SpinEdit>(f, "spinSeparationX").Value = 25;
-                    Accept(f);
-                });
-                Assert.Equal(25, ed.ActiveDataSource.GridSeparation.X);
+                    bool shown = Globals.Preferences.GridInfo.ShowGrid;
+                    Click(ed, "ribbonCheckShowStatusBar");
+                    Assert.NotEqual(shown, Globals.Preferences.GridInfo.ShowGrid);
+                    bool guides = Globals.Preferences.ShowGuides;
+                    Click(ed, "ribbonCheckSnapToObjects");
+                    Assert.NotEqual(guides, Globals.Preferences.ShowGuides);
 
-                ed.ActiveDataSource.HorizontalGuides.Add(120);
-                ed.ActiveDataSource.VerticalGuides.Add(80);
-                Click(ed, "clearGuidesItem");
-                Assert.Empty(ed.ActiveDataSource.HorizontalGuides.Cast<double>());
-                Assert.Empty(ed.ActiveDataSource.VerticalGuides.Cast<double>());
+                    Click(ed, "configureGridItem", f =>
+                    {
+                        Field<DevExpress.XtraEditors.SpinEdit>(f, "spinSeparationX").Value = 25;
+                        Accept(f);
+                    });
+                    Assert.Equal(25, ed.ActiveDataSource.GridSeparation.X);
+
+                    ed.ActiveDataSource.HorizontalGuides.Add(120);
+                    ed.ActiveDataSource.VerticalGuides.Add(80);
+                    Click(ed, "clearGuidesItem");
+                    Assert.Empty(ed.ActiveDataSource.HorizontalGuides.Cast<double>());
+                    Assert.Empty(ed.ActiveDataSource.VerticalGuides.Cast<double>());
+                });
+                Assert.Equal(grid, Globals.Preferences.GridInfo.ShowGrid);
             });
-            Assert.Equal(grid, Globals.Preferences.GridInfo.ShowGrid);
         }
 
         [Fact]

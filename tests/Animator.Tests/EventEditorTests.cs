@@ -2,110 +2,119 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
 using System.Windows.Forms;
+using Animator.MediaDrawEditor;
 using DevExpress.XtraLayout;
-using Licensing;
 using Lorbefen.MediaGis.Core;
-using VideoTimeline.MediaDraw;
 using VideoTimeline.MediaDraw.CustomParticles;
 using VideoTimeline.MediaDraw.EventsDef;
-using VideoTimeline.MediaDraw.Shapes;
-using VideoTimeline.MemCad;
 using VideoTimeline.TrackItems;
 using Xunit;
+using static Animator.Tests.DrawingEditorTests;
 using static Animator.Tests.ModalWindows;
 using static Animator.Tests.TestHelpers;
 
 namespace Animator.Tests
 {
     /// <summary>
-    /// Event editors as the drawing editor's event list opens them: DialogHelpers.EditEvent picks
-    /// the kind's form, the test edits one setting and presses OK, and the event is stored on the
-    /// shape's row (AnimatorTrackItem.SaveShapeEvents) and read back.
+    /// Event editors as a user reaches them: in the drawing editor, opened from the main window,
+    /// a shape is drawn and picked and its event list (inspectorEventsItem) opened; the list's
+    /// item for the kind opens its editor (DialogHelpers.EditEvent), the test edits one setting
+    /// and presses OK, and closing the list stores the event on the shape's row, read back here.
     /// </summary>
-    public class EventEditorTests : IDisposable
+    public class EventEditorTests
     {
-        /// <summary>Stands in for the drawing editor window: only its drawing is asked for.</summary>
-        class Host : RealProxy
+        /// <summary>An editor's answer: one setting, then OK.</summary>
+        static Action<Form> Setting(string field, object value)
         {
-            readonly MemoryCad cad;
-            public Host(MemoryCad cad) : base(typeof(IDrawEditorHost)) { this.cad = cad; }
-            public override IMessage Invoke(IMessage msg)
+            return f => { Set(f, field, value); PressOk(f); };
+        }
+
+        /// <summary>
+        /// Opens the drawn shape's event list, takes the step there (it returns the windows it
+        /// opened, the editor only) and closes the list, which stores the events; they are read back.
+        /// </summary>
+        static List<EventBase> InEventList(Frm_AnimatorEditor ed, string editor, Func<Form, List<string>> step)
+        {
+            List<string> shown = null;
+            Select(ed, 1);
+            Click(ed, "inspectorEventsItem", f =>
             {
-                IMethodCallMessage call = (IMethodCallMessage)msg;
-                return new ReturnMessage(call.MethodName == "get_SourceCad" ? cad : null, null, 0, call.LogicalCallContext, call);
-            }
-        }
-
-        readonly MemoryCad cad = new AnimatorTrackItem().Cad;
-        readonly Layer layer;
-        readonly int oid;
-
-        public EventEditorTests()
-        {
-            MediaGlobals.RegisterMisaNos();
-            layer = cad.Layers[0];
-            oid = layer.AddShape(new MediaEllipseShape(new PointReal(0, 0), new PointReal(8, 8)));
-            EditorSession.Host = (IDrawEditorHost)new Host(cad).GetTransparentProxy();
-        }
-
-        public void Dispose()
-        {
-            EditorSession.Host = null;
-        }
-
-        /// <summary>Edits the event in its editor (one setting, then OK), saves it with the shape and loads it back.</summary>
-        T EditSaveLoad<T>(T ev, string editor, string field, object value) where T : EventBase
-        {
-            return EditSaveLoad(ev, editor, f => { Set(f, field, value); PressOk(f); });
-        }
-
-        T EditSaveLoad<T>(T ev, string editor, Action<Form> answer) where T : EventBase
-        {
-            bool ok = false;
-            List<string> shown = Answer(() => ok = DialogHelpers.EditEvent(null, ev), answer);
+                shown = step(f);
+                f.Close();
+            });
             Assert.Equal(new[] { editor }, shown);
-            Assert.True(ok);
-            layer.Go(oid);
-            AnimatorTrackItem.SaveShapeEvents(layer, new List<EventBase> { ev });
-            layer.CancelFilter();
-            return (T)Assert.Single(AnimatorTrackItem.LoadShapeEvents(layer, oid));
+            return AnimatorTrackItem.LoadShapeEvents(Canvas(ed), 1);
+        }
+
+        /// <summary>Adds the event through the event list's item for its kind, its editor answered; the event as stored.</summary>
+        static T AddEvent<T>(Frm_AnimatorEditor ed, string item, string editor, Action<Form> answer) where T : EventBase
+        {
+            return Assert.IsType<T>(InEventList(ed, editor, f => Click(f, item, answer)).Last());
+        }
+
+        /// <summary>Opens the drawing editor on a new item, draws a shape in it and runs the job.</summary>
+        static void OnAShape(Action<Frm_AnimatorEditor> job)
+        {
+            Edit(NewItem(), ed =>
+            {
+                Draw(ed, "roundRectangleItem", 100, 100, 300, 200);
+                job(ed);
+            });
         }
 
         [Fact]
         public void MoveRotateAndScaleEditorsKeepTheirSettings()
         {
-            Assert.Equal(42, EditSaveLoad(new EventMove(layer, oid), "Frm_EventMove", "spinX", 42m).X);
-            Assert.Equal(33, EditSaveLoad(new EventRotate(layer, oid), "Frm_EventRotate", "txtRotationAngle", "33").RotationAngle);
-            Assert.Equal(2.5, EditSaveLoad(new EventScale(layer, oid), "Frm_EventScale", "_tbxTo", "2.5").ScaleTo);
+            OnAShape(ed =>
+            {
+                Assert.Equal(42, AddEvent<EventMove>(ed, "barButtonItem_Move", "Frm_EventMove", Setting("spinX", 42m)).X);
+                Assert.Equal(33, AddEvent<EventRotate>(ed, "barButtonItem_Rotate", "Frm_EventRotate", Setting("txtRotationAngle", "33")).RotationAngle);
+                Assert.Equal(2.5, AddEvent<EventScale>(ed, "barButtonItem_Scale", "Frm_EventScale", Setting("_tbxTo", "2.5")).ScaleTo);
+            });
         }
 
         [Fact]
         public void ShowAndHideEditorsKeepTheirSettings()
         {
-            Assert.Equal(700, EditSaveLoad(new EventShow(layer, oid), "Frm_EventShow", "textEditDelay", 700).Delay);
-            Assert.Equal(800, EditSaveLoad(new EventHide(layer, oid), "Frm_EventHide", "ceDelay", 800).Delay);
+            OnAShape(ed =>
+            {
+                Assert.Equal(700, AddEvent<EventShow>(ed, "barButtonItem_Show", "Frm_EventShow", Setting("textEditDelay", 700)).Delay);
+                Assert.Equal(800, AddEvent<EventHide>(ed, "barButtonItem_Hide", "Frm_EventHide", Setting("ceDelay", 800)).Delay);
+            });
         }
 
         [Fact]
         public void ImageFilterEditorsKeepTheirSettings()
         {
-            Assert.Equal(9, EditSaveLoad(new EventImageGaussianBlur(layer, oid), "Frm_EventImageGaussianBlur", "spinEndRadius", 9m).ParamsEnd.Radius);
-            Assert.Equal(1200, EditSaveLoad(new EventImageJitter(layer, oid), "Frm_EventImageJitter", "ceDuration", 1200).Duration);
+            OnAShape(ed =>
+            {
+                // The list's add items for these two kinds stay disabled (Frm_InspectorEvents.SetGuiGotoEvents),
+                // so the events are stored on the shape directly; the list's Edit button opens their editors.
+                Canvas(ed).Go(1);
+                AnimatorTrackItem.SaveShapeEvents(Canvas(ed), new List<EventBase> { new EventImageGaussianBlur(Canvas(ed), 1), new EventImageJitter(Canvas(ed), 1) });
+                Canvas(ed).CancelFilter();
+                Func<int, string, Action<Form>, List<EventBase>> edit = (row, editor, answer) => InEventList(ed, editor, f =>
+                {
+                    Field<ListBox>(f, "listBoxControl_Events").SelectedIndex = row;
+                    return Answer(Field<Button>(f, "simpleButton_Edit").PerformClick, answer);
+                });
+                edit(0, "Frm_EventImageGaussianBlur", Setting("spinEndRadius", 9m));
+                List<EventBase> events = edit(1, "Frm_EventImageJitter", Setting("ceDuration", 1200));
+                Assert.Equal(9, ((EventImageGaussianBlur)events[0]).ParamsEnd.Radius);
+                Assert.Equal(1200, ((EventImageJitter)events[1]).Duration);
+            });
         }
 
         [Fact]
         public void ParticleEditorsKeepTheirSettings()
         {
-            Assert.Equal(5, EditSaveLoad(new EventParticleSnow(layer, oid), "Frm_EventParticleSnow", "spinRunAhead", 5m).RunAhead);
+            OnAShape(ed => Assert.Equal(5, AddEvent<EventParticleSnow>(ed, "barButtonItem_ParticleSnow", "Frm_EventParticleSnow", Setting("spinRunAhead", 5m)).RunAhead));
         }
 
         [Fact]
         public void ParticleBuilderMakesAnEffectThatDrawsParticles()
         {
-            EventCustomParticles ev = new EventCustomParticles(layer, oid);
             Queue<string> picks = new Queue<string>(new[] { "Position", "Lifetime", "Move" });
             Action<Form> pick = f =>
             {
@@ -131,7 +140,8 @@ namespace Animator.Tests
                 add("activityRootGroup", "activityEditDownButton");
                 Field<Button>(f, "cancelButton").PerformClick();
             };
-            EventCustomParticles loaded = EditSaveLoad(ev, "Frm_EventCustomParticles", build);
+            EventCustomParticles loaded = null;
+            OnAShape(ed => loaded = AddEvent<EventCustomParticles>(ed, "barButtonItem_CustomParticles", "Frm_EventCustomParticles", build));
 
             Assert.IsType<SteadyInfo>(loaded.Counter);
             Assert.IsType<DiscZoneInfo>(((PositionInfo)loaded.Initializers[0]).Zone);

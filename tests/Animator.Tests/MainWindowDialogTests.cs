@@ -26,12 +26,6 @@ namespace Animator.Tests
     {
         static readonly string Home = Path.Combine(Path.GetTempPath(), "MainWindowDialogTests");
 
-        /// <summary>Drops the item being added where the dialog put it, as releasing the mouse does.</summary>
-        static void Place(MainForm form)
-        {
-            Mouse(form.TracksEditor.TrackControl, "OnMouseUp", MouseButtons.Left, Field<Point>(form.TracksEditorControl.Commander.CurrentAction, "_MouseDownPos"));
-        }
-
         static List<T> Items<T>(MainForm form) where T : TrackItem
         {
             List<T> items = new List<T>();

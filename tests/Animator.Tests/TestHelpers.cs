@@ -95,6 +95,15 @@ namespace Animator.Tests
             typeof(Control).GetMethod(handler, Any).Invoke(control, new object[] { new MouseEventArgs(button, button == MouseButtons.None ? 0 : 1, at.X, at.Y, 0) });
         }
 
+        /// <summary>Drops the item being added where the dialog put it, as moving the mouse there and releasing it does; the point.</summary>
+        public static Point Place(MainForm form)
+        {
+            Point at = Field<Point>(form.TracksEditorControl.Commander.CurrentAction, "_MouseDownPos");
+            Mouse(form.TracksEditor.TrackControl, "OnMouseMove", MouseButtons.Left, at);
+            Mouse(form.TracksEditor.TrackControl, "OnMouseUp", MouseButtons.Left, at);
+            return at;
+        }
+
         public static PolygonShape Square(double x, double y, double size)
         {
             PolygonShape shape = new PolygonShape(new[]
