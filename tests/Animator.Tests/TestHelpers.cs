@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using DevExpress.XtraBars;
 using Licensing;
 using Lorbefen.MediaGis.Core;
+using Xunit;
 using static Animator.Tests.ModalWindows;
 
 namespace Animator.Tests
@@ -82,9 +83,10 @@ namespace Animator.Tests
             return Click(Field<BarItem>(form, item), answers);
         }
 
-        /// <summary>A click on the ribbon item (a check item toggles first), the modal windows it opens answered in turn.</summary>
+        /// <summary>A click on the ribbon item (a check item toggles first), the modal windows it opens answered in turn; a disabled or hidden item can't be clicked.</summary>
         public static List<string> Click(BarItem item, params Action<Form>[] answers)
         {
+            Assert.True(item.Enabled && item.Visibility != BarItemVisibility.Never, item.Name + " can't be clicked: disabled or hidden");
             Action<BarItemLink> click = (Action<BarItemLink>)Delegate.CreateDelegate(typeof(Action<BarItemLink>), item, typeof(BarItem).GetMethod("OnClick", Any));
             return Answer(() => click(null), answers);
         }
