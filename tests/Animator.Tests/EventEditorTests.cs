@@ -40,6 +40,7 @@ namespace Animator.Tests
             Select(ed, 1);
             Click(ed, "inspectorEventsItem", f =>
             {
+                Assert.True(OnScreen(f));
                 shown = step(f);
                 f.Close();
             });

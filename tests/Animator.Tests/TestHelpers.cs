@@ -65,6 +65,19 @@ namespace Animator.Tests
             throw new MissingFieldException(owner.GetType().Name, name);
         }
 
+        /// <summary>
+        /// Whether the X server shows the window: it and every window around it mapped. Visible
+        /// only tells that WinForms showed it; Mono's X11 driver may have put it into a hidden window.
+        /// </summary>
+        public static bool OnScreen(Control control)
+        {
+            Type x11 = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11");
+            object[] call = { x11.GetField("DisplayHandle", Any).GetValue(null), control.Handle, Activator.CreateInstance(typeof(Form).Assembly.GetType("System.Windows.Forms.XWindowAttributes")) };
+            lock (x11.GetField("XlibLock", Any).GetValue(null))
+                x11.GetMethod("XGetWindowAttributes", Any).Invoke(null, call);
+            return call[2].GetType().GetField("map_state", Any).GetValue(call[2]).ToString() == "IsViewable";
+        }
+
         /// <summary>Sets the editor in the owner's field: its EditValue, or its text where it has none.</summary>
         public static void Set(object owner, string field, object value)
         {

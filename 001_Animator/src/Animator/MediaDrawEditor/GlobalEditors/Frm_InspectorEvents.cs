@@ -131,13 +131,16 @@ namespace Animator.MediaDrawEditor.GlobalEditors
         /// <summary>
         /// Adds the WS_CHILD window style to whatever the base form requests, so the form is
         /// created as a child window rather than a top-level window.
+        /// Only on Windows: Mono's X11 driver puts a child window with no parent handle into a
+        /// hidden window, where the modal form would never show.
         /// </summary>
         protected override System.Windows.Forms.CreateParams CreateParams
         {
             get
             {
                 System.Windows.Forms.CreateParams lCP = base.CreateParams;
-                lCP.Style |= (int)0x40000000; //WS_CHILD;
+                if (System.Environment.OSVersion.Platform != System.PlatformID.Unix)
+                    lCP.Style |= (int)0x40000000; //WS_CHILD;
                 return lCP;
             }
         }
