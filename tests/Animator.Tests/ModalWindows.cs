@@ -70,16 +70,23 @@ namespace Animator.Tests
         /// <summary>
         /// Mono's file dialog: the bare name typed into its name box (a whole path would be read as
         /// a pattern where the folder names hold '*') and Open/Save pressed, once the dialog has
-        /// drawn its thumbnails (pressing earlier deadlocks its thumbnail thread).
+        /// drawn its thumbnails (pressing earlier deadlocks its thumbnail thread, or ends the process
+        /// when the thread hands a thumbnail to the closed dialog).
         /// </summary>
         public static Action<Form> PickFile(string file)
         {
             return f =>
             {
                 FileDialog dialog = Field<FileDialog>(f, "owner");
-                Timer later = new Timer { Interval = 2000 };
+                Timer later = new Timer { Interval = 500 };
+                int done = 0;
                 later.Tick += (s, e) =>
                 {
+                    // an image's thumbnail is made, then handed to the view: one more tick after the last
+                    bool drawing = Field<ListView>(dialog, "mwfFileView").Items.Cast<object>().Select(i => Field<object>(i, "fsEntry"))
+                        .Any(entry => entry != null && (bool)entry.GetType().GetMethod("IsImageFile", Any).Invoke(entry, null) && Field<object>(entry, "<Image>k__BackingField") == null);
+                    if (drawing || ++done < 2)
+                        return;
                     later.Dispose();
                     Field<ComboBox>(dialog, "fileNameComboBox").Text = Path.GetFileName(file);
                     Field<Button>(dialog, "openSaveButton").PerformClick();
