@@ -265,7 +265,7 @@ namespace Animator.Tests
             Edit(NewItem(), ed =>
             {
                 Click(ed, "ribbonCheckEnableHints");
-                Assert.True(Field<Form>(ed, "addTextForm").Visible);
+                Assert.True(OnScreen(Field<Form>(ed, "addTextForm")));
                 ClickAt(ed, MouseButtons.Left, 100, 100);
                 MediaTextExShape text = Assert.IsType<MediaTextExShape>(Shapes(ed.ActiveDataSource).Single());
                 Assert.Equal(StringResources.GetString(7658), text.Text);

@@ -151,8 +151,10 @@ namespace Animator.MediaDrawEditor.GlobalEditors
 				{ // ------------------------------
 				CreateParams cp = base.CreateParams;
 				// When EditorSession is enabled the window is created as a child window instead of
-				// a top-level one.
-				if (EditorSession.IsEnabled) cp.Style |= 0x40000000; // WS_CHILD
+				// a top-level one, only on Windows: Mono's X11 driver puts a child window with no
+				// parent handle into a hidden window, where the filter window would never show.
+				if (System.Environment.OSVersion.Platform != System.PlatformID.Unix)
+					if (EditorSession.IsEnabled) cp.Style |= 0x40000000; // WS_CHILD
 				return cp;
 				} // ------------------------------
 			}

@@ -389,9 +389,12 @@ namespace Animator.MediaDrawEditor.GlobalEditors
 			{
 				CreateParams cp = base.CreateParams;
 
-				// Inside an editor session the form is created as a child window of the host.
+				// Inside an editor session the form is created as a child window of the host, only
+				// on Windows: Mono's X11 driver puts a child window with no parent handle into a
+				// hidden window, where the inspector would never show.
 				if(EditorSession.IsEnabled)
-					cp.Style = cp.Style | WS_CHILD;
+					if (System.Environment.OSVersion.Platform != System.PlatformID.Unix)
+						cp.Style = cp.Style | WS_CHILD;
 
 				return cp;
 			}

@@ -225,8 +225,10 @@ namespace Animator.MediaDrawEditor.Miscel
                 CreateParams cp = base.CreateParams;
                 // Setting WS_CHILD makes the tool window a child of its owner's window, so the
                 // system keeps it inside the owner's client area instead of treating it as a
-                // separate top-level window.
-                cp.Style = cp.Style | 0x40000000; // WS_CHILD
+                // separate top-level window. Only on Windows: Mono's X11 driver puts a child window
+                // with no parent handle into a hidden window, where the tool window would never show.
+                if (System.Environment.OSVersion.Platform != System.PlatformID.Unix)
+                    cp.Style = cp.Style | 0x40000000; // WS_CHILD
                 return cp;
             }
         }

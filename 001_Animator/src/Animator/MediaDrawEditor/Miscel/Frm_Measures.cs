@@ -58,8 +58,10 @@ namespace Animator.MediaDrawEditor.Miscel
       get
       {
         CreateParams cp = base.CreateParams;
-        // Adds the WS_CHILD window style bit to the form's creation parameters.
-        cp.Style |= 0x40000000;
+        // Adds the WS_CHILD window style bit to the form's creation parameters, only on Windows:
+        // Mono's X11 driver puts a child window with no parent handle into a hidden window.
+        if (System.Environment.OSVersion.Platform != System.PlatformID.Unix)
+          cp.Style |= 0x40000000;
         return cp;
       }
     }
