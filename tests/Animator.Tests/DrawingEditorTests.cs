@@ -266,9 +266,20 @@ namespace Animator.Tests
             {
                 Click(ed, "ribbonCheckEnableHints");
                 Assert.True(OnScreen(Field<Form>(ed, "addTextForm")));
+                // typed into the window's Text row as the keyboard does: key by key into the focused box, then Enter
+                Control rows = Field<Control>(Field<Form>(ed, "addTextForm"), "PropertyGrid").Controls[0];
+                TextBox box = rows.Controls.OfType<DevExpress.XtraEditors.TextEdit>().First(c => c.Text == StringResources.GetString(7658)).Controls.OfType<TextBox>().Single();
+                box.Focus();
+                box.SelectAll();
+                foreach (char key in "Hello")
+                {
+                    Assert.True(box.Focused);
+                    box.SelectedText = key.ToString();
+                }
+                typeof(Control).GetMethod("OnKeyDown", Any).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) });
                 ClickAt(ed, MouseButtons.Left, 100, 100);
                 MediaTextExShape text = Assert.IsType<MediaTextExShape>(Shapes(ed.ActiveDataSource).Single());
-                Assert.Equal(StringResources.GetString(7658), text.Text);
+                Assert.Equal("Hello", text.Text);
                 Click(ed, "ribbonCheckEnableHints");
                 Assert.Null(Field<Form>(ed, "addTextForm"));
 

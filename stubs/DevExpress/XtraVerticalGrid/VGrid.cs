@@ -106,7 +106,8 @@ namespace DevExpress.XtraVerticalGrid
         public BaseRow FocusedRow { get => focusedRow; set { focusedRow = value; FocusedRowChanged?.Invoke(this, EventArgs.Empty); } }
         internal event EventHandler FocusedRowChanged;
         public event CellValueChangedEventHandler CellValueChanged;
-        public void CloseEditor() { FindForm()?.Validate(); }
+        Action postTyped;
+        public void CloseEditor() { FindForm()?.Validate(); postTyped?.Invoke(); }
         public void LayoutChanged() { dirty = true; Build(); }
         public void BeginInit() { initCount++; }
         public void EndInit() { if (--initCount <= 0) { initCount = 0; LayoutChanged(); } }
@@ -165,19 +166,35 @@ namespace DevExpress.XtraVerticalGrid
             editor.Enter += (s, e) => FocusedRow = row;
             caption.Click += (s, e) => { FocusedRow = row; editor.Focus(); };
             var edit = editor as BaseEdit;
-            bool syncing = false;
+            var host = editor as EditorHost;
+            bool syncing = false, typed = false;
             if (edit != null)
             {
                 syncing = true;
                 try { if (value != null) edit.EditValue = value; } catch (Exception) { }
                 syncing = false;
-                edit.EditValueChanged += (s, e) =>
+                Action post = () =>
                 {
                     if (syncing) return;
                     syncing = true;
+                    typed = false;
                     Commit(row, edit.EditValue);
                     syncing = false;
                 };
+                Action postTypedText = () => { if (typed) post(); };
+                // Text typed into the cell is posted when its editor closes (Enter, focus leaving it, CloseEditor);
+                // a value picked from a list, a toggled check box or a spin is posted at once.
+                edit.EditValueChanged += (s, e) =>
+                {
+                    typed = !syncing && host != null && host.Inner.Focused && (host.Inner is TextBoxBase || host.Inner is ComboBox c && c.SelectedIndex < 0);
+                    if (typed) postTyped = postTypedText;
+                    else post();
+                };
+                if (host != null)
+                {
+                    host.Inner.LostFocus += (s, e) => postTypedText();
+                    host.Inner.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) postTypedText(); };
+                }
                 EventHandler onValue = (s, e) =>
                 {
                     if (syncing) return;
