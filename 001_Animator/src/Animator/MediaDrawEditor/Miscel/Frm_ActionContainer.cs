@@ -23,6 +23,7 @@ namespace Animator.MediaDrawEditor.Miscel
         public void EnterDialog(Form owner)
         {
             Owner = owner;
+            Licensing.DialogHelpers.CenterFormOnOwner(owner, this);
         }
 
         /// <summary>
