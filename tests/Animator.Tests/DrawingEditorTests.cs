@@ -517,11 +517,11 @@ namespace Animator.Tests
                 Edit(index, ed =>
                 {
                     // each item asks for the file; an image from elsewhere is copied after a confirmation
-                    Assert.Equal(new[] { "DialogForm", "MessageBoxForm" }, Click(ed, "mediaImageItem", GiveFileName(png), yes));
+                    Assert.Equal(new[] { "DialogForm", "MessageBoxForm" }, Click(ed, "mediaImageItem", PickFile(png), yes));
                     ClickAt(ed, MouseButtons.Left, 100, 400, 300, 300);
-                    Click(ed, "mediaAnimatedGifItem", GiveFileName(gif), yes);
+                    Click(ed, "mediaAnimatedGifItem", PickFile(gif), yes);
                     ClickAt(ed, MouseButtons.Left, 400, 400, 500, 300);
-                    Assert.Equal(new[] { "DialogForm" }, Click(ed, "mediaVideoItem", GiveFileName(clip)));
+                    Assert.Equal(new[] { "DialogForm" }, Click(ed, "mediaVideoItem", PickFile(clip)));
                     ClickAt(ed, MouseButtons.Left, 100, 250, 260, 0);
                     Click(ed, "applyCloseItem");
                 });
@@ -550,7 +550,7 @@ namespace Animator.Tests
             Edit(NewItem(), ed =>
             {
                 BaseMapControl map = ed.DrawEditorControl;
-                Click(ed, "mediaImageFromTimelineItem", GiveFileName(png), m => m.DialogResult = DialogResult.Yes);
+                Click(ed, "mediaImageFromTimelineItem", PickFile(png), m => m.DialogResult = DialogResult.Yes);
                 ClickAt(ed, MouseButtons.Left, 100, 400, 300, 300);
                 Click(ed, "mediaRectangleItem");
                 ClickAt(ed, MouseButtons.Left, 300, 400);

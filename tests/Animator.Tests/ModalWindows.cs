@@ -68,8 +68,8 @@ namespace Animator.Tests
         }
 
         /// <summary>
-        /// Mono's file dialog: the bare name typed into its name box (a whole path would be read as
-        /// a pattern where the folder names hold '*') and Open/Save pressed, once the dialog has
+        /// Mono's file dialog: the path typed into its name box, the bare name where the folder names
+        /// hold '*' (the whole path would be read as a pattern), and Open/Save pressed, once the dialog has
         /// drawn its thumbnails (pressing earlier deadlocks its thumbnail thread, or ends the process
         /// when the thread hands a thumbnail to the closed dialog).
         /// </summary>
@@ -88,7 +88,7 @@ namespace Animator.Tests
                     if (drawing || ++done < 2)
                         return;
                     later.Dispose();
-                    Field<ComboBox>(dialog, "fileNameComboBox").Text = Path.GetFileName(file);
+                    Field<ComboBox>(dialog, "fileNameComboBox").Text = file.Contains("*") ? Path.GetFileName(file) : file;
                     Field<Button>(dialog, "openSaveButton").PerformClick();
                 };
                 later.Start();
