@@ -34,7 +34,7 @@ namespace DevExpress.Skins
     public class SkinManager
     {
         public static SkinManager Default { get; } = new SkinManager();
-        public SkinContainer[] Skins { get; } = new[] { "DevExpress Style", "Office 2013", "Metropolis", "Black", "Blue", "Caramel" }
+        public SkinContainer[] Skins { get; } = new[] { "DevExpress Style", "Office 2013", "MetroSkin", "Black", "Blue", "Caramel" }
             .Select(name => new SkinContainer(name)).ToArray();
     }
 }
