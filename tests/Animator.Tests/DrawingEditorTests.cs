@@ -348,6 +348,30 @@ namespace Animator.Tests
         }
 
         [Fact]
+        public void HighlightEditedWhenTheDialogIsOpenedAgainIsKept()
+        {
+            Edit(NewItem(), ed =>
+            {
+                Draw(ed, "roundRectangleItem", 100, 100, 300, 200);
+                Select(ed, 1);
+                Click(ed, "cropToImageItem");
+                Select(ed, 2);
+                Click(ed, "imageFilterItem", f =>
+                {
+                    Field<DevExpress.XtraEditors.ComboBoxEdit>(f, "cbImageParams").SelectedItem = "Highlight";
+                    Field<Button>(f, "btApply").PerformClick();
+                });
+                Click(ed, "imageFilterItem", f =>
+                {
+                    Field<DevExpress.XtraEditors.SpinEdit>(Field<object>(f, "ParmsHighlight"), "spinAngle").Value = 45;
+                    Field<Button>(f, "btApply").PerformClick();
+                });
+                MediaImageShape stored = (MediaImageShape)Canvas(ed).LoadShape(2);
+                Assert.Equal(45.0, Assert.IsType<VideoTimeline.ImageFilter.HighlightParams>(stored.ImageFilterParams).Angle);
+            });
+        }
+
+        [Fact]
         public void EventListAddsAndRemovesAnEventOfTheShape()
         {
             Edit(NewItem(), ed =>

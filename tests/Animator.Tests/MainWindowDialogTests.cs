@@ -51,7 +51,18 @@ namespace Animator.Tests
             {
                 Assert.Equal(new[] { "Frm_TextTrackitem" }, Click(form, "rulerButton", f => { Field<Control>(f, "edtText").Text = "Hello"; PressOk(f); }));
                 Place(form);
-                Assert.Equal("Hello", Assert.Single(Items<MultilineTextTrackItem>(form)).TextShape.Text);
+                form.TracksEditor.TrackControl.TracksSource.BackColor = Color.White; // the text is black, as the default frame
+                MultilineTextTrackItem text = Assert.Single(Items<MultilineTextTrackItem>(form));
+                Assert.Equal("Hello", text.TextShape.Text);
+                // drawn inside the frame, in its upper half, and exported with its box
+                using (Bitmap shown = (Bitmap)form.TracksEditor.TrackControl.TracksSource.GetImageAtSampleTime(text.TrackStart, true))
+                    Assert.Contains(Enumerable.Range(0, shown.Width * shown.Height / 2), i => shown.GetPixel(i % shown.Width, i / shown.Width).ToArgb() != Color.White.ToArgb());
+                Assert.Equal(new[] { "Frm_TextTrackitem" }, Click(form, "aboutButton", f => { Field<Control>(f, "edtText").Text = "Subtitle"; PressOk(f); }));
+                Place(form);
+                Assert.Equal("Subtitle", Assert.Single(Items<SubtitlesTrackItem>(form)).Subtitles[0].Dialog);
+                Click(form, "selectAllButton", dialog => { Click(dialog, "bi_chrome"); dialog.Close(); });
+                string script = File.ReadAllText(Path.Combine(TimelineGlobals.Preferences.HtmlTemplatesPath, "canvasDefault", "js", "TracksAnimation.js"));
+                Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(script, @"textShape\.width=[1-9]").Count);
 
                 string gif = Path.Combine(TimelineGlobals.Preferences.MediaPath, "dot.gif");
                 using (Bitmap bitmap = new Bitmap(8, 8))

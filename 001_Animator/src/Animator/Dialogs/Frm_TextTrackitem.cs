@@ -7,6 +7,7 @@ using Lorbefen.MediaGis.Core;
 using Licensing;
 using VideoTimeline;
 using VideoTimeline.CommanderCore;
+using VideoTimeline.MediaDraw.Shapes;
 using VideoTimeline.TrackItems;
 using VideoTimeline.TracksCore;
 
@@ -141,14 +142,27 @@ namespace Animator.Dialogs
             TimeSpan duration = TimeSpan.FromMilliseconds(Convert.ToDouble(edtDuration.Value));
 
             BaseTrackItem trackItem;
+            MediaTextExShape textShape;
             if (subtitles)
             {
                 SubtitlesTrackItem subtitlesTrackItem = new SubtitlesTrackItem(start, start + duration, 1);
                 subtitlesTrackItem.Subtitles.Add(new Subtitle { Start = TimeSpan.Zero, End = duration, Dialog = edtText.Text });
                 trackItem = subtitlesTrackItem;
+                textShape = subtitlesTrackItem.TextShape;
+                // без текста форма не попадает в HTML5 экспорт; при показе текст заменяется репликой
+                textShape.Text = edtText.Text;
             }
             else
-                trackItem = new MultilineTextTrackItem(edtText.Text, start, start + duration, 1);
+            {
+                MultilineTextTrackItem textTrackItem = new MultilineTextTrackItem(edtText.Text, start, start + duration, 1);
+                trackItem = textTrackItem;
+                textShape = textTrackItem.TextShape;
+            }
+
+            // текст занимает весь кадр: Points[0] - верхний левый угол
+            textShape.Points[0] = new PointReal(0, trackControl.TracksSource.Height);
+            textShape.Width = trackControl.TracksSource.Width;
+            textShape.Height = trackControl.TracksSource.Height;
             trackItem.Repeatable = chkRepeatable.Checked;
             trackItem.Enabled = true;
 

@@ -245,6 +245,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
 						ParmsHighlight = new UserControl_HighlightParams();
 						this.plMain.Controls.Add(ParmsHighlight);
 						ParmsHighlight.Dock = DockStyle.Fill;
+						ParmsHighlight.ParamsGrid = this.filterParamsGrid;
 						} // ------------------------------
 					ParmsHighlight.EnterControl((HighlightParams)filterParams);
 					this.filterParamsGrid.FilterParams = filterParams;

@@ -50,6 +50,11 @@ namespace Animator.MediaDrawEditor.GlobalEditors.UserControls
         }
 
         /// <summary>
+        /// The dialog's grid, whose ParametersChanged reports each edit made here.
+        /// </summary>
+        internal Licensing.FilterParamsGrid ParamsGrid { get; set; }
+
+        /// <summary>
         /// Shows the given parameters.
         /// </summary>
         public void EnterControl(HighlightParams highlightParams)
@@ -119,6 +124,8 @@ namespace Animator.MediaDrawEditor.GlobalEditors.UserControls
                 return;
             UpdateParams();
             ShowPreview();
+            if (ParamsGrid != null)
+                ParamsGrid.OnParametersChanged();
         }
 
         protected override void Dispose(bool disposing)
