@@ -164,7 +164,9 @@ namespace Animator.ButtonEditor
             }
             finally
             {
+                buttonEditorControl.Grapher.InUpdate = false;
                 Cursor.Current = currentCursor;
+                isLoaded = false;
             }
            }
         }
