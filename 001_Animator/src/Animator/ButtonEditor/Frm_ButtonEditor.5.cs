@@ -351,7 +351,6 @@ namespace Animator.ButtonEditor
             // bar's minimum, so only the movement since the previous event shifts the view.
             int value = e.NewValue - verticalScrollCenter;
             verticalScrollCenter = e.NewValue;
-            verticalScrollCenter = verticalScrollBar.Value;
             // The shift is the step times the visible height over half the scroll range. For
             // example, with a range of 0 to 200, a visible height of 50 and a step of 10, the
             // midpoint moves by 10 * 50 / 100 = 5 units. The sign is the opposite of the
@@ -369,7 +368,10 @@ namespace Animator.ButtonEditor
             // Near either end the thumb jumps back to the middle, so scrolling can go on in the
             // same direction without limit.
             if ((e.NewValue == verticalScrollBar.Minimum) || ((e.NewValue) >= verticalScrollBar.Maximum - verticalScrollBar.LargeChange))
-                verticalScrollBar.Value = (verticalScrollBar.Minimum + verticalScrollBar.Maximum) / 2;
+            {
+                e.NewValue = (verticalScrollBar.Minimum + verticalScrollBar.Maximum) / 2;
+                verticalScrollCenter = e.NewValue;
+            }
 
             buttonEditorControl.Repaint();
         }
