@@ -120,7 +120,7 @@ namespace Animator.Dialogs
             0,
             0});
             this.spinEditOffset.Properties.MinValue = new decimal(new int[] {
-            100,
+            0,
             0,
             0,
             0});
@@ -317,7 +317,7 @@ namespace Animator.Dialogs
         private DevExpress.XtraEditors.TextEdit textEditName;
         private DevExpress.XtraLayout.LayoutControlItem layoutItemName;
         /// <summary>
-        /// Duration and offset both accept whole milliseconds from 100 to 60000 in steps of 100, so
+        /// Duration accepts whole milliseconds from 100 to 60000 and offset from 0 to 60000, both in steps of 100, so
         /// a clip ends no later than 120000 ms from zero, for example offset 60000 plus duration
         /// 60000.
         /// </summary>
@@ -330,7 +330,7 @@ namespace Animator.Dialogs
         private DevExpress.XtraLayout.EmptySpaceItem emptySpaceItem;
         /// <summary>
         /// The offset is seeded from the visible window's left edge before the dialog opens; a left
-        /// edge outside 100..60000 is outside the editor's range and may be rejected or clamped by
+        /// edge outside 0..60000 is outside the editor's range and may be rejected or clamped by
         /// the control, and a fractional edge is not a whole value.
         /// </summary>
         private DevExpress.XtraEditors.SpinEdit spinEditOffset;
