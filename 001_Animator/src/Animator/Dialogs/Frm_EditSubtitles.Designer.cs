@@ -197,7 +197,7 @@ namespace Animator.Dialogs
             colNumber.AppearanceHeader.Options.UseTextOptions = true;
             colNumber.AppearanceHeader.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
             colNumber.Caption = StringResources.GetString(134558);
-            colNumber.FieldName = "Start";
+            colNumber.FieldName = "Number";
             colNumber.Name = StringResources.GetString(107134);
             colNumber.OptionsColumn.AllowEdit = false;
             colNumber.OptionsColumn.AllowFocus = false;

@@ -92,9 +92,9 @@ namespace Animator.Dialogs
 
         private void OngridView1CustomUnboundColumnData(object sender, CustomColumnDataEventArgs e)
         {
-            // The number column is bound to the field "Start". Here it shows the one-based row
-            // position, and "Новый" for the new-item row, whose handle is negative.
-            if (string.Compare(e.Column.FieldName, "Start", true) == 0)
+            // The unbound number column shows the one-based row position, and "Новый" for the
+            // new-item row, whose handle is negative.
+            if (string.Compare(e.Column.FieldName, "Number", true) == 0)
                 if (e.IsGetData)
                     e.Value = e.RowHandle < 0 ? "Новый" : Convert.ToString(e.RowHandle + 1);
         }
