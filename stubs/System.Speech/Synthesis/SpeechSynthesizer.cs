@@ -35,9 +35,12 @@ namespace System.Speech.Synthesis
             return voices.AsReadOnly();
         }
 
-        public void SelectVoice(string id)
+        /// <summary>Picks the installed voice with this display name.</summary>
+        public void SelectVoice(string name)
         {
-            voiceId = id;
+            foreach (InstalledVoice voice in GetInstalledVoices())
+                if (voice.VoiceInfo.Name == name)
+                    voiceId = voice.VoiceInfo.Id;
         }
 
         public void SetOutputToWaveFile(string path, SpeechAudioFormatInfo formatInfo)

@@ -691,7 +691,7 @@ namespace Animator.Dialogs
 						// installed voice matches, the synthesizer keeps its default voice.
 						if (string.Compare(this.m_cbSpeechToken.Text, installedVoice.VoiceInfo.Name, true) == 0)
 						{
-							speech.SelectVoice(installedVoice.VoiceInfo.Id);
+							speech.SelectVoice(installedVoice.VoiceInfo.Name);
 							break;
 						}
 					}
