@@ -189,7 +189,7 @@ namespace Animator.Dialogs
             this._spinEditTimeBegin.Properties.IsFloatValue = false;
             this._spinEditTimeBegin.Properties.Mask.EditMask = StringResources.GetString(5430);
             this._spinEditTimeBegin.Properties.MaxValue = new decimal(new int[] { 60000, 0, 0, 0 });
-            this._spinEditTimeBegin.Properties.MinValue = new decimal(new int[] { 100, 0, 0, 0 });
+            this._spinEditTimeBegin.Properties.MinValue = new decimal(new int[] { 0, 0, 0, 0 });
             this._spinEditTimeBegin.Size = new System.Drawing.Size(205, 20);
             this._spinEditTimeBegin.StyleController = this._layoutControl;
             this._spinEditTimeBegin.TabIndex = 11;
