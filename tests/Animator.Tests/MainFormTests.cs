@@ -181,7 +181,10 @@ namespace Animator.Tests
                 Control entry = Field<Control>(form, "colorPopupPanel").Controls.Cast<Control>().Single();
                 Assert.Equal("recent.prj", entry.Text);
 
-                typeof(Control).GetMethod("OnClick", Any).Invoke(entry, new object[] { EventArgs.Empty });
+                // unsaved work: the entry first asks to save it
+                AddText(form, 0, 0);
+                List<string> shown = Answer(() => typeof(Control).GetMethod("OnClick", Any).Invoke(entry, new object[] { EventArgs.Empty }), SavePrompt(DialogResult.No));
+                Assert.Equal(new[] { "MessageBoxForm" }, shown);
                 Assert.Single(Items(Source(form).Tracks[0]));
                 Assert.Equal("recent", Caption(form));
             });

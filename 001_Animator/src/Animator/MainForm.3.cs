@@ -35,18 +35,17 @@ namespace Animator {
                 }
             }
 
-            // The reset happens only when the item editor holding a media gallery is shown.
-            // Otherwise the tracks and current path are kept and only the caption and flag change
-            // below.
+            // The tracks and current path are always reset. When the item editor holding a media
+            // gallery is shown, the gallery is re-bound to the new tracks source.
+            this.TracksEditor.TimelineRuler.ClearSelection();
+            ResetTracks(false);
+            currentFilePath = string.Empty;
             if (MainSplitter.Panel2.Controls.Count > 0 && MainSplitter.Panel2.Controls[0] is UserControl_TrackItemEditor) {
                 UserControl_TrackItemEditor editor = (UserControl_TrackItemEditor)MainSplitter.Panel2.Controls[0];
                 if (editor != null) {
                     if (editor.LayoutControlGroupMediaCollection.Count > 0) {
                         UserControl_GalleryMediaCollection g = (UserControl_GalleryMediaCollection)
                             ((DevExpress.XtraLayout.LayoutControlItem)editor.LayoutControlGroupMediaCollection[0]).Control;
-                        this.TracksEditor.TimelineRuler.ClearSelection();
-                        ResetTracks(false);
-                        currentFilePath = string.Empty;
                         g.EnterControl(this.TracksEditor.TrackControl.TracksSource);
                     }
                 }
@@ -129,16 +128,6 @@ namespace Animator {
                 openFileDialog.InitialDirectory = TimelineGlobals.Preferences.TemplatesPath;
                 if (openFileDialog.ShowDialog() != System.Windows.Forms.DialogResult.OK)
                     return;
-                if (this.TracksEditor.TrackControl.TracksSource.HasChanged) {
-                    // User want to save changes? 
-                    if (XtraMessageBox.Show(StringResources.GetString(86768),
-                        StringResources.GetString(8104), System.Windows.Forms.MessageBoxButtons.YesNo,
-                            System.Windows.Forms.MessageBoxIcon.Question,
-                                System.Windows.Forms.MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes) {
-                        SaveTracks();
-                    }
-                }
-
                 fileName = openFileDialog.FileName;
             } else {
                 // Names from the recent-files menu may be bare file names; these are resolved
@@ -152,6 +141,15 @@ namespace Animator {
                 // project stays open.
                 if (!File.Exists(fileName))
                     return;
+            }
+            if (this.TracksEditor.TrackControl.TracksSource.HasChanged) {
+                // User want to save changes? 
+                if (XtraMessageBox.Show(StringResources.GetString(86768),
+                    StringResources.GetString(8104), System.Windows.Forms.MessageBoxButtons.YesNo,
+                        System.Windows.Forms.MessageBoxIcon.Question,
+                            System.Windows.Forms.MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes) {
+                    SaveTracks();
+                }
             }
             // The selection and tracks are cleared before Open so that the loaded file fills a
             // fresh set of default tracks and old items do not remain.
