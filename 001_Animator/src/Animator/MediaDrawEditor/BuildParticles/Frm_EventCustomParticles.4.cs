@@ -271,7 +271,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
 			}
 
 			// Draw specific.
-			string destPath = Path.Combine(TimelineGlobals.Preferences.MediaPath, name);
+			string destPath = Path.Combine(Globals.Preferences.ImagesPath, name);
 			// For a missing file only the background is painted, and e.Handled stays false, so the
 			// list's own drawing also runs for that item.
 			if (!File.Exists(destPath)) return;
