@@ -127,7 +127,7 @@ namespace Animator.Tests
             {
                 ListBox counters = Field<ListBox>(f, "counterList");
                 counters.SelectedIndex = counters.Items.IndexOf("Steady");
-                // the builder's add buttons, each on its tab page (their names and captions are swapped, the handlers are not)
+                // the builder's add buttons, each on its tab page (their field names are swapped, the handlers are not)
                 Action<string, string> add = (page, button) =>
                 {
                     Field<TabbedControlGroup>(f, "tabsGroup").SelectedTabPage = Field<LayoutControlGroup>(f, page);

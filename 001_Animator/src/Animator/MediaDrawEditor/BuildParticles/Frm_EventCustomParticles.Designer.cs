@@ -308,7 +308,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.activityUpButton.Size = new System.Drawing.Size(96, 22);
             this.activityUpButton.StyleController = this.layoutControl;
             this.activityUpButton.TabIndex = 66;
-            this.activityUpButton.Text = "<< Add All";
+            this.activityUpButton.Text = ">> Remove All";
             this.activityUpButton.Click += new System.EventHandler(this.OnRemoveInitializerClick);
             // 
             // activityDownButton
@@ -318,7 +318,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.activityDownButton.Size = new System.Drawing.Size(88, 22);
             this.activityDownButton.StyleController = this.layoutControl;
             this.activityDownButton.TabIndex = 65;
-            this.activityDownButton.Text = ">> Remove All";
+            this.activityDownButton.Text = "<< Add All";
             this.activityDownButton.Click += new System.EventHandler(this.OnAddInitializerClick);
             // 
             // activityPreviewList
@@ -405,7 +405,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.addImageButton.Size = new System.Drawing.Size(98, 22);
             this.addImageButton.StyleController = this.layoutControl;
             this.addImageButton.TabIndex = 56;
-            this.addImageButton.Text = "<< Add";
+            this.addImageButton.Text = "Remove >>";
             this.addImageButton.Click += new System.EventHandler(this.RemoveImageClick);
             // 
             // imageFilesListBox
@@ -425,7 +425,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.removeImageButton.Size = new System.Drawing.Size(94, 22);
             this.removeImageButton.StyleController = this.layoutControl;
             this.removeImageButton.TabIndex = 55;
-            this.removeImageButton.Text = "Remove >>";
+            this.removeImageButton.Text = "<< Add";
             this.removeImageButton.Click += new System.EventHandler(this.BrowseImageClick);
             // 
             // particleTypeCombo
