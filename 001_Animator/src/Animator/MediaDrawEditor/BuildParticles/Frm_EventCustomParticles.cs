@@ -219,6 +219,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                 // This is the reverse of the index-to-enum mapping used when loading, so it relies
                 // on the same 0-based, gap-free enum values.
                 this.customParticles.ParticleType = (ParticleType)particleTypeCombo.SelectedIndex;
+                this.customParticles.CompositeOperation = Convert.ToString(compositeOperationCombo.SelectedItem);
 
                 // The image list is rebuilt from the list box, not merged. Removals made in the
                 // dialog are kept, and an empty list box leaves no images.
