@@ -370,10 +370,14 @@ namespace Animator.MediaDrawEditor.BuildParticles
             antiGravityInfo.Point = new PointReal((float)positionXSpinEdit.Value, (float)positionYSpinEdit.Value);
             antiGravityInfo.Power = (float)powerSpinEdit.Value;
             antiGravityInfo.Epsilon = (float)epsilonSpinEdit.Value;
-            // With no selection, the AreaGuide stored earlier is kept rather than cleared.
+            // With no selection, the AreaGuide is cleared.
             if (areaGuideComboBox.SelectedItem != null)
             {
                 antiGravityInfo.AreaGuide = areaGuideComboBox.SelectedItem.ToString();
+            }
+            else
+            {
+                antiGravityInfo.AreaGuide = string.Empty;
             }
         }
 
