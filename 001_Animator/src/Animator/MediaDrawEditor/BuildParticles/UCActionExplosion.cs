@@ -71,10 +71,11 @@ namespace Animator.MediaDrawEditor.BuildParticles
       explosion.Power = (float)power_spnEdit.Value;
       explosion.Epsilon = (float)epsilon_spnEdit.Value;
       explosion.Depth = (float)depth_spnEdit.Value;
-      // An empty or missing selection leaves the stored AreaGuide unchanged rather than clearing
-      // it.
+      // An empty or missing selection clears the stored AreaGuide.
       if (areaGuide_cmbEdit.SelectedItem != null)
         explosion.AreaGuide = areaGuide_cmbEdit.SelectedItem.ToString();
+      else
+        explosion.AreaGuide = String.Empty;
     }
 
     private void xOffset_spnEdit_EditValueChanged(object sender, EventArgs e)
