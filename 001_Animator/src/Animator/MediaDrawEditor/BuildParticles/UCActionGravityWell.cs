@@ -87,8 +87,9 @@ namespace Animator.MediaDrawEditor.BuildParticles
             {
                 return;
             }
-            // Clearing the value removes the selection. SelectedIndexChanged then unlocks the sink
-            // point fields.
+            // Clearing the value removes the selection and the stored guide. SelectedIndexChanged
+            // then unlocks the sink point fields.
+            _gravityWell.AreaGuide = string.Empty;
             cmbAreaGuide.EditValue = string.Empty;
         }
 
