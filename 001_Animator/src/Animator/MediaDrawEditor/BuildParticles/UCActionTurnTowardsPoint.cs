@@ -333,6 +333,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                 return;
             // Clearing the text leaves no item selected, which enables X and Y again.
             comboBoxEditAreaGuides.EditValue = String.Empty;
+            turnTowardsPoint.AreaGuide = null;
         }
     }
 }
