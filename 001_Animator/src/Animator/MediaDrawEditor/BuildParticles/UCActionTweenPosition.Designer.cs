@@ -239,7 +239,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.layoutControlItemStartY.Location = new System.Drawing.Point(0, 67);
             this.layoutControlItemStartY.Name = "layoutControlItemStartY";
             this.layoutControlItemStartY.Size = new System.Drawing.Size(273, 24);
-            this.layoutControlItemStartY.Text = "Προορισμός x:";
+            this.layoutControlItemStartY.Text = "Αφετηρία y:";
             this.layoutControlItemStartY.TextSize = new System.Drawing.Size(87, 13);
             // 
             // layoutControlItemEndX
@@ -269,7 +269,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.itemForMacroScript.Location = new System.Drawing.Point(0, 115);
             this.itemForMacroScript.Name = "itemForMacroScript";
             this.itemForMacroScript.Size = new System.Drawing.Size(273, 24);
-            this.itemForMacroScript.Text = "layoutControlItemEndY";
+            this.itemForMacroScript.Text = "Προορισμός x:";
             this.itemForMacroScript.TextSize = new System.Drawing.Size(87, 13);
             // 
             // layoutControlItemAreaGuideEnd
