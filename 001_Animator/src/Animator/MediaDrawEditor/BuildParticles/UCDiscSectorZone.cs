@@ -162,6 +162,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
           if (e.Button.Kind!=ButtonPredefines.Delete)
             return;
           areaGuideComboBoxEdit.EditValue = string.Empty;
+          myDiscZone.AreaGuide = string.Empty;
         }
 
       private void AreaGuideComboBoxEdit_SelectedIndexChanged(object sender, EventArgs e)
