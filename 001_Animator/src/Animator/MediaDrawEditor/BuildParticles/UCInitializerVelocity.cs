@@ -219,10 +219,11 @@ namespace Animator.MediaDrawEditor.BuildParticles {
                 zoneId = VideoTimeline.MediaDraw.CustomParticles.ZoneId.Rectangle;
             enterFlag = false;
             // Raising enterFlag before AddRange and clearing it only here keeps
-            // SelectedIndexChanged from acting while the list is filled, so the single handler run
-            // happens now, with the zone already decided. If the zone holds none of the known
+            // SelectedIndexChanged from acting while the list is filled, so the handler acts only
+            // now, with the zone already decided. If the zone holds none of the known
             // types (null included), zoneId stays Point, and the handler then replaces the zone
             // with a new PointZoneInfo.
+            clbZoneType.SelectedIndex = -1;
             clbZoneType.SelectedIndex = clbZoneType.Items.IndexOf(zoneId.ToString());
         }
 
