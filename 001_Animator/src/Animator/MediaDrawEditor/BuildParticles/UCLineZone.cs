@@ -153,6 +153,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
 
             // Only the Delete button clears the combo; the Combo button just opens the list.
             polylineGuideComboBoxEdit.EditValue = string.Empty;
+            _mLineZone.PolylineGuide = string.Empty;
         }
 
         #endregion EVENTS
