@@ -153,8 +153,9 @@ namespace Animator.MediaDrawEditor.BuildParticles
         {
             if (e.Button.Kind != DevExpress.XtraEditors.Controls.ButtonPredefines.Delete) return;
             // Clearing the text clears the selection. FillLinearRectangleZoneInfo skips a null
-            // SelectedItem, so AreaGuide keeps its stored value.
+            // SelectedItem, so AreaGuide is cleared here.
             cboAreaGuide.EditValue = String.Empty;
+            _linearRectangleZone.AreaGuide = String.Empty;
         }
     }
 }
