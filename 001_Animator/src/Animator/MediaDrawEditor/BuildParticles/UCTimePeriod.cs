@@ -65,8 +65,8 @@ namespace Animator.MediaDrawEditor.BuildParticles
             if (mLoading || mTimePeriod == null)
                 return;
 
-            // Casting a decimal to uint throws OverflowException if the spin value is negative.
-            mTimePeriod.NumParticles = (uint)mpSpiCountParicles.Value;
+            // Casting a negative decimal to uint throws OverflowException, so the value is clamped at zero.
+            mTimePeriod.NumParticles = (uint)Math.Max(0m, mpSpiCountParicles.Value);
             
             mTimePeriod.Duration = (float)mpSpiDuration.Value;
             
