@@ -445,6 +445,9 @@ namespace Animator.MediaDrawEditor
                         round.UpdateBounds();
                         break;
                     case EditingMode.ShapesLibrary:
+                        RectReal centredRect = new RectReal(-source.Width / 2.0, -source.Height / 2.0, source.Width / 2.0, source.Height / 2.0);
+                        round = new MediaRoundRectangleShape(centredRect.Emin, centredRect.Emax);
+                        round.UpdateBounds();
                         break;
                 }
                 round.BrushStyle.Style = FillStyle.Solid;
@@ -480,6 +483,8 @@ namespace Animator.MediaDrawEditor
                                 shapeImage = new MediaImageShape(new PointReal(0,0), new PointReal(source.Width, source.Height), image);
                                 break;
                             case EditingMode.ShapesLibrary:
+                                RectReal centredImageRect = new RectReal(-source.Width / 2.0, -source.Height / 2.0, source.Width / 2.0, source.Height / 2.0);
+                                shapeImage = new MediaImageShape(centredImageRect.Emin, centredImageRect.Emax, image);
                                 break;
                         }
                         Bitmap bmpPattern = (Bitmap)image;
