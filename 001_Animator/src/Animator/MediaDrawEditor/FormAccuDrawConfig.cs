@@ -232,28 +232,28 @@ namespace Animator.MediaDrawEditor
             this.rOriginX.Name = "rOriginX";
             this.rOriginX.Properties.Caption = "Origin X";
             this.rOriginX.Properties.FieldName = "OriginX";
-            this.rOriginX.Properties.RowEdit = this.chbxItem;
+            this.rOriginX.Properties.RowEdit = this.txt_Angle;
             // 
             // rOriginY
             // 
             this.rOriginY.Name = "rOriginY";
             this.rOriginY.Properties.Caption = "Origin Y";
             this.rOriginY.Properties.FieldName = "OriginY";
-            this.rOriginY.Properties.RowEdit = this.chbxItem;
+            this.rOriginY.Properties.RowEdit = this.txt_Angle;
             // 
             // rAngle
             // 
             this.rAngle.Name = "rAngle";
             this.rAngle.Properties.Caption = "Angle";
             this.rAngle.Properties.FieldName = "PolAngle";
-            this.rAngle.Properties.RowEdit = this.chbxItem;
+            this.rAngle.Properties.RowEdit = this.txt_Angle;
             // 
             // rRotX
             // 
             this.rRotX.Name = "rRotX";
             this.rRotX.Properties.Caption = "Fist Axis";
             this.rRotX.Properties.FieldName = "Angle1";
-            this.rRotX.Properties.RowEdit = this.chbxItem;
+            this.rRotX.Properties.RowEdit = this.txt_Angle;
             // 
             // rRotY
             // 
@@ -267,14 +267,14 @@ namespace Animator.MediaDrawEditor
             this.rRotLineColor.Name = "rRotLineColor";
             this.rRotLineColor.Properties.Caption = "Rot Line Color";
             this.rRotLineColor.Properties.FieldName = "RotLineColor";
-            this.rRotLineColor.Properties.RowEdit = this.txt_Angle;
+            this.rRotLineColor.Properties.RowEdit = this.txt_Color;
             // 
             // rLocked
             // 
             this.rLocked.Name = "rLocked";
             this.rLocked.Properties.Caption = "Locked";
             this.rLocked.Properties.FieldName = "Locked";
-            this.rLocked.Properties.RowEdit = this.txt_Angle;
+            this.rLocked.Properties.RowEdit = this.chbxItem;
             // 
             // rLockView
             // 
@@ -329,21 +329,21 @@ namespace Animator.MediaDrawEditor
             this.eAxisLength.Name = "eAxisLength";
             this.eAxisLength.Properties.Caption = "Length Units";
             this.eAxisLength.Properties.FieldName = "AxisLenUnits";
-            this.eAxisLength.Properties.RowEdit = this.txt_Color;
+            this.eAxisLength.Properties.RowEdit = this.txt_Angle;
             // 
             // eLineSize
             // 
             this.eLineSize.Name = "eLineSize";
             this.eLineSize.Properties.Caption = "Line Size";
             this.eLineSize.Properties.FieldName = "LineSize";
-            this.eLineSize.Properties.RowEdit = this.txt_Color;
+            this.eLineSize.Properties.RowEdit = this.txt_Angle;
             // 
             // ePointSize
             // 
             this.ePointSize.Name = "ePointSize";
             this.ePointSize.Properties.Caption = "Point Size";
             this.ePointSize.Properties.FieldName = "PointSize";
-            this.ePointSize.Properties.RowEdit = this.txt_Color;
+            this.ePointSize.Properties.RowEdit = this.txt_Angle;
             // 
             // simpleButtonCancel
             // 
