@@ -178,7 +178,6 @@ namespace Animator.MediaDrawEditor
 		{
 			if (e.Layer != null)
 			{
-				EditorSession.IsEnabled = false;
 				Frm_Inspector ci = new Frm_Inspector();
 				// The current flag is saved and restored after the modal dialog returns, so the
 				// session keeps its earlier state.
