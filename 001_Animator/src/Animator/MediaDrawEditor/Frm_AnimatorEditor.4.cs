@@ -153,8 +153,6 @@ namespace Animator.MediaDrawEditor
              int delta = e.NewValue - lastVerticalScroll;
 
              lastVerticalScroll = e.NewValue;
-
-             lastVerticalScroll = timelineVerticalScroll.Value;
              
              // Half the scroll range equals one visible window height. Example: range 0..200 (half
              // 100), window height 50, delta 10 moves the midpoint by 10 * 50 / 100 = 5. The sign
@@ -173,7 +171,8 @@ namespace Animator.MediaDrawEditor
              // both directions.
              if (e.NewValue == timelineVerticalScroll.Minimum || e.NewValue >= timelineVerticalScroll.Maximum - timelineVerticalScroll.LargeChange)
                 {
-                    timelineVerticalScroll.Value = (timelineVerticalScroll.Minimum + timelineVerticalScroll.Maximum) / 2;
+                    e.NewValue = (timelineVerticalScroll.Minimum + timelineVerticalScroll.Maximum) / 2;
+                    lastVerticalScroll = e.NewValue;
                 }
 
              drawEditor.Repaint();
