@@ -594,11 +594,11 @@ namespace Animator.MediaDrawEditor
         /// </summary>
         private void m_DrawTrackControl_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == Convert.ToChar(Keys.Add))
+            if (e.KeyChar == '+')
             {
                 ZoomIn();
             }
-            else if (e.KeyChar == Convert.ToChar(Keys.Subtract))
+            else if (e.KeyChar == '-')
             {
                 ZoomOut();
             }
