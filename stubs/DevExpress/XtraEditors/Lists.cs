@@ -149,13 +149,16 @@ namespace DevExpress.XtraEditors
         public string ToolTip { get => Hints.Get(this); set => Hints.Set(this, value); }
         public void BeginInit() { }
         public void EndInit() { }
+        /// <summary>ItemCheck is raised once the item's CheckState holds the new value.</summary>
         protected override void OnItemCheck(ItemCheckEventArgs ice)
         {
+            if (ice.Index >= 0 && ice.Index < base.Items.Count)
+            {
+                Items.Syncing = true;
+                Items[ice.Index].CheckState = ice.NewValue;
+                Items.Syncing = false;
+            }
             base.OnItemCheck(ice);
-            if (ice.Index < 0 || ice.Index >= base.Items.Count) return;
-            Items.Syncing = true;
-            Items[ice.Index].CheckState = ice.NewValue;
-            Items.Syncing = false;
         }
     }
 }

@@ -32,7 +32,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors {
 		/// <summary>
 		/// Set once the form starts closing. From then on Update_MediaText returns at once, so
 		/// editors changing during teardown neither touch the preview nor overwrite the style
-		/// fields.
+		/// fields. It is cleared again only for the final apply after OK.
 		/// </summary>
 		private Boolean closing;
 
@@ -270,6 +270,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors {
 			Globals.Preferences.GridInfo.ShowGrid = showGrid;
 
 			// Making sure that we applied all styles to shape
+			closing = false;
 			Update_MediaText(true);
 
 			return ret;
@@ -287,7 +288,9 @@ namespace Animator.MediaDrawEditor.GlobalEditors {
 			}
 
 			if (applyStyles) {
-				textFontStyle.Name = fontCombo.SelectedItem.ToString();
+				if (fontCombo.SelectedItem != null) {
+					textFontStyle.Name = fontCombo.SelectedItem.ToString();
+				}
 				// Starts from Regular so that unchecking a box clears its flag. For example, Bold
 				// and Italic checked gives Bold | Italic with no leftover Underline.
 				textFontStyle.Style = System.Drawing.FontStyle.Regular;
@@ -756,6 +759,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors {
 			this.fontStyleList.StyleController = this.layoutControl;
 			this.fontStyleList.TabIndex = 5;
 			this.fontStyleList.SelectedIndexChanged += new System.EventHandler(this.Editor_ValueChanged);
+			this.fontStyleList.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(this.Editor_ValueChanged);
 			// 
 			// linearDirectionCombo
 			// 
