@@ -53,6 +53,11 @@ namespace Animator.MediaDrawEditor.GlobalEditors
         public DialogResult EnterDialog(EventClipRegion ecr)
         {
             cmb_Shape.Enabled = false;
+            if (!string.IsNullOrEmpty(ecr.ShapeName))
+            {
+                cmb_Shape.Properties.Items.Add(ecr.ShapeName);
+                cmb_Shape.SelectedIndex = 0;
+            }
             Chk_EventRecordEnable.Checked = ecr.Enabled;
             Txt_EventRecordBeginPos.EditValue = ecr.Delay;
             Txt_EventRecordDuration.EditValue = ecr.Duration;
