@@ -43,6 +43,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
         {
             _action               = action;
             _eventExplodeObjects  = eeos;
+            var savedShapeNames   = new List<string>(eeos.ShapeNames);
 
             // prepare form data
             _checkedBoxEnabled.Checked = eeos.Enabled;
@@ -92,6 +93,14 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 // The combo is disabled, so this writes back the trigger that was loaded.
                 eeos.Trigger                = ( EventTrigger )_ccb_Trigger.SelectedIndex;
             }
+            else
+            {
+                eeos.ShapeNames.Clear();
+                foreach (var shName in savedShapeNames)
+                {
+                    eeos.ShapeNames.Add(shName);
+                }
+            }
             return dr;
         }
 
@@ -125,8 +134,8 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 // added.
                 if (!string.IsNullOrEmpty(shName))
                 {
-                    // ShapeNames on the event itself is edited here, so adds and removes stay even
-                    // when the dialog is cancelled.
+                    // ShapeNames on the event itself is edited here; EnterDialog puts the earlier
+                    // list back when the dialog is cancelled.
                     _eventExplodeObjects.ShapeNames.Add(shName);
                     PopulateList();
                 }
