@@ -45,6 +45,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
         public DialogResult EnterDialog(EventHide eh)
         {
             this.ceShapeName.Enabled = false;
+            this.ceShapeName.EditValue = eh.ShapeName;
             this.ceEnabled.Checked = eh.Enabled;
             this.ceDelay.EditValue = eh.Delay;
             this.ceDuration.EditValue = eh.Duration;
@@ -74,7 +75,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 eh.Trigger =(EventTrigger)this.cbeTrigger.SelectedIndex;
                 // Yields an empty string when no shape is selected, since a cleared selection is
                 // null.
-                eh.ShapeName = Convert.ToString(this.ceShapeName.SelectedItem);
+                eh.ShapeName = Convert.ToString(this.ceShapeName.EditValue);
             }
             return result;
         }
