@@ -89,6 +89,7 @@ namespace DevExpress.XtraEditors.Controls
         public int Add(object item) => List.Add(item);
         public void AddRange(object[] items) { Lock(); foreach (var i in items) List.Add(i); Unlock(); }
         public int IndexOf(object item) => List.IndexOf(item);
+        public bool Contains(object item) => List.Contains(item);
         public void BeginUpdate() { Lock(); }
         public void EndUpdate() { Unlock(); }
     }

@@ -18,6 +18,12 @@ namespace Animator.MediaDrawEditor.GlobalEditors
         {
 
             this.cbeJsShape.Enabled = false;
+            if (!string.IsNullOrEmpty(evjsp.ShapeName))
+            {
+                if (!this.cbeJsShape.Properties.Items.Contains(evjsp.ShapeName))
+                    this.cbeJsShape.Properties.Items.Add(evjsp.ShapeName);
+                this.cbeJsShape.SelectedItem = evjsp.ShapeName;
+            }
 
             this.chbEnabled.Checked = evjsp.Enabled;
             this.txtbDelay.EditValue = evjsp.Delay;
