@@ -64,6 +64,11 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             this.ceCompositeOperation.SelectedIndex = this.ceCompositeOperation.Properties.Items.IndexOf(es.CompositeOperation);
             if (this.ceCompositeOperation.SelectedIndex < 0) this.ceCompositeOperation.SelectedIndex = 0;
             this.cbeShapeName.Enabled = false;
+            if (!string.IsNullOrEmpty(es.ShapeName))
+            {
+                this.cbeShapeName.Properties.Items.Add(es.ShapeName);
+                this.cbeShapeName.SelectedItem = es.ShapeName;
+            }
             this.ceEventTrigger.Properties.Items.AddRange(Enum.GetNames(typeof(EventTrigger)));
             // The trigger is selected by casting the enum to an index. This relies on EventTrigger
             // values running from 0 in the same order as Enum.GetNames.
