@@ -658,6 +658,11 @@ namespace Animator.MediaDrawEditor.GlobalEditors
 		public DialogResult EnterDialog(EventParticleFountain es)
 		{
 			cbShape.Enabled = false;
+			if (!string.IsNullOrEmpty(es.ShapeName))
+			{
+				cbShape.Properties.Items.Add(es.ShapeName);
+				cbShape.SelectedIndex = 0;
+			}
 			cbTrigger.Properties.Items.AddRange(System.Enum.GetNames(typeof(EventTrigger)));
 			// The enum is cast straight to a combo index. This assumes EventTrigger values run 0,
 			// 1, 2… in the same order as GetNames lists them.
