@@ -30,6 +30,11 @@ namespace Animator.MediaDrawEditor.GlobalEditors
 		public DialogResult EnterDialog(EventParticleSpark es)
 		{
 			cmb_ShapeName.Enabled = false;
+			if (!String.IsNullOrEmpty(es.ShapeName))
+			{
+				cmb_ShapeName.Properties.Items.Add(es.ShapeName);
+				cmb_ShapeName.SelectedItem = es.ShapeName;
+			}
 
 			cmb_Trigger.Properties.Items.AddRange(Enum.GetNames(typeof(EventTrigger)));
 			// The index is the enum's numeric value. Enum.GetNames lists names in value order, so
