@@ -26,6 +26,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
 		public DialogResult EnterDialog(EventParticleStarField es)
 		{
 			this.cbe_shape.Enabled = false;
+			this.cbe_shape.EditValue = es.ShapeName;
 
 			this.cmb_trigger.Properties.Items.AddRange(Enum.GetNames(typeof(VideoTimeline.MediaDraw.EventsDef.EventTrigger)));
 			// The index is the enum's numeric value, so the enum values must match the order of
@@ -99,7 +100,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
 				es.CompositeOperation = this.cmbCompositeOperation.SelectedItem.ToString();
 
 				es.Trigger = (EventTrigger)this.cmb_trigger.SelectedIndex;
-				es.ShapeName =Convert.ToString(this.cbe_shape.SelectedItem);
+				es.ShapeName =Convert.ToString(this.cbe_shape.EditValue);
 
 			}
 
