@@ -464,6 +464,8 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             // Called by hand because setting SelectedIndex earlier ran while cmbTrigger was still
             // disabled; this syncs cmbObject's enabled state with the loaded trigger.
             this.cmbTrigger_SelectedIndexChanged((object)this.cmbTrigger, new EventArgs());
+            if (!string.IsNullOrEmpty(((EventBase)er).ShapeName))
+                this.cmbObject.SelectedIndex = this.cmbObject.Properties.Items.Add((object)((EventBase)er).ShapeName);
             DialogResult dialogResult = this.ShowDialog();
             Globals.Preferences.GridInfo.ShowGrid = showGrid;
             if (dialogResult != DialogResult.OK)
@@ -472,9 +474,11 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             ((EventBase)er).Delay = (double)Convert.ToInt32(this.txtDelay.EditValue);
             ((EventBase)er).Duration = (double)Convert.ToInt32(this.txtDuration.EditValue);
             ((EventBase)er).EasingFunction = this.userControl_Easing1.SelectedEasing;
-            // Reads Text rather than EditValue; an empty or non-numeric entry throws here after
-            // the grid is already restored.
-            er.RotationAngle = Convert.ToDouble(this.txtRotationAngle.Text);
+            // Reads Text rather than EditValue; an empty or non-numeric entry keeps the previous
+            // angle.
+            double parsedAngle;
+            if (double.TryParse(this.txtRotationAngle.Text, out parsedAngle))
+                er.RotationAngle = parsedAngle;
             // With no selection this yields an empty string, not null.
             er.AreaGuideShapeName = Convert.ToString(this.cmbAreaGuideShape.SelectedItem);
             ((EventBase)er).Trigger = (EventTrigger)this.cmbTrigger.SelectedIndex;
