@@ -29,6 +29,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             checkEditEnabled.Checked = es.Enabled;
             textEditDelay.EditValue = es.Delay;
             textEditDurarion.EditValue = es.Duration;
+            comboBoxEditShape.EditValue = es.ShapeName;
 
             // The grid preference is hidden only while the dialog is shown. Its previous value is
             // restored after the dialog closes, whether it closed with OK or Cancel.
@@ -50,7 +51,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 es.EasingFunction = userControl_Easing1.SelectedEasing;
                 es.Trigger = (EventTrigger)comboBoxEditTrigger.SelectedIndex;
                 // A cleared shape is stored as an empty string.
-                es.ShapeName = Convert.ToString(comboBoxEditShape.SelectedItem);
+                es.ShapeName = Convert.ToString(comboBoxEditShape.EditValue);
             }
 
             return dr;
