@@ -24,6 +24,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
         public DialogResult EnterDialog(EventTransformToAreaGuide ev)
         {
             buttonEdit_ShapeName.Enabled = false;
+            buttonEdit_ShapeName.EditValue = ev.ShapeName;
             comboBoxEdit_EventTrigger.Properties.Items.AddRange(Enum.GetNames(typeof(EventTrigger)));
             // The combo holds the enum names in declaration order, so the trigger's integer value
             // doubles as its index; the write-back casts the index back the same way.
@@ -94,7 +95,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             ev.AnimationPath = comboBoxEdit_AnimationPath.SelectedIndex >= 0 ? comboBoxEdit_AnimationPath.SelectedItem.ToString() : string.Empty;
             ev.AnimationType = (AnimationType)comboBoxEdit_AnimationType.SelectedIndex;
             ev.Trigger = (EventTrigger)comboBoxEdit_EventTrigger.SelectedIndex;
-            ev.ShapeName = Convert.ToString(buttonEdit_ShapeName.SelectedItem);
+            ev.ShapeName = Convert.ToString(buttonEdit_ShapeName.EditValue);
             return result;
         }
 
