@@ -52,6 +52,11 @@ namespace Animator.MediaDrawEditor.GlobalEditors
         {
            
             m_textEdTexts.Enabled = false;
+            if (!string.IsNullOrEmpty(etwt.ShapeName))
+            {
+                m_textEdTexts.Properties.Items.Add(etwt.ShapeName);
+                m_textEdTexts.SelectedItem = etwt.ShapeName;
+            }
 
             //Fill Combo for Event Trigger  
             this.m_comboEventTrigger.Properties.Items.AddRange(Enum.GetNames(typeof(EventTrigger)));
