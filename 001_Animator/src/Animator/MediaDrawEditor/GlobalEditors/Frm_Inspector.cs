@@ -515,7 +515,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
 			if(shapeLayer == null)
 				return;
 
-			MediaImageFiltersShape shape = this.shapeLayer.LoadShape(this.oid) as MediaImageFiltersShape;
+			MediaImageFiltersShape shape = (selectedShapeEditor != null ? selectedShapeEditor.Shape : this.shapeLayer.LoadShape(this.oid)) as MediaImageFiltersShape;
 
 			if(shape == null)
 				return;
