@@ -202,8 +202,8 @@ namespace Animator.MediaDrawEditor.GlobalEditors
 
             // The Scale box receives the fixed ratio of 1 and the Ratio box receives the quotient;
             // UIChanged reads them back in that same crossed order.
-            barEditItemScale.EditValue = string.Format(string.Concat("0.", Lorbefen.MediaGis.Core.Globals.Preferences.NumDecimals.ToString(),"#"), ratioValue);
-            barEditItemRatio.EditValue = string.Format(string.Concat("0.", Lorbefen.MediaGis.Core.Globals.Preferences.NumDecimals.ToString(), "#"), scaleValue);
+            barEditItemScale.EditValue = string.Format(string.Concat("{0:F", Lorbefen.MediaGis.Core.Globals.Preferences.NumDecimals.ToString(),"}"), ratioValue);
+            barEditItemRatio.EditValue = string.Format(string.Concat("{0:F", Lorbefen.MediaGis.Core.Globals.Preferences.NumDecimals.ToString(), "}"), scaleValue);
         }
 
 
