@@ -17,11 +17,11 @@ namespace Animator.MediaDrawEditor.GlobalEditors
         public SpectroScopeEditors():base() {}
         public void SetRGBfromDecEdits(SpinEdit EdR, SpinEdit EdG, SpinEdit EdB)
         {
-            // The "0#" format pads to two digits, so 7 becomes "07"; values are written as decimal
-            // text, not hex.
-            R = String.Format("{0,2:0#}", (int)EdR.Value);
-            G = String.Format("{0,2:0#}", (int)EdG.Value);
-            B = String.Format("{0,2:0#}", (int)EdB.Value);
+            // The "X2" format pads to two digits, so 7 becomes "07"; values are written as hex
+            // text.
+            R = String.Format("{0:X2}", (int)EdR.Value);
+            G = String.Format("{0:X2}", (int)EdG.Value);
+            B = String.Format("{0:X2}", (int)EdB.Value);
         }
 
        public void SetRGBfromHSLEdits(TextEdit EdH, TextEdit EdS, TextEdit EdL)
@@ -33,7 +33,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 Double.Parse(EdS.Text, System.Globalization.NumberStyles.Number) / 100, 
                 Double.Parse(EdL.Text, System.Globalization.NumberStyles.Number) / 100);
             // Channels are joined in B, G, R order to match what SetRGBfromBGR takes.
-            SetRGBfromBGR(String.Format("{0,2:0#}", color.B) + String.Format("{0,2:0#}", color.G) + String.Format("{0,2:0#}", color.R));
+            SetRGBfromBGR(String.Format("{0:X2}", color.B) + String.Format("{0:X2}", color.G) + String.Format("{0:X2}", color.R));
         }
 
         public void SetRGBfromHexEdit(TextEdit EdHex)
