@@ -295,14 +295,14 @@ namespace Animator.MediaDrawEditor.GlobalEditors.UserControls
 			// The lock covers the whole bitmap in its own format, so the byte offset math below
 			// must match that format's pixel size.
 			BitmapData bitmapData = bmp.LockBits(new Rectangle(0, 0, bmp.Width, bmp.Height), ImageLockMode.ReadOnly, bmp.PixelFormat);
-            // Formats other than 24 and 32 bpp RGB fall back to 3 bytes per pixel.
+            // Formats other than 24 bpp RGB and 32 bpp RGB or ARGB fall back to 3 bytes per pixel.
             int channels = 3;
 
             if (bmp.PixelFormat == PixelFormat.Format24bppRgb)
             {
                 channels = 3;
             }
-            else if (bmp.PixelFormat == PixelFormat.Format32bppRgb)
+            else if (bmp.PixelFormat == PixelFormat.Format32bppRgb || bmp.PixelFormat == PixelFormat.Format32bppArgb)
             {
                 channels = 4;
             }
