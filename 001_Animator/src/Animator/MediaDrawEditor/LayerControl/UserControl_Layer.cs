@@ -33,6 +33,8 @@ namespace Animator.MediaDrawEditor.LayerControl
         public static extern IntPtr GetDC(IntPtr hwnd);
         [DllImport("User32.dll")]
         public static extern void ReleaseDC(IntPtr dc);
+        [DllImport("User32.dll")]
+        private static extern int ReleaseDC(IntPtr hwnd, IntPtr dc);
 
         Bitmap img_tick;
         Bitmap img_cancel;
@@ -332,7 +334,8 @@ namespace Animator.MediaDrawEditor.LayerControl
             }
             int sourceIndex = itemInfo.Layer.Index;
             // Converts the list row to a layer index. With 5 items, row 1 maps to layer 3.
-            int targetIndex = myListBoxControl_Layer.Items.Count - index - 1;
+            int targetIndex = (EditorSession.Host.DrawEditorControl is ButtonEditorControl) ? index :
+                myListBoxControl_Layer.Items.Count - index - 1;
             // No marker is drawn over the dragged layer itself, or when the marker is already on
             // this row. This avoids a redraw on every DragOver event.
             if (sourceIndex == targetIndex ||
@@ -363,7 +366,7 @@ namespace Animator.MediaDrawEditor.LayerControl
             }
             finally
             {
-                ReleaseDC(dc);
+                ReleaseDC(IntPtr.Zero, dc);
             }
         }
 
@@ -386,7 +389,8 @@ namespace Animator.MediaDrawEditor.LayerControl
             int sourceIndex = itemInfo.Layer.Index;
             // Uses the same row-to-layer mapping as DragOver, so the drop lands where the marker
             // was shown.
-            int targetIndex = myListBoxControl_Layer.Items.Count - index - 1;
+            bool forwardOrder = EditorSession.Host.DrawEditorControl is ButtonEditorControl;
+            int targetIndex = forwardOrder ? index : myListBoxControl_Layer.Items.Count - index - 1;
             if (sourceIndex == targetIndex)
                 return;
 
@@ -397,7 +401,7 @@ namespace Animator.MediaDrawEditor.LayerControl
             EditorSession.Host.PopulateComboLayerList();
             EditorSession.Host.Commander.RepaintAll(false);
             // Maps the new layer index back to its row, so the moved layer stays selected.
-            myListBoxControl_Layer.SelectedIndex = myListBoxControl_Layer.Items.Count - targetIndex - 1;
+            myListBoxControl_Layer.SelectedIndex = forwardOrder ? targetIndex : myListBoxControl_Layer.Items.Count - targetIndex - 1;
         }
 
         private void ListBoxControl_Layer_MouseMove(object sender, MouseEventArgs e)
