@@ -146,11 +146,10 @@ namespace Animator.MediaDrawEditor.Miscel
                 // 첫점/끝점 관계없이, 10점 이상만 복잡도 처리 가능
                 if (firstShape.Points.Count >= 10)
                 {
-                    // Simplifies DrawPoints, while the preview in Go simplifies Points, so the
-                    // preview can differ from what is applied. The tolerance is turned into map
+                    // Simplifies Points, the same as the preview in Go. The tolerance is turned into map
                     // distance with the preview map's current scale, so zooming the preview
                     // changes the result.
-                    List<PointReal> leRealPoints = DouglasPeuckerLineSimplifier.Simplify(firstShape.DrawPoints, mapControl1.Grapher.DistToRealY( Globals.PolyReductionParams.Pixeles ) );
+                    List<PointReal> leRealPoints = DouglasPeuckerLineSimplifier.Simplify(firstShape.Points, mapControl1.Grapher.DistToRealY( Globals.PolyReductionParams.Pixeles ) );
 
 
                     // A result of two points or fewer is discarded and the shape is left
