@@ -109,7 +109,7 @@ namespace Animator.UserControls
 
             properties6.MaxValue = new decimal(ints6);
             DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit properties7 = this.spinTrackStart.Properties;
-            int[] ints7 = new int[4] { 100, 0, 0, 0 };
+            int[] ints7 = new int[4] { 0, 0, 0, 0 };
 
             properties7.MinValue = new decimal(ints7);
             ((System.Windows.Forms.Control)this.spinTrackStart).Size = new System.Drawing.Size(202, 20);

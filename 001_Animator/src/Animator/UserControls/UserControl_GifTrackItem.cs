@@ -50,8 +50,9 @@ namespace Animator.UserControls
 
             // update controls
             EditImage.Text = trackItem.ImageShape.ImageName;
-            // Both spin editors clamp to 100..60000 ms, so a stored value outside that range is
-            // shown clamped, and the next user edit writes the clamped value back.
+            // The spin editors clamp the start to 0..60000 ms and the duration to 100..60000 ms, so
+            // a stored value outside that range is shown clamped, and the next user edit writes the
+            // clamped value back.
             this.spinTrackStart.Value = Convert.ToDecimal(trackItem.TrackStart.TotalMilliseconds);
             this.spinDuration.Value = Convert.ToDecimal(trackItem.Duration.TotalMilliseconds);
             this.checkEditRepeatable.Checked = trackItem.Repeatable;
