@@ -156,7 +156,7 @@ namespace Animator.UserControls {
             item.ImageShape.ChromaKey.ChromaType =  (VideoTimeline.ImageFilter.ChromaKeyType)this.comboBoxEdit_ChromaKeyType.SelectedIndex;
             item.ImageShape.ChromaKey.AlphaFunction_LowBound = System.Convert.ToInt32(this.spinEdit_ChromaKey_AlphaFunction_LowBound.EditValue);
             item.ImageShape.ChromaKey.AlphaFunction_UpperBound = System.Convert.ToInt32(this.spinEdit_ChromaKey_AlphaFunction_UpperBound.EditValue);
-            item.ImageShape.ChromaKey.SoftenGreen = System.Convert.ToByte(this.spinEdit_ChromaKey_SoftenGreen.EditValue);
+            item.ImageShape.ChromaKey.SoftenGreen = System.Convert.ToByte(System.Math.Max(System.Math.Min(System.Convert.ToDecimal(this.spinEdit_ChromaKey_SoftenGreen.EditValue), byte.MaxValue), byte.MinValue));
 
             this._mParent.UpdateTrackItem(this._mTrackItemIndex, item);
 
