@@ -113,8 +113,8 @@ namespace Animator.UserControls
 			// childControl_Leave; while this flag is set those handlers skip UpdateTrackItem, so
 			// loading does not write half-loaded values back to the track.
 			this.isEntering = true;
-			// The spin edits cap both values at 60000 ms and floor them at 100 ms, so a start of 0
-			// or a duration over 60 s shown here is clamped by the editor.
+			// The spin edits cap both values at 60000 ms and floor the start at 0 ms and the duration
+			// at 100 ms, so a duration over 60 s shown here is clamped by the editor.
 			this.spinEdit_start.Value = Convert.ToDecimal(item.TrackStart.TotalMilliseconds);
 			this.spinEdit_duration.Value = Convert.ToDecimal(item.Duration.TotalMilliseconds);
 			this.checkEdit_repeatable.Checked = item.Repeatable;
@@ -430,7 +430,7 @@ namespace Animator.UserControls
             0,
             0});
 			this.spinEdit_start.Properties.MinValue = new decimal(new int[] {
-            100,
+            0,
             0,
             0,
             0});
