@@ -323,13 +323,11 @@ namespace Animator.VideoUtils
                 // UseShellExecute is off so the browser executable is started directly with the
                 // arguments.
                 startInfo.UseShellExecute = false;
-                // The names are URL-encoded first and then the whole query passes through
-                // EscapeUriString, so a space in a name becomes "+" and then stays "+", while "%"
-                // from the first encoding is escaped again to "%25". The whole argument is quoted
-                // so a target path with spaces stays one argument.
+                // The names are URL-encoded once, so a space in a name becomes "+". The whole
+                // argument is quoted so a target path with spaces stays one argument.
                 startInfo.Arguments = "\"" + Path.Combine(targetDirectory, textEdit_indexFile.Text) +
-                    System.Uri.EscapeUriString(String.Format("?v_customer={0}&v_lastName={1}", 
-                    HttpUtility.UrlEncode(textEdit_custmerName.Text), HttpUtility.UrlEncode(textEdit_lastName.Text))) + "\"";
+                    String.Format("?v_customer={0}&v_lastName={1}", 
+                    HttpUtility.UrlEncode(textEdit_custmerName.Text), HttpUtility.UrlEncode(textEdit_lastName.Text)) + "\"";
                 Process.Start(startInfo);
             }
             else
