@@ -1336,6 +1336,9 @@ namespace Licensing
             // Removes every repository item, including those created by earlier builds. Editors
             // are then added again as the rows below ask for them.
             grid.RepositoryItems.Clear();
+            decimalEditors.Clear();
+            repCheck = null;
+            repColor = null;
             grid.Rows.Clear();
             DevExpress.XtraVerticalGrid.Rows.EditorRow ppp;
             CategoryRow r;
