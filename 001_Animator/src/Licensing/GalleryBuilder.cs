@@ -242,9 +242,9 @@ namespace Licensing
                             }
                         }
 
-                        // Glow and shadow columns are cast directly to string, so a null value in
-                        // either column throws even though the font column was present.
-                        string aGlowXml = (string)oDataRow[Resource1.StyleLibrary_Glow_Column];
+                        // Glow and shadow columns are read with as casts, so a null value in
+                        // either column reads as a null string and that part is skipped.
+                        string aGlowXml = oDataRow[Resource1.StyleLibrary_Glow_Column] as string;
                         if (!string.IsNullOrEmpty(aGlowXml))
                         {
                             XmlReaderSettings aSettings = new XmlReaderSettings();
@@ -274,7 +274,7 @@ namespace Licensing
                                 }
                             }
                         }
-                        string aShadowXml = (string)oDataRow[Resource1.StyleLibrary_Shadow_Column];
+                        string aShadowXml = oDataRow[Resource1.StyleLibrary_Shadow_Column] as string;
                         if (!string.IsNullOrEmpty(aShadowXml))
                         {
                             XmlReaderSettings aSettings = new XmlReaderSettings();
@@ -398,8 +398,8 @@ namespace Licensing
             TextGlow aTextGlow = null;
             TextDropShadow aTextDropShadow = null;
 
-            // A null font, glow or shadow column throws on this direct cast to string.
-            string aFontXml = (string)aDataRow[Resource1.StyleLibrary_Font_Column];
+            // A null font, glow or shadow column reads as a null string, so its part stays null.
+            string aFontXml = aDataRow[Resource1.StyleLibrary_Font_Column] as string;
             if (!string.IsNullOrEmpty(aFontXml))
             {
                 XmlReaderSettings aSettings = new XmlReaderSettings();
@@ -431,7 +431,7 @@ namespace Licensing
                 }
             }
 
-            string aGlowXml = (string)aDataRow[Resource1.StyleLibrary_Glow_Column];
+            string aGlowXml = aDataRow[Resource1.StyleLibrary_Glow_Column] as string;
             if (!string.IsNullOrEmpty(aGlowXml))
             {
                 XmlReaderSettings aSettings = new XmlReaderSettings();
@@ -462,7 +462,7 @@ namespace Licensing
                     }
                 }
             }
-            string aShadowXml = (string)aDataRow[Resource1.StyleLibrary_Shadow_Column];
+            string aShadowXml = aDataRow[Resource1.StyleLibrary_Shadow_Column] as string;
             if (!string.IsNullOrEmpty(aShadowXml))
             {
                 XmlReaderSettings aSettings = new XmlReaderSettings();
@@ -607,8 +607,8 @@ namespace Licensing
                             }
                         }
 
-                        // A null pen column throws here when the brush column is present.
-                        string aPenXml = (string)oDataRow[Resource1.StyleLibrary_Pen_Column];
+                        // A null pen column reads as a null string, so the pen part is skipped.
+                        string aPenXml = oDataRow[Resource1.StyleLibrary_Pen_Column] as string;
                         if (!string.IsNullOrEmpty(aPenXml))
                         {
                             XmlReaderSettings aSettings = new XmlReaderSettings();
