@@ -71,10 +71,11 @@ namespace Licensing
                 startInfo.RedirectStandardError = true;
 
                 Process compressionProcess = Process.Start(startInfo);
+                compressionProcess.BeginOutputReadLine();
 
                 // Standard error is read to the end before WaitForExit; waiting first could block
-                // forever if the encoder fills the pipe buffer. Standard output is redirected but
-                // never read, so heavy output on it could still stall the process.
+                // forever if the encoder fills the pipe buffer. Standard output is drained
+                // asynchronously and discarded, so heavy output on it does not stall the process.
                 System.IO.StreamReader compressionProcessError = compressionProcess.StandardError;
                 string strError = compressionProcessError.ReadToEnd();
 
