@@ -53,10 +53,10 @@ namespace Licensing
                         global::System.Type[] types = assembly.GetTypes();
                         foreach (global::System.Type type in types)
                         {
-                            // Every type assignable to the interface is created with its
+                            // Every concrete type assignable to the interface is created with its
                             // parameterless constructor; if one throws, the remaining types of
                             // that file are skipped.
-                            if (typeof(MediaUploader.IMediaUploader).IsAssignableFrom(type))
+                            if (!type.IsAbstract && !type.IsInterface && typeof(MediaUploader.IMediaUploader).IsAssignableFrom(type))
                             {
                                 MediaUploader.IMediaUploader uploader = System.Activator.CreateInstance(type) as MediaUploader.IMediaUploader;
                                 Uploaders.Add(uploader);
