@@ -491,9 +491,9 @@ internal class ShapeEditHelpers
                     // Paints the current visual window in print mode into the metafile, not into
                     // the screen control.
                     memCad.GraphicMaster.PaintShapes(visualWindow, memCad.DataSource, g2,  memCad.Grapher, memCad.Selection, PrintMode.MODE_PRINT_WINDOW, null);
-                    // Passing true keeps the clipboard data available after the application exits.
-                    Clipboard.SetDataObject(mf, true);
                 }
+                // Passing true keeps the clipboard data available after the application exits.
+                Clipboard.SetDataObject(mf, true);
             }
             g.ReleaseHdc(hdc);
         }
@@ -747,8 +747,8 @@ internal class ShapeEditHelpers
         if (!MediaDrawCommands.EnsureLayerVisible(EditorSession.Host.Commander))
             return;
 
-        //  if command is already set to poly line, return here
-        if (EditorSession.AddPolyShapeForm != null && EditorSession.AddPolyShapeForm.ShapeType.IsAssignableFrom(typeof(MediaPolylineShape)))
+        //  if command is already set to animation path, return here
+        if (EditorSession.AddPolyShapeForm != null && EditorSession.AddPolyShapeForm.ShapeType == typeof(MediaAnimationPathShape))
             return;
 
         EditorSession.Host.Commander.Clear();
@@ -797,8 +797,8 @@ internal class ShapeEditHelpers
 	    if (!MediaDrawCommands.EnsureLayerVisible(EditorSession.Host.Commander))
             return;
 
-        //  if command is already set to poly line, return here
-        if (EditorSession.AddPolyShapeForm != null && EditorSession.AddPolyShapeForm.ShapeType.IsAssignableFrom(typeof(MediaPolylineShape)))
+        //  if command is already set to animation path, return here
+        if (EditorSession.AddPolyShapeForm != null && EditorSession.AddPolyShapeForm.ShapeType == typeof(MediaAnimationPathShape))
             return;
 
         EditorSession.Host.Commander.Clear();
