@@ -101,7 +101,10 @@ namespace YouTubeUploader
 
                 if (imageStream != null)
                 {
-                    image = new Bitmap(imageStream);
+                    using (Bitmap source = new Bitmap(imageStream))
+                    {
+                        image = new Bitmap(source);
+                    }
                     imageStream.Close();
                 }
 
@@ -171,7 +174,7 @@ namespace YouTubeUploader
                 string DescriptionPreparado = description.Replace(",", " ").Replace(Environment.NewLine, " ");
                 // The Private column is the inverse of ispublic, so a public video is written as
                 // "FALSE".
-                CreateCSV(DirFileCSV, TitlePreparado, DescriptionPreparado, tags, "Entertainment", ispublic ? "FALSE" : "TRUE", fileName);
+                CreateCSV(DirFileCSV, TitlePreparado, DescriptionPreparado, tags.Replace(",", " ").Replace(Environment.NewLine, " "), "Entertainment", ispublic ? "FALSE" : "TRUE", fileName);
             }
             //llama a la pantalla para que procese el csv de entrada y además suba el/los vídeos.
 
