@@ -557,7 +557,7 @@ namespace Lorbefen.MediaGis.Core
 
 		public override bool IsClosed()
 		{
-			return _ArcStyle == MediaGis.Core.ArcStyle.Opened;
+			return _ArcStyle != MediaGis.Core.ArcStyle.Opened;
 		}
 
 		public override int PointCode(PointReal point, double aperture, ref double distance, bool selectPickingInside, bool useDrawPoints)
