@@ -296,6 +296,8 @@ namespace Lorbefen.MediaGis.Core
             {
                 if (clearBefore)
                     _Points.Clear();
+                else if (_Points.Parts.Count == 0 && _Points.Count > 0)
+                    _Points.Parts.Add(0);
                 for (int i = 0; i < shapes.Count; i++)
                 {
                     // Each incoming shape becomes one part starting at the current count. Any
