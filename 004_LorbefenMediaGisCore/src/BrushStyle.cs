@@ -285,7 +285,7 @@ namespace Lorbefen.MediaGis.Core
 					cblend.Colors = new Color[gp.StopColors.Count];
 					for (int iCol = 0; iCol < gp.StopColors.Count; iCol++)
 					{
-						cblend.Positions[iCol] = gp.StopColors[iCol].Offset;
+						cblend.Positions[iCol] = (gp.GradientStyle == GradientStyle.Linear) ? gp.StopColors[iCol].Offset : 1F - gp.StopColors[(gp.StopColors.Count - 1) - iCol].Offset;
 						// Radial blends run from the edge inward, so stop colors are taken in
 						// reverse to keep the first stop at the center.
 						cblend.Colors[iCol] = (gp.GradientStyle == GradientStyle.Linear) ? gp.StopColors[iCol].Color : gp.StopColors[(gp.StopColors.Count - 1) - iCol].Color;
