@@ -192,7 +192,7 @@ namespace Lorbefen.MediaGis.Core
 					if (Points.Parts.Count < 2 && shape.Points.Parts.Count < 2)
 					{
 						// Open shape inside an area: any crossing fails at once. Otherwise every
-						// vertex of the line must give a code other than -2.
+						// vertex of the line must give a code of -2.
 						if (Globals.VectIntersect(DrawPoints, shape.DrawPoints, null, true, false))
 						{
 							return false;
@@ -202,10 +202,10 @@ namespace Lorbefen.MediaGis.Core
 						for (int i = 0; i < shape.DrawPoints.Count; i++)
 						{
 							// Check each point of the shape against this...
-							if (DrawPoints.PointInPolygon2D(shape.DrawPoints[i], out distance, Globals.Preferences.TouchLimit, Globals.IDENTITY_MATRIX2D) != -2)
+							if (DrawPoints.PointInPolygon2D(shape.DrawPoints[i], out distance, Globals.Preferences.TouchLimit, Globals.IDENTITY_MATRIX2D) == -2)
 							{
 								counter++;
-							}	//	if (ptc != -2)
+							}	//	if (ptc == -2)
 						}	//	for (i)
 						
 						return counter == shape.DrawPoints.Count;
@@ -227,26 +227,29 @@ namespace Lorbefen.MediaGis.Core
 							}	//	for (j)
 						}	//	for (i)
 						
-						// Check if each point of this is in one of the shape's parts...
+						// Check if each point of the shape is in one of this's parts...
 							
 						int counter = 0;
 						distance = 0;
 						
-						for (int i = 0; i < vects1.Count; i++)	//	v1
+						int total = 0;
+						for (int i = 0; i < vects2.Count; i++)	//	v2
 						{
-							for (int j = 0; j < vects2.Count; j++)	//	v2
+							Vector v = vects2[i];	//	v2
+							total += v.Count;
+							for (int k = 0; k < v.Count; k++)
 							{
-								Vector v = vects1[i];	//	v1
-								for (int k = 0; k < v.Count; k++)
+								for (int j = 0; j < vects1.Count; j++)	//	v1
 								{
-									if (vects2[j].PointOnPolyLine2D(v[k], ref distance, Globals.Preferences.TouchLimit, Globals.IDENTITY_MATRIX2D) != -1)
+									if (vects1[j].PointInPolygon2D(v[k], out distance, Globals.Preferences.TouchLimit, Globals.IDENTITY_MATRIX2D) == -2)
 									{
 										counter++;
-									}	//	if (ptc != -1)
-								}	//	for (k)
-							}	//	for (j)
+										break;
+									}	//	if (ptc == -2)
+								}	//	for (j)
+							}	//	for (k)
 						}	//	for (i)	
-						return counter == shape.DrawPoints.Count;
+						return counter == total;
 					}	//	else (multi-part shape)
 				}	//	(!shape).IsClosed()
 				
