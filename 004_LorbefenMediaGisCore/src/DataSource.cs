@@ -1535,11 +1535,13 @@ namespace Lorbefen.MediaGis.Core
 
             if (operation == PolygonClipOperation.Split)
             {
-                // Split runs two clips, but the first result list is thrown away, so only the
-                // intersection of the second shape with the first reaches the output.
+                // Split runs two clips, and the difference pieces are joined with the
+                // intersection of the second shape with the first in the output.
                 ClipPolygon.PolygonClip(PolygonClipOperation.Difference, validShapes1, validShapes2, resultShapes, null);
-                resultShapes = new ShapeList();
-                ClipPolygon.PolygonClip(PolygonClipOperation.Intersection, validShapes2, validShapes1, resultShapes, null);
+                var intersectShapes = new ShapeList();
+                ClipPolygon.PolygonClip(PolygonClipOperation.Intersection, validShapes2, validShapes1, intersectShapes, null);
+                for (int k = 0; k < intersectShapes.Count; k++)
+                    resultShapes.Add(intersectShapes[k]);
             }
             else
             {
@@ -1718,8 +1720,8 @@ namespace Lorbefen.MediaGis.Core
                 return oids;
             }
 
-            // If the scope cannot be set, an empty list is returned. The scope is not cancelled
-            // afterwards here, while DoQueryPolygon does cancel its scope.
+            // If the scope cannot be set, an empty list is returned. The scope is cancelled
+            // afterwards here, as DoQueryPolygon does with its scope.
             if (!layer.DefineScope(expression)) return oids;
 
             IShapeEnumerator enumerator = layer.GetEnumerator();
@@ -1730,6 +1732,7 @@ namespace Lorbefen.MediaGis.Core
                 if (!enumerator.IsDeleted)
                     oids.Add(enumerator.Oid);
             }           
+            layer.CancelScope();
             return oids;
         }
 
