@@ -321,8 +321,8 @@ namespace Lorbefen.MediaGis.Core
         public override Vector GetControlPoints(Grapher grapher)
         {
             // Returns 10 handles. 0 to 7 go clockwise from the min corner, alternating corners and
-            // edge midpoints, 8 is the move point and 9 the rotate point, all rotated about the
-            // move point.
+            // edge midpoints, rotated about the box centre. 8 is the move point and 9 the rotate
+            // point, rotated about the move point.
             RectReal r;
             r.Emin = this.Points[0];
             r.Emax = Points[1];
@@ -348,9 +348,10 @@ namespace Lorbefen.MediaGis.Core
             {
                 // Rotate the control points first.
                 MatrixReal rot = Globals.Rotate2D(this._RotationAngle, move);
+                MatrixReal rotC = Globals.Rotate2D(this._RotationAngle, Globals.Point2D((r.Emin.X + r.Emax.X) / 2.0, (r.Emin.Y + r.Emax.Y) / 2.0));
                 for (int i = 0; i < v.Count; i++)
                 {
-                    v[i] = Globals.TransformPoint2D(v[i], rot);
+                    v[i] = Globals.TransformPoint2D(v[i], i < 8 ? rotC : rot);
                 }
             }
             return v;
@@ -375,9 +376,9 @@ namespace Lorbefen.MediaGis.Core
             int i;
             for (i = 0; i < transVect.Count; i++)
                 transVect[i] = Globals.TransformPoint2D(transVect[i], this.TransformMatrix);
-            // Index 8 is the move point, taken as the new centre.
-            double xM = transVect[8].X;
-            double yM = transVect[8].Y;
+            // The midpoint of the opposite corners 0 and 4 is taken as the new centre.
+            double xM = (transVect[0].X + transVect[4].X) / 2.0;
+            double yM = (transVect[0].Y + transVect[4].Y) / 2.0;
             // Handles 0 to 1 and 0 to 7 each span half a side, so these are half extents.
             // UpdateControlPoint uses full corners instead.
             double half_w = Globals.Dist2D(transVect[0], transVect[1]);
