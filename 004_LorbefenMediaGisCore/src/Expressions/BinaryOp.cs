@@ -61,10 +61,9 @@ namespace Lorbefen.MediaGis.Core.Expressions
 					case Operator.Divide:
 						return Operand1.AsFloat / Operand2.AsFloat;
 					case Operator.Exp:
-						// Power is computed as e^(b*ln a), so a negative base gives NaN even for
-						// whole exponents (-2^2 is NaN), and a zero base gives 0 for b>0, since ln
-						// 0 is negative infinity.
-						return Math.Exp(Operand2.AsFloat * Math.Log(Operand1.AsFloat));
+						// Power is computed with Math.Pow, so a negative base with a whole exponent
+						// gives the real power, and zero to the power zero gives 1.
+						return Math.Pow(Operand1.AsFloat, Operand2.AsFloat);
 					default:
 						InternalError(11);
 						return 0.0;
