@@ -46,7 +46,7 @@ namespace Lorbefen.MediaGis.Core.ExpressionParser
                     if (Char.IsLetter(literals[i][0])) k[literals[i]] = i;
                 keywords = k;
             }
-            buf = new StreamReader(s, Encoding.ASCII).ReadToEnd();
+            buf = new StreamReader(s, Encoding.UTF8).ReadToEnd();
             pos = -1; line = 1; col = 0;
             NextCh();
         }

@@ -300,7 +300,7 @@ namespace Lorbefen.MediaGis.Core.Expressions
       {
         System.Drawing.Color c = System.Drawing.Color.FromName(identifier);
         if (c.A != 0 || c.R != 0 || c.G != 0 || c.B != 0)
-          result = new IntegerLiteral(Convert.ToInt32(c));
+          result = new IntegerLiteral(c.ToArgb());
       }
 
       // The UDF hook is asked only while nothing has matched yet. A host that validates the call
@@ -349,11 +349,12 @@ namespace Lorbefen.MediaGis.Core.Expressions
     public void ParseExpression(string s)
     {
       if (this.Expression != null) this.Expression = null;
+      OrderByList.Clear();
       if (String.IsNullOrEmpty(s)) return;
       try
       {
         // Create scanner
-        MemoryStream inpStream = new MemoryStream(Encoding.ASCII.GetBytes(s));
+        MemoryStream inpStream = new MemoryStream(Encoding.UTF8.GetBytes(s));
 
         Lorbefen.MediaGis.Core.ExpressionParser.Scanner scanner = new Lorbefen.MediaGis.Core.ExpressionParser.Scanner(inpStream);
         MemoryStream interiorStream = new MemoryStream();
@@ -405,7 +406,7 @@ namespace Lorbefen.MediaGis.Core.Expressions
       try
       {
         // Create scanner
-        MemoryStream inpStream = new MemoryStream(Encoding.ASCII.GetBytes(s));
+        MemoryStream inpStream = new MemoryStream(Encoding.UTF8.GetBytes(s));
 
         Lorbefen.MediaGis.Core.ExpressionParser.Scanner scanner = new Lorbefen.MediaGis.Core.ExpressionParser.Scanner(inpStream);
 
