@@ -53,7 +53,7 @@ namespace Lorbefen.MediaGis.Core.Expressions
 
     /// <summary>
     /// Finds Substr in Str from Start, with '_' matching any one character. On a hit Start is
-    /// advanced by the pattern length; on a miss Int32.MinValue is returned.
+    /// moved past the end of the match; on a miss Int32.MinValue is returned.
     /// </summary>
     private int SQLPos(ref Int32 Start, string Substr, string Str)
     {
@@ -70,7 +70,7 @@ namespace Lorbefen.MediaGis.Core.Expressions
       {
         Result = Str.IndexOf(Substr);
         if (Result >= 0)
-          Start += Substr.Length;
+          Start = Result + Substr.Length;
       }
       else
       {
@@ -84,7 +84,7 @@ namespace Lorbefen.MediaGis.Core.Expressions
             d++;
           if (d == SubLen)
           {
-            Start += Substr.Length;
+            Start = i + Substr.Length;
             return i;
           }
         }
