@@ -8,8 +8,8 @@ namespace Lorbefen.MediaGis.Core.Expressions
 
     /// <summary>
     /// Unary functions need exactly one argument, and Power needs two. Argument types with an enum
-    /// value of at least 1 are accepted as numeric. Pi and any other operator fail here, so they
-    /// raise GisError before their case is reached.
+    /// value of at least 1 are accepted as numeric. Pi needs no arguments. Any other operator fails
+    /// here, so it raises GisError before its case is reached.
     /// </summary>
     private void CheckParameters()
     {
@@ -32,6 +32,9 @@ namespace Lorbefen.MediaGis.Core.Expressions
           break;
         case MathFunction.Power:
           valid = this.ParameterCount == 2 && (int)this.Param(0).ExpressionType >= 1 && (int)this.Param(1).ExpressionType >= 1;
+          break;
+        case MathFunction.Pi:
+          valid = this.ParameterCount == 0;
           break;
         default:
           valid = false;
@@ -72,9 +75,9 @@ namespace Lorbefen.MediaGis.Core.Expressions
           case MathFunction.Sqrt:
             return Math.Sqrt(this.Param(0).AsFloat);
           case MathFunction.Power:
-            // Computed as exp(y·ln x), so a negative base gives NaN: Power(-2, 2) is NaN, not 4.
-            // Power(2, 3) = exp(3·ln 2) = 8.
-            return Math.Exp(this.Param(1).AsFloat * Math.Log(this.Param(0).AsFloat));
+            // Computed with Math.Pow, so a negative base with an integral exponent works: Power(-2, 2) = 4.
+            // Power(2, 3) = 8.
+            return Math.Pow(this.Param(0).AsFloat, this.Param(1).AsFloat);
 
         }
         return base.AsFloat;
