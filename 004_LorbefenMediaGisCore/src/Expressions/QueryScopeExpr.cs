@@ -39,7 +39,7 @@ namespace Lorbefen.MediaGis.Core.Expressions
 			get
 			{
 				// Rows never marked are absent from the list and read as false.
-				int oid = PrimaryLayer.CurrentRow.Oid;
+				int oid = (_enumerator == null) ? PrimaryLayer.CurrentRow.Oid : _enumerator.Oid;
 				object o = this.RecordList[oid];
 				if (o == null)
 				{
