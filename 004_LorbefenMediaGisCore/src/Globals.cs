@@ -2948,12 +2948,14 @@ namespace Lorbefen.MediaGis.Core
             int degrees, minutes;
             double seconds, min, f_minutes;
             double distry = radians * Globals.RadToDeg;
+            string signText = distry < 0 ? "-" : "";
+            distry = Math.Abs(distry);
             degrees = (int)(Math.Floor(distry));
             min = Math.Abs(distry - degrees);
             minutes = (int)(Math.Floor(min * 60));
             f_minutes = (min * 60) - minutes;
             seconds = (f_minutes * 60);
-            return String.Format("{0}d{1}'{2:N" + decimals + "}\"", degrees, minutes, seconds);
+            return String.Format("{3}{0}d{1}'{2:N" + decimals + "}\"", degrees, minutes, seconds, signText);
         }
 
         /// <summary>
@@ -3009,7 +3011,7 @@ namespace Lorbefen.MediaGis.Core
                     sign = '+';
                     break;
             }
-            i = 0;
+            i = (compString[0] == '-' || compString[0] == '+') ? 1 : 0;
             last = i;
             f_n = 0.0;
             enumtype = 0;
@@ -3073,7 +3075,7 @@ namespace Lorbefen.MediaGis.Core
         /// </summary>
         public static Color CalcContrastColor(Color Source)
         {
-            int lcol = ((int)((((Source.R << 16) & (Source.G << 8)) & Source.B)));
+            int lcol = ((int)((((Source.R << 16) | (Source.G << 8)) | Source.B))) ^ 0xFFFFFF;
             return Color.FromArgb((int)Source.A, (lcol & 0xFF0000) >> 16, (lcol & 0xFF00) >> 8, lcol & 0xFF);
         }
         /// <summary>
@@ -3155,22 +3157,22 @@ namespace Lorbefen.MediaGis.Core
                     if (string.Compare(reader.LocalName, "Bold", true) == 0)
                     {
                         bold = bool.Parse(reader.ReadString());
-                        break;
+                        continue;
                     }
                     else if (string.Compare(reader.LocalName, "Italic", true) == 0)
                     {
                         italic = bool.Parse(reader.ReadString());
-                        break;
+                        continue;
                     }
                     else if (string.Compare(reader.LocalName, "Underline", true) == 0)
                     {
                         underline = bool.Parse(reader.ReadString());
-                        break;
+                        continue;
                     }
                     else if (string.Compare(reader.LocalName, "Strikeout", true) == 0)
                     {
                         strikeout = bool.Parse(reader.ReadString());
-                        break;
+                        continue;
                     }
                     else
                     {
