@@ -176,12 +176,7 @@ namespace Lorbefen.MediaGis.Core
 
 		void IDisposable.Dispose()
 		{
-			_Selection.Dispose();
-			if (_DoubleBuffer!=null)
-			{
-				_DoubleBuffer.Dispose();
-				_DoubleBuffer = null;
-			}
+			Dispose();
 		}
 
         public ThreadNotifierControl AttachedControl
@@ -995,7 +990,9 @@ namespace Lorbefen.MediaGis.Core
 				if (_DataSource != null)
 				{
 					_DataSource.Disposed -= new EventHandler(DataSourceDisposed);
-					_DataSource.GraphicMasters.RemoveAt(_DataSource.GraphicMasters.IndexOf(this));
+					int index = _DataSource.GraphicMasters.IndexOf(this);
+					if (index >= 0)
+						_DataSource.GraphicMasters.RemoveAt(index);
 				}
 				if (value != null)
 				{
@@ -1159,10 +1156,10 @@ namespace Lorbefen.MediaGis.Core
 			}
 			finally
 			{
-				// With useThread the Graphics has been handed to the async painter. For that
-				// reason EndRepaint and disposal are not done here, and _InRepaint stays set on
-				// this path.
-				if (!useThread)
+				// With useThread the Graphics has been handed to the async painter, if one was
+				// started. For that reason EndRepaint and disposal are not done here in that
+				// case, and _InRepaint stays set on that path.
+				if (!useThread || _DataSource == null || AttachedControl == null)
 				{
 					EndRepaint();
 					graphics.Dispose();
@@ -1453,7 +1450,11 @@ namespace Lorbefen.MediaGis.Core
                         Layer layer = _DataSource.Layers[i];
                         oid = layer.RTree.k_NN_Search(new PointReal(wx, wy));
                         found = oid > 0;
-                        if (found) break;
+                        if (found)
+                        {
+                            layerName = layer.Name;
+                            break;
+                        }
                     }
 			}
             return found;
@@ -1866,9 +1867,11 @@ namespace Lorbefen.MediaGis.Core
         public void DoZoomIn(byte percent, double x, double y)
         {
             PointReal p1 = PointReal.Empty, p2 = PointReal.Empty;
+            Point sp = Point.Empty;
             if (!double.IsNaN(x))
             {
                 p1 = new PointReal(x, y);
+                sp = Grapher.RealToPoint(p1);
                 // Grapher change notifications are held only while zooming about a point, so the
                 // intermediate view does not fire ZoomChange before the recentre.
                 Grapher.InUpdate = true;
@@ -1878,7 +1881,7 @@ namespace Lorbefen.MediaGis.Core
             {
                 Grapher.InUpdate = false;
                 // ReCentre the click point
-                p2 = new PointReal(x, y);
+                p2 = Grapher.PointToReal(sp);
                 PointReal p0 = Grapher.CurrentParams.MidPoint;
                 Grapher.ReCentre(p0.X + (p1.X - p2.X), p0.Y + (p1.Y - p2.Y));
             }
@@ -1929,9 +1932,11 @@ namespace Lorbefen.MediaGis.Core
         public void DoZoomOut(byte percent, double X, double Y)
         {
             PointReal p1 = PointReal.Empty, p2 = PointReal.Empty;
+            Point sp = Point.Empty;
             if (!double.IsNaN(X))
             {
                 p1 = new PointReal(X, Y);
+                sp = Grapher.RealToPoint(p1);
                 Grapher.InUpdate = true;
             }
             Grapher.Zoom(100.0 / percent);
@@ -1939,7 +1944,7 @@ namespace Lorbefen.MediaGis.Core
             {
                 Grapher.InUpdate = false;
                 // ReCentre the click point
-                p2 = new PointReal(X, Y);
+                p2 = Grapher.PointToReal(sp);
                 PointReal p0 = Grapher.CurrentParams.MidPoint;
                 Grapher.ReCentre(p0.X + (p1.X - p2.X), p0.Y + (p1.Y - p2.Y));
             }
@@ -2775,13 +2780,13 @@ namespace Lorbefen.MediaGis.Core
             {
                 t = num / denom;
                 if (t > tL) return false;
-                tE = t;
+                if (t > tE) tE = t;
             }
             else if (denom < 0)
             {
                 t = num / denom;
                 if (t < tE) return false;
-                tL = t;
+                if (t < tL) tL = t;
             }
             else if (num > 0) return false;
             return true;
@@ -2818,12 +2823,12 @@ namespace Lorbefen.MediaGis.Core
                     e.yA = Polygon[i].Y;
                     e.xB = Polygon[i + 1].X;
                     e.yB = Polygon[i + 1].Y;
-                    // the edge normal: the next vertex rotated by 90 degrees around the current one
+                    // the edge normal: the next vertex rotated by 90 degrees around the current one, taken relative to the current one
                     PointReal np = Globals.TransformPoint2D(Polygon[i + 1], Globals.Rotate2D(Math.PI / 2, Polygon[i]));
-                    e.nx = np.X;
-                    e.ny = np.Y;
+                    e.nx = np.X - Polygon[i].X;
+                    e.ny = np.Y - Polygon[i].Y;
                     Denom = -e.nx * dx - e.ny * dy;
-                    Num = e.nx * (e.xA - x0) + e.ny * (e.yA - y0);
+                    Num = e.nx * (x0 - e.xA) + e.ny * (y0 - e.yA);
                     if (!this.ClipParam(Denom, Num, ref tE, ref tL))
                     {
                         visib = false;
@@ -2930,7 +2935,7 @@ namespace Lorbefen.MediaGis.Core
                 }
             }
 
-            Stream outStream = new FileStream(blockName, FileMode.Open, FileAccess.Write);
+            Stream outStream = new FileStream(blockName, FileMode.Create, FileAccess.Write);
 		    BinaryWriter binWriter = new BinaryWriter(outStream);
             try
             {
@@ -2990,6 +2995,13 @@ namespace Lorbefen.MediaGis.Core
                     {
                         BaseShape shape = se.LoadShape();
                         int oid = se.Oid;
+                        int sIndex = tmp_layers.IndexOf(sLayer);
+                        bool marked = false;
+                        if (sIndex >= 0)
+                            for (int m = 0; m < lists[sIndex].Count; m++)
+                                if (lists[sIndex][m] == oid) { marked = true; break; }
+                        if (marked)
+                            continue;
                         for (int j = fromLayer; j <= toLayer; j++)
                         {
                             layer = _DataSource.Layers[j];
@@ -3408,6 +3420,12 @@ namespace Lorbefen.MediaGis.Core
 		{
 			if( disposing )
 			{
+				_Selection.Dispose();
+				if (_DoubleBuffer!=null)
+				{
+					_DoubleBuffer.Dispose();
+					_DoubleBuffer = null;
+				}
 				if (components != null) 
 				{
 					components.Dispose();
