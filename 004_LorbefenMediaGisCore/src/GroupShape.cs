@@ -241,8 +241,10 @@ namespace Lorbefen.MediaGis.Core
 					for (i = 0; i < Count; i++)
 					{
 						Shapes[i].TransformMatrix = temp;
+						Shapes[i].ApplyTransform(grapher);
 						Shapes[i].UpdateBounds(grapher);
 					}
+					UpdateBounds(grapher);
 				}
 				else
 				{
