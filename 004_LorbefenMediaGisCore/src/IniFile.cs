@@ -221,7 +221,7 @@ namespace Lorbefen.MediaGis.Core
 
 		public void WriteFloat(string section, string key, double value)
 		{
-			WriteString(section, key, value.ToString("N", _cultureInfo.NumberFormat));
+			WriteString(section, key, value.ToString("R", _cultureInfo.NumberFormat));
 		}
 		
 		public bool ReadBoolean(string section, string key, bool defValue)
