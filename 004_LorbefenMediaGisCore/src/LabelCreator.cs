@@ -426,6 +426,7 @@ namespace Lorbefen.MediaGis.Core
                 // A single text shape is reused to measure and draw every chain.
                 BaseShape shape = new TextShape(new PointReal(0.0, 0.0), "Sample Text", 1f, 0.0);
                 IntegerList list = new IntegerList();
+                IShapeEnumerator solverEnumerator = this._Solver.Enumerator;
                 for (int i = 0; i < this._ShowList.Count; i++)
                 {
                     int oid = this._ShowList[i];
@@ -522,6 +523,7 @@ namespace Lorbefen.MediaGis.Core
                             finally
                             {
                                 layer.CancelFilter();
+                                this._Solver.Enumerator = solverEnumerator;
                             }
                             if (found)
                             {
@@ -556,8 +558,13 @@ namespace Lorbefen.MediaGis.Core
                         {
                             break;
                         }
-                        // The new points are appended after the chain's last point even when the
-                        // match was found at the start end (endIndex 0).
+                        // The new points are appended after the chain's last point. When the match
+                        // was found at the start end (endIndex 0), the chain is reversed first so
+                        // that end becomes its last point.
+                        if (endIndex == 0)
+                        {
+                            points.RevertDirection();
+                        }
                         points.AddVector(nextPoints);
                         list.Add(nextOid);
                     }
