@@ -364,7 +364,7 @@ namespace Lorbefen.MediaGis.Core
 			graphics.SetClip(r1, CombineMode.Replace);
 			try
 			{
-				m1.PaintShapes(WinArea, DataSource, graphics, GFX, Selection, PrintMode.All, null);
+				m1.PaintShapes(WinArea, DataSource, graphics, GFX, Selection, _PrintMode, null);
 			}
 			finally
 			{
