@@ -363,7 +363,7 @@ namespace Lorbefen.MediaGis.Core
 				textWidth = g.MeasureString(coord.ToString(), myFont);
 				textH = Math.Max(textWidth.Height, textH);
 			}
-			float barWidth = PageGrapher.RealToDistX(_IntervalLength);
+			float barWidth = PageGrapher.RealToDistX(one * _IntervalLength);
 			float barTop = myRectangle.Top + textH + onePixel;
 			// The bar's height is what is left of the rectangle under the label row. With a very
 			// small Height this can be zero or negative.
