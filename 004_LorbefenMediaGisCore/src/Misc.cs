@@ -260,12 +260,12 @@ namespace Lorbefen.MediaGis.Core
     public static string DegToDMS(double deg, int numdec)
     {
       int grados = (int)deg;
-      double residuo = (double)(deg - grados);
+      double residuo = Math.Abs(deg - grados);
       residuo *= 60;
       int grados2 = (int)residuo;
       residuo -= grados2;
       double segundos = residuo * 60;
-      string tmp = "{0}°{1}'{2:N" + numdec.ToString() + "}\"";
+      string tmp = (deg < 0 && grados == 0 ? "-" : "") + "{0}°{1}'{2:N" + numdec.ToString() + "}\"";
       return string.Format(tmp, grados, grados2, segundos);
     }
 
@@ -398,7 +398,7 @@ namespace Lorbefen.MediaGis.Core
       int npArraySize;
 
       arraySize = shape.Points.Count + 4;
-      npArraySize = shape.Points.Parts.Count + 4;
+      npArraySize = shape.Points.Count + shape.Points.Parts.Count + 4;
 
       TmpPts = new PointReal[arraySize];
       EntPts = new PointReal[arraySize * 2];
@@ -504,8 +504,8 @@ namespace Lorbefen.MediaGis.Core
         endPartIndex = shape.Points.Parts[curPart + 1] - 1;
       }
 
-      int entPointsSize = shape.Points.Count + 4;
-      int tmpPointsSize = shape.Points.Count + 4;
+      int entPointsSize = shape.Points.Count * 4 + 4;
+      int tmpPointsSize = shape.Points.Count * 2 + 4;
 
       PointReal p1, p2;
       ClipCodes ccodes;
