@@ -128,7 +128,7 @@ namespace Lorbefen.MediaGis.Core
                 System.Collections.Generic.List<Vector> vectors = Globals.GetListOfVectors((BaseShape)this);
 				for (int i = 0; i < vectors.Count; i++)
 				{
-					for (int j = 0; j <= shape.Points.Count; j++)
+					for (int j = 0; j < shape.Points.Count; j++)
 					{
 						distance = 0;
 						if (vectors[i].PointOnPolyLine2D(shape.Points[j], ref distance, Globals.Preferences.TouchLimit, Globals.IDENTITY_MATRIX2D) == -1)
