@@ -251,9 +251,12 @@ namespace Lorbefen.MediaGis.Core
                     for (int i = 0; i <= 1; i++)
                         p[i] = Globals.TransformPoint2D(p[i], m);
                 }
-                // Only the anchor is written back. h and p[1] are computed but never stored, so
-                // SymbolStyle.Height keeps its old value after the matrix is reset.
+                // The anchor and the height taken from the transformed points are written back
+                // before the matrix is reset.
+                if (HasTransform())
+                    h = Globals.Dist2D(p[0], p[1]) * 2;
                 Points[0] = p[0];
+                SymbolStyle.Height = h;
                 TransformMatrix = Globals.IDENTITY_MATRIX2D;
             }
             finally
@@ -320,9 +323,9 @@ namespace Lorbefen.MediaGis.Core
             double dy = -insertionPoint.Y + insPt.Y;
 
             // The symbol's larger extent is scaled to SymbolStyle.Height. A 20-unit-wide symbol
-            // with height 10 gets factor 0.5. The untransformed height is used here, not h.
+            // with height 10 gets factor 0.5. The transformed height, twice h, is used here.
             double maxSize = Math.Max(symbol.Bounds.Emax.X - symbol.Bounds.Emin.X, symbol.Bounds.Emax.Y - symbol.Bounds.Emin.Y);
-            double factor = SymbolStyle.Height / maxSize;
+            double factor = (h * 2) / maxSize;
 
             MatrixReal m2 = Globals.BuildTransformationMatrix(factor, factor, 0, dx, dy, insertionPoint);
 
