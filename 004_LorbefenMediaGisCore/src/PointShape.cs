@@ -60,7 +60,7 @@ namespace Lorbefen.MediaGis.Core
 
             using (Pen pen = new Pen(color, 1))
             {
-                graphics.DrawEllipse(pen, (p.X - size), (p.Y - size), size, size);
+                graphics.DrawEllipse(pen, (p.X - size / 2), (p.Y - size / 2), size, size);
             }
         }
 
