@@ -943,7 +943,8 @@ namespace Lorbefen.MediaGis.Core
             settings.IgnoreWhitespace = true;
             // CloseInput lets the reader release the file it opened itself.
             settings.CloseInput = true;
-            XmlReader reader = XmlReader.Create(fileName, settings);
+            using (XmlReader reader = XmlReader.Create(fileName, settings))
+            {
             reader.MoveToContent();
             while (reader.Read())
             {
@@ -1207,6 +1208,7 @@ namespace Lorbefen.MediaGis.Core
                     default:
                         break;
                 }
+            }
             }
         }
 
