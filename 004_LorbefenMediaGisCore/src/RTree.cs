@@ -542,7 +542,7 @@ namespace Lorbefen.MediaGis.Core
 			else
 			{
 				List<Branch> nodeList=new List<Branch>();
-				Gen_ABL(currNode, nodeList, query, true);
+				Gen_ABL(currNode, nodeList, query, false);
 				for(i=0; i<nodeList.Count; ++i)
 				{
 					Branch b= nodeList[i];
