@@ -290,7 +290,7 @@ namespace Lorbefen.MediaGis.Core
 
         /// <summary>
         /// Inner entries are pruned only by area &gt;= Area1, since a parent box is never smaller
-        /// than its children; LT/LE/EQ still descend wherever the box reaches Area1.
+        /// than its children; LT/LE descend into every inner entry.
         /// </summary>
         public void FindArea(CompareOperator Compare, double Area1, double Area2, List<int> ol)
         {
@@ -302,7 +302,7 @@ namespace Lorbefen.MediaGis.Core
                 for (i = 0; i < Page.FullEntries; i++)
                 {
                     area = RTree.Area_rect(Page.Entries[i].R);
-                    if (area >= Area1)
+                    if (area >= Area1 || Compare == CompareOperator.LT || Compare == CompareOperator.LE)
                     {
                         int p = Oid;
                         RTreePage pg = Page;
