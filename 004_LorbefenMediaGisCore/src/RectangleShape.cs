@@ -19,7 +19,7 @@ namespace Lorbefen.MediaGis.Core
         /// <summary>
         /// Rotation angle in radians
         /// </summary>
-        public double RotationAngle { get { return _RotationAngle; } set { _RotationAngle = value; } }
+        public double RotationAngle { get { return _RotationAngle; } set { _RotationAngle = value; UpdateBounds(null); } }
 
         public RectangleShape() : this(PointReal.Empty, PointReal.Empty)
         {
