@@ -121,13 +121,17 @@ namespace Lorbefen.MediaGis.Core
       short version = 100;
       w.Write(version);
       int count = Count;
-      w.Write(count);
+      int saved = 0;
+      for (int i = 0; i < count; i++)
+        if (GetTypeId(this[i]) != 5)
+          saved++;
+      w.Write(saved);
 
       for (int i = 0; i < count; i++)
       {
         BaseRenderer renderer = this[i];
-        // Types other than the four listed are written with code 5, which LoadFromStream does not
-        // recognise.
+        // Types other than the four listed get code 5, which LoadFromStream does not recognise, so
+        // they are not written.
         byte id = 5;
         // Exact type comparison: a subclass of these types gets code 5 too.
         if (renderer.GetType().Equals(typeof(LineRenderer)))
@@ -139,9 +143,26 @@ namespace Lorbefen.MediaGis.Core
         else if (renderer.GetType().Equals(typeof(CustomRenderer)))
           id = 3;
 
+        if (id == 5)
+          continue;
+
         w.Write(id);
         renderer.SaveToStream(w);
       }
+    }
+
+    private static byte GetTypeId(BaseRenderer renderer)
+    {
+      System.Type type = renderer.GetType();
+      if (type.Equals(typeof(LineRenderer)))
+        return 0;
+      if (type.Equals(typeof(AreaRenderer)))
+        return 1;
+      if (type.Equals(typeof(SymbolRenderer)))
+        return 2;
+      if (type.Equals(typeof(CustomRenderer)))
+        return 3;
+      return 5;
     }
   }
 }
