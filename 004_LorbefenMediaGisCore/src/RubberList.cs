@@ -137,10 +137,18 @@ namespace Lorbefen.MediaGis.Core
             // Disegno l'elemento con il colore definito nel RubberItem
             if (rItem.Color != Color.Empty && rItem.Shape.PenStyle != null)
             {
-              // The item color is written into the shape's own pen style and is not restored, so
-              // the shape keeps this color after the draw.
+              // The item color is written into the shape's own pen style for the draw and the
+              // previous color is restored afterwards.
+              Color oldPenColor = rItem.Shape.PenStyle.Color;
               rItem.Shape.PenStyle.Color = rItem.Color;
-              rItem.Shape.Draw(graphicMaster.Grapher, ref b, graphics, clipArea, null, ShapeDrawMode.Normal);
+              try
+              {
+                rItem.Shape.Draw(graphicMaster.Grapher, ref b, graphics, clipArea, null, ShapeDrawMode.Normal);
+              }
+              finally
+              {
+                rItem.Shape.PenStyle.Color = oldPenColor;
+              }
             }
             else 
             {
