@@ -294,6 +294,9 @@ namespace Lorbefen.MediaGis.Core
             // loop. Elements missing from the XML therefore reset these to the defaults rather
             // than keeping the current values.
             float locationX = 0f, locationY = 0f, width = 217f, height = 33f;
+            string fontName = _font.Name;
+            float fontSize = _font.SizeInPoints;
+            System.Drawing.FontStyle fontStyle = _font.Style;
 
             while (reader.Read())
             {
@@ -303,15 +306,15 @@ namespace Lorbefen.MediaGis.Core
                     break;
                 else if (reader.NodeType == XmlNodeType.Element)
                 {
-                    if (string.Compare(reader.LocalName, kFontName, true) == 0) reader.ReadString();
+                    if (string.Compare(reader.LocalName, kFontName, true) == 0) fontName = reader.ReadString();
                     else if (string.Compare(reader.LocalName, kFontColor, true) == 0) this._fontColor = System.Drawing.Color.FromArgb(XmlConvert.ToInt32(reader.ReadString()));
                     else if (string.Compare(reader.LocalName, kBackColor, true) == 0) this._backColor = System.Drawing.Color.FromArgb(XmlConvert.ToInt32(reader.ReadString()));
                     else if (string.Compare(reader.LocalName, kAppearance, true) == 0) this._appearance = (BarAppearance)Enum.Parse(typeof(BarAppearance), reader.ReadString(), true);
                     else if (string.Compare(reader.LocalName, kLinesPen, true) == 0) this._linesPen.LoadFromXml(reader, kLinesPen);
                     else if (string.Compare(reader.LocalName, kMinorBrush, true) == 0) this._minorBrush.LoadFromXml(reader, kMinorBrush);
                     else if (string.Compare(reader.LocalName, kMajorBrush, true) == 0) this._majorBrush.LoadFromXml(reader, kMajorBrush);
-                    else if (string.Compare(reader.LocalName, kFontSize, true) == 0) XmlConvert.ToSingle(reader.ReadString());
-                    else if (string.Compare(reader.LocalName, kStyle, true) == 0) Globals.LoadFontStyleFromXml(reader, kStyle);
+                    else if (string.Compare(reader.LocalName, kFontSize, true) == 0) fontSize = XmlConvert.ToSingle(reader.ReadString());
+                    else if (string.Compare(reader.LocalName, kStyle, true) == 0) fontStyle = Globals.LoadFontStyleFromXml(reader, kStyle);
                     else if (string.Compare(reader.LocalName, kIntervalLengthUnits, true) == 0) _intervalLengthUnits = (ScaleUnits)Enum.Parse(typeof(ScaleUnits), reader.ReadString(), true);
                     else if (string.Compare(reader.LocalName, kIntervalLength, true) == 0) _intervalLength = XmlConvert.ToDouble(reader.ReadString());
                     else if (string.Compare(reader.LocalName, kIntervalNumber, true) == 0) _intervalNumber = XmlConvert.ToInt32(reader.ReadString());
@@ -330,6 +333,7 @@ namespace Lorbefen.MediaGis.Core
             }
             _location = new System.Drawing.PointF(locationX, locationY);
             _size = new System.Drawing.SizeF(width, height);
+            _font = new Font(fontName, fontSize, fontStyle, GraphicsUnit.Point);
         }
 
         public void SaveToXml(XmlWriter writer, string localName)
