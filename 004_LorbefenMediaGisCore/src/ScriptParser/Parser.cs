@@ -277,14 +277,18 @@ namespace Lorbefen.MediaGis.Core.ScriptParser
 			double X=0, Y=0;
 
 			Expect(9);
+			bool isNum = t.kind == 2;
 			Expect(2);
 
-			X = Convert.ToDouble(token.val);
+			if (isNum)
+				X = Convert.ToDouble(token.val);
 
 			Expect(5);
+			isNum = t.kind == 2;
 			Expect(2);
 
-			Y = Convert.ToDouble(token.val);
+			if (isNum)
+				Y = Convert.ToDouble(token.val);
 			Expect(10);
 
 			PointReal point = new PointReal(X, Y);
