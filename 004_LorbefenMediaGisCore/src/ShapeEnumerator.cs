@@ -35,6 +35,7 @@ namespace Lorbefen.MediaGis.Core
 		public ShapeEnumerator(Layer layer)
 		{
 			_Layer = layer;
+			_Position = -1;
 			// Enumerator data is obtained once, and every filter and move call below is tied to
 			// it.
 			_EnumData = _Layer.Layers.DataSource.LayerGetEnumeratorData(_Layer);
@@ -98,8 +99,7 @@ namespace Lorbefen.MediaGis.Core
 		public void Reset()
 		{
 			// Position -1 makes the next MoveNext call LayerFirst instead of LayerNext. A new
-			// instance starts at 0, not -1, so Reset has to run before the first MoveNext for the
-			// walk to start at the first row.
+			// instance also starts at -1, so the first MoveNext starts the walk at the first row.
 			_Position = -1;
 		}
 
