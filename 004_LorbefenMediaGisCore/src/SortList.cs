@@ -458,18 +458,18 @@ namespace Lorbefen.MediaGis.Core
 		{
 			Oid = recno;
 			double Buffer = Fields[Idx].AsFloat;
-			if (Buffer == Value)
+			if (Buffer == Value || (double.IsNaN(Buffer) && double.IsNaN(Value)))
 				return 0;
 			if (!IsDesc)
 			{
-				// Written as !(Buffer < Value) so a NaN on either side counts as greater rather
-				// than less.
-				if (!(Buffer < Value))
+				// NaN counts as greater than every number, and two NaNs are equal, so the order
+				// stays consistent.
+				if (double.IsNaN(Buffer) || !(Buffer < Value || double.IsNaN(Value)))
 					return 1;
 				else
 					return -1;
 			}
-			if (!(Buffer < Value))
+			if (double.IsNaN(Buffer) || !(Buffer < Value || double.IsNaN(Value)))
 				return -1;
 			else
 				return 1;
@@ -627,13 +627,13 @@ namespace Lorbefen.MediaGis.Core
 				right = 1;
 				string oldValue = string.Empty;
 				for (i = 0; i < fieldNumber; i++)
-					oldValue += Fields[i].AsString;
+					oldValue += Fields[i].AsString.Length + ":" + Fields[i].AsString;
 				for (left = 1; left <= GetRowCount(); left++)
 				{
 					Oid = left;
 					string newValue = string.Empty;
 					for (i = 0; i < fieldNumber; i++)
-						newValue += Fields[i].AsString;
+						newValue += Fields[i].AsString.Length + ":" + Fields[i].AsString;
 					// A new group starts here. The finished group right..left-1 is sorted, then
 					// left is stepped back so the loop's increment revisits this row as the new
 					// start.
