@@ -427,9 +427,9 @@ namespace Lorbefen.MediaGis.Core
                 if (byCenter)
                 {
                     // With byCenter set, xy is treated as the centre of the box. For example, xy
-                    // (50,50) with width 20 and height 10 gives base (40,45).
+                    // (50,50) with width 20 and height 10 gives base (40,55).
                     Pt.X = Pt.X - this.Width / 2;
-                    Pt.Y = Pt.Y - this.Height / 2;
+                    Pt.Y = Pt.Y + this.Height / 2;
                 }
 
                 this.Points[0] = Pt;
