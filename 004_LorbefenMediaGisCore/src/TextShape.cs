@@ -226,10 +226,10 @@ namespace Lorbefen.MediaGis.Core
 		{
 			double len = Globals.Dist2D(Points[0], Points[1]);
 			// When the rectangle is degenerate, the height falls back to the font height converted
-			// with the grapher. Through TextHeight(), grapher is null in this case.
+			// with the grapher. Through TextHeight(), grapher is null and the font height is used as is.
 			if (len == 0)
 			{
-				return grapher.RealToPointsY(_FontHeightInPoints);
+				return (grapher != null ? grapher.RealToPointsY(_FontHeightInPoints) : _FontHeightInPoints);
 			}	//	if
 			return len;
 		}	//	TextHeight()
@@ -597,12 +597,12 @@ namespace Lorbefen.MediaGis.Core
 			Points.CanGrow = true;
 			try
 			{
-				// When placing by centre, the base point is shifted back by half the width and
-				// half the height, before rotation.
+				// When placing by centre, the base point is shifted by half the width and
+				// half the height so the rectangle is centred on the point, before rotation.
 				if (byCenter)
 				{
 					p.X = p.X - w / 2;
-					p.Y = p.Y - h / 2;
+					p.Y = p.Y + h / 2;
 				}	//	if
 				
 				Points[0] = p;
