@@ -131,10 +131,10 @@ namespace Lorbefen.MediaGis.Core
 		//     Real coordinates
 		private PointReal FromPixelToLatLng(Point pixel, int zoom)
 		{
-			// The inverse is linear in both axes and uses the degree scale for latitude too, so it
-			// does not undo the Mercator projection.
+			// Longitude is linear in pixels; latitude inverts the Mercator projection.
 			double x = ((double)pixel.X - (double)this._PixelOrigo[zoom].X) / this._PixelsPerLonDegree[zoom];
-			double y = -1.0 * ((double)pixel.Y - (double)this._PixelOrigo[zoom].Y) / this._PixelsPerLonDegree[zoom];
+			double mercY = ((double)pixel.Y - (double)this._PixelOrigo[zoom].Y) / -this._PixelsPerLonRadian[zoom];
+			double y = (2.0 * Math.Atan(Math.Exp(mercY)) - Math.PI / 2.0) * (180.0 / Math.PI);
 			return new PointReal(x, y);
 		}
 		//
