@@ -653,6 +653,7 @@ namespace Lorbefen.MediaGis.WinForms
 				{
 					EraseAuxLines();
 					_Rotangle = value;
+					_Showing = false;
 					Showing = true;
 				}
 			}
