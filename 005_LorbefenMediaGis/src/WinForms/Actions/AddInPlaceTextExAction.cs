@@ -138,7 +138,10 @@ namespace Lorbefen.MediaGis.WinForms.Actions
             {
                 basemap.GraphicMaster.Add2RubberList(_frame, false, false, false);
             }
-            this.Commander.InvalidateAll();
+            if (sender == null)
+            {
+                this.Commander.InvalidateAll();
+            }
         }
 
         private void AddInPlaceTextExAction_MouseMove(object sender, MouseEventArgs2D e)
@@ -261,7 +264,7 @@ namespace Lorbefen.MediaGis.WinForms.Actions
             switch (key)
             {
                 case (char)System.Windows.Forms.Keys.Escape: //Escape
-                    EndEditing(true);
+                    EndEditing(false);
                     break;
             }
         }
@@ -280,6 +283,9 @@ namespace Lorbefen.MediaGis.WinForms.Actions
                 _textBox.Leave -= new EventHandler(_textBox_Leave);
                 _textBox.KeyPress -= new KeyPressEventHandler(_textBox_KeyPress);
                 _textBox.Visible = false;
+                _isFraming = true;
+                _currentIndex = 0;
+                Caption = Lorbefen.MediaGis.StringManager.Strings.ZoomInOutAction_FirstCorner;
 
                 // Cancelled or empty input adds nothing to the layer.
                 if (!acceptChanges || _textBox.Text.Length == 0)
@@ -317,6 +323,12 @@ namespace Lorbefen.MediaGis.WinForms.Actions
                 Double epsilon = this.Commander.FocusedMapControl.Grapher.DistToRealY(5);
                 repaintBounds.Inflate(epsilon, epsilon);
                 this.Commander.RepaintRectAll(repaintBounds, this.Commander.UseRepaintThread);
+
+                _text = new TextExShape(new PointReal(0, 0), "Sample Text", 1, 1, 12, 0);
+                if (_fontStyle != null)
+                {
+                    _text.FontStyle.CopyFrom(_fontStyle);
+                }
             }
         }
 
@@ -386,7 +398,7 @@ namespace Lorbefen.MediaGis.WinForms.Actions
         {
             // Escape ends the action only when the text box is not being edited; while it is,
             // Escape is handled by the text box.
-            if (!_textBox.Visible || !_textBox.Focused)
+            if (_textBox == null || !_textBox.Visible || !_textBox.Focused)
             {
                 if (e.KeyChar == Convert.ToChar(Keys.Escape))
                 {
