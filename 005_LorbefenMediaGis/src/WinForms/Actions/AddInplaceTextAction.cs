@@ -144,7 +144,9 @@ namespace Lorbefen.MediaGis.WinForms.Actions
             // The box's top-left pixel becomes the text anchor in map units.
             PointReal point = ml.Grapher.PointToReal(_TextBox.Location);
 
-            // The same shape object is filled and added on every commit.
+            // A fresh shape object of the same text type is filled and added on every commit.
+            _TextShape = Activator.CreateInstance(_TextShape.GetType(), new PointReal(0, 0), "Text", (float)_FontHeight, 0d) as TextShape;
+            if (_FontStyle is { }) { _TextShape.FontStyle.CopyFrom(_FontStyle); }
             _TextShape.Text = _TextBox.Text;
             _TextShape.Points[0] = point;
             _TextShape.FontStyle.Name = _TextBox.Font.Name;
