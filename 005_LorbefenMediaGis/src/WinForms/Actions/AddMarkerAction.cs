@@ -121,9 +121,9 @@ namespace Lorbefen.MediaGis.WinForms.Actions
 
 			BaseMapControl mapViewer = Commander.FocusedMapControl;
 			DataSource dataSource = mapViewer.DataSource;
-			// The marker goes at the event's world position, not the snapped point shown in the
-			// preview.
-			mapViewer.GraphicMaster.AddMarker(e.WX, e.WY, false);
+			// The marker goes at the snapped point shown in the preview.
+			PointReal pt = Commander.GetSnappedPoint();
+			mapViewer.GraphicMaster.AddMarker(pt.X, pt.Y, false);
 		}
 
 		private void MyMouseUp(object sender, MouseEventArgs2D e)
