@@ -303,7 +303,10 @@ namespace Lorbefen.MediaGis.WinForms.Actions
           if (Finished)
             _Shape = null;
           else
+          {
             _CurrentIndex = 0;
+            _Shape.Points.SetCount(0);
+          }
 
           e.Handled = true;
         }
