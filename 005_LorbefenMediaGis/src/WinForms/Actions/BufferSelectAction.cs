@@ -75,7 +75,7 @@ namespace Lorbefen.MediaGis.WinForms.Actions
 		{
 			// Nothing to undo while the reference line is still being picked or before the first
 			// path vertex.
-			if(!referenceDefined || currentIndex == 0)
+			if(!referenceDefined || currentIndex <= 1)
 				return;
 			--currentIndex;
 			// erase last polygon
@@ -128,6 +128,10 @@ namespace Lorbefen.MediaGis.WinForms.Actions
 			}
 			else
 			{
+				if(currentIndex > polyline.Points.Count - 1)
+				{
+					polyline.Points.SetCount(currentIndex + 1);
+				}
 				polyline.Points[currentIndex] = Pt;
 				for (int i = currentIndex + 1 ; i < polyline.Points.Count ; i++)
 				{
