@@ -254,18 +254,19 @@ namespace Lorbefen.MediaGis.WinForms.Actions
               crs is PlaceShape ||
               crs is ImageShape ||
               crs is TableShape ) {
-            // Removing an entry while j keeps rising may shift later oids so they are not visited
+            // Removing an entry shifts later oids down, so j steps back to visit the next one
             // in this pass.
-            mc.Selection.Delete( slr.Layer, j );
+            mc.Selection.Delete( slr.Layer, slr.SelectedOids[j] );
+            j--;
             continue;
           }
           src.Add( crs );
           layers.Add( slr.Layer );
           if( l0 == null ) {
             l0 = slr.Layer;
-            // I0 is the position of the first accepted shape in its selection, and it is the
-            // source for copied attributes.
-            I0 = j;
+            // I0 is the oid of the first accepted shape, and it is the source for copied
+            // attributes.
+            I0 = slr.SelectedOids[j];
           }
         }
       }
@@ -340,7 +341,8 @@ namespace Lorbefen.MediaGis.WinForms.Actions
           return;
         }
         // The trailing rubber point is removed so only the clicked points form the cutter.
-        shape.Points.RemoveAt( currentIndex );
+        if( currentIndex < shape.Points.Count )
+          shape.Points.RemoveAt( currentIndex );
         try {
           clipit();
         } catch( Exception ex ) {
