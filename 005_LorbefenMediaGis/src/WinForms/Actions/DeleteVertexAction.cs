@@ -176,6 +176,8 @@ namespace Lorbefen.MediaGis.WinForms.Actions
       if( bs == null || ( !( bs is PolygonShape ) &&
           !( bs is PolylineShape ) && !( bs is SplineShape ) ) )
         return;
+      // A stored polygon repeats its first point at the end, so a triangle has four points.
+      if( bs.Points.Count <= ( bs is PolygonShape ? 4 : 2 ) ) return;
 
       // The undo record is taken before the points change, so undo restores the full original
       // shape.
