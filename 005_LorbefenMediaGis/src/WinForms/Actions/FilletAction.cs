@@ -202,6 +202,9 @@ namespace Lorbefen.MediaGis.WinForms.Actions
                         _segment[_current] = Point;
                         // Both picks are sorted so that _segment[0] is the lower index. Both the
                         // contiguity check and the rebuild loops rely on that order.
+                        PointReal firstFilletPt = _filletPoints[0];
+                        Int32 firstSegment = _segment[0];
+                        Int32 firstPickedPt = _pickedPoints[0];
                         if (_segment[0] > _segment[1])
                         {
                             // swapping
@@ -234,6 +237,9 @@ namespace Lorbefen.MediaGis.WinForms.Actions
                         /// check if contiguous segments
                         if (delta != 0 && delta != 1)
                         {
+                            _filletPoints[0] = firstFilletPt;
+                            _segment[0] = firstSegment;
+                            _pickedPoints[0] = firstPickedPt;
                             this.Commander.StatusMessage = Strings.FilletAction_NonContiguous;
                             grControl.Invalidate();
                             return;
