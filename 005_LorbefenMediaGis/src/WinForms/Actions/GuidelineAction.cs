@@ -119,13 +119,13 @@ namespace Lorbefen.MediaGis.WinForms.Actions
             switch (orientation)
             {
                 case 0:
-                    // The current point is replaced, not shifted: the offset becomes the guide's
+                    // The current point is shifted: the offset is added to the guide's
                     // Y, or its X, and the other axis becomes zero.
                     pt.X = 0;
-                    pt.Y = diffY;
+                    pt.Y = pt.Y + diffY;
                     break;
                 case 1:
-                    pt.X = diffX;
+                    pt.X = pt.X + diffX;
                     pt.Y = 0;
                     break;
                 default:
