@@ -424,6 +424,8 @@ namespace Lorbefen.MediaGis.WinForms.Actions
         {
             if ((e.Button & MouseButtons.Left) <= 0 && (e.Button & MouseButtons.Middle) <= 0)
                 return;
+            if (!_scrolling)
+                return;
 
             _MapControl.Cursor = GlobalResources.crScrollUp;
             _scrolling = false;
@@ -573,7 +575,8 @@ namespace Lorbefen.MediaGis.WinForms.Actions
             }
 
             // initialize double buffer bitmap
-            AdjustBufferBitmap();
+            if (_MapControl != null)
+                AdjustBufferBitmap();
         }
 
         private void HandScrollAction_Finalize(object sender, EventArgs e)
