@@ -218,6 +218,8 @@ namespace Lorbefen.MediaGis.WinForms.Actions
                 else
                 {
                     MapShape sh = GetPreviewShape((MapPageDesigner)bdb);
+                    if (sh == null)
+                        return;
                     // Made visible so its bounds can be hit-tested and dragged.
                     if (!sh.ScaleBar.Visible)
                         sh.ScaleBar.Visible = true;
@@ -316,6 +318,8 @@ namespace Lorbefen.MediaGis.WinForms.Actions
             else
             {
                 MapShape sh = GetPreviewShape((MapPageDesigner)bdb);
+                if (sh == null)
+                    return;
                 RectReal range = sh.ScaleBar.Bounds;
                 RectReal bounds = new RectReal(range.Emin.X, range.Emin.Y, range.Emax.X, range.Emax.Y);
                 if (bounds.IsPointInside(new PointReal(e.WX, e.WY)))
