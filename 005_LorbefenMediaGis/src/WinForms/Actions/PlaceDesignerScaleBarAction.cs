@@ -71,6 +71,7 @@ namespace Lorbefen.MediaGis.WinForms.Actions
             BaseMapControl dp = this.Commander.FocusedMapControl;
             if (dp is null) { return; }
             MapShape sh = GetPreviewShape((MapPageDesigner)dp);
+            if (sh is null) { return; }
             // Width and height are read before the points move so the bar keeps its size; a bar 40
             // wide placed at x 10 ends at x 50.
             double w = sh.ScaleBar.Bounds.Width;
