@@ -73,8 +73,8 @@ namespace Lorbefen.MediaGis.WinForms.Actions {
 					line.Points[i] = Pt;
 			}
 			else {
-				if (currentIndex > line.Points.Count - 1)
-					line.Points.SetCount(currentIndex + 1);
+				if (currentIndex > polyline.Points.Count - 1)
+					polyline.Points.SetCount(currentIndex + 1);
 
 				polyline.Points[currentIndex] = Pt;
 				for (int i = currentIndex + 1; i < polyline.Points.Count; i++)
@@ -216,7 +216,7 @@ namespace Lorbefen.MediaGis.WinForms.Actions {
 
 		public override void UndoOperation() {
 			// Undo is possible only while tracing the path. Each undo steps back one placed point.
-			if (!referenceDefined || currentIndex == 0)
+			if (!referenceDefined || currentIndex <= 1)
 				return;
 
 			currentIndex--;
