@@ -378,7 +378,7 @@ namespace Lorbefen.MediaGis.WinForms.Actions
 				// updated, so the stored state is the shape before this drag.
 				if (applyTransform && _CurrentLayer.Editable)
 				{
-					if (mapViewer.DataSource.OnIsBeforeTransform())
+					if (mapViewer.DataSource.OnIsBeforeTransform() && _SelectedVertices.Count > 0)
 					{
 						pType = picked.GetControlPointType(_SelectedVertices[0]);
 						if (pType == ControlPointType.CP_ROTATION || pType == ControlPointType.CP_SCALING)
@@ -1646,7 +1646,7 @@ namespace Lorbefen.MediaGis.WinForms.Actions
 				_CurrentLayer = null;
 				_CurrentOid = 0;
 				_Reshaping = false;
-				if (_OldContextMenu!=null)
+				if (_ActiveMapControl!=null)
 				{
 					// The old menu is put back only if the last active control is still among the
 					// commander's map controls.
