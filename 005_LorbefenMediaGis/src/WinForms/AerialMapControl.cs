@@ -104,7 +104,7 @@ namespace Lorbefen.MediaGis.WinForms
         #region Private methods
         private void Init()
         {
-            if (!DesignMode)
+            if (DesignMode)
                 return;
             _commander = new Commander();
             _action = new Action(_commander);
@@ -289,7 +289,7 @@ namespace Lorbefen.MediaGis.WinForms
 
         void GraphicMaster_DataSourceChanged(object sender, EventArgs e)
         {
-            if (!DesignMode)
+            if (DesignMode)
                 return;
             // Stopping first keeps the action from running twice. With no data source it stays
             // stopped.
@@ -313,17 +313,17 @@ namespace Lorbefen.MediaGis.WinForms
         protected override void OnHandleDestroyed(EventArgs e)
         {
             base.OnHandleDestroyed(e);
-            // Stops the action and frees the marker bitmap along with the handle.
+            // Stops the action along with the handle.
             if (_action != null)
                 _action.Stop();
-            if (_position != null)
-                _position.Dispose();
         }
 
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
                 components.Dispose();
+            if (disposing && _position != null)
+                _position.Dispose();
             base.Dispose(disposing);
         }
 
