@@ -1666,14 +1666,14 @@ namespace Lorbefen.MediaGis.WinForms
                     {
                         if (!HSnapped)
                         {
-                            // The offset is added after rounding to the snap step. For example,
-                            // with snap 10, offset 2 and x 17, the result is 20+2 = 22.
-                            result.X = Math.Round(value.X / mpc.DataSource.GridSnap.X) * mpc.DataSource.GridSnap.X + mpc.DataSource.GridOffset.X;
+                            // The offset is removed before rounding to the snap step and added
+                            // back after. For example, with snap 10, offset 2 and x 17, the result is 20+2 = 22.
+                            result.X = Math.Round((value.X - mpc.DataSource.GridOffset.X) / mpc.DataSource.GridSnap.X) * mpc.DataSource.GridSnap.X + mpc.DataSource.GridOffset.X;
                             isSnapped = true;
                         }
                         if (!VSnapped)
                         {
-                            result.Y = Math.Round(value.Y / mpc.DataSource.GridSnap.Y) * mpc.DataSource.GridSnap.Y + mpc.DataSource.GridOffset.Y;
+                            result.Y = Math.Round((value.Y - mpc.DataSource.GridOffset.Y) / mpc.DataSource.GridSnap.Y) * mpc.DataSource.GridSnap.Y + mpc.DataSource.GridOffset.Y;
                             isSnapped = true;
                         }
                     }
