@@ -475,7 +475,7 @@ namespace Lorbefen.MediaGis.WinForms
                     RectReal initBounds, moveBounds, fullBounds = RectReal.Invalid;
 
                     BaseMapControl baseMapControl = this.Commander.FocusedMapControl;
-                    if (baseMapControl == null || baseMapControl.Selection.Count == 0)
+                    if (baseMapControl == null || baseMapControl.Selection.Count == 0 || !Commander.DefaultCanTransform)
                         return;
 
                     if ((e.KeyValue == (int)Keys.Up) || (e.KeyValue == (int)Keys.Down) || (e.KeyValue == (int)Keys.Right) || (e.KeyValue == (int)Keys.Left))
@@ -484,20 +484,19 @@ namespace Lorbefen.MediaGis.WinForms
                         dx = baseMapControl.Grapher.DistToRealX(step);
                         dy = baseMapControl.Grapher.DistToRealY(step);
                             
-                        // Compared with KeyData, so the key plus any modifier matches none of
-                        // these branches and both dx and dy stay non-zero. Control plus Up
-                        // therefore moves diagonally.
-                        if (e.KeyData == Keys.Down){
+                        // Compared with KeyCode, so a modifier held with the arrow does not
+                        // change which branch matches.
+                        if (e.KeyCode == Keys.Down){
                             dx = 0;
                             dy = -dy;
                         }
-                        else if (e.KeyData == Keys.Up){
+                        else if (e.KeyCode == Keys.Up){
                             dx = 0;
                         }
-                        else if (e.KeyData == Keys.Right){
+                        else if (e.KeyCode == Keys.Right){
                             dy = 0;
                         }
-                        else if (e.KeyData == Keys.Left){
+                        else if (e.KeyCode == Keys.Left){
                             dy = 0;
                             dx = -dx;
                         }
