@@ -283,9 +283,9 @@ namespace Lorbefen.MediaGis.WinForms
 			{
 				double theGridSnap = IsVerticalRuler() ? designBox.DataSource.GridSnap.Y : designBox.DataSource.GridSnap.X;
 				double theGridOffset = IsVerticalRuler() ? designBox.DataSource.GridOffset.Y : designBox.DataSource.GridOffset.X;
-				// Example: position 7.3, snap 2, offset 0.5 gives Math.Round(3.65) = 4, so 4 * 2 +
-				// 0.5 = 8.5. Math.Round rounds halves to even, so 2.5 becomes 2.
-				rPos = Math.Round(rPos/theGridSnap)*theGridSnap + theGridOffset;
+				// Example: position 7.3, snap 2, offset 0.5 gives Math.Round(3.4) = 3, so 3 * 2 +
+				// 0.5 = 6.5. Math.Round rounds halves to even, so 2.5 becomes 2.
+				rPos = Math.Round((rPos - theGridOffset)/theGridSnap)*theGridSnap + theGridOffset;
 			}
 
 			// Only the axis this ruler measures is snapped; the other coordinate is kept.
@@ -398,6 +398,7 @@ namespace Lorbefen.MediaGis.WinForms
 						if (!isVertical && position_ >= nbPixels)
 						{
 							rPos_ -= max;
+							current_.X = rPos_;
 							mPos_ = PointToClient(_PageDesigner.PointToScreen(_PageDesigner.Grapher.RealToPoint(current_)));
 							position_ = mPos_.X;
 						}
