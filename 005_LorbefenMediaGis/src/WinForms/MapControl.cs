@@ -42,10 +42,13 @@ namespace Lorbefen.MediaGis.WinForms
 				mapArea.Emax.X > visibleMapArea.Emax.X || mapArea.Emax.Y > visibleMapArea.Emax.Y)
 			{
 				// Only the part that falls inside the visual window is drawn. If the two areas
-				// don't overlap, the method returns without calling EndRepaint.
+				// don't overlap, the method ends the pending repaint and returns.
 				mapArea = mapArea.IntersectRect(visibleMapArea);
 				if(mapArea.IsEmpty())
+				{
+					if(useThread) EndRepaint();
 					return;
+				}
 			}
 			base.UpdateViewport (grapher, graphics, mapArea, useThread);
 
