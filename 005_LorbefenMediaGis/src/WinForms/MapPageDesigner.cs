@@ -722,6 +722,7 @@ namespace Lorbefen.MediaGis.WinForms {
          // Nothing is printed without a linked PrintDoc or when its printer settings are not
          // valid.
          if (PrintDoc == null) return;
+         PrintDoc.PrintPage -= new PrintPageEventHandler(printDoc_PrintPage);
          PrintDoc.PrintPage += new PrintPageEventHandler(printDoc_PrintPage);
          if (PrintDoc.PrinterSettings.IsValid) {
             PrintDoc.Print();
@@ -748,7 +749,7 @@ namespace Lorbefen.MediaGis.WinForms {
 
          e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
          // Print using the current GraphicMaster
-         GraphicMaster.PaintShapes(Globals.Rect2D(0, -PaperHeight, PaperWidth, 0), DataSource, e.Graphics, locGrapher, Selection, PrintMode.Default, null);
+         GraphicMaster.PaintShapes(Globals.Rect2D(0, -PaperHeight, PaperWidth, 0), DataSource, e.Graphics, locGrapher, Selection, _PrintMode, null);
          // The whole design is printed as a single page.
          e.HasMorePages = false;
       }
