@@ -301,6 +301,7 @@ namespace Lorbefen.MediaGis.WinForms
 			// Only one page handler may stay attached. Otherwise both would run for the same
 			// PrintPage event.
 			PrintDoc.PrintPage -= new System.Drawing.Printing.PrintPageEventHandler(printDoc_PrintCurrentPage);
+			PrintDoc.PrintPage -= new System.Drawing.Printing.PrintPageEventHandler(printDoc_PrintAllPages);
 			PrintDoc.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(printDoc_PrintAllPages);
 			// Margins are converted to hundredths of an inch, the unit of PageSettings.Bounds. For
 			// example, 0.5 inch gives 50.
@@ -330,6 +331,7 @@ namespace Lorbefen.MediaGis.WinForms
 		{
 			if (PrintDoc == null || _MapControl == null) return;
 			PrintDoc.PrintPage -= new System.Drawing.Printing.PrintPageEventHandler(printDoc_PrintAllPages);
+			PrintDoc.PrintPage -= new System.Drawing.Printing.PrintPageEventHandler(printDoc_PrintCurrentPage);
 			PrintDoc.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(printDoc_PrintCurrentPage);
 			double marginLeft = _MapControl.Units2Inches(_MapControl.PrinterMarginLeft) * 100;
 			double marginTop = _MapControl.Units2Inches(_MapControl.PrinterMarginTop) * 100;
