@@ -20,8 +20,8 @@ namespace Lorbefen.MediaGis.WinForms
         private int _redoLimit;
 
         /// <summary>
-        /// Once the count passes RedoLimit, the oldest RedoLimit entries are dropped, not just the
-        /// overflow. E.g. limit 1000 and 1001 entries leaves 1.
+        /// Once the count passes RedoLimit, the oldest entries are dropped until the count is back
+        /// at the limit. E.g. limit 1000 and 1001 entries leaves 1000.
         /// </summary>
         private void AdjustStack()
         {
@@ -29,7 +29,7 @@ namespace Lorbefen.MediaGis.WinForms
 
             if (_list.Count > RedoLimit)
             {
-                for (int i = 0; i < RedoLimit; i++)
+                while (_list.Count > RedoLimit)
                 {
                     RedoSingle multi = (RedoSingle)_list[0];
                     // MustReset is cleared before Close on trimmed entries.
