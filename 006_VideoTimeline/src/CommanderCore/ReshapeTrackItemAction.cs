@@ -544,8 +544,11 @@ namespace VideoTimeline.CommanderCore
 
       set
       {
-        // _TrackControl is only set in Initialize, so setting this property earlier fails.
-        _TrackControl.ContextMenu = value ? _Popup : _OldContextMenu;
+        // _TrackControl is only set in Initialize; before that, Initialize applies the stored value.
+        if (_TrackControl != null)
+        {
+          _TrackControl.ContextMenu = value ? _Popup : _OldContextMenu;
+        }
         _UsePopupMenu = value;
       }
     }
@@ -600,10 +603,12 @@ namespace VideoTimeline.CommanderCore
     {
       _CurrentTrack = null;
       _CurrentOid = 0;
+      _IsOneSelected = false;
       _Reshaping = false;
-      if (_OldContextMenu != null)
+      if (_TrackControl != null)
       {
-        Commander.TrackControl.ContextMenu = _OldContextMenu;
+        _TrackControl.ContextMenu = _OldContextMenu;
+        _TrackControl = null;
       }
       // GRotatePoint is reset so the next activation starts without a rotation center.
       _Reshaping = false;
@@ -882,8 +887,9 @@ namespace VideoTimeline.CommanderCore
       double realDist=0;
       int pp = trackItem.PointCode(currentPoint, delta, ref realDist, false, false);
       // A vertex is only removed when the click lies within delta of it.
-      if (pp >= 0 && realDist <= delta)
+      if (pp >= 0 && realDist <= delta && _CurrentTrack.Unlocked)
       {
+        trackControl.Undo.UnTransform(_CurrentTrack, _CurrentOid);
         trackItem.Points.RemoveAt(pp);
         trackItem.UpdateBounds();
         _CurrentTrack.UpdateTrackItem(_CurrentOid, trackItem);
