@@ -215,6 +215,8 @@ namespace VideoTimeline.CommanderCore
       if ((e.Button & System.Windows.Forms.MouseButtons.Left) == 0 &&
           (e.Button & System.Windows.Forms.MouseButtons.Middle) == 0)
         return;
+      if (!_Scrolling)
+        return;
 
       Commander.TrackControl.Cursor = GlobalResources.crScrollUp;
       _Scrolling = false;
@@ -260,6 +262,7 @@ namespace VideoTimeline.CommanderCore
       {
         if (Commander.TrackControl.IsUpdating)
           Commander.TrackControl.CancelUpdate();
+        _Scrolling = false;
         Finished = true;
       }
     }
