@@ -1420,7 +1420,7 @@ namespace VideoTimeline.CommanderCore
                         if ((!(Globals.IsRectVisible(bgTrack.Bounds, vp))))
                             continue;
 
-                        TrackItemStorageEnumerator enumerator = track.GetTrackItemStorageEnumerator();
+                        using (TrackItemStorageEnumerator enumerator = track.GetTrackItemStorageEnumerator())
                         foreach (TrackItemStorage tis in enumerator)
                         {
                             if (tis.IsDeleted || (!(Globals.IsRectVisible(tis.Bounds, vp))))
@@ -1609,6 +1609,7 @@ namespace VideoTimeline.CommanderCore
                                             _TrackControl.Selection.Add(track, oid);
                                         else
                                             _TrackControl.Selection.Unselect(track, oid);
+                                        optimized = true;
                                         PointReal max = total.Emax;
                                         PointReal min = total.Emin;
                                         Globals.MaxBound(ref max, tisBounds.Emax);
