@@ -74,6 +74,7 @@ namespace VideoTimeline.CommanderCore
             // the translation is written into the item and saved to the track under its oid.
             if (!applyTransform)
             {
+                _TrackItem.TransformMatrix = matrix;
                 List<TrackItem> listTrackItem = new List<TrackItem> { _TrackItem };
                 Commander.TrackControl.Add2RubberList(listTrackItem);
             }
