@@ -139,12 +139,7 @@ namespace VideoTimeline.ImageFilter
     {
       var scanRect = new Rectangle(0, 0, bitmap.Width, bitmap.Height);
 
-      // MakeTransparent is called for any format other than 32bpp ARGB. LockBits then presents the
-      // data as 32bpp ARGB either way.
-      if (bitmap.PixelFormat != PixelFormat.Format32bppArgb)
-      {
-        bitmap.MakeTransparent();
-      }
+      // LockBits presents the data as 32bpp ARGB whatever the bitmap's own format is.
 
       // The bits are always locked as 32bpp ARGB, so the loop below steps exactly 4 bytes per
       // pixel whatever the bitmap's own format is; UnlockBits in the finally block writes the
@@ -179,10 +174,9 @@ namespace VideoTimeline.ImageFilter
           int srcPosR = Tint.R;
           int srcPosA = SecondaryColor.A;
 
-          // Color equality compares the ARGB value and the known-colour identity, so only a colour
-          // equal to Color.Black in both takes this branch. A black made with FromArgb, such as
-          // one loaded from a stream, does not.
-          if (Tint == Color.Black)
+          // Only the ARGB value is compared, so a black made with FromArgb, such as one loaded
+          // from a stream, takes this branch as well.
+          if (Tint.ToArgb() == Color.Black.ToArgb())
           {
             srcPosB = SecondaryColor.B;
             srcPosG = SecondaryColor.G;
