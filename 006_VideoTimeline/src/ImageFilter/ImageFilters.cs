@@ -223,6 +223,11 @@ namespace VideoTimeline.ImageFilter
 
       // set the parameters
       filter.InCb = new AForge.DoubleRange(InCbLow, InCbHigh);
+      filter.InCr = new AForge.DoubleRange(InCrLow, InCrHigh);
+      filter.InY = new AForge.DoubleRange(InYLow, InYHigh);
+      filter.OutCb = new AForge.DoubleRange(OutCbLow, OutCbHigh);
+      filter.OutCr = new AForge.DoubleRange(OutCrLow, OutCrHigh);
+      filter.OutY = new AForge.DoubleRange(OutYLow, OutYHigh);
 
       // apply the filter
       Bitmap res = filter.Apply(image);
