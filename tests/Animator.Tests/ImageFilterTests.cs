@@ -117,12 +117,21 @@ namespace Animator.Tests
         }
 
         [Fact]
+        public void LevelsStretchEachColourChannelByItsOwnRange()
+        {
+            // Red 0..100 is stretched to the full range; green and blue keep 0..255.
+            Bitmap levels = Filter<LevelsLinearParams>(ImageFilterType.LevelsLinear, Image(1, 1, (x, y) => Color.FromArgb(200, 100, 50)),
+                p => { p.InRedLow = 0; p.InRedHigh = 100; p.InGreenLow = 0; p.InGreenHigh = 255; p.InBlueLow = 0; p.InBlueHigh = 255; });
+            Px(levels, 0, 0, 255, 100, 50);
+        }
+
+        [Fact]
         public void UnsupportedImagesComeBackUntouchedOrAreRefused()
         {
             Bitmap indexed = new Bitmap(4, 4, PixelFormat.Format8bppIndexed);
             Assert.Same(indexed, Filter(ImageFilterType.RotateChannels, indexed));
-            // LevelsLinear takes the format but its gray copy does not.
-            Assert.Throws<UnsupportedImageFormatException>(() => Filter(ImageFilterType.LevelsLinear, indexed));
+            // LevelsLinear takes the format and levels a copy of the image.
+            Assert.Equal(PixelFormat.Format8bppIndexed, Filter(ImageFilterType.LevelsLinear, indexed).PixelFormat);
         }
 
         [Fact]

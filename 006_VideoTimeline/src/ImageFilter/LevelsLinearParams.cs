@@ -221,9 +221,9 @@ namespace VideoTimeline.ImageFilter
 
 
 
-            // The format check above tests the original image, while the levels are applied to
-            // this grayscale copy.
-            Bitmap imgSource = Grayscale.CommonAlgorithms.RMY.Apply(image);
+            // The format check above tests the original image, and the levels are applied to
+            // this copy of it.
+            Bitmap imgSource = (Bitmap)image.Clone();
 
 
 
@@ -237,7 +237,7 @@ namespace VideoTimeline.ImageFilter
 
 
 
-            // On success both the input and the grayscale intermediate are disposed, and the
+            // On success both the input and the intermediate copy are disposed, and the
             // caller's reference is set to null. Only the returned bitmap may be used afterwards.
             image.Dispose();
 
