@@ -1204,6 +1204,7 @@ namespace VideoTimeline.MediaDraw.DrawTracks
                                         {
                                             _TrackControl.Selection.Unselect(track);
                                         }
+                                        updated = true;
                                         // boundaries starts as RectReal.Invalid and grows to the
                                         // union of the matched bounds. selRect stays Invalid when
                                         // nothing matched.
