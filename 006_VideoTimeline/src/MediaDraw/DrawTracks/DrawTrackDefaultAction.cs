@@ -707,22 +707,22 @@ namespace VideoTimeline.MediaDraw.DrawTracks
                 double moveX = trackctrl.Grapher.DistToRealX(multiply);
                 double moveY = trackctrl.Grapher.DistToRealY(multiply);
 
-                if (e.KeyData == Keys.Down)
+                if (e.KeyCode == Keys.Down)
                 {
                     moveX = 0;
                     // Up is positive Y and Down negative, because Y grows upward in real
                     // coordinates.
                     moveY = -moveY;
                 }
-                else if (e.KeyData == Keys.Up)
+                else if (e.KeyCode == Keys.Up)
                 {
                     moveX = 0;
                 }
-                else if (e.KeyData == Keys.Right)
+                else if (e.KeyCode == Keys.Right)
                 {
                     moveY = 0;
                 }
-                else if (e.KeyData == Keys.Left)
+                else if (e.KeyCode == Keys.Left)
                 {
                     moveY = 0;
                     moveX = -moveX;
