@@ -114,7 +114,9 @@ namespace VideoTimeline.MediaDraw.DrawTracks
 		{
 			// Each entry removes the event at its EventIndex from its track's Events. The
 			// selection is cleared afterwards so the view is told once.
-			foreach (DrawTrack track in this)
+			List<DrawTrack> ordered = new List<DrawTrack>(this);
+			ordered.Sort(delegate(DrawTrack a, DrawTrack b) { return b.EventIndex.CompareTo(a.EventIndex); });
+			foreach (DrawTrack track in ordered)
 				track.Events.RemoveAt(track.EventIndex);
 
 			Clear();
@@ -263,7 +265,10 @@ namespace VideoTimeline.MediaDraw.DrawTracks
 			if (!Enabled)
 				return;
 
-			BeginUpdate();
+			bool inUpdate = _InUpdate;
+
+			if (!inUpdate)
+				BeginUpdate();
 			try
 			{
 				int index = IndexOf(track);
@@ -275,7 +280,8 @@ namespace VideoTimeline.MediaDraw.DrawTracks
 			}
 			finally
 			{
-				EndUpdate();
+				if (!inUpdate)
+					EndUpdate();
 			}
 		}
 
