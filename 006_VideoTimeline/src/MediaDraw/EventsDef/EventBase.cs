@@ -214,6 +214,8 @@ namespace VideoTimeline.MediaDraw.EventsDef
                 source.SaveToStream(writer);
                 writer.BaseStream.Seek(0, SeekOrigin.Begin);
                 LoadFromStream(reader);
+                _From = source._From;
+                _To = source._To;
             }
             finally
             {
