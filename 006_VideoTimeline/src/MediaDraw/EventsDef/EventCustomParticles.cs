@@ -659,7 +659,10 @@ namespace VideoTimeline.MediaDraw.EventsDef
                 _Renderer.ParticleShape = _Shape;                
 
                 // The single emitter is added to the list that Update loops over.
-                _emitters.Add(_emitter);
+                if (!_emitters.Contains(_emitter))
+                {
+                    _emitters.Add(_emitter);
+                }
                 
                 {
                     CounterId cid = CustomParticleUtils.GetCounterId(_Counter);
@@ -1025,7 +1028,7 @@ namespace VideoTimeline.MediaDraw.EventsDef
                 case ActionId.ColorRotate:
                     {
                         ColorRotateInfo colorrotate = (ColorRotateInfo)act;
-                        action = new ColorRotate(colorrotate.IntensityEnd, colorrotate.IntensityEnd);
+                        action = new ColorRotate(colorrotate.IntensityStart, colorrotate.IntensityEnd);
                     }
                     break;
                 case ActionId.DeathOffScreen:
@@ -1287,7 +1290,7 @@ namespace VideoTimeline.MediaDraw.EventsDef
                                 double len = Lorbefen.MediaGis.Core.Globals.Dist2D(ecp._TurnTowardsMousePath[i - 1], ecp._TurnTowardsMousePath[i]);
                                 ecp._TurnTowardsMousePathLen += len;
                             }
-                            action = new TurnAwayFromMouse(anim.Power);
+                            action = new TurnTowardsMouse(anim.Power);
                             ecp._TurnTowardsMouseAction = action;
                         }
                     }
@@ -1771,6 +1774,7 @@ namespace VideoTimeline.MediaDraw.EventsDef
             }
             else
             {
+                _TimeLast = -1;
                 for (int i = 0; i < _emitters.Count; i++)
                 {
                     _emitters[0].RunAhead((float)ts.TotalSeconds, (float)TracksSource.FrameRate);
@@ -1802,15 +1806,12 @@ namespace VideoTimeline.MediaDraw.EventsDef
 
         /// <summary>
         /// Clears the followed path and the setup flag so the next BeforeStart rebuilds the
-        /// emitter. The settings lists are also emptied.
+        /// emitter. The settings lists are kept.
         /// </summary>
         public override void AfterFinish()
         {            
             _FollowMousePath.Clear();
             _Setup = false;
-            _Actions.Clear();
-            _Activities.Clear();
-            _Initializers.Clear();
             base.AfterFinish();
         }
     }
