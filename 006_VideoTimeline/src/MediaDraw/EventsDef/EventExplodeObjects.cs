@@ -179,16 +179,19 @@ namespace VideoTimeline.MediaDraw.EventsDef
             Rectangle wndbox = new Rectangle(0, 0, this.TracksSource.Width, this.TracksSource.Height);
 
             // setup emitters   
-            _emitters.Add(_emitter);
+            if (!_emitters.Contains(_emitter))
+            {
+                _emitters.Add(_emitter);
 
-            // Particles 5 pixels outside the window are removed.
-            _emitter.AddAction(new DeathZone(new RectangleZone(-5, -5, wndbox.Width + 5, wndbox.Height + 5), true));
-            _emitter.AddAction(new Move());
+                // Particles 5 pixels outside the window are removed.
+                _emitter.AddAction(new DeathZone(new RectangleZone(-5, -5, wndbox.Width + 5, wndbox.Height + 5), true));
+                _emitter.AddAction(new Move());
 
-            _emitter.AddAction(new Scale(1f, 0.1f));
+                _emitter.AddAction(new Scale(1f, 0.1f));
 
-            Explosion explosion = new Explosion(_Power, _Centroid.X, _Centroid.Y, _ExpansionRate);
-            _emitter.AddAction(explosion);
+                Explosion explosion = new Explosion(_Power, _Centroid.X, _Centroid.Y, _ExpansionRate);
+                _emitter.AddAction(explosion);
+            }
 
             _emitter.Start();
 
@@ -212,7 +215,7 @@ namespace VideoTimeline.MediaDraw.EventsDef
                         RectReal r = shp.Bounds;
                         PointReal cp = r.Center;
                         // Y is flipped from the pixel space of the particle to real space.
-                        PointReal pt = new PointReal(particle.X, wnd.Ymax - particle.Y);
+                        PointReal pt = Grapher.PointToReal(new PointF(particle.X, particle.Y));
 
                         double dx = pt.X - cp.X;
                         double dy = pt.Y - cp.Y;
