@@ -66,13 +66,15 @@ namespace VideoTimeline.MediaDraw.EventsDef
 
         public override void BeforeStart()
         {
-            // Resolved once. Repeated starts keep the layer and the stored start opacities.
+            // The layer is resolved once. Shapes are made visible again and start opacities rebuilt on every start.
             if (_HideLayer == null)
             {
                 _HideLayer = Layer.Layers[_HideLayerName];
                 if (_HideLayer == null)
                     throw new ArgumentException("Layer not found", _HideLayerName);
+            }
 
+            {
                 _FromOpacity.Clear();
 
                 IShapeEnumerator enumerator = _HideLayer.GetEnumerator();
