@@ -133,12 +133,14 @@ namespace VideoTimeline.MediaDraw.EventsDef
 
         BaseShape _Shape;
         bool _Setup;
+        object _StartValue;
 
         public override void BeforeStart()
         {
             // The shape is reloaded on every start. The type check runs only on the first start,
             // because this class never clears _Setup.
             _Shape = Layer.LoadShape(Oid);
+            _StartValue = null;
             if (_Setup == false)
             {
                 _Setup = true;
@@ -178,10 +180,10 @@ namespace VideoTimeline.MediaDraw.EventsDef
             if (pi == null)
                 return;
 
-            // Each update interpolates from the property's current value, which earlier updates
-            // already changed. Example for a double going 0 to 10: position 0.5 sets 5, then
-            // position 0.6 sets 5 + (10 - 5) * 0.6 = 8.
-            var originval = pi.GetValue(param, null);
+            // Each update interpolates from the property's value as first read after start.
+            // Example for a double going 0 to 10: position 0.5 sets 5, then
+            // position 0.6 sets 0 + (10 - 0) * 0.6 = 6.
+            var originval = _StartValue ?? (_StartValue = pi.GetValue(param, null));
 
             // Integral results are truncated by the cast, so 0 to 10 at position 0.55 gives 5.
             // Property types with no branch here are written back unchanged.
