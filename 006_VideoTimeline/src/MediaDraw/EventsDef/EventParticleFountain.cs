@@ -262,10 +262,10 @@ namespace VideoTimeline.MediaDraw.EventsDef
                 _emitter.X = _EmitterCenter.X;
                 _emitter.Y = _EmitterCenter.Y;
                 _emitter.Start();
-
-                // -1 marks no previous frame, so the first sequential step advances by zero.
-                _TimeLast = -1;
             }
+
+            // -1 marks no previous frame, so the first sequential step advances by zero.
+            _TimeLast = -1;
 
             base.BeforeStart();
         }
@@ -292,6 +292,7 @@ namespace VideoTimeline.MediaDraw.EventsDef
             {
                 // When seeking, the simulation is rerun from zero up to time ts at the track frame
                 // rate.
+                _TimeLast = -1;
                 for (int i = 0; i < _emitters.Count; i++)
                 {
                     _emitters[0].RunAhead((float)ts.TotalSeconds, this.TracksSource.FrameRate);
