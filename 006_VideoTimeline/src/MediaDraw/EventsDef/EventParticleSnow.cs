@@ -211,10 +211,10 @@ namespace VideoTimeline.MediaDraw.EventsDef
                 // simulate sequence already run...
                 float ra = this.RunAhead / 1000f;
                 _emitters[0].RunAhead(ra, TracksSource.FrameRate);
-                // A value of -1 marks that no frame has been played yet, so the first sequential
-                // frame advances by zero time.
-                _TimeLast = -1;
             }
+            // A value of -1 marks that no frame has been played yet, so the first sequential
+            // frame advances by zero time.
+            _TimeLast = -1;
             base.BeforeStart();
         }
 
@@ -253,6 +253,7 @@ namespace VideoTimeline.MediaDraw.EventsDef
             }
             else
             {
+                _TimeLast = -1;
                 for (int i = 0; i < _emitters.Count; i++)
                 {  
                     _emitters[0].RunAhead((float)ts.TotalSeconds, TracksSource.FrameRate);
