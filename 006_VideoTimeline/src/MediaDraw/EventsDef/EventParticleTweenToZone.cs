@@ -291,7 +291,7 @@ namespace VideoTimeline.MediaDraw.EventsDef
 				// Per-pixel scale from bitmap to screen; for example, a 200-pixel-wide item drawn
 				// from a 100-pixel bitmap gives 2.0.
 				float ox1 = (float)(Grapher.RealToDistX(ppZone1.Bounds.Width) / srcBitmap1.Width);
-				float oy1 = (float)(Grapher.RealToDistX(ppZone1.Bounds.Height) / srcBitmap1.Height);
+				float oy1 = (float)(Grapher.RealToDistY(ppZone1.Bounds.Height) / srcBitmap1.Height);
 
 				_emitters[0].AddInitializer(new Position(new BitmapDataZone(srcBitmap1, pt.X, pt.Y, ox1, oy1)));
 				// Age uses quadratic in-out easing, so particles move slowly at the start and end
@@ -301,7 +301,7 @@ namespace VideoTimeline.MediaDraw.EventsDef
 				// The ending zone (zone2)
 				pt = (PointF)Grapher.RealToPoint(new PointReal(ppZone2.Bounds.Xmin, ppZone2.Bounds.Ymax));
 				ox1 = (float)(Grapher.RealToDistX(ppZone2.Bounds.Width) / srcBitmap2.Width);
-				oy1 = (float)(Grapher.RealToDistX(ppZone2.Bounds.Height) / srcBitmap2.Height);
+				oy1 = (float)(Grapher.RealToDistY(ppZone2.Bounds.Height) / srcBitmap2.Height);
 				_emitters[0].AddAction(new TweenToZone(new BitmapDataZone(srcBitmap2, pt.X, pt.Y, ox1, oy1)));
 
 				_emitters[0].Start();
@@ -351,6 +351,7 @@ namespace VideoTimeline.MediaDraw.EventsDef
 			}
 			else
 			{
+				this._TimeLast = -1;
 				for (int i = 0; i < this._emitters.Count; i++)
 				{
 					// When seeking, there is no previous frame to diff against, so the full
