@@ -320,6 +320,7 @@ namespace VideoTimeline.MediaDraw.EventsDef
             var ptp = Grapher.RealToPoint(mp[0]);
             int rx = (int)((double)ptp.X / (double)ptr.Width * _WaveWidth);
             int ry = (int)((double)ptp.Y / (double)ptr.Height * _WaveHeight);
+            Array.Clear(_Waves, 0, _Waves.Length);
             PutDrop(rx, ry, _WaterDropHeight);
 
 
@@ -372,7 +373,7 @@ namespace VideoTimeline.MediaDraw.EventsDef
                     int sw;
                     int a;
 
-                    using (Bitmap newBmp = (Bitmap)_bmp.Clone())
+                    using (Bitmap newBmp = new Bitmap(_BmpWidth, _BmpHeight, PixelFormat.Format32bppArgb))
                     {
                         BitmapData bitMapData = newBmp.LockBits(new Rectangle(0, 0, _BmpWidth, _BmpHeight), ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
                         byte[] bytes = new byte[_BmpWidth * _BmpHeight * 4];
