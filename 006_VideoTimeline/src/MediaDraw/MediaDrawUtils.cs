@@ -329,8 +329,8 @@ namespace VideoTimeline.MediaDraw
 
                 if (arcFound)
                 {
-                    // An arc start among the last two points is left unhandled; i is not advanced,
-                    // so the loop would never end.
+                    // An arc start among the last two points is not drawn as an arc; that point is
+                    // joined by a line like a plain point.
                     if ((index1 < arcsStartIndex.Count) && (i == arcsStartIndex[index1]) && (i < points.Count - 2))
                     {
                         // Bridges any straight run of points between the previous segment's end
@@ -397,6 +397,15 @@ namespace VideoTimeline.MediaDraw
                         i += 2;
                         end = i;
                     }
+                    else
+                    {
+                        if (i > end)
+                        {
+                            path.AddLine(grapher.RealToPoint(points[end]), grapher.RealToPoint(points[i]));
+                        }
+                        end = i;
+                        i += 1;
+                    }
                 }
                 else if (bezierFound)
                 {
@@ -404,8 +413,8 @@ namespace VideoTimeline.MediaDraw
                     {
                         path.AddLine(grapher.RealToPoint(points[end]), grapher.RealToPoint(points[i]));
                     }
-                    // A bezier on the last point is not drawn and does not advance i, so the loop
-                    // would not advance past it.
+                    // A bezier on the last point is not drawn; that point is treated as a plain
+                    // point.
                     if ((index2 < bezierList.Count) && (i == bezierList[index2].Index) && (i < points.Count - 1))
                     {
                         index = bezierList[index2].Index;
@@ -413,6 +422,11 @@ namespace VideoTimeline.MediaDraw
                         index2++;
                         i += 1;
                         end = i;
+                    }
+                    else
+                    {
+                        end = i;
+                        i += 1;
                     }
                 }
                 else
