@@ -247,13 +247,13 @@ namespace VideoTimeline.MediaDraw.Shapes
                                 (float)(sweepAngle * 180 / Math.PI));
                    
                     
-                    if (ArcStyle == ArcStyle.Pie)
+                    if (ArcStyle == ArcStyle.Chord)
                     {
                         // Closing an arc figure joins its two end points, which gives the chord
                         // shape.
                         path.CloseFigure();
                     }
-                    else if (ArcStyle == ArcStyle.Chord)
+                    else if (ArcStyle == ArcStyle.Pie)
                     {
                         // last arc coordinate to center with line
                         Point p3 = grapher.RealToPoint(Points[2]);
