@@ -303,13 +303,17 @@ namespace VideoTimeline.MediaDraw.Shapes
                             SetOutlineEffect(tx, brush);
                             tx.DrawPath(graphics, gp, true);
                         }
+                        if (RotateAngle != 0)
+                        {
+                            graphics.ResetTransform();
+                        }
                         if (brush != null)
                         {
                             brush.Dispose();
                         }
                         DrawText(grapher, graphics, clipArea, drawMode);
                         // Return here so base.Draw does not draw the ellipse a second time. The
-                        // transform set for rotation is left in place on this path.
+                        // transform set for rotation is reset above, before the caption is drawn.
                         return;
                     }
                     else
@@ -383,6 +387,10 @@ namespace VideoTimeline.MediaDraw.Shapes
                         return;
                     }
                 }
+            }
+            if (RotateAngle != 0)
+            {
+                graphics.ResetTransform();
             }
             base.Draw(grapher, ref bitmap, graphics, clipArea, region, drawMode);
             DrawText(grapher, graphics, clipArea, drawMode);
