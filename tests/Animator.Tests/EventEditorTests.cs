@@ -93,7 +93,7 @@ namespace Animator.Tests
                 // The list's add items for these two kinds stay disabled (Frm_InspectorEvents.SetGuiGotoEvents),
                 // so the events are stored on the shape directly; the list's Edit button opens their editors.
                 Canvas(ed).Go(1);
-                AnimatorTrackItem.SaveShapeEvents(Canvas(ed), new List<EventBase> { new EventImageGaussianBlur(Canvas(ed), 1), new EventImageJitter(Canvas(ed), 1) });
+                AnimatorTrackItem.SaveShapeEvents(Canvas(ed), new List<EventBase> { new EventImageGaussianBlur(Canvas(ed), 1) { ShapeName = "Shapes.1" }, new EventImageJitter(Canvas(ed), 1) });
                 Canvas(ed).CancelFilter();
                 Func<int, string, Action<Form>, List<EventBase>> edit = (row, editor, answer) => InEventList(ed, editor, f =>
                 {
@@ -103,6 +103,8 @@ namespace Animator.Tests
                 edit(0, "Frm_EventImageGaussianBlur", Setting("spinEndRadius", 9m));
                 List<EventBase> events = edit(1, "Frm_EventImageJitter", Setting("ceDuration", 1200));
                 Assert.Equal(9, ((EventImageGaussianBlur)events[0]).ParamsEnd.Radius);
+                // the trigger shape stored with the event is kept
+                Assert.Equal("Shapes.1", events[0].ShapeName);
                 Assert.Equal(1200, ((EventImageJitter)events[1]).Duration);
             });
         }

@@ -20,6 +20,7 @@ namespace Animator.ButtonEditor
         {
             this.Text = eg.Description;
             this.ceShapeName.Enabled = false;
+            this.ceShapeName.EditValue = eg.ShapeName;
             this.ceEnabled.Checked = eg.Enabled;
             this.ceDelay.EditValue = eg.Delay;
             this.ceDuration.EditValue = eg.Duration;
@@ -37,7 +38,7 @@ namespace Animator.ButtonEditor
                 eg.Duration = Convert.ToInt32(this.ceDuration.EditValue);
                 eg.EasingFunction = this.userControlEasing.SelectedEasing;
                 eg.Trigger = (EventTrigger)this.cbeTrigger.SelectedIndex;
-                eg.ShapeName = Convert.ToString(this.ceShapeName.SelectedItem);
+                eg.ShapeName = Convert.ToString(this.ceShapeName.EditValue);
                 eg.PageName = Convert.ToString(this.cbePageName.EditValue);
             }
             return result;

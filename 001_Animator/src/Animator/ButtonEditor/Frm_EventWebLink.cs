@@ -20,6 +20,7 @@ namespace Animator.ButtonEditor
         {
             this.Text = ew.Description;
             this.ceShapeName.Enabled = false;
+            this.ceShapeName.EditValue = ew.ShapeName;
             this.ceEnabled.Checked = ew.Enabled;
             this.ceDelay.EditValue = ew.Delay;
             this.ceDuration.EditValue = ew.Duration;
@@ -40,7 +41,7 @@ namespace Animator.ButtonEditor
                 ew.Duration = Convert.ToInt32(this.ceDuration.EditValue);
                 ew.EasingFunction = this.userControlEasing.SelectedEasing;
                 ew.Trigger = (EventTrigger)this.cbeTrigger.SelectedIndex;
-                ew.ShapeName = Convert.ToString(this.ceShapeName.SelectedItem);
+                ew.ShapeName = Convert.ToString(this.ceShapeName.EditValue);
                 ew.Url = Convert.ToString(this.teUrl.EditValue);
                 ew.Target = Convert.ToString(this.cbeTarget.EditValue);
             }

@@ -27,6 +27,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
         {
             this.Text = ea.Description;
             this.ceShapeName.Enabled = false;
+            this.ceShapeName.EditValue = ea.ShapeName;
             this.ceEnabled.Checked = ea.Enabled;
             this.ceDelay.EditValue = ea.Delay;
             this.ceDuration.EditValue = ea.Duration;
@@ -56,7 +57,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 ea.Duration = Convert.ToInt32(this.ceDuration.EditValue);
                 ea.EasingFunction = this.userControlEasing.SelectedEasing;
                 ea.Trigger = (EventTrigger)this.cbeTrigger.SelectedIndex;
-                ea.ShapeName = Convert.ToString(this.ceShapeName.SelectedItem);
+                ea.ShapeName = Convert.ToString(this.ceShapeName.EditValue);
                 ea.AnimationType = (AnimationType)this.cbeAnimationType.SelectedIndex;
                 ea.AnimationPath = Convert.ToString(this.cbeAnimationPath.SelectedItem);
                 ea.AutoShowObject = this.ceAutoShowObject.Checked;

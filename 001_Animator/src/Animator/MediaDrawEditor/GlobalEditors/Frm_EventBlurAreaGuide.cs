@@ -27,6 +27,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
         {
             this.Text = eb.Description;
             this.ceShapeName.Enabled = false;
+            this.ceShapeName.EditValue = eb.ShapeName;
             this.ceEnabled.Checked = eb.Enabled;
             this.ceDelay.EditValue = eb.Delay;
             this.ceDuration.EditValue = eb.Duration;
@@ -50,7 +51,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 eb.Duration = Convert.ToInt32(this.ceDuration.EditValue);
                 eb.EasingFunction = this.userControlEasing.SelectedEasing;
                 eb.Trigger = (EventTrigger)this.cbeTrigger.SelectedIndex;
-                eb.ShapeName = Convert.ToString(this.ceShapeName.SelectedItem);
+                eb.ShapeName = Convert.ToString(this.ceShapeName.EditValue);
                 eb.RadiusStart = Convert.ToInt32(this.spinRadiusStart.EditValue);
                 eb.RadiusEnd = Convert.ToInt32(this.spinRadiusEnd.EditValue);
             }

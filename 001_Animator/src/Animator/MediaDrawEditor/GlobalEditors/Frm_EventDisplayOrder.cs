@@ -34,6 +34,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
         {
             this.Text = ev.Description;
             this.ceShapeName.Enabled = false;
+            this.ceShapeName.EditValue = ev.ShapeName;
             this.ceEnabled.Checked = ev.Enabled;
             this.ceDelay.EditValue = ev.Delay;
             this.ceDuration.EditValue = ev.Duration;
@@ -54,7 +55,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 ev.Duration = Convert.ToInt32(this.ceDuration.EditValue);
                 ev.EasingFunction = this.userControlEasing.SelectedEasing;
                 ev.Trigger = (EventTrigger)this.cbeTrigger.SelectedIndex;
-                ev.ShapeName = Convert.ToString(this.ceShapeName.SelectedItem);
+                ev.ShapeName = Convert.ToString(this.ceShapeName.EditValue);
             }
             return result;
         }

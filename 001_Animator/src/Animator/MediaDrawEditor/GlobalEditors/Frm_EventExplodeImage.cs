@@ -27,6 +27,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
         {
             this.Text = ee.Description;
             this.ceShapeName.Enabled = false;
+            this.ceShapeName.EditValue = ee.ShapeName;
             this.ceEnabled.Checked = ee.Enabled;
             this.ceDelay.EditValue = ee.Delay;
             this.ceDuration.EditValue = ee.Duration;
@@ -54,7 +55,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 ee.Duration = Convert.ToInt32(this.ceDuration.EditValue);
                 ee.EasingFunction = this.userControlEasing.SelectedEasing;
                 ee.Trigger = (EventTrigger)this.cbeTrigger.SelectedIndex;
-                ee.ShapeName = Convert.ToString(this.ceShapeName.SelectedItem);
+                ee.ShapeName = Convert.ToString(this.ceShapeName.EditValue);
                 ee.OriginAreaGuide = Convert.ToString(this.cbeOriginAreaGuide.SelectedItem);
                 ee.DeathZoneAreaGuide = Convert.ToString(this.cbeDeathZoneAreaGuide.SelectedItem);
                 ee.ParticleSize = Convert.ToInt32(this.spinParticleSize.EditValue);

@@ -27,6 +27,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
         {
             this.Text = el.Description;
             this.ceShapeName.Enabled = false;
+            this.ceShapeName.EditValue = el.ShapeName;
             this.ceEnabled.Checked = el.Enabled;
             this.ceDelay.EditValue = el.Delay;
             this.ceDuration.EditValue = el.Duration;
@@ -54,7 +55,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 el.Duration = Convert.ToInt32(this.ceDuration.EditValue);
                 el.EasingFunction = this.userControlEasing.SelectedEasing;
                 el.Trigger = (EventTrigger)this.cbeTrigger.SelectedIndex;
-                el.ShapeName = Convert.ToString(this.ceShapeName.SelectedItem);
+                el.ShapeName = Convert.ToString(this.ceShapeName.EditValue);
                 el.LayerName = Convert.ToString(this.cbeLayerName.SelectedItem);
             }
             return result;

@@ -27,6 +27,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
         {
             this.Text = eg.Description;
             this.ceShapeName.Enabled = false;
+            this.ceShapeName.EditValue = eg.ShapeName;
             this.ceEnabled.Checked = eg.Enabled;
             this.ceDelay.EditValue = eg.Delay;
             this.ceDuration.EditValue = eg.Duration;
@@ -50,7 +51,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 eg.Duration = Convert.ToInt32(this.ceDuration.EditValue);
                 eg.EasingFunction = this.userControlEasing.SelectedEasing;
                 eg.Trigger = (EventTrigger)this.cbeTrigger.SelectedIndex;
-                eg.ShapeName = Convert.ToString(this.ceShapeName.SelectedItem);
+                eg.ShapeName = Convert.ToString(this.ceShapeName.EditValue);
                 eg.ParamsStart.Radius = Convert.ToInt32(this.spinStartRadius.EditValue);
                 eg.ParamsEnd.Radius = Convert.ToInt32(this.spinEndRadius.EditValue);
             }

@@ -27,6 +27,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
         {
             this.Text = ej.Description;
             this.ceShapeName.Enabled = false;
+            this.ceShapeName.EditValue = ej.ShapeName;
             this.ceEnabled.Checked = ej.Enabled;
             this.ceDelay.EditValue = ej.Delay;
             this.ceDuration.EditValue = ej.Duration;
@@ -50,7 +51,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 ej.Duration = Convert.ToInt32(this.ceDuration.EditValue);
                 ej.EasingFunction = this.userControlEasing.SelectedEasing;
                 ej.Trigger = (EventTrigger)this.cbeTrigger.SelectedIndex;
-                ej.ShapeName = Convert.ToString(this.ceShapeName.SelectedItem);
+                ej.ShapeName = Convert.ToString(this.ceShapeName.EditValue);
                 ej.ParamsStart.Degree = Convert.ToInt32(this.spinStartDegree.EditValue);
                 ej.ParamsEnd.Degree = Convert.ToInt32(this.spinEndDegree.EditValue);
             }

@@ -27,6 +27,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
         {
             this.Text = ei.Description;
             this.ceShapeName.Enabled = false;
+            this.ceShapeName.EditValue = ei.ShapeName;
             this.ceEnabled.Checked = ei.Enabled;
             this.ceDelay.EditValue = ei.Delay;
             this.ceDuration.EditValue = ei.Duration;
@@ -49,7 +50,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 ei.Duration = Convert.ToInt32(this.ceDuration.EditValue);
                 ei.EasingFunction = this.userControlEasing.SelectedEasing;
                 ei.Trigger = (EventTrigger)this.cbeTrigger.SelectedIndex;
-                ei.ShapeName = Convert.ToString(this.ceShapeName.SelectedItem);
+                ei.ShapeName = Convert.ToString(this.ceShapeName.EditValue);
                 ei.Turns = Convert.ToDouble(this.spinTurns.EditValue);
             }
             return result;

@@ -27,6 +27,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
         {
             this.Text = em.Description;
             this.ceShapeName.Enabled = false;
+            this.ceShapeName.EditValue = em.ShapeName;
             this.ceEnabled.Checked = em.Enabled;
             this.ceDelay.EditValue = em.Delay;
             this.ceDuration.EditValue = em.Duration;
@@ -53,7 +54,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 em.Duration = Convert.ToInt32(this.ceDuration.EditValue);
                 em.EasingFunction = this.userControlEasing.SelectedEasing;
                 em.Trigger = (EventTrigger)this.cbeTrigger.SelectedIndex;
-                em.ShapeName = Convert.ToString(this.ceShapeName.SelectedItem);
+                em.ShapeName = Convert.ToString(this.ceShapeName.EditValue);
                 em.X = Convert.ToDouble(this.spinX.EditValue);
                 em.Y = Convert.ToDouble(this.spinY.EditValue);
                 em.PositionMode = (PositionMode)this.cbePositionMode.SelectedIndex;

@@ -27,6 +27,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
         {
             this.Text = es.Description;
             this.ceShapeName.Enabled = false;
+            this.ceShapeName.EditValue = es.ShapeName;
             this.ceEnabled.Checked = es.Enabled;
             this.ceDelay.EditValue = es.Delay;
             this.ceDuration.EditValue = es.Duration;
@@ -59,7 +60,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 es.Duration = Convert.ToInt32(this.ceDuration.EditValue);
                 es.EasingFunction = this.userControlEasing.SelectedEasing;
                 es.Trigger = (EventTrigger)this.cbeTrigger.SelectedIndex;
-                es.ShapeName = Convert.ToString(this.ceShapeName.SelectedItem);
+                es.ShapeName = Convert.ToString(this.ceShapeName.EditValue);
                 es.CompositeOperation = this.cbeCompositeOperation.SelectedItem.ToString();
                 es.ParticleType = (ParticleType)this.cbeParticleType.SelectedIndex;
                 es.ZoneAreaGuide = Convert.ToString(this.cbeZoneAreaGuide.SelectedItem);

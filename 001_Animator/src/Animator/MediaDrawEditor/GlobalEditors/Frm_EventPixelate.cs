@@ -27,6 +27,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
         {
             this.Text = ep.Description;
             this.ceShapeName.Enabled = false;
+            this.ceShapeName.EditValue = ep.ShapeName;
             this.ceEnabled.Checked = ep.Enabled;
             this.ceDelay.EditValue = ep.Delay;
             this.ceDuration.EditValue = ep.Duration;
@@ -50,7 +51,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 ep.Duration = Convert.ToInt32(this.ceDuration.EditValue);
                 ep.EasingFunction = this.userControlEasing.SelectedEasing;
                 ep.Trigger = (EventTrigger)this.cbeTrigger.SelectedIndex;
-                ep.ShapeName = Convert.ToString(this.ceShapeName.SelectedItem);
+                ep.ShapeName = Convert.ToString(this.ceShapeName.EditValue);
                 ep.NumPixelsStart = Convert.ToInt32(this.spinNumPixelsStart.EditValue);
                 ep.NumPixelsEnd = Convert.ToInt32(this.spinNumPixelsEnd.EditValue);
             }

@@ -38,6 +38,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors {
     public DialogResult EnterDialog(EventScale es) {
 
       _shapeComboBoxEdit.Enabled = false;
+      _shapeComboBoxEdit.EditValue = es.ShapeName;
       // Items are added on each call, so the form is meant for a single EnterDialog.
       _triggercomboBoxEdit.Properties.Items.AddRange(System.Enum.GetNames(typeof(EventTrigger)));
       // Same index-equals-value rule as the scale axis; Trigger and the shape combo are disabled,
@@ -112,7 +113,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors {
       // stored.
       es.AreaGuideShapeName = _tbAreaGuide.SelectedItem != null?_tbAreaGuide.SelectedItem.ToString():string.Empty;
       es.Trigger = (EventTrigger)_triggercomboBoxEdit.SelectedIndex;
-      es.ShapeName = Convert.ToString(_shapeComboBoxEdit.SelectedItem);
+      es.ShapeName = Convert.ToString(_shapeComboBoxEdit.EditValue);
 
       return result;
     }

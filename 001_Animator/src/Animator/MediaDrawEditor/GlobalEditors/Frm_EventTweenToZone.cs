@@ -27,6 +27,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
         {
             this.Text = et.Description;
             this.ceShapeName.Enabled = false;
+            this.ceShapeName.EditValue = et.ShapeName;
             this.ceEnabled.Checked = et.Enabled;
             this.ceDelay.EditValue = et.Delay;
             this.ceDuration.EditValue = et.Duration;
@@ -65,7 +66,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 et.Duration = Convert.ToInt32(this.ceDuration.EditValue);
                 et.EasingFunction = this.userControlEasing.SelectedEasing;
                 et.Trigger = (EventTrigger)this.cbeTrigger.SelectedIndex;
-                et.ShapeName = Convert.ToString(this.ceShapeName.SelectedItem);
+                et.ShapeName = Convert.ToString(this.ceShapeName.EditValue);
                 et.CompositeOperation = this.cbeCompositeOperation.SelectedItem.ToString();
                 et.ParticleType = (ParticleType)this.cbeParticleType.SelectedIndex;
                 et.BitmapZone1 = Convert.ToString(this.cbeBitmapZone1.SelectedItem);

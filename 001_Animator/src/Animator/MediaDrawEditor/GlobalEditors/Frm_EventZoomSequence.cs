@@ -30,6 +30,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
         {
             this.Text = ez.Description;
             this.ceShapeName.Enabled = false;
+            this.ceShapeName.EditValue = ez.ShapeName;
             this.ceEnabled.Checked = ez.Enabled;
             this.ceDelay.EditValue = ez.Delay;
             this.ceDuration.EditValue = ez.Duration;
@@ -60,7 +61,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 ez.Duration = Convert.ToInt32(this.ceDuration.EditValue);
                 ez.EasingFunction = this.userControlEasing.SelectedEasing;
                 ez.Trigger = (EventTrigger)this.cbeTrigger.SelectedIndex;
-                ez.ShapeName = Convert.ToString(this.ceShapeName.SelectedItem);
+                ez.ShapeName = Convert.ToString(this.ceShapeName.EditValue);
                 ez.InitialZoomShapeName = Convert.ToString(this.cbeInitialZoomShape.SelectedItem);
                 ez.Sequence.Clear();
                 ez.Sequence.AddRange(this.sequence);
