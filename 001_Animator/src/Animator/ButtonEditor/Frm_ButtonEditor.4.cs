@@ -180,12 +180,9 @@ namespace Animator.ButtonEditor
                 return;
             }
 
-            // Editor session events stay off while the modal inspector runs, so the inspector's
-            // changes do not feed back into the session during the dialog.
-            EditorSession.IsEnabled = false;
             Animator.MediaDrawEditor.GlobalEditors.Frm_Inspector dlg = new Animator.MediaDrawEditor.GlobalEditors.Frm_Inspector();
-            // The enabled state is captured after it has already been forced off, so restoring it
-            // afterwards leaves the session disabled when the inspector closes.
+            // Editor session events stay off while the modal inspector runs; the earlier state is
+            // saved first and restored when the inspector closes.
             bool state = EditorSession.IsEnabled;
             EditorSession.IsEnabled = false;
             DialogResult t = dlg.EnterDialog(mediaCommander, e.Layer, e.Oid, false);
