@@ -105,7 +105,7 @@ namespace Animator.Dialogs
             this.edtStart.Properties.IsFloatValue = false;
             this.edtStart.Properties.Mask.EditMask = "N00";
             this.edtStart.Properties.MaxValue = new decimal(new int[] { 60000, 0, 0, 0 });
-            this.edtStart.Properties.MinValue = new decimal(new int[] { 100, 0, 0, 0 });
+            this.edtStart.Properties.MinValue = new decimal(new int[] { 0, 0, 0, 0 });
             this.edtStart.Size = new System.Drawing.Size(261, 20);
             this.edtStart.StyleController = this.layoutControl1;
             this.edtStart.TabIndex = 11;
