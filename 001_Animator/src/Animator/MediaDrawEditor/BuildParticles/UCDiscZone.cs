@@ -137,6 +137,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
                 return;
 
             this.comboAreaGuide.EditValue = String.Empty;
+            this.discZone.AreaGuide = String.Empty;
         }
     }
 }
