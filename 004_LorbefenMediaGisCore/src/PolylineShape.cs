@@ -351,9 +351,9 @@ namespace Lorbefen.MediaGis.Core
                             seg.UpdateBounds(grapher);
                             for (i = 0; i < seg.DrawPoints.Count; i++)
                                 _DrawVector.Add(seg.DrawPoints[i]);
-                            // Skips the three points consumed; the third is not repeated because
-                            // the next segment starts with it.
-                            index += 3;
+                            // Advances two points, since the third point of this arc starts the
+                            // next segment.
+                            index += 2;
                             dLimit++;
                         }
                         else // not enough space left for arc, add as linear point
