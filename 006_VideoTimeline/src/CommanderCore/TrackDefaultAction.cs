@@ -566,21 +566,21 @@ namespace VideoTimeline.CommanderCore
                 distanceModulator = (e.Control) ? 10 : 1;
                 deltaX = TrackCtrl.Grapher.DistToRealX(distanceModulator);
                 deltaY = TrackCtrl.Grapher.DistToRealY(distanceModulator);
-                if (e.KeyData == Keys.Down)
+                if (e.KeyCode == Keys.Down)
                 {
                     // Positive Y goes up, so Down negates the vertical step.
                     deltaX = 0;
                     deltaY = -deltaY;
                 }
-                else if (e.KeyData == Keys.Up)
+                else if (e.KeyCode == Keys.Up)
                 {
                     deltaX = 0;
                 }
-                else if (e.KeyData == Keys.Right)
+                else if (e.KeyCode == Keys.Right)
                 {
                     deltaY = 0;
                 }
-                else if (e.KeyData == Keys.Left)
+                else if (e.KeyCode == Keys.Left)
                 {
                     deltaY = 0;
                     deltaX = -deltaX;
