@@ -313,6 +313,7 @@ namespace VideoTimeline.MediaDraw.EventsDef
                 // When seeking, the run goes on frame by frame from where the emitter stands (from
                 // time 0 when seeking back), the emitter following the path at the share of the
                 // run each frame stands for.
+                _TimeLast = -1;
                 float start = _emitter.Time;
                 if (ts.TotalSeconds < start)
                 {

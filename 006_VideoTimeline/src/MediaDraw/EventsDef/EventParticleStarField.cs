@@ -351,8 +351,9 @@ namespace VideoTimeline.MediaDraw.EventsDef
             else
             {
                 // Outside sequential playback the emitter is advanced by running ahead the whole
-                // time ts rather than the gap since the last frame, and _TimeLast is left as it
-                // was.
+                // time ts rather than the gap since the last frame, and _TimeLast is cleared so
+                // the next sequential frame advances by zero.
+                _TimeLast = -1;
                 for (int i = 0; i < _emitters.Count; i++)
                 {
                     _emitters[0].RunAhead((float)ts.TotalSeconds, (float)TracksSource.FrameRate);
