@@ -26,7 +26,7 @@ namespace VideoTimeline.Undo
                 return;
             if (_list.Count > RedoLimit)
             {
-                for (int i = 0; i < RedoLimit; i++)
+                while (_list.Count > RedoLimit)
                 {
                     TrackRedoSingle o = _list[0];
                     o.MustReset = false;
