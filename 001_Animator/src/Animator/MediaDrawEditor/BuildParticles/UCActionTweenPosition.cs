@@ -69,15 +69,23 @@ namespace Animator.MediaDrawEditor.BuildParticles
             // values.
             tweenPositionInfo.Start = new Lorbefen.MediaGis.Core.PointReal(Convert.ToDouble(spinEditStartX.Value), Convert.ToDouble(spinEditEndX.Value));
             tweenPositionInfo.End = new Lorbefen.MediaGis.Core.PointReal(Convert.ToDouble(spinEditEndY.Value), Convert.ToDouble(spinEditStartY.Value));
-            // A guide name is written only while an item is selected.
+            // With no selection the guide name is cleared.
             if (comboBoxEditStartAreaGuide.SelectedItem != null)
             {
                 tweenPositionInfo.StartAreaGuide = comboBoxEditStartAreaGuide.SelectedItem.ToString();
+            }
+            else
+            {
+                tweenPositionInfo.StartAreaGuide = String.Empty;
             }
 
             if (comboBoxEditEndAreaGuide.SelectedItem != null)
             {
                 tweenPositionInfo.EndAreaGuide = comboBoxEditEndAreaGuide.SelectedItem.ToString();
+            }
+            else
+            {
+                tweenPositionInfo.EndAreaGuide = String.Empty;
             }
         }
 
