@@ -23,6 +23,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
         public DialogResult EnterDialog(EventTransformToPolygonGuide ev)
         {
             cb_ShapeName.Enabled = false;
+            cb_ShapeName.EditValue = ev.ShapeName;
             cb_Trigger.Properties.Items.AddRange(Enum.GetNames(typeof(EventTrigger)));
             // The combo's item index stands for the enum value, so the names must list in the same
             // order as the EventTrigger values, from zero.
@@ -61,7 +62,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             ev.PolygonGuide = Convert.ToString(cb_PolygonGuide.SelectedItem);
             // Reads the trigger back with the same index-to-enum rule used when filling the combo.
             ev.Trigger = (EventTrigger)cb_Trigger.SelectedIndex;
-            ev.ShapeName = Convert.ToString(cb_ShapeName.SelectedItem);
+            ev.ShapeName = Convert.ToString(cb_ShapeName.EditValue);
 
             return res;
         }
