@@ -176,8 +176,8 @@ namespace Lorbefen.MediaGis.Core
     }
 
     /// <summary>
-    /// Scales about midPoint: factor 2 halves the visible area. The pixel span is kept, so the
-    /// window width becomes old width / factor.
+    /// Scales about midPoint: factor 0.5 halves the visible width (ZoomIn passes 0.85). The pixel
+    /// span is kept, so the window width becomes old width * factor.
     /// </summary>
     public void Zoom(double factor, PointReal midPoint)
     {
