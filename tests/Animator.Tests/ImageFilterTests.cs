@@ -4,7 +4,6 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using AForge.Imaging;
 using Lorbefen.MediaGis.Core;
 using VideoTimeline.Engine;
 using VideoTimeline.ImageFilter;
