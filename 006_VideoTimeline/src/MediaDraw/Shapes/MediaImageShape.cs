@@ -329,10 +329,12 @@ namespace VideoTimeline.MediaDraw.Shapes
                 }
                 // The filter is applied to whatever Image holds at this point, including a
                 // chroma-keyed one.
+                Image unfiltered = null;
                 if ((drawMode == ShapeDrawMode.Default) &&
                     (Image != null))
                 {
-                    Bitmap bmp = Image as Bitmap;
+                    unfiltered = Image;
+                    Bitmap bmp = new Bitmap(Image);
                     Image = (Image)_ImageFilterParams.ApplyFilter(ref bmp);
                 }
 
@@ -390,6 +392,12 @@ namespace VideoTimeline.MediaDraw.Shapes
                 
 
                 base.Draw(grapher, ref bitmap, graphics, clipArea, region, drawMode);
+
+                if (unfiltered != null)
+                {
+                    Image.Dispose();
+                    Image = unfiltered;
+                }
 
                 if (test)
                 {
