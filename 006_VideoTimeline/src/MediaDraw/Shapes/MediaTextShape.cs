@@ -306,6 +306,7 @@ namespace VideoTimeline.MediaDraw.Shapes
                             }
                             else
                                 brush = new SolidBrush(this.FontStyle.BrushStyle.Color);
+                            disposeBrush = true;
 
                             this.SetTextEffect(outline, brush);
                             outline.DrawString(graphics, f.FontFamily, this.FontStyle.Style, (int)pixelHeight, this.Text, point1, format1);
@@ -468,7 +469,7 @@ namespace VideoTimeline.MediaDraw.Shapes
         public void SetOpacity(float opacity)
         {
             this.FontStyle.BrushStyle.Color = Color.FromArgb((int)Math.Round(opacity * 255.0F), this.FontStyle.BrushStyle.Color);
-            this.FontStyle.BrushStyle.Color = Color.FromArgb((int)Math.Round(opacity * 255.0F), this.FontStyle.BrushStyle.QuickGradientParameters.ToColor);
+            this.FontStyle.BrushStyle.QuickGradientParameters.ToColor = Color.FromArgb((int)Math.Round(opacity * 255.0F), this.FontStyle.BrushStyle.QuickGradientParameters.ToColor);
 
             if (this.BrushStyle != null)
             {
