@@ -272,9 +272,9 @@ namespace VideoTimeline.MediaDraw.Shapes.MoreShapes
                     Vector vert = GetDrawPoints();
                     PointReal qv = Globals.Perpend(value, vert[3], vert[4]);
                     PointReal mp = new PointReal((vert[3].X + vert[4].X) / 2.0, (vert[3].Y + vert[4].Y) / 2.0);
-                    double h = Globals.Dist2D(vert[3], vert[4]) / 2.0;
+                    double h = Globals.Dist2D(vert[3], vert[4]);
                     double dname2 = Globals.Dist2D(mp, qv);
-                    // Distance from the edge midpoint over half the edge. The bounds keep the
+                    // Distance from the edge midpoint over the whole edge. The bounds keep the
                     // shaft from vanishing or filling the whole head.
                     _ArrowSemiHeightDelta = Math.Max(0.01, Math.Min(0.49, dname2 / h));
                 }
