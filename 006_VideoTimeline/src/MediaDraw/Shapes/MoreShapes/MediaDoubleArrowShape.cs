@@ -284,11 +284,11 @@ namespace VideoTimeline.MediaDraw.Shapes.MoreShapes
                         Vector drawPoints = GetDrawPoints();
                         PointReal perpendicular = Globals.Perpend(value, drawPoints[3], drawPoints[4]);
                         PointReal midline = new PointReal((drawPoints[3].X + drawPoints[4].X) / 2, (drawPoints[3].Y + drawPoints[4].Y) / 2);
-                        double maxdist = Globals.Dist2D(drawPoints[3], drawPoints[4]) / 2;
+                        double maxdist = Globals.Dist2D(drawPoints[3], drawPoints[4]);
                         double dist = Globals.Dist2D(midline, perpendicular);
-                        // This is the distance from the edge midpoint over half the edge length.
+                        // This is the distance from the edge midpoint over the edge length.
                         // Example: with a height of 60, a projection 12 from the middle gives
-                        // 12/30 = 0.4.
+                        // 12/60 = 0.2.
                         _ArrowSemiHeightDelta = Math.Max(0.01d, Math.Min(0.49d, dist / maxdist));
                         
                     }
