@@ -332,18 +332,19 @@ namespace VideoTimeline.MediaDraw.Shapes.MoreShapes
             };
 
             double centerX = 0, centerY = 0;
+            MatrixReal rotation = null;
             if (RotateAngle != 0)
             {
                 centerX = (Points[0].X + Points[1].X) / 2.0;
                 centerY = (Points[0].Y + Points[1].Y) / 2.0;
-                Globals.Rotate2D(RotateAngle, Globals.Point2D(centerX, centerY));
+                rotation = Globals.Rotate2D(RotateAngle, Globals.Point2D(centerX, centerY));
             }
 
             Vector vPts;
             using (GraphicsPath gp = new GraphicsPath(FillMode.Winding))
             {
                 // When rotated, the graphics transform is reset and the path is built relative to
-                // the screen centre of the shape.
+                // the screen centre of the shape, then turned about the shape's centre like the tail.
                 Point center = new Point(0, 0);
                 if (RotateAngle != 0)
                 {
@@ -413,7 +414,8 @@ namespace VideoTimeline.MediaDraw.Shapes.MoreShapes
                 vPts = new Vector(pts1.Length);
                 foreach (PointF pt in pts1)
                 {
-                    vPts.Add(grapher.PointToReal(pt));
+                    PointReal q = grapher.PointToReal(new PointF(pt.X + center.X, pt.Y + center.Y));
+                    vPts.Add(rotation == null ? q : Globals.TransformPoint2D(q, rotation));
                 }
             }
 
