@@ -236,8 +236,12 @@ namespace VideoTimeline.MediaDraw
                 case 'F':
                     return 15;
                 default:
-                    // Lowercase letters, '#' and any other character are all worth 0, so "ff"
-                    // converts to 0, and '#' adds nothing wherever it appears.
+                    if (hexChar >= 'a' && hexChar <= 'f')
+                    {
+                        return (byte)(hexChar - 'a' + 10);
+                    }
+                    // '#' and any other character are all worth 0, so '#' adds nothing wherever
+                    // it appears.
                     return 0;
             }
         }
