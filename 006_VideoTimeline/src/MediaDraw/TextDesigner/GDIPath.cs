@@ -103,7 +103,7 @@ namespace MediaDraw.TextDesigner
             // negative.
             fStartX = num3;
             fStartY = num4;
-            return ConvertToPixels(graphics, (num3 + x) - fPixelsWidth, (num4 + y) - fPixelsHeight, ref fStartX, ref fStartY, ref fPixelsWidth, ref fPixelsHeight);
+            return ConvertToPixels(graphics, (x - num3) - fPixelsWidth, (y - num4) - fPixelsHeight, ref fStartX, ref fStartY, ref fPixelsWidth, ref fPixelsHeight);
         }
 
         public static bool ConvertToPixels(Graphics graphics, float fSrcWidth, float fSrcHeight, ref float fStartX, ref float fStartY, ref float fDestWidth, ref float fDestHeight)
