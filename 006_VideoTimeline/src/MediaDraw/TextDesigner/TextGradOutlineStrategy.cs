@@ -36,7 +36,7 @@ namespace MediaDraw.TextDesigner
 
         public ITextStrategy Clone()
         {
-            // In brush mode the clone holds the same Brush object, not a copy.
+            // In brush mode the clone holds its own copy of the Brush object.
             TextGradOutlineStrategy s = new TextGradOutlineStrategy();
             if (m_bClrText)
             {
@@ -44,7 +44,7 @@ namespace MediaDraw.TextDesigner
             }
             else
             {
-                s.Init(m_brushText, m_clrOutline1, m_clrOutline2, m_nThickness);
+                s.Init(m_brushText == null ? null : (Brush)m_brushText.Clone(), m_clrOutline1, m_clrOutline2, m_nThickness);
             }
 
 
@@ -214,9 +214,9 @@ namespace MediaDraw.TextDesigner
 
         private Color CalculateGradient(Color clr1, Color clr2, int nThickness, int pos)
         {
-            int R = 0;
-            int G = 0;
-            int B = 0;
+            int R = clr1.R;
+            int G = clr1.G;
+            int B = clr1.B;
 
             // Checked before the pos 1 case, so with thickness 1 the single pen gets clr2.
             if (pos == nThickness) return clr2;
