@@ -297,8 +297,8 @@ namespace VideoTimeline.RTreeCore
     }
 
     /// <summary>
-    /// Inner entries are pruned only by area &gt;= Area1. This fits Between, Equal and the Greater
-    /// forms; the final filter is applied at the leaves.
+    /// Inner entries are pruned by area &gt;= Area1 except for Less and LessEqual, which descend
+    /// every subtree. The final filter is applied at the leaves.
     /// </summary>
     public void FindArea(CompareOperator Compare, double Area1, double Area2, List<int> ol)
     {
@@ -357,7 +357,7 @@ namespace VideoTimeline.RTreeCore
         for (i = 0; i < Page.FullEntries; i++)
         {
           cmp_area = TrackRTree.Area_rect(Page.Entries[i].R);
-          if (cmp_area >= Area1)
+          if (cmp_area >= Area1 || Compare == CompareOperator.Less || Compare == CompareOperator.LessEqual)
           {
             int _Oid = Oid;
             RTreePage _Page = Page;
