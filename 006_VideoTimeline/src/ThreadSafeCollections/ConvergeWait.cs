@@ -22,6 +22,7 @@ namespace VideoTimeline.ThreadSafeCollections
 		private int				_currentWaitingCount;
 		private bool			_isReset;
 		private int				_totalThreadsToWaitOn		= 1;
+		private readonly object	_syncRoot					= new object();
 
 		#region ctor
 		/// <summary>
@@ -67,12 +68,14 @@ namespace VideoTimeline.ThreadSafeCollections
 				throw new Exception("already in reset state, you may not call 'Reset' again.");
 			}
 
-			_isReset	= true;
-			_totalThreadsToWaitOn	= numberOfThreads;
+			lock (_syncRoot) {
+				_isReset	= true;
+				_totalThreadsToWaitOn	= numberOfThreads;
 
-			Interlocked.Exchange(ref _currentWaitingCount, 0);
+				Interlocked.Exchange(ref _currentWaitingCount, 0);
 
-			return base.Reset();
+				return base.Reset();
+			}
 		}
 		#endregion
 
@@ -115,19 +118,21 @@ namespace VideoTimeline.ThreadSafeCollections
 		/// thread 5 = Set()
 		/// </remarks>
 		public void Set() {
-			// Not in a reset: signal at once and record the count as already reached.
-			if (_isReset == false) {
-				base.Set();
-				_isReset = false;
-				Interlocked.Exchange(ref _currentWaitingCount, _totalThreadsToWaitOn);
-			}
-			else {
-				// In a reset, only the Set that brings the count exactly to the total signals and
-				// ends the reset. With 3 threads, the third Set releases the waiters.
-				int count = Interlocked.Increment(ref _currentWaitingCount);
-				if (count == _totalThreadsToWaitOn) {
+			lock (_syncRoot) {
+				// Not in a reset: signal at once and record the count as already reached.
+				if (_isReset == false) {
 					base.Set();
 					_isReset = false;
+					Interlocked.Exchange(ref _currentWaitingCount, _totalThreadsToWaitOn);
+				}
+				else {
+					// In a reset, only the Set that brings the count exactly to the total signals and
+					// ends the reset. With 3 threads, the third Set releases the waiters.
+					int count = Interlocked.Increment(ref _currentWaitingCount);
+					if (count == _totalThreadsToWaitOn) {
+						base.Set();
+						_isReset = false;
+					}
 				}
 			}
 		}
