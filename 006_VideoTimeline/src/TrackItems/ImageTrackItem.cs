@@ -493,7 +493,7 @@ namespace VideoTimeline.TrackItems
                 // With the default zoom and a real crop box, the cropped area of the full-frame
                 // image is scaled into a new frame-sized bitmap. That bitmap stands in for the
                 // shape's image until the end, where image2 is put back.
-                if (!forceFull && !rect.IsEmpty() && (frameUsage == default(ZoomMode)))
+                if (!forceFull && !rect.IsEmpty() && (frameUsage == default(ZoomMode)) && (imageShape.Image != null))
                 {
                     image = new Bitmap(source.Width, source.Height, PixelFormat.Format32bppArgb);
                     using (Graphics graphics2 = Graphics.FromImage(image))
@@ -679,7 +679,10 @@ namespace VideoTimeline.TrackItems
                             {
                                 using (Graphics graphics10 = Graphics.FromImage(bitmap8))
                                 {
-                                    graphics10.DrawImage(imageShape.Image, new Rectangle(0, 0, bitmap.Width, bitmap.Height), new Rectangle(0, 0, imageShape.Image.Width, imageShape.Image.Height), GraphicsUnit.Pixel);
+                                    if (imageShape.Image != null)
+                                    {
+                                        graphics10.DrawImage(imageShape.Image, new Rectangle(0, 0, bitmap.Width, bitmap.Height), new Rectangle(0, 0, imageShape.Image.Width, imageShape.Image.Height), GraphicsUnit.Pixel);
+                                    }
                                 }
                                 using (Bitmap bitmap9 = new Bitmap(bitmap.Width, bitmap.Height, PixelFormat.Format32bppArgb))
                                 {
