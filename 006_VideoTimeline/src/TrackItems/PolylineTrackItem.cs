@@ -107,11 +107,11 @@ namespace VideoTimeline.TrackItems
             {
                 switch (GetControlPointType(index))
                 {
-                    case ControlPointType.Handle:
+                    case ControlPointType.Square:
                         // Updates the point at the given specific index of the polyline track item.
                         Points[index] = Value;
                         break;
-                    case ControlPointType.Move:
+                    case ControlPointType.Cross:
                         MatrixReal transform;
                         PointReal rc;
                         MoveControlPoint(out rc);
