@@ -153,8 +153,9 @@ namespace VideoTimeline.TrackItems
                 if (_Buffer != null)
                 {
                     using (MemoryStream ms = new MemoryStream(_Buffer))
+                    using (Image decoded = Image.FromStream(ms))
                     {
-                        img = Image.FromStream(ms);
+                        img = new Bitmap(decoded);
                     }
                 }
                 return img;
