@@ -2,6 +2,7 @@ using Lorbefen.MediaGis.Core;
 using Lorbefen.MediaGis.WinForms;
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.Text;
 using System.Windows.Forms;
 using VideoTimeline.MediaDraw;
@@ -52,7 +53,7 @@ namespace VideoTimeline
                         else
                             centerpt = new PointF((float)center.X, (float)center.Y);
 
-                        sb.AppendLine(String.Format(@"
+                        sb.AppendLine(String.Format(CultureInfo.InvariantCulture, @"
         {4}=new DiscZone(new Point({0},{1}),{2},{3});
 ", centerpt.X, centerpt.Y, disc.OuterRadius, disc.InnerRadius, zonevarname));
                         break;
@@ -191,15 +192,15 @@ namespace VideoTimeline
                             // Clears the scratch builder so each sub-zone's script holds only its
                             // own assignment.
                             sb2.Length = 0;
-                            // Each sub-zone is written into the same JavaScript variable "subzone"
-                            // and added right after, so the add line must follow its own sub-zone
-                            // before the next one overwrites it. Nested multi-zones recurse here
-                            // and reuse that name too.
-                            CreateJsZone(ds, grapher, sb2, subzone, transformCoords, "subzone");
+                            // Each sub-zone is written into its own JavaScript variable derived
+                            // from "subzone" and its position, and added right after. Nested
+                            // multi-zones recurse here with longer, distinct names.
+                            string subname = (zonevarname.StartsWith("subzone") ? zonevarname : "subzone") + "_" + j;
+                            CreateJsZone(ds, grapher, sb2, subzone, transformCoords, subname);
                             sb.AppendLine(sb2.ToString());
                             sb.AppendLine(String.Format(@"
-        {0}.addZone(subzone);
-", zonevarname));
+        {0}.addZone({1});
+", zonevarname, subname));
                         }
 
                         break;
