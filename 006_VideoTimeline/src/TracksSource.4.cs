@@ -2,6 +2,7 @@ using Lorbefen.MediaGis.Core;
 using System;
 using System.Collections.Generic;
 using System.Text;
+using System.Globalization;
 using VideoTimeline.MediaDraw;
 using VideoTimeline.MediaDraw.Shapes;
 using System.Web.Script.Serialization;
@@ -88,9 +89,9 @@ namespace VideoTimeline
                 case ActionId.Accelerate:
                     accelerateInfo = (AccelerateInfo)act;
                     Accelerate ac = new Accelerate(accelerateInfo.AccelerationX, accelerateInfo.AccelerationY);
-                    // Values are formatted with the current culture. A culture that uses a decimal
-                    // comma would produce JS with wrong argument counts.
-                    sb.AppendLine(string.Format(
+                    // Values are formatted with the invariant culture, so a culture that uses a
+                    // decimal comma cannot change the JS argument counts.
+                    sb.AppendLine(string.Format(CultureInfo.InvariantCulture,
                     @"
         {2}=new Accelerate({0},{1});
 ",
