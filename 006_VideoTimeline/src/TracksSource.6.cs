@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using System.Text;
+using System.Globalization;
 using System.Drawing;
 using Lorbefen.MediaGis.Core;
 using FontStyle = System.Drawing.FontStyle;
@@ -82,6 +83,8 @@ namespace VideoTimeline
             int counter = 0;
             foreach(var im in images)
                 {
+                if (im == null)
+                    continue;
                 // Each frame goes into its own slot in the images array under the prefix and is
                 // handed to addpreloadimage, so the browser loads all frames before playback.
                 sb.Append(string.Format("    {1}.images[{0}] = new Image();", counter, prefix) + "\r\n");
@@ -97,7 +100,8 @@ namespace VideoTimeline
 
             // The frame clones are needed only for encoding to data URLs and are released here.
             foreach (var im in images)
-                im.Dispose();
+                if (im != null)
+                    im.Dispose();
            
             string jss = string.Format(@"
     {5}.opacity = {1};
@@ -258,7 +262,7 @@ namespace VideoTimeline
                 {
                 // Points are pushed in the order they are stored, which keeps the shape's geometry
                 // order the same in the script.
-                _points.Append(string.Format("\r\n    {2}.v.points.push(new Point({0}, {1}));", pt.X, pt.Y, prefix));
+                _points.Append(string.Format(CultureInfo.InvariantCulture, "\r\n    {2}.v.points.push(new Point({0}, {1}));", pt.X, pt.Y, prefix));
                 }
             MediaDraw.Shapes.IMisaNo misano = shape as MediaDraw.Shapes.IMisaNo;
 
