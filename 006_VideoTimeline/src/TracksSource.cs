@@ -473,15 +473,16 @@ namespace VideoTimeline
 
         /// <summary>
         /// Builds the per-shape hook that sets visibility and the source sample time for video
-        /// shapes while an animator is painting. Shapes that are not IMisaNo make the cast
-        /// yield null and throw on the Visible read.
+        /// shapes while an animator is painting. Shapes that are not IMisaNo
+        /// keep their default visibility.
         /// </summary>
         internal static BeforePaintShapeEventHandler GetBeforePaintShapeDelegate(TimeSpan ts)
         {
             BeforePaintShapeEventHandler beforePaintShape = (sender, e) =>
                 {
                     var temp = e.Shape as IMisaNo;
-                    e.CanShow = temp.Visible;
+                    if (temp != null)
+                        e.CanShow = temp.Visible;
 
                     if (e.Shape is MediaVideoShape)
                     {
@@ -619,6 +620,10 @@ namespace VideoTimeline
                         else if (shape is MediaImageShape && ssi.SavedInfoType == SavedInfoType.ImageName)
                         {
                             ((MediaImageShape)shape).ImageName = (string)ssi.SavedData;
+                        }
+                        else if (shape is MediaImageWarpShape && ssi.SavedInfoType == SavedInfoType.ImageName)
+                        {
+                            ((MediaImageWarpShape)shape).ImageName = (string)ssi.SavedData;
                         }
                         ssi.Layer.UpdateShape(ssi.Oid, shape);
                     }
@@ -813,9 +818,9 @@ namespace VideoTimeline
                                             var ssi = new ShapeSavedInfo();
                                             ssi.Layer = layer;
                                             ssi.Oid = shapeEnumerator.Oid;
-                                            // This is saved as Text, while RestoreDynamicInfo puts
-                                            // back image names only for the ImageName type.
-                                            ssi.SavedInfoType = SavedInfoType.Text;
+                                            // This is saved as ImageName, the type for which
+                                            // RestoreDynamicInfo puts back image names.
+                                            ssi.SavedInfoType = SavedInfoType.ImageName;
                                             ssi.SavedData = mis.ImageName;
                                             ssiList.Add(ssi);
                                         }
@@ -843,7 +848,7 @@ namespace VideoTimeline
                                             var ssi = new ShapeSavedInfo();
                                             ssi.Layer = layer;
                                             ssi.Oid = shapeEnumerator.Oid;
-                                            ssi.SavedInfoType = SavedInfoType.Text;
+                                            ssi.SavedInfoType = SavedInfoType.ImageName;
                                             ssi.SavedData = miws.ImageName;
                                             ssiList.Add(ssi);
                                         }
@@ -898,9 +903,9 @@ namespace VideoTimeline
                                     ts.AdjustSize(grapher, value);
 
                                     ts.Text = value;
-                                    // The outer shape is not updated here. The enumerator receives
-                                    // the inner text shape.
-                                    shapeEnumerator.UpdateShape(ts);
+                                    // The outer shape, which holds the changed inner text shape,
+                                    // is what the enumerator receives.
+                                    shapeEnumerator.UpdateShape(shape);
                                     ret = true;
                                 }
                             }
