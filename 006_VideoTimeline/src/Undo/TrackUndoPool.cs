@@ -371,6 +371,7 @@ namespace VideoTimeline.Undo
          // number of blocks
          int cnt = br.ReadInt32();
 
+         bool toGivenTrack = track != null;
          if (track == null)
             track = _TracksControl.TracksSource.Tracks[0];
 
@@ -404,8 +405,9 @@ namespace VideoTimeline.Undo
             ti.UpdateBounds();
 
             // paste this somewhere
-            track = _TracksControl.TracksSource.Tracks[assemblyIdex];
-            // Each item goes back to the track at its stored index.
+            if (!toGivenTrack)
+               track = _TracksControl.TracksSource.Tracks[assemblyIdex];
+            // Unless a track was given, each item goes back to the track at its stored index.
             index = track.AddTrackItem ( ti );
             // The index returned by AddTrackItem is the selection key.
             _TracksControl.Selection.Add( track, index );
