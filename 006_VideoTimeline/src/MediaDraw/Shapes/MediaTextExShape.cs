@@ -411,6 +411,7 @@ namespace VideoTimeline.MediaDraw.Shapes
                             ot.Shadow(DropShadow.Color, DropShadow.Thickness, new System.Drawing.Point(DropShadow.OffsetX, DropShadow.OffsetY));
                     }
                     
+                    Brush brush;
                     if ((FontStyle.BrushStyle.Style == FillStyle.QuickGradient) || (FontStyle.BrushStyle.Style == FillStyle.Gradient))
                     {
                         #region Compute Gradients
@@ -432,7 +433,7 @@ namespace VideoTimeline.MediaDraw.Shapes
                         Rectangle drect = grapher.RealToRect(Bounds);
                         // The gradient covers the whole shape bounds, so the colour ramp lines up
                         // with the background fill and not with the text extent.
-                        Brush brush = FontStyle.BrushStyle.CreateGradientBrush(drect);
+                        brush = FontStyle.BrushStyle.CreateGradientBrush(drect);
 
                         #endregion
 
@@ -440,11 +441,12 @@ namespace VideoTimeline.MediaDraw.Shapes
                     }
                     else
                     {
-                        Brush brush = new SolidBrush(FontStyle.BrushStyle.Color);
+                        brush = new SolidBrush(FontStyle.BrushStyle.Color);
                         SetTextEffect(ot, brush);
                     }
 
                     ot.DrawString(graphics, font.FontFamily, FontStyle.Style, (int)pixelHeight, Text, new Rectangle((int)txtRect.Left, (int)txtRect.Top, (int)txtRect.Width, (int)txtRect.Height), strformat);
+                    brush.Dispose();
 
                     graphics.SmoothingMode = oldsmooth;
                 }
