@@ -41,6 +41,11 @@ namespace VideoTimeline
         /// Retorna el codigo javascript que genera los TrackItems del TracksSource
         /// </summary>
         public List<string> Source2JavaScript(Grapher grapher, bool obfuscateengine, bool obfuscateanimation, bool copyimages, string imagesSubdir, string urlImages, bool preserveAspectRatio, bool copyaudios, string audiosSubdir, string urlAudios, string animatorFunctionName, bool allImagesAsDataUrl) {
+            // The script is written with the invariant culture, so a culture that uses a decimal
+            // comma cannot change its argument counts or values.
+            var userCulture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
+            try {
             var ret = new List<string>();
             string resname;
             Assembly assembly;
@@ -144,9 +149,8 @@ namespace VideoTimeline
                                                 if (ev is EventMove) {
                                                     var em = ev as EventMove;
                                                     // Numbers go through string.Format with the current
-                                                    // culture. A culture that uses a comma as decimal
-                                                    // separator would write values like 1,5, which
-                                                    // JavaScript reads as a different expression.
+                                                    // culture, which is the invariant one while the
+                                                    // script is written.
                                                     sb2.Append(string.Format(@"
     evt = new EventMove();
     evt._layer = layer;
@@ -1791,6 +1795,9 @@ shape.events.push(evt);
             }
 
             return ret;
+            } finally {
+                System.Threading.Thread.CurrentThread.CurrentCulture = userCulture;
+            }
         }
     }
 }
