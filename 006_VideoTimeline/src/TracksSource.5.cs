@@ -1318,7 +1318,8 @@ shape.events.push(evt);
                                                     // the decoding is exercised here, and the JavaScript
                                                     // properties come from the shape itself.
                                                     foreach (var im in imgs) {
-                                                        im.Dispose();
+                                                        if (im != null)
+                                                            im.Dispose();
                                                     }
                                                     sb.Append(string.Format(@"
     shape = new GifShape();
