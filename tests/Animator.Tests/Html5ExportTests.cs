@@ -50,39 +50,50 @@ namespace Animator.Tests
         public void ExportWritesEngineAndProjectScriptsAndCopiesTheMedia()
         {
             string target = null;
-            bool customerFields = Export(source =>
+            // the export is run in a culture that writes a decimal comma
+            System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+            bool customerFields;
+            try
             {
-                string media = TimelineGlobals.Preferences.MediaPath;
-                target = Path.Combine(TimelineGlobals.Preferences.HtmlTemplatesPath, "canvasDefault");
-                foreach (string folder in new[] { "images", "js", "sounds" })
-                    if (Directory.Exists(Path.Combine(target, folder)))
-                        Directory.Delete(Path.Combine(target, folder), true);
-                using (Bitmap bmp = new Bitmap(40, 30))
-                    bmp.Save(Path.Combine(media, "picture.png"));
-                // the export copies the sound as it is
-                File.WriteAllBytes(Path.Combine(media, "sound.wav"), new byte[44]);
+                customerFields = Export(source =>
+                {
+                    System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                    string media = TimelineGlobals.Preferences.MediaPath;
+                    target = Path.Combine(TimelineGlobals.Preferences.HtmlTemplatesPath, "canvasDefault");
+                    foreach (string folder in new[] { "images", "js", "sounds" })
+                        if (Directory.Exists(Path.Combine(target, folder)))
+                            Directory.Delete(Path.Combine(target, folder), true);
+                    using (Bitmap bmp = new Bitmap(40, 30))
+                        bmp.Save(Path.Combine(media, "picture.png"));
+                    // the export copies the sound as it is
+                    File.WriteAllBytes(Path.Combine(media, "sound.wav"), new byte[44]);
 
-                AnimatorTrackItem item = new AnimatorTrackItem("drawing", TimeSpan.Zero, TimeSpan.FromSeconds(4), 1);
-                Layer layer = item.Cad.Layers[0];
-                MediaRoundRectangleShape rect = new MediaRoundRectangleShape(new PointReal(40, 300), new PointReal(160, 380));
-                rect.UpdateBounds(null);
-                int oid = layer.AddShape(rect);
-                layer.Go(oid);
-                AnimatorTrackItem.SaveShapeEvents(layer, new List<EventBase> { new EventMove(layer, oid) { X = 400, Y = 0, PositionMode = PositionMode.Relative, Duration = 3000 } });
-                MediaTextExShape text = new MediaTextExShape(new PointReal(200, 260), "Hello canvas", 400, 80, 28, 0);
-                text.UpdateBounds(null);
-                layer.AddShape(text);
-                // a text bound with the editor's bind item: the page fills in the customer fields, so
-                // the dialog asks for them from its first opening
-                MediaTextExShape bound = new MediaTextExShape(new PointReal(200, 100), "Text", 400, 80, 28, 0) { BindingText = "Hi [Customer.Name] [Customer.LastName]" };
-                bound.UpdateBounds(null);
-                layer.AddShape(bound);
-                MediaImageShape image = new MediaImageShape(new PointReal(600, 300), new PointReal(720, 380), "picture.png");
-                image.UpdateBounds(null);
-                layer.AddShape(image);
-                source.Tracks[0].AddTrackItem(item);
-                source.Tracks[1].AddTrackItem(new AudioTrackItem(Path.Combine(media, "sound.wav"), TimeSpan.Zero, TimeSpan.FromSeconds(2), 1));
-            });
+                    AnimatorTrackItem item = new AnimatorTrackItem("drawing", TimeSpan.Zero, TimeSpan.FromSeconds(4), 1);
+                    Layer layer = item.Cad.Layers[0];
+                    MediaRoundRectangleShape rect = new MediaRoundRectangleShape(new PointReal(40, 300), new PointReal(160, 380));
+                    rect.UpdateBounds(null);
+                    int oid = layer.AddShape(rect);
+                    layer.Go(oid);
+                    AnimatorTrackItem.SaveShapeEvents(layer, new List<EventBase> { new EventMove(layer, oid) { X = 400.5, Y = 0, PositionMode = PositionMode.Relative, Duration = 3000 } });
+                    MediaTextExShape text = new MediaTextExShape(new PointReal(200, 260), "Hello canvas", 400, 80, 28, 0);
+                    text.UpdateBounds(null);
+                    layer.AddShape(text);
+                    // a text bound with the editor's bind item: the page fills in the customer fields, so
+                    // the dialog asks for them from its first opening
+                    MediaTextExShape bound = new MediaTextExShape(new PointReal(200, 100), "Text", 400, 80, 28, 0) { BindingText = "Hi [Customer.Name] [Customer.LastName]" };
+                    bound.UpdateBounds(null);
+                    layer.AddShape(bound);
+                    MediaImageShape image = new MediaImageShape(new PointReal(600, 300), new PointReal(720, 380), "picture.png");
+                    image.UpdateBounds(null);
+                    layer.AddShape(image);
+                    source.Tracks[0].AddTrackItem(item);
+                    source.Tracks[1].AddTrackItem(new AudioTrackItem(Path.Combine(media, "sound.wav"), TimeSpan.Zero, TimeSpan.FromSeconds(2), 1));
+                });
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.CurrentCulture = culture;
+            }
 
             Assert.True(customerFields);
             string js = Path.Combine(target, "js");
@@ -94,6 +105,7 @@ namespace Animator.Tests
             string animation = File.ReadAllText(Path.Combine(js, "TracksAnimation.js"));
             Assert.Contains("function animation(", animation);
             Assert.Contains("new EventMove", animation);
+            Assert.Contains("400.5", animation);
             Assert.Contains("Hello canvas", animation);
             Assert.Contains("Hi [Customer.Name] [Customer.LastName]", animation);
             Assert.Contains("this.source.replaceurlparms();", animation);

@@ -69,6 +69,24 @@ namespace Animator.Tests
         }
 
         [Fact]
+        public void ImageShapeFiltersItsPictureAnewAtEachDraw()
+        {
+            MediaImageShape shape = new MediaImageShape(new PointReal(0, 0), new PointReal(20, 20), Image(20, 20, (x, y) => Color.FromArgb(200, 100, 50)));
+            shape.ImageFilterParams = Utils.GetImageFilterParams(ImageFilterType.RotateChannels);
+            shape.UpdateBounds(null);
+            Grapher grapher = new Grapher(96, 96);
+            grapher.SetViewPort(new Rectangle(0, 0, 20, 20));
+            grapher.SetWindow(0, 20, 0, 20);
+            for (int draw = 0; draw < 2; draw++)
+            {
+                Bitmap frame = new Bitmap(20, 20);
+                using (Graphics graphics = Graphics.FromImage(frame))
+                    shape.Draw(grapher, ref frame, graphics, grapher.CurrentParams.VisualWindow, null, ShapeDrawMode.Normal);
+                Px(frame, 10, 10, 100, 50, 200);
+            }
+        }
+
+        [Fact]
         public void ColourFilterKeepsTheHueRangeSet()
         {
             // The blues set in place of the default reds: blue stays, red is blacked out.

@@ -5,6 +5,7 @@ using Lorbefen.MediaGis.Core;
 using VideoTimeline.MediaDraw;
 using VideoTimeline.MediaDraw.EventsDef;
 using VideoTimeline.MediaDraw.Shapes;
+using VideoTimeline.MediaDraw.Shapes.MoreShapes;
 using Xunit;
 
 namespace Animator.Tests
@@ -100,6 +101,41 @@ namespace Animator.Tests
             Assert.True(fading.Visible);
             Assert.Equal(0.5, fading.FillOpacity, 2);
             Assert.False(((IMisaNo)Play<EventHide>(shown, After, e => { })).Visible);
+
+            // a fading text keeps its font colour and fades its gradient's end colour
+            MediaTextShape text = new MediaTextShape(new PointReal(0, 100), "Hi", 12, 0);
+            text.FontStyle.BrushStyle.Color = Color.Red;
+            text.FontStyle.BrushStyle.Style = FillStyle.QuickGradient;
+            text.FontStyle.BrushStyle.QuickGradientParameters.ToColor = Color.Blue;
+            BrushStyle font = ((MediaTextShape)Play<EventHide>(text, During, e => { })).FontStyle.BrushStyle;
+            Assert.Equal(Color.Red.ToArgb() & 0xFFFFFF, font.Color.ToArgb() & 0xFFFFFF);
+            Assert.Equal(Color.Blue.ToArgb() & 0xFFFFFF, font.QuickGradientParameters.ToColor.ToArgb() & 0xFFFFFF);
+            Assert.InRange((int)font.QuickGradientParameters.ToColor.A, 120, 135);
+        }
+
+        [Fact]
+        public void ShapeHandlesAndRotationKeepTheShapeDrawn()
+        {
+            Grapher grapher = NewGrapher();
+            // the shaft handle, dragged onto itself, leaves the shaft as it was
+            foreach (MediaBaseRectShape arrow in new MediaBaseRectShape[] { new MediaArrowShape(new PointReal(0, 0), new PointReal(120, 40)), new MediaDoubleArrowShape(new PointReal(0, 0), new PointReal(120, 40)) })
+            {
+                arrow.UpdateBounds(grapher);
+                double before = (double)arrow.GetType().GetProperty("ArrowSemiHeightDelta").GetValue(arrow);
+                arrow.UpdateControlPoint(grapher, 11, arrow.GetControlPoints(grapher)[11]);
+                Assert.Equal(before, (double)arrow.GetType().GetProperty("ArrowSemiHeightDelta").GetValue(arrow), 6);
+            }
+
+            // a turned callout draws its body about its centre
+            MediaRoundRectCalloutShape callout = new MediaRoundRectCalloutShape(new PointReal(60, 60), new PointReal(140, 120)) { RotateAngle = 0.2 };
+            callout.UpdateBounds(grapher);
+            Bitmap frame = new Bitmap(200, 200);
+            using (Graphics graphics = Graphics.FromImage(frame))
+            {
+                graphics.Clear(Color.White);
+                callout.Draw(grapher, ref frame, graphics, grapher.CurrentParams.VisualWindow, null, ShapeDrawMode.Normal);
+            }
+            Assert.NotEqual(Color.White.ToArgb(), frame.GetPixel(100, 100).ToArgb());
         }
 
         [Fact]
