@@ -543,9 +543,11 @@ namespace VideoTimeline.TrackItems
                         if (!flag4)
                         {
                             flag3 = true;
+                            // The filter runs on a copy; the shape's own picture is put back after the ramp.
+                            Image unfiltered3 = imageShape.Image;
                             if (imageShape.Image != null)
                             {
-                                Bitmap image3 = imageShape.Image as Bitmap;
+                                Bitmap image3 = (imageShape.Image is Bitmap) ? new Bitmap(imageShape.Image) : null;
                                 if ((trackItem is ImageTrackItem) && (image3 != null))
                                 {
                                     imageShape.Image = (Image) imageShape.ImageFilterParams.ApplyFilter(ref image3);
@@ -583,6 +585,11 @@ namespace VideoTimeline.TrackItems
                                     }
                                 }
                             }
+                            if (imageShape.Image != unfiltered3)
+                            {
+                                imageShape.Image.Dispose();
+                                imageShape.Image = unfiltered3;
+                            }
                         }
                     }
                     // Fade-out uses an inclusive window [trackEnd - duration, trackEnd], unlike
@@ -607,9 +614,10 @@ namespace VideoTimeline.TrackItems
                         if (!flag5)
                         {
                             flag3 = true;
+                            Image unfiltered5 = imageShape.Image;
                             if (imageShape.Image != null)
                             {
-                                Bitmap image5 = imageShape.Image as Bitmap;
+                                Bitmap image5 = (imageShape.Image is Bitmap) ? new Bitmap(imageShape.Image) : null;
                                 if ((trackItem is ImageTrackItem) && (image5 != null))
                                 {
                                     imageShape.Image = (Image) imageShape.ImageFilterParams.ApplyFilter(ref image5);
@@ -638,6 +646,11 @@ namespace VideoTimeline.TrackItems
                                         effects2 = null;
                                     }
                                 }
+                            }
+                            if (imageShape.Image != unfiltered5)
+                            {
+                                imageShape.Image.Dispose();
+                                imageShape.Image = unfiltered5;
                             }
                         }
                     }
