@@ -162,12 +162,12 @@ namespace VideoTimeline.TrackItems
                 Image image = null;
                 if ((this._Buffer != null) && (this._Buffer.Length > 0))
                 {
-                    // The image is built from a stream that is closed before it is returned. GDI+
-                    // may need the stream for the image's lifetime, so callers should draw it or
-                    // copy it right away.
+                    // The decoded image is copied before its stream is closed, since GDI+ may
+                    // need the stream for the decoded image's lifetime.
                     using (MemoryStream stream = new MemoryStream(this._Buffer))
+                    using (Image decoded = Image.FromStream(stream))
                     {
-                        image = Image.FromStream(stream);
+                        image = new Bitmap(decoded);
                     }
                 }
                 return image;
