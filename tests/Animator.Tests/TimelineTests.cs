@@ -163,6 +163,11 @@ namespace Animator.Tests
             Assert.Equal(Color.Black.ToArgb(), frame(3500).GetPixel(200, 305).ToArgb());
             source.Tracks[2].Visible = false;
             Assert.Equal(Color.Black.ToArgb(), frame(600).GetPixel(5, 5).ToArgb());
+
+            // A picture whose file is gone is left out of its crossfade; the frame still comes.
+            source.Tracks[2].Visible = true;
+            File.Delete(Path.Combine(Dir, Color.Red.Name + ".png"));
+            Assert.NotEqual(Color.Red.ToArgb(), frame(1800).GetPixel(5, 5).ToArgb());
         }
 
         static List<string> Items(TracksSource source)
