@@ -89,7 +89,7 @@ namespace Animator.VideoUtils
             // paths, not folder names.
             foreach (String subdir in templateSubDirs)
             {
-                int id = comboBoxEdit_targetDir.Properties.Items.Add(subdir);
+                comboBoxEdit_targetDir.Properties.Items.Add(subdir);
             }
             // With no remembered target the "canvasDefault" template is preselected; if that
             // folder is absent IndexOf returns -1 and nothing is selected.
@@ -119,7 +119,7 @@ namespace Animator.VideoUtils
             // Generation happens from the browser buttons while the dialog is open; the settings
             // below are saved whatever the dialog result.
             csInfo.SolveExpression += TracksSource_SolveExpression;
-            DialogResult result2 = ShowDialog();
+            ShowDialog();
             csInfo.SolveExpression -= TracksSource_SolveExpression;
             
             //backup html5 generator settings, these settings are important for future html5 generator calls
@@ -152,31 +152,31 @@ namespace Animator.VideoUtils
         {
             if (String.IsNullOrEmpty(textEdit_imageSubDir.Text))
             {
-                DialogResult result = XtraMessageBox.Show("Image directory name is not specified");
+                XtraMessageBox.Show("Image directory name is not specified");
                 return;
             }
             if (String.IsNullOrEmpty(textEdit_scriptSubDir.Text))
             {
-                DialogResult result = XtraMessageBox.Show("Javascript directory name is not specified");
+                XtraMessageBox.Show("Javascript directory name is not specified");
                 return;
             }
             String targetDirectory = comboBoxEdit_targetDir.Text;
             if (String.IsNullOrEmpty(targetDirectory))
             {
-                DialogResult result = XtraMessageBox.Show("Target directory is not selected");
+                XtraMessageBox.Show("Target directory is not selected");
                 return;
             }
             // A target typed into the combo that does not exist yet is created.
             if (!Directory.Exists(targetDirectory))
             {
-                DirectoryInfo info0 = Directory.CreateDirectory(targetDirectory);
+                Directory.CreateDirectory(targetDirectory);
             }
 
             TrackControl tc = Program.MainWindow.TracksEditorControl.TrackControl;
             TracksSource trackInfo = tc.TracksSource;
             if (trackInfo.Bounds.IsInvalid())
             {
-                DialogResult result = XtraMessageBox.Show("No objects in animation");
+                XtraMessageBox.Show("No objects in animation");
                 return;
             }
 
@@ -185,15 +185,15 @@ namespace Animator.VideoUtils
             String soundsDirectoryPath = Path.Combine(targetDirectory, textEdit_soundSubDir.Text);
             if (!Directory.Exists(imagesDirectoryPath))
             {
-                DirectoryInfo info0 = Directory.CreateDirectory(imagesDirectoryPath);
+                Directory.CreateDirectory(imagesDirectoryPath);
             }
             if (!Directory.Exists(scriptsDirectoryPath))
             {
-                DirectoryInfo info1 = Directory.CreateDirectory(scriptsDirectoryPath);
+                Directory.CreateDirectory(scriptsDirectoryPath);
             }
             if (!Directory.Exists(soundsDirectoryPath))
             {
-                DirectoryInfo info2 = Directory.CreateDirectory(soundsDirectoryPath);
+                Directory.CreateDirectory(soundsDirectoryPath);
             }
 
             Grapher srcGrapher = Program.MainWindow.CurrentFrameContainer.CurrentFrameControl.Grapher;
@@ -310,7 +310,7 @@ namespace Animator.VideoUtils
             }
             if( String.IsNullOrEmpty(browserPath) )
             {
-                DialogResult result = XtraMessageBox.Show("Web Browser not found.");
+                XtraMessageBox.Show("Web Browser not found.");
                 return;
             }
 
