@@ -135,7 +135,7 @@ namespace Animator
             List<KeyValuePair<VideoTimeline.TracksCore.Track, int>> trackItems = Licensing.FilterAttributeReader.CollectTrackItems(TracksEditor.TimelineRuler, true);
             if (trackItems.Count == 0)
             {
-                DialogResult result = DevExpress.XtraEditors.XtraMessageBox.Show(Licensing.StringResources.GetString(77306));
+                DevExpress.XtraEditors.XtraMessageBox.Show(Licensing.StringResources.GetString(77306));
                 return;
             }
 

@@ -51,7 +51,7 @@ namespace Animator
                     bitmapImage.Save(imgPath, System.Drawing.Imaging.ImageFormat.Bmp);
                     using (Animator.Dialogs.Frm_ImageTrackItem frmImage = new Animator.Dialogs.Frm_ImageTrackItem())
                     {
-                        DialogResult result = frmImage.EnterDialog(imgPath);
+                        frmImage.EnterDialog(imgPath);
                     }
                 }
             }

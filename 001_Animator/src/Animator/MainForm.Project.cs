@@ -219,7 +219,7 @@ namespace Animator {
         void AddToRecentFiles(string value, AnimationEngine queue) {
             // Each value is either a bare file name or a full path, with an optional second part
             // after the first comma; only the part before the comma is treated as the file name.
-            string fname1 = value.ToString();
+            string fname1 = value;
             string[] scomponents = fname1.Split(new char[1] { ',' });
             string instr = scomponents[0];
             string dirname = Path.GetDirectoryName(instr);
@@ -381,7 +381,7 @@ namespace Animator {
             ms.New();
             // A new project always starts with DefaultTrackCount empty tracks, numbered from 1.
             for (int i = 0; i < TracksEditor.TrackControl.TracksSource.DefaultTrackCount; i++) {
-                Track track = TracksEditor.AddTrack(string.Format(StringResources.GetString(86890), i + 1));
+                TracksEditor.AddTrack(string.Format(StringResources.GetString(86890), i + 1));
             }
             this.TracksEditor.TimelineRuler.CurrentFrame = 0;
             this.TracksEditor.TrackControl.Repaint();
