@@ -87,8 +87,8 @@ namespace Animator
                         var textShape = shape as VideoTimeline.MediaDraw.Shapes.MediaTextExShape;
                         // The shadow follows the playback check: unchecked hides it and keeps its
                         // previous settings, checked shows it with the fixed values below.
-                        textShape.DropShadow.Visible = playbackCheck.Checked;
-                        if (playbackCheck.Checked)
+                        textShape.DropShadow.Visible = dropShadowCheck.Checked;
+                        if (dropShadowCheck.Checked)
                         {
                             textShape.DropShadow.OffsetX = 4;
                             textShape.DropShadow.OffsetY = 4;

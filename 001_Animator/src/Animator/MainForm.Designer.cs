@@ -70,21 +70,21 @@ namespace Animator
             this.fontSizeRepository = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
             this.fontColorEditItem = new DevExpress.XtraBars.BarEditItem();
             this.fontColorRepository = new DevExpress.XtraEditors.Repository.RepositoryItemColorEdit();
-            this.alignmentGroup = new DevExpress.XtraBars.BarButtonGroup();
-            this.showGridCheck = new DevExpress.XtraBars.BarCheckItem();
-            this.snapToGridCheck = new DevExpress.XtraBars.BarCheckItem();
-            this.showRulersCheck = new DevExpress.XtraBars.BarCheckItem();
-            this.showGuidesCheck = new DevExpress.XtraBars.BarCheckItem();
-            this.layerGroup = new DevExpress.XtraBars.BarButtonGroup();
-            this.lockLayerCheck = new DevExpress.XtraBars.BarCheckItem();
-            this.hideLayerCheck = new DevExpress.XtraBars.BarCheckItem();
-            this.soloLayerCheck = new DevExpress.XtraBars.BarCheckItem();
-            this.timelineGroup = new DevExpress.XtraBars.BarButtonGroup();
-            this.loopCheck = new DevExpress.XtraBars.BarCheckItem();
-            this.autoScrollCheck = new DevExpress.XtraBars.BarCheckItem();
-            this.snapToFramesCheck = new DevExpress.XtraBars.BarCheckItem();
+            this.fontStyleGroup = new DevExpress.XtraBars.BarButtonGroup();
+            this.boldCheck = new DevExpress.XtraBars.BarCheckItem();
+            this.italicCheck = new DevExpress.XtraBars.BarCheckItem();
+            this.underlineCheck = new DevExpress.XtraBars.BarCheckItem();
+            this.strikeoutCheck = new DevExpress.XtraBars.BarCheckItem();
+            this.textAlignGroup = new DevExpress.XtraBars.BarButtonGroup();
+            this.textAlignNearCheck = new DevExpress.XtraBars.BarCheckItem();
+            this.textAlignFarCheck = new DevExpress.XtraBars.BarCheckItem();
+            this.textAlignCenterCheck = new DevExpress.XtraBars.BarCheckItem();
+            this.lineAlignGroup = new DevExpress.XtraBars.BarButtonGroup();
+            this.lineAlignNearCheck = new DevExpress.XtraBars.BarCheckItem();
+            this.lineAlignCenterCheck = new DevExpress.XtraBars.BarCheckItem();
+            this.lineAlignFarCheck = new DevExpress.XtraBars.BarCheckItem();
             this.previousFrameButton = new DevExpress.XtraBars.BarButtonItem();
-            this.playbackCheck = new DevExpress.XtraBars.BarCheckItem();
+            this.dropShadowCheck = new DevExpress.XtraBars.BarCheckItem();
             this.nextFrameButton = new DevExpress.XtraBars.BarButtonItem();
             this.zoomFitButton = new DevExpress.XtraBars.BarButtonItem();
             this.zoomActualButton = new DevExpress.XtraBars.BarButtonItem();
@@ -217,21 +217,21 @@ namespace Animator
             this.fontEditItem,
             this.fontSizeEditItem,
             this.fontColorEditItem,
-            this.alignmentGroup,
-            this.showGridCheck,
-            this.snapToGridCheck,
-            this.showRulersCheck,
-            this.showGuidesCheck,
-            this.layerGroup,
-            this.lockLayerCheck,
-            this.hideLayerCheck,
-            this.soloLayerCheck,
-            this.timelineGroup,
-            this.loopCheck,
-            this.autoScrollCheck,
-            this.snapToFramesCheck,
+            this.fontStyleGroup,
+            this.boldCheck,
+            this.italicCheck,
+            this.underlineCheck,
+            this.strikeoutCheck,
+            this.textAlignGroup,
+            this.textAlignNearCheck,
+            this.textAlignFarCheck,
+            this.textAlignCenterCheck,
+            this.lineAlignGroup,
+            this.lineAlignNearCheck,
+            this.lineAlignCenterCheck,
+            this.lineAlignFarCheck,
             this.previousFrameButton,
-            this.playbackCheck,
+            this.dropShadowCheck,
             this.nextFrameButton,
             this.zoomFitButton,
             this.zoomActualButton,
@@ -829,120 +829,120 @@ namespace Animator
             this.fontColorRepository.Name = StringResources.GetString(26279);
             this.fontColorRepository.UseParentBackground = true;
             // 
-            // alignmentGroup
+            // fontStyleGroup
             // 
-            this.alignmentGroup.Caption = StringResources.GetString(45135);
-            this.alignmentGroup.Hint = StringResources.GetString(82492);
-            this.alignmentGroup.Id = 63;
-            this.alignmentGroup.ItemLinks.Add(this.showGridCheck);
-            this.alignmentGroup.ItemLinks.Add(this.snapToGridCheck);
-            this.alignmentGroup.ItemLinks.Add(this.showRulersCheck);
-            this.alignmentGroup.ItemLinks.Add(this.showGuidesCheck);
-            this.alignmentGroup.Name = StringResources.GetString(25644);
+            this.fontStyleGroup.Caption = StringResources.GetString(45135);
+            this.fontStyleGroup.Hint = StringResources.GetString(82492);
+            this.fontStyleGroup.Id = 63;
+            this.fontStyleGroup.ItemLinks.Add(this.boldCheck);
+            this.fontStyleGroup.ItemLinks.Add(this.italicCheck);
+            this.fontStyleGroup.ItemLinks.Add(this.underlineCheck);
+            this.fontStyleGroup.ItemLinks.Add(this.strikeoutCheck);
+            this.fontStyleGroup.Name = StringResources.GetString(25644);
             // 
-            // showGridCheck
+            // boldCheck
             // 
-            this.showGridCheck.Caption = StringResources.GetString(25669);
-            this.showGridCheck.Id = 64;
-            this.showGridCheck.ImageIndex = 0;
-            this.showGridCheck.Name = StringResources.GetString(25678);
-            this.showGridCheck.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRefreshItemClick);
+            this.boldCheck.Caption = StringResources.GetString(25669);
+            this.boldCheck.Id = 64;
+            this.boldCheck.ImageIndex = 0;
+            this.boldCheck.Name = StringResources.GetString(25678);
+            this.boldCheck.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRefreshItemClick);
             // 
-            // snapToGridCheck
+            // italicCheck
             // 
-            this.snapToGridCheck.Caption = StringResources.GetString(25703);
-            this.snapToGridCheck.Id = 66;
-            this.snapToGridCheck.ImageIndex = 1;
-            this.snapToGridCheck.Name = StringResources.GetString(25716);
-            this.snapToGridCheck.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRefreshItemClick);
+            this.italicCheck.Caption = StringResources.GetString(25703);
+            this.italicCheck.Id = 66;
+            this.italicCheck.ImageIndex = 1;
+            this.italicCheck.Name = StringResources.GetString(25716);
+            this.italicCheck.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRefreshItemClick);
             // 
-            // showRulersCheck
+            // underlineCheck
             // 
-            this.showRulersCheck.Caption = StringResources.GetString(25745);
-            this.showRulersCheck.Id = 67;
-            this.showRulersCheck.ImageIndex = 3;
-            this.showRulersCheck.Name = StringResources.GetString(25764);
-            this.showRulersCheck.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRefreshItemClick);
+            this.underlineCheck.Caption = StringResources.GetString(25745);
+            this.underlineCheck.Id = 67;
+            this.underlineCheck.ImageIndex = 3;
+            this.underlineCheck.Name = StringResources.GetString(25764);
+            this.underlineCheck.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRefreshItemClick);
             // 
-            // showGuidesCheck
+            // strikeoutCheck
             // 
-            this.showGuidesCheck.Caption = StringResources.GetString(25799);
-            this.showGuidesCheck.Id = 68;
-            this.showGuidesCheck.ImageIndex = 2;
-            this.showGuidesCheck.Name = StringResources.GetString(25818);
-            this.showGuidesCheck.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRefreshItemClick);
+            this.strikeoutCheck.Caption = StringResources.GetString(25799);
+            this.strikeoutCheck.Id = 68;
+            this.strikeoutCheck.ImageIndex = 2;
+            this.strikeoutCheck.Name = StringResources.GetString(25818);
+            this.strikeoutCheck.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRefreshItemClick);
             // 
-            // layerGroup
+            // textAlignGroup
             // 
-            this.layerGroup.Hint = StringResources.GetString(82527);
-            this.layerGroup.Id = 69;
-            this.layerGroup.ItemLinks.Add(this.lockLayerCheck);
-            this.layerGroup.ItemLinks.Add(this.hideLayerCheck);
-            this.layerGroup.ItemLinks.Add(this.soloLayerCheck);
-            this.layerGroup.Name = StringResources.GetString(25886);
+            this.textAlignGroup.Hint = StringResources.GetString(82527);
+            this.textAlignGroup.Id = 69;
+            this.textAlignGroup.ItemLinks.Add(this.textAlignNearCheck);
+            this.textAlignGroup.ItemLinks.Add(this.textAlignFarCheck);
+            this.textAlignGroup.ItemLinks.Add(this.textAlignCenterCheck);
+            this.textAlignGroup.Name = StringResources.GetString(25886);
             // 
-            // lockLayerCheck
+            // textAlignNearCheck
             // 
-            this.lockLayerCheck.Caption = StringResources.GetString(25921);
-            this.lockLayerCheck.GroupIndex = 100;
-            this.lockLayerCheck.Id = 70;
-            this.lockLayerCheck.ImageIndex = 5;
-            this.lockLayerCheck.Name = StringResources.GetString(25930);
-            this.lockLayerCheck.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRefreshItemClick);
+            this.textAlignNearCheck.Caption = StringResources.GetString(25921);
+            this.textAlignNearCheck.GroupIndex = 100;
+            this.textAlignNearCheck.Id = 70;
+            this.textAlignNearCheck.ImageIndex = 5;
+            this.textAlignNearCheck.Name = StringResources.GetString(25930);
+            this.textAlignNearCheck.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRefreshItemClick);
             // 
-            // hideLayerCheck
+            // textAlignFarCheck
             // 
-            this.hideLayerCheck.Caption = StringResources.GetString(26147);
-            this.hideLayerCheck.GroupIndex = 100;
-            this.hideLayerCheck.Id = 71;
-            this.hideLayerCheck.ImageIndex = 4;
-            this.hideLayerCheck.Name = StringResources.GetString(82570);
-            this.hideLayerCheck.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRefreshItemClick);
+            this.textAlignFarCheck.Caption = StringResources.GetString(26147);
+            this.textAlignFarCheck.GroupIndex = 100;
+            this.textAlignFarCheck.Id = 71;
+            this.textAlignFarCheck.ImageIndex = 4;
+            this.textAlignFarCheck.Name = StringResources.GetString(82570);
+            this.textAlignFarCheck.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRefreshItemClick);
             // 
-            // soloLayerCheck
+            // textAlignCenterCheck
             // 
-            this.soloLayerCheck.Caption = StringResources.GetString(26017);
-            this.soloLayerCheck.GroupIndex = 100;
-            this.soloLayerCheck.Id = 72;
-            this.soloLayerCheck.ImageIndex = 6;
-            this.soloLayerCheck.Name = StringResources.GetString(82609);
-            this.soloLayerCheck.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRefreshItemClick);
+            this.textAlignCenterCheck.Caption = StringResources.GetString(26017);
+            this.textAlignCenterCheck.GroupIndex = 100;
+            this.textAlignCenterCheck.Id = 72;
+            this.textAlignCenterCheck.ImageIndex = 6;
+            this.textAlignCenterCheck.Name = StringResources.GetString(82609);
+            this.textAlignCenterCheck.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRefreshItemClick);
             // 
-            // timelineGroup
+            // lineAlignGroup
             // 
-            this.timelineGroup.Hint = StringResources.GetString(82646);
-            this.timelineGroup.Id = 73;
-            this.timelineGroup.ItemLinks.Add(this.loopCheck);
-            this.timelineGroup.ItemLinks.Add(this.autoScrollCheck);
-            this.timelineGroup.ItemLinks.Add(this.snapToFramesCheck);
-            this.timelineGroup.Name = StringResources.GetString(45135);
+            this.lineAlignGroup.Hint = StringResources.GetString(82646);
+            this.lineAlignGroup.Id = 73;
+            this.lineAlignGroup.ItemLinks.Add(this.lineAlignNearCheck);
+            this.lineAlignGroup.ItemLinks.Add(this.lineAlignCenterCheck);
+            this.lineAlignGroup.ItemLinks.Add(this.lineAlignFarCheck);
+            this.lineAlignGroup.Name = StringResources.GetString(45135);
             // 
-            // loopCheck
+            // lineAlignNearCheck
             // 
-            this.loopCheck.Caption = StringResources.GetString(26117);
-            this.loopCheck.GroupIndex = 101;
-            this.loopCheck.Id = 74;
-            this.loopCheck.ImageIndex = 9;
-            this.loopCheck.Name = StringResources.GetString(82697);
-            this.loopCheck.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRefreshItemClick);
+            this.lineAlignNearCheck.Caption = StringResources.GetString(26117);
+            this.lineAlignNearCheck.GroupIndex = 101;
+            this.lineAlignNearCheck.Id = 74;
+            this.lineAlignNearCheck.ImageIndex = 9;
+            this.lineAlignNearCheck.Name = StringResources.GetString(82697);
+            this.lineAlignNearCheck.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRefreshItemClick);
             // 
-            // autoScrollCheck
+            // lineAlignCenterCheck
             // 
-            this.autoScrollCheck.Caption = StringResources.GetString(25965);
-            this.autoScrollCheck.GroupIndex = 101;
-            this.autoScrollCheck.Id = 75;
-            this.autoScrollCheck.ImageIndex = 8;
-            this.autoScrollCheck.Name = StringResources.GetString(25978);
-            this.autoScrollCheck.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRefreshItemClick);
+            this.lineAlignCenterCheck.Caption = StringResources.GetString(25965);
+            this.lineAlignCenterCheck.GroupIndex = 101;
+            this.lineAlignCenterCheck.Id = 75;
+            this.lineAlignCenterCheck.ImageIndex = 8;
+            this.lineAlignCenterCheck.Name = StringResources.GetString(25978);
+            this.lineAlignCenterCheck.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRefreshItemClick);
             // 
-            // snapToFramesCheck
+            // lineAlignFarCheck
             // 
-            this.snapToFramesCheck.Caption = StringResources.GetString(26189);
-            this.snapToFramesCheck.GroupIndex = 101;
-            this.snapToFramesCheck.Id = 76;
-            this.snapToFramesCheck.ImageIndex = 7;
-            this.snapToFramesCheck.Name = StringResources.GetString(82730);
-            this.snapToFramesCheck.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRefreshItemClick);
+            this.lineAlignFarCheck.Caption = StringResources.GetString(26189);
+            this.lineAlignFarCheck.GroupIndex = 101;
+            this.lineAlignFarCheck.Id = 76;
+            this.lineAlignFarCheck.ImageIndex = 7;
+            this.lineAlignFarCheck.Name = StringResources.GetString(82730);
+            this.lineAlignFarCheck.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRefreshItemClick);
             // 
             // previousFrameButton
             // 
@@ -953,14 +953,14 @@ namespace Animator
             this.previousFrameButton.Name = StringResources.GetString(82769);
             this.previousFrameButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ResetTextOutline_Click);
             // 
-            // playbackCheck
+            // dropShadowCheck
             // 
-            this.playbackCheck.Caption = StringResources.GetString(26384);
-            this.playbackCheck.Hint = StringResources.GetString(26384);
-            this.playbackCheck.Id = 78;
-            this.playbackCheck.ImageIndex = 10;
-            this.playbackCheck.Name = StringResources.GetString(26407);
-            this.playbackCheck.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.ApplyDropShadow_Click);
+            this.dropShadowCheck.Caption = StringResources.GetString(26384);
+            this.dropShadowCheck.Hint = StringResources.GetString(26384);
+            this.dropShadowCheck.Id = 78;
+            this.dropShadowCheck.ImageIndex = 10;
+            this.dropShadowCheck.Name = StringResources.GetString(26407);
+            this.dropShadowCheck.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.ApplyDropShadow_Click);
             // 
             // nextFrameButton
             // 
@@ -1263,11 +1263,11 @@ namespace Animator
             this.transitionGroup.ItemLinks.Add(this.fontEditItem);
             this.transitionGroup.ItemLinks.Add(this.fontSizeEditItem);
             this.transitionGroup.ItemLinks.Add(this.fontColorEditItem);
-            this.transitionGroup.ItemLinks.Add(this.alignmentGroup);
-            this.transitionGroup.ItemLinks.Add(this.layerGroup);
-            this.transitionGroup.ItemLinks.Add(this.timelineGroup);
+            this.transitionGroup.ItemLinks.Add(this.fontStyleGroup);
+            this.transitionGroup.ItemLinks.Add(this.textAlignGroup);
+            this.transitionGroup.ItemLinks.Add(this.lineAlignGroup);
             this.transitionGroup.ItemLinks.Add(this.previousFrameButton);
-            this.transitionGroup.ItemLinks.Add(this.playbackCheck);
+            this.transitionGroup.ItemLinks.Add(this.dropShadowCheck);
             this.transitionGroup.Name = StringResources.GetString(31509);
             this.transitionGroup.Text = StringResources.GetString(30729);
             // 

@@ -279,13 +279,13 @@ namespace Animator
                 return;
 
             System.Drawing.FontStyle fontStyle = System.Drawing.FontStyle.Regular;
-            if (showGridCheck.Checked)
+            if (boldCheck.Checked)
                 fontStyle |= System.Drawing.FontStyle.Bold;
-            if (snapToGridCheck.Checked)
+            if (italicCheck.Checked)
                 fontStyle |= System.Drawing.FontStyle.Italic;
-            if (showRulersCheck.Checked)
+            if (underlineCheck.Checked)
                 fontStyle |= System.Drawing.FontStyle.Underline;
-            if (showGuidesCheck.Checked)
+            if (strikeoutCheck.Checked)
                 fontStyle |= System.Drawing.FontStyle.Strikeout;
 
             bool isThereChange = false;
@@ -303,17 +303,17 @@ namespace Animator
                         textShape.FontStyle.Name = fontName;
                     if (fontSizeEditItem.EditValue != null)
                         textShape.FontHeightInPoints = Convert.ToSingle(fontSizeEditItem.EditValue);
-                    if (lockLayerCheck.Checked)
+                    if (textAlignNearCheck.Checked)
                         textShape.Alignment = StringAlignment.Near;
-                    if (hideLayerCheck.Checked)
+                    if (textAlignFarCheck.Checked)
                         textShape.Alignment = StringAlignment.Far;
-                    if (soloLayerCheck.Checked)
+                    if (textAlignCenterCheck.Checked)
                         textShape.Alignment = StringAlignment.Center;
-                    if (loopCheck.Checked)
+                    if (lineAlignNearCheck.Checked)
                         textShape.LineAlignment = StringAlignment.Near;
-                    if (autoScrollCheck.Checked)
+                    if (lineAlignCenterCheck.Checked)
                         textShape.LineAlignment = StringAlignment.Center;
-                    if (snapToFramesCheck.Checked)
+                    if (lineAlignFarCheck.Checked)
                         textShape.LineAlignment = StringAlignment.Far;
                     if (fontColorEditItem.EditValue is Color)
                         textShape.FontStyle.BrushStyle.Color = (Color)fontColorEditItem.EditValue;
