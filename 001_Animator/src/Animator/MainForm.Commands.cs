@@ -121,12 +121,12 @@ namespace Animator
 
         private void OnRefreshRequested(object sender, EventArgs e)
         {
-            UpdateFontAttributesUIFromTrackItemParam();
+            ApplyFontAttributesToSelection();
         }
 
         private void OnRefreshItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            UpdateFontAttributesUIFromTrackItemParam();
+            ApplyFontAttributesToSelection();
         }
 
         private void ReselectTracks_Click(object sender, DevExpress.XtraBars.ItemClickEventArgs e)

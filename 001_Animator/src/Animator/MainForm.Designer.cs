@@ -446,7 +446,7 @@ namespace Animator
             this.openFileButton.ItemShortcut = new DevExpress.XtraBars.BarShortcut((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.X));
             this.openFileButton.LargeImageIndex = 16;
             this.openFileButton.Name = StringResources.GetString(24759);
-            this.openFileButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnDeleteItemClick);
+            this.openFileButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnCutClick);
             // 
             // saveFileButton
             // 
@@ -571,7 +571,7 @@ namespace Animator
             this.insertButton.Id = 24;
             this.insertButton.LargeImageIndex = 21;
             this.insertButton.Name = StringResources.GetString(80526);
-            this.insertButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnCreateVideoClick2);
+            this.insertButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnPreviewVideoClick);
             // 
             // alignLeftButton
             // 
@@ -747,7 +747,7 @@ namespace Animator
             // effectGallery
             // 
             this.effectGallery.Caption = StringResources.GetString(29108);
-            this.effectGallery.Gallery.ItemClick += new DevExpress.XtraBars.Ribbon.GalleryItemClickEventHandler(this.OnGalleryItemClick2);
+            this.effectGallery.Gallery.ItemClick += new DevExpress.XtraBars.Ribbon.GalleryItemClickEventHandler(this.OnTextEffectGalleryItemClick);
             this.effectGallery.Id = 59;
             this.effectGallery.Name = StringResources.GetString(25218);
             // 

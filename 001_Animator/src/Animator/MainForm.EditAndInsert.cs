@@ -130,7 +130,7 @@ namespace Animator
            
             else if (trackItem is VideoAudioTrackItem || trackItem is VideoTrackItem)
             {
-                bool backupAllowGuiActions2 = EditorSession.IsEnabled;
+                bool backupAllowGuiActions = EditorSession.IsEnabled;
                 EditorSession.IsEnabled = false; // to prevent execution of shared commands
 
 
@@ -162,7 +162,7 @@ namespace Animator
                     //if user cancels then return
                     if (frmInspector.EnterDialog(currentFrameContainer.Commander, layer, idInDab, true) != DialogResult.OK)
                     {
-                        EditorSession.IsEnabled = backupAllowGuiActions2;
+                        EditorSession.IsEnabled = backupAllowGuiActions;
                         return;
                     }
 
@@ -177,12 +177,12 @@ namespace Animator
                     SelectionChanged(false);
                 }
 
-                EditorSession.IsEnabled = backupAllowGuiActions2;// restore the flag to allow actions
+                EditorSession.IsEnabled = backupAllowGuiActions;// restore the flag to allow actions
                 return;
             }
             else if (trackItem is ImageTrackItem)
             {
-                bool backupAllowGuiActions2 = EditorSession.IsEnabled;
+                bool backupAllowGuiActions = EditorSession.IsEnabled;
                 EditorSession.IsEnabled = false; // to prevent execution of shared commands
 
 
@@ -205,7 +205,7 @@ namespace Animator
                     //if user cancels then return
                     if (frmInspector.EnterDialog(currentFrameContainer.Commander, layer, idInDab, true) != DialogResult.OK)
                     {
-                        EditorSession.IsEnabled = backupAllowGuiActions2;
+                        EditorSession.IsEnabled = backupAllowGuiActions;
                         return;
                     }
 
@@ -220,12 +220,12 @@ namespace Animator
                     SelectionChanged(false);
                 }
 
-                EditorSession.IsEnabled = backupAllowGuiActions2;// restore the flag to allow actions
+                EditorSession.IsEnabled = backupAllowGuiActions;// restore the flag to allow actions
                 return;
             }
             else if (trackItem is GifTrackItem)
             {
-                bool backupAllowGuiActions2 = EditorSession.IsEnabled;
+                bool backupAllowGuiActions = EditorSession.IsEnabled;
                 EditorSession.IsEnabled = false; // to prevent execution of shared commands
 
 
@@ -248,7 +248,7 @@ namespace Animator
                     //if user cancels then return
                     if (frmInspector.EnterDialog(currentFrameContainer.Commander, layer, idInDab, true) != DialogResult.OK)
                     {
-                        EditorSession.IsEnabled = backupAllowGuiActions2;
+                        EditorSession.IsEnabled = backupAllowGuiActions;
                         return;
                     }
 
@@ -263,12 +263,12 @@ namespace Animator
                     SelectionChanged(false);
                 }
 
-                EditorSession.IsEnabled = backupAllowGuiActions2;// restore the flag to allow actions
+                EditorSession.IsEnabled = backupAllowGuiActions;// restore the flag to allow actions
                 return;
             }
             else if (trackItem is MultilineTextTrackItem)
             {
-                bool backupAllowGuiActions2 = EditorSession.IsEnabled;
+                bool backupAllowGuiActions = EditorSession.IsEnabled;
                 EditorSession.IsEnabled = false; // to prevent execution of shared commands
                 using (Animator.MediaDrawEditor.GlobalEditors.Frm_Inspector frmInspector = new Animator.MediaDrawEditor.GlobalEditors.Frm_Inspector())
                 {
@@ -287,7 +287,7 @@ namespace Animator
                     //if user cancels then return
                     if (frmInspector.EnterDialog(currentFrameContainer.Commander, layer, idInDab, true) != DialogResult.OK)
                     {
-                        EditorSession.IsEnabled = backupAllowGuiActions2;
+                        EditorSession.IsEnabled = backupAllowGuiActions;
                         return;
                     }
 
@@ -301,12 +301,12 @@ namespace Animator
                     SelectionChanged(false);
                 }
 
-                EditorSession.IsEnabled = backupAllowGuiActions2;// restore the flag to allow actions
+                EditorSession.IsEnabled = backupAllowGuiActions;// restore the flag to allow actions
                 return;
             }
             else if (trackItem is SubtitlesTrackItem)
             {
-                bool backupAllowGuiActions2 = EditorSession.IsEnabled;
+                bool backupAllowGuiActions = EditorSession.IsEnabled;
                 EditorSession.IsEnabled = false; // to prevent execution of shared commands
                 using (Animator.MediaDrawEditor.GlobalEditors.Frm_Inspector frmInspector = new Animator.MediaDrawEditor.GlobalEditors.Frm_Inspector())
                 {
@@ -325,7 +325,7 @@ namespace Animator
                     //if user cancels then return
                     if (frmInspector.EnterDialog(currentFrameContainer.Commander, layer, idInDab, true) != DialogResult.OK)
                     {
-                        EditorSession.IsEnabled = backupAllowGuiActions2;
+                        EditorSession.IsEnabled = backupAllowGuiActions;
                         return;
                     }
 
@@ -339,7 +339,7 @@ namespace Animator
                     SelectionChanged(false);
                 }
 
-                EditorSession.IsEnabled = backupAllowGuiActions2;// restore the flag to allow actions
+                EditorSession.IsEnabled = backupAllowGuiActions;// restore the flag to allow actions
                 return;
             }
         }
@@ -424,7 +424,7 @@ namespace Animator
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void OnCreateVideoClick2(object sender, ItemClickEventArgs e)
+        private void OnPreviewVideoClick(object sender, ItemClickEventArgs e)
         {
             Globals.Preferences.Images.Clear();
             using (Animator.Dialogs.Frm_CreateVideo frmCreateVideo = new Animator.Dialogs.Frm_CreateVideo())

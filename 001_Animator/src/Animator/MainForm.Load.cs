@@ -273,7 +273,7 @@ namespace Animator
         /// checks (bold, italic, underline, strikeout), three alignment checks (near, far,
         /// center; the last checked wins) and three line alignment checks (near, center, far).
         /// </summary>
-        private void UpdateFontAttributesUIFromTrackItemParam()
+        private void ApplyFontAttributesToSelection()
         {
             if (currentFrameContainer == null || currentFrameContainer.CurrentFrameControl.Selection.Count == 0)
                 return;

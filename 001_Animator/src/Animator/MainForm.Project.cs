@@ -467,7 +467,7 @@ namespace Animator {
             }
         }
 
-        private void OnGalleryItemClick2(object sender, GalleryItemClickEventArgs e)
+        private void OnTextEffectGalleryItemClick(object sender, GalleryItemClickEventArgs e)
         {
             // Text effects need at least one selected shape on the current frame.
             if (currentFrameContainer.CurrentFrameControl.Selection.Count == 0)

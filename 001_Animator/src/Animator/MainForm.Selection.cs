@@ -88,19 +88,19 @@ namespace Animator
                 // the user is not later sent somewhere they never chose.
                 if (this.Ribbon.SelectedPage != this.mainPage)
                 {
-                    this.helpPage = this.Ribbon.SelectedPage;
+                    this.previousPage = this.Ribbon.SelectedPage;
                     this.Ribbon.SelectedPage = this.mainPage;
                 }
                 else
-                    this.helpPage = null;
+                    this.previousPage = null;
             }
             else
-				if (this.helpPage != null)
+				if (this.previousPage != null)
 				{
 					// Restoring clears the remembered page, so a second selection change without a
 					// single selection does not switch pages again.
-					this.Ribbon.SelectedPage = this.helpPage;
-					this.helpPage = null;
+					this.Ribbon.SelectedPage = this.previousPage;
+					this.previousPage = null;
 				}
             // At most one of these casts is non-null. Both are read before the editor is rebuilt,
             // because the multi-selection branch refreshes whichever action is active.
@@ -422,7 +422,7 @@ namespace Animator
         /// for undo before it is deleted, because both steps read the selection that
         /// DeleteSelection removes.
         /// </summary>
-        private void OnDeleteItemClick(object sender, ItemClickEventArgs e)
+        private void OnCutClick(object sender, ItemClickEventArgs e)
         {
             if (!this.TracksEditor.TrackControl.Focused || this.TracksEditor.TrackControl.Selection.Count == 0)
                 return;

@@ -160,7 +160,7 @@ namespace Animator
         /// </summary>
         private Licensing.AnimationEngine animationEngine;
         private UserControl_CurrentFrameContainer currentFrameContainer;
-        private DevExpress.XtraBars.Ribbon.RibbonPage helpPage;
+        private DevExpress.XtraBars.Ribbon.RibbonPage previousPage;
         /// <summary>
         /// This cache belongs to the form instance, and the Dispose method shown here does not
         /// release it directly.
