@@ -120,7 +120,7 @@ namespace Animator
 							// When the attribute is absent, MoveToAttribute returns false and the
 							// reader stays on the element, so the element's own Value is added
 							// instead.
-							bool isParametrExist = ReadFile.MoveToAttribute(Resource.ValueName);
+							ReadFile.MoveToAttribute(Resource.ValueName);
 							_neededTextFields.Add(ReadFile.Value);
 							// Returns the reader to the element so the next Read continues from
 							// the element rather than from its attribute.
@@ -131,23 +131,23 @@ namespace Animator
 
 						if (string.Compare(ReadFile.LocalName, Resource.ImageValue, true) == 0)
 						{
-							bool isParametrExist = ReadFile.MoveToAttribute(Resource.ValueName);
+							ReadFile.MoveToAttribute(Resource.ValueName);
 							_neededImageFields.Add(ReadFile.Value);
-							bool isMoveToElement = ReadFile.MoveToElement();
+							ReadFile.MoveToElement();
 							continue;
 						}
 						if (string.Compare(ReadFile.LocalName, Resource.SoundValue, true) == 0)
 						{
-							bool isParametrExist = ReadFile.MoveToAttribute(Resource.ValueName);
+							ReadFile.MoveToAttribute(Resource.ValueName);
 							_neededAudioFields.Add(ReadFile.Value);
-							bool isMoveToElement = ReadFile.MoveToElement();
+							ReadFile.MoveToElement();
 							continue;
 						}
 						if (string.Compare(ReadFile.LocalName, Resource.VideoValue, true) == 0)
 						{
-							bool isParametrExist = ReadFile.MoveToAttribute(Resource.ValueName);
+							ReadFile.MoveToAttribute(Resource.ValueName);
 							_neededVideoFields.Add(ReadFile.Value);
-							bool isMoveToElement = ReadFile.MoveToElement();
+							ReadFile.MoveToElement();
 							continue;
 						}
 						break;
