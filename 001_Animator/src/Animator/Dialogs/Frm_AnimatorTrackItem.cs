@@ -357,7 +357,7 @@ namespace Animator.Dialogs
 
 
             // запомним текущие значения
-            this.spinEditOffset.Value = (decimal)(double)trackControl.Grapher.CurrentParams.VisualWindow.Xmin;
+            this.spinEditOffset.Value = (decimal)trackControl.Grapher.CurrentParams.VisualWindow.Xmin;
 
 
             // отображается диалог

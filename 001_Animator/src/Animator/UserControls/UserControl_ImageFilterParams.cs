@@ -204,7 +204,7 @@ namespace Animator.UserControls
 
             if (trackItem is ImageTrackItem)
             {
-                ((ImageTrackItem)trackItem).ImageShape.ImageFilterParams = editor.FilterParams.Clone() as ImageFilterParams; ;
+                ((ImageTrackItem)trackItem).ImageShape.ImageFilterParams = editor.FilterParams.Clone() as ImageFilterParams;
 
                 track.UpdateTrackItem(oid, trackItem);
             }
@@ -218,7 +218,7 @@ namespace Animator.UserControls
             {
                 ((VideoTrackItem)trackItem).ImageShape.ImageFilterParams = editor.FilterParams.Clone() as ImageFilterParams;
 
-                track.UpdateTrackItem(oid, (VideoTrackItem)trackItem);
+                track.UpdateTrackItem(oid, trackItem);
             }
 
             // After the item changes, the timeline, the sizer of the default track action, the
@@ -272,7 +272,7 @@ namespace Animator.UserControls
             {
                 ((VideoTrackItem)trackItem).ImageShape.ImageFilterParams = newImageFilterParams;
             }
-            track.UpdateTrackItem(oid, (BaseTrackItem)trackItem);
+            track.UpdateTrackItem(oid, trackItem);
             // The item is passed as loaded before saving; if it was not found, EnterControl
             // returns early and the panel is left as it was.
             EnterControl(trackItem, track, oid);
