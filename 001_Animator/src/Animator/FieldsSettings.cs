@@ -100,54 +100,54 @@ namespace Animator
 			// Closing the reader also closes the underlying file stream.
 			settings.CloseInput = true;
 
-			XmlReader ReadFile = XmlReader.Create(fileName, settings);
+			XmlReader reader = XmlReader.Create(fileName, settings);
 			// Only the text, image and audio lists are cleared here, so the file replaces their
 			// defaults; video entries from the file are appended to whatever the video list
 			// already holds.
 			_neededTextFields.Clear();
 			_neededImageFields.Clear();
 			_neededAudioFields.Clear();
-			while (ReadFile.Read())
+			while (reader.Read())
 			{
-				switch (ReadFile.NodeType)
+				switch (reader.NodeType)
 				{
 					case XmlNodeType.Element:
 						// Element names are compared case-insensitively; each matching element
 						// adds the value of its attribute named by Resource.ValueName, in file
 						// order, duplicates included.
-						if (string.Compare(ReadFile.LocalName, Resource.TextValue, true) == 0)
+						if (string.Compare(reader.LocalName, Resource.TextValue, true) == 0)
 						{
 							// When the attribute is absent, MoveToAttribute returns false and the
 							// reader stays on the element, so the element's own Value is added
 							// instead.
-							ReadFile.MoveToAttribute(Resource.ValueName);
-							_neededTextFields.Add(ReadFile.Value);
+							reader.MoveToAttribute(Resource.ValueName);
+							_neededTextFields.Add(reader.Value);
 							// Returns the reader to the element so the next Read continues from
 							// the element rather than from its attribute.
-							ReadFile.MoveToElement();
+							reader.MoveToElement();
 							// Skips the remaining name checks and goes straight to the next Read.
 							continue;
 						}
 
-						if (string.Compare(ReadFile.LocalName, Resource.ImageValue, true) == 0)
+						if (string.Compare(reader.LocalName, Resource.ImageValue, true) == 0)
 						{
-							ReadFile.MoveToAttribute(Resource.ValueName);
-							_neededImageFields.Add(ReadFile.Value);
-							ReadFile.MoveToElement();
+							reader.MoveToAttribute(Resource.ValueName);
+							_neededImageFields.Add(reader.Value);
+							reader.MoveToElement();
 							continue;
 						}
-						if (string.Compare(ReadFile.LocalName, Resource.SoundValue, true) == 0)
+						if (string.Compare(reader.LocalName, Resource.SoundValue, true) == 0)
 						{
-							ReadFile.MoveToAttribute(Resource.ValueName);
-							_neededAudioFields.Add(ReadFile.Value);
-							ReadFile.MoveToElement();
+							reader.MoveToAttribute(Resource.ValueName);
+							_neededAudioFields.Add(reader.Value);
+							reader.MoveToElement();
 							continue;
 						}
-						if (string.Compare(ReadFile.LocalName, Resource.VideoValue, true) == 0)
+						if (string.Compare(reader.LocalName, Resource.VideoValue, true) == 0)
 						{
-							ReadFile.MoveToAttribute(Resource.ValueName);
-							_neededVideoFields.Add(ReadFile.Value);
-							ReadFile.MoveToElement();
+							reader.MoveToAttribute(Resource.ValueName);
+							_neededVideoFields.Add(reader.Value);
+							reader.MoveToElement();
 							continue;
 						}
 						break;
@@ -156,7 +156,7 @@ namespace Animator
 				}
 			}
 
-			ReadFile.Close();
+			reader.Close();
 		}
 
 		#endregion
