@@ -198,11 +198,11 @@ namespace Animator.UserControls
 		{
 			// The dialog opens on the current memo text; the track is updated only when it closes
 			// with OK, and Cancel leaves both untouched.
-			using (Frm_TextEditor frmTericEditor = new Frm_TextEditor())
+			using (Frm_TextEditor frmTextEditor = new Frm_TextEditor())
 			{
-				if (frmTericEditor.EnterDialog(this.memoEdit1.Text) == DialogResult.OK)
+				if (frmTextEditor.EnterDialog(this.memoEdit1.Text) == DialogResult.OK)
 				{
-					this.memoEdit1.Text = frmTericEditor.EditedText;
+					this.memoEdit1.Text = frmTextEditor.EditedText;
 					this.UpdateTrackItem();
 				}
 			}
@@ -210,19 +210,19 @@ namespace Animator.UserControls
 
 		private void simpleButton_openBindingTextEditor_Click(object sender, EventArgs e)
 		{
-			Frm_TextEditor frmTericEditor = new Frm_TextEditor();
+			Frm_TextEditor frmTextEditor = new Frm_TextEditor();
 			try
 			{
-				if (frmTericEditor.EnterDialog(this.memoEdit_BindingText.Text) == DialogResult.OK)
+				if (frmTextEditor.EnterDialog(this.memoEdit_BindingText.Text) == DialogResult.OK)
 				{
-					this.memoEdit_BindingText.Text = frmTericEditor.EditedText;
+					this.memoEdit_BindingText.Text = frmTextEditor.EditedText;
 					this.UpdateTrackItem();
 				}
 			}
 			finally
 			{
-				if (null != frmTericEditor)
-					frmTericEditor.Dispose();
+				if (null != frmTextEditor)
+					frmTextEditor.Dispose();
 			}
 		}
 
