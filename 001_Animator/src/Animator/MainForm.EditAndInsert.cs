@@ -166,9 +166,9 @@ namespace Animator
                         return;
                     }
 
-                    MediaImageShape vidImages = layer.LoadShape(idInDab) as MediaImageShape;
-                    vidImages.UpdateBounds(currentFrameContainer.CurrentFrameControl.Grapher);
-                    videoTrackItem.ImageShape = vidImages;
+                    MediaImageShape imageShape = layer.LoadShape(idInDab) as MediaImageShape;
+                    imageShape.UpdateBounds(currentFrameContainer.CurrentFrameControl.Grapher);
+                    videoTrackItem.ImageShape = imageShape;
                     track.UpdateTrackItem(index, trackItem);
 
                     memoryCache = null;
@@ -209,9 +209,9 @@ namespace Animator
                         return;
                     }
 
-                    MediaImageShape vidImages = layer.LoadShape(idInDab) as MediaImageShape;
-                    vidImages.UpdateBounds(currentFrameContainer.CurrentFrameControl.Grapher);
-                    (trackItem as ImageTrackItem).ImageShape = vidImages;
+                    MediaImageShape imageShape = layer.LoadShape(idInDab) as MediaImageShape;
+                    imageShape.UpdateBounds(currentFrameContainer.CurrentFrameControl.Grapher);
+                    (trackItem as ImageTrackItem).ImageShape = imageShape;
                     track.UpdateTrackItem(index, trackItem);
 
                     memoryCache = null;

@@ -44,9 +44,9 @@ namespace Animator {
                 UserControl_TrackItemEditor editor = (UserControl_TrackItemEditor)MainSplitter.Panel2.Controls[0];
                 if (editor != null) {
                     if (editor.LayoutControlGroupMediaCollection.Count > 0) {
-                        UserControl_GalleryMediaCollection g = (UserControl_GalleryMediaCollection)
+                        UserControl_GalleryMediaCollection gallery = (UserControl_GalleryMediaCollection)
                             ((DevExpress.XtraLayout.LayoutControlItem)editor.LayoutControlGroupMediaCollection[0]).Control;
-                        g.EnterControl(this.TracksEditor.TrackControl.TracksSource);
+                        gallery.EnterControl(this.TracksEditor.TrackControl.TracksSource);
                     }
                 }
             }
@@ -174,9 +174,9 @@ namespace Animator {
                 UserControl_TrackItemEditor editor = (UserControl_TrackItemEditor)MainSplitter.Panel2.Controls[0];
                 if (editor != null) {
                     if (editor.LayoutControlGroupMediaCollection.Count > 0) {
-                        UserControl_GalleryMediaCollection g = (UserControl_GalleryMediaCollection)
+                        UserControl_GalleryMediaCollection gallery = (UserControl_GalleryMediaCollection)
                             ((DevExpress.XtraLayout.LayoutControlItem)editor.LayoutControlGroupMediaCollection[0]).Control;
-                        g.EnterControl(this.TracksEditor.TrackControl.TracksSource);
+                        gallery.EnterControl(this.TracksEditor.TrackControl.TracksSource);
                     }
                 }
             }
@@ -196,15 +196,15 @@ namespace Animator {
         private void LoadRecentFiles(AnimationEngine queue) {
             // With no recent-files file yet, a single default entry is tried; AddToRecentFiles
             // skips it unless that file exists.
-            string cp = Path.Combine(EditorSession.LastMessage, recentFilesFileName);
-            if (!File.Exists(cp)) {
+            string recentFilesPath = Path.Combine(EditorSession.LastMessage, recentFilesFileName);
+            if (!File.Exists(recentFilesPath)) {
                 AddToRecentFiles(StringResources.GetString(86845), queue);
                 return;
             }
 
             // Each line goes through AddToRecentFiles, so missing files are filtered out during
             // loading, not at save time.
-            StreamReader inFile = File.OpenText(cp);
+            StreamReader inFile = File.OpenText(recentFilesPath);
             string svalue = inFile.ReadLine();
             while (svalue != null) {
                 AddToRecentFiles(svalue, queue);
@@ -219,8 +219,8 @@ namespace Animator {
         void AddToRecentFiles(string value, AnimationEngine queue) {
             // Each value is either a bare file name or a full path, with an optional second part
             // after the first comma; only the part before the comma is treated as the file name.
-            string fname1 = value;
-            string[] scomponents = fname1.Split(new char[1] { ',' });
+            string entry = value;
+            string[] scomponents = entry.Split(new char[1] { ',' });
             string instr = scomponents[0];
             string dirname = Path.GetDirectoryName(instr);
             string current_path;
@@ -243,17 +243,17 @@ namespace Animator {
                     // The comparison ignores case, so a differently cased templates folder still
                     // collapses to a bare name. A second comma-separated part, when present, is
                     // appended after a separator string.
-                    fname1 = scomponents.Length > 1 ? Path.GetFileName(instr) + StringResources.GetString(86872) + scomponents[1] : Path.GetFileName(instr);
+                    entry = scomponents.Length > 1 ? Path.GetFileName(instr) + StringResources.GetString(86872) + scomponents[1] : Path.GetFileName(instr);
                 }
             }
 
-            queue.New(fname1);
+            queue.New(entry);
         }
 
         private void SaveRecentFiles(AnimationEngine queue) {
             try {
-                string cp = Path.Combine(EditorSession.LastMessage, recentFilesFileName);
-                StreamWriter outFile = File.CreateText(cp);
+                string recentFilesPath = Path.Combine(EditorSession.LastMessage, recentFilesFileName);
+                StreamWriter outFile = File.CreateText(recentFilesPath);
                 // Entries are written from the highest index down to zero. LoadRecentFiles re-adds
                 // them in file order, and the loop runs in the opposite direction to that order.
                 for (int pos = queue.Count - 1; pos >= 0; pos--) {
@@ -341,11 +341,11 @@ namespace Animator {
         }
 
         private void SelectFirstShape() {
-            List<int> layers = CurrentFrameContainer.CurrentFrameLayer.GetAllRecords();
+            List<int> records = CurrentFrameContainer.CurrentFrameLayer.GetAllRecords();
 
             // The first record that loads a shape gets a synthetic left click at its centroid,
             // converted to screen coordinates. If no shape loads, nothing is clicked.
-            foreach (int rec in layers) {
+            foreach (int rec in records) {
                 BaseShape shape = CurrentFrameContainer.CurrentFrameLayer.LoadShape(rec);
 
                 if (shape != null) {
