@@ -48,7 +48,7 @@ namespace Animator.UserControls
             this.checkEditRepeatable = new DevExpress.XtraEditors.CheckEdit();
             this.layoutControlItem2 = new DevExpress.XtraLayout.LayoutControlItem();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControl1)).BeginInit();
-            ((System.Windows.Forms.Control)this.layoutControl1).SuspendLayout();
+            this.layoutControl1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)this.spinTrackStart.Properties).BeginInit();
             ((System.ComponentModel.ISupportInitialize)this.spinDuration.Properties).BeginInit();
             ((System.ComponentModel.ISupportInitialize)this.EditImage.Properties).BeginInit();
@@ -64,33 +64,33 @@ namespace Animator.UserControls
             // 
             // layoutControl1
             // 
-            ((System.Windows.Forms.Control)this.layoutControl1).Controls.Add((System.Windows.Forms.Control)this.checkEditRepeatable);
-            ((System.Windows.Forms.Control)this.layoutControl1).Controls.Add((System.Windows.Forms.Control)this.simpleButtonRadiusDown);
-            ((System.Windows.Forms.Control)this.layoutControl1).Controls.Add((System.Windows.Forms.Control)this.spinTrackStart);
-            ((System.Windows.Forms.Control)this.layoutControl1).Controls.Add((System.Windows.Forms.Control)this.spinDuration);
-            ((System.Windows.Forms.Control)this.layoutControl1).Controls.Add((System.Windows.Forms.Control)this.EditImage);
-            ((System.Windows.Forms.Control)this.layoutControl1).Dock = DockStyle.Fill;
-            ((System.Windows.Forms.Control)this.layoutControl1).Location = new System.Drawing.Point(0, 0);
-            ((System.Windows.Forms.Control)this.layoutControl1).Name = "layoutControl1";
+            this.layoutControl1.Controls.Add(this.checkEditRepeatable);
+            this.layoutControl1.Controls.Add(this.simpleButtonRadiusDown);
+            this.layoutControl1.Controls.Add(this.spinTrackStart);
+            this.layoutControl1.Controls.Add(this.spinDuration);
+            this.layoutControl1.Controls.Add(this.EditImage);
+            this.layoutControl1.Dock = DockStyle.Fill;
+            this.layoutControl1.Location = new System.Drawing.Point(0, 0);
+            this.layoutControl1.Name = "layoutControl1";
             this.layoutControl1.Root = this.layoutControlGroup_Root;
-            ((System.Windows.Forms.Control)this.layoutControl1).Size = new System.Drawing.Size(344, 153);
-            ((System.Windows.Forms.Control)this.layoutControl1).TabIndex = 2;
+            this.layoutControl1.Size = new System.Drawing.Size(344, 153);
+            this.layoutControl1.TabIndex = 2;
             // 
             // simpleButtonUpdate
             // 
-            ((System.Windows.Forms.Control)this.simpleButtonRadiusDown).Location = new System.Drawing.Point(220, 107);
-            ((System.Windows.Forms.Control)this.simpleButtonRadiusDown).Name = "simpleButtonUpdate";
-            ((System.Windows.Forms.Control)this.simpleButtonRadiusDown).Size = new System.Drawing.Size(112, 22);
-            ((DevExpress.XtraEditors.BaseControl)this.simpleButtonRadiusDown).StyleController = this.layoutControl1;
-            ((System.Windows.Forms.Control)this.simpleButtonRadiusDown).TabIndex = 12;
-            ((System.Windows.Forms.Control)this.simpleButtonRadiusDown).Text = "Edit Selection";
-            ((System.Windows.Forms.Control)this.simpleButtonRadiusDown).Click += new EventHandler(this.simpleButtonEditSelection_Click);
+            this.simpleButtonRadiusDown.Location = new System.Drawing.Point(220, 107);
+            this.simpleButtonRadiusDown.Name = "simpleButtonUpdate";
+            this.simpleButtonRadiusDown.Size = new System.Drawing.Size(112, 22);
+            this.simpleButtonRadiusDown.StyleController = this.layoutControl1;
+            this.simpleButtonRadiusDown.TabIndex = 12;
+            this.simpleButtonRadiusDown.Text = "Edit Selection";
+            this.simpleButtonRadiusDown.Click += new EventHandler(this.simpleButtonEditSelection_Click);
             // 
             // spinTrackStart
             // 
             this.spinTrackStart.EditValue = new decimal(new int[4] { 0, 0, 0, 0 });
-            ((System.Windows.Forms.Control)this.spinTrackStart).Location = new System.Drawing.Point(130, 36);
-            ((System.Windows.Forms.Control)this.spinTrackStart).Name = "spinTrackStart";
+            this.spinTrackStart.Location = new System.Drawing.Point(130, 36);
+            this.spinTrackStart.Name = "spinTrackStart";
             DevExpress.XtraEditors.Controls.EditorButtonCollection editorButtonCollection5 = this.spinTrackStart.Properties.Buttons;
             DevExpress.XtraEditors.Controls.EditorButton[] editorButtons5 = new DevExpress.XtraEditors.Controls.EditorButton[1]
             {
@@ -112,16 +112,16 @@ namespace Animator.UserControls
             int[] ints7 = new int[4] { 0, 0, 0, 0 };
 
             properties7.MinValue = new decimal(ints7);
-            ((System.Windows.Forms.Control)this.spinTrackStart).Size = new System.Drawing.Size(202, 20);
-            ((DevExpress.XtraEditors.BaseControl)this.spinTrackStart).StyleController = this.layoutControl1;
-            ((System.Windows.Forms.Control)this.spinTrackStart).TabIndex = 11;
-            ((DevExpress.XtraEditors.BaseEdit)this.spinTrackStart).EditValueChanged += new EventHandler(this.OnValueChanged);
+            this.spinTrackStart.Size = new System.Drawing.Size(202, 20);
+            this.spinTrackStart.StyleController = this.layoutControl1;
+            this.spinTrackStart.TabIndex = 11;
+            this.spinTrackStart.EditValueChanged += new EventHandler(this.OnValueChanged);
             // 
             // spinDuration
             // 
             this.spinDuration.EditValue = new decimal(new int[4] { 7000, 0, 0, 0 });
-            ((System.Windows.Forms.Control)this.spinDuration).Location = new System.Drawing.Point(130, 60);
-            ((System.Windows.Forms.Control)this.spinDuration).Name = "spinDuration";
+            this.spinDuration.Location = new System.Drawing.Point(130, 60);
+            this.spinDuration.Name = "spinDuration";
             DevExpress.XtraEditors.Controls.EditorButtonCollection editorButtonCollection4 = this.spinDuration.Properties.Buttons;
             DevExpress.XtraEditors.Controls.EditorButton[] editorButtons4 = new DevExpress.XtraEditors.Controls.EditorButton[1]
             {
@@ -143,24 +143,24 @@ namespace Animator.UserControls
             int[] ints10 = new int[4] { 100, 0, 0, 0 };
 
             properties10.MinValue = new decimal(ints10);
-            ((System.Windows.Forms.Control)this.spinDuration).Size = new System.Drawing.Size(202, 20);
-            ((DevExpress.XtraEditors.BaseControl)this.spinDuration).StyleController = this.layoutControl1;
-            ((System.Windows.Forms.Control)this.spinDuration).TabIndex = 8;
-            ((DevExpress.XtraEditors.BaseEdit)this.spinDuration).EditValueChanged += new EventHandler(this.OnValueChanged);
+            this.spinDuration.Size = new System.Drawing.Size(202, 20);
+            this.spinDuration.StyleController = this.layoutControl1;
+            this.spinDuration.TabIndex = 8;
+            this.spinDuration.EditValueChanged += new EventHandler(this.OnValueChanged);
             // 
             // EditImage
             // 
-            ((System.Windows.Forms.Control)this.EditImage).Location = new System.Drawing.Point(130, 12);
-            ((System.Windows.Forms.Control)this.EditImage).Name = "EditImage";
+            this.EditImage.Location = new System.Drawing.Point(130, 12);
+            this.EditImage.Name = "EditImage";
             this.EditImage.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[1]
             {
                 new DevExpress.XtraEditors.Controls.EditorButton()
             });
-            ((System.Windows.Forms.Control)this.EditImage).Size = new System.Drawing.Size(202, 20);
-            ((DevExpress.XtraEditors.BaseControl)this.EditImage).StyleController = this.layoutControl1;
-            ((System.Windows.Forms.Control)this.EditImage).TabIndex = 4;
+            this.EditImage.Size = new System.Drawing.Size(202, 20);
+            this.EditImage.StyleController = this.layoutControl1;
+            this.EditImage.TabIndex = 4;
             this.EditImage.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.EditImage_ButtonClick);
-            ((DevExpress.XtraEditors.BaseEdit)this.EditImage).EditValueChanged += new EventHandler(this.OnValueChanged);
+            this.EditImage.EditValueChanged += new EventHandler(this.OnValueChanged);
             // 
             // layoutControlGroup_Root
             // 
@@ -170,15 +170,15 @@ namespace Animator.UserControls
             DevExpress.XtraLayout.Utils.LayoutGroupItemCollection items1 = this.layoutControlGroup_Root.Items;
             DevExpress.XtraLayout.BaseLayoutItem[] baseLayoutItems1 = new DevExpress.XtraLayout.BaseLayoutItem[6]
             {
-                (DevExpress.XtraLayout.BaseLayoutItem) this.layoutControlItemImage,
-                (DevExpress.XtraLayout.BaseLayoutItem) this.emptySpaceItem1,
-                (DevExpress.XtraLayout.BaseLayoutItem) this.layoutControlItemMaxPoints,
-                (DevExpress.XtraLayout.BaseLayoutItem) this.layoutControlItemDuration,
-                (DevExpress.XtraLayout.BaseLayoutItem) this.layoutControlItemTrackStart,
-                (DevExpress.XtraLayout.BaseLayoutItem) this.layoutControlItem2
+                this.layoutControlItemImage,
+                this.emptySpaceItem1,
+                this.layoutControlItemMaxPoints,
+                this.layoutControlItemDuration,
+                this.layoutControlItemTrackStart,
+                this.layoutControlItem2
             };
 
-            ((DevExpress.XtraLayout.Utils.BaseItemCollection)items1).AddRange(baseLayoutItems1);
+            items1.AddRange(baseLayoutItems1);
             this.layoutControlGroup_Root.Location = new System.Drawing.Point(0, 0);
             this.layoutControlGroup_Root.Name = "LayoutControlGroup_Root";
             this.layoutControlGroup_Root.Size = new System.Drawing.Size(344, 189);
@@ -187,7 +187,7 @@ namespace Animator.UserControls
             // 
             // layoutControlItem1
             // 
-            this.layoutControlItemImage.Control = (Control)this.EditImage;
+            this.layoutControlItemImage.Control = this.EditImage;
             this.layoutControlItemImage.CustomizationFormText = "Image";
             this.layoutControlItemImage.Location = new System.Drawing.Point(0, 0);
             this.layoutControlItemImage.Name = "layoutControlItem_Name";
@@ -206,7 +206,7 @@ namespace Animator.UserControls
             // 
             // layoutControlItem6
             // 
-            this.layoutControlItemMaxPoints.Control = (Control)this.spinDuration;
+            this.layoutControlItemMaxPoints.Control = this.spinDuration;
             this.layoutControlItemMaxPoints.CustomizationFormText = "Duration (ms)";
             this.layoutControlItemMaxPoints.Location = new System.Drawing.Point(0, 48);
             this.layoutControlItemMaxPoints.Name = "layoutControlItem_MaxPoints";
@@ -216,7 +216,7 @@ namespace Animator.UserControls
             // 
             // layoutControlItem8
             // 
-            this.layoutControlItemDuration.Control = (Control)this.spinTrackStart;
+            this.layoutControlItemDuration.Control = this.spinTrackStart;
             this.layoutControlItemDuration.CustomizationFormText = "Track Start (ms)";
             this.layoutControlItemDuration.Location = new System.Drawing.Point(0, 24);
             this.layoutControlItemDuration.Name = "layoutControlItem_Duration";
@@ -226,7 +226,7 @@ namespace Animator.UserControls
             // 
             // layoutControlItem10
             // 
-            this.layoutControlItemTrackStart.Control = (Control)this.simpleButtonRadiusDown;
+            this.layoutControlItemTrackStart.Control = this.simpleButtonRadiusDown;
             this.layoutControlItemTrackStart.CustomizationFormText = "layoutControlItem10";
             this.layoutControlItemTrackStart.Location = new System.Drawing.Point(208, 95);
             this.layoutControlItemTrackStart.MaxSize = new System.Drawing.Size(116, 26);
@@ -247,18 +247,18 @@ namespace Animator.UserControls
             // 
             // checkEditRepeatable
             // 
-            ((System.Windows.Forms.Control)this.checkEditRepeatable).Location = new System.Drawing.Point(12, 84);
-            ((System.Windows.Forms.Control)this.checkEditRepeatable).Name = "checkEditRepeatable";
+            this.checkEditRepeatable.Location = new System.Drawing.Point(12, 84);
+            this.checkEditRepeatable.Name = "checkEditRepeatable";
             this.checkEditRepeatable.Properties.Caption = "Repeat";
-            ((System.Windows.Forms.Control)this.checkEditRepeatable).Size = new System.Drawing.Size(320, 19);
-            ((DevExpress.XtraEditors.BaseControl)this.checkEditRepeatable).StyleController = (DevExpress.XtraEditors.IStyleController)this.layoutControl1;
-            ((System.Windows.Forms.Control)this.checkEditRepeatable).TabIndex = 33;
-            ((DevExpress.XtraEditors.BaseControl)this.checkEditRepeatable).ToolTip = "Repeat image animation until end of track item";
-            ((DevExpress.XtraEditors.BaseEdit)this.checkEditRepeatable).EditValueChanged += new EventHandler(this.OnValueChanged);
+            this.checkEditRepeatable.Size = new System.Drawing.Size(320, 19);
+            this.checkEditRepeatable.StyleController = (DevExpress.XtraEditors.IStyleController)this.layoutControl1;
+            this.checkEditRepeatable.TabIndex = 33;
+            this.checkEditRepeatable.ToolTip = "Repeat image animation until end of track item";
+            this.checkEditRepeatable.EditValueChanged += new EventHandler(this.OnValueChanged);
             // 
             // layoutControlItem2
             // 
-            this.layoutControlItem2.Control = (Control)this.checkEditRepeatable;
+            this.layoutControlItem2.Control = this.checkEditRepeatable;
             this.layoutControlItem2.CustomizationFormText = "ObjectsAnimator_ColorMax";
             this.layoutControlItem2.Location = new System.Drawing.Point(0, 72);
             this.layoutControlItem2.Name = "ObjectsAnimator_ColorMax";
@@ -272,11 +272,11 @@ namespace Animator.UserControls
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.Controls.Add((Control)this.layoutControl1);
+            this.Controls.Add(this.layoutControl1);
             this.Name = "UserControl_ImageLayer";
             this.Size = new System.Drawing.Size(344, 153);
             ((System.ComponentModel.ISupportInitialize)this.layoutControl1).EndInit();
-            ((System.Windows.Forms.Control)this.layoutControl1).ResumeLayout(false);
+            this.layoutControl1.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)this.spinTrackStart.Properties).EndInit();
             ((System.ComponentModel.ISupportInitialize)this.spinDuration.Properties).EndInit();
             ((System.ComponentModel.ISupportInitialize)this.EditImage.Properties).EndInit();
