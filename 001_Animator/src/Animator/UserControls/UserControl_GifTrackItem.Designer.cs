@@ -34,7 +34,7 @@ namespace Animator.UserControls
         private void InitializeComponent()
         {
             this.layoutControl1 = new DevExpress.XtraLayout.LayoutControl();
-            this.simpleButtonRadiusDown = new DevExpress.XtraEditors.SimpleButton();
+            this.simpleButtonEditSelection = new DevExpress.XtraEditors.SimpleButton();
             this.spinTrackStart = new DevExpress.XtraEditors.SpinEdit();
             this.spinDuration = new DevExpress.XtraEditors.SpinEdit();
             this.EditImage = new DevExpress.XtraEditors.ButtonEdit();
@@ -65,7 +65,7 @@ namespace Animator.UserControls
             // layoutControl1
             // 
             this.layoutControl1.Controls.Add(this.checkEditRepeatable);
-            this.layoutControl1.Controls.Add(this.simpleButtonRadiusDown);
+            this.layoutControl1.Controls.Add(this.simpleButtonEditSelection);
             this.layoutControl1.Controls.Add(this.spinTrackStart);
             this.layoutControl1.Controls.Add(this.spinDuration);
             this.layoutControl1.Controls.Add(this.EditImage);
@@ -78,13 +78,13 @@ namespace Animator.UserControls
             // 
             // simpleButtonUpdate
             // 
-            this.simpleButtonRadiusDown.Location = new System.Drawing.Point(220, 107);
-            this.simpleButtonRadiusDown.Name = "simpleButtonUpdate";
-            this.simpleButtonRadiusDown.Size = new System.Drawing.Size(112, 22);
-            this.simpleButtonRadiusDown.StyleController = this.layoutControl1;
-            this.simpleButtonRadiusDown.TabIndex = 12;
-            this.simpleButtonRadiusDown.Text = "Edit Selection";
-            this.simpleButtonRadiusDown.Click += new EventHandler(this.simpleButtonEditSelection_Click);
+            this.simpleButtonEditSelection.Location = new System.Drawing.Point(220, 107);
+            this.simpleButtonEditSelection.Name = "simpleButtonUpdate";
+            this.simpleButtonEditSelection.Size = new System.Drawing.Size(112, 22);
+            this.simpleButtonEditSelection.StyleController = this.layoutControl1;
+            this.simpleButtonEditSelection.TabIndex = 12;
+            this.simpleButtonEditSelection.Text = "Edit Selection";
+            this.simpleButtonEditSelection.Click += new EventHandler(this.simpleButtonEditSelection_Click);
             // 
             // spinTrackStart
             // 
@@ -226,7 +226,7 @@ namespace Animator.UserControls
             // 
             // layoutControlItem10
             // 
-            this.layoutControlItemTrackStart.Control = this.simpleButtonRadiusDown;
+            this.layoutControlItemTrackStart.Control = this.simpleButtonEditSelection;
             this.layoutControlItemTrackStart.CustomizationFormText = "layoutControlItem10";
             this.layoutControlItemTrackStart.Location = new System.Drawing.Point(208, 95);
             this.layoutControlItemTrackStart.MaxSize = new System.Drawing.Size(116, 26);
@@ -302,7 +302,7 @@ namespace Animator.UserControls
         private DevExpress.XtraLayout.EmptySpaceItem emptySpaceItem1;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItemMaxPoints;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItemDuration;
-        private DevExpress.XtraEditors.SimpleButton simpleButtonRadiusDown;
+        private DevExpress.XtraEditors.SimpleButton simpleButtonEditSelection;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItemTrackStart;
         private OpenFileDialog openFileDialog_Image;
         private DevExpress.XtraEditors.CheckEdit checkEditRepeatable;
