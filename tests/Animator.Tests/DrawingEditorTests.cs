@@ -69,7 +69,7 @@ namespace Animator.Tests
             if (Running == null)
                 return 0;
             TimeSpan end = Running.TracksEditor.TrackControl.TracksSource.TotalTime;
-            Click(Running, "fitButton", f => { Set(f, "spinEditOffset", (decimal)end.TotalMilliseconds); PressOk(f); });
+            Click(Running, "animatorItemButton", f => { Set(f, "spinEditOffset", (decimal)end.TotalMilliseconds); PressOk(f); });
             return Pick(Place(Running));
         }
 
@@ -88,7 +88,7 @@ namespace Animator.Tests
             }
             Assert.Equal(index, Pick(Running.TracksEditor.TrackControl.Grapher.RealToPoint(track.LoadTrackItem(index).Bounds.Center)));
             Form editor = null;
-            Assert.Equal(new[] { "Frm_AnimatorEditor" }, Click(Running, "singleSelectionButton", f =>
+            Assert.Equal(new[] { "Frm_AnimatorEditor" }, Click(Running, "editButton", f =>
             {
                 editor = f;
                 job((Frm_AnimatorEditor)f);

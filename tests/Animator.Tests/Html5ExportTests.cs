@@ -36,7 +36,7 @@ namespace Animator.Tests
             Start(Home, form =>
             {
                 build(form.TracksEditor.TrackControl.TracksSource);
-                Click(form, "selectAllButton", dialog =>
+                Click(form, "generateJavascriptButton", dialog =>
                 {
                     customerFields = Field<System.Windows.Forms.Control>(dialog, "textEdit_custmerName").Enabled;
                     Click(dialog, "bi_chrome");

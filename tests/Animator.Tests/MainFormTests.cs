@@ -117,7 +117,7 @@ namespace Animator.Tests
             Start(Home, form =>
             {
                 AddText(form, 0, 0);
-                List<string> shown = Click(form, "italicButton", SavePrompt(DialogResult.No));
+                List<string> shown = Click(form, "newProjectButton", SavePrompt(DialogResult.No));
 
                 Assert.Equal(new[] { "MessageBoxForm" }, shown);
                 Assert.False(Source(form).HasChanged);
@@ -132,7 +132,7 @@ namespace Animator.Tests
             string file = Project("open.prj");
             Start(Home, form =>
             {
-                Click(form, "boldButton", PickFile(file));
+                Click(form, "openProjectButton", PickFile(file));
 
                 Assert.Single(Source(form).Tracks);
                 Assert.Single(Items(Source(form).Tracks[0]));
@@ -149,13 +149,13 @@ namespace Animator.Tests
             Start(Home, form =>
             {
                 AddText(form, 0, 0);
-                Click(form, "alignRightButton", PickFile(file));
+                Click(form, "saveAsButton", PickFile(file));
                 Assert.True(File.Exists(file));
                 Assert.False(Source(form).HasChanged);
                 Assert.Equal("saved", Caption(form));
 
                 AddText(form, 1, 3);
-                Assert.Empty(Click(form, "alignCenterButton"));
+                Assert.Empty(Click(form, "saveButton"));
                 Assert.False(Source(form).HasChanged);
             });
 
@@ -200,7 +200,7 @@ namespace Animator.Tests
             Start(Home, form =>
             {
                 AddText(form, 0, 0);
-                List<string> shown = Click(form, "cutButton", SavePrompt(DialogResult.Yes), PickFile(file));
+                List<string> shown = Click(form, "exitButton", SavePrompt(DialogResult.Yes), PickFile(file));
 
                 Assert.Equal(new[] { "MessageBoxForm", "DialogForm" }, shown);
                 Assert.True(form.IsDisposed || !form.Visible);
@@ -222,23 +222,23 @@ namespace Animator.Tests
                 Assert.True(control.Focused);
 
                 control.Selection.Add(track, first);
-                Click(form, "saveFileButton"); // copy
-                Click(form, "exitButton"); // paste: back onto the copied item's track
+                Click(form, "copyButton");
+                Click(form, "pasteButton"); // back onto the copied item's track
                 Assert.Equal(3, Items(track).Count);
 
                 control.Selection.Clear();
                 control.Selection.Add(track, first);
-                Click(form, "playButton"); // delete
+                Click(form, "deleteButton");
                 Assert.DoesNotContain(first, Items(track));
-                Click(form, "pauseButton"); // undo
+                Click(form, "undoButton");
                 Assert.Contains(first, Items(track));
-                Click(form, "stopButton"); // redo
+                Click(form, "redoButton");
                 Assert.DoesNotContain(first, Items(track));
 
                 int second = Items(track).First();
                 control.Selection.Clear();
                 control.Selection.Add(track, second);
-                Click(form, "openFileButton"); // cut
+                Click(form, "cutButton");
                 Assert.DoesNotContain(second, Items(track));
                 Assert.True(Clipboard.GetDataObject().GetDataPresent("TIMELINE_CLIPBD_FORMAT_BIN"));
             });
@@ -252,7 +252,7 @@ namespace Animator.Tests
                 AddText(form, 0, 0);
                 AddText(form, 0, 4);
                 AddText(form, 2, 1);
-                Click(form, "openButton");
+                Click(form, "selectAllTrackItemsButton");
                 Assert.Equal(3, form.TracksEditor.TrackControl.Selection.SelectedCount);
             });
         }
@@ -268,14 +268,14 @@ namespace Animator.Tests
                 int oid = AddText(form, 0, 0);
                 TrackControl control = form.TracksEditor.TrackControl;
                 control.Selection.Add(track, oid);
-                Click(form, "strikeButton"); // selects the item's text on the current frame
+                Click(form, "defaultActionButton"); // selects the item's text on the current frame
                 DevExpress.XtraBars.Ribbon.BarGallery gallery = Field<RibbonGalleryBarItem>(form, "effectGallery").Gallery;
                 typeof(DevExpress.XtraBars.Ribbon.BarGallery).GetMethod("RaiseItemClick", Any).Invoke(gallery, new object[] { gallery.Groups[0].Items.Last() });
 
                 control.Selection.Clear();
                 control.Selection.Add(track, oid);
                 Assert.NotEqual(OutlineEffect.None, ((MultilineTextTrackItem)track.LoadTrackItem(oid)).TextShape.OutlineEffect);
-                Click(form, "alignRightButton", PickFile(file));
+                Click(form, "saveAsButton", PickFile(file));
             });
 
             TracksSource reread = new TracksSource();
@@ -314,7 +314,7 @@ namespace Animator.Tests
             Start(Home, form =>
             {
                 AddText(form, 0, 0);
-                Click(form, "printPreviewButton");
+                Click(form, "exportTimelineTextButton");
                 Assert.StartsWith(Source(form).Tracks[0].Name + "\tMultilineTextTrackItem\t", Clipboard.GetText());
             });
         }
@@ -327,7 +327,7 @@ namespace Animator.Tests
             Start(Home, form =>
             {
                 Exception error = null;
-                try { Click(form, "boldButton", PickFile(notes)); } catch (Exception ex) { error = ex; }
+                try { Click(form, "openProjectButton", PickFile(notes)); } catch (Exception ex) { error = ex; }
                 Assert.IsAssignableFrom<IOException>(error);
                 Assert.Equal("just some notes", File.ReadAllText(notes));
             });

@@ -49,7 +49,7 @@ namespace Animator.Tests
         {
             Start(Home, form =>
             {
-                Assert.Equal(new[] { "Frm_TextTrackitem" }, Click(form, "rulerButton", f => { Field<Control>(f, "edtText").Text = "Hello"; PressOk(f); }));
+                Assert.Equal(new[] { "Frm_TextTrackitem" }, Click(form, "textItemButton", f => { Field<Control>(f, "edtText").Text = "Hello"; PressOk(f); }));
                 Place(form);
                 form.TracksEditor.TrackControl.TracksSource.BackColor = Color.White; // the text is black, as the default frame
                 MultilineTextTrackItem text = Assert.Single(Items<MultilineTextTrackItem>(form));
@@ -57,17 +57,17 @@ namespace Animator.Tests
                 // drawn inside the frame, in its upper half, and exported with its box
                 using (Bitmap shown = (Bitmap)form.TracksEditor.TrackControl.TracksSource.GetImageAtSampleTime(text.TrackStart, true))
                     Assert.Contains(Enumerable.Range(0, shown.Width * shown.Height / 2), i => shown.GetPixel(i % shown.Width, i / shown.Width).ToArgb() != Color.White.ToArgb());
-                Assert.Equal(new[] { "Frm_TextTrackitem" }, Click(form, "aboutButton", f => { Field<Control>(f, "edtText").Text = "Subtitle"; PressOk(f); }));
+                Assert.Equal(new[] { "Frm_TextTrackitem" }, Click(form, "subtitlesItemButton", f => { Field<Control>(f, "edtText").Text = "Subtitle"; PressOk(f); }));
                 Place(form);
                 Assert.Equal("Subtitle", Assert.Single(Items<SubtitlesTrackItem>(form)).Subtitles[0].Dialog);
-                Click(form, "selectAllButton", dialog => { Click(dialog, "bi_chrome"); dialog.Close(); });
+                Click(form, "generateJavascriptButton", dialog => { Click(dialog, "bi_chrome"); dialog.Close(); });
                 string script = File.ReadAllText(Path.Combine(TimelineGlobals.Preferences.HtmlTemplatesPath, "canvasDefault", "js", "TracksAnimation.js"));
                 Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(script, @"textShape\.width=[1-9]").Count);
 
                 string gif = Path.Combine(TimelineGlobals.Preferences.MediaPath, "dot.gif");
                 using (Bitmap bitmap = new Bitmap(8, 8))
                     bitmap.Save(gif, ImageFormat.Gif);
-                Assert.Equal(new[] { "DialogForm", "Frm_GifTrackItem" }, Click(form, "underlineButton", PickFile(gif), PressOk));
+                Assert.Equal(new[] { "DialogForm", "Frm_GifTrackItem" }, Click(form, "gifItemButton", PickFile(gif), PressOk));
                 Place(form);
                 Assert.Equal(gif, Assert.Single(Items<GifTrackItem>(form)).ImageShape.ImageName);
             });
@@ -80,7 +80,7 @@ namespace Animator.Tests
             {
                 string clip = Path.Combine(TimelineGlobals.Preferences.MediaPath, "clip.mp4");
                 Process.Start("ffmpeg", "-v error -y -f lavfi -i testsrc=duration=2:size=160x120:rate=10 \"" + clip + "\"").WaitForExit();
-                Assert.Equal(new[] { "DialogForm", "Frm_VideoAudioTrackItem" }, Click(form, "zoomInButton", PickFile(clip), PressOk));
+                Assert.Equal(new[] { "DialogForm", "Frm_VideoAudioTrackItem" }, Click(form, "videoAudioItemButton", PickFile(clip), PressOk));
                 Place(form);
                 VideoAudioTrackItem item = Assert.Single(Items<VideoAudioTrackItem>(form));
                 Assert.Equal(Path.ChangeExtension(clip, "avi"), ((VideoTrackItem)item.TrackItems[0]).FileName);
@@ -116,7 +116,7 @@ namespace Animator.Tests
                 source.Tracks[0].AddTrackItem(new ImageTrackItem(png, TimeSpan.Zero, TimeSpan.FromSeconds(1.5), 1));
                 string video = Path.Combine(TimelineGlobals.Preferences.VideosPath, "project.avi");
                 File.Delete(video);
-                Assert.Equal(new[] { "Frm_CreateVideo" }, Click(form, "colorButton", f =>
+                Assert.Equal(new[] { "Frm_CreateVideo" }, Click(form, "createVideoButton", f =>
                 {
                     Field<Control>(f, "_btnFilePath").Text = video;
                     Field<Button>(f, "_btnOk").PerformClick();
@@ -165,8 +165,8 @@ namespace Animator.Tests
                     Set(control, "spinFrames", (decimal)fps);
                     PressOk(f);
                 };
-                Assert.Equal(new[] { "Frm_SelectTransition" }, Click(form, "alignLeftButton", choose));
-                Assert.Equal(new[] { "Frm_SelectTransition" }, Click(form, "importButton", choose));
+                Assert.Equal(new[] { "Frm_SelectTransition" }, Click(form, "selectTransitionButton", choose));
+                Assert.Equal(new[] { "Frm_SelectTransition" }, Click(form, "editTransitionButton", choose));
                 ImageTrackItem item = (ImageTrackItem)track.LoadTrackItem(oid);
                 Assert.Equal((VideoTimeline.Transitions.TransEffects)2, item.TransitionStart);
                 Assert.Equal((VideoTimeline.Transitions.TransEffects)2, item.TransitionEnd);
@@ -185,7 +185,7 @@ namespace Animator.Tests
                 int b = source.Tracks[1].AddTrackItem(new MultilineTextTrackItem("B", TimeSpan.FromSeconds(3), TimeSpan.FromSeconds(4), 1));
                 form.TracksEditor.TrackControl.Selection.Add(source.Tracks[0], a);
                 form.TracksEditor.TrackControl.Selection.Add(source.Tracks[1], b);
-                Assert.Equal(new[] { "Frm_MoveTrackItems" }, Click(form, "groupItem", f => { Set(f, "spinOffset", 1500m); PressOk(f); }));
+                Assert.Equal(new[] { "Frm_MoveTrackItems" }, Click(form, "moveTrackItemsButton", f => { Set(f, "spinOffset", 1500m); PressOk(f); }));
                 Assert.Equal(TimeSpan.FromSeconds(2.5), ((BaseTrackItem)source.Tracks[0].LoadTrackItem(a)).TrackStart);
                 Assert.Equal(TimeSpan.FromSeconds(4.5), ((BaseTrackItem)source.Tracks[1].LoadTrackItem(b)).TrackStart);
             });
@@ -221,7 +221,7 @@ namespace Animator.Tests
                 QuotaTracker tracker = new QuotaTracker(DrawOperation.Create, file, Program.ProductName);
                 string before = tracker.ReadLicenceString() ? tracker.licenze : null;
                 tracker.ReleaseResources();
-                List<string> shown = Click(form, "zoomActualButton",
+                List<string> shown = Click(form, "registerButton",
                     f => { Field<Control>(f, "memoEdit_LicenzCodeInput").Text = "WRONG-KEY"; Field<Button>(f, "btnOk").PerformClick(); },
                     f => f.DialogResult = DialogResult.OK);
                 // the register dialog, then the code's refusal

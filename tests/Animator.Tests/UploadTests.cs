@@ -41,7 +41,7 @@ namespace Animator.Tests
                 // the scan's file pattern is a hidden string and finds nothing: it stands as done, holding the YouTube plug-in
                 PluginLoader.PluginsPath = Path.GetTempPath();
                 PluginLoader.Uploaders = new List<IMediaUploader> { new UploadVideos() };
-                shown = Click(form, "printButton", f =>
+                shown = Click(form, "loadPluginsButton", f =>
                 {
                     Field<TextEdit>(f, "edtFile").Text = video;
                     Field<TextEdit>(f, "edtTitle").Text = "Test video";

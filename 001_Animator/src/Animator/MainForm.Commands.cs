@@ -85,7 +85,7 @@ namespace Animator
                     if (shape is VideoTimeline.MediaDraw.Shapes.MediaTextExShape)
                     {
                         var textShape = shape as VideoTimeline.MediaDraw.Shapes.MediaTextExShape;
-                        // The shadow follows the playback check: unchecked hides it and keeps its
+                        // The shadow follows the drop shadow check: unchecked hides it and keeps its
                         // previous settings, checked shows it with the fixed values below.
                         textShape.DropShadow.Visible = dropShadowCheck.Checked;
                         if (dropShadowCheck.Checked)

@@ -19,50 +19,50 @@ namespace Animator
             this.previewPopup = new DevExpress.XtraBars.PopupControlContainer(this.components);
             this.closePreviewButton = new DevExpress.XtraEditors.SimpleButton();
             this.largeImages = new DevExpress.Utils.ImageCollection(this.components);
-            this.italicButton = new DevExpress.XtraBars.BarButtonItem();
-            this.boldButton = new DevExpress.XtraBars.BarButtonItem();
-            this.alignCenterButton = new DevExpress.XtraBars.BarButtonItem();
-            this.alignRightButton = new DevExpress.XtraBars.BarButtonItem();
-            this.copyButton = new DevExpress.XtraBars.BarButtonItem();
-            this.printPreviewButton = new DevExpress.XtraBars.BarButtonItem();
-            this.saveProjectButton = new DevExpress.XtraBars.BarButtonItem();
+            this.newProjectButton = new DevExpress.XtraBars.BarButtonItem();
+            this.openProjectButton = new DevExpress.XtraBars.BarButtonItem();
+            this.saveButton = new DevExpress.XtraBars.BarButtonItem();
+            this.saveAsButton = new DevExpress.XtraBars.BarButtonItem();
+            this.copyFrameImageButton = new DevExpress.XtraBars.BarButtonItem();
+            this.exportTimelineTextButton = new DevExpress.XtraBars.BarButtonItem();
+            this.importTracksButton = new DevExpress.XtraBars.BarButtonItem();
             this.colorPopup = new DevExpress.XtraBars.PopupControlContainer(this.components);
             this.colorPopupPanel = new DevExpress.XtraEditors.PanelControl();
             this.colorPreviewLabel = new DevExpress.XtraEditors.LabelControl();
             this.colorPreviewPanel = new DevExpress.XtraEditors.PanelControl();
-            this.openFileButton = new DevExpress.XtraBars.BarButtonItem();
-            this.saveFileButton = new DevExpress.XtraBars.BarButtonItem();
-            this.exitButton = new DevExpress.XtraBars.BarButtonItem();
-            this.playButton = new DevExpress.XtraBars.BarButtonItem();
-            this.pauseButton = new DevExpress.XtraBars.BarButtonItem();
-            this.stopButton = new DevExpress.XtraBars.BarButtonItem();
-            this.singleSelectionButton = new DevExpress.XtraBars.BarButtonItem();
-            this.zoomInButton = new DevExpress.XtraBars.BarButtonItem();
-            this.zoomOutButton = new DevExpress.XtraBars.BarButtonItem();
-            this.fitButton = new DevExpress.XtraBars.BarButtonItem();
-            this.gridButton = new DevExpress.XtraBars.BarButtonItem();
-            this.rulerButton = new DevExpress.XtraBars.BarButtonItem();
+            this.cutButton = new DevExpress.XtraBars.BarButtonItem();
+            this.copyButton = new DevExpress.XtraBars.BarButtonItem();
+            this.pasteButton = new DevExpress.XtraBars.BarButtonItem();
+            this.deleteButton = new DevExpress.XtraBars.BarButtonItem();
+            this.undoButton = new DevExpress.XtraBars.BarButtonItem();
+            this.redoButton = new DevExpress.XtraBars.BarButtonItem();
+            this.editButton = new DevExpress.XtraBars.BarButtonItem();
+            this.videoAudioItemButton = new DevExpress.XtraBars.BarButtonItem();
+            this.audioItemButton = new DevExpress.XtraBars.BarButtonItem();
+            this.animatorItemButton = new DevExpress.XtraBars.BarButtonItem();
+            this.imageItemButton = new DevExpress.XtraBars.BarButtonItem();
+            this.textItemButton = new DevExpress.XtraBars.BarButtonItem();
             this.galleryItem = new DevExpress.XtraBars.RibbonGalleryBarItem();
-            this.insertButton = new DevExpress.XtraBars.BarButtonItem();
-            this.alignLeftButton = new DevExpress.XtraBars.BarButtonItem();
-            this.underlineButton = new DevExpress.XtraBars.BarButtonItem();
-            this.colorButton = new DevExpress.XtraBars.BarButtonItem();
-            this.highlightButton = new DevExpress.XtraBars.BarButtonItem();
-            this.strikeButton = new DevExpress.XtraBars.BarButtonItem();
-            this.clearFormatButton = new DevExpress.XtraBars.BarButtonItem();
+            this.previewVideoButton = new DevExpress.XtraBars.BarButtonItem();
+            this.selectTransitionButton = new DevExpress.XtraBars.BarButtonItem();
+            this.gifItemButton = new DevExpress.XtraBars.BarButtonItem();
+            this.createVideoButton = new DevExpress.XtraBars.BarButtonItem();
+            this.text2SpeechItemButton = new DevExpress.XtraBars.BarButtonItem();
+            this.defaultActionButton = new DevExpress.XtraBars.BarButtonItem();
+            this.reshapeButton = new DevExpress.XtraBars.BarButtonItem();
             this.statusLabelItem = new DevExpress.XtraBars.BarStaticItem();
-            this.importButton = new DevExpress.XtraBars.BarButtonItem();
-            this.exportButton = new DevExpress.XtraBars.BarButtonItem();
+            this.editTransitionButton = new DevExpress.XtraBars.BarButtonItem();
+            this.videoParametersButton = new DevExpress.XtraBars.BarButtonItem();
             this.preferencesButton = new DevExpress.XtraBars.BarButtonItem();
             this.optionsMenu = new DevExpress.XtraBars.BarSubItem();
-            this.resetButton = new DevExpress.XtraBars.BarButtonItem();
-            this.previewButton = new DevExpress.XtraBars.BarButtonItem();
-            this.renderButton = new DevExpress.XtraBars.BarButtonItem();
-            this.exportVideoButton = new DevExpress.XtraBars.BarButtonItem();
-            this.undoAllButton = new DevExpress.XtraBars.BarButtonItem();
-            this.redoButton = new DevExpress.XtraBars.BarButtonItem();
-            this.helpButton = new DevExpress.XtraBars.BarButtonItem();
-            this.aboutButton = new DevExpress.XtraBars.BarButtonItem();
+            this.rulerCommandCButton = new DevExpress.XtraBars.BarButtonItem();
+            this.rulerCommandDButton = new DevExpress.XtraBars.BarButtonItem();
+            this.rulerCommandEButton = new DevExpress.XtraBars.BarButtonItem();
+            this.rulerCommandFButton = new DevExpress.XtraBars.BarButtonItem();
+            this.rulerCommandAButton = new DevExpress.XtraBars.BarButtonItem();
+            this.rulerCommandBButton = new DevExpress.XtraBars.BarButtonItem();
+            this.clearRulerSelectionButton = new DevExpress.XtraBars.BarButtonItem();
+            this.subtitlesItemButton = new DevExpress.XtraBars.BarButtonItem();
             this.effectGallery = new DevExpress.XtraBars.RibbonGalleryBarItem();
             this.fontEditItem = new DevExpress.XtraBars.BarEditItem();
             this.fontEditRepository = new DevExpress.XtraEditors.Repository.RepositoryItemFontEdit();
@@ -83,20 +83,20 @@ namespace Animator
             this.lineAlignNearCheck = new DevExpress.XtraBars.BarCheckItem();
             this.lineAlignCenterCheck = new DevExpress.XtraBars.BarCheckItem();
             this.lineAlignFarCheck = new DevExpress.XtraBars.BarCheckItem();
-            this.previousFrameButton = new DevExpress.XtraBars.BarButtonItem();
+            this.resetTextOutlineButton = new DevExpress.XtraBars.BarButtonItem();
             this.dropShadowCheck = new DevExpress.XtraBars.BarCheckItem();
-            this.nextFrameButton = new DevExpress.XtraBars.BarButtonItem();
-            this.zoomFitButton = new DevExpress.XtraBars.BarButtonItem();
-            this.zoomActualButton = new DevExpress.XtraBars.BarButtonItem();
-            this.zoomSelectionButton = new DevExpress.XtraBars.BarButtonItem();
+            this.reselectTracksButton = new DevExpress.XtraBars.BarButtonItem();
+            this.helpButton = new DevExpress.XtraBars.BarButtonItem();
+            this.registerButton = new DevExpress.XtraBars.BarButtonItem();
+            this.aboutButton = new DevExpress.XtraBars.BarButtonItem();
             this.StatusItem = new DevExpress.XtraBars.BarStaticItem();
-            this.groupItem = new DevExpress.XtraBars.BarButtonItem();
-            this.openButton = new DevExpress.XtraBars.BarButtonItem();
-            this.closeButton = new DevExpress.XtraBars.BarButtonItem();
-            this.printButton = new DevExpress.XtraBars.BarButtonItem();
-            this.pasteButton = new DevExpress.XtraBars.BarButtonItem();
-            this.cutButton = new DevExpress.XtraBars.BarButtonItem();
-            this.selectAllButton = new DevExpress.XtraBars.BarButtonItem();
+            this.moveTrackItemsButton = new DevExpress.XtraBars.BarButtonItem();
+            this.selectAllTrackItemsButton = new DevExpress.XtraBars.BarButtonItem();
+            this.websiteButton = new DevExpress.XtraBars.BarButtonItem();
+            this.loadPluginsButton = new DevExpress.XtraBars.BarButtonItem();
+            this.voiceRecorderButton = new DevExpress.XtraBars.BarButtonItem();
+            this.exitButton = new DevExpress.XtraBars.BarButtonItem();
+            this.generateJavascriptButton = new DevExpress.XtraBars.BarButtonItem();
             this.smallImages = new DevExpress.Utils.ImageCollection(this.components);
             this.homePage = new DevExpress.XtraBars.Ribbon.RibbonPage();
             this.alignGroup = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
@@ -175,44 +175,44 @@ namespace Animator
             this.Ribbon.Images = this.largeImages;
             this.Ribbon.Items.AddRange(new DevExpress.XtraBars.BarItem[] {
             this.Ribbon.ExpandCollapseItem,
-            this.openFileButton,
-            this.saveFileButton,
-            this.exitButton,
-            this.playButton,
-            this.pauseButton,
-            this.stopButton,
-            this.singleSelectionButton,
-            this.zoomInButton,
-            this.zoomOutButton,
-            this.fitButton,
-            this.gridButton,
-            this.rulerButton,
+            this.cutButton,
+            this.copyButton,
+            this.pasteButton,
+            this.deleteButton,
+            this.undoButton,
+            this.redoButton,
+            this.editButton,
+            this.videoAudioItemButton,
+            this.audioItemButton,
+            this.animatorItemButton,
+            this.imageItemButton,
+            this.textItemButton,
             this.galleryItem,
-            this.insertButton,
-            this.alignLeftButton,
-            this.alignCenterButton,
-            this.alignRightButton,
-            this.boldButton,
-            this.italicButton,
-            this.underlineButton,
-            this.colorButton,
-            this.highlightButton,
-            this.strikeButton,
-            this.clearFormatButton,
+            this.previewVideoButton,
+            this.selectTransitionButton,
+            this.saveButton,
+            this.saveAsButton,
+            this.openProjectButton,
+            this.newProjectButton,
+            this.gifItemButton,
+            this.createVideoButton,
+            this.text2SpeechItemButton,
+            this.defaultActionButton,
+            this.reshapeButton,
             this.statusLabelItem,
-            this.importButton,
-            this.exportButton,
+            this.editTransitionButton,
+            this.videoParametersButton,
             this.preferencesButton,
             this.optionsMenu,
-            this.resetButton,
-            this.previewButton,
-            this.renderButton,
-            this.exportVideoButton,
-            this.undoAllButton,
-            this.redoButton,
-            this.helpButton,
-            this.saveProjectButton,
-            this.aboutButton,
+            this.rulerCommandCButton,
+            this.rulerCommandDButton,
+            this.rulerCommandEButton,
+            this.rulerCommandFButton,
+            this.rulerCommandAButton,
+            this.rulerCommandBButton,
+            this.clearRulerSelectionButton,
+            this.importTracksButton,
+            this.subtitlesItemButton,
             this.effectGallery,
             this.fontEditItem,
             this.fontSizeEditItem,
@@ -230,22 +230,22 @@ namespace Animator
             this.lineAlignNearCheck,
             this.lineAlignCenterCheck,
             this.lineAlignFarCheck,
-            this.previousFrameButton,
+            this.resetTextOutlineButton,
             this.dropShadowCheck,
-            this.nextFrameButton,
-            this.zoomFitButton,
-            this.zoomActualButton,
-            this.zoomSelectionButton,
+            this.reselectTracksButton,
+            this.helpButton,
+            this.registerButton,
+            this.aboutButton,
             this.StatusItem,
-            this.groupItem,
-            this.openButton,
-            this.closeButton,
-            this.printButton,
-            this.printPreviewButton,
-            this.copyButton,
-            this.pasteButton,
-            this.cutButton,
-            this.selectAllButton,
+            this.moveTrackItemsButton,
+            this.selectAllTrackItemsButton,
+            this.websiteButton,
+            this.loadPluginsButton,
+            this.exportTimelineTextButton,
+            this.copyFrameImageButton,
+            this.voiceRecorderButton,
+            this.exitButton,
+            this.generateJavascriptButton,
             this.playAllButton,
             this.stepButton,
             this.rewindButton,
@@ -280,13 +280,13 @@ namespace Animator
             // appMenu
             // 
             this.appMenu.BottomPaneControlContainer = this.previewPopup;
-            this.appMenu.ItemLinks.Add(this.italicButton);
-            this.appMenu.ItemLinks.Add(this.boldButton);
-            this.appMenu.ItemLinks.Add(this.alignCenterButton);
-            this.appMenu.ItemLinks.Add(this.alignRightButton);
-            this.appMenu.ItemLinks.Add(this.copyButton, true);
-            this.appMenu.ItemLinks.Add(this.printPreviewButton);
-            this.appMenu.ItemLinks.Add(this.saveProjectButton, true);
+            this.appMenu.ItemLinks.Add(this.newProjectButton);
+            this.appMenu.ItemLinks.Add(this.openProjectButton);
+            this.appMenu.ItemLinks.Add(this.saveButton);
+            this.appMenu.ItemLinks.Add(this.saveAsButton);
+            this.appMenu.ItemLinks.Add(this.copyFrameImageButton, true);
+            this.appMenu.ItemLinks.Add(this.exportTimelineTextButton);
+            this.appMenu.ItemLinks.Add(this.importTracksButton, true);
             this.appMenu.Name = StringResources.GetString(8547);
             this.appMenu.Ribbon = this.Ribbon;
             this.appMenu.RightPaneControlContainer = this.colorPopup;
@@ -333,63 +333,63 @@ namespace Animator
             this.largeImages.Images.SetKeyName(11, StringResources.GetString(9154));
             this.largeImages.Images.SetKeyName(12, StringResources.GetString(78936));
             // 
-            // italicButton
+            // newProjectButton
             // 
-            this.italicButton.Caption = StringResources.GetString(78969);
-            this.italicButton.Hint = StringResources.GetString(78994);
-            this.italicButton.Id = 30;
-            this.italicButton.LargeImageIndex = 12;
-            this.italicButton.Name = StringResources.GetString(44466);
-            this.italicButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnNewProjectClick);
+            this.newProjectButton.Caption = StringResources.GetString(78969);
+            this.newProjectButton.Hint = StringResources.GetString(78994);
+            this.newProjectButton.Id = 30;
+            this.newProjectButton.LargeImageIndex = 12;
+            this.newProjectButton.Name = StringResources.GetString(44466);
+            this.newProjectButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnNewProjectClick);
             // 
-            // boldButton
+            // openProjectButton
             // 
-            this.boldButton.Caption = StringResources.GetString(79035);
-            this.boldButton.Hint = StringResources.GetString(79052);
-            this.boldButton.Id = 29;
-            this.boldButton.LargeImageIndex = 6;
-            this.boldButton.Name = StringResources.GetString(79101);
-            this.boldButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnInsertEmptyClick);
+            this.openProjectButton.Caption = StringResources.GetString(79035);
+            this.openProjectButton.Hint = StringResources.GetString(79052);
+            this.openProjectButton.Id = 29;
+            this.openProjectButton.LargeImageIndex = 6;
+            this.openProjectButton.Name = StringResources.GetString(79101);
+            this.openProjectButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnInsertEmptyClick);
             // 
-            // alignCenterButton
+            // saveButton
             // 
-            this.alignCenterButton.Caption = StringResources.GetString(79132);
-            this.alignCenterButton.Hint = StringResources.GetString(79159);
-            this.alignCenterButton.Id = 27;
-            this.alignCenterButton.LargeImageIndex = 4;
-            this.alignCenterButton.Name = StringResources.GetString(29021);
-            this.alignCenterButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnSaveClick);
+            this.saveButton.Caption = StringResources.GetString(79132);
+            this.saveButton.Hint = StringResources.GetString(79159);
+            this.saveButton.Id = 27;
+            this.saveButton.LargeImageIndex = 4;
+            this.saveButton.Name = StringResources.GetString(29021);
+            this.saveButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnSaveClick);
             // 
-            // alignRightButton
+            // saveAsButton
             // 
-            this.alignRightButton.Caption = StringResources.GetString(79200);
-            this.alignRightButton.Hint = StringResources.GetString(79239);
-            this.alignRightButton.Id = 28;
-            this.alignRightButton.LargeImageIndex = 5;
-            this.alignRightButton.Name = StringResources.GetString(79312);
-            this.alignRightButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnSaveAsClick);
+            this.saveAsButton.Caption = StringResources.GetString(79200);
+            this.saveAsButton.Hint = StringResources.GetString(79239);
+            this.saveAsButton.Id = 28;
+            this.saveAsButton.LargeImageIndex = 5;
+            this.saveAsButton.Name = StringResources.GetString(79312);
+            this.saveAsButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnSaveAsClick);
             // 
-            // copyButton
+            // copyFrameImageButton
             // 
-            this.copyButton.Caption = StringResources.GetString(79343);
-            this.copyButton.Id = 91;
-            this.copyButton.Name = StringResources.GetString(13641);
-            this.copyButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.CopyFrameImage_Click);
+            this.copyFrameImageButton.Caption = StringResources.GetString(79343);
+            this.copyFrameImageButton.Id = 91;
+            this.copyFrameImageButton.Name = StringResources.GetString(13641);
+            this.copyFrameImageButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.CopyFrameImage_Click);
             // 
-            // printPreviewButton
+            // exportTimelineTextButton
             // 
-            this.printPreviewButton.Caption = StringResources.GetString(79406);
-            this.printPreviewButton.Id = 90;
-            this.printPreviewButton.Name = StringResources.GetString(27700);
-            this.printPreviewButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ExportTimelineText_Click);
+            this.exportTimelineTextButton.Caption = StringResources.GetString(79406);
+            this.exportTimelineTextButton.Id = 90;
+            this.exportTimelineTextButton.Name = StringResources.GetString(27700);
+            this.exportTimelineTextButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ExportTimelineText_Click);
             // 
-            // saveProjectButton
+            // importTracksButton
             // 
-            this.saveProjectButton.Caption = StringResources.GetString(79453);
-            this.saveProjectButton.Id = 55;
-            this.saveProjectButton.LargeImageIndex = 41;
-            this.saveProjectButton.Name = StringResources.GetString(12902);
-            this.saveProjectButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnImportTracksClick);
+            this.importTracksButton.Caption = StringResources.GetString(79453);
+            this.importTracksButton.Id = 55;
+            this.importTracksButton.LargeImageIndex = 41;
+            this.importTracksButton.Name = StringResources.GetString(12902);
+            this.importTracksButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnImportTracksClick);
             // 
             // colorPopup
             // 
@@ -438,120 +438,120 @@ namespace Animator
             this.colorPreviewPanel.Size = new System.Drawing.Size(0, 162);
             this.colorPreviewPanel.TabIndex = 1;
             // 
-            // openFileButton
+            // cutButton
             // 
-            this.openFileButton.Caption = StringResources.GetString(11178);
-            this.openFileButton.Hint = StringResources.GetString(79603);
-            this.openFileButton.Id = 6;
-            this.openFileButton.ItemShortcut = new DevExpress.XtraBars.BarShortcut((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.X));
-            this.openFileButton.LargeImageIndex = 16;
-            this.openFileButton.Name = StringResources.GetString(24759);
-            this.openFileButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnCutClick);
+            this.cutButton.Caption = StringResources.GetString(11178);
+            this.cutButton.Hint = StringResources.GetString(79603);
+            this.cutButton.Id = 6;
+            this.cutButton.ItemShortcut = new DevExpress.XtraBars.BarShortcut((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.X));
+            this.cutButton.LargeImageIndex = 16;
+            this.cutButton.Name = StringResources.GetString(24759);
+            this.cutButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnCutClick);
             // 
-            // saveFileButton
+            // copyButton
             // 
-            this.saveFileButton.Caption = StringResources.GetString(44408);
-            this.saveFileButton.Hint = StringResources.GetString(79650);
-            this.saveFileButton.Id = 7;
-            this.saveFileButton.ItemShortcut = new DevExpress.XtraBars.BarShortcut((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.C));
-            this.saveFileButton.LargeImageIndex = 14;
-            this.saveFileButton.Name = StringResources.GetString(10646);
-            this.saveFileButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnCopyItemClick);
+            this.copyButton.Caption = StringResources.GetString(44408);
+            this.copyButton.Hint = StringResources.GetString(79650);
+            this.copyButton.Id = 7;
+            this.copyButton.ItemShortcut = new DevExpress.XtraBars.BarShortcut((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.C));
+            this.copyButton.LargeImageIndex = 14;
+            this.copyButton.Name = StringResources.GetString(10646);
+            this.copyButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnCopyItemClick);
             // 
-            // exitButton
+            // pasteButton
             // 
-            this.exitButton.Caption = StringResources.GetString(44417);
-            this.exitButton.Hint = StringResources.GetString(79699);
-            this.exitButton.Id = 8;
-            this.exitButton.ItemShortcut = new DevExpress.XtraBars.BarShortcut((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.V));
-            this.exitButton.LargeImageIndex = 18;
-            this.exitButton.Name = StringResources.GetString(25174);
-            this.exitButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnPasteClick);
+            this.pasteButton.Caption = StringResources.GetString(44417);
+            this.pasteButton.Hint = StringResources.GetString(79699);
+            this.pasteButton.Id = 8;
+            this.pasteButton.ItemShortcut = new DevExpress.XtraBars.BarShortcut((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.V));
+            this.pasteButton.LargeImageIndex = 18;
+            this.pasteButton.Name = StringResources.GetString(25174);
+            this.pasteButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnPasteClick);
             // 
-            // playButton
+            // deleteButton
             // 
-            this.playButton.Caption = StringResources.GetString(44435);
-            this.playButton.Hint = StringResources.GetString(79772);
-            this.playButton.Id = 9;
-            this.playButton.ItemShortcut = new DevExpress.XtraBars.BarShortcut(System.Windows.Forms.Keys.Delete);
-            this.playButton.LargeImageIndex = 19;
-            this.playButton.Name = StringResources.GetString(26355);
-            this.playButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnDeleteClick);
+            this.deleteButton.Caption = StringResources.GetString(44435);
+            this.deleteButton.Hint = StringResources.GetString(79772);
+            this.deleteButton.Id = 9;
+            this.deleteButton.ItemShortcut = new DevExpress.XtraBars.BarShortcut(System.Windows.Forms.Keys.Delete);
+            this.deleteButton.LargeImageIndex = 19;
+            this.deleteButton.Name = StringResources.GetString(26355);
+            this.deleteButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnDeleteClick);
             // 
-            // pauseButton
+            // undoButton
             // 
-            this.pauseButton.Caption = StringResources.GetString(44448);
-            this.pauseButton.Hint = StringResources.GetString(79839);
-            this.pauseButton.Id = 10;
-            this.pauseButton.ItemShortcut = new DevExpress.XtraBars.BarShortcut((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Z));
-            this.pauseButton.LargeImageIndex = 8;
-            this.pauseButton.Name = StringResources.GetString(29079);
-            this.pauseButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnUndoClick);
+            this.undoButton.Caption = StringResources.GetString(44448);
+            this.undoButton.Hint = StringResources.GetString(79839);
+            this.undoButton.Id = 10;
+            this.undoButton.ItemShortcut = new DevExpress.XtraBars.BarShortcut((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Z));
+            this.undoButton.LargeImageIndex = 8;
+            this.undoButton.Name = StringResources.GetString(29079);
+            this.undoButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnUndoClick);
             // 
-            // stopButton
+            // redoButton
             // 
-            this.stopButton.Caption = StringResources.GetString(44457);
-            this.stopButton.Hint = StringResources.GetString(79872);
-            this.stopButton.Id = 11;
-            this.stopButton.ItemShortcut = new DevExpress.XtraBars.BarShortcut((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Y));
-            this.stopButton.LargeImageIndex = 9;
-            this.stopButton.Name = StringResources.GetString(79907);
-            this.stopButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRedoClick);
+            this.redoButton.Caption = StringResources.GetString(44457);
+            this.redoButton.Hint = StringResources.GetString(79872);
+            this.redoButton.Id = 11;
+            this.redoButton.ItemShortcut = new DevExpress.XtraBars.BarShortcut((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Y));
+            this.redoButton.LargeImageIndex = 9;
+            this.redoButton.Name = StringResources.GetString(79907);
+            this.redoButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRedoClick);
             // 
-            // singleSelectionButton
+            // editButton
             // 
-            this.singleSelectionButton.Caption = StringResources.GetString(79936);
-            this.singleSelectionButton.Enabled = false;
-            this.singleSelectionButton.Hint = StringResources.GetString(79973);
-            this.singleSelectionButton.Id = 12;
-            this.singleSelectionButton.LargeImageIndex = 17;
-            this.singleSelectionButton.Name = StringResources.GetString(80030);
-            this.singleSelectionButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnEditClick);
+            this.editButton.Caption = StringResources.GetString(79936);
+            this.editButton.Enabled = false;
+            this.editButton.Hint = StringResources.GetString(79973);
+            this.editButton.Id = 12;
+            this.editButton.LargeImageIndex = 17;
+            this.editButton.Name = StringResources.GetString(80030);
+            this.editButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnEditClick);
             // 
-            // zoomInButton
+            // videoAudioItemButton
             // 
-            this.zoomInButton.Caption = StringResources.GetString(80061);
-            this.zoomInButton.Hint = StringResources.GetString(80072);
-            this.zoomInButton.Id = 13;
-            this.zoomInButton.LargeImageIndex = 1;
-            this.zoomInButton.Name = StringResources.GetString(80127);
-            this.zoomInButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnVideoAudioItemClick);
+            this.videoAudioItemButton.Caption = StringResources.GetString(80061);
+            this.videoAudioItemButton.Hint = StringResources.GetString(80072);
+            this.videoAudioItemButton.Id = 13;
+            this.videoAudioItemButton.LargeImageIndex = 1;
+            this.videoAudioItemButton.Name = StringResources.GetString(80127);
+            this.videoAudioItemButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnVideoAudioItemClick);
             // 
-            // zoomOutButton
+            // audioItemButton
             // 
-            this.zoomOutButton.Caption = StringResources.GetString(80158);
-            this.zoomOutButton.Hint = StringResources.GetString(80169);
-            this.zoomOutButton.Id = 14;
-            this.zoomOutButton.LargeImageIndex = 0;
-            this.zoomOutButton.Name = StringResources.GetString(80218);
-            this.zoomOutButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnAudioItemClick);
+            this.audioItemButton.Caption = StringResources.GetString(80158);
+            this.audioItemButton.Hint = StringResources.GetString(80169);
+            this.audioItemButton.Id = 14;
+            this.audioItemButton.LargeImageIndex = 0;
+            this.audioItemButton.Name = StringResources.GetString(80218);
+            this.audioItemButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnAudioItemClick);
             // 
-            // fitButton
+            // animatorItemButton
             // 
-            this.fitButton.Caption = StringResources.GetString(8249);
-            this.fitButton.Hint = StringResources.GetString(80249);
-            this.fitButton.Id = 15;
-            this.fitButton.LargeImageIndex = 7;
-            this.fitButton.Name = StringResources.GetString(80324);
-            this.fitButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnAnimatorItemClick);
+            this.animatorItemButton.Caption = StringResources.GetString(8249);
+            this.animatorItemButton.Hint = StringResources.GetString(80249);
+            this.animatorItemButton.Id = 15;
+            this.animatorItemButton.LargeImageIndex = 7;
+            this.animatorItemButton.Name = StringResources.GetString(80324);
+            this.animatorItemButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnAnimatorItemClick);
             // 
-            // gridButton
+            // imageItemButton
             // 
-            this.gridButton.Caption = StringResources.GetString(13585);
-            this.gridButton.Hint = StringResources.GetString(80355);
-            this.gridButton.Id = 16;
-            this.gridButton.LargeImageIndex = 10;
-            this.gridButton.Name = StringResources.GetString(27091);
-            this.gridButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnImageItemClick);
+            this.imageItemButton.Caption = StringResources.GetString(13585);
+            this.imageItemButton.Hint = StringResources.GetString(80355);
+            this.imageItemButton.Id = 16;
+            this.imageItemButton.LargeImageIndex = 10;
+            this.imageItemButton.Name = StringResources.GetString(27091);
+            this.imageItemButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnImageItemClick);
             // 
-            // rulerButton
+            // textItemButton
             // 
-            this.rulerButton.Caption = StringResources.GetString(5860);
-            this.rulerButton.Hint = StringResources.GetString(80412);
-            this.rulerButton.Id = 18;
-            this.rulerButton.LargeImageIndex = 11;
-            this.rulerButton.Name = StringResources.GetString(11727);
-            this.rulerButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnTextItemClick);
+            this.textItemButton.Caption = StringResources.GetString(5860);
+            this.textItemButton.Hint = StringResources.GetString(80412);
+            this.textItemButton.Id = 18;
+            this.textItemButton.LargeImageIndex = 11;
+            this.textItemButton.Name = StringResources.GetString(11727);
+            this.textItemButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnTextItemClick);
             // 
             // galleryItem
             // 
@@ -564,71 +564,71 @@ namespace Animator
             this.galleryItem.Id = 19;
             this.galleryItem.Name = StringResources.GetString(25061);
             // 
-            // insertButton
+            // previewVideoButton
             // 
-            this.insertButton.Caption = StringResources.GetString(80466);
-            this.insertButton.Hint = StringResources.GetString(80497);
-            this.insertButton.Id = 24;
-            this.insertButton.LargeImageIndex = 21;
-            this.insertButton.Name = StringResources.GetString(80526);
-            this.insertButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnPreviewVideoClick);
+            this.previewVideoButton.Caption = StringResources.GetString(80466);
+            this.previewVideoButton.Hint = StringResources.GetString(80497);
+            this.previewVideoButton.Id = 24;
+            this.previewVideoButton.LargeImageIndex = 21;
+            this.previewVideoButton.Name = StringResources.GetString(80526);
+            this.previewVideoButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnPreviewVideoClick);
             // 
-            // alignLeftButton
+            // selectTransitionButton
             // 
-            this.alignLeftButton.Caption = StringResources.GetString(80549);
-            this.alignLeftButton.Enabled = false;
-            this.alignLeftButton.Hint = StringResources.GetString(80594);
-            this.alignLeftButton.Id = 25;
-            this.alignLeftButton.LargeImageIndex = 26;
-            this.alignLeftButton.Name = StringResources.GetString(80641);
-            this.alignLeftButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnSelectTransitionClick);
+            this.selectTransitionButton.Caption = StringResources.GetString(80549);
+            this.selectTransitionButton.Enabled = false;
+            this.selectTransitionButton.Hint = StringResources.GetString(80594);
+            this.selectTransitionButton.Id = 25;
+            this.selectTransitionButton.LargeImageIndex = 26;
+            this.selectTransitionButton.Name = StringResources.GetString(80641);
+            this.selectTransitionButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnSelectTransitionClick);
             // 
-            // underlineButton
+            // gifItemButton
             // 
-            this.underlineButton.Caption = StringResources.GetString(24231);
-            this.underlineButton.Hint = StringResources.GetString(80676);
-            this.underlineButton.Id = 31;
-            this.underlineButton.LargeImageIndex = 27;
-            this.underlineButton.Name = StringResources.GetString(27175);
-            this.underlineButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnAddGifClick);
+            this.gifItemButton.Caption = StringResources.GetString(24231);
+            this.gifItemButton.Hint = StringResources.GetString(80676);
+            this.gifItemButton.Id = 31;
+            this.gifItemButton.LargeImageIndex = 27;
+            this.gifItemButton.Name = StringResources.GetString(27175);
+            this.gifItemButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnAddGifClick);
             // 
-            // colorButton
+            // createVideoButton
             // 
-            this.colorButton.Caption = StringResources.GetString(80747);
-            this.colorButton.Hint = StringResources.GetString(80778);
-            this.colorButton.Id = 32;
-            this.colorButton.LargeImageIndex = 22;
-            this.colorButton.Name = StringResources.GetString(80809);
-            this.colorButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnCreateVideoClick);
+            this.createVideoButton.Caption = StringResources.GetString(80747);
+            this.createVideoButton.Hint = StringResources.GetString(80778);
+            this.createVideoButton.Id = 32;
+            this.createVideoButton.LargeImageIndex = 22;
+            this.createVideoButton.Name = StringResources.GetString(80809);
+            this.createVideoButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnCreateVideoClick);
             // 
-            // highlightButton
+            // text2SpeechItemButton
             // 
-            this.highlightButton.Caption = StringResources.GetString(80832);
-            this.highlightButton.Hint = StringResources.GetString(80861);
-            this.highlightButton.Id = 33;
-            this.highlightButton.LargeImageIndex = 23;
-            this.highlightButton.Name = StringResources.GetString(80920);
-            this.highlightButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnAddText2SpeechClick);
+            this.text2SpeechItemButton.Caption = StringResources.GetString(80832);
+            this.text2SpeechItemButton.Hint = StringResources.GetString(80861);
+            this.text2SpeechItemButton.Id = 33;
+            this.text2SpeechItemButton.LargeImageIndex = 23;
+            this.text2SpeechItemButton.Name = StringResources.GetString(80920);
+            this.text2SpeechItemButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnAddText2SpeechClick);
             // 
-            // strikeButton
+            // defaultActionButton
             // 
-            this.strikeButton.Caption = StringResources.GetString(80947);
-            this.strikeButton.Enabled = false;
-            this.strikeButton.Hint = StringResources.GetString(80968);
-            this.strikeButton.Id = 34;
-            this.strikeButton.LargeImageIndex = 25;
-            this.strikeButton.Name = StringResources.GetString(81027);
-            this.strikeButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnActivateDefaultActionClick);
+            this.defaultActionButton.Caption = StringResources.GetString(80947);
+            this.defaultActionButton.Enabled = false;
+            this.defaultActionButton.Hint = StringResources.GetString(80968);
+            this.defaultActionButton.Id = 34;
+            this.defaultActionButton.LargeImageIndex = 25;
+            this.defaultActionButton.Name = StringResources.GetString(81027);
+            this.defaultActionButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnActivateDefaultActionClick);
             // 
-            // clearFormatButton
+            // reshapeButton
             // 
-            this.clearFormatButton.Caption = StringResources.GetString(81050);
-            this.clearFormatButton.Enabled = false;
-            this.clearFormatButton.Hint = StringResources.GetString(81067);
-            this.clearFormatButton.Id = 35;
-            this.clearFormatButton.LargeImageIndex = 24;
-            this.clearFormatButton.Name = StringResources.GetString(81122);
-            this.clearFormatButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnReshapeClick);
+            this.reshapeButton.Caption = StringResources.GetString(81050);
+            this.reshapeButton.Enabled = false;
+            this.reshapeButton.Hint = StringResources.GetString(81067);
+            this.reshapeButton.Id = 35;
+            this.reshapeButton.LargeImageIndex = 24;
+            this.reshapeButton.Name = StringResources.GetString(81122);
+            this.reshapeButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnReshapeClick);
             // 
             // statusLabelItem
             // 
@@ -637,24 +637,24 @@ namespace Animator
             this.statusLabelItem.Name = StringResources.GetString(81141);
             this.statusLabelItem.TextAlignment = System.Drawing.StringAlignment.Near;
             // 
-            // importButton
+            // editTransitionButton
             // 
-            this.importButton.Caption = StringResources.GetString(81168);
-            this.importButton.Enabled = false;
-            this.importButton.Hint = StringResources.GetString(81209);
-            this.importButton.Id = 44;
-            this.importButton.LargeImageIndex = 26;
-            this.importButton.Name = StringResources.GetString(81252);
-            this.importButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnEditTransitionClick);
+            this.editTransitionButton.Caption = StringResources.GetString(81168);
+            this.editTransitionButton.Enabled = false;
+            this.editTransitionButton.Hint = StringResources.GetString(81209);
+            this.editTransitionButton.Id = 44;
+            this.editTransitionButton.LargeImageIndex = 26;
+            this.editTransitionButton.Name = StringResources.GetString(81252);
+            this.editTransitionButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnEditTransitionClick);
             // 
-            // exportButton
+            // videoParametersButton
             // 
-            this.exportButton.Caption = StringResources.GetString(81283);
-            this.exportButton.Hint = StringResources.GetString(81322);
-            this.exportButton.Id = 45;
-            this.exportButton.LargeImageIndex = 31;
-            this.exportButton.Name = StringResources.GetString(28236);
-            this.exportButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnVideoParametersClick);
+            this.videoParametersButton.Caption = StringResources.GetString(81283);
+            this.videoParametersButton.Hint = StringResources.GetString(81322);
+            this.videoParametersButton.Id = 45;
+            this.videoParametersButton.LargeImageIndex = 31;
+            this.videoParametersButton.Name = StringResources.GetString(28236);
+            this.videoParametersButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnVideoParametersClick);
             // 
             // preferencesButton
             // 
@@ -673,76 +673,76 @@ namespace Animator
             this.optionsMenu.LargeImageIndex = 33;
             this.optionsMenu.Name = StringResources.GetString(24208);
             // 
-            // resetButton
+            // rulerCommandCButton
             // 
-            this.resetButton.Caption = StringResources.GetString(68915);
-            this.resetButton.Hint = StringResources.GetString(81513);
-            this.resetButton.Id = 48;
-            this.resetButton.LargeImageIndex = 38;
-            this.resetButton.Name = StringResources.GetString(81602);
-            this.resetButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRulerCommandC);
+            this.rulerCommandCButton.Caption = StringResources.GetString(68915);
+            this.rulerCommandCButton.Hint = StringResources.GetString(81513);
+            this.rulerCommandCButton.Id = 48;
+            this.rulerCommandCButton.LargeImageIndex = 38;
+            this.rulerCommandCButton.Name = StringResources.GetString(81602);
+            this.rulerCommandCButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRulerCommandC);
             // 
-            // previewButton
+            // rulerCommandDButton
             // 
-            this.previewButton.Caption = StringResources.GetString(81647);
-            this.previewButton.Hint = StringResources.GetString(81668);
-            this.previewButton.Id = 49;
-            this.previewButton.LargeImageIndex = 37;
-            this.previewButton.Name = StringResources.GetString(81763);
-            this.previewButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRulerCommandD);
+            this.rulerCommandDButton.Caption = StringResources.GetString(81647);
+            this.rulerCommandDButton.Hint = StringResources.GetString(81668);
+            this.rulerCommandDButton.Id = 49;
+            this.rulerCommandDButton.LargeImageIndex = 37;
+            this.rulerCommandDButton.Name = StringResources.GetString(81763);
+            this.rulerCommandDButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRulerCommandD);
             // 
-            // renderButton
+            // rulerCommandEButton
             // 
-            this.renderButton.Caption = StringResources.GetString(81796);
-            this.renderButton.Hint = StringResources.GetString(81825);
-            this.renderButton.Id = 50;
-            this.renderButton.LargeImageIndex = 39;
-            this.renderButton.Name = StringResources.GetString(81926);
-            this.renderButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRulerCommandE);
+            this.rulerCommandEButton.Caption = StringResources.GetString(81796);
+            this.rulerCommandEButton.Hint = StringResources.GetString(81825);
+            this.rulerCommandEButton.Id = 50;
+            this.rulerCommandEButton.LargeImageIndex = 39;
+            this.rulerCommandEButton.Name = StringResources.GetString(81926);
+            this.rulerCommandEButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRulerCommandE);
             // 
-            // exportVideoButton
+            // rulerCommandFButton
             // 
-            this.exportVideoButton.Caption = StringResources.GetString(81967);
-            this.exportVideoButton.Hint = StringResources.GetString(81984);
-            this.exportVideoButton.Id = 51;
-            this.exportVideoButton.LargeImageIndex = 40;
-            this.exportVideoButton.Name = StringResources.GetString(82075);
-            this.exportVideoButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRulerCommandF);
+            this.rulerCommandFButton.Caption = StringResources.GetString(81967);
+            this.rulerCommandFButton.Hint = StringResources.GetString(81984);
+            this.rulerCommandFButton.Id = 51;
+            this.rulerCommandFButton.LargeImageIndex = 40;
+            this.rulerCommandFButton.Name = StringResources.GetString(82075);
+            this.rulerCommandFButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRulerCommandF);
             // 
-            // undoAllButton
+            // rulerCommandAButton
             // 
-            this.undoAllButton.Caption = StringResources.GetString(82094);
-            this.undoAllButton.Id = 52;
-            this.undoAllButton.LargeImageIndex = 35;
-            this.undoAllButton.Name = StringResources.GetString(82121);
-            this.undoAllButton.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
-            this.undoAllButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRulerCommandA);
+            this.rulerCommandAButton.Caption = StringResources.GetString(82094);
+            this.rulerCommandAButton.Id = 52;
+            this.rulerCommandAButton.LargeImageIndex = 35;
+            this.rulerCommandAButton.Name = StringResources.GetString(82121);
+            this.rulerCommandAButton.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
+            this.rulerCommandAButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRulerCommandA);
             // 
-            // redoButton
+            // rulerCommandBButton
             // 
-            this.redoButton.Caption = StringResources.GetString(82160);
-            this.redoButton.Id = 53;
-            this.redoButton.LargeImageIndex = 36;
-            this.redoButton.Name = StringResources.GetString(82175);
-            this.redoButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRulerCommandB);
+            this.rulerCommandBButton.Caption = StringResources.GetString(82160);
+            this.rulerCommandBButton.Id = 53;
+            this.rulerCommandBButton.LargeImageIndex = 36;
+            this.rulerCommandBButton.Name = StringResources.GetString(82175);
+            this.rulerCommandBButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRulerCommandB);
             // 
-            // helpButton
+            // clearRulerSelectionButton
             // 
-            this.helpButton.Caption = StringResources.GetString(82202);
-            this.helpButton.Hint = StringResources.GetString(82233);
-            this.helpButton.Id = 54;
-            this.helpButton.LargeImageIndex = 34;
-            this.helpButton.Name = StringResources.GetString(12684);
-            this.helpButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnClearRulerSelectionClick);
+            this.clearRulerSelectionButton.Caption = StringResources.GetString(82202);
+            this.clearRulerSelectionButton.Hint = StringResources.GetString(82233);
+            this.clearRulerSelectionButton.Id = 54;
+            this.clearRulerSelectionButton.LargeImageIndex = 34;
+            this.clearRulerSelectionButton.Name = StringResources.GetString(12684);
+            this.clearRulerSelectionButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnClearRulerSelectionClick);
             // 
-            // aboutButton
+            // subtitlesItemButton
             // 
-            this.aboutButton.Caption = StringResources.GetString(82284);
-            this.aboutButton.Hint = StringResources.GetString(82303);
-            this.aboutButton.Id = 58;
-            this.aboutButton.LargeImageIndex = 44;
-            this.aboutButton.Name = StringResources.GetString(82362);
-            this.aboutButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnAddTextTrackClick);
+            this.subtitlesItemButton.Caption = StringResources.GetString(82284);
+            this.subtitlesItemButton.Hint = StringResources.GetString(82303);
+            this.subtitlesItemButton.Id = 58;
+            this.subtitlesItemButton.LargeImageIndex = 44;
+            this.subtitlesItemButton.Name = StringResources.GetString(82362);
+            this.subtitlesItemButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnAddTextTrackClick);
             // 
             // effectGallery
             // 
@@ -944,14 +944,14 @@ namespace Animator
             this.lineAlignFarCheck.Name = StringResources.GetString(82730);
             this.lineAlignFarCheck.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRefreshItemClick);
             // 
-            // previousFrameButton
+            // resetTextOutlineButton
             // 
-            this.previousFrameButton.Caption = StringResources.GetString(26328);
-            this.previousFrameButton.Hint = StringResources.GetString(26328);
-            this.previousFrameButton.Id = 77;
-            this.previousFrameButton.ImageIndex = 11;
-            this.previousFrameButton.Name = StringResources.GetString(82769);
-            this.previousFrameButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ResetTextOutline_Click);
+            this.resetTextOutlineButton.Caption = StringResources.GetString(26328);
+            this.resetTextOutlineButton.Hint = StringResources.GetString(26328);
+            this.resetTextOutlineButton.Id = 77;
+            this.resetTextOutlineButton.ImageIndex = 11;
+            this.resetTextOutlineButton.Name = StringResources.GetString(82769);
+            this.resetTextOutlineButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ResetTextOutline_Click);
             // 
             // dropShadowCheck
             // 
@@ -962,41 +962,41 @@ namespace Animator
             this.dropShadowCheck.Name = StringResources.GetString(26407);
             this.dropShadowCheck.CheckedChanged += new DevExpress.XtraBars.ItemClickEventHandler(this.ApplyDropShadow_Click);
             // 
-            // nextFrameButton
+            // reselectTracksButton
             // 
-            this.nextFrameButton.Caption = StringResources.GetString(82798);
-            this.nextFrameButton.Hint = StringResources.GetString(82809);
-            this.nextFrameButton.Id = 79;
-            this.nextFrameButton.LargeImageIndex = 45;
-            this.nextFrameButton.Name = StringResources.GetString(12999);
-            this.nextFrameButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ReselectTracks_Click);
+            this.reselectTracksButton.Caption = StringResources.GetString(82798);
+            this.reselectTracksButton.Hint = StringResources.GetString(82809);
+            this.reselectTracksButton.Id = 79;
+            this.reselectTracksButton.LargeImageIndex = 45;
+            this.reselectTracksButton.Name = StringResources.GetString(12999);
+            this.reselectTracksButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ReselectTracks_Click);
             // 
-            // zoomFitButton
+            // helpButton
             // 
-            this.zoomFitButton.Caption = StringResources.GetString(82878);
-            this.zoomFitButton.Hint = StringResources.GetString(82931);
-            this.zoomFitButton.Id = 80;
-            this.zoomFitButton.LargeImageIndex = 47;
-            this.zoomFitButton.Name = StringResources.GetString(13108);
-            this.zoomFitButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ShowHelp_Click);
+            this.helpButton.Caption = StringResources.GetString(82878);
+            this.helpButton.Hint = StringResources.GetString(82931);
+            this.helpButton.Id = 80;
+            this.helpButton.LargeImageIndex = 47;
+            this.helpButton.Name = StringResources.GetString(13108);
+            this.helpButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ShowHelp_Click);
             // 
-            // zoomActualButton
+            // registerButton
             // 
-            this.zoomActualButton.Caption = StringResources.GetString(82964);
-            this.zoomActualButton.Hint = StringResources.GetString(83009);
-            this.zoomActualButton.Id = 81;
-            this.zoomActualButton.LargeImageIndex = 48;
-            this.zoomActualButton.Name = StringResources.GetString(13195);
-            this.zoomActualButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ShowRegister_Click);
+            this.registerButton.Caption = StringResources.GetString(82964);
+            this.registerButton.Hint = StringResources.GetString(83009);
+            this.registerButton.Id = 81;
+            this.registerButton.LargeImageIndex = 48;
+            this.registerButton.Name = StringResources.GetString(13195);
+            this.registerButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ShowRegister_Click);
             // 
-            // zoomSelectionButton
+            // aboutButton
             // 
-            this.zoomSelectionButton.Caption = StringResources.GetString(83048);
-            this.zoomSelectionButton.Hint = StringResources.GetString(83067);
-            this.zoomSelectionButton.Id = 82;
-            this.zoomSelectionButton.LargeImageIndex = 46;
-            this.zoomSelectionButton.Name = StringResources.GetString(13290);
-            this.zoomSelectionButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ShowAbout_Click);
+            this.aboutButton.Caption = StringResources.GetString(83048);
+            this.aboutButton.Hint = StringResources.GetString(83067);
+            this.aboutButton.Id = 82;
+            this.aboutButton.LargeImageIndex = 46;
+            this.aboutButton.Name = StringResources.GetString(13290);
+            this.aboutButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ShowAbout_Click);
             // 
             // StatusItem
             // 
@@ -1006,70 +1006,70 @@ namespace Animator
             this.StatusItem.Name = StringResources.GetString(83165);
             this.StatusItem.TextAlignment = System.Drawing.StringAlignment.Near;
             // 
-            // groupItem
+            // moveTrackItemsButton
             // 
-            this.groupItem.Caption = StringResources.GetString(17666);
-            this.groupItem.Enabled = false;
-            this.groupItem.Hint = StringResources.GetString(83196);
-            this.groupItem.Id = 86;
-            this.groupItem.LargeImageIndex = 49;
-            this.groupItem.Name = StringResources.GetString(83265);
-            this.groupItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ShowMoveTrackItems_Click);
+            this.moveTrackItemsButton.Caption = StringResources.GetString(17666);
+            this.moveTrackItemsButton.Enabled = false;
+            this.moveTrackItemsButton.Hint = StringResources.GetString(83196);
+            this.moveTrackItemsButton.Id = 86;
+            this.moveTrackItemsButton.LargeImageIndex = 49;
+            this.moveTrackItemsButton.Name = StringResources.GetString(83265);
+            this.moveTrackItemsButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ShowMoveTrackItems_Click);
             // 
-            // openButton
+            // selectAllTrackItemsButton
             // 
-            this.openButton.Caption = StringResources.GetString(13139);
-            this.openButton.Hint = StringResources.GetString(83292);
-            this.openButton.Id = 87;
-            this.openButton.LargeImageIndex = 50;
-            this.openButton.Name = StringResources.GetString(83337);
-            this.openButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.SelectAllTrackItems_Click);
+            this.selectAllTrackItemsButton.Caption = StringResources.GetString(13139);
+            this.selectAllTrackItemsButton.Hint = StringResources.GetString(83292);
+            this.selectAllTrackItemsButton.Id = 87;
+            this.selectAllTrackItemsButton.LargeImageIndex = 50;
+            this.selectAllTrackItemsButton.Name = StringResources.GetString(83337);
+            this.selectAllTrackItemsButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.SelectAllTrackItems_Click);
             // 
-            // closeButton
+            // websiteButton
             // 
-            this.closeButton.Caption = StringResources.GetString(83374);
-            this.closeButton.Hint = StringResources.GetString(83391);
-            this.closeButton.Id = 88;
-            this.closeButton.LargeImageIndex = 51;
-            this.closeButton.Name = StringResources.GetString(10789);
-            this.closeButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OpenWebsite_Click);
+            this.websiteButton.Caption = StringResources.GetString(83374);
+            this.websiteButton.Hint = StringResources.GetString(83391);
+            this.websiteButton.Id = 88;
+            this.websiteButton.LargeImageIndex = 51;
+            this.websiteButton.Name = StringResources.GetString(10789);
+            this.websiteButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OpenWebsite_Click);
             // 
-            // printButton
+            // loadPluginsButton
             // 
-            this.printButton.Caption = StringResources.GetString(83428);
-            this.printButton.Hint = StringResources.GetString(83453);
-            this.printButton.Id = 89;
-            this.printButton.LargeImageIndex = 52;
-            this.printButton.Name = StringResources.GetString(83520);
-            this.printButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.RunLinkedAction_Click);
+            this.loadPluginsButton.Caption = StringResources.GetString(83428);
+            this.loadPluginsButton.Hint = StringResources.GetString(83453);
+            this.loadPluginsButton.Id = 89;
+            this.loadPluginsButton.LargeImageIndex = 52;
+            this.loadPluginsButton.Name = StringResources.GetString(83520);
+            this.loadPluginsButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.RunLinkedAction_Click);
             // 
-            // pasteButton
+            // voiceRecorderButton
             // 
-            this.pasteButton.Caption = StringResources.GetString(83547);
-            this.pasteButton.Hint = StringResources.GetString(83602);
-            this.pasteButton.Id = 96;
-            this.pasteButton.LargeImageIndex = 57;
-            this.pasteButton.Name = StringResources.GetString(13736);
-            this.pasteButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ShowVoiceRecorder_Click);
+            this.voiceRecorderButton.Caption = StringResources.GetString(83547);
+            this.voiceRecorderButton.Hint = StringResources.GetString(83602);
+            this.voiceRecorderButton.Id = 96;
+            this.voiceRecorderButton.LargeImageIndex = 57;
+            this.voiceRecorderButton.Name = StringResources.GetString(13736);
+            this.voiceRecorderButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ShowVoiceRecorder_Click);
             // 
-            // cutButton
+            // exitButton
             // 
-            this.cutButton.Caption = StringResources.GetString(31087);
-            this.cutButton.Hint = StringResources.GetString(83627);
-            this.cutButton.Id = 98;
-            this.cutButton.ImageIndex = 12;
-            this.cutButton.LargeImageIndex = 2;
-            this.cutButton.Name = StringResources.GetString(83670);
-            this.cutButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ExitMenu_Click);
+            this.exitButton.Caption = StringResources.GetString(31087);
+            this.exitButton.Hint = StringResources.GetString(83627);
+            this.exitButton.Id = 98;
+            this.exitButton.ImageIndex = 12;
+            this.exitButton.LargeImageIndex = 2;
+            this.exitButton.Name = StringResources.GetString(83670);
+            this.exitButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ExitMenu_Click);
             // 
-            // selectAllButton
+            // generateJavascriptButton
             // 
-            this.selectAllButton.Caption = StringResources.GetString(83683);
-            this.selectAllButton.Hint = StringResources.GetString(83706);
-            this.selectAllButton.Id = 99;
-            this.selectAllButton.LargeImageIndex = 58;
-            this.selectAllButton.Name = StringResources.GetString(83767);
-            this.selectAllButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ShowGenerateJavascript_Click);
+            this.generateJavascriptButton.Caption = StringResources.GetString(83683);
+            this.generateJavascriptButton.Hint = StringResources.GetString(83706);
+            this.generateJavascriptButton.Id = 99;
+            this.generateJavascriptButton.LargeImageIndex = 58;
+            this.generateJavascriptButton.Name = StringResources.GetString(83767);
+            this.generateJavascriptButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ShowGenerateJavascript_Click);
             // 
             // smallImages
             // 
@@ -1146,35 +1146,35 @@ namespace Animator
             // 
             // alignGroup
             // 
-            this.alignGroup.ItemLinks.Add(this.italicButton);
-            this.alignGroup.ItemLinks.Add(this.boldButton);
-            this.alignGroup.ItemLinks.Add(this.alignCenterButton);
-            this.alignGroup.ItemLinks.Add(this.alignRightButton);
-            this.alignGroup.ItemLinks.Add(this.exportButton);
+            this.alignGroup.ItemLinks.Add(this.newProjectButton);
+            this.alignGroup.ItemLinks.Add(this.openProjectButton);
+            this.alignGroup.ItemLinks.Add(this.saveButton);
+            this.alignGroup.ItemLinks.Add(this.saveAsButton);
+            this.alignGroup.ItemLinks.Add(this.videoParametersButton);
             this.alignGroup.Name = StringResources.GetString(31942);
             this.alignGroup.Text = StringResources.GetString(85149);
             // 
             // homePageGroup
             // 
-            this.homePageGroup.ItemLinks.Add(this.fitButton);
-            this.homePageGroup.ItemLinks.Add(this.zoomInButton);
-            this.homePageGroup.ItemLinks.Add(this.zoomOutButton);
-            this.homePageGroup.ItemLinks.Add(this.gridButton);
-            this.homePageGroup.ItemLinks.Add(this.underlineButton);
-            this.homePageGroup.ItemLinks.Add(this.rulerButton);
-            this.homePageGroup.ItemLinks.Add(this.highlightButton);
-            this.homePageGroup.ItemLinks.Add(this.aboutButton);
+            this.homePageGroup.ItemLinks.Add(this.animatorItemButton);
+            this.homePageGroup.ItemLinks.Add(this.videoAudioItemButton);
+            this.homePageGroup.ItemLinks.Add(this.audioItemButton);
+            this.homePageGroup.ItemLinks.Add(this.imageItemButton);
+            this.homePageGroup.ItemLinks.Add(this.gifItemButton);
+            this.homePageGroup.ItemLinks.Add(this.textItemButton);
+            this.homePageGroup.ItemLinks.Add(this.text2SpeechItemButton);
+            this.homePageGroup.ItemLinks.Add(this.subtitlesItemButton);
             this.homePageGroup.Name = StringResources.GetString(31128);
             this.homePageGroup.Text = StringResources.GetString(85158);
             // 
             // insertGroup
             // 
             this.insertGroup.AllowTextClipping = false;
-            this.insertGroup.ItemLinks.Add(this.selectAllButton);
-            this.insertGroup.ItemLinks.Add(this.insertButton);
-            this.insertGroup.ItemLinks.Add(this.colorButton);
-            this.insertGroup.ItemLinks.Add(this.printButton);
-            this.insertGroup.ItemLinks.Add(this.cutButton, true);
+            this.insertGroup.ItemLinks.Add(this.generateJavascriptButton);
+            this.insertGroup.ItemLinks.Add(this.previewVideoButton);
+            this.insertGroup.ItemLinks.Add(this.createVideoButton);
+            this.insertGroup.ItemLinks.Add(this.loadPluginsButton);
+            this.insertGroup.ItemLinks.Add(this.exitButton, true);
             this.insertGroup.Name = StringResources.GetString(31054);
             this.insertGroup.Text = StringResources.GetString(85189);
             // 
@@ -1188,24 +1188,24 @@ namespace Animator
             // 
             // editPageGroup
             // 
-            this.editPageGroup.ItemLinks.Add(this.openFileButton);
-            this.editPageGroup.ItemLinks.Add(this.saveFileButton);
-            this.editPageGroup.ItemLinks.Add(this.exitButton);
-            this.editPageGroup.ItemLinks.Add(this.playButton);
-            this.editPageGroup.ItemLinks.Add(this.pauseButton, true);
-            this.editPageGroup.ItemLinks.Add(this.stopButton);
+            this.editPageGroup.ItemLinks.Add(this.cutButton);
+            this.editPageGroup.ItemLinks.Add(this.copyButton);
+            this.editPageGroup.ItemLinks.Add(this.pasteButton);
+            this.editPageGroup.ItemLinks.Add(this.deleteButton);
+            this.editPageGroup.ItemLinks.Add(this.undoButton, true);
+            this.editPageGroup.ItemLinks.Add(this.redoButton);
             this.editPageGroup.Name = StringResources.GetString(30932);
             this.editPageGroup.Text = StringResources.GetString(85204);
             // 
             // renderGroup
             // 
             this.renderGroup.AllowTextClipping = false;
-            this.renderGroup.ItemLinks.Add(this.helpButton);
-            this.renderGroup.ItemLinks.Add(this.resetButton);
-            this.renderGroup.ItemLinks.Add(this.previewButton);
-            this.renderGroup.ItemLinks.Add(this.renderButton);
-            this.renderGroup.ItemLinks.Add(this.exportVideoButton);
-            this.renderGroup.ItemLinks.Add(this.nextFrameButton, true);
+            this.renderGroup.ItemLinks.Add(this.clearRulerSelectionButton);
+            this.renderGroup.ItemLinks.Add(this.rulerCommandCButton);
+            this.renderGroup.ItemLinks.Add(this.rulerCommandDButton);
+            this.renderGroup.ItemLinks.Add(this.rulerCommandEButton);
+            this.renderGroup.ItemLinks.Add(this.rulerCommandFButton);
+            this.renderGroup.ItemLinks.Add(this.reselectTracksButton, true);
             this.renderGroup.Name = StringResources.GetString(31373);
             this.renderGroup.Text = StringResources.GetString(85267);
             // 
@@ -1221,18 +1221,18 @@ namespace Animator
             // fileGroup
             // 
             this.fileGroup.AllowTextClipping = false;
-            this.fileGroup.ItemLinks.Add(this.groupItem);
-            this.fileGroup.ItemLinks.Add(this.openButton);
+            this.fileGroup.ItemLinks.Add(this.moveTrackItemsButton);
+            this.fileGroup.ItemLinks.Add(this.selectAllTrackItemsButton);
             this.fileGroup.Name = StringResources.GetString(30830);
             this.fileGroup.Text = StringResources.GetString(85343);
             // 
             // viewPageGroup
             // 
-            this.viewPageGroup.ItemLinks.Add(this.clearFormatButton);
-            this.viewPageGroup.ItemLinks.Add(this.strikeButton);
-            this.viewPageGroup.ItemLinks.Add(this.singleSelectionButton);
-            this.viewPageGroup.ItemLinks.Add(this.alignLeftButton);
-            this.viewPageGroup.ItemLinks.Add(this.importButton);
+            this.viewPageGroup.ItemLinks.Add(this.reshapeButton);
+            this.viewPageGroup.ItemLinks.Add(this.defaultActionButton);
+            this.viewPageGroup.ItemLinks.Add(this.editButton);
+            this.viewPageGroup.ItemLinks.Add(this.selectTransitionButton);
+            this.viewPageGroup.ItemLinks.Add(this.editTransitionButton);
             this.viewPageGroup.Name = StringResources.GetString(31161);
             this.viewPageGroup.Text = StringResources.GetString(85358);
             // 
@@ -1266,7 +1266,7 @@ namespace Animator
             this.transitionGroup.ItemLinks.Add(this.fontStyleGroup);
             this.transitionGroup.ItemLinks.Add(this.textAlignGroup);
             this.transitionGroup.ItemLinks.Add(this.lineAlignGroup);
-            this.transitionGroup.ItemLinks.Add(this.previousFrameButton);
+            this.transitionGroup.ItemLinks.Add(this.resetTextOutlineButton);
             this.transitionGroup.ItemLinks.Add(this.dropShadowCheck);
             this.transitionGroup.Name = StringResources.GetString(31509);
             this.transitionGroup.Text = StringResources.GetString(30729);
@@ -1289,7 +1289,7 @@ namespace Animator
             // clipboardGroup
             // 
             this.clipboardGroup.AllowTextClipping = false;
-            this.clipboardGroup.ItemLinks.Add(this.pasteButton);
+            this.clipboardGroup.ItemLinks.Add(this.voiceRecorderButton);
             this.clipboardGroup.Name = StringResources.GetString(31613);
             this.clipboardGroup.Text = StringResources.GetString(85467);
             // 
@@ -1303,10 +1303,10 @@ namespace Animator
             // previewPageGroup
             // 
             this.previewPageGroup.AllowTextClipping = false;
-            this.previewPageGroup.ItemLinks.Add(this.zoomFitButton);
-            this.previewPageGroup.ItemLinks.Add(this.zoomSelectionButton);
-            this.previewPageGroup.ItemLinks.Add(this.closeButton);
-            this.previewPageGroup.ItemLinks.Add(this.zoomActualButton, true);
+            this.previewPageGroup.ItemLinks.Add(this.helpButton);
+            this.previewPageGroup.ItemLinks.Add(this.aboutButton);
+            this.previewPageGroup.ItemLinks.Add(this.websiteButton);
+            this.previewPageGroup.ItemLinks.Add(this.registerButton, true);
             this.previewPageGroup.Name = StringResources.GetString(31561);
             this.previewPageGroup.Text = StringResources.GetString(85510);
             // 

@@ -60,18 +60,18 @@ namespace Animator
             if (closing)
                 return;
             // main frame
-            this.singleSelectionButton.Enabled = this.TracksEditor.TrackControl.Selection.SelectedCount == 1;
-            this.galleryItem.Enabled = this.singleSelectionButton.Enabled;
-            this.alignLeftButton.Enabled = this.singleSelectionButton.Enabled;
-            this.importButton.Enabled = this.singleSelectionButton.Enabled;
-            this.clearFormatButton.Enabled = this.singleSelectionButton.Enabled;
-            this.strikeButton.Enabled = this.singleSelectionButton.Enabled;
+            this.editButton.Enabled = this.TracksEditor.TrackControl.Selection.SelectedCount == 1;
+            this.galleryItem.Enabled = this.editButton.Enabled;
+            this.selectTransitionButton.Enabled = this.editButton.Enabled;
+            this.editTransitionButton.Enabled = this.editButton.Enabled;
+            this.reshapeButton.Enabled = this.editButton.Enabled;
+            this.defaultActionButton.Enabled = this.editButton.Enabled;
             // Grouping needs at least two items, so it is never enabled together with the
             // single-item commands.
-            this.groupItem.Enabled = this.TracksEditor.TrackControl.Selection.SelectedCount > 1;
+            this.moveTrackItemsButton.Enabled = this.TracksEditor.TrackControl.Selection.SelectedCount > 1;
             // current frame
-            this.currentFrameContainer.CurrentFrameControl.CurrentFramePreviewEditingPosition = this.singleSelectionButton.Enabled;
-            this.currentFrameContainer.Commander.AccuDraw.Enabled = this.singleSelectionButton.Enabled;
+            this.currentFrameContainer.CurrentFrameControl.CurrentFramePreviewEditingPosition = this.editButton.Enabled;
+            this.currentFrameContainer.Commander.AccuDraw.Enabled = this.editButton.Enabled;
             // A synthetic Escape cancels any drawing command in progress on the preview before the
             // commander state is cleared, so no half-finished shape outlives the selection it
             // belonged to.
@@ -81,7 +81,7 @@ namespace Animator
             // current frame preview editing states
             this.CurrentFrameChanged();
             // show/hide property pages appropriately
-            if (this.singleSelectionButton.Enabled)
+            if (this.editButton.Enabled)
             {
                 // The page the user was on is remembered only when this call forces the switch to
                 // the main page. When the main page was already showing, nothing is remembered, so
