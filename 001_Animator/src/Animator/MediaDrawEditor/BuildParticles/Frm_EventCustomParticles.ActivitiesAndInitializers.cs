@@ -123,7 +123,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
 				customParticles.Initializers.Add(initializerInfo);
 				RefreshInitializerList();
 				// The appended initializer is the last list item after the rebuild.
-				activityPreviewList.SelectedIndex = activityPreviewList.Items.Count - 1;
+				initializerList.SelectedIndex = initializerList.Items.Count - 1;
 			}
 		}
 
@@ -133,18 +133,18 @@ namespace Animator.MediaDrawEditor.BuildParticles
 		/// </summary>
 		private void RefreshInitializerList()
 		{
-			activityPreviewList.Items.Clear();
+			initializerList.Items.Clear();
 			foreach (VideoTimeline.MediaDraw.CustomParticles.InitializerInfo initializerInfo in customParticles.Initializers)
-				activityPreviewList.Items.Add(initializerInfo);
+				initializerList.Items.Add(initializerInfo);
 		}
 
 		private void OnRemoveInitializerClick(object sender, EventArgs e)
 		{
-			if (activityPreviewList.SelectedIndex < 0)
+			if (initializerList.SelectedIndex < 0)
 				return;
 			// The selected index is the position in the collection, because the list mirrors it
 			// one to one.
-			customParticles.Initializers.RemoveAt(activityPreviewList.SelectedIndex);
+			customParticles.Initializers.RemoveAt(initializerList.SelectedIndex);
 			RefreshInitializerList();
 			// Refreshes the editor so it no longer shows the removed initializer.
 			ShowInitializerEditor();
@@ -163,83 +163,83 @@ namespace Animator.MediaDrawEditor.BuildParticles
 		private void ShowInitializerEditor()
 		{
 			Control control = null;
-			if (activityPreviewPanel.Controls.Count > 0)
+			if (initializerEditorPanel.Controls.Count > 0)
 			{
-				control = activityPreviewPanel.Controls[0];
+				control = initializerEditorPanel.Controls[0];
 				control.Dispose();
 				control = null;
 			}
-			activityPreviewPanel.Controls.Clear();
+			initializerEditorPanel.Controls.Clear();
 			// With no selection the panel stays empty. This is the usual case after a removal,
 			// because rebuilding the list clears its selection.
-			if (activityPreviewList.SelectedIndex < 0)
+			if (initializerList.SelectedIndex < 0)
 				return;
 
 			// The list is filled from customParticles.Initializers in the same order, so
 			// SelectedIndex also indexes that collection. The editor below is given the collection
 			// entry at that index.
-			VideoTimeline.MediaDraw.CustomParticles.InitializerInfo initializerInfo = activityPreviewList.SelectedItem as VideoTimeline.MediaDraw.CustomParticles.InitializerInfo;
+			VideoTimeline.MediaDraw.CustomParticles.InitializerInfo initializerInfo = initializerList.SelectedItem as VideoTimeline.MediaDraw.CustomParticles.InitializerInfo;
 			// The first matching type wins. A type derived from another one in this chain must be
 			// tested before its base, or it gets the base type's editor.
 			if (initializerInfo is VideoTimeline.MediaDraw.CustomParticles.AlphaInitInfo)
 			{
 				control = new UCInitializerAlphaInit();
-				((UCInitializerAlphaInit)control).EnterControl((VideoTimeline.MediaDraw.CustomParticles.AlphaInitInfo)customParticles.Initializers[activityPreviewList.SelectedIndex]);
+				((UCInitializerAlphaInit)control).EnterControl((VideoTimeline.MediaDraw.CustomParticles.AlphaInitInfo)customParticles.Initializers[initializerList.SelectedIndex]);
 			}
 			else if (initializerInfo is VideoTimeline.MediaDraw.CustomParticles.ColorInitInfo)
 			{
 				control = new UCInitializerColorInit();
-				((UCInitializerColorInit)control).EnterControl((VideoTimeline.MediaDraw.CustomParticles.ColorInitInfo)customParticles.Initializers[activityPreviewList.SelectedIndex]);
+				((UCInitializerColorInit)control).EnterControl((VideoTimeline.MediaDraw.CustomParticles.ColorInitInfo)customParticles.Initializers[initializerList.SelectedIndex]);
 			}
 			else if (initializerInfo is VideoTimeline.MediaDraw.CustomParticles.ColorRotateInitInfo)
 			{
 				control = new UCInitializerColorRotateInit();
-				((UCInitializerColorRotateInit)control).EnterControl((VideoTimeline.MediaDraw.CustomParticles.ColorRotateInitInfo)customParticles.Initializers[activityPreviewList.SelectedIndex]);
+				((UCInitializerColorRotateInit)control).EnterControl((VideoTimeline.MediaDraw.CustomParticles.ColorRotateInitInfo)customParticles.Initializers[initializerList.SelectedIndex]);
 			}
 			else if (initializerInfo is VideoTimeline.MediaDraw.CustomParticles.LifetimeInfo)
 			{
 				control = new UCInitializerLifetime();
-				((UCInitializerLifetime)control).EnterControl((VideoTimeline.MediaDraw.CustomParticles.LifetimeInfo)customParticles.Initializers[activityPreviewList.SelectedIndex]);
+				((UCInitializerLifetime)control).EnterControl((VideoTimeline.MediaDraw.CustomParticles.LifetimeInfo)customParticles.Initializers[initializerList.SelectedIndex]);
 			}
 			else if (initializerInfo is VideoTimeline.MediaDraw.CustomParticles.PositionInfo)
 			{
 				control = new UCInitializerPosition();
-				((UCInitializerPosition)control).EnterControl((VideoTimeline.MediaDraw.CustomParticles.PositionInfo)customParticles.Initializers[activityPreviewList.SelectedIndex]);
+				((UCInitializerPosition)control).EnterControl((VideoTimeline.MediaDraw.CustomParticles.PositionInfo)customParticles.Initializers[initializerList.SelectedIndex]);
 			}
 			else if (initializerInfo is VideoTimeline.MediaDraw.CustomParticles.PositionAbsoluteInfo)
 			{
 				control = new UCInitializerPositionAbsolute();
-				((UCInitializerPositionAbsolute)control).EnterControl((VideoTimeline.MediaDraw.CustomParticles.PositionAbsoluteInfo)customParticles.Initializers[activityPreviewList.SelectedIndex]);
+				((UCInitializerPositionAbsolute)control).EnterControl((VideoTimeline.MediaDraw.CustomParticles.PositionAbsoluteInfo)customParticles.Initializers[initializerList.SelectedIndex]);
 			}
 			else if (initializerInfo is VideoTimeline.MediaDraw.CustomParticles.RotateVelocityInfo)
 			{
 				control = new UCInitializerRotateVelocity();
-				((UCInitializerRotateVelocity)control).EnterControl((VideoTimeline.MediaDraw.CustomParticles.RotateVelocityInfo)customParticles.Initializers[activityPreviewList.SelectedIndex]);
+				((UCInitializerRotateVelocity)control).EnterControl((VideoTimeline.MediaDraw.CustomParticles.RotateVelocityInfo)customParticles.Initializers[initializerList.SelectedIndex]);
 			}
 			else if (initializerInfo is VideoTimeline.MediaDraw.CustomParticles.RotationInfo)
 			{
 				control = new UCInitializerRotation();
-				((UCInitializerRotation)control).EnterControl((VideoTimeline.MediaDraw.CustomParticles.RotationInfo)customParticles.Initializers[activityPreviewList.SelectedIndex]);
+				((UCInitializerRotation)control).EnterControl((VideoTimeline.MediaDraw.CustomParticles.RotationInfo)customParticles.Initializers[initializerList.SelectedIndex]);
 			}
 			else if (initializerInfo is VideoTimeline.MediaDraw.CustomParticles.RotationAbsoluteInfo)
 			{
 				control = new UCInitializerRotationAbsolute();
-				((UCInitializerRotationAbsolute)control).EnterControl((VideoTimeline.MediaDraw.CustomParticles.RotationAbsoluteInfo)customParticles.Initializers[activityPreviewList.SelectedIndex]);
+				((UCInitializerRotationAbsolute)control).EnterControl((VideoTimeline.MediaDraw.CustomParticles.RotationAbsoluteInfo)customParticles.Initializers[initializerList.SelectedIndex]);
 			}
 			else if (initializerInfo is VideoTimeline.MediaDraw.CustomParticles.ScaleInitInfo)
 			{
 				control = new UCInitializerScaleInit();
-				((UCInitializerScaleInit)control).EnterControl((VideoTimeline.MediaDraw.CustomParticles.ScaleInitInfo)customParticles.Initializers[activityPreviewList.SelectedIndex]);
+				((UCInitializerScaleInit)control).EnterControl((VideoTimeline.MediaDraw.CustomParticles.ScaleInitInfo)customParticles.Initializers[initializerList.SelectedIndex]);
 			}
 			else if (initializerInfo is VideoTimeline.MediaDraw.CustomParticles.VelocityInfo)
 			{
 				control = new UCInitializerVelocity();
-				((UCInitializerVelocity)control).EnterControl((VideoTimeline.MediaDraw.CustomParticles.VelocityInfo)customParticles.Initializers[activityPreviewList.SelectedIndex]);
+				((UCInitializerVelocity)control).EnterControl((VideoTimeline.MediaDraw.CustomParticles.VelocityInfo)customParticles.Initializers[initializerList.SelectedIndex]);
 			}
 			// An initializer type with no branch above leaves the panel empty instead of failing.
 			if (control == null)
 				return;
-			activityPreviewPanel.Controls.Add(control);
+			initializerEditorPanel.Controls.Add(control);
 			// The editor fills the panel so it resizes with the dialog.
 			control.Dock = DockStyle.Fill;
 		}

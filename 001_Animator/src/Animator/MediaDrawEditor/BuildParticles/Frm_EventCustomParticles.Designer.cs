@@ -15,23 +15,23 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.emitterAreaGuideCombo = new DevExpress.XtraEditors.ComboBoxEdit();
             this.emitterRotationEdit = new DevExpress.XtraEditors.SpinEdit();
             this.activityEditHintLabel = new DevExpress.XtraEditors.LabelControl();
-            this.activityEditUpButton = new DevExpress.XtraEditors.SimpleButton();
+            this.removeActionButton = new DevExpress.XtraEditors.SimpleButton();
             this.activityEditDownButton = new DevExpress.XtraEditors.SimpleButton();
             this.actionList = new DevExpress.XtraEditors.ListBoxControl();
             this.activityEditLabel = new DevExpress.XtraEditors.LabelControl();
-            this.activityUpButton = new DevExpress.XtraEditors.SimpleButton();
+            this.removeInitializerButton = new DevExpress.XtraEditors.SimpleButton();
             this.activityDownButton = new DevExpress.XtraEditors.SimpleButton();
-            this.activityPreviewList = new DevExpress.XtraEditors.ListBoxControl();
+            this.initializerList = new DevExpress.XtraEditors.ListBoxControl();
             this.activityTitleLabel = new DevExpress.XtraEditors.LabelControl();
-            this.activityAddButton = new DevExpress.XtraEditors.SimpleButton();
-            this.activityRemoveButton = new DevExpress.XtraEditors.SimpleButton();
+            this.removeActivityButton = new DevExpress.XtraEditors.SimpleButton();
+            this.addActivityButton = new DevExpress.XtraEditors.SimpleButton();
             this.activityList = new DevExpress.XtraEditors.ListBoxControl();
             this.counterTitleLabel = new DevExpress.XtraEditors.LabelControl();
             this.counterHintLabel = new DevExpress.XtraEditors.LabelControl();
             this.counterList = new DevExpress.XtraEditors.ListBoxControl();
-            this.addImageButton = new DevExpress.XtraEditors.SimpleButton();
-            this.imageFilesListBox = new DevExpress.XtraEditors.ListBoxControl();
             this.removeImageButton = new DevExpress.XtraEditors.SimpleButton();
+            this.imageFilesListBox = new DevExpress.XtraEditors.ListBoxControl();
+            this.addImageButton = new DevExpress.XtraEditors.SimpleButton();
             this.particleTypeCombo = new DevExpress.XtraEditors.ComboBoxEdit();
             this.compositeOperationCombo = new DevExpress.XtraEditors.ComboBoxEdit();
             this.runAheadEdit = new DevExpress.XtraEditors.SpinEdit();
@@ -39,7 +39,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.counterEditorPanel = new DevExpress.XtraEditors.PanelControl();
             this.actionPanel = new DevExpress.XtraEditors.PanelControl();
             this.activityEditorPanel = new DevExpress.XtraEditors.PanelControl();
-            this.activityPreviewPanel = new DevExpress.XtraEditors.PanelControl();
+            this.initializerEditorPanel = new DevExpress.XtraEditors.PanelControl();
             this.okButton = new DevExpress.XtraEditors.SimpleButton();
             this.easingEditor = new global::Animator.MediaDrawEditor.GlobalEditors.UserControls.UserControl_Easing();
             this.cancelButton = new DevExpress.XtraEditors.SimpleButton();
@@ -106,7 +106,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
             ((System.ComponentModel.ISupportInitialize)(this.emitterAreaGuideCombo.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.emitterRotationEdit.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.actionList)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.activityPreviewList)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.initializerList)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.activityList)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.counterList)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.imageFilesListBox)).BeginInit();
@@ -117,7 +117,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
             ((System.ComponentModel.ISupportInitialize)(this.counterEditorPanel)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.actionPanel)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.activityEditorPanel)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.activityPreviewPanel)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.initializerEditorPanel)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.durationEdit.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.delayEdit.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.rootGroup)).BeginInit();
@@ -185,30 +185,30 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.layoutControl.Controls.Add(this.emitterAreaGuideCombo);
             this.layoutControl.Controls.Add(this.emitterRotationEdit);
             this.layoutControl.Controls.Add(this.activityEditHintLabel);
-            this.layoutControl.Controls.Add(this.activityEditUpButton);
+            this.layoutControl.Controls.Add(this.removeActionButton);
             this.layoutControl.Controls.Add(this.activityEditDownButton);
             this.layoutControl.Controls.Add(this.actionList);
             this.layoutControl.Controls.Add(this.activityEditLabel);
-            this.layoutControl.Controls.Add(this.activityUpButton);
+            this.layoutControl.Controls.Add(this.removeInitializerButton);
             this.layoutControl.Controls.Add(this.activityDownButton);
-            this.layoutControl.Controls.Add(this.activityPreviewList);
+            this.layoutControl.Controls.Add(this.initializerList);
             this.layoutControl.Controls.Add(this.activityTitleLabel);
-            this.layoutControl.Controls.Add(this.activityAddButton);
-            this.layoutControl.Controls.Add(this.activityRemoveButton);
+            this.layoutControl.Controls.Add(this.removeActivityButton);
+            this.layoutControl.Controls.Add(this.addActivityButton);
             this.layoutControl.Controls.Add(this.activityList);
             this.layoutControl.Controls.Add(this.counterTitleLabel);
             this.layoutControl.Controls.Add(this.counterHintLabel);
             this.layoutControl.Controls.Add(this.counterList);
-            this.layoutControl.Controls.Add(this.addImageButton);
-            this.layoutControl.Controls.Add(this.imageFilesListBox);
             this.layoutControl.Controls.Add(this.removeImageButton);
+            this.layoutControl.Controls.Add(this.imageFilesListBox);
+            this.layoutControl.Controls.Add(this.addImageButton);
             this.layoutControl.Controls.Add(this.particleTypeCombo);
             this.layoutControl.Controls.Add(this.compositeOperationCombo);
             this.layoutControl.Controls.Add(this.runAheadEdit);
             this.layoutControl.Controls.Add(this.enabledCheck);
             this.layoutControl.Controls.Add(this.counterEditorPanel);
             this.layoutControl.Controls.Add(this.activityEditorPanel);
-            this.layoutControl.Controls.Add(this.activityPreviewPanel);
+            this.layoutControl.Controls.Add(this.initializerEditorPanel);
             this.layoutControl.Controls.Add(this.actionPanel);
             this.layoutControl.Controls.Add(this.okButton);
             this.layoutControl.Controls.Add(this.easingEditor);
@@ -262,15 +262,15 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.activityEditHintLabel.TabIndex = 8;
             this.activityEditHintLabel.Text = @"<b><u>Add</u></b> - новые состояния. В этом списке порядок его следования не имеет точного, строго определенного смысла. Этот порядок, используется чтобы пересчитывать начальные позиции/координаты. Когда начальное состояние не инициализировано, состояния с начала списка <b>""Add""</b> определяют стартовую позицию.";
             // 
-            // activityEditUpButton
+            // removeActionButton
             // 
-            this.activityEditUpButton.Location = new System.Drawing.Point(103, 453);
-            this.activityEditUpButton.Name = "SimpleButton_Remove";
-            this.activityEditUpButton.Size = new System.Drawing.Size(83, 22);
-            this.activityEditUpButton.StyleController = this.layoutControl;
-            this.activityEditUpButton.TabIndex = 68;
-            this.activityEditUpButton.Text = "<<";
-            this.activityEditUpButton.Click += new System.EventHandler(this.RemoveSelectedAction);
+            this.removeActionButton.Location = new System.Drawing.Point(103, 453);
+            this.removeActionButton.Name = "SimpleButton_Remove";
+            this.removeActionButton.Size = new System.Drawing.Size(83, 22);
+            this.removeActionButton.StyleController = this.layoutControl;
+            this.removeActionButton.TabIndex = 68;
+            this.removeActionButton.Text = "<<";
+            this.removeActionButton.Click += new System.EventHandler(this.RemoveSelectedAction);
             // 
             // activityEditDownButton
             // 
@@ -301,15 +301,15 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.activityEditLabel.TabIndex = 10;
             this.activityEditLabel.Text = "labelControl3";
             // 
-            // activityUpButton
+            // removeInitializerButton
             // 
-            this.activityUpButton.Location = new System.Drawing.Point(116, 453);
-            this.activityUpButton.Name = "SimpleButton_LeftInactive";
-            this.activityUpButton.Size = new System.Drawing.Size(96, 22);
-            this.activityUpButton.StyleController = this.layoutControl;
-            this.activityUpButton.TabIndex = 66;
-            this.activityUpButton.Text = ">> Remove All";
-            this.activityUpButton.Click += new System.EventHandler(this.OnRemoveInitializerClick);
+            this.removeInitializerButton.Location = new System.Drawing.Point(116, 453);
+            this.removeInitializerButton.Name = "SimpleButton_LeftInactive";
+            this.removeInitializerButton.Size = new System.Drawing.Size(96, 22);
+            this.removeInitializerButton.StyleController = this.layoutControl;
+            this.removeInitializerButton.TabIndex = 66;
+            this.removeInitializerButton.Text = ">> Remove All";
+            this.removeInitializerButton.Click += new System.EventHandler(this.OnRemoveInitializerClick);
             // 
             // activityDownButton
             // 
@@ -321,14 +321,14 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.activityDownButton.Text = "<< Add All";
             this.activityDownButton.Click += new System.EventHandler(this.OnAddInitializerClick);
             // 
-            // activityPreviewList
+            // initializerList
             // 
-            this.activityPreviewList.Location = new System.Drawing.Point(24, 77);
-            this.activityPreviewList.Name = "ListBoxControl_Active";
-            this.activityPreviewList.Size = new System.Drawing.Size(213, 372);
-            this.activityPreviewList.StyleController = this.layoutControl;
-            this.activityPreviewList.TabIndex = 63;
-            this.activityPreviewList.SelectedIndexChanged += new System.EventHandler(this.OnRefreshInitializerEditor);
+            this.initializerList.Location = new System.Drawing.Point(24, 77);
+            this.initializerList.Name = "ListBoxControl_Active";
+            this.initializerList.Size = new System.Drawing.Size(213, 372);
+            this.initializerList.StyleController = this.layoutControl;
+            this.initializerList.TabIndex = 63;
+            this.initializerList.SelectedIndexChanged += new System.EventHandler(this.OnRefreshInitializerEditor);
             // 
             // activityTitleLabel
             // 
@@ -340,25 +340,25 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.activityTitleLabel.TabIndex = 9;
             this.activityTitleLabel.Text = "labelControl3";
             // 
-            // activityAddButton
+            // removeActivityButton
             // 
-            this.activityAddButton.Location = new System.Drawing.Point(120, 453);
-            this.activityAddButton.Name = "SimpleButton_RightInactive";
-            this.activityAddButton.Size = new System.Drawing.Size(89, 22);
-            this.activityAddButton.StyleController = this.layoutControl;
-            this.activityAddButton.TabIndex = 62;
-            this.activityAddButton.Text = ">> Remove All";
-            this.activityAddButton.Click += new System.EventHandler(this.OnRemoveActivityClick);
+            this.removeActivityButton.Location = new System.Drawing.Point(120, 453);
+            this.removeActivityButton.Name = "SimpleButton_RightInactive";
+            this.removeActivityButton.Size = new System.Drawing.Size(89, 22);
+            this.removeActivityButton.StyleController = this.layoutControl;
+            this.removeActivityButton.TabIndex = 62;
+            this.removeActivityButton.Text = ">> Remove All";
+            this.removeActivityButton.Click += new System.EventHandler(this.OnRemoveActivityClick);
             // 
-            // activityRemoveButton
+            // addActivityButton
             // 
-            this.activityRemoveButton.Location = new System.Drawing.Point(24, 453);
-            this.activityRemoveButton.Name = "SimpleButton_AddInactiveCells";
-            this.activityRemoveButton.Size = new System.Drawing.Size(92, 22);
-            this.activityRemoveButton.StyleController = this.layoutControl;
-            this.activityRemoveButton.TabIndex = 61;
-            this.activityRemoveButton.Text = "<< Add All";
-            this.activityRemoveButton.Click += new System.EventHandler(this.OnAddActivityClick);
+            this.addActivityButton.Location = new System.Drawing.Point(24, 453);
+            this.addActivityButton.Name = "SimpleButton_AddInactiveCells";
+            this.addActivityButton.Size = new System.Drawing.Size(92, 22);
+            this.addActivityButton.StyleController = this.layoutControl;
+            this.addActivityButton.TabIndex = 61;
+            this.addActivityButton.Text = "<< Add All";
+            this.addActivityButton.Click += new System.EventHandler(this.OnAddActivityClick);
             // 
             // activityList
             // 
@@ -398,15 +398,15 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.counterList.TabIndex = 0;
             this.counterList.SelectedIndexChanged += new System.EventHandler(this.OnCounterSelectionChanged);
             // 
-            // addImageButton
+            // removeImageButton
             // 
-            this.addImageButton.Location = new System.Drawing.Point(122, 453);
-            this.addImageButton.Name = "simpleButton6";
-            this.addImageButton.Size = new System.Drawing.Size(98, 22);
-            this.addImageButton.StyleController = this.layoutControl;
-            this.addImageButton.TabIndex = 56;
-            this.addImageButton.Text = "Remove >>";
-            this.addImageButton.Click += new System.EventHandler(this.RemoveImageClick);
+            this.removeImageButton.Location = new System.Drawing.Point(122, 453);
+            this.removeImageButton.Name = "simpleButton6";
+            this.removeImageButton.Size = new System.Drawing.Size(98, 22);
+            this.removeImageButton.StyleController = this.layoutControl;
+            this.removeImageButton.TabIndex = 56;
+            this.removeImageButton.Text = "Remove >>";
+            this.removeImageButton.Click += new System.EventHandler(this.RemoveImageClick);
             // 
             // imageFilesListBox
             // 
@@ -418,15 +418,15 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.imageFilesListBox.TabIndex = 53;
             this.imageFilesListBox.DrawItem += new DevExpress.XtraEditors.ListBoxDrawItemEventHandler(this.DrawImageItem);
             // 
-            // removeImageButton
+            // addImageButton
             // 
-            this.removeImageButton.Location = new System.Drawing.Point(24, 453);
-            this.removeImageButton.Name = "simpleButton5";
-            this.removeImageButton.Size = new System.Drawing.Size(94, 22);
-            this.removeImageButton.StyleController = this.layoutControl;
-            this.removeImageButton.TabIndex = 55;
-            this.removeImageButton.Text = "<< Add";
-            this.removeImageButton.Click += new System.EventHandler(this.BrowseImageClick);
+            this.addImageButton.Location = new System.Drawing.Point(24, 453);
+            this.addImageButton.Name = "simpleButton5";
+            this.addImageButton.Size = new System.Drawing.Size(94, 22);
+            this.addImageButton.StyleController = this.layoutControl;
+            this.addImageButton.TabIndex = 55;
+            this.addImageButton.Text = "<< Add";
+            this.addImageButton.Click += new System.EventHandler(this.BrowseImageClick);
             // 
             // particleTypeCombo
             // 
@@ -500,12 +500,12 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.activityEditorPanel.Size = new System.Drawing.Size(423, 398);
             this.activityEditorPanel.TabIndex = 60;
             // 
-            // activityPreviewPanel
+            // initializerEditorPanel
             // 
-            this.activityPreviewPanel.Location = new System.Drawing.Point(247, 77);
-            this.activityPreviewPanel.Name = "panelControl4";
-            this.activityPreviewPanel.Size = new System.Drawing.Size(423, 398);
-            this.activityPreviewPanel.TabIndex = 64;
+            this.initializerEditorPanel.Location = new System.Drawing.Point(247, 77);
+            this.initializerEditorPanel.Name = "panelControl4";
+            this.initializerEditorPanel.Size = new System.Drawing.Size(423, 398);
+            this.initializerEditorPanel.TabIndex = 64;
             // 
             // okButton
             // 
@@ -662,7 +662,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
             // 
             // counterListItem
             // 
-            this.counterListItem.Control = this.addImageButton;
+            this.counterListItem.Control = this.removeImageButton;
             this.counterListItem.CustomizationFormText = "layoutControlItem8";
             this.counterListItem.Location = new System.Drawing.Point(98, 409);
             this.counterListItem.MaxSize = new System.Drawing.Size(102, 26);
@@ -677,7 +677,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
             // 
             // counterPanelItem
             // 
-            this.counterPanelItem.Control = this.removeImageButton;
+            this.counterPanelItem.Control = this.addImageButton;
             this.counterPanelItem.CustomizationFormText = "layoutControlItem13";
             this.counterPanelItem.Location = new System.Drawing.Point(0, 409);
             this.counterPanelItem.MaxSize = new System.Drawing.Size(98, 26);
@@ -944,7 +944,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
             // 
             // activityButtonsItem
             // 
-            this.activityButtonsItem.Control = this.activityRemoveButton;
+            this.activityButtonsItem.Control = this.addActivityButton;
             this.activityButtonsItem.CustomizationFormText = "layoutControlItem32";
             this.activityButtonsItem.Location = new System.Drawing.Point(0, 409);
             this.activityButtonsItem.MaxSize = new System.Drawing.Size(96, 26);
@@ -959,7 +959,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
             // 
             // activityHeaderItem
             // 
-            this.activityHeaderItem.Control = this.activityAddButton;
+            this.activityHeaderItem.Control = this.removeActivityButton;
             this.activityHeaderItem.CustomizationFormText = "layoutControlItem30";
             this.activityHeaderItem.Location = new System.Drawing.Point(96, 409);
             this.activityHeaderItem.MaxSize = new System.Drawing.Size(93, 26);
@@ -1019,7 +1019,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
             // 
             // activityPreviewItem
             // 
-            this.activityPreviewItem.Control = this.activityPreviewList;
+            this.activityPreviewItem.Control = this.initializerList;
             this.activityPreviewItem.CustomizationFormText = "layoutControlItem29";
             this.activityPreviewItem.Location = new System.Drawing.Point(0, 17);
             this.activityPreviewItem.Name = "layoutControlItem29";
@@ -1030,7 +1030,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
             // 
             // activityPreviewButtonsItem
             // 
-            this.activityPreviewButtonsItem.Control = this.activityPreviewPanel;
+            this.activityPreviewButtonsItem.Control = this.initializerEditorPanel;
             this.activityPreviewButtonsItem.CustomizationFormText = StringResources.GetString(150037);
             this.activityPreviewButtonsItem.Location = new System.Drawing.Point(223, 17);
             this.activityPreviewButtonsItem.Name = StringResources.GetString(36051);
@@ -1056,7 +1056,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
             // 
             // activityPreviewFooterItem
             // 
-            this.activityPreviewFooterItem.Control = this.activityUpButton;
+            this.activityPreviewFooterItem.Control = this.removeInitializerButton;
             this.activityPreviewFooterItem.CustomizationFormText = "layoutControlItem33";
             this.activityPreviewFooterItem.Location = new System.Drawing.Point(92, 409);
             this.activityPreviewFooterItem.MaxSize = new System.Drawing.Size(100, 26);
@@ -1129,7 +1129,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
             // 
             // activityEditLabelItem
             // 
-            this.activityEditLabelItem.Control = this.activityEditUpButton;
+            this.activityEditLabelItem.Control = this.removeActionButton;
             this.activityEditLabelItem.CustomizationFormText = "layoutControlItem22";
             this.activityEditLabelItem.Location = new System.Drawing.Point(79, 409);
             this.activityEditLabelItem.MaxSize = new System.Drawing.Size(87, 26);
@@ -1245,7 +1245,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
             ((System.ComponentModel.ISupportInitialize)(this.emitterAreaGuideCombo.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.emitterRotationEdit.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.actionList)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.activityPreviewList)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.initializerList)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.activityList)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.counterList)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.imageFilesListBox)).EndInit();
@@ -1256,7 +1256,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
             ((System.ComponentModel.ISupportInitialize)(this.counterEditorPanel)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.actionPanel)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.activityEditorPanel)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.activityPreviewPanel)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.initializerEditorPanel)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.durationEdit.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.delayEdit.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.rootGroup)).EndInit();

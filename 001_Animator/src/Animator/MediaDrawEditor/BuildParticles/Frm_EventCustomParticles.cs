@@ -24,8 +24,8 @@ namespace Animator.MediaDrawEditor.BuildParticles
         private DevExpress.XtraEditors.ComboBoxEdit compositeOperationCombo;
         private DevExpress.XtraEditors.ComboBoxEdit particleTypeCombo;
         private DevExpress.XtraEditors.ListBoxControl imageFilesListBox;
-        private DevExpress.XtraEditors.SimpleButton addImageButton;
         private DevExpress.XtraEditors.SimpleButton removeImageButton;
+        private DevExpress.XtraEditors.SimpleButton addImageButton;
         private DevExpress.XtraLayout.EmptySpaceItem imagesSpaceItem;
         private DevExpress.XtraLayout.TabbedControlGroup tabsGroup;
         private DevExpress.XtraLayout.LayoutControlGroup counterGroup;
@@ -54,8 +54,8 @@ namespace Animator.MediaDrawEditor.BuildParticles
         private DevExpress.XtraLayout.LayoutControlItem counterHintItem;
         private DevExpress.XtraEditors.LabelControl counterTitleLabel;
         private DevExpress.XtraLayout.LayoutControlItem counterTitleItem;
-        private DevExpress.XtraEditors.SimpleButton activityAddButton;
-        private DevExpress.XtraEditors.SimpleButton activityRemoveButton;
+        private DevExpress.XtraEditors.SimpleButton removeActivityButton;
+        private DevExpress.XtraEditors.SimpleButton addActivityButton;
         private DevExpress.XtraEditors.PanelControl activityEditorPanel;
         private DevExpress.XtraEditors.ListBoxControl activityList;
         private DevExpress.XtraLayout.LayoutControlItem activityListItem;
@@ -65,10 +65,10 @@ namespace Animator.MediaDrawEditor.BuildParticles
         private DevExpress.XtraLayout.EmptySpaceItem activitySpaceItem;
         private DevExpress.XtraEditors.LabelControl activityTitleLabel;
         private DevExpress.XtraLayout.LayoutControlItem activityTitleItem;
-        private DevExpress.XtraEditors.SimpleButton activityUpButton;
+        private DevExpress.XtraEditors.SimpleButton removeInitializerButton;
         private DevExpress.XtraEditors.SimpleButton activityDownButton;
-        private DevExpress.XtraEditors.PanelControl activityPreviewPanel;
-        private DevExpress.XtraEditors.ListBoxControl activityPreviewList;
+        private DevExpress.XtraEditors.PanelControl initializerEditorPanel;
+        private DevExpress.XtraEditors.ListBoxControl initializerList;
         private DevExpress.XtraLayout.LayoutControlItem activityPreviewItem;
         private DevExpress.XtraLayout.LayoutControlItem activityPreviewButtonsItem;
         private DevExpress.XtraLayout.LayoutControlItem activityPreviewHeaderItem;
@@ -77,7 +77,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
         private DevExpress.XtraLayout.SplitterItem activitySplitter;
         private DevExpress.XtraLayout.SplitterItem activityPreviewSplitter;
         private DevExpress.XtraEditors.PanelControl actionPanel;
-        private DevExpress.XtraEditors.SimpleButton activityEditUpButton;
+        private DevExpress.XtraEditors.SimpleButton removeActionButton;
         private DevExpress.XtraEditors.SimpleButton activityEditDownButton;
         private DevExpress.XtraEditors.ListBoxControl actionList;
         private DevExpress.XtraEditors.LabelControl activityEditLabel;
