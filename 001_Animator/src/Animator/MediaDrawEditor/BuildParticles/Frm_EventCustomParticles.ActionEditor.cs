@@ -294,7 +294,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
 
                 foreach (ActionInfo A in this.customParticles.Actions)
                 {
-                    int i = actionList.Items.Add(A);
+                    actionList.Items.Add(A);
                 }
             }
 

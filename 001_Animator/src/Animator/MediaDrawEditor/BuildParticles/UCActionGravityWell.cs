@@ -51,7 +51,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
 
             foreach (var layer in EditorSession.Host.SourceCad.Layers)
             {
-                IShapeEnumerator e = layer.GetEnumerator() as IShapeEnumerator;
+                IShapeEnumerator e = layer.GetEnumerator();
 
                 e.Reset();
                 while (e.MoveNext())

@@ -86,7 +86,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
 
                         if (aShape is MediaPolylineGuideShape)
                         {
-                            var ndex = polylineGuideComboBoxEdit.Properties.Items.Add(string.Format(Licensing.StringResources.GetString(33740), aLayer.Name, aShape.Name));
+                            polylineGuideComboBoxEdit.Properties.Items.Add(string.Format(Licensing.StringResources.GetString(33740), aLayer.Name, aShape.Name));
                         }
                     }
                 }

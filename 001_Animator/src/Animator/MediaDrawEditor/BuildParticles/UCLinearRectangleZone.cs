@@ -65,7 +65,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
 
                     if (misaNo is VideoTimeline.MediaDraw.Shapes.MediaAreaGuideShape)
                     {
-                        var index = cboAreaGuide.Properties.Items.Add(String.Format("Name: {0} ShapeName: {1}",
+                        cboAreaGuide.Properties.Items.Add(String.Format("Name: {0} ShapeName: {1}",
                                                                                     layerNode.Name, misaNo.Name));
                     }
                 }
