@@ -16,11 +16,11 @@ intensityEndItem=new LayoutControlItem();((System.ComponentModel.ISupportInitial
 layoutControl.Controls.Add(intensityStartEdit);layoutControl.Controls.Add(descriptionLabel);layoutControl.Dock=
 DockStyle.Fill;layoutControl.Location=new System.Drawing.Point(0,0);layoutControl.Name=Licensing.StringResources.GetString(5077);
 layoutControl.Root=rootGroup;layoutControl.Size=new System.Drawing.Size(251,115);layoutControl.TabIndex=3;layoutControl.Text=
-Licensing.StringResources.GetString(5077);intensityEndEdit.EditValue=(((object)(new decimal(new int[]{0,0,0,0}))));intensityEndEdit.Location=new System.Drawing.Point(
+Licensing.StringResources.GetString(5077);intensityEndEdit.EditValue=new decimal(new int[]{0,0,0,0});intensityEndEdit.Location=new System.Drawing.Point(
 93,66);intensityEndEdit.Name=Licensing.StringResources.GetString(37928);intensityEndEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.
 EditorButton[]{new DevExpress.XtraEditors.Controls.EditorButton()});intensityEndEdit.Properties.MaxValue=new decimal(new int[]{255,0,0,0});intensityEndEdit.Size=new System.Drawing.Size(146,20);
 intensityEndEdit.StyleController=layoutControl;intensityEndEdit.TabIndex=8;intensityEndEdit.ToolTip=Licensing.StringResources.GetString(
-55200);intensityEndEdit.EditValueChanged+=OnIntensityChanged;intensityStartEdit.EditValue=(((object)(new decimal(new int[]{0,0,0,0}))));intensityStartEdit.Location=
+55200);intensityEndEdit.EditValueChanged+=OnIntensityChanged;intensityStartEdit.EditValue=new decimal(new int[]{0,0,0,0});intensityStartEdit.Location=
 new System.Drawing.Point(93,42);intensityStartEdit.Name=Licensing.StringResources.GetString(38349);intensityStartEdit.Properties.Buttons.AddRange(new DevExpress.
 XtraEditors.Controls.EditorButton[]{new DevExpress.XtraEditors.Controls.EditorButton()});intensityStartEdit.Properties.MaxValue=new decimal(new int[]{255,0,0,0});intensityStartEdit.Size=new System.
 Drawing.Size(146,20);intensityStartEdit.StyleController=layoutControl;intensityStartEdit.TabIndex=7;intensityStartEdit.ToolTip=Licensing.StringResources.GetString(
