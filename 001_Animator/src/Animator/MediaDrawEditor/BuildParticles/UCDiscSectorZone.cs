@@ -44,23 +44,23 @@ namespace Animator.MediaDrawEditor.BuildParticles
           // disabled, even though the line above already set it from useguide.
           if (useguide)
             {
+              intSpinEditCenterX.Value = 0.1M;
               intSpinEditCenterY.Value = 0.1M;
-              intSpinEditInnerRadius.Value = 0.1M;
+              intSpinEditCenterX.Enabled = false;
               intSpinEditCenterY.Enabled = false;
-              intSpinEditInnerRadius.Enabled = false;
             }
           else
             {
-              intSpinEditCenterY.Value = (decimal)myDiscZone.Center.X;
-              intSpinEditInnerRadius.Value = (decimal)myDiscZone.Center.Y;
+              intSpinEditCenterX.Value = (decimal)myDiscZone.Center.X;
+              intSpinEditCenterY.Value = (decimal)myDiscZone.Center.Y;
               areaGuideComboBoxEdit.Enabled = false;
             }
 
           intSpinEditOuterRadius.Value = (decimal)myDiscZone.OuterRadius;
-          intSpinEditIncrAngle.Value = (decimal)myDiscZone.InnerRadius;
+          intSpinEditInnerRadius.Value = (decimal)myDiscZone.InnerRadius;
           // Stored angles are radians and the editors show degrees, so π/2 appears as 90.
-          samplePointSpinEdit.Value = (decimal)(myDiscZone.MinAngle * RADTODEG);
-          lastPointSpinEdit.Value = (decimal)(myDiscZone.MaxAngle * RADTODEG);
+          intSpinEditMinAngle.Value = (decimal)(myDiscZone.MinAngle * RADTODEG);
+          intSpinEditMaxAngle.Value = (decimal)(myDiscZone.MaxAngle * RADTODEG);
 
           foreach (Layer l in EditorSession.Host.SourceCad.Layers)
             {
@@ -105,17 +105,17 @@ namespace Animator.MediaDrawEditor.BuildParticles
         {
           if (myIsBusy)
             return;
-          // The pairing must match EnterControl: intSpinEditCenterY carries Center.X and
-          // intSpinEditInnerRadius carries Center.Y. With a guide both hold 0.1, so any save
+          // The pairing must match EnterControl: intSpinEditCenterX carries Center.X and
+          // intSpinEditCenterY carries Center.Y. With a guide both hold 0.1, so any save
           // stores Center as (0.1, 0.1).
-          myDiscZone.Center = new PointReal((double)intSpinEditCenterY.Value, (double)intSpinEditInnerRadius.Value);
+          myDiscZone.Center = new PointReal((double)intSpinEditCenterX.Value, (double)intSpinEditCenterY.Value);
           myDiscZone.OuterRadius = (float)intSpinEditOuterRadius.Value;
-          // intSpinEditIncrAngle carries InnerRadius, the same pairing EnterControl uses when
+          // intSpinEditInnerRadius carries InnerRadius, the same pairing EnterControl uses when
           // loading.
-          myDiscZone.InnerRadius = (float)intSpinEditIncrAngle.Value;
+          myDiscZone.InnerRadius = (float)intSpinEditInnerRadius.Value;
           // Editors show degrees and the zone stores radians, so 90 becomes about 1.5708.
-          myDiscZone.MinAngle = (float)(Math.PI / 180 * (double)samplePointSpinEdit.Value);
-          myDiscZone.MaxAngle = (float)(Math.PI / 180 * (double)(lastPointSpinEdit.Value));
+          myDiscZone.MinAngle = (float)(Math.PI / 180 * (double)intSpinEditMinAngle.Value);
+          myDiscZone.MaxAngle = (float)(Math.PI / 180 * (double)(intSpinEditMaxAngle.Value));
           // With no selection, AreaGuide keeps its previous value rather than being cleared.
           if (areaGuideComboBoxEdit.SelectedItem != null)
             myDiscZone.AreaGuide = areaGuideComboBoxEdit.SelectedItem.ToString();
@@ -155,7 +155,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
           SaveParametrs();
         }
 
-      private void buttonEdit1_ButtonClick(object sender, ButtonPressedEventArgs e)
+      private void AreaGuideComboBoxEdit_ButtonClick(object sender, ButtonPressedEventArgs e)
         {
           // Only the Delete button is handled. The combo drop-down button falls through to the
           // editor's own behaviour.
@@ -196,14 +196,14 @@ namespace Animator.MediaDrawEditor.BuildParticles
         {
       System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UCDiscSectorZone));
       this.layoutControl3 = new DevExpress.XtraLayout.LayoutControl();
-      this.lastPointSpinEdit = new DevExpress.XtraEditors.SpinEdit();
-      this.samplePointSpinEdit = new DevExpress.XtraEditors.SpinEdit();
-      this.intSpinEditIncrAngle = new DevExpress.XtraEditors.SpinEdit();
+      this.intSpinEditMaxAngle = new DevExpress.XtraEditors.SpinEdit();
+      this.intSpinEditMinAngle = new DevExpress.XtraEditors.SpinEdit();
+      this.intSpinEditInnerRadius = new DevExpress.XtraEditors.SpinEdit();
       this.intSpinEditOuterRadius = new DevExpress.XtraEditors.SpinEdit();
       this.areaGuideComboBoxEdit = new DevExpress.XtraEditors.ComboBoxEdit();
       this.labelControl = new DevExpress.XtraEditors.LabelControl();
-      this.intSpinEditInnerRadius = new DevExpress.XtraEditors.SpinEdit();
       this.intSpinEditCenterY = new DevExpress.XtraEditors.SpinEdit();
+      this.intSpinEditCenterX = new DevExpress.XtraEditors.SpinEdit();
       this.layoutControlGroup3 = new DevExpress.XtraLayout.LayoutControlGroup();
       this.layoutControlItem1 = new DevExpress.XtraLayout.LayoutControlItem();
       this.layoutControlItem3 = new DevExpress.XtraLayout.LayoutControlItem();
@@ -215,13 +215,13 @@ namespace Animator.MediaDrawEditor.BuildParticles
       this.layoutControlItem5 = new DevExpress.XtraLayout.LayoutControlItem();
       ((System.ComponentModel.ISupportInitialize)(this.layoutControl3)).BeginInit();
       this.layoutControl3.SuspendLayout();
-      ((System.ComponentModel.ISupportInitialize)(this.lastPointSpinEdit.Properties)).BeginInit();
-      ((System.ComponentModel.ISupportInitialize)(this.samplePointSpinEdit.Properties)).BeginInit();
-      ((System.ComponentModel.ISupportInitialize)(this.intSpinEditIncrAngle.Properties)).BeginInit();
+      ((System.ComponentModel.ISupportInitialize)(this.intSpinEditMaxAngle.Properties)).BeginInit();
+      ((System.ComponentModel.ISupportInitialize)(this.intSpinEditMinAngle.Properties)).BeginInit();
+      ((System.ComponentModel.ISupportInitialize)(this.intSpinEditInnerRadius.Properties)).BeginInit();
       ((System.ComponentModel.ISupportInitialize)(this.intSpinEditOuterRadius.Properties)).BeginInit();
       ((System.ComponentModel.ISupportInitialize)(this.areaGuideComboBoxEdit.Properties)).BeginInit();
-      ((System.ComponentModel.ISupportInitialize)(this.intSpinEditInnerRadius.Properties)).BeginInit();
       ((System.ComponentModel.ISupportInitialize)(this.intSpinEditCenterY.Properties)).BeginInit();
+      ((System.ComponentModel.ISupportInitialize)(this.intSpinEditCenterX.Properties)).BeginInit();
       ((System.ComponentModel.ISupportInitialize)(this.layoutControlGroup3)).BeginInit();
       ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem1)).BeginInit();
       ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem3)).BeginInit();
@@ -235,14 +235,14 @@ namespace Animator.MediaDrawEditor.BuildParticles
       // 
       // layoutControl3
       // 
-      this.layoutControl3.Controls.Add(this.lastPointSpinEdit);
-      this.layoutControl3.Controls.Add(this.samplePointSpinEdit);
-      this.layoutControl3.Controls.Add(this.intSpinEditIncrAngle);
+      this.layoutControl3.Controls.Add(this.intSpinEditMaxAngle);
+      this.layoutControl3.Controls.Add(this.intSpinEditMinAngle);
+      this.layoutControl3.Controls.Add(this.intSpinEditInnerRadius);
       this.layoutControl3.Controls.Add(this.intSpinEditOuterRadius);
       this.layoutControl3.Controls.Add(this.areaGuideComboBoxEdit);
       this.layoutControl3.Controls.Add(this.labelControl);
-      this.layoutControl3.Controls.Add(this.intSpinEditInnerRadius);
       this.layoutControl3.Controls.Add(this.intSpinEditCenterY);
+      this.layoutControl3.Controls.Add(this.intSpinEditCenterX);
       this.layoutControl3.Dock = System.Windows.Forms.DockStyle.Fill;
       this.layoutControl3.Location = new System.Drawing.Point(0, 0);
       this.layoutControl3.Name = "layoutControl3";
@@ -251,57 +251,57 @@ namespace Animator.MediaDrawEditor.BuildParticles
       this.layoutControl3.TabIndex = 0;
       this.layoutControl3.Text = "layoutControl3";
       // 
-      // lastPointSpinEdit
+      // intSpinEditMaxAngle
       // 
-      this.lastPointSpinEdit.EditValue = new decimal(new int[] {
+      this.intSpinEditMaxAngle.EditValue = new decimal(new int[] {
             0,
             0,
             0,
             0});
-      this.lastPointSpinEdit.Location = new System.Drawing.Point(106, 212);
-      this.lastPointSpinEdit.Name = "lastPointSpinEdit";
-      this.lastPointSpinEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+      this.intSpinEditMaxAngle.Location = new System.Drawing.Point(106, 212);
+      this.intSpinEditMaxAngle.Name = "lastPointSpinEdit";
+      this.intSpinEditMaxAngle.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton()});
-      this.lastPointSpinEdit.Size = new System.Drawing.Size(145, 20);
-      this.lastPointSpinEdit.StyleController = this.layoutControl3;
-      this.lastPointSpinEdit.TabIndex = 15;
-      this.lastPointSpinEdit.ToolTip = resources.GetString("lastPointSpinEdit.ToolTip");
-      this.lastPointSpinEdit.EditValueChanged += new System.EventHandler(this.SpinEditMaxAngle_EditValueChanged);
+      this.intSpinEditMaxAngle.Size = new System.Drawing.Size(145, 20);
+      this.intSpinEditMaxAngle.StyleController = this.layoutControl3;
+      this.intSpinEditMaxAngle.TabIndex = 15;
+      this.intSpinEditMaxAngle.ToolTip = resources.GetString("lastPointSpinEdit.ToolTip");
+      this.intSpinEditMaxAngle.EditValueChanged += new System.EventHandler(this.SpinEditMaxAngle_EditValueChanged);
       // 
-      // samplePointSpinEdit
+      // intSpinEditMinAngle
       // 
-      this.samplePointSpinEdit.EditValue = new decimal(new int[] {
+      this.intSpinEditMinAngle.EditValue = new decimal(new int[] {
             0,
             0,
             0,
             0});
-      this.samplePointSpinEdit.Location = new System.Drawing.Point(106, 188);
-      this.samplePointSpinEdit.Name = "samplePointSpinEdit";
-      this.samplePointSpinEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+      this.intSpinEditMinAngle.Location = new System.Drawing.Point(106, 188);
+      this.intSpinEditMinAngle.Name = "samplePointSpinEdit";
+      this.intSpinEditMinAngle.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton()});
-      this.samplePointSpinEdit.Size = new System.Drawing.Size(145, 20);
-      this.samplePointSpinEdit.StyleController = this.layoutControl3;
-      this.samplePointSpinEdit.TabIndex = 14;
-      this.samplePointSpinEdit.ToolTip = resources.GetString("samplePointSpinEdit.ToolTip");
-      this.samplePointSpinEdit.EditValueChanged += new System.EventHandler(this.SpinEditMinAngle_EditValueChanged);
+      this.intSpinEditMinAngle.Size = new System.Drawing.Size(145, 20);
+      this.intSpinEditMinAngle.StyleController = this.layoutControl3;
+      this.intSpinEditMinAngle.TabIndex = 14;
+      this.intSpinEditMinAngle.ToolTip = resources.GetString("samplePointSpinEdit.ToolTip");
+      this.intSpinEditMinAngle.EditValueChanged += new System.EventHandler(this.SpinEditMinAngle_EditValueChanged);
       // 
-      // intSpinEditIncrAngle
+      // intSpinEditInnerRadius
       // 
-      this.intSpinEditIncrAngle.EditValue = new decimal(new int[] {
+      this.intSpinEditInnerRadius.EditValue = new decimal(new int[] {
             0,
             0,
             0,
             0});
-      this.intSpinEditIncrAngle.Location = new System.Drawing.Point(106, 164);
-      this.intSpinEditIncrAngle.Name = "intSpinEditIncrAngle";
-      this.intSpinEditIncrAngle.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+      this.intSpinEditInnerRadius.Location = new System.Drawing.Point(106, 164);
+      this.intSpinEditInnerRadius.Name = "intSpinEditIncrAngle";
+      this.intSpinEditInnerRadius.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton()});
-      this.intSpinEditIncrAngle.Size = new System.Drawing.Size(145, 20);
-      this.intSpinEditIncrAngle.StyleController = this.layoutControl3;
-      this.intSpinEditIncrAngle.TabIndex = 13;
-      this.intSpinEditIncrAngle.ToolTip = "специальный параметр для расширения зоны, позволяет изменять расстояние между тра" +
+      this.intSpinEditInnerRadius.Size = new System.Drawing.Size(145, 20);
+      this.intSpinEditInnerRadius.StyleController = this.layoutControl3;
+      this.intSpinEditInnerRadius.TabIndex = 13;
+      this.intSpinEditInnerRadius.ToolTip = "специальный параметр для расширения зоны, позволяет изменять расстояние между тра" +
     "ектори";
-      this.intSpinEditIncrAngle.EditValueChanged += new System.EventHandler(this.SpinEditInnerRadius_EditValueChanged);
+      this.intSpinEditInnerRadius.EditValueChanged += new System.EventHandler(this.SpinEditInnerRadius_EditValueChanged);
       // 
       // intSpinEditOuterRadius
       // 
@@ -333,7 +333,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
       this.areaGuideComboBoxEdit.TabIndex = 11;
       this.areaGuideComboBoxEdit.ToolTip = "направляющая для водопада";
       this.areaGuideComboBoxEdit.SelectedIndexChanged += new System.EventHandler(this.AreaGuideComboBoxEdit_SelectedIndexChanged);
-      this.areaGuideComboBoxEdit.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.buttonEdit1_ButtonClick);
+      this.areaGuideComboBoxEdit.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.AreaGuideComboBoxEdit_ButtonClick);
       // 
       // labelControl
       // 
@@ -346,23 +346,6 @@ namespace Animator.MediaDrawEditor.BuildParticles
       this.labelControl.Text = "Работает при заданном направляющей.\r\nЗаполняется от верхней точки сектора по час" +
     "овой стрелке.";
       // 
-      // intSpinEditInnerRadius
-      // 
-      this.intSpinEditInnerRadius.EditValue = new decimal(new int[] {
-            0,
-            0,
-            0,
-            0});
-      this.intSpinEditInnerRadius.Location = new System.Drawing.Point(106, 92);
-      this.intSpinEditInnerRadius.Name = "intSpinEditInnerRadius";
-      this.intSpinEditInnerRadius.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
-            new DevExpress.XtraEditors.Controls.EditorButton()});
-      this.intSpinEditInnerRadius.Size = new System.Drawing.Size(145, 20);
-      this.intSpinEditInnerRadius.StyleController = this.layoutControl3;
-      this.intSpinEditInnerRadius.TabIndex = 5;
-      this.intSpinEditInnerRadius.ToolTip = "внутренний радиус сектора";
-      this.intSpinEditInnerRadius.EditValueChanged += new System.EventHandler(this.SpinEditCenterY_EditValueChanged);
-      // 
       // intSpinEditCenterY
       // 
       this.intSpinEditCenterY.EditValue = new decimal(new int[] {
@@ -370,15 +353,32 @@ namespace Animator.MediaDrawEditor.BuildParticles
             0,
             0,
             0});
-      this.intSpinEditCenterY.Location = new System.Drawing.Point(106, 68);
-      this.intSpinEditCenterY.Name = "intSpinEditCenterY";
+      this.intSpinEditCenterY.Location = new System.Drawing.Point(106, 92);
+      this.intSpinEditCenterY.Name = "intSpinEditInnerRadius";
       this.intSpinEditCenterY.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton()});
       this.intSpinEditCenterY.Size = new System.Drawing.Size(145, 20);
       this.intSpinEditCenterY.StyleController = this.layoutControl3;
-      this.intSpinEditCenterY.TabIndex = 4;
-      this.intSpinEditCenterY.ToolTip = "координата У центра сектора";
-      this.intSpinEditCenterY.EditValueChanged += new System.EventHandler(this.SpinEditCenterX_EditValueChanged);
+      this.intSpinEditCenterY.TabIndex = 5;
+      this.intSpinEditCenterY.ToolTip = "внутренний радиус сектора";
+      this.intSpinEditCenterY.EditValueChanged += new System.EventHandler(this.SpinEditCenterY_EditValueChanged);
+      // 
+      // intSpinEditCenterX
+      // 
+      this.intSpinEditCenterX.EditValue = new decimal(new int[] {
+            0,
+            0,
+            0,
+            0});
+      this.intSpinEditCenterX.Location = new System.Drawing.Point(106, 68);
+      this.intSpinEditCenterX.Name = "intSpinEditCenterY";
+      this.intSpinEditCenterX.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton()});
+      this.intSpinEditCenterX.Size = new System.Drawing.Size(145, 20);
+      this.intSpinEditCenterX.StyleController = this.layoutControl3;
+      this.intSpinEditCenterX.TabIndex = 4;
+      this.intSpinEditCenterX.ToolTip = "координата У центра сектора";
+      this.intSpinEditCenterX.EditValueChanged += new System.EventHandler(this.SpinEditCenterX_EditValueChanged);
       // 
       // layoutControlGroup3
       // 
@@ -402,7 +402,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
       // 
       // layoutControlItem1
       // 
-      this.layoutControlItem1.Control = this.intSpinEditCenterY;
+      this.layoutControlItem1.Control = this.intSpinEditCenterX;
       this.layoutControlItem1.CustomizationFormText = "Центр по У*";
       this.layoutControlItem1.Location = new System.Drawing.Point(0, 56);
       this.layoutControlItem1.Name = "layoutControlItem13";
@@ -412,7 +412,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
       // 
       // layoutControlItem3
       // 
-      this.layoutControlItem3.Control = this.intSpinEditInnerRadius;
+      this.layoutControlItem3.Control = this.intSpinEditCenterY;
       this.layoutControlItem3.CustomizationFormText = "Внутренний радиус";
       this.layoutControlItem3.Location = new System.Drawing.Point(0, 80);
       this.layoutControlItem3.Name = "layoutControlItem16";
@@ -454,7 +454,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
       // 
       // layoutControlItem7
       // 
-      this.layoutControlItem7.Control = this.intSpinEditIncrAngle;
+      this.layoutControlItem7.Control = this.intSpinEditInnerRadius;
       this.layoutControlItem7.CustomizationFormText = "Внутренний радиус";
       this.layoutControlItem7.Location = new System.Drawing.Point(0, 152);
       this.layoutControlItem7.Name = "layoutControlItem7";
@@ -464,7 +464,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
       // 
       // layoutControlItem4
       // 
-      this.layoutControlItem4.Control = this.samplePointSpinEdit;
+      this.layoutControlItem4.Control = this.intSpinEditMinAngle;
       this.layoutControlItem4.CustomizationFormText = "Угол сектора 1";
       this.layoutControlItem4.Location = new System.Drawing.Point(0, 176);
       this.layoutControlItem4.Name = "layoutControlItem19";
@@ -474,7 +474,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
       // 
       // layoutControlItem5
       // 
-      this.layoutControlItem5.Control = this.lastPointSpinEdit;
+      this.layoutControlItem5.Control = this.intSpinEditMaxAngle;
       this.layoutControlItem5.CustomizationFormText = "Угол сектора 2";
       this.layoutControlItem5.Location = new System.Drawing.Point(0, 200);
       this.layoutControlItem5.Name = "layoutControlItem5";
@@ -491,13 +491,13 @@ namespace Animator.MediaDrawEditor.BuildParticles
       this.Size = new System.Drawing.Size(263, 262);
       ((System.ComponentModel.ISupportInitialize)(this.layoutControl3)).EndInit();
       this.layoutControl3.ResumeLayout(false);
-      ((System.ComponentModel.ISupportInitialize)(this.lastPointSpinEdit.Properties)).EndInit();
-      ((System.ComponentModel.ISupportInitialize)(this.samplePointSpinEdit.Properties)).EndInit();
-      ((System.ComponentModel.ISupportInitialize)(this.intSpinEditIncrAngle.Properties)).EndInit();
+      ((System.ComponentModel.ISupportInitialize)(this.intSpinEditMaxAngle.Properties)).EndInit();
+      ((System.ComponentModel.ISupportInitialize)(this.intSpinEditMinAngle.Properties)).EndInit();
+      ((System.ComponentModel.ISupportInitialize)(this.intSpinEditInnerRadius.Properties)).EndInit();
       ((System.ComponentModel.ISupportInitialize)(this.intSpinEditOuterRadius.Properties)).EndInit();
       ((System.ComponentModel.ISupportInitialize)(this.areaGuideComboBoxEdit.Properties)).EndInit();
-      ((System.ComponentModel.ISupportInitialize)(this.intSpinEditInnerRadius.Properties)).EndInit();
       ((System.ComponentModel.ISupportInitialize)(this.intSpinEditCenterY.Properties)).EndInit();
+      ((System.ComponentModel.ISupportInitialize)(this.intSpinEditCenterX.Properties)).EndInit();
       ((System.ComponentModel.ISupportInitialize)(this.layoutControlGroup3)).EndInit();
       ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem1)).EndInit();
       ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem3)).EndInit();
@@ -532,15 +532,15 @@ namespace Animator.MediaDrawEditor.BuildParticles
         private System.ComponentModel.IContainer components;
         private DevExpress.XtraLayout.LayoutControl layoutControl3;
         private DevExpress.XtraLayout.LayoutControlGroup layoutControlGroup3;
-        private DevExpress.XtraEditors.SpinEdit intSpinEditInnerRadius;
         private DevExpress.XtraEditors.SpinEdit intSpinEditCenterY;
+        private DevExpress.XtraEditors.SpinEdit intSpinEditCenterX;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem1;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem3;
         private DevExpress.XtraEditors.LabelControl labelControl;
         private DevExpress.XtraLayout.LayoutControlItem emptySpaceItem;
-        private DevExpress.XtraEditors.SpinEdit lastPointSpinEdit;
-        private DevExpress.XtraEditors.SpinEdit samplePointSpinEdit;
-        private DevExpress.XtraEditors.SpinEdit intSpinEditIncrAngle;
+        private DevExpress.XtraEditors.SpinEdit intSpinEditMaxAngle;
+        private DevExpress.XtraEditors.SpinEdit intSpinEditMinAngle;
+        private DevExpress.XtraEditors.SpinEdit intSpinEditInnerRadius;
         private DevExpress.XtraEditors.SpinEdit intSpinEditOuterRadius;
         private DevExpress.XtraEditors.ComboBoxEdit areaGuideComboBoxEdit;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem2;
