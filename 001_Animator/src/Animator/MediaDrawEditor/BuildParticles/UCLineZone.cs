@@ -49,22 +49,22 @@ namespace Animator.MediaDrawEditor.BuildParticles
             // the line in this mode, so the typed points are not used.
             if (useguide)
             {
-                spDown.Value = 0.0m;
-                spDownY.Value = 0.0m;
-                spMoveRight.Value = 0.0m;
-                spRightY.Value = 0.0m;
+                spPoint1X.Value = 0.0m;
+                spPoint1Y.Value = 0.0m;
+                spPoint2X.Value = 0.0m;
+                spPoint2Y.Value = 0.0m;
 
-                spDown.Enabled = false;
-                spDownY.Enabled = false;
-                spMoveRight.Enabled = false;
-                spRightY.Enabled = false;
+                spPoint1X.Enabled = false;
+                spPoint1Y.Enabled = false;
+                spPoint2X.Enabled = false;
+                spPoint2Y.Enabled = false;
             }
             else
             {
-                spDown.Value = (decimal)_mLineZone.Point1.X;
-                spDownY.Value = (decimal)_mLineZone.Point1.Y;
-                spMoveRight.Value = (decimal)_mLineZone.Point2.X;
-                spRightY.Value = (decimal)_mLineZone.Point2.Y;
+                spPoint1X.Value = (decimal)_mLineZone.Point1.X;
+                spPoint1Y.Value = (decimal)_mLineZone.Point1.Y;
+                spPoint2X.Value = (decimal)_mLineZone.Point2.X;
+                spPoint2Y.Value = (decimal)_mLineZone.Point2.Y;
 
                 // This repeats the assignment above with the same value, since useguide is false
                 // here.
@@ -76,13 +76,13 @@ namespace Animator.MediaDrawEditor.BuildParticles
             // entries are skipped, and only MediaPolylineGuideShape instances become list items.
             foreach (Layer aLayer in Licensing.EditorSession.Host.SourceCad.Layers)
             {
-                var car1 = aLayer.GetEnumerator();
-                car1.Reset();
-                while (car1.MoveNext())
+                var shapes = aLayer.GetEnumerator();
+                shapes.Reset();
+                while (shapes.MoveNext())
                 {
-                    if (!car1.IsDeleted)
+                    if (!shapes.IsDeleted)
                     {
-                        var aShape = car1.LoadShape();
+                        var aShape = shapes.LoadShape();
 
                         if (aShape is MediaPolylineGuideShape)
                         {
@@ -110,8 +110,8 @@ namespace Animator.MediaDrawEditor.BuildParticles
             if (_isUpdate)
                 return;
 
-            _mLineZone.Point1 = new PointReal((double)spDown.Value, (double)spDownY.Value);
-            _mLineZone.Point2 = new PointReal((double)spMoveRight.Value, (double)spRightY.Value);
+            _mLineZone.Point1 = new PointReal((double)spPoint1X.Value, (double)spPoint1Y.Value);
+            _mLineZone.Point2 = new PointReal((double)spPoint2X.Value, (double)spPoint2Y.Value);
 
             if (polylineGuideComboBoxEdit.SelectedItem != null)
                 _mLineZone.PolylineGuide = polylineGuideComboBoxEdit.SelectedItem.ToString();
@@ -121,22 +121,22 @@ namespace Animator.MediaDrawEditor.BuildParticles
 
         #region EVENTS
 
-        private void spDown_EditValueChanged(object sender, EventArgs e)
+        private void spPoint1X_EditValueChanged(object sender, EventArgs e)
         {
             this.SetProperties();
         }
 
-        private void spMoveRight_EditValueChanged(object sender, EventArgs e)
+        private void spPoint2X_EditValueChanged(object sender, EventArgs e)
         {
             this.SetProperties();
         }
 
-        private void spDownY_EditValueChanged(object sender, EventArgs e)
+        private void spPoint1Y_EditValueChanged(object sender, EventArgs e)
         {
             this.SetProperties();
         }
 
-        private void spRightY_EditValueChanged(object sender, EventArgs e)
+        private void spPoint2Y_EditValueChanged(object sender, EventArgs e)
         {
             this.SetProperties();
         }
@@ -146,7 +146,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.SetProperties();
         }
 
-        private void buttonEdit1_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
+        private void polylineGuideComboBoxEdit_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
             if (e.Button.Kind != DevExpress.XtraEditors.Controls.ButtonPredefines.Delete)
                 return;
@@ -165,10 +165,10 @@ namespace Animator.MediaDrawEditor.BuildParticles
         private DevExpress.XtraLayout.LayoutControlGroup layoutControlGroup1;
         private DevExpress.XtraEditors.LabelControl labelControl1;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem1;
-        private DevExpress.XtraEditors.SpinEdit spRightY;
-        private DevExpress.XtraEditors.SpinEdit spMoveRight;
-        private DevExpress.XtraEditors.SpinEdit spDownY;
-        private DevExpress.XtraEditors.SpinEdit spDown;
+        private DevExpress.XtraEditors.SpinEdit spPoint2Y;
+        private DevExpress.XtraEditors.SpinEdit spPoint2X;
+        private DevExpress.XtraEditors.SpinEdit spPoint1Y;
+        private DevExpress.XtraEditors.SpinEdit spPoint1X;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem2;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem3;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem4;
@@ -189,10 +189,10 @@ namespace Animator.MediaDrawEditor.BuildParticles
         {
             this.layoutControl1 = new DevExpress.XtraLayout.LayoutControl();
             this.polylineGuideComboBoxEdit = new DevExpress.XtraEditors.ComboBoxEdit();
-            this.spRightY = new DevExpress.XtraEditors.SpinEdit();
-            this.spMoveRight = new DevExpress.XtraEditors.SpinEdit();
-            this.spDownY = new DevExpress.XtraEditors.SpinEdit();
-            this.spDown = new DevExpress.XtraEditors.SpinEdit();
+            this.spPoint2Y = new DevExpress.XtraEditors.SpinEdit();
+            this.spPoint2X = new DevExpress.XtraEditors.SpinEdit();
+            this.spPoint1Y = new DevExpress.XtraEditors.SpinEdit();
+            this.spPoint1X = new DevExpress.XtraEditors.SpinEdit();
             this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
             this.layoutControlGroup1 = new DevExpress.XtraLayout.LayoutControlGroup();
             this.layoutControlItem1 = new DevExpress.XtraLayout.LayoutControlItem();
@@ -204,10 +204,10 @@ namespace Animator.MediaDrawEditor.BuildParticles
             ((ISupportInitialize)(this.layoutControl1)).BeginInit();
             this.layoutControl1.SuspendLayout();
             ((ISupportInitialize)(this.polylineGuideComboBoxEdit.Properties)).BeginInit();
-            ((ISupportInitialize)(this.spRightY.Properties)).BeginInit();
-            ((ISupportInitialize)(this.spMoveRight.Properties)).BeginInit();
-            ((ISupportInitialize)(this.spDownY.Properties)).BeginInit();
-            ((ISupportInitialize)(this.spDown.Properties)).BeginInit();
+            ((ISupportInitialize)(this.spPoint2Y.Properties)).BeginInit();
+            ((ISupportInitialize)(this.spPoint2X.Properties)).BeginInit();
+            ((ISupportInitialize)(this.spPoint1Y.Properties)).BeginInit();
+            ((ISupportInitialize)(this.spPoint1X.Properties)).BeginInit();
             ((ISupportInitialize)(this.layoutControlGroup1)).BeginInit();
             ((ISupportInitialize)(this.layoutControlItem1)).BeginInit();
             ((ISupportInitialize)(this.layoutControlItem2)).BeginInit();
@@ -220,10 +220,10 @@ namespace Animator.MediaDrawEditor.BuildParticles
             // layoutControl1
             // 
             this.layoutControl1.Controls.Add(this.polylineGuideComboBoxEdit);
-            this.layoutControl1.Controls.Add(this.spRightY);
-            this.layoutControl1.Controls.Add(this.spMoveRight);
-            this.layoutControl1.Controls.Add(this.spDownY);
-            this.layoutControl1.Controls.Add(this.spDown);
+            this.layoutControl1.Controls.Add(this.spPoint2Y);
+            this.layoutControl1.Controls.Add(this.spPoint2X);
+            this.layoutControl1.Controls.Add(this.spPoint1Y);
+            this.layoutControl1.Controls.Add(this.spPoint1X);
             this.layoutControl1.Controls.Add(this.labelControl1);
             this.layoutControl1.Dock = DockStyle.Fill;
             this.layoutControl1.Location = new Point(0, 0);
@@ -246,59 +246,59 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.polylineGuideComboBoxEdit.TabIndex = 19;
             this.polylineGuideComboBoxEdit.ToolTip = Licensing.StringResources.GetString(101700);
             this.polylineGuideComboBoxEdit.SelectedIndexChanged += new EventHandler(this.polylineGuideComboBoxEdit_SelectedIndexChanged);
-            this.polylineGuideComboBoxEdit.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.buttonEdit1_ButtonClick);
+            this.polylineGuideComboBoxEdit.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.polylineGuideComboBoxEdit_ButtonClick);
             // 
-            // spRightY
+            // spPoint2Y
             // 
-            this.spRightY.EditValue = 0m;
-            this.spRightY.Location = new Point(89, 140);
-            this.spRightY.Name = Licensing.StringResources.GetString(72240);
-            this.spRightY.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            this.spPoint2Y.EditValue = 0m;
+            this.spPoint2Y.Location = new Point(89, 140);
+            this.spPoint2Y.Name = Licensing.StringResources.GetString(72240);
+            this.spPoint2Y.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
                 new DevExpress.XtraEditors.Controls.EditorButton()});
-            this.spRightY.Size = new Size(134, 20);
-            this.spRightY.StyleController = this.layoutControl1;
-            this.spRightY.TabIndex = 10;
-            this.spRightY.ToolTip = Licensing.StringResources.GetString(101860);
-            this.spRightY.EditValueChanged += new EventHandler(this.spRightY_EditValueChanged);
+            this.spPoint2Y.Size = new Size(134, 20);
+            this.spPoint2Y.StyleController = this.layoutControl1;
+            this.spPoint2Y.TabIndex = 10;
+            this.spPoint2Y.ToolTip = Licensing.StringResources.GetString(101860);
+            this.spPoint2Y.EditValueChanged += new EventHandler(this.spPoint2Y_EditValueChanged);
             // 
-            // spMoveRight
+            // spPoint2X
             // 
-            this.spMoveRight.EditValue = 0m;
-            this.spMoveRight.Location = new Point(89, 116);
-            this.spMoveRight.Name = Licensing.StringResources.GetString(51772);
-            this.spMoveRight.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            this.spPoint2X.EditValue = 0m;
+            this.spPoint2X.Location = new Point(89, 116);
+            this.spPoint2X.Name = Licensing.StringResources.GetString(51772);
+            this.spPoint2X.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
                 new DevExpress.XtraEditors.Controls.EditorButton()});
-            this.spMoveRight.Size = new Size(134, 20);
-            this.spMoveRight.StyleController = this.layoutControl1;
-            this.spMoveRight.TabIndex = 10;
-            this.spMoveRight.ToolTip = Licensing.StringResources.GetString(101967);
-            this.spMoveRight.EditValueChanged += new EventHandler(this.spMoveRight_EditValueChanged);
+            this.spPoint2X.Size = new Size(134, 20);
+            this.spPoint2X.StyleController = this.layoutControl1;
+            this.spPoint2X.TabIndex = 10;
+            this.spPoint2X.ToolTip = Licensing.StringResources.GetString(101967);
+            this.spPoint2X.EditValueChanged += new EventHandler(this.spPoint2X_EditValueChanged);
             // 
-            // spDownY
+            // spPoint1Y
             // 
-            this.spDownY.EditValue = 0m;
-            this.spDownY.Location = new Point(89, 92);
-            this.spDownY.Name = Licensing.StringResources.GetString(37928);
-            this.spDownY.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            this.spPoint1Y.EditValue = 0m;
+            this.spPoint1Y.Location = new Point(89, 92);
+            this.spPoint1Y.Name = Licensing.StringResources.GetString(37928);
+            this.spPoint1Y.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
                 new DevExpress.XtraEditors.Controls.EditorButton()});
-            this.spDownY.Size = new Size(134, 20);
-            this.spDownY.StyleController = this.layoutControl1;
-            this.spDownY.TabIndex = 10;
-            this.spDownY.ToolTip = Licensing.StringResources.GetString(102072);
-            this.spDownY.EditValueChanged += new EventHandler(this.spDownY_EditValueChanged);
+            this.spPoint1Y.Size = new Size(134, 20);
+            this.spPoint1Y.StyleController = this.layoutControl1;
+            this.spPoint1Y.TabIndex = 10;
+            this.spPoint1Y.ToolTip = Licensing.StringResources.GetString(102072);
+            this.spPoint1Y.EditValueChanged += new EventHandler(this.spPoint1Y_EditValueChanged);
             // 
-            // spDown
+            // spPoint1X
             // 
-            this.spDown.EditValue = 0m;
-            this.spDown.Location = new Point(89, 68);
-            this.spDown.Name = Licensing.StringResources.GetString(38349);
-            this.spDown.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            this.spPoint1X.EditValue = 0m;
+            this.spPoint1X.Location = new Point(89, 68);
+            this.spPoint1X.Name = Licensing.StringResources.GetString(38349);
+            this.spPoint1X.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
                 new DevExpress.XtraEditors.Controls.EditorButton()});
-            this.spDown.Size = new Size(134, 20);
-            this.spDown.StyleController = this.layoutControl1;
-            this.spDown.TabIndex = 9;
-            this.spDown.ToolTip = Licensing.StringResources.GetString(102167);
-            this.spDown.EditValueChanged += new EventHandler(this.spDown_EditValueChanged);
+            this.spPoint1X.Size = new Size(134, 20);
+            this.spPoint1X.StyleController = this.layoutControl1;
+            this.spPoint1X.TabIndex = 9;
+            this.spPoint1X.ToolTip = Licensing.StringResources.GetString(102167);
+            this.spPoint1X.EditValueChanged += new EventHandler(this.spPoint1X_EditValueChanged);
             // 
             // labelControl1
             // 
@@ -342,7 +342,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
             // 
             // layoutControlItem2
             // 
-            this.layoutControlItem2.Control = this.spDown;
+            this.layoutControlItem2.Control = this.spPoint1X;
             this.layoutControlItem2.CustomizationFormText = Licensing.StringResources.GetString(102558);
             this.layoutControlItem2.Location = new Point(0, 56);
             this.layoutControlItem2.Name = Licensing.StringResources.GetString(5589);
@@ -352,7 +352,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
             // 
             // layoutControlItem3
             // 
-            this.layoutControlItem3.Control = this.spDownY;
+            this.layoutControlItem3.Control = this.spPoint1Y;
             this.layoutControlItem3.CustomizationFormText = Licensing.StringResources.GetString(102567);
             this.layoutControlItem3.Location = new Point(0, 80);
             this.layoutControlItem3.Name = Licensing.StringResources.GetString(5679);
@@ -362,7 +362,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
             // 
             // layoutControlItem4
             // 
-            this.layoutControlItem4.Control = this.spMoveRight;
+            this.layoutControlItem4.Control = this.spPoint2X;
             this.layoutControlItem4.CustomizationFormText = Licensing.StringResources.GetString(102576);
             this.layoutControlItem4.Location = new Point(0, 104);
             this.layoutControlItem4.Name = Licensing.StringResources.GetString(5716);
@@ -372,7 +372,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
             // 
             // layoutControlItem5
             // 
-            this.layoutControlItem5.Control = this.spRightY;
+            this.layoutControlItem5.Control = this.spPoint2Y;
             this.layoutControlItem5.CustomizationFormText = Licensing.StringResources.GetString(102585);
             this.layoutControlItem5.Location = new Point(0, 128);
             this.layoutControlItem5.Name = Licensing.StringResources.GetString(5939);
@@ -400,10 +400,10 @@ namespace Animator.MediaDrawEditor.BuildParticles
             ((ISupportInitialize)(this.layoutControl1)).EndInit();
             this.layoutControl1.ResumeLayout(false);
             ((ISupportInitialize)(this.polylineGuideComboBoxEdit.Properties)).EndInit();
-            ((ISupportInitialize)(this.spRightY.Properties)).EndInit();
-            ((ISupportInitialize)(this.spMoveRight.Properties)).EndInit();
-            ((ISupportInitialize)(this.spDownY.Properties)).EndInit();
-            ((ISupportInitialize)(this.spDown.Properties)).EndInit();
+            ((ISupportInitialize)(this.spPoint2Y.Properties)).EndInit();
+            ((ISupportInitialize)(this.spPoint2X.Properties)).EndInit();
+            ((ISupportInitialize)(this.spPoint1Y.Properties)).EndInit();
+            ((ISupportInitialize)(this.spPoint1X.Properties)).EndInit();
             ((ISupportInitialize)(this.layoutControlGroup1)).EndInit();
             ((ISupportInitialize)(this.layoutControlItem1)).EndInit();
             ((ISupportInitialize)(this.layoutControlItem2)).EndInit();
