@@ -31,34 +31,34 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.layoutControl1 = new DevExpress.XtraLayout.LayoutControl();
             this.comboBoxEditEndAreaGuide = new DevExpress.XtraEditors.ComboBoxEdit();
             this.comboBoxEditStartAreaGuide = new DevExpress.XtraEditors.ComboBoxEdit();
-            this.spinEditEndY = new DevExpress.XtraEditors.SpinEdit();
             this.spinEditEndX = new DevExpress.XtraEditors.SpinEdit();
             this.spinEditStartY = new DevExpress.XtraEditors.SpinEdit();
+            this.spinEditEndY = new DevExpress.XtraEditors.SpinEdit();
             this.spinEditStartX = new DevExpress.XtraEditors.SpinEdit();
             this.labelControlCellName = new DevExpress.XtraEditors.LabelControl();
             this.Root = new DevExpress.XtraLayout.LayoutControlGroup();
             this.layoutControlItemAddElements = new DevExpress.XtraLayout.LayoutControlItem();
             this.layoutControlItemStartX = new DevExpress.XtraLayout.LayoutControlItem();
             this.layoutControlItemStartY = new DevExpress.XtraLayout.LayoutControlItem();
-            this.layoutControlItemEndX = new DevExpress.XtraLayout.LayoutControlItem();
+            this.layoutControlItemAreaGuideStart = new DevExpress.XtraLayout.LayoutControlItem();
             this.layoutControlItemEndY = new DevExpress.XtraLayout.LayoutControlItem();
-            this.itemForMacroScript = new DevExpress.XtraLayout.LayoutControlItem();
+            this.layoutControlItemEndX = new DevExpress.XtraLayout.LayoutControlItem();
             this.layoutControlItemAreaGuideEnd = new DevExpress.XtraLayout.LayoutControlItem();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControl1)).BeginInit();
             this.layoutControl1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.comboBoxEditEndAreaGuide.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.comboBoxEditStartAreaGuide.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.spinEditEndY.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.spinEditEndX.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.spinEditStartY.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.spinEditEndY.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.spinEditStartX.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.Root)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItemAddElements)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItemStartX)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItemStartY)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.layoutControlItemEndX)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.layoutControlItemAreaGuideStart)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItemEndY)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.itemForMacroScript)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.layoutControlItemEndX)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItemAreaGuideEnd)).BeginInit();
             this.SuspendLayout();
             // 
@@ -66,9 +66,9 @@ namespace Animator.MediaDrawEditor.BuildParticles
             // 
             this.layoutControl1.Controls.Add(this.comboBoxEditEndAreaGuide);
             this.layoutControl1.Controls.Add(this.comboBoxEditStartAreaGuide);
-            this.layoutControl1.Controls.Add(this.spinEditEndY);
             this.layoutControl1.Controls.Add(this.spinEditEndX);
             this.layoutControl1.Controls.Add(this.spinEditStartY);
+            this.layoutControl1.Controls.Add(this.spinEditEndY);
             this.layoutControl1.Controls.Add(this.spinEditStartX);
             this.layoutControl1.Controls.Add(this.labelControlCellName);
             this.layoutControl1.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -109,24 +109,6 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.comboBoxEditStartAreaGuide.SelectedIndexChanged += new System.EventHandler(this.comboBoxEditStartAreaGuide_SelectedIndexChanged);
             this.comboBoxEditStartAreaGuide.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.comboBoxEditStartAreaGuide_ButtonClick);
             // 
-            // spinEditEndY
-            // 
-            this.spinEditEndY.EditValue = new decimal(new int[] {
-            0,
-            0,
-            0,
-            0});
-            this.spinEditEndY.Location = new System.Drawing.Point(103, 127);
-            this.spinEditEndY.Name = "spinEditEndY";
-            this.spinEditEndY.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
-            new DevExpress.XtraEditors.Controls.EditorButton()});
-            this.spinEditEndY.Size = new System.Drawing.Size(178, 20);
-            this.spinEditEndY.StyleController = this.layoutControl1;
-            this.spinEditEndY.TabIndex = 12;
-            this.spinEditEndY.ToolTip = "Τιμή κωδικοποιητικής λειτουργίας η οποία θα κατευθύνει το στοιχείο προς την τελια" +
-                "ία θέση";
-            this.spinEditEndY.EditValueChanged += new System.EventHandler(this.spinEditEndXY_EditValueChanged);
-            // 
             // spinEditEndX
             // 
             this.spinEditEndX.EditValue = new decimal(new int[] {
@@ -134,13 +116,13 @@ namespace Animator.MediaDrawEditor.BuildParticles
             0,
             0,
             0});
-            this.spinEditEndX.Location = new System.Drawing.Point(103, 79);
-            this.spinEditEndX.Name = "spinEditEndX";
+            this.spinEditEndX.Location = new System.Drawing.Point(103, 127);
+            this.spinEditEndX.Name = "spinEditEndY";
             this.spinEditEndX.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton()});
             this.spinEditEndX.Size = new System.Drawing.Size(178, 20);
             this.spinEditEndX.StyleController = this.layoutControl1;
-            this.spinEditEndX.TabIndex = 9;
+            this.spinEditEndX.TabIndex = 12;
             this.spinEditEndX.ToolTip = "Τιμή κωδικοποιητικής λειτουργίας η οποία θα κατευθύνει το στοιχείο προς την τελια" +
                 "ία θέση";
             this.spinEditEndX.EditValueChanged += new System.EventHandler(this.spinEditEndXY_EditValueChanged);
@@ -152,16 +134,34 @@ namespace Animator.MediaDrawEditor.BuildParticles
             0,
             0,
             0});
-            this.spinEditStartY.Location = new System.Drawing.Point(103, 151);
-            this.spinEditStartY.Name = "spinEditStartY";
+            this.spinEditStartY.Location = new System.Drawing.Point(103, 79);
+            this.spinEditStartY.Name = "spinEditEndX";
             this.spinEditStartY.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton()});
             this.spinEditStartY.Size = new System.Drawing.Size(178, 20);
             this.spinEditStartY.StyleController = this.layoutControl1;
-            this.spinEditStartY.TabIndex = 11;
-            this.spinEditStartY.ToolTip = "Τιμή κωδικοποιητικής λειτουργίας η οποία θα κατευθύνει το στοιχείο προς την αφετ" +
-                "ηρία θέση";
+            this.spinEditStartY.TabIndex = 9;
+            this.spinEditStartY.ToolTip = "Τιμή κωδικοποιητικής λειτουργίας η οποία θα κατευθύνει το στοιχείο προς την τελια" +
+                "ία θέση";
             this.spinEditStartY.EditValueChanged += new System.EventHandler(this.spinEditStartXY_EditValueChanged);
+            // 
+            // spinEditEndY
+            // 
+            this.spinEditEndY.EditValue = new decimal(new int[] {
+            0,
+            0,
+            0,
+            0});
+            this.spinEditEndY.Location = new System.Drawing.Point(103, 151);
+            this.spinEditEndY.Name = "spinEditStartY";
+            this.spinEditEndY.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton()});
+            this.spinEditEndY.Size = new System.Drawing.Size(178, 20);
+            this.spinEditEndY.StyleController = this.layoutControl1;
+            this.spinEditEndY.TabIndex = 11;
+            this.spinEditEndY.ToolTip = "Τιμή κωδικοποιητικής λειτουργίας η οποία θα κατευθύνει το στοιχείο προς την αφετ" +
+                "ηρία θέση";
+            this.spinEditEndY.EditValueChanged += new System.EventHandler(this.spinEditEndXY_EditValueChanged);
             // 
             // spinEditStartX
             // 
@@ -200,9 +200,9 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.layoutControlItemAddElements,
             this.layoutControlItemStartX,
             this.layoutControlItemStartY,
-            this.layoutControlItemEndX,
+            this.layoutControlItemAreaGuideStart,
             this.layoutControlItemEndY,
-            this.itemForMacroScript,
+            this.layoutControlItemEndX,
             this.layoutControlItemAreaGuideEnd});
             this.Root.Location = new System.Drawing.Point(0, 0);
             this.Root.Name = "Root";
@@ -234,7 +234,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
             // 
             // layoutControlItemStartY
             // 
-            this.layoutControlItemStartY.Control = this.spinEditEndX;
+            this.layoutControlItemStartY.Control = this.spinEditStartY;
             this.layoutControlItemStartY.CustomizationFormText = "Αφετηρία y";
             this.layoutControlItemStartY.Location = new System.Drawing.Point(0, 67);
             this.layoutControlItemStartY.Name = "layoutControlItemStartY";
@@ -242,19 +242,19 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.layoutControlItemStartY.Text = "Αφετηρία y:";
             this.layoutControlItemStartY.TextSize = new System.Drawing.Size(87, 13);
             // 
-            // layoutControlItemEndX
+            // layoutControlItemAreaGuideStart
             // 
-            this.layoutControlItemEndX.Control = this.comboBoxEditStartAreaGuide;
-            this.layoutControlItemEndX.CustomizationFormText = "layoutControlItemEndX";
-            this.layoutControlItemEndX.Location = new System.Drawing.Point(0, 91);
-            this.layoutControlItemEndX.Name = "layoutControlItemEndX";
-            this.layoutControlItemEndX.Size = new System.Drawing.Size(273, 24);
-            this.layoutControlItemEndX.Text = "Areaguide Αφετηρίας";
-            this.layoutControlItemEndX.TextSize = new System.Drawing.Size(87, 13);
+            this.layoutControlItemAreaGuideStart.Control = this.comboBoxEditStartAreaGuide;
+            this.layoutControlItemAreaGuideStart.CustomizationFormText = "layoutControlItemEndX";
+            this.layoutControlItemAreaGuideStart.Location = new System.Drawing.Point(0, 91);
+            this.layoutControlItemAreaGuideStart.Name = "layoutControlItemEndX";
+            this.layoutControlItemAreaGuideStart.Size = new System.Drawing.Size(273, 24);
+            this.layoutControlItemAreaGuideStart.Text = "Areaguide Αφετηρίας";
+            this.layoutControlItemAreaGuideStart.TextSize = new System.Drawing.Size(87, 13);
             // 
             // layoutControlItemEndY
             // 
-            this.layoutControlItemEndY.Control = this.spinEditStartY;
+            this.layoutControlItemEndY.Control = this.spinEditEndY;
             this.layoutControlItemEndY.CustomizationFormText = "layoutControlItemEndY";
             this.layoutControlItemEndY.Location = new System.Drawing.Point(0, 139);
             this.layoutControlItemEndY.Name = "layoutControlItemEndY";
@@ -262,15 +262,15 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.layoutControlItemEndY.Text = "Προορισμός y:";
             this.layoutControlItemEndY.TextSize = new System.Drawing.Size(87, 13);
             // 
-            // itemForMacroScript
+            // layoutControlItemEndX
             // 
-            this.itemForMacroScript.Control = this.spinEditEndY;
-            this.itemForMacroScript.CustomizationFormText = "Προορισμός y:";
-            this.itemForMacroScript.Location = new System.Drawing.Point(0, 115);
-            this.itemForMacroScript.Name = "itemForMacroScript";
-            this.itemForMacroScript.Size = new System.Drawing.Size(273, 24);
-            this.itemForMacroScript.Text = "Προορισμός x:";
-            this.itemForMacroScript.TextSize = new System.Drawing.Size(87, 13);
+            this.layoutControlItemEndX.Control = this.spinEditEndX;
+            this.layoutControlItemEndX.CustomizationFormText = "Προορισμός y:";
+            this.layoutControlItemEndX.Location = new System.Drawing.Point(0, 115);
+            this.layoutControlItemEndX.Name = "itemForMacroScript";
+            this.layoutControlItemEndX.Size = new System.Drawing.Size(273, 24);
+            this.layoutControlItemEndX.Text = "Προορισμός x:";
+            this.layoutControlItemEndX.TextSize = new System.Drawing.Size(87, 13);
             // 
             // layoutControlItemAreaGuideEnd
             // 
@@ -293,17 +293,17 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.layoutControl1.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.comboBoxEditEndAreaGuide.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.comboBoxEditStartAreaGuide.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.spinEditEndY.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.spinEditEndX.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.spinEditStartY.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.spinEditEndY.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.spinEditStartX.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.Root)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItemAddElements)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItemStartX)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItemStartY)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.layoutControlItemEndX)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.layoutControlItemAreaGuideStart)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItemEndY)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.itemForMacroScript)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.layoutControlItemEndX)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItemAreaGuideEnd)).EndInit();
             this.ResumeLayout(false);
 
@@ -314,18 +314,18 @@ namespace Animator.MediaDrawEditor.BuildParticles
         private DevExpress.XtraLayout.LayoutControl layoutControl1;
         private DevExpress.XtraEditors.ComboBoxEdit comboBoxEditEndAreaGuide;
         private DevExpress.XtraEditors.ComboBoxEdit comboBoxEditStartAreaGuide;
-        private DevExpress.XtraEditors.SpinEdit spinEditEndY;
         private DevExpress.XtraEditors.SpinEdit spinEditEndX;
         private DevExpress.XtraEditors.SpinEdit spinEditStartY;
+        private DevExpress.XtraEditors.SpinEdit spinEditEndY;
         private DevExpress.XtraEditors.SpinEdit spinEditStartX;
         private DevExpress.XtraEditors.LabelControl labelControlCellName;
         private DevExpress.XtraLayout.LayoutControlGroup Root;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItemAddElements;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItemStartX;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItemStartY;
-        private DevExpress.XtraLayout.LayoutControlItem layoutControlItemEndX;
+        private DevExpress.XtraLayout.LayoutControlItem layoutControlItemAreaGuideStart;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItemEndY;
-        private DevExpress.XtraLayout.LayoutControlItem itemForMacroScript;
+        private DevExpress.XtraLayout.LayoutControlItem layoutControlItemEndX;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItemAreaGuideEnd;
     }
 }

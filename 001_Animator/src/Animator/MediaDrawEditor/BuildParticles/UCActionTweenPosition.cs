@@ -29,9 +29,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
             // flag, OnValueChange would write back half-loaded values over the stored ones.
             suppressEvents = true;
             spinEditStartX.Value = (decimal)tweenPosition.Start.X;
-            // spinEditEndX carries Start.Y. Start is (spinEditStartX, spinEditEndX) and End is
-            // (spinEditEndY, spinEditStartY).
-            spinEditEndX.Value = (decimal)tweenPosition.Start.Y;
+            spinEditStartY.Value = (decimal)tweenPosition.Start.Y;
 
             foreach(var layer in EditorSession.Host.SourceCad.Layers)
             {
@@ -57,8 +55,8 @@ namespace Animator.MediaDrawEditor.BuildParticles
             // selection, and the point's coordinate fields stay enabled.
             comboBoxEditStartAreaGuide.SelectedIndex = comboBoxEditStartAreaGuide.Properties.Items.IndexOf(tweenPositionInfo.StartAreaGuide);
             comboBoxEditEndAreaGuide.SelectedIndex = comboBoxEditStartAreaGuide.Properties.Items.IndexOf(tweenPositionInfo.EndAreaGuide);
-            spinEditEndY.Value = (decimal)tweenPosition.End.X;
-            spinEditStartY.Value = (decimal)tweenPosition.End.Y;
+            spinEditEndX.Value = (decimal)tweenPosition.End.X;
+            spinEditEndY.Value = (decimal)tweenPosition.End.Y;
             suppressEvents = false;
         }
 
@@ -67,8 +65,8 @@ namespace Animator.MediaDrawEditor.BuildParticles
             if (suppressEvents) return;
             // The pairing here matches EnterControl, so a load followed by a save keeps the same
             // values.
-            tweenPositionInfo.Start = new Lorbefen.MediaGis.Core.PointReal(Convert.ToDouble(spinEditStartX.Value), Convert.ToDouble(spinEditEndX.Value));
-            tweenPositionInfo.End = new Lorbefen.MediaGis.Core.PointReal(Convert.ToDouble(spinEditEndY.Value), Convert.ToDouble(spinEditStartY.Value));
+            tweenPositionInfo.Start = new Lorbefen.MediaGis.Core.PointReal(Convert.ToDouble(spinEditStartX.Value), Convert.ToDouble(spinEditStartY.Value));
+            tweenPositionInfo.End = new Lorbefen.MediaGis.Core.PointReal(Convert.ToDouble(spinEditEndX.Value), Convert.ToDouble(spinEditEndY.Value));
             // With no selection the guide name is cleared.
             if (comboBoxEditStartAreaGuide.SelectedItem != null)
             {
@@ -100,7 +98,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
             // These two fields hold Start.X and Start.Y. They are disabled whenever a start guide
             // is selected.
             spinEditStartX.Enabled = comboBoxEditStartAreaGuide.SelectedIndex < 0;
-            spinEditEndX.Enabled = comboBoxEditStartAreaGuide.SelectedIndex < 0;
+            spinEditStartY.Enabled = comboBoxEditStartAreaGuide.SelectedIndex < 0;
         }
 
         private void spinEditStartXY_EditValueChanged(object sender, EventArgs e)
@@ -111,8 +109,8 @@ namespace Animator.MediaDrawEditor.BuildParticles
         private void comboBoxEditEndAreaGuide_SelectedIndexChanged(object sender, EventArgs e)
         {
             OnValueChange();
-            spinEditStartY.Enabled = comboBoxEditEndAreaGuide.SelectedIndex < 0;
             spinEditEndY.Enabled = comboBoxEditEndAreaGuide.SelectedIndex < 0;
+            spinEditEndX.Enabled = comboBoxEditEndAreaGuide.SelectedIndex < 0;
         }
 
         private void comboBoxEditStartAreaGuide_ButtonClick(object sender, ButtonPressedEventArgs e)
