@@ -13,7 +13,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
 {
     public class UCActionAge : XtraUserControl
     {
-        AgeInfo mVideoStreamInfo;
+        AgeInfo mAge;
         bool mLoading;
 
         private IContainer components = null;
@@ -33,7 +33,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
         
         public void EnterControl(AgeInfo age)
         {
-            mVideoStreamInfo = age;
+            mAge = age;
             // Suppresses ChangeEase while the combo boxes are filled and preselected, so setting
             // SelectedIndex here does not write a half-set pair back into the age info.
             mLoading = true;
@@ -42,8 +42,8 @@ namespace Animator.MediaDrawEditor.BuildParticles
             cmbEaseType.Properties.Items.AddRange(Enum.GetNames(typeof(EaseType)));
             // IndexOf returns -1 when the stored value's name is not in the list, which leaves the
             // combo box with no selection.
-            cmbEaseCategory.SelectedIndex = cmbEaseCategory.Properties.Items.IndexOf(mVideoStreamInfo.EaseCategory.ToString());
-            cmbEaseType.SelectedIndex = cmbEaseType.Properties.Items.IndexOf(mVideoStreamInfo.EaseType.ToString());
+            cmbEaseCategory.SelectedIndex = cmbEaseCategory.Properties.Items.IndexOf(mAge.EaseCategory.ToString());
+            cmbEaseType.SelectedIndex = cmbEaseType.Properties.Items.IndexOf(mAge.EaseType.ToString());
             mLoading = false;
         }
 
@@ -57,8 +57,8 @@ namespace Animator.MediaDrawEditor.BuildParticles
                 return;
             // Reads both combo boxes on every change, so each needs a selection; SelectedItem
             // being null on either throws here.
-            mVideoStreamInfo.EaseCategory =(EaseCategory) Enum.Parse(typeof(EaseCategory), cmbEaseCategory.SelectedItem.ToString(),true);
-            mVideoStreamInfo.EaseType = (EaseType)Enum.Parse(typeof(EaseType), cmbEaseType.SelectedItem.ToString(), true);
+            mAge.EaseCategory =(EaseCategory) Enum.Parse(typeof(EaseCategory), cmbEaseCategory.SelectedItem.ToString(),true);
+            mAge.EaseType = (EaseType)Enum.Parse(typeof(EaseType), cmbEaseType.SelectedItem.ToString(), true);
         }
 
         private void cmbEaseCategory_SelectedIndexChanged(object sender, EventArgs e)
