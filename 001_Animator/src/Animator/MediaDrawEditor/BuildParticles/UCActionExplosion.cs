@@ -34,7 +34,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
       epsilon_spnEdit.Value = (decimal)explosion.Epsilon;
       depth_spnEdit.Value = (decimal)explosion.Depth;
 
-      foreach (Layer layer in ((DataSource)EditorSession.Host.SourceCad).Layers)
+      foreach (Layer layer in EditorSession.Host.SourceCad.Layers)
       {
         IShapeEnumerator shapeEnumerator = layer.GetEnumerator();
         shapeEnumerator.Reset();
@@ -43,9 +43,9 @@ namespace Animator.MediaDrawEditor.BuildParticles
           if (shapeEnumerator.IsDeleted)
             continue;
 
-          BaseShape gs = shapeEnumerator.LoadShape();
-          if (gs is MediaAreaGuideShape)
-            areaGuide_cmbEdit.Properties.Items.Add(String.Format("{0} - {1}", layer.Name, gs.Name));
+          BaseShape shape = shapeEnumerator.LoadShape();
+          if (shape is MediaAreaGuideShape)
+            areaGuide_cmbEdit.Properties.Items.Add(String.Format("{0} - {1}", layer.Name, shape.Name));
         }
         // Each layer's filter is cancelled after its shapes are walked, so the scan leaves no
         // filter on the layer.
