@@ -40,7 +40,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
         {
             _gravityWell = gravityWell;
             // Keep events muted while the fields load. Otherwise each Value assignment below would
-            // run InitValueOfParm and write half-loaded values back. For example, a new X would be
+            // run ApplyValues and write half-loaded values back. For example, a new X would be
             // saved with the old Y.
             _noEvents = true;
 
@@ -74,7 +74,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
             }
             // IndexOf gives -1 when the stored guide is not listed, which leaves nothing selected.
             // SelectedIndexChanged still updates the sink point lock during loading, because only
-            // InitValueOfParm checks _noEvents.
+            // ApplyValues checks _noEvents.
             cmbAreaGuide.SelectedIndex = cmbAreaGuide.Properties.Items.IndexOf(_gravityWell.AreaGuide);
             _noEvents = false;
         }
@@ -93,7 +93,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
             cmbAreaGuide.EditValue = string.Empty;
         }
 
-        private void InitValueOfParm()
+        private void ApplyValues()
         {
             if (_noEvents)
             {
@@ -114,27 +114,27 @@ namespace Animator.MediaDrawEditor.BuildParticles
 
         private void spxEpsilon_EditValueChanged(object sender, EventArgs e)
         {
-            InitValueOfParm();
+            ApplyValues();
         }
 
         private void spxPower_EditValueChanged(object sender, EventArgs e)
         {
-            InitValueOfParm();
+            ApplyValues();
         }
 
         private void spxSinkPointX_EditValueChanged(object sender, EventArgs e)
         {
-            InitValueOfParm();
+            ApplyValues();
         }
 
         private void spxSinkPointY_EditValueChanged(object sender, EventArgs e)
         {
-            InitValueOfParm();
+            ApplyValues();
         }
 
         void cmbAreaGuide_SelectedIndexChanged(object sender, EventArgs e)
         {
-            InitValueOfParm();
+            ApplyValues();
             // A picked guide locks the sink point. The fields are editable only when nothing is
             // selected (index -1).
             spxSinkPointX.Enabled = cmbAreaGuide.SelectedIndex < 0;

@@ -49,11 +49,11 @@ namespace Animator.MediaDrawEditor.BuildParticles {
 			_targetScale.Rate = (float)fs_Rate.Value;
 		}
 
-		void spinEdit1_EditValueChanged(object sender, EventArgs e) {
+		void fs_Scale_EditValueChanged(object sender, EventArgs e) {
 			SaveInfo();
 		}
 
-		void spinEdit2_EditValueChanged(object sender, EventArgs e) {
+		void fs_Rate_EditValueChanged(object sender, EventArgs e) {
 			SaveInfo();
 		}
 
@@ -117,7 +117,7 @@ namespace Animator.MediaDrawEditor.BuildParticles {
             this.fs_Rate.StyleController = this.layoutControl1;
             this.fs_Rate.TabIndex = 9;
             this.fs_Rate.ToolTip = "Скорость изменения";
-            this.fs_Rate.EditValueChanged += new System.EventHandler(this.spinEdit2_EditValueChanged);
+            this.fs_Rate.EditValueChanged += new System.EventHandler(this.fs_Rate_EditValueChanged);
             // 
             // fs_Scale
             // 
@@ -134,7 +134,7 @@ namespace Animator.MediaDrawEditor.BuildParticles {
             this.fs_Scale.StyleController = this.layoutControl1;
             this.fs_Scale.TabIndex = 8;
             this.fs_Scale.ToolTip = "Целевой масштаб";
-            this.fs_Scale.EditValueChanged += new System.EventHandler(this.spinEdit1_EditValueChanged);
+            this.fs_Scale.EditValueChanged += new System.EventHandler(this.fs_Scale_EditValueChanged);
             // 
             // lb_text
             // 
