@@ -25,13 +25,13 @@ namespace Animator.MediaDrawEditor.BuildParticles
 
         private DevExpress.XtraLayout.LayoutControl layoutControl1;
         private DevExpress.XtraLayout.LayoutControlGroup layoutControlGroup1;
-        private DevExpress.XtraEditors.SpinEdit sinespinEdit3;
+        private DevExpress.XtraEditors.SpinEdit spinRateMin;
         private DevExpress.XtraLayout.LayoutControlItem sinelayoutControlItem1;
-        private DevExpress.XtraEditors.SpinEdit sinespinEdit2;
+        private DevExpress.XtraEditors.SpinEdit spinRateMax;
         private DevExpress.XtraEditors.LabelControl sinelabelControl1;
         private DevExpress.XtraLayout.LayoutControlItem sinelayoutControlItem2;
         private DevExpress.XtraLayout.LayoutControlItem sinelayoutControlItem3;
-        private DevExpress.XtraEditors.SpinEdit sinespinEdit1;
+        private DevExpress.XtraEditors.SpinEdit spinPeriod;
         private DevExpress.XtraLayout.LayoutControlItem sinelayoutControlItem4;
 
         #region Component Designer generated code
@@ -43,10 +43,10 @@ namespace Animator.MediaDrawEditor.BuildParticles
         private void InitializeComponent()
         {
             this.layoutControl1 = new DevExpress.XtraLayout.LayoutControl();
-            this.sinespinEdit3 = new DevExpress.XtraEditors.SpinEdit();
-            this.sinespinEdit2 = new DevExpress.XtraEditors.SpinEdit();
+            this.spinRateMin = new DevExpress.XtraEditors.SpinEdit();
+            this.spinRateMax = new DevExpress.XtraEditors.SpinEdit();
             this.sinelabelControl1 = new DevExpress.XtraEditors.LabelControl();
-            this.sinespinEdit1 = new DevExpress.XtraEditors.SpinEdit();
+            this.spinPeriod = new DevExpress.XtraEditors.SpinEdit();
             this.layoutControlGroup1 = new DevExpress.XtraLayout.LayoutControlGroup();
             this.sinelayoutControlItem1 = new DevExpress.XtraLayout.LayoutControlItem();
             this.sinelayoutControlItem2 = new DevExpress.XtraLayout.LayoutControlItem();
@@ -54,9 +54,9 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.sinelayoutControlItem4 = new DevExpress.XtraLayout.LayoutControlItem();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControl1)).BeginInit();
             this.layoutControl1.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.sinespinEdit3.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.sinespinEdit2.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.sinespinEdit1.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.spinRateMin.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.spinRateMax.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.spinPeriod.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlGroup1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.sinelayoutControlItem1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.sinelayoutControlItem2)).BeginInit();
@@ -66,10 +66,10 @@ namespace Animator.MediaDrawEditor.BuildParticles
             // 
             // layoutControl1
             // 
-            this.layoutControl1.Controls.Add(this.sinespinEdit3);
-            this.layoutControl1.Controls.Add(this.sinespinEdit2);
+            this.layoutControl1.Controls.Add(this.spinRateMin);
+            this.layoutControl1.Controls.Add(this.spinRateMax);
             this.layoutControl1.Controls.Add(this.sinelabelControl1);
-            this.layoutControl1.Controls.Add(this.sinespinEdit1);
+            this.layoutControl1.Controls.Add(this.spinPeriod);
             this.layoutControl1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.layoutControl1.Location = new System.Drawing.Point(0, 0);
             this.layoutControl1.Name = "sinelayoutControl1";
@@ -78,43 +78,43 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.layoutControl1.TabIndex = 0;
             this.layoutControl1.Text = "sinelayoutControl1";
             // 
-            // sinespinEdit3
+            // spinRateMin
             // 
-            this.sinespinEdit3.EditValue = new decimal(new int[] {
+            this.spinRateMin.EditValue = new decimal(new int[] {
             0,
             0,
             0,
             0});
-            this.sinespinEdit3.Location = new System.Drawing.Point(69, 116);
-            this.sinespinEdit3.Name = "sinespinEdit3";
-            this.sinespinEdit3.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            this.spinRateMin.Location = new System.Drawing.Point(69, 116);
+            this.spinRateMin.Name = "sinespinEdit3";
+            this.spinRateMin.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton()});
-            this.sinespinEdit3.Properties.IsFloatValue = false;
-            this.sinespinEdit3.Properties.Mask.EditMask = "N00";
-            this.sinespinEdit3.Size = new System.Drawing.Size(126, 20);
-            this.sinespinEdit3.StyleController = this.layoutControl1;
-            this.sinespinEdit3.TabIndex = 6;
-            this.sinespinEdit3.ToolTip = "Amplitude";
-            this.sinespinEdit3.EditValueChanged += new System.EventHandler(this.sine_Change);
+            this.spinRateMin.Properties.IsFloatValue = false;
+            this.spinRateMin.Properties.Mask.EditMask = "N00";
+            this.spinRateMin.Size = new System.Drawing.Size(126, 20);
+            this.spinRateMin.StyleController = this.layoutControl1;
+            this.spinRateMin.TabIndex = 6;
+            this.spinRateMin.ToolTip = "Amplitude";
+            this.spinRateMin.EditValueChanged += new System.EventHandler(this.sine_Change);
             // 
-            // sinespinEdit2
+            // spinRateMax
             // 
-            this.sinespinEdit2.EditValue = new decimal(new int[] {
+            this.spinRateMax.EditValue = new decimal(new int[] {
             0,
             0,
             0,
             0});
-            this.sinespinEdit2.Location = new System.Drawing.Point(69, 92);
-            this.sinespinEdit2.Name = "sinespinEdit2";
-            this.sinespinEdit2.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            this.spinRateMax.Location = new System.Drawing.Point(69, 92);
+            this.spinRateMax.Name = "sinespinEdit2";
+            this.spinRateMax.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton()});
-            this.sinespinEdit2.Properties.IsFloatValue = false;
-            this.sinespinEdit2.Properties.Mask.EditMask = "N00";
-            this.sinespinEdit2.Size = new System.Drawing.Size(126, 20);
-            this.sinespinEdit2.StyleController = this.layoutControl1;
-            this.sinespinEdit2.TabIndex = 5;
-            this.sinespinEdit2.ToolTip = "The maximum value of the sine wave";
-            this.sinespinEdit2.EditValueChanged += new System.EventHandler(this.sine_Change);
+            this.spinRateMax.Properties.IsFloatValue = false;
+            this.spinRateMax.Properties.Mask.EditMask = "N00";
+            this.spinRateMax.Size = new System.Drawing.Size(126, 20);
+            this.spinRateMax.StyleController = this.layoutControl1;
+            this.spinRateMax.TabIndex = 5;
+            this.spinRateMax.ToolTip = "The maximum value of the sine wave";
+            this.spinRateMax.EditValueChanged += new System.EventHandler(this.sine_Change);
             // 
             // sinelabelControl1
             // 
@@ -126,24 +126,24 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.sinelabelControl1.TabIndex = 5;
             this.sinelabelControl1.Text = "This counter is incremented according to the values of a sine wave.";
             // 
-            // sinespinEdit1
+            // spinPeriod
             // 
-            this.sinespinEdit1.EditValue = new decimal(new int[] {
+            this.spinPeriod.EditValue = new decimal(new int[] {
             0,
             0,
             0,
             0});
-            this.sinespinEdit1.Location = new System.Drawing.Point(69, 68);
-            this.sinespinEdit1.Name = "sinespinEdit1";
-            this.sinespinEdit1.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            this.spinPeriod.Location = new System.Drawing.Point(69, 68);
+            this.spinPeriod.Name = "sinespinEdit1";
+            this.spinPeriod.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton()});
-            this.sinespinEdit1.Properties.IsFloatValue = false;
-            this.sinespinEdit1.Properties.Mask.EditMask = "N00";
-            this.sinespinEdit1.Size = new System.Drawing.Size(126, 20);
-            this.sinespinEdit1.StyleController = this.layoutControl1;
-            this.sinespinEdit1.TabIndex = 4;
-            this.sinespinEdit1.ToolTip = "The time period it takes for the wave to make one complete cycle";
-            this.sinespinEdit1.EditValueChanged += new System.EventHandler(this.sine_Change);
+            this.spinPeriod.Properties.IsFloatValue = false;
+            this.spinPeriod.Properties.Mask.EditMask = "N00";
+            this.spinPeriod.Size = new System.Drawing.Size(126, 20);
+            this.spinPeriod.StyleController = this.layoutControl1;
+            this.spinPeriod.TabIndex = 4;
+            this.spinPeriod.ToolTip = "The time period it takes for the wave to make one complete cycle";
+            this.spinPeriod.EditValueChanged += new System.EventHandler(this.sine_Change);
             // 
             // layoutControlGroup1
             // 
@@ -163,7 +163,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
             // 
             // sinelayoutControlItem1
             // 
-            this.sinelayoutControlItem1.Control = this.sinespinEdit1;
+            this.sinelayoutControlItem1.Control = this.spinPeriod;
             this.sinelayoutControlItem1.CustomizationFormText = "Period:";
             this.sinelayoutControlItem1.Location = new System.Drawing.Point(0, 56);
             this.sinelayoutControlItem1.Name = "nayoutControlItem1";
@@ -185,7 +185,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
             // 
             // sinelayoutControlItem3
             // 
-            this.sinelayoutControlItem3.Control = this.sinespinEdit2;
+            this.sinelayoutControlItem3.Control = this.spinRateMax;
             this.sinelayoutControlItem3.CustomizationFormText = "Max:";
             this.sinelayoutControlItem3.Location = new System.Drawing.Point(0, 80);
             this.sinelayoutControlItem3.Name = "sinelayoutControlItem3";
@@ -195,7 +195,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
             // 
             // sinelayoutControlItem4
             // 
-            this.sinelayoutControlItem4.Control = this.sinespinEdit3;
+            this.sinelayoutControlItem4.Control = this.spinRateMin;
             this.sinelayoutControlItem4.CustomizationFormText = "Min:";
             this.sinelayoutControlItem4.Location = new System.Drawing.Point(0, 104);
             this.sinelayoutControlItem4.Name = "sinelayoutControlItem4";
@@ -212,9 +212,9 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.Size = new System.Drawing.Size(207, 173);
             ((System.ComponentModel.ISupportInitialize)(this.layoutControl1)).EndInit();
             this.layoutControl1.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.sinespinEdit3.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.sinespinEdit2.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.sinespinEdit1.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.spinRateMin.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.spinRateMax.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.spinPeriod.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlGroup1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.sinelayoutControlItem1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.sinelayoutControlItem2)).EndInit();

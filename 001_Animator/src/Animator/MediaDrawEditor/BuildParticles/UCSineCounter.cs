@@ -24,9 +24,9 @@ namespace Animator.MediaDrawEditor.BuildParticles
             // Each assignment below raises EditValueChanged; the flag stops those events from
             // writing half-loaded values back into the counter.
             isLoading = true;
-            sinespinEdit1.Value = (decimal)sineCounterInfo.Period;
-            sinespinEdit2.Value = (decimal)sineCounterInfo.RateMax;
-            sinespinEdit3.Value = (decimal)sineCounterInfo.RateMin;
+            spinPeriod.Value = (decimal)sineCounterInfo.Period;
+            spinRateMax.Value = (decimal)sineCounterInfo.RateMax;
+            spinRateMin.Value = (decimal)sineCounterInfo.RateMin;
             isLoading = false;
         }
 
@@ -39,9 +39,9 @@ namespace Animator.MediaDrawEditor.BuildParticles
             if (isLoading)
                 return;
 
-            sineCounterInfo.Period = (float)sinespinEdit1.Value;
-            sineCounterInfo.RateMax = (float)sinespinEdit2.Value;
-            sineCounterInfo.RateMin = (float)sinespinEdit3.Value;
+            sineCounterInfo.Period = (float)spinPeriod.Value;
+            sineCounterInfo.RateMax = (float)spinRateMax.Value;
+            sineCounterInfo.RateMin = (float)spinRateMin.Value;
         }
         private void sine_Change(object sender,
                                  EventArgs e)
