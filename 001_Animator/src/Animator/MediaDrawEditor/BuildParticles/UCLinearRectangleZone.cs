@@ -61,12 +61,12 @@ namespace Animator.MediaDrawEditor.BuildParticles
                 while (baseShapes.MoveNext())
                 {
                     if (baseShapes.IsDeleted) continue;
-                    var misaNo = baseShapes.LoadShape();
+                    var shape = baseShapes.LoadShape();
 
-                    if (misaNo is VideoTimeline.MediaDraw.Shapes.MediaAreaGuideShape)
+                    if (shape is VideoTimeline.MediaDraw.Shapes.MediaAreaGuideShape)
                     {
                         cboAreaGuide.Properties.Items.Add(String.Format("Name: {0} ShapeName: {1}",
-                                                                                    layerNode.Name, misaNo.Name));
+                                                                                    layerNode.Name, shape.Name));
                     }
                 }
                 // Clears any filter on the layer after it has been walked.
