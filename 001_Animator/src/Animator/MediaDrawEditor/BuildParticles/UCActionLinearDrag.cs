@@ -10,8 +10,8 @@ namespace Animator.MediaDrawEditor.BuildParticles {
 		private LinearDragInfo dragInfo;
 		private bool isLoading;
 
-		public void EnterControl(LinearDragInfo fade) {
-			dragInfo = fade;
+		public void EnterControl(LinearDragInfo linearDrag) {
+			dragInfo = linearDrag;
 			// isLoading stays true while the spin edit is set, so the EditValueChanged it raises
 			// does not write the value straight back into dragInfo.
 			isLoading = true;

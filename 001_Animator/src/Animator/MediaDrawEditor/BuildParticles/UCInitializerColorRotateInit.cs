@@ -43,7 +43,7 @@ Drawing.Size(77,13);base.AutoScaleDimensions=new System.Drawing.SizeF(6F,13F);ba
 Licensing.StringResources.GetString(55458);base.Size=new System.Drawing.Size(251,115);((System.ComponentModel.ISupportInitialize)layoutControl).EndInit();layoutControl.ResumeLayout(
 false);((System.ComponentModel.ISupportInitialize)intensityEndEdit.Properties).EndInit();((System.ComponentModel.ISupportInitialize)intensityStartEdit.Properties).EndInit();((System.ComponentModel.ISupportInitialize)rootGroup).EndInit();
 ((System.ComponentModel.ISupportInitialize)descriptionItem).EndInit();((System.ComponentModel.ISupportInitialize)intensityStartItem).EndInit();((System.ComponentModel.ISupportInitialize)intensityEndItem).
-EndInit();base.ResumeLayout(false);}public void EnterControl(ColorRotateInitInfo coloRotaterInit){colorRotateInit=coloRotaterInit;isLoading=true;intensityStartEdit.Value=
+EndInit();base.ResumeLayout(false);}public void EnterControl(ColorRotateInitInfo colorRotate){colorRotateInit=colorRotate;isLoading=true;intensityStartEdit.Value=
 (decimal)colorRotateInit.IntensityStart;intensityEndEdit.Value=(decimal)colorRotateInit.IntensityEnd;isLoading=false;}private void UpdateInfo(){
 // EnterControl sets both editors, and each set raises EditValueChanged; without this guard,
 // loading the start value would write it back together with the editor's old end value,
