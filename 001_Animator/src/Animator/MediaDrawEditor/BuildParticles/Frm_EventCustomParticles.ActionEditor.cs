@@ -292,9 +292,9 @@ namespace Animator.MediaDrawEditor.BuildParticles
                 // It also drops the current selection.
                 actionList.Items.Clear();
 
-                foreach (ActionInfo A in this.customParticles.Actions)
+                foreach (ActionInfo action in this.customParticles.Actions)
                 {
-                    actionList.Items.Add(A);
+                    actionList.Items.Add(action);
                 }
             }
 

@@ -232,7 +232,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
 			{
 				// Answering No cancels the whole add, so the list never names an image that is
 				// absent from the images folder.
-				if (XtraMessageBox.Show(string.Format("El archivo de imagen no está en el directorio {0}. ¿Desea copiar la imagen a este directorio?", Globals.Preferences.ImagesPath), "MyanGis", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) != DialogResult.Yes) return; ;
+				if (XtraMessageBox.Show(string.Format("El archivo de imagen no está en el directorio {0}. ¿Desea copiar la imagen a este directorio?", Globals.Preferences.ImagesPath), "MyanGis", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) != DialogResult.Yes) return;
 
 				File.Copy(openFileDialog.FileName, destPath);
 			}
