@@ -129,19 +129,19 @@ namespace Animator.Tests
             {
                 ListBox counters = Field<ListBox>(f, "counterList");
                 counters.SelectedIndex = counters.Items.IndexOf("Steady");
-                // the builder's add buttons, each on its tab page (their field names are swapped, the handlers are not)
+                // the builder's add buttons, each on its tab page
                 Action<string, string> add = (page, button) =>
                 {
                     Field<TabbedControlGroup>(f, "tabsGroup").SelectedTabPage = Field<LayoutControlGroup>(f, page);
                     Answer(Field<Button>(f, button).PerformClick, pick);
                 };
-                add("counterEditorGroup", "activityDownButton");
+                add("initializerGroup", "addInitializerButton");
                 // the new Position initializer's editor: emit from a disc zone
                 ListBox zones = Field<ListBox>(Controls(f).First(c => c.GetType().Name == "UCInitializerPosition"), "_lstZones");
                 zones.SelectedIndex = zones.Items.IndexOf("Disc");
-                add("counterEditorGroup", "activityDownButton");
-                add("activityRootGroup", "activityEditDownButton");
-                Field<Button>(f, "cancelButton").PerformClick();
+                add("initializerGroup", "addInitializerButton");
+                add("actionGroup", "addActionButton");
+                Field<Button>(f, "okButton").PerformClick();
             };
             EventCustomParticles loaded = null;
             OnAShape(ed => loaded = AddEvent<EventCustomParticles>(ed, "barButtonItem_CustomParticles", "Frm_EventCustomParticles", build));

@@ -16,11 +16,11 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.emitterRotationEdit = new DevExpress.XtraEditors.SpinEdit();
             this.activityEditHintLabel = new DevExpress.XtraEditors.LabelControl();
             this.removeActionButton = new DevExpress.XtraEditors.SimpleButton();
-            this.activityEditDownButton = new DevExpress.XtraEditors.SimpleButton();
+            this.addActionButton = new DevExpress.XtraEditors.SimpleButton();
             this.actionList = new DevExpress.XtraEditors.ListBoxControl();
             this.activityEditLabel = new DevExpress.XtraEditors.LabelControl();
             this.removeInitializerButton = new DevExpress.XtraEditors.SimpleButton();
-            this.activityDownButton = new DevExpress.XtraEditors.SimpleButton();
+            this.addInitializerButton = new DevExpress.XtraEditors.SimpleButton();
             this.initializerList = new DevExpress.XtraEditors.ListBoxControl();
             this.activityTitleLabel = new DevExpress.XtraEditors.LabelControl();
             this.removeActivityButton = new DevExpress.XtraEditors.SimpleButton();
@@ -40,9 +40,9 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.actionPanel = new DevExpress.XtraEditors.PanelControl();
             this.activityEditorPanel = new DevExpress.XtraEditors.PanelControl();
             this.initializerEditorPanel = new DevExpress.XtraEditors.PanelControl();
-            this.okButton = new DevExpress.XtraEditors.SimpleButton();
-            this.easingEditor = new global::Animator.MediaDrawEditor.GlobalEditors.UserControls.UserControl_Easing();
             this.cancelButton = new DevExpress.XtraEditors.SimpleButton();
+            this.easingEditor = new global::Animator.MediaDrawEditor.GlobalEditors.UserControls.UserControl_Easing();
+            this.okButton = new DevExpress.XtraEditors.SimpleButton();
             this.durationEdit = new DevExpress.XtraEditors.TextEdit();
             this.delayEdit = new DevExpress.XtraEditors.TextEdit();
             this.rootGroup = new DevExpress.XtraLayout.LayoutControlGroup();
@@ -81,7 +81,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.activityHeaderItem = new DevExpress.XtraLayout.LayoutControlItem();
             this.activitySpaceItem = new DevExpress.XtraLayout.EmptySpaceItem();
             this.activityPreviewSplitter = new DevExpress.XtraLayout.SplitterItem();
-            this.counterEditorGroup = new DevExpress.XtraLayout.LayoutControlGroup();
+            this.initializerGroup = new DevExpress.XtraLayout.LayoutControlGroup();
             this.activityTitleItem = new DevExpress.XtraLayout.LayoutControlItem();
             this.activityPreviewItem = new DevExpress.XtraLayout.LayoutControlItem();
             this.activityPreviewButtonsItem = new DevExpress.XtraLayout.LayoutControlItem();
@@ -89,7 +89,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.activityPreviewFooterItem = new DevExpress.XtraLayout.LayoutControlItem();
             this.activityPreviewSpaceItem = new DevExpress.XtraLayout.EmptySpaceItem();
             this.activitySplitter = new DevExpress.XtraLayout.SplitterItem();
-            this.activityRootGroup = new DevExpress.XtraLayout.LayoutControlGroup();
+            this.actionGroup = new DevExpress.XtraLayout.LayoutControlGroup();
             this.activityEditListItem = new DevExpress.XtraLayout.LayoutControlItem();
             this.activityEditButtonsItem = new DevExpress.XtraLayout.LayoutControlItem();
             this.activityEditLabelItem = new DevExpress.XtraLayout.LayoutControlItem();
@@ -156,7 +156,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
             ((System.ComponentModel.ISupportInitialize)(this.activityHeaderItem)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.activitySpaceItem)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.activityPreviewSplitter)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.counterEditorGroup)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.initializerGroup)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.activityTitleItem)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.activityPreviewItem)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.activityPreviewButtonsItem)).BeginInit();
@@ -164,7 +164,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
             ((System.ComponentModel.ISupportInitialize)(this.activityPreviewFooterItem)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.activityPreviewSpaceItem)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.activitySplitter)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.activityRootGroup)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.actionGroup)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.activityEditListItem)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.activityEditButtonsItem)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.activityEditLabelItem)).BeginInit();
@@ -186,11 +186,11 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.layoutControl.Controls.Add(this.emitterRotationEdit);
             this.layoutControl.Controls.Add(this.activityEditHintLabel);
             this.layoutControl.Controls.Add(this.removeActionButton);
-            this.layoutControl.Controls.Add(this.activityEditDownButton);
+            this.layoutControl.Controls.Add(this.addActionButton);
             this.layoutControl.Controls.Add(this.actionList);
             this.layoutControl.Controls.Add(this.activityEditLabel);
             this.layoutControl.Controls.Add(this.removeInitializerButton);
-            this.layoutControl.Controls.Add(this.activityDownButton);
+            this.layoutControl.Controls.Add(this.addInitializerButton);
             this.layoutControl.Controls.Add(this.initializerList);
             this.layoutControl.Controls.Add(this.activityTitleLabel);
             this.layoutControl.Controls.Add(this.removeActivityButton);
@@ -210,9 +210,9 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.layoutControl.Controls.Add(this.activityEditorPanel);
             this.layoutControl.Controls.Add(this.initializerEditorPanel);
             this.layoutControl.Controls.Add(this.actionPanel);
-            this.layoutControl.Controls.Add(this.okButton);
-            this.layoutControl.Controls.Add(this.easingEditor);
             this.layoutControl.Controls.Add(this.cancelButton);
+            this.layoutControl.Controls.Add(this.easingEditor);
+            this.layoutControl.Controls.Add(this.okButton);
             this.layoutControl.Controls.Add(this.durationEdit);
             this.layoutControl.Controls.Add(this.delayEdit);
             this.layoutControl.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -272,15 +272,15 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.removeActionButton.Text = "<<";
             this.removeActionButton.Click += new System.EventHandler(this.RemoveSelectedAction);
             // 
-            // activityEditDownButton
+            // addActionButton
             // 
-            this.activityEditDownButton.Location = new System.Drawing.Point(24, 453);
-            this.activityEditDownButton.Name = "SimpleButton_Add";
-            this.activityEditDownButton.Size = new System.Drawing.Size(75, 22);
-            this.activityEditDownButton.StyleController = this.layoutControl;
-            this.activityEditDownButton.TabIndex = 67;
-            this.activityEditDownButton.Text = ">> Add";
-            this.activityEditDownButton.Click += new System.EventHandler(this.AddActionClick);
+            this.addActionButton.Location = new System.Drawing.Point(24, 453);
+            this.addActionButton.Name = "SimpleButton_Add";
+            this.addActionButton.Size = new System.Drawing.Size(75, 22);
+            this.addActionButton.StyleController = this.layoutControl;
+            this.addActionButton.TabIndex = 67;
+            this.addActionButton.Text = ">> Add";
+            this.addActionButton.Click += new System.EventHandler(this.AddActionClick);
             // 
             // actionList
             // 
@@ -311,15 +311,15 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.removeInitializerButton.Text = ">> Remove All";
             this.removeInitializerButton.Click += new System.EventHandler(this.OnRemoveInitializerClick);
             // 
-            // activityDownButton
+            // addInitializerButton
             // 
-            this.activityDownButton.Location = new System.Drawing.Point(24, 453);
-            this.activityDownButton.Name = "SimpleButton_AddActive";
-            this.activityDownButton.Size = new System.Drawing.Size(88, 22);
-            this.activityDownButton.StyleController = this.layoutControl;
-            this.activityDownButton.TabIndex = 65;
-            this.activityDownButton.Text = "<< Add All";
-            this.activityDownButton.Click += new System.EventHandler(this.OnAddInitializerClick);
+            this.addInitializerButton.Location = new System.Drawing.Point(24, 453);
+            this.addInitializerButton.Name = "SimpleButton_AddActive";
+            this.addInitializerButton.Size = new System.Drawing.Size(88, 22);
+            this.addInitializerButton.StyleController = this.layoutControl;
+            this.addInitializerButton.TabIndex = 65;
+            this.addInitializerButton.Text = "<< Add All";
+            this.addInitializerButton.Click += new System.EventHandler(this.OnAddInitializerClick);
             // 
             // initializerList
             // 
@@ -507,15 +507,15 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.initializerEditorPanel.Size = new System.Drawing.Size(423, 398);
             this.initializerEditorPanel.TabIndex = 64;
             // 
-            // okButton
+            // cancelButton
             // 
-            this.okButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.okButton.Location = new System.Drawing.Point(599, 491);
-            this.okButton.Name = "SimpleButton_Cancel";
-            this.okButton.Size = new System.Drawing.Size(83, 22);
-            this.okButton.StyleController = this.layoutControl;
-            this.okButton.TabIndex = 42;
-            this.okButton.Text = "Отмена";
+            this.cancelButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.cancelButton.Location = new System.Drawing.Point(599, 491);
+            this.cancelButton.Name = "SimpleButton_Cancel";
+            this.cancelButton.Size = new System.Drawing.Size(83, 22);
+            this.cancelButton.StyleController = this.layoutControl;
+            this.cancelButton.TabIndex = 42;
+            this.cancelButton.Text = "Отмена";
             // 
             // easingEditor
             // 
@@ -524,15 +524,15 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.easingEditor.Size = new System.Drawing.Size(646, 152);
             this.easingEditor.TabIndex = 45;
             // 
-            // cancelButton
+            // okButton
             // 
-            this.cancelButton.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.cancelButton.Location = new System.Drawing.Point(516, 491);
-            this.cancelButton.Name = "SimpleButton_Ok";
-            this.cancelButton.Size = new System.Drawing.Size(79, 22);
-            this.cancelButton.StyleController = this.layoutControl;
-            this.cancelButton.TabIndex = 41;
-            this.cancelButton.Text = "OK";
+            this.okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.okButton.Location = new System.Drawing.Point(516, 491);
+            this.okButton.Name = "SimpleButton_Ok";
+            this.okButton.Size = new System.Drawing.Size(79, 22);
+            this.okButton.StyleController = this.layoutControl;
+            this.okButton.TabIndex = 41;
+            this.okButton.Text = "OK";
             // 
             // durationEdit
             // 
@@ -574,7 +574,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
             // 
             // delayItem
             // 
-            this.delayItem.Control = this.cancelButton;
+            this.delayItem.Control = this.okButton;
             this.delayItem.CustomizationFormText = "layoutControlItem1";
             this.delayItem.Location = new System.Drawing.Point(504, 479);
             this.delayItem.MaxSize = new System.Drawing.Size(83, 26);
@@ -589,7 +589,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
             // 
             // durationItem
             // 
-            this.durationItem.Control = this.okButton;
+            this.durationItem.Control = this.cancelButton;
             this.durationItem.CustomizationFormText = "layoutControlItem23";
             this.durationItem.Location = new System.Drawing.Point(587, 479);
             this.durationItem.MaxSize = new System.Drawing.Size(87, 26);
@@ -624,8 +624,8 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.emitterGroup,
             this.counterListGroup,
             this.counterGroup,
-            this.counterEditorGroup,
-            this.activityRootGroup});
+            this.initializerGroup,
+            this.actionGroup});
             this.tabsGroup.Text = "tabbedControlGroup1";
             // 
             // activityGroup
@@ -989,10 +989,10 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.activityPreviewSplitter.Name = "splitterItem4";
             this.activityPreviewSplitter.Size = new System.Drawing.Size(6, 418);
             // 
-            // counterEditorGroup
+            // initializerGroup
             // 
-            this.counterEditorGroup.CustomizationFormText = "Параметры после удаления (Delete or Hide)";
-            this.counterEditorGroup.Items.AddRange(new DevExpress.XtraLayout.BaseLayoutItem[] {
+            this.initializerGroup.CustomizationFormText = "Параметры после удаления (Delete or Hide)";
+            this.initializerGroup.Items.AddRange(new DevExpress.XtraLayout.BaseLayoutItem[] {
             this.activityTitleItem,
             this.activityPreviewItem,
             this.activityPreviewButtonsItem,
@@ -1000,10 +1000,10 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.activityPreviewFooterItem,
             this.activityPreviewSpaceItem,
             this.activitySplitter});
-            this.counterEditorGroup.Location = new System.Drawing.Point(0, 0);
-            this.counterEditorGroup.Name = "layoutControlGroup9";
-            this.counterEditorGroup.Size = new System.Drawing.Size(650, 435);
-            this.counterEditorGroup.Text = "Параметры после удаления (Delete or Hide)";
+            this.initializerGroup.Location = new System.Drawing.Point(0, 0);
+            this.initializerGroup.Name = "layoutControlGroup9";
+            this.initializerGroup.Size = new System.Drawing.Size(650, 435);
+            this.initializerGroup.Text = "Параметры после удаления (Delete or Hide)";
             // 
             // activityTitleItem
             // 
@@ -1041,7 +1041,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
             // 
             // activityPreviewHeaderItem
             // 
-            this.activityPreviewHeaderItem.Control = this.activityDownButton;
+            this.activityPreviewHeaderItem.Control = this.addInitializerButton;
             this.activityPreviewHeaderItem.CustomizationFormText = StringResources.GetString(36119);
             this.activityPreviewHeaderItem.Location = new System.Drawing.Point(0, 409);
             this.activityPreviewHeaderItem.MaxSize = new System.Drawing.Size(92, 26);
@@ -1086,10 +1086,10 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.activitySplitter.Name = "splitterItem3";
             this.activitySplitter.Size = new System.Drawing.Size(6, 418);
             // 
-            // activityRootGroup
+            // actionGroup
             // 
-            this.activityRootGroup.CustomizationFormText = StringResources.GetString(85343);
-            this.activityRootGroup.Items.AddRange(new DevExpress.XtraLayout.BaseLayoutItem[] {
+            this.actionGroup.CustomizationFormText = StringResources.GetString(85343);
+            this.actionGroup.Items.AddRange(new DevExpress.XtraLayout.BaseLayoutItem[] {
             this.activityEditListItem,
             this.activityEditButtonsItem,
             this.activityEditLabelItem,
@@ -1097,10 +1097,10 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.activityEditAddItem,
             this.activityEditRemoveItem,
             this.activityEditSplitter});
-            this.activityRootGroup.Location = new System.Drawing.Point(0, 0);
-            this.activityRootGroup.Name = StringResources.GetString(150201);
-            this.activityRootGroup.Size = new System.Drawing.Size(650, 435);
-            this.activityRootGroup.Text = StringResources.GetString(85343);
+            this.actionGroup.Location = new System.Drawing.Point(0, 0);
+            this.actionGroup.Name = StringResources.GetString(150201);
+            this.actionGroup.Size = new System.Drawing.Size(650, 435);
+            this.actionGroup.Text = StringResources.GetString(85343);
             // 
             // activityEditListItem
             // 
@@ -1153,7 +1153,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
             // 
             // activityEditAddItem
             // 
-            this.activityEditAddItem.Control = this.activityEditDownButton;
+            this.activityEditAddItem.Control = this.addActionButton;
             this.activityEditAddItem.CustomizationFormText = StringResources.GetString(150357);
             this.activityEditAddItem.Location = new System.Drawing.Point(0, 409);
             this.activityEditAddItem.MaxSize = new System.Drawing.Size(79, 26);
@@ -1295,7 +1295,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
             ((System.ComponentModel.ISupportInitialize)(this.activityHeaderItem)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.activitySpaceItem)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.activityPreviewSplitter)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.counterEditorGroup)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.initializerGroup)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.activityTitleItem)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.activityPreviewItem)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.activityPreviewButtonsItem)).EndInit();
@@ -1303,7 +1303,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
             ((System.ComponentModel.ISupportInitialize)(this.activityPreviewFooterItem)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.activityPreviewSpaceItem)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.activitySplitter)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.activityRootGroup)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.actionGroup)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.activityEditListItem)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.activityEditButtonsItem)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.activityEditLabelItem)).EndInit();

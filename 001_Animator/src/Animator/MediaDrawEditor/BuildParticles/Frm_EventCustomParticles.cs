@@ -13,9 +13,9 @@ namespace Animator.MediaDrawEditor.BuildParticles
         private DevExpress.XtraLayout.LayoutControl layoutControl;
         private DevExpress.XtraLayout.LayoutControlGroup rootGroup;
         private DevExpress.XtraEditors.CheckEdit enabledCheck;
-        private DevExpress.XtraEditors.SimpleButton okButton;
-        private Animator.MediaDrawEditor.GlobalEditors.UserControls.UserControl_Easing easingEditor;
         private DevExpress.XtraEditors.SimpleButton cancelButton;
+        private Animator.MediaDrawEditor.GlobalEditors.UserControls.UserControl_Easing easingEditor;
+        private DevExpress.XtraEditors.SimpleButton okButton;
         private DevExpress.XtraEditors.TextEdit durationEdit;
         private DevExpress.XtraEditors.TextEdit delayEdit;
         private DevExpress.XtraLayout.LayoutControlItem delayItem;
@@ -42,8 +42,8 @@ namespace Animator.MediaDrawEditor.BuildParticles
         private DevExpress.XtraLayout.LayoutControlItem counterRemoveItem;
         private DevExpress.XtraLayout.LayoutControlItem counterSettingsItem;
         private DevExpress.XtraLayout.LayoutControlGroup counterListGroup;
-        private DevExpress.XtraLayout.LayoutControlGroup counterEditorGroup;
-        private DevExpress.XtraLayout.LayoutControlGroup activityRootGroup;
+        private DevExpress.XtraLayout.LayoutControlGroup initializerGroup;
+        private DevExpress.XtraLayout.LayoutControlGroup actionGroup;
         private DevExpress.XtraLayout.SplitterItem counterSplitter;
         private DevExpress.XtraEditors.ListBoxControl counterList;
         private DevExpress.XtraEditors.PanelControl counterEditorPanel;
@@ -66,7 +66,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
         private DevExpress.XtraEditors.LabelControl activityTitleLabel;
         private DevExpress.XtraLayout.LayoutControlItem activityTitleItem;
         private DevExpress.XtraEditors.SimpleButton removeInitializerButton;
-        private DevExpress.XtraEditors.SimpleButton activityDownButton;
+        private DevExpress.XtraEditors.SimpleButton addInitializerButton;
         private DevExpress.XtraEditors.PanelControl initializerEditorPanel;
         private DevExpress.XtraEditors.ListBoxControl initializerList;
         private DevExpress.XtraLayout.LayoutControlItem activityPreviewItem;
@@ -78,7 +78,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
         private DevExpress.XtraLayout.SplitterItem activityPreviewSplitter;
         private DevExpress.XtraEditors.PanelControl actionPanel;
         private DevExpress.XtraEditors.SimpleButton removeActionButton;
-        private DevExpress.XtraEditors.SimpleButton activityEditDownButton;
+        private DevExpress.XtraEditors.SimpleButton addActionButton;
         private DevExpress.XtraEditors.ListBoxControl actionList;
         private DevExpress.XtraEditors.LabelControl activityEditLabel;
         private DevExpress.XtraLayout.LayoutControlItem activityEditListItem;
