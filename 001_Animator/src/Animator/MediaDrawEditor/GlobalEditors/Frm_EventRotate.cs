@@ -426,18 +426,17 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             // integer value; this holds only while EventTrigger values run 0, 1, 2 without gaps.
             this.cmbTrigger.SelectedIndex = (int)er.Trigger;
             this.cmbTrigger.Enabled = false;
-            this.chkEnableEvent.Checked = (bool)((EventBase)er).Enabled;
-            this.txtDelay.EditValue = (object)((EventBase)er).Delay;
-            this.txtDuration.EditValue = (object)((EventBase)er).Duration;
+            this.chkEnableEvent.Checked = er.Enabled;
+            this.txtDelay.EditValue = er.Delay;
+            this.txtDuration.EditValue = er.Duration;
             // The grid preference is global; the previous value is saved here and restored right
             // after ShowDialog returns, on OK and on Cancel alike. An exception before that
             // restore leaves the grid hidden.
             bool showGrid = Globals.Preferences.GridInfo.ShowGrid;
             Globals.Preferences.GridInfo.ShowGrid = false;
             this.userControl_Easing1.EnterControl(er);
-            double rotationAngle = er.RotationAngle;
-            this.txtRotationAngle.EditValue = (object)rotationAngle;
-            foreach (Layer pLayer in ((DataSource)EditorSession.Host.SourceCad).Layers)
+            this.txtRotationAngle.EditValue = er.RotationAngle;
+            foreach (Layer pLayer in EditorSession.Host.SourceCad.Layers)
             {
                 IShapeEnumerator enumerator = pLayer.GetEnumerator();
                 enumerator.Reset();
@@ -451,7 +450,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                         {
                             // Items read "layer>shape", so AreaGuideShapeName must keep this same
                             // format to be found again by IndexOf.
-                            int num = (int)this.cmbAreaGuideShape.Properties.Items.Add((object)string.Format("{0}>{1}", (object)pLayer.Name, (object)baseShape.Name));
+                            this.cmbAreaGuideShape.Properties.Items.Add(string.Format("{0}>{1}", pLayer.Name, baseShape.Name));
                         }
                     }
                 }
@@ -460,20 +459,20 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             }
             // IndexOf returns -1 when the stored name is absent or null, which leaves no
             // selection.
-            this.cmbAreaGuideShape.SelectedIndex = this.cmbAreaGuideShape.Properties.Items.IndexOf((object)er.AreaGuideShapeName);
+            this.cmbAreaGuideShape.SelectedIndex = this.cmbAreaGuideShape.Properties.Items.IndexOf(er.AreaGuideShapeName);
             // Called by hand because setting SelectedIndex earlier ran while cmbTrigger was still
             // disabled; this syncs cmbObject's enabled state with the loaded trigger.
-            this.cmbTrigger_SelectedIndexChanged((object)this.cmbTrigger, new EventArgs());
-            if (!string.IsNullOrEmpty(((EventBase)er).ShapeName))
-                this.cmbObject.SelectedIndex = this.cmbObject.Properties.Items.Add((object)((EventBase)er).ShapeName);
+            this.cmbTrigger_SelectedIndexChanged(this.cmbTrigger, new EventArgs());
+            if (!string.IsNullOrEmpty(er.ShapeName))
+                this.cmbObject.SelectedIndex = this.cmbObject.Properties.Items.Add(er.ShapeName);
             DialogResult dialogResult = this.ShowDialog();
             Globals.Preferences.GridInfo.ShowGrid = showGrid;
             if (dialogResult != DialogResult.OK)
                 return dialogResult;
-            ((EventBase)er).Enabled = this.chkEnableEvent.Checked;
-            ((EventBase)er).Delay = (double)Convert.ToInt32(this.txtDelay.EditValue);
-            ((EventBase)er).Duration = (double)Convert.ToInt32(this.txtDuration.EditValue);
-            ((EventBase)er).EasingFunction = this.userControl_Easing1.SelectedEasing;
+            er.Enabled = this.chkEnableEvent.Checked;
+            er.Delay = Convert.ToInt32(this.txtDelay.EditValue);
+            er.Duration = Convert.ToInt32(this.txtDuration.EditValue);
+            er.EasingFunction = this.userControl_Easing1.SelectedEasing;
             // Reads Text rather than EditValue; an empty or non-numeric entry keeps the previous
             // angle.
             double parsedAngle;
@@ -481,8 +480,8 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 er.RotationAngle = parsedAngle;
             // With no selection this yields an empty string, not null.
             er.AreaGuideShapeName = Convert.ToString(this.cmbAreaGuideShape.SelectedItem);
-            ((EventBase)er).Trigger = (EventTrigger)this.cmbTrigger.SelectedIndex;
-            ((EventBase)er).ShapeName = Convert.ToString(this.cmbObject.SelectedItem);
+            er.Trigger = (EventTrigger)this.cmbTrigger.SelectedIndex;
+            er.ShapeName = Convert.ToString(this.cmbObject.SelectedItem);
             return dialogResult;
         }
 
@@ -504,7 +503,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
         {
             if (e.Button.Kind != DevExpress.XtraEditors.Controls.ButtonPredefines.Delete)
                 return;
-            this.cmbObject.EditValue = (object)null;
+            this.cmbObject.EditValue = null;
         }
 
         private void cmbTrigger_SelectedIndexChanged(object sender, EventArgs e)
