@@ -137,7 +137,7 @@ namespace Animator.MediaDrawEditor.LayerControl
 			this.layoutControlItem3 = new DevExpress.XtraLayout.LayoutControlItem();
 			this.emptySpaceItem1 = new DevExpress.XtraLayout.EmptySpaceItem();
 			((System.ComponentModel.ISupportInitialize)this.layoutControl1).BeginInit();
-			((System.Windows.Forms.Control)(object)this.layoutControl1).SuspendLayout();
+			((System.Windows.Forms.Control)this.layoutControl1).SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)this.gridControl1).BeginInit();
 			((System.ComponentModel.ISupportInitialize)this.gridView1).BeginInit();
 			((System.ComponentModel.ISupportInitialize)this.ComboType).BeginInit();
@@ -147,54 +147,54 @@ namespace Animator.MediaDrawEditor.LayerControl
 			((System.ComponentModel.ISupportInitialize)this.layoutControlItem2).BeginInit();
 			((System.ComponentModel.ISupportInitialize)this.layoutControlItem3).BeginInit();
 			((System.ComponentModel.ISupportInitialize)this.emptySpaceItem1).BeginInit();
-			((System.Windows.Forms.Control)(object)this).SuspendLayout();
-			((System.Windows.Forms.Control)(object)this.layoutControl1).Controls.Add((System.Windows.Forms.Control)(object)this.simpleButton1);
-			((System.Windows.Forms.Control)(object)this.layoutControl1).Controls.Add((System.Windows.Forms.Control)(object)this.simpleButton2);
-			((System.Windows.Forms.Control)(object)this.layoutControl1).Controls.Add((System.Windows.Forms.Control)(object)this.gridControl1);
-			((System.Windows.Forms.Control)(object)this.layoutControl1).Dock = System.Windows.Forms.DockStyle.Fill;
-			((System.Windows.Forms.Control)(object)this.layoutControl1).Location = new System.Drawing.Point(0, 0);
-			((System.Windows.Forms.Control)(object)this.layoutControl1).Name = "layoutControl1";
+			((System.Windows.Forms.Control)this).SuspendLayout();
+			((System.Windows.Forms.Control)this.layoutControl1).Controls.Add((System.Windows.Forms.Control)this.simpleButton1);
+			((System.Windows.Forms.Control)this.layoutControl1).Controls.Add((System.Windows.Forms.Control)this.simpleButton2);
+			((System.Windows.Forms.Control)this.layoutControl1).Controls.Add((System.Windows.Forms.Control)this.gridControl1);
+			((System.Windows.Forms.Control)this.layoutControl1).Dock = System.Windows.Forms.DockStyle.Fill;
+			((System.Windows.Forms.Control)this.layoutControl1).Location = new System.Drawing.Point(0, 0);
+			((System.Windows.Forms.Control)this.layoutControl1).Name = "layoutControl1";
 			this.layoutControl1.Root = this.layoutControlGroup1;
-			((System.Windows.Forms.Control)(object)this.layoutControl1).Size = new System.Drawing.Size(616, 346);
-			((System.Windows.Forms.Control)(object)this.layoutControl1).TabIndex = 0;
-			((System.Windows.Forms.Control)(object)this.layoutControl1).Text = "layoutControl1";
+			((System.Windows.Forms.Control)this.layoutControl1).Size = new System.Drawing.Size(616, 346);
+			((System.Windows.Forms.Control)this.layoutControl1).TabIndex = 0;
+			((System.Windows.Forms.Control)this.layoutControl1).Text = "layoutControl1";
 			((DevExpress.XtraEditors.BaseButton)this.simpleButton1).DialogResult = System.Windows.Forms.DialogResult.Cancel;
-			((System.Windows.Forms.Control)(object)this.simpleButton1).Location = new System.Drawing.Point(497, 304);
-			((System.Windows.Forms.Control)(object)this.simpleButton1).Name = "simpleButton1";
-			((System.Windows.Forms.Control)(object)this.simpleButton1).Size = new System.Drawing.Size(106, 29);
-			((DevExpress.XtraEditors.BaseControl)(object)this.simpleButton1).StyleController = (DevExpress.XtraEditors.IStyleController)(object)this.layoutControl1;
-			((System.Windows.Forms.Control)(object)this.simpleButton1).TabIndex = 6;
-			((System.Windows.Forms.Control)(object)this.simpleButton1).Text = "Პოზიციის შეცვლა";
+			((System.Windows.Forms.Control)this.simpleButton1).Location = new System.Drawing.Point(497, 304);
+			((System.Windows.Forms.Control)this.simpleButton1).Name = "simpleButton1";
+			((System.Windows.Forms.Control)this.simpleButton1).Size = new System.Drawing.Size(106, 29);
+			((DevExpress.XtraEditors.BaseControl)this.simpleButton1).StyleController = (DevExpress.XtraEditors.IStyleController)this.layoutControl1;
+			((System.Windows.Forms.Control)this.simpleButton1).TabIndex = 6;
+			((System.Windows.Forms.Control)this.simpleButton1).Text = "Პოზიციის შეცვლა";
 			((DevExpress.XtraEditors.BaseButton)this.simpleButton2).DialogResult = System.Windows.Forms.DialogResult.OK;
-			((System.Windows.Forms.Control)(object)this.simpleButton2).Location = new System.Drawing.Point(386, 304);
-			((System.Windows.Forms.Control)(object)this.simpleButton2).Name = "simpleButton2";
-			((System.Windows.Forms.Control)(object)this.simpleButton2).Size = new System.Drawing.Size(107, 29);
-			((DevExpress.XtraEditors.BaseControl)(object)this.simpleButton2).StyleController = (DevExpress.XtraEditors.IStyleController)(object)this.layoutControl1;
-			((System.Windows.Forms.Control)(object)this.simpleButton2).TabIndex = 5;
-			((System.Windows.Forms.Control)(object)this.simpleButton2).Text = "OK";
-			((System.Windows.Forms.Control)(object)this.gridControl1).Location = new System.Drawing.Point(13, 29);
+			((System.Windows.Forms.Control)this.simpleButton2).Location = new System.Drawing.Point(386, 304);
+			((System.Windows.Forms.Control)this.simpleButton2).Name = "simpleButton2";
+			((System.Windows.Forms.Control)this.simpleButton2).Size = new System.Drawing.Size(107, 29);
+			((DevExpress.XtraEditors.BaseControl)this.simpleButton2).StyleController = (DevExpress.XtraEditors.IStyleController)this.layoutControl1;
+			((System.Windows.Forms.Control)this.simpleButton2).TabIndex = 5;
+			((System.Windows.Forms.Control)this.simpleButton2).Text = "OK";
+			((System.Windows.Forms.Control)this.gridControl1).Location = new System.Drawing.Point(13, 29);
 			this.gridControl1.MainView = this.gridView1;
-			((System.Windows.Forms.Control)(object)this.gridControl1).Name = "gridControl1";
-			((DevExpress.XtraEditors.Container.EditorContainer)(object)this.gridControl1).RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[2]
+			((System.Windows.Forms.Control)this.gridControl1).Name = "gridControl1";
+			((DevExpress.XtraEditors.Container.EditorContainer)this.gridControl1).RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[2]
 			{
-				(DevExpress.XtraEditors.Repository.RepositoryItem)(object)this.ComboType,
-				(DevExpress.XtraEditors.Repository.RepositoryItem)(object)this.SpinSize
+				(DevExpress.XtraEditors.Repository.RepositoryItem)this.ComboType,
+				(DevExpress.XtraEditors.Repository.RepositoryItem)this.SpinSize
 			});
-			((System.Windows.Forms.Control)(object)this.gridControl1).Size = new System.Drawing.Size(590, 271);
-			((System.Windows.Forms.Control)(object)this.gridControl1).TabIndex = 4;
-			((DevExpress.XtraGrid.Repository.ViewRepositoryCollection)(object)((DevExpress.XtraGrid.GridControl)(object)this.gridControl1).ViewCollection).AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[1]
+			((System.Windows.Forms.Control)this.gridControl1).Size = new System.Drawing.Size(590, 271);
+			((System.Windows.Forms.Control)this.gridControl1).TabIndex = 4;
+			((DevExpress.XtraGrid.Repository.ViewRepositoryCollection)((DevExpress.XtraGrid.GridControl)this.gridControl1).ViewCollection).AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[1]
 			{
-				(DevExpress.XtraGrid.Views.Base.BaseView)(object)this.gridView1
+				(DevExpress.XtraGrid.Views.Base.BaseView)this.gridView1
 			});
-			((DevExpress.XtraGrid.Views.Base.ColumnView)(object)this.gridView1).Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[4]
+			((DevExpress.XtraGrid.Views.Base.ColumnView)this.gridView1).Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[4]
 			{
 				this.ColumnName,
 				this.ColumnCaption,
 				this.ColType,
 				this.ColSize
 			});
-			((DevExpress.XtraGrid.Views.Base.BaseView)(object)this.gridView1).GridControl = this.gridControl1;
-			((DevExpress.XtraGrid.Views.Base.BaseView)(object)this.gridView1).Name = "gridView1";
+			((DevExpress.XtraGrid.Views.Base.BaseView)this.gridView1).GridControl = this.gridControl1;
+			((DevExpress.XtraGrid.Views.Base.BaseView)this.gridView1).Name = "gridView1";
 			this.gridView1.OptionsBehavior.AutoPopulateColumns = false;
 			this.gridView1.OptionsCustomization.AllowColumnMoving = false;
 			this.gridView1.OptionsCustomization.AllowFilter = false;
@@ -213,7 +213,7 @@ namespace Animator.MediaDrawEditor.LayerControl
 			((DevExpress.XtraGrid.Columns.GridColumn)this.ColumnCaption).Visible = true;
 			((DevExpress.XtraGrid.Columns.GridColumn)this.ColumnCaption).VisibleIndex = 1;
 			((DevExpress.XtraGrid.Columns.GridColumn)this.ColType).Caption = "ColumnType";
-			((DevExpress.XtraGrid.Columns.GridColumn)this.ColType).ColumnEdit = (DevExpress.XtraEditors.Repository.RepositoryItem)(object)this.ComboType;
+			((DevExpress.XtraGrid.Columns.GridColumn)this.ColType).ColumnEdit = (DevExpress.XtraEditors.Repository.RepositoryItem)this.ComboType;
 			((DevExpress.XtraGrid.Columns.GridColumn)this.ColType).FieldName = "ColumnType";
 			((DevExpress.XtraGrid.Columns.GridColumn)this.ColType).Name = "ColType";
 			((DevExpress.XtraGrid.Columns.GridColumn)this.ColType).Visible = true;
@@ -246,7 +246,7 @@ namespace Animator.MediaDrawEditor.LayerControl
 			((DevExpress.XtraEditors.Repository.RepositoryItem)this.ComboType).Name = "ComboType";
 			((DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit)this.ComboType).TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
 			((DevExpress.XtraGrid.Columns.GridColumn)this.ColSize).Caption = "ColumnSize";
-			((DevExpress.XtraGrid.Columns.GridColumn)this.ColSize).ColumnEdit = (DevExpress.XtraEditors.Repository.RepositoryItem)(object)this.SpinSize;
+			((DevExpress.XtraGrid.Columns.GridColumn)this.ColSize).ColumnEdit = (DevExpress.XtraEditors.Repository.RepositoryItem)this.SpinSize;
 			((DevExpress.XtraGrid.Columns.GridColumn)this.ColSize).FieldName = "ColumnSize";
 			((DevExpress.XtraGrid.Columns.GridColumn)this.ColSize).Name = "ColSize";
 			((DevExpress.XtraGrid.Columns.GridColumn)this.ColSize).Visible = true;
@@ -260,10 +260,10 @@ namespace Animator.MediaDrawEditor.LayerControl
 			((DevExpress.XtraLayout.BaseLayoutItem)this.layoutControlGroup1).CustomizationFormText = "layoutControlGroup1";
 			((DevExpress.XtraLayout.Utils.BaseItemCollection)this.layoutControlGroup1.Items).AddRange(new DevExpress.XtraLayout.BaseLayoutItem[4]
 			{
-				(DevExpress.XtraLayout.BaseLayoutItem)(object)this.layoutControlItem1,
-				(DevExpress.XtraLayout.BaseLayoutItem)(object)this.layoutControlItem2,
-				(DevExpress.XtraLayout.BaseLayoutItem)(object)this.layoutControlItem3,
-				(DevExpress.XtraLayout.BaseLayoutItem)(object)this.emptySpaceItem1
+				(DevExpress.XtraLayout.BaseLayoutItem)this.layoutControlItem1,
+				(DevExpress.XtraLayout.BaseLayoutItem)this.layoutControlItem2,
+				(DevExpress.XtraLayout.BaseLayoutItem)this.layoutControlItem3,
+				(DevExpress.XtraLayout.BaseLayoutItem)this.emptySpaceItem1
 			});
 			((DevExpress.XtraLayout.BaseLayoutItem)this.layoutControlGroup1).Location = new System.Drawing.Point(0, 0);
 			((DevExpress.XtraLayout.BaseLayoutItem)this.layoutControlGroup1).Name = "layoutControlGroup1";
@@ -278,7 +278,7 @@ namespace Animator.MediaDrawEditor.LayerControl
 			((DevExpress.XtraLayout.BaseLayoutItem)this.layoutControlItem1).Text = "Columns";
 			((DevExpress.XtraLayout.BaseLayoutItem)this.layoutControlItem1).TextLocation = DevExpress.Utils.Locations.Top;
 			((DevExpress.XtraLayout.BaseLayoutItem)this.layoutControlItem1).TextSize = new System.Drawing.Size(73, 13);
-			((DevExpress.XtraLayout.LayoutControlItem)this.layoutControlItem2).Control = (System.Windows.Forms.Control)(object)this.simpleButton2;
+			((DevExpress.XtraLayout.LayoutControlItem)this.layoutControlItem2).Control = (System.Windows.Forms.Control)this.simpleButton2;
 			((DevExpress.XtraLayout.BaseLayoutItem)this.layoutControlItem2).CustomizationFormText = "layoutControlItem2";
 			((DevExpress.XtraLayout.BaseLayoutItem)this.layoutControlItem2).Location = new System.Drawing.Point(373, 291);
 			((DevExpress.XtraLayout.BaseLayoutItem)this.layoutControlItem2).MaxSize = new System.Drawing.Size(111, 33);
@@ -290,7 +290,7 @@ namespace Animator.MediaDrawEditor.LayerControl
 			((DevExpress.XtraLayout.BaseLayoutItem)this.layoutControlItem2).TextSize = new System.Drawing.Size(0, 0);
 			((DevExpress.XtraLayout.BaseLayoutItem)this.layoutControlItem2).TextToControlDistance = 0;
 			((DevExpress.XtraLayout.BaseLayoutItem)this.layoutControlItem2).TextVisible = false;
-			((DevExpress.XtraLayout.LayoutControlItem)this.layoutControlItem3).Control = (System.Windows.Forms.Control)(object)this.simpleButton1;
+			((DevExpress.XtraLayout.LayoutControlItem)this.layoutControlItem3).Control = (System.Windows.Forms.Control)this.simpleButton1;
 			((DevExpress.XtraLayout.BaseLayoutItem)this.layoutControlItem3).CustomizationFormText = "layoutControlItem3";
 			((DevExpress.XtraLayout.BaseLayoutItem)this.layoutControlItem3).Location = new System.Drawing.Point(484, 291);
 			((DevExpress.XtraLayout.BaseLayoutItem)this.layoutControlItem3).MaxSize = new System.Drawing.Size(110, 33);
@@ -313,14 +313,14 @@ namespace Animator.MediaDrawEditor.LayerControl
 			((System.Windows.Forms.ContainerControl)this).AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			((System.Windows.Forms.Form)this).CancelButton = (System.Windows.Forms.IButtonControl)this.simpleButton1;
 			((System.Windows.Forms.Control)this).ClientSize = new System.Drawing.Size(616, 346);
-			((System.Windows.Forms.Control)this).Controls.Add((System.Windows.Forms.Control)(object)this.layoutControl1);
+			((System.Windows.Forms.Control)this).Controls.Add((System.Windows.Forms.Control)this.layoutControl1);
 			((System.Windows.Forms.Form)this).FormBorderStyle = System.Windows.Forms.FormBorderStyle.SizableToolWindow;
 			((System.Windows.Forms.Form)this).Icon = (System.Drawing.Icon)componentResourceManager.GetObject("$this.Icon");
 			((System.Windows.Forms.Control)this).Name = "Frm_ChangeCaptions";
 			((System.Windows.Forms.Form)this).StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "Columns";
 			((System.ComponentModel.ISupportInitialize)this.layoutControl1).EndInit();
-			((System.Windows.Forms.Control)(object)this.layoutControl1).ResumeLayout(performLayout: false);
+			((System.Windows.Forms.Control)this.layoutControl1).ResumeLayout(performLayout: false);
 			((System.ComponentModel.ISupportInitialize)this.gridControl1).EndInit();
 			((System.ComponentModel.ISupportInitialize)this.gridView1).EndInit();
 			((System.ComponentModel.ISupportInitialize)this.ComboType).EndInit();
@@ -330,7 +330,7 @@ namespace Animator.MediaDrawEditor.LayerControl
 			((System.ComponentModel.ISupportInitialize)this.layoutControlItem2).EndInit();
 			((System.ComponentModel.ISupportInitialize)this.layoutControlItem3).EndInit();
 			((System.ComponentModel.ISupportInitialize)this.emptySpaceItem1).EndInit();
-			((System.Windows.Forms.Control)(object)this).ResumeLayout(performLayout: false);
+			((System.Windows.Forms.Control)this).ResumeLayout(performLayout: false);
 		}
 	}
 }
