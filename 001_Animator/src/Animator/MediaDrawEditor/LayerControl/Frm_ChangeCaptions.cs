@@ -10,7 +10,7 @@ namespace Animator.MediaDrawEditor.LayerControl
 {
 	public class Frm_ChangeCaptions : XtraForm
 	{
-		private DataTable DataS;
+		private DataTable columnTable;
 
 		private System.ComponentModel.IContainer components;
 
@@ -56,15 +56,15 @@ namespace Animator.MediaDrawEditor.LayerControl
 		/// </summary>
 		public DialogResult EnterDialog(Layer layer)
 		{
-			DataS = new DataTable("Columns");
+			columnTable = new DataTable("Columns");
 			DataColumn dataColumn = new DataColumn("ColumnName", typeof(string));
-			DataS.Columns.Add(dataColumn);
+			columnTable.Columns.Add(dataColumn);
 			dataColumn = new DataColumn("ColumnCaption", typeof(string));
-			DataS.Columns.Add(dataColumn);
+			columnTable.Columns.Add(dataColumn);
 			dataColumn = new DataColumn("ColumnType", typeof(string));
-			DataS.Columns.Add(dataColumn);
+			columnTable.Columns.Add(dataColumn);
 			dataColumn = new DataColumn("ColumnSize", typeof(int));
-			DataS.Columns.Add(dataColumn);
+			columnTable.Columns.Add(dataColumn);
 			for (int i = 0; i < layer.Columns.Count; i++)
 			{
 				string columnName = layer.Columns[i].ColumnName;
@@ -72,37 +72,37 @@ namespace Animator.MediaDrawEditor.LayerControl
 				// them untouched.
 				if (!Layer.IsSystemColumn(columnName) && !MediaDrawUtils.IsReservedFieldName(columnName))
 				{
-					DataRow dataRow = DataS.NewRow();
+					DataRow dataRow = columnTable.NewRow();
 					dataRow["ColumnName"] = layer.Columns[i].ColumnName;
 					dataRow["ColumnCaption"] = layer.Columns[i].Caption;
 					// Only the short type name is stored, matching the entries offered in the type
 					// combo.
 					dataRow["ColumnType"] = layer.Columns[i].DataType.Name;
 					dataRow["ColumnSize"] = layer.Columns[i].Size;
-					DataS.Rows.Add(dataRow);
+					columnTable.Rows.Add(dataRow);
 				}
 			}
-			gridControl1.DataSource = DataS;
+			gridControl1.DataSource = columnTable;
 			gridControl1.RefreshDataSource();
 			DialogResult dialogResult = ShowDialog();
 			// Changes are written back only on OK; cancelling leaves the layer as it was, though
 			// the table is kept until the next call.
 			if (dialogResult == DialogResult.OK)
 			{
-				for (int j = 0; j < DataS.Rows.Count; j++)
+				for (int j = 0; j < columnTable.Rows.Count; j++)
 				{
-					DataRow dataRow2 = DataS.Rows[j];
-					string text = Convert.ToString(dataRow2["ColumnName"]);
+					DataRow editedRow = columnTable.Rows[j];
+					string columnName = Convert.ToString(editedRow["ColumnName"]);
 					// Rows are matched back to layer columns by name; the grid column for the name
 					// is read-only, so this lookup always finds the column listed earlier.
-					layer.Columns[text].ColumnName = text;
-					string text2 = Convert.ToString(dataRow2["ColumnType"]);
+					layer.Columns[columnName].ColumnName = columnName;
+					string typeName = Convert.ToString(editedRow["ColumnType"]);
 					// The combo stores bare type names, so "System." is prefixed to resolve them;
 					// "Int32" becomes System.Int32. A name that does not resolve yields null from
 					// Type.GetType.
-					layer.Columns[text].DataType = Type.GetType($"System.{text2}");
-					layer.Columns[text].Caption = Convert.ToString(dataRow2["ColumnCaption"]);
-					layer.Columns[text].Size = Convert.ToInt32(dataRow2["ColumnSize"]);
+					layer.Columns[columnName].DataType = Type.GetType($"System.{typeName}");
+					layer.Columns[columnName].Caption = Convert.ToString(editedRow["ColumnCaption"]);
+					layer.Columns[columnName].Size = Convert.ToInt32(editedRow["ColumnSize"]);
 				}
 			}
 			return dialogResult;
