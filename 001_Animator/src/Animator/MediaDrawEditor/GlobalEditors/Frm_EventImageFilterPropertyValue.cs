@@ -85,7 +85,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
 			foreach (ImageFilterParams ifp in imageFilterShape.FilterParameters)
 			{
 				// The text shows type and id; the id alone identifies the filter when matching.
-				int idx = this.dglCBFilters.Items.Add(string.Format("{0} {1}", ifp.FilterType, ifp.Id));
+				this.dglCBFilters.Items.Add(string.Format("{0} {1}", ifp.FilterType, ifp.Id));
 				// Filter ids are matched case-insensitively; if several match, the last one wins
 				// because selIndex keeps being overwritten.
 				if (string.Compare(ifp.Id, chp.FilterId, true) == 0)

@@ -700,7 +700,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
 			
 			foreach(string sFreezeImage in es.Images)
 			{
-				int itm = cbImages.Items.Add(sFreezeImage);
+				cbImages.Items.Add(sFreezeImage);
 			}
 			
 			// Called by hand so the shape combo's enabled state matches the trigger loaded above.

@@ -110,7 +110,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
 
 			foreach (string sImage in es.Images)
 			{
-				int k = lstImages.Items.Add(sImage);
+				lstImages.Items.Add(sImage);
 			}
 
 			// Setting SelectedIndex raises SelectedIndexChanged only when the index actually
@@ -214,7 +214,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
 				File.Copy(dlg.FileName, sFileNameDest);
 			}
 
-			int k = lstImages.Items.Add(Path.GetFileName(sFileName));
+			lstImages.Items.Add(Path.GetFileName(sFileName));
 		}
 
 		void cmdImageRemove_Click(object sender, EventArgs e)

@@ -299,7 +299,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 // event.
                 lStringBuilder.Length = 0;
                 lStringBuilder.Append(lEventBase.Description);
-                int lListIndex = listBoxControl_Events.Items.Add(lStringBuilder.ToString(), -1);
+                listBoxControl_Events.Items.Add(lStringBuilder.ToString(), -1);
             }            
         }
 

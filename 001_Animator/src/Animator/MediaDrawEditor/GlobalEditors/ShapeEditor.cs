@@ -53,7 +53,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             string[] cursorNames = new string[] {"Default","Arrow","Cross","Hand","Help","IBeam","No","Size","SizeAll",
             "SizeNESW","SizeNS","SizeNWSE","SizeWE","WaitCursor", "ReadOnlyHand", "DragHand", "CaptureHand"};
             comboXCursor.Items.AddRange(cursorNames);
-            int comboXCursorI = vg.RepositoryItems.Add(comboXCursor);
+            vg.RepositoryItems.Add(comboXCursor);
 			// The area guide shape gets only Name, Cursor, Rotation Angle and Visible, and then
 			// returns. No color edit, outline combo, layout, font, pen, brush, shadow or glow rows
 			// are built for it.
@@ -65,21 +65,21 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 tmpEditorRow.Properties.Caption = "Name";
                 tmpEditorRow.Properties.FieldName = "Name";
                 tmpEditorRow.Properties.Value = Name;// nach der Logik hat jede zugeordnete Elemente doch einen Namen ?!
-                int aa = tmpCategoryRow.ChildRows.Add(tmpEditorRow);
+                tmpCategoryRow.ChildRows.Add(tmpEditorRow);
 
                 // Cursor
                 tmpEditorRow = new EditorRow("Cursor");
                 tmpEditorRow.Properties.Caption = "Cursor";
                 tmpEditorRow.Properties.Value = Cursor;
                 tmpEditorRow.Properties.RowEdit = comboXCursor;
-                int rr = tmpCategoryRow.ChildRows.Add(tmpEditorRow);
+                tmpCategoryRow.ChildRows.Add(tmpEditorRow);
 
 
                 // Rotangle
                 tmpEditorRow = new EditorRow("Rotangle");
                 tmpEditorRow.Properties.Caption = "Rotation Angle";
                 tmpEditorRow.Properties.Value = Rotangle;
-                int xx7 = tmpCategoryRow.ChildRows.Add(tmpEditorRow);
+                tmpCategoryRow.ChildRows.Add(tmpEditorRow);
 
 
                 // visible
@@ -104,7 +104,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
 
             EditorButton eb = new EditorButton(ButtonPredefines.Close, "Cleared");
 
-            int ri3 = ricEdit.Buttons.Add(eb);
+            ricEdit.Buttons.Add(eb);
             ricEdit.ButtonClick +=
             new ButtonPressedEventHandler(this.buttonClick);
             int ri = vg.RepositoryItems.Add(ricEdit);
@@ -125,13 +125,13 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 tmpEditorRow = new EditorRow("MovieWidth");
                 tmpEditorRow.Properties.Caption = "Width";
                 tmpEditorRow.Properties.Value = MovieWidth;
-                int ii = tmpCategoryRow.ChildRows.Add(tmpEditorRow);
+                tmpCategoryRow.ChildRows.Add(tmpEditorRow);
 
                 //MovieHeight----------------------------------------------------
                 tmpEditorRow = new EditorRow("MovieHeight");
                 tmpEditorRow.Properties.Caption = "Height";
                 tmpEditorRow.Properties.Value = MovieHeight;
-                int iii = tmpCategoryRow.ChildRows.Add(tmpEditorRow);
+                tmpCategoryRow.ChildRows.Add(tmpEditorRow);
 
                 //PreserveAspectRatio------------------------------------------
                 tmpEditorRow = new EditorRow(StringResources.GetString(187481));
@@ -144,9 +144,9 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 tmpEditorRow.Properties.Caption = "Background";
                 tmpEditorRow.Properties.Value = MovieBackColor;
                 tmpEditorRow.Properties.RowEdit = vg.RepositoryItems[indx];
-                int ir = tmpCategoryRow.ChildRows.Add(tmpEditorRow);
+                tmpCategoryRow.ChildRows.Add(tmpEditorRow);
 
-                int im = vg.Rows.Add(tmpCategoryRow);
+                vg.Rows.Add(tmpCategoryRow);
 			}
 
 			if (shapeIndex ==Globals.GetShapeIndex(typeof(MediaRoundRectangleShape)))
@@ -160,13 +160,13 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 // Radius is cast to float here. The arc section puts Radius in its row without a
                 // cast.
                 tmpEditorRow.Properties.Value = (float)Radius;
-                int ir = tmpCategoryRow.ChildRows.Add(tmpEditorRow);
+                tmpCategoryRow.ChildRows.Add(tmpEditorRow);
 
                 // Rotangle
                 tmpEditorRow = new EditorRow("Rotangle");
                 tmpEditorRow.Properties.Caption = "Rotation Angle";
                 tmpEditorRow.Properties.Value = Rotangle;
-                int xx7 = tmpCategoryRow.ChildRows.Add(tmpEditorRow);
+                tmpCategoryRow.ChildRows.Add(tmpEditorRow);
 
                 vg.Rows.Add(tmpCategoryRow);
 			}
@@ -191,28 +191,28 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 tmpEditorRow = new EditorRow(StringResources.GetString(187676));
                 tmpEditorRow.Properties.Caption = "Center Y";
                 tmpEditorRow.Properties.Value = CenterY;
-                int xx2 = tmpCategoryRow.ChildRows.Add(tmpEditorRow);
+                tmpCategoryRow.ChildRows.Add(tmpEditorRow);
 
                 //Radius------
                 tmpEditorRow = new EditorRow("Radius");
                 tmpEditorRow.Properties.Caption = "Radius";
                 tmpEditorRow.Properties.Value = Radius;
-                int yy9 = tmpCategoryRow.ChildRows.Add(tmpEditorRow);
+                tmpCategoryRow.ChildRows.Add(tmpEditorRow);
 
                 // NumPointsInCurve----------
                 tmpEditorRow = new EditorRow(StringResources.GetString(187708));
                 tmpEditorRow.Properties.Caption = "NumPointsInCurve";
                 tmpEditorRow.Properties.Value = NumPointsInCurve;
-                int yy2 = tmpCategoryRow.ChildRows.Add(tmpEditorRow);
+                tmpCategoryRow.ChildRows.Add(tmpEditorRow);
 
                 //ArcStyle------
                 tmpEditorRow = new EditorRow(StringResources.GetString(159602));
                 tmpEditorRow.Properties.Caption = "ArcStyle";
                 tmpEditorRow.Properties.RowEdit = vg.RepositoryItems[indxItem];
                 tmpEditorRow.Properties.Value = ArcStyle;
-                int yyy7 = tmpCategoryRow.ChildRows.Add(tmpEditorRow);
+                tmpCategoryRow.ChildRows.Add(tmpEditorRow);
 
-                int xx9 = vg.Rows.Add(tmpCategoryRow);
+                vg.Rows.Add(tmpCategoryRow);
 
 			}
 
@@ -230,7 +230,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 tmpEditorRow = new EditorRow(StringResources.GetString(187708));
                 tmpEditorRow.Properties.Caption = "NumPointsInCurve";
                 tmpEditorRow.Properties.Value = NumPointsInCurve;
-                int iij = tmpCategoryRow.ChildRows.Add(tmpEditorRow);
+                tmpCategoryRow.ChildRows.Add(tmpEditorRow);
 
                 vg.Rows.Add(tmpCategoryRow);
 
@@ -262,12 +262,12 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 int i2 = vg.RepositoryItems.Add(ripb);
 
                 RepositoryItemComboBox comboField = new RepositoryItemComboBox();
-                int i4 = vg.RepositoryItems.Add(comboField);
+                vg.RepositoryItems.Add(comboField);
 
                 RepositoryItemComboBox comboChromaType = new RepositoryItemComboBox();
                 ComboBoxFiller.InitValuesItemComboBox(comboChromaType, Enum.GetNames(typeof(ChromaKeyType)));
 
-                int i7 = vg.RepositoryItems.Add(comboChromaType);
+                vg.RepositoryItems.Add(comboChromaType);
 
                 // Exactly one branch below matches, because the outer condition lists the same
                 // five kinds. tmpCategoryRow is therefore never null when child rows are added to
@@ -313,7 +313,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                         tmpEditorRow.Properties.Caption = "ImageUrl";
                         tmpEditorRow.Properties.RowEdit = ripb2;
                         tmpEditorRow.Properties.Value = ImageUrl;
-                        int tt = tmpCategoryRow.ChildRows.Add(tmpEditorRow);
+                        tmpCategoryRow.ChildRows.Add(tmpEditorRow);
                     }
 
                     if (shapeIndex == Globals.GetShapeIndex(typeof(MediaImageShape))
@@ -322,7 +322,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                         tmpEditorRow = new EditorRow("AsDataUrl");
                         tmpEditorRow.Properties.Caption = "AsDataUrl:";
                         tmpEditorRow.Properties.Value = AsDataUrl;
-                        int tt = tmpCategoryRow.ChildRows.Add(tmpEditorRow);
+                        tmpCategoryRow.ChildRows.Add(tmpEditorRow);
                     }
                     // The combo is cleared before refilling, so the field list is built fresh from
                     // the licensing settings each time and never holds the same entries twice.
@@ -336,7 +336,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                     tmpEditorRow.Properties.Caption = "FieldName:";
                     tmpEditorRow.Properties.RowEdit = comboField;
                     tmpEditorRow.Properties.Value = FieldName;
-                    int uu = tmpCategoryRow.ChildRows.Add(tmpEditorRow);
+                    tmpCategoryRow.ChildRows.Add(tmpEditorRow);
 
                 }
 
@@ -344,13 +344,13 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 tmpEditorRow = new EditorRow("Opacity");
                 tmpEditorRow.Properties.Caption = "Opacity";
                 tmpEditorRow.Properties.Value = Opacity;
-                int lc = tmpCategoryRow.ChildRows.Add(tmpEditorRow);
+                tmpCategoryRow.ChildRows.Add(tmpEditorRow);
 
                 // Rotangle
                 tmpEditorRow = new EditorRow("Rotangle");
                 tmpEditorRow.Properties.Caption = "Rotation Angle";
                 tmpEditorRow.Properties.Value = Rotangle;
-                int lc6 = tmpCategoryRow.ChildRows.Add(tmpEditorRow);
+                tmpCategoryRow.ChildRows.Add(tmpEditorRow);
 
                 if (shapeIndex == Globals.GetShapeIndex(typeof(MediaImageShape)))
                 {
@@ -358,7 +358,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                     tmpEditorRow = new EditorRow("MaxReflectionLength");
                     tmpEditorRow.Properties.Caption = "MaxReflectionLength";
                     tmpEditorRow.Properties.Value = MaxReflectionLength;
-                    int vv8 = tmpCategoryRow.ChildRows.Add(tmpEditorRow);
+                    tmpCategoryRow.ChildRows.Add(tmpEditorRow);
                 }
 
                 // Only the two video kinds get speed and reverse rows. Only the plain image kind
@@ -370,15 +370,15 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                     tmpEditorRow = new EditorRow(StringResources.GetString(188188));
                     tmpEditorRow.Properties.Caption = "SpeedFactor";
                     tmpEditorRow.Properties.Value = SpeedFactor;
-                    int vv7 = tmpCategoryRow.ChildRows.Add(tmpEditorRow);
+                    tmpCategoryRow.ChildRows.Add(tmpEditorRow);
 
                     // Reverse
                     tmpEditorRow = new EditorRow("Reverse");
                     tmpEditorRow.Properties.Caption = "Reverse";
                     tmpEditorRow.Properties.Value = Reverse;
-                    int lc7 = tmpCategoryRow.ChildRows.Add(tmpEditorRow);
+                    tmpCategoryRow.ChildRows.Add(tmpEditorRow);
                 }
-                int xx8 = vg.Rows.Add(tmpCategoryRow);
+                vg.Rows.Add(tmpCategoryRow);
 
                 // Every image-like kind except the animated GIF also gets a separate Chromakey
                 // category.
@@ -407,15 +407,15 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                     tmpEditorRow = new EditorRow("AlphaFunction_UpperBound");
                     tmpEditorRow.Properties.Caption = "AlphaFunction_UpperBound";
                     tmpEditorRow.Properties.Value = AlphaFunction_UpperBound;
-                    int bb8 = tmpCategoryRow.ChildRows.Add(tmpEditorRow);
+                    tmpCategoryRow.ChildRows.Add(tmpEditorRow);
 
                     //Chromakey-SoftenGreen----
                     tmpEditorRow = new EditorRow("SoftenGreen");
                     tmpEditorRow.Properties.Caption = "SoftenGreen";
                     tmpEditorRow.Properties.Value = SoftenGreen;
-                    int vv9 = tmpCategoryRow.ChildRows.Add(tmpEditorRow);
+                    tmpCategoryRow.ChildRows.Add(tmpEditorRow);
 
-                    int cc6 = vg.Rows.Add(tmpCategoryRow);
+                    vg.Rows.Add(tmpCategoryRow);
                 }
 
             }
@@ -428,12 +428,12 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 tmpEditorRow = new EditorRow("Order");
                 tmpEditorRow.Properties.Caption = "Spline Order";
                 tmpEditorRow.Properties.Value = Order;
-                int jj1 = tmpCategoryRow.ChildRows.Add(tmpEditorRow);
+                tmpCategoryRow.ChildRows.Add(tmpEditorRow);
                 // NumPointsInCurve----------
                 tmpEditorRow = new EditorRow(StringResources.GetString(187708));
                 tmpEditorRow.Properties.Caption = "NumPointsInCurve";
                 tmpEditorRow.Properties.Value = NumPointsInCurve;
-                int iij = tmpCategoryRow.ChildRows.Add(tmpEditorRow);
+                tmpCategoryRow.ChildRows.Add(tmpEditorRow);
                 vg.Rows.Add(tmpCategoryRow);
 
             }
@@ -467,7 +467,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                     // where i is the position in gs.Shapes. With three children the entries end in
                     // [0], [1] and [2].
                     s = gs.Shapes[i].GetType().ToString().Substring(12);
-                    int idx = comboBoxGroupShapes.Items.Add(String.Format("{0}: [{1}]", s, i));
+                    comboBoxGroupShapes.Items.Add(String.Format("{0}: [{1}]", s, i));
                 }
 
                 comboBoxGroupShapes.EndUpdate();
@@ -486,7 +486,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
 
                 tmpCategoryRow.ChildRows.Add(tmpEditorRow);
                 // categorie forhinzufügen
-                int aaaa = vg.Rows.Add(tmpCategoryRow);
+                vg.Rows.Add(tmpCategoryRow);
 
             }
 
@@ -498,7 +498,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 int jj = vg.RepositoryItems.Count;
                 RepositoryItemMemoExEdit ricMemo = new RepositoryItemMemoExEdit();
                 EditorButton ebu1 = new EditorButton(ButtonPredefines.Close);
-                int riMemoText = ricMemo.Buttons.Add(ebu1);
+                ricMemo.Buttons.Add(ebu1);
                 // The memo's extra Close button is handled by ricMemo_ButtonClick. Its popup is
                 // 400 by 50 pixels.
                 ricMemo.ButtonClick +=
@@ -506,14 +506,14 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 ricMemo.ShowIcon = false;
                 ricMemo.ScrollBars = ScrollBars.Vertical;
                 ricMemo.PopupFormSize = new Size(400, 50);
-                int rt11 = vg.RepositoryItems.Add(ricMemo);
+                vg.RepositoryItems.Add(ricMemo);
 
-                int indx1 = vg.RepositoryItems.Add(new RepositoryItemComboBox());
-                int indx2 = vg.RepositoryItems.Add(new RepositoryItemComboBox());
+                vg.RepositoryItems.Add(new RepositoryItemComboBox());
+                vg.RepositoryItems.Add(new RepositoryItemComboBox());
 
 
                 RepositoryItemCheckedComboBoxEdit cbt = new RepositoryItemCheckedComboBoxEdit();
-                int ri1 = vg.RepositoryItems.Add(cbt);
+                vg.RepositoryItems.Add(cbt);
                 ComboBoxFiller.InitValuesItemComboBox(vg.RepositoryItems[jj + 1] as RepositoryItemComboBox,
                     Enum.GetNames(typeof(StringAlignment)));
                 ComboBoxFiller.InitValuesItemComboBox(vg.RepositoryItems[jj + 2] as RepositoryItemComboBox,
@@ -543,7 +543,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 erTmp = new EditorRow("FontHeight");
                 erTmp.Properties.Caption = "FontHeight";
                 erTmp.Properties.Value = FontHeight;
-                int dd = tmpCategoryRow.ChildRows.Add(erTmp);
+                tmpCategoryRow.ChildRows.Add(erTmp);
 
 
                 // ComboBox
@@ -551,17 +551,17 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 vg.RepositoryItems.Add(new RepositoryItemComboBox());
 
                 RepositoryItemComboBox comboLinearDirection = new RepositoryItemComboBox();
-                int i7 = vg.RepositoryItems.Add(comboLinearDirection);
+                vg.RepositoryItems.Add(comboLinearDirection);
 
                 RepositoryItemButtonEdit rButtonEdit = new RepositoryItemButtonEdit();
-                int i8 = vg.RepositoryItems.Add(rButtonEdit);
+                vg.RepositoryItems.Add(rButtonEdit);
 
                 RepositoryItemComboBox repoComboRadialCenter = new RepositoryItemComboBox();
-                int i12 = vg.RepositoryItems.Add(repoComboRadialCenter);
+                vg.RepositoryItems.Add(repoComboRadialCenter);
                 RepositoryItemComboBox repoComboGradientStyle = new RepositoryItemComboBox();
-                int i10 = vg.RepositoryItems.Add(repoComboGradientStyle);
+                vg.RepositoryItems.Add(repoComboGradientStyle);
                 RepositoryItemComboBox repoAutoSize = new RepositoryItemComboBox();
-                int i11 = vg.RepositoryItems.Add(repoAutoSize);
+                vg.RepositoryItems.Add(repoAutoSize);
 
 
                 ComboBoxFiller.InitValuesItemComboBox(vg.RepositoryItems[comboIndex] as RepositoryItemComboBox,
@@ -581,7 +581,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 erTmp.Properties.FieldName = "FontFillStyle";
                 erTmp.Properties.RowEdit = vg.RepositoryItems[comboIndex];
                 erTmp.Properties.Value = FontFillStyle;
-                int indx151 = tmpCategoryRow.ChildRows.Add(erTmp);
+                tmpCategoryRow.ChildRows.Add(erTmp);
 
                 //Fontcolor-----
                 erTmp = new EditorRow();
@@ -591,7 +591,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 // Cleared button.
                 erTmp.Properties.RowEdit = vg.RepositoryItems[ri];
                 erTmp.Properties.Value = FontColor;
-                int indx152 = tmpCategoryRow.ChildRows.Add(erTmp);
+                tmpCategoryRow.ChildRows.Add(erTmp);
 
                 //Gradientstyle-----
                 erTmp = new EditorRow();
@@ -615,7 +615,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 erTmp.Properties.FieldName = "FontRadialGradientOrigin";
                 erTmp.Properties.RowEdit = vg.RepositoryItems[comboIndex + 3];
                 erTmp.Properties.Value = FontRadialGradientOrigin;
-                int indx157 = tmpCategoryRow.ChildRows.Add(erTmp);
+                tmpCategoryRow.ChildRows.Add(erTmp);
 
                 //LinearGradientColor-----
                 erTmp = new EditorRow();
@@ -623,13 +623,13 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 erTmp.Properties.FieldName = "FontGradientToColor";
                 erTmp.Properties.RowEdit = vg.RepositoryItems[ri];
                 erTmp.Properties.Value = FontGradientToColor;
-                int indx158 = tmpCategoryRow.ChildRows.Add(erTmp);
+                tmpCategoryRow.ChildRows.Add(erTmp);
 
                 //Angle-----
                 erTmp = new EditorRow("Angle");
                 erTmp.Properties.Caption = "Angle";
                 erTmp.Properties.Value = Angle;
-                int uu = tmpCategoryRow.ChildRows.Add(erTmp);
+                tmpCategoryRow.ChildRows.Add(erTmp);
 
 
                 // Alignment
@@ -653,37 +653,37 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 erTmp = new EditorRow("FormatFlags_DirectionRightToLeft");
                 erTmp.Properties.Caption = "FormatFlags_DirectionRightToLeft";
                 erTmp.Properties.Value = FormatFlags_DirectionRightToLeft;
-                int indx122 = ctr.ChildRows.Add(erTmp);
+                ctr.ChildRows.Add(erTmp);
 
                 //FormatFlags_DirectionVertical-----
                 erTmp = new EditorRow("FormatFlags_DirectionVertical");
                 erTmp.Properties.Caption = "FormatFlags_DirectionVertical";
                 erTmp.Properties.Value = FormatFlags_DirectionVertical;
-                int indx123 = ctr.ChildRows.Add(erTmp);
+                ctr.ChildRows.Add(erTmp);
 
                 //FormatFlags_FitBlackBox-----
                 erTmp = new EditorRow("FormatFlags_FitBlackBox");
                 erTmp.Properties.Caption = "FormatFlags_FitBlackBox";
                 erTmp.Properties.Value = FormatFlags_FitBlackBox;
-                int indx123a = ctr.ChildRows.Add(erTmp);
+                ctr.ChildRows.Add(erTmp);
 
                 //FormatFlags_DisplayFormatControl-----
                 erTmp = new EditorRow("FormatFlags_DisplayFormatControl");
                 erTmp.Properties.Caption = "FormatFlags_DisplayFormatControl";
                 erTmp.Properties.Value = FormatFlags_DisplayFormatControl;
-                int indx124 = ctr.ChildRows.Add(erTmp);
+                ctr.ChildRows.Add(erTmp);
 
                 //FormatFlags_NoFontFallback-----
                 erTmp = new EditorRow("FormatFlags_NoFontFallback");
                 erTmp.Properties.Caption = "FormatFlags_NoFontFallback";
                 erTmp.Properties.Value = FormatFlags_NoFontFallback;
-                int indx125 = ctr.ChildRows.Add(erTmp);
+                ctr.ChildRows.Add(erTmp);
 
                 //FormatFlags_MeasureTrailingSpaces-----
                 erTmp = new EditorRow("FormatFlags_MeasureTrailingSpaces");
                 erTmp.Properties.Caption = "FormatFlags_MeasureTrailingSpaces";
                 erTmp.Properties.Value = FormatFlags_MeasureTrailingSpaces;
-                int indx126 = ctr.ChildRows.Add(erTmp);
+                ctr.ChildRows.Add(erTmp);
 
                 //FormatFlags_NoWrap-----
                 erTmp = new EditorRow("FormatFlags_NoWrap");
@@ -701,9 +701,9 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 erTmp = new EditorRow("FormatFlags_NoClip");
                 erTmp.Properties.Caption = "FormatFlags_NoClip";
                 erTmp.Properties.Value = FormatFlags_NoClip;
-                int indx127 = ctr.ChildRows.Add(erTmp);
+                ctr.ChildRows.Add(erTmp);
 
-                int indx128 = tmpCategoryRow.ChildRows.Add(ctr);
+                tmpCategoryRow.ChildRows.Add(ctr);
 
                 erTmp = new EditorRow("TextAutoSizeMode");
                 erTmp.Properties.Caption = "Auto size mode";
@@ -722,14 +722,14 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             ricMemo1.PopupFormSize = new Size(400, 200);
             ricMemo1.ScrollBars = ScrollBars.Vertical;
             ricMemo1.ShowIcon = false;
-            int riMemoText1 = vg.RepositoryItems.Add(ricMemo1);
+            vg.RepositoryItems.Add(ricMemo1);
 
             RepositoryItemComboBox ripb1 = new RepositoryItemComboBox();
             ripb1.BeginUpdate();
             ComboBoxFiller.InitValuesItemComboBox(ripb1, Enum.GetNames(typeof(SmoothingMode)));
             ripb1.EndUpdate();
             ripb1.TextEditStyle = TextEditStyles.HideTextEditor;
-            int i21 = vg.RepositoryItems.Add(ripb1);
+            vg.RepositoryItems.Add(ripb1);
 
             RepositoryItemComboBox repoCombcolorcompositing = new RepositoryItemComboBox();
             repoCombcolorcompositing.BeginUpdate();
@@ -738,7 +738,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             DialogHelpers.PopulateComboItems(repoCombcolorcompositing);
             repoCombcolorcompositing.EndUpdate();
             repoCombcolorcompositing.TextEditStyle = TextEditStyles.HideTextEditor;
-            int i3 = vg.RepositoryItems.Add(repoCombcolorcompositing);
+            vg.RepositoryItems.Add(repoCombcolorcompositing);
 
             tmpCategoryRow = new CategoryRow("Layout");
 
@@ -749,7 +749,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 tmpEditorRow.Properties.Caption = "Name";
                 tmpEditorRow.Properties.FieldName = "Name";
                 tmpEditorRow.Properties.Value = Name;// nach der Logik hat jede zugeordnete Elemente doch einen Namen ?!
-                int aa = tmpCategoryRow.ChildRows.Add(tmpEditorRow);
+                tmpCategoryRow.ChildRows.Add(tmpEditorRow);
             }
             if (!isCurrentFrameEditor)
             {
@@ -758,7 +758,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 tmpEditorRow.Properties.Caption = "Visible";
                 tmpEditorRow.Properties.FieldName = "Visible";
                 tmpEditorRow.Properties.Value = Visible;// sollte doch jedes Element eins "Sichtbar" Flag haben
-                int ba = tmpCategoryRow.ChildRows.Add(tmpEditorRow);
+                tmpCategoryRow.ChildRows.Add(tmpEditorRow);
             }
             // Compositing Operation
             tmpEditorRow = new EditorRow();
@@ -766,21 +766,21 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             tmpEditorRow.Properties.FieldName = StringResources.GetString(190025);
             tmpEditorRow.Properties.RowEdit = repoCombcolorcompositing;
             tmpEditorRow.Properties.Value = CompositeOperation;
-            int ca = tmpCategoryRow.ChildRows.Add(tmpEditorRow);
+            tmpCategoryRow.ChildRows.Add(tmpEditorRow);
 
             //Cursor-----
             tmpEditorRow = new EditorRow("Cursor");
             tmpEditorRow.Properties.Caption = "Cursor";
             tmpEditorRow.Properties.Value = Cursor;
             tmpEditorRow.Properties.RowEdit = comboXCursor;
-            int cd = tmpCategoryRow.ChildRows.Add(tmpEditorRow);
+            tmpCategoryRow.ChildRows.Add(tmpEditorRow);
 
             // Outline
             tmpEditorRow = new EditorRow(StringResources.GetString(87939));
             tmpEditorRow.Properties.Caption = "Outline Effect";
             tmpEditorRow.Properties.RowEdit = comboOutlineEffect;
             tmpEditorRow.Properties.Value = OutlineEffect;
-            int mne = tmpCategoryRow.ChildRows.Add(tmpEditorRow);
+            tmpCategoryRow.ChildRows.Add(tmpEditorRow);
 
             // Geteilt smoothingmode und compositingmode
             tmpEditorRow = new EditorRow();
@@ -788,7 +788,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             tmpEditorRow.Properties.FieldName = "SmoothingMode";
             tmpEditorRow.Properties.RowEdit = ripb1;
             tmpEditorRow.Properties.Value = SmoothingMode;
-            int ic = tmpCategoryRow.ChildRows.Add(tmpEditorRow);
+            tmpCategoryRow.ChildRows.Add(tmpEditorRow);
 
             // This single spin edit limits values to the range 0 to 255. It is shared by drop
             // shadow thickness and transparency, glow thickness, and the text shadow and glow rows
@@ -797,7 +797,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             RepositoryItemSpinEdit ripse = new RepositoryItemSpinEdit();
             ripse.MinValue = 0;
             ripse.MaxValue = 255;
-            int rt6 = vg.RepositoryItems.Add(ripse);
+            vg.RepositoryItems.Add(ripse);
 
             //Bounds-----
             tmpEditorRow = new EditorRow();
@@ -805,9 +805,9 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             tmpEditorRow.Properties.FieldName = "Bounds";
             tmpEditorRow.Properties.RowEdit = vg.RepositoryItems[comboIndex1];
             tmpEditorRow.Properties.Value = Bounds;
-            int cb2 = tmpCategoryRow.ChildRows.Add(tmpEditorRow);
+            tmpCategoryRow.ChildRows.Add(tmpEditorRow);
 
-            int lk = vg.Rows.Add(tmpCategoryRow);
+            vg.Rows.Add(tmpCategoryRow);
 
             // Font
             if (baseShape.FontStyle != null)
@@ -1035,42 +1035,42 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             tmpEditorRow.Properties.Caption = "DropShadowVisible";
             tmpEditorRow.Properties.FieldName = "DropShadowVisible";
             tmpEditorRow.Properties.Value = DropShadowVisible;
-            int cf = tmpCategoryRow.ChildRows.Add(tmpEditorRow);
+            tmpCategoryRow.ChildRows.Add(tmpEditorRow);
 
             //DropShadowOffsetX-----
             tmpEditorRow = new EditorRow();
             tmpEditorRow.Properties.Caption = "DropShadowOffsetX";
             tmpEditorRow.Properties.FieldName = "DropShadowOffsetX";
             tmpEditorRow.Properties.Value = DropShadowOffsetX;
-            int pa = tmpCategoryRow.ChildRows.Add(tmpEditorRow);
+            tmpCategoryRow.ChildRows.Add(tmpEditorRow);
 
             //DropShadowOffsetY-----
             tmpEditorRow = new EditorRow();
             tmpEditorRow.Properties.Caption = "DropShadowOffsetY";
             tmpEditorRow.Properties.FieldName = "DropShadowOffsetY";
             tmpEditorRow.Properties.Value = DropShadowOffsetY;
-            int cc = tmpCategoryRow.ChildRows.Add(tmpEditorRow);
+            tmpCategoryRow.ChildRows.Add(tmpEditorRow);
 
             tmpEditorRow = new EditorRow();
             tmpEditorRow.Properties.Caption = "DropShadowThickness";
             tmpEditorRow.Properties.FieldName = "DropShadowThickness";
             tmpEditorRow.Properties.RowEdit = ripse;
             tmpEditorRow.Properties.Value = DropShadowThickness;
-            int ec = tmpCategoryRow.ChildRows.Add(tmpEditorRow);
+            tmpCategoryRow.ChildRows.Add(tmpEditorRow);
 
             //DropShadowExtruded-----
             tmpEditorRow = new EditorRow();
             tmpEditorRow.Properties.Caption = "DropShadowExtruded";
             tmpEditorRow.Properties.FieldName = "DropShadowExtruded";
             tmpEditorRow.Properties.Value = DropShadowExtruded;
-            int xc = tmpCategoryRow.ChildRows.Add(tmpEditorRow);
+            tmpCategoryRow.ChildRows.Add(tmpEditorRow);
 
             //DropShadowDiffused-----
             tmpEditorRow = new EditorRow();
             tmpEditorRow.Properties.Caption = "DropShadowDiffused";
             tmpEditorRow.Properties.FieldName = "DropShadowDiffused";
             tmpEditorRow.Properties.Value = DropShadowDiffused;
-            int yc = tmpCategoryRow.ChildRows.Add(tmpEditorRow);
+            tmpCategoryRow.ChildRows.Add(tmpEditorRow);
 
             //DropShadowColor-----
             tmpEditorRow = new EditorRow();
@@ -1078,7 +1078,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             tmpEditorRow.Properties.FieldName = "DropShadowColor";
             tmpEditorRow.Properties.RowEdit = vg.RepositoryItems[ri];
             tmpEditorRow.Properties.Value = DropShadowColor;
-            int vc = tmpCategoryRow.ChildRows.Add(tmpEditorRow);
+            tmpCategoryRow.ChildRows.Add(tmpEditorRow);
 
             //DropShadowTransparency-----
             tmpEditorRow = new EditorRow();
@@ -1089,9 +1089,9 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             tmpEditorRow.Properties.ReadOnly = false;
             tmpEditorRow.Properties.RowEdit = ripse;
             tmpEditorRow.Properties.Value = DropShadowTransparency;
-            int nb = tmpCategoryRow.ChildRows.Add(tmpEditorRow);
+            tmpCategoryRow.ChildRows.Add(tmpEditorRow);
 
-            int bn = vg.Rows.Add(tmpCategoryRow);
+            vg.Rows.Add(tmpCategoryRow);
 
             // Glow
             tmpCategoryRow = new CategoryRow(StringResources.GetString(191313));
@@ -1100,7 +1100,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             tmpEditorRow.Properties.Caption = "GlowVisible";
             tmpEditorRow.Properties.FieldName = StringResources.GetString(191347);
             tmpEditorRow.Properties.Value = GlowVisible;
-            int gv = tmpCategoryRow.ChildRows.Add(tmpEditorRow);
+            tmpCategoryRow.ChildRows.Add(tmpEditorRow);
 
             //GlowColor1-----
             tmpEditorRow = new EditorRow();
@@ -1108,7 +1108,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             tmpEditorRow.Properties.FieldName = StringResources.GetString(191411);
             tmpEditorRow.Properties.RowEdit = ricEdit;
             tmpEditorRow.Properties.Value = GlowOutlineColor1;
-            int gc1 = tmpCategoryRow.ChildRows.Add(tmpEditorRow);
+            tmpCategoryRow.ChildRows.Add(tmpEditorRow);
 
             //GlowColor2-----
             tmpEditorRow = new EditorRow();
@@ -1116,7 +1116,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             tmpEditorRow.Properties.FieldName = StringResources.GetString(191487);
             tmpEditorRow.Properties.RowEdit = ricEdit;
             tmpEditorRow.Properties.Value = GlowOutlineColor2;
-            int gc2 = tmpCategoryRow.ChildRows.Add(tmpEditorRow);
+            tmpCategoryRow.ChildRows.Add(tmpEditorRow);
 
             //GlowThickness1-----
             tmpEditorRow = new EditorRow();
@@ -1124,7 +1124,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             tmpEditorRow.Properties.FieldName = StringResources.GetString(191555);
             tmpEditorRow.Properties.RowEdit = ripse;
             tmpEditorRow.Properties.Value = GlowThickness1;
-            int gt1 = tmpCategoryRow.ChildRows.Add(tmpEditorRow);
+            tmpCategoryRow.ChildRows.Add(tmpEditorRow);
 
             //GlowThickness2-----
             tmpEditorRow = new EditorRow();
@@ -1132,9 +1132,9 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             tmpEditorRow.Properties.FieldName = StringResources.GetString(191617);
             tmpEditorRow.Properties.RowEdit = ripse;
             tmpEditorRow.Properties.Value = GlowThickness2;
-            int gt2 = tmpCategoryRow.ChildRows.Add(tmpEditorRow);
+            tmpCategoryRow.ChildRows.Add(tmpEditorRow);
 
-            int gr = vg.Rows.Add(tmpCategoryRow);
+            vg.Rows.Add(tmpCategoryRow);
 
 			// die vg appended alles an Shape eigenschaften
 			if  (baseShape is VideoTimeline.MediaDraw.Shapes.MoreShapes.MediaBaseRectShape 
@@ -1158,16 +1158,16 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 int jj = vg.RepositoryItems.Count;
                 RepositoryItemMemoExEdit ricMemo = new RepositoryItemMemoExEdit();
                 EditorButton ebu1 = new EditorButton(ButtonPredefines.Close);
-                int riMemoText = ricMemo.Buttons.Add(ebu1);
+                ricMemo.Buttons.Add(ebu1);
                 ricMemo.ButtonClick +=
                    new ButtonPressedEventHandler(this.ricMemo_ButtonClick);
                 ricMemo.ShowIcon = false;
                 ricMemo.ScrollBars = ScrollBars.Vertical;
                 ricMemo.PopupFormSize = new Size(400, 50);
-                int rt11 = vg.RepositoryItems.Add(ricMemo);
+                vg.RepositoryItems.Add(ricMemo);
 
-                int indx1 = vg.RepositoryItems.Add(new RepositoryItemComboBox());
-                int indx2 = vg.RepositoryItems.Add(new RepositoryItemComboBox());
+                vg.RepositoryItems.Add(new RepositoryItemComboBox());
+                vg.RepositoryItems.Add(new RepositoryItemComboBox());
                 // indx3 is a third combo that is never filled and never given a row. It still
                 // moves the comboIndex block one slot further down.
                 int indx3 = vg.RepositoryItems.Add(new RepositoryItemComboBox());
@@ -1202,29 +1202,29 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 // index ri2.
                 erTmp.Properties.RowEdit = vg.RepositoryItems[ri2];
                 erTmp.Properties.Value = InsideTextOutlineEffect;
-                int ivcvf4 = tmpCategoryRow.ChildRows.Add(erTmp);
+                tmpCategoryRow.ChildRows.Add(erTmp);
 
                 // Fonthöhe
                 erTmp = new EditorRow("FontHeight");
                 erTmp.Properties.Caption = "FontHeight";
                 erTmp.Properties.Value = FontHeight;
-                int vk = tmpCategoryRow.ChildRows.Add(erTmp);
+                tmpCategoryRow.ChildRows.Add(erTmp);
                 // ComboBox
                 int comboIndex = vg.RepositoryItems.Count;
                 vg.RepositoryItems.Add(new RepositoryItemComboBox());
 
                 RepositoryItemComboBox comboLinearDirection = new RepositoryItemComboBox();
-                int i7 = vg.RepositoryItems.Add(comboLinearDirection);
+                vg.RepositoryItems.Add(comboLinearDirection);
 
                 RepositoryItemButtonEdit rButtonEdit = new RepositoryItemButtonEdit();
-                int i8 = vg.RepositoryItems.Add(rButtonEdit);
+                vg.RepositoryItems.Add(rButtonEdit);
 
                 RepositoryItemComboBox repoComboRadialCenter = new RepositoryItemComboBox();
-                int i12 = vg.RepositoryItems.Add(repoComboRadialCenter);
+                vg.RepositoryItems.Add(repoComboRadialCenter);
                 RepositoryItemComboBox repoComboGradientStyle = new RepositoryItemComboBox();
-                int i10 = vg.RepositoryItems.Add(repoComboGradientStyle);
+                vg.RepositoryItems.Add(repoComboGradientStyle);
                 RepositoryItemComboBox repoAutoSize = new RepositoryItemComboBox();
-                int i11 = vg.RepositoryItems.Add(repoAutoSize);
+                vg.RepositoryItems.Add(repoAutoSize);
 
                 ComboBoxFiller.InitValuesItemComboBox(vg.RepositoryItems[comboIndex] as RepositoryItemComboBox,
                      Enum.GetNames(typeof(FillStyle)));
@@ -1243,7 +1243,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 erTmp.Properties.FieldName = "FontFillStyle";
                 erTmp.Properties.RowEdit = vg.RepositoryItems[comboIndex];
                 erTmp.Properties.Value = FontFillStyle;
-                int indx151 = tmpCategoryRow.ChildRows.Add(erTmp);
+                tmpCategoryRow.ChildRows.Add(erTmp);
 
                 //Fontcolor-----
                 erTmp = new EditorRow();
@@ -1251,7 +1251,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 erTmp.Properties.FieldName = "FontColor";
                 erTmp.Properties.RowEdit = vg.RepositoryItems[ri];
                 erTmp.Properties.Value = FontColor;
-                int indx152 = tmpCategoryRow.ChildRows.Add(erTmp);
+                tmpCategoryRow.ChildRows.Add(erTmp);
 
                 //Gradientstyle-----
                 erTmp = new EditorRow();
@@ -1275,7 +1275,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 erTmp.Properties.FieldName = "FontRadialGradientOrigin";
                 erTmp.Properties.RowEdit = vg.RepositoryItems[comboIndex + 3];
                 erTmp.Properties.Value = FontRadialGradientOrigin;
-                int indx157 = tmpCategoryRow.ChildRows.Add(erTmp);
+                tmpCategoryRow.ChildRows.Add(erTmp);
 
                 //LinearGradientColor-----
                 erTmp = new EditorRow();
@@ -1283,7 +1283,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 erTmp.Properties.FieldName = "FontGradientToColor";
                 erTmp.Properties.RowEdit = vg.RepositoryItems[ri];
                 erTmp.Properties.Value = FontGradientToColor;
-                int indx158 = tmpCategoryRow.ChildRows.Add(erTmp);
+                tmpCategoryRow.ChildRows.Add(erTmp);
 
 
                 // Alignment
@@ -1305,37 +1305,37 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 erTmp = new EditorRow("FormatFlags_DirectionRightToLeft");
                 erTmp.Properties.Caption = "FormatFlags_DirectionRightToLeft";
                 erTmp.Properties.Value = FormatFlags_DirectionRightToLeft;
-                int indx122 = ctr.ChildRows.Add(erTmp);
+                ctr.ChildRows.Add(erTmp);
 
                 //FormatFlags_DirectionVertical-----
                 erTmp = new EditorRow("FormatFlags_DirectionVertical");
                 erTmp.Properties.Caption = "FormatFlags_DirectionVertical";
                 erTmp.Properties.Value = FormatFlags_DirectionVertical;
-                int indx123 = ctr.ChildRows.Add(erTmp);
+                ctr.ChildRows.Add(erTmp);
 
                 //FormatFlags_FitBlackBox-----
                 erTmp = new EditorRow("FormatFlags_FitBlackBox");
                 erTmp.Properties.Caption = "FormatFlags_FitBlackBox";
                 erTmp.Properties.Value = FormatFlags_FitBlackBox;
-                int indx123a = ctr.ChildRows.Add(erTmp);
+                ctr.ChildRows.Add(erTmp);
 
                 //FormatFlags_DisplayFormatControl-----
                 erTmp = new EditorRow("FormatFlags_DisplayFormatControl");
                 erTmp.Properties.Caption = "FormatFlags_DisplayFormatControl";
                 erTmp.Properties.Value = FormatFlags_DisplayFormatControl;
-                int indx124 = ctr.ChildRows.Add(erTmp);
+                ctr.ChildRows.Add(erTmp);
 
                 //FormatFlags_NoFontFallback-----
                 erTmp = new EditorRow("FormatFlags_NoFontFallback");
                 erTmp.Properties.Caption = "FormatFlags_NoFontFallback";
                 erTmp.Properties.Value = FormatFlags_NoFontFallback;
-                int indx125 = ctr.ChildRows.Add(erTmp);
+                ctr.ChildRows.Add(erTmp);
 
                 //FormatFlags_MeasureTrailingSpaces-----
                 erTmp = new EditorRow("FormatFlags_MeasureTrailingSpaces");
                 erTmp.Properties.Caption = "FormatFlags_MeasureTrailingSpaces";
                 erTmp.Properties.Value = FormatFlags_MeasureTrailingSpaces;
-                int indx126 = ctr.ChildRows.Add(erTmp);
+                ctr.ChildRows.Add(erTmp);
 
                 //FormatFlags_NoWrap-----
                 erTmp = new EditorRow("FormatFlags_NoWrap");
@@ -1353,9 +1353,9 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 erTmp = new EditorRow("FormatFlags_NoClip");
                 erTmp.Properties.Caption = "FormatFlags_NoClip";
                 erTmp.Properties.Value = FormatFlags_NoClip;
-                int indx127 = ctr.ChildRows.Add(erTmp);
+                ctr.ChildRows.Add(erTmp);
 
-                int indx128 = tmpCategoryRow.ChildRows.Add(ctr);
+                tmpCategoryRow.ChildRows.Add(ctr);
 
                 textCategoryRow.ChildRows.Add(tmpCategoryRow);
 
@@ -1372,21 +1372,21 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 // carries the InsideText prefix so the two sets of values stay apart.
                 erTmp.Properties.FieldName = "InsideTextDropShadowVisible";
                 erTmp.Properties.Value = InsideTextDropShadowVisible;
-                int indx138 = tmpCategoryRow.ChildRows.Add(erTmp);
+                tmpCategoryRow.ChildRows.Add(erTmp);
 
                 //DropShadowOffsetX-----
                 erTmp = new EditorRow();
                 erTmp.Properties.Caption = "DropShadowOffsetX";
                 erTmp.Properties.FieldName = "InsideTextDropShadowOffsetX";
                 erTmp.Properties.Value = InsideTextDropShadowOffsetX;
-                int indx139 = tmpCategoryRow.ChildRows.Add(erTmp);
+                tmpCategoryRow.ChildRows.Add(erTmp);
 
                 //DropShadowOffsetY-----
                 erTmp = new EditorRow();
                 erTmp.Properties.Caption = "DropShadowOffsetY";
                 erTmp.Properties.FieldName = "InsideTextDropShadowOffsetY";
                 erTmp.Properties.Value = InsideTextDropShadowOffsetY;
-                int indx140 = tmpCategoryRow.ChildRows.Add(erTmp);
+                tmpCategoryRow.ChildRows.Add(erTmp);
 
                 //DropShadowThickness-----
                 erTmp = new EditorRow();
@@ -1394,21 +1394,21 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 erTmp.Properties.FieldName = "InsideTextDropShadowThickness";
                 erTmp.Properties.RowEdit = ripse;
                 erTmp.Properties.Value = InsideTextDropShadowThickness;
-                int indx141 = tmpCategoryRow.ChildRows.Add(erTmp);
+                tmpCategoryRow.ChildRows.Add(erTmp);
 
                 //DropShadowExtruded-----
                 erTmp = new EditorRow();
                 erTmp.Properties.Caption = "DropShadowExtruded";
                 erTmp.Properties.FieldName = "InsideTextDropShadowExtruded";
                 erTmp.Properties.Value = InsideTextDropShadowExtruded;
-                int indx142 = tmpCategoryRow.ChildRows.Add(erTmp);
+                tmpCategoryRow.ChildRows.Add(erTmp);
 
                 //DropShadowDiffused-----
                 erTmp = new EditorRow();
                 erTmp.Properties.Caption = "DropShadowDiffused";
                 erTmp.Properties.FieldName = "InsideTextDropShadowDiffused";
                 erTmp.Properties.Value = InsideTextDropShadowDiffused;
-                int indx143 = tmpCategoryRow.ChildRows.Add(erTmp);
+                tmpCategoryRow.ChildRows.Add(erTmp);
 
                 //DropShadowColor-----
                 erTmp = new EditorRow();
@@ -1416,7 +1416,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 erTmp.Properties.FieldName = "InsideTextDropShadowColor";
                 erTmp.Properties.RowEdit = vg.RepositoryItems[ri];
                 erTmp.Properties.Value = InsideTextDropShadowColor;
-                int indx144 = tmpCategoryRow.ChildRows.Add(erTmp);
+                tmpCategoryRow.ChildRows.Add(erTmp);
 
                 //DropShadowTransparency-----
                 erTmp = new EditorRow();
@@ -1425,9 +1425,9 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 erTmp.Properties.ReadOnly = false;
                 erTmp.Properties.RowEdit = ripse;
                 erTmp.Properties.Value = InsideTextDropShadowTransparency;
-                int indx145 = tmpCategoryRow.ChildRows.Add(erTmp);
+                tmpCategoryRow.ChildRows.Add(erTmp);
 
-                int indx146 = textCategoryRow.ChildRows.Add(tmpCategoryRow);
+                textCategoryRow.ChildRows.Add(tmpCategoryRow);
 
                 /*******************************************************************
                 * TextGlow
@@ -1439,7 +1439,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 erTmp.Properties.Caption = "GlowVisible";
                 erTmp.Properties.FieldName = "InsideTextGlowVisible";
                 erTmp.Properties.Value = InsideTextGlowVisible;
-                int indx147 = tmpCategoryRow.ChildRows.Add(erTmp);
+                tmpCategoryRow.ChildRows.Add(erTmp);
 
                 //GlowColor1-----
                 erTmp = new EditorRow();
@@ -1447,7 +1447,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 erTmp.Properties.FieldName = "InsideTextGlowOutlineColor1";
                 erTmp.Properties.RowEdit = vg.RepositoryItems[ri];
                 erTmp.Properties.Value = InsideTextGlowOutlineColor1;
-                int indx148 = tmpCategoryRow.ChildRows.Add(erTmp);
+                tmpCategoryRow.ChildRows.Add(erTmp);
 
                 //GlowColor2-----
                 erTmp = new EditorRow();
@@ -1455,7 +1455,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 erTmp.Properties.FieldName = "InsideTextGlowOutlineColor2";
                 erTmp.Properties.RowEdit = vg.RepositoryItems[ri];
                 erTmp.Properties.Value = InsideTextGlowOutlineColor2;
-                int indx149 = tmpCategoryRow.ChildRows.Add(erTmp);
+                tmpCategoryRow.ChildRows.Add(erTmp);
 
                 //GlowThickness1-----
                 erTmp = new EditorRow();
@@ -1463,7 +1463,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 erTmp.Properties.FieldName = "InsideTextGlowThickness1";
                 erTmp.Properties.RowEdit = ripse;
                 erTmp.Properties.Value = InsideTextGlowThickness1;
-                int indx150 = tmpCategoryRow.ChildRows.Add(erTmp);
+                tmpCategoryRow.ChildRows.Add(erTmp);
 
                 //InsideTextGlowThickness2-----
                 erTmp = new EditorRow();
@@ -1471,11 +1471,11 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 erTmp.Properties.FieldName = "InsideTextGlowThickness2";
                 erTmp.Properties.RowEdit = ripse;
                 erTmp.Properties.Value = InsideTextGlowThickness2;
-                int indx151a = tmpCategoryRow.ChildRows.Add(erTmp);
+                tmpCategoryRow.ChildRows.Add(erTmp);
                 
                 
-                int indx152a = textCategoryRow.ChildRows.Add(tmpCategoryRow);
-                int indx152b = vg.Rows.Add(textCategoryRow);
+                textCategoryRow.ChildRows.Add(tmpCategoryRow);
+                vg.Rows.Add(textCategoryRow);
 			}
 		} 
 

@@ -104,7 +104,7 @@ namespace Animator.MediaDrawEditor.Miscel
             RepositoryItemComboBoxFontName.BeginUpdate();
             for (int j = 0; j < fontFamilies.Length; j++)
             {
-                int val = RepositoryItemComboBoxFontName.Items.Add(fontFamilies[j].Name);
+                RepositoryItemComboBoxFontName.Items.Add(fontFamilies[j].Name);
             }
             RepositoryItemComboBoxFontName.EndUpdate();
 

@@ -148,7 +148,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors.UserControls
             int nValue = -1;
             for (int i = 0; i < names.Length; i++)
             {
-                int nId = d_cmbLineTypes.Properties.Items.Add(names[i]);
+                d_cmbLineTypes.Properties.Items.Add(names[i]);
                 // Only the first case-insensitive name match is kept as the selection.
                 if (nValue < 0)
                 {

@@ -136,7 +136,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors.UserControls
             for (int i = 0; i < enums.Length; i++) {
                 // Items are added on each call, so a second call to EnterControl lists every name
                 // twice.
-                int nIndex = comboBoxEdit_GradientOrigin.Properties.Items.Add(enums[i]);
+                comboBoxEdit_GradientOrigin.Properties.Items.Add(enums[i]);
                 if (indexFound < 0) {
                     // only check until found
                     if (string.Compare(radialGradientOrigin.ToString(), enums[i], true) == 0) {
