@@ -27,11 +27,11 @@ namespace Animator.ButtonEditor
     {
         private void UpdateUndoRedoItems()
         {
-            barItemPaste.Caption = buttonEditorControl.Undo.GetVerb();
-            barItemPaste.Enabled = buttonEditorControl.Undo.CanUndo();
+            barItemUndo.Caption = buttonEditorControl.Undo.GetVerb();
+            barItemUndo.Enabled = buttonEditorControl.Undo.CanUndo();
 
-            barItemDelete.Caption = buttonEditorControl.Redo.GetVerb();
-            barItemDelete.Enabled = buttonEditorControl.Redo.CanRedo();
+            barItemRedo.Caption = buttonEditorControl.Redo.GetVerb();
+            barItemRedo.Enabled = buttonEditorControl.Redo.CanRedo();
         }
 
         /// <summary>
@@ -50,16 +50,16 @@ namespace Animator.ButtonEditor
 
             barItemLineTool.Enabled = findsome;
             barItemPolygonTool.Enabled = findsome;
-            barItemUndo.Enabled = findsome;
-            barItemCut.Enabled = findsome;
             barItemCopy.Enabled = findsome;
+            barItemCut.Enabled = findsome;
+            barItemDelete.Enabled = findsome;
 
             // If the editor itself can paste, the clipboard is not inspected at all. Otherwise the
             // decision falls to the system clipboard.
             bool val = buttonEditorControl.Undo.CanPaste();
 
             if (val)
-                barItemRedo.Enabled = true;
+                barItemPaste.Enabled = true;
             else
                 UpdatePasteAvailability();
         }
@@ -84,13 +84,13 @@ namespace Animator.ButtonEditor
                 return;
             }
 
-            barItemRedo.Enabled = false;
+            barItemPaste.Enabled = false;
 
             if (ClipDataObject != null)
             {
                 if (ClipDataObject.GetDataPresent(DataFormats.Bitmap))
                 {
-                    barItemRedo.Enabled = true;
+                    barItemPaste.Enabled = true;
                     return;
                 }
             }

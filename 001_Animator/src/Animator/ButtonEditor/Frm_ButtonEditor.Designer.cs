@@ -42,12 +42,12 @@ namespace Animator.ButtonEditor
             this.barItemLayerMerge = new BarButtonItem();
             this.barItemLayerFlatten = new BarButtonItem();
             this.barItemPrint = new BarButtonItem();
-            this.barItemUndo = new BarButtonItem();
-            this.barItemRedo = new BarButtonItem();
-            this.barItemCut = new BarButtonItem();
             this.barItemCopy = new BarButtonItem();
             this.barItemPaste = new BarButtonItem();
+            this.barItemCut = new BarButtonItem();
             this.barItemDelete = new BarButtonItem();
+            this.barItemUndo = new BarButtonItem();
+            this.barItemRedo = new BarButtonItem();
             this.barSubItemAlign = new BarSubItem();
             this.barItemAlignLeft = new BarButtonItem();
             this.barItemAlignRight = new BarButtonItem();
@@ -115,14 +115,14 @@ namespace Animator.ButtonEditor
             this.barItemFrameBack = new BarButtonItem();
             this.barItemFrameForward = new BarButtonItem();
             this.galleryShapes = new RibbonGalleryBarItem();
-            this.barEditSize = new BarEditItem();
-            this.repositorySize = new RepositoryItemSpinEdit();
+            this.barEditX = new BarEditItem();
+            this.repositoryX = new RepositoryItemSpinEdit();
+            this.barEditY = new BarEditItem();
+            this.repositoryY = new RepositoryItemSpinEdit();
             this.barEditWidth = new BarEditItem();
             this.repositoryWidth = new RepositoryItemSpinEdit();
             this.barEditHeight = new BarEditItem();
             this.repositoryHeight = new RepositoryItemSpinEdit();
-            this.barEditRotation = new BarEditItem();
-            this.repositoryRotation = new RepositoryItemSpinEdit();
             this.galleryStyles = new RibbonGalleryBarItem();
             this.barEditFont = new BarEditItem();
             this.repositoryFont = new RepositoryItemFontEdit();
@@ -210,10 +210,10 @@ namespace Animator.ButtonEditor
             this.toolTip = new System.Windows.Forms.ToolTip(this.components);
             ((ISupportInitialize)this.ribbonControl).BeginInit();
             ((ISupportInitialize)this.imagesLarge).BeginInit();
-            ((ISupportInitialize)this.repositorySize).BeginInit();
+            ((ISupportInitialize)this.repositoryX).BeginInit();
+            ((ISupportInitialize)this.repositoryY).BeginInit();
             ((ISupportInitialize)this.repositoryWidth).BeginInit();
             ((ISupportInitialize)this.repositoryHeight).BeginInit();
-            ((ISupportInitialize)this.repositoryRotation).BeginInit();
             ((ISupportInitialize)this.repositoryFont).BeginInit();
             ((ISupportInitialize)this.repositoryFontSize).BeginInit();
             ((ISupportInitialize)this.repositoryColor).BeginInit();
@@ -244,12 +244,12 @@ namespace Animator.ButtonEditor
                 this.barItemSave,
                 this.barSubItemExport,
                 this.barItemPrint,
-                this.barItemUndo,
-                this.barItemRedo,
-                this.barItemCut,
                 this.barItemCopy,
                 this.barItemPaste,
+                this.barItemCut,
                 this.barItemDelete,
+                this.barItemUndo,
+                this.barItemRedo,
                 this.barSubItemAlign,
                 this.barItemAlignLeft,
                 this.barItemAlignRight,
@@ -308,10 +308,10 @@ namespace Animator.ButtonEditor
                 this.barItemFrameBack,
                 this.barItemFrameForward,
                 this.galleryShapes,
-                this.barEditSize,
+                this.barEditX,
+                this.barEditY,
                 this.barEditWidth,
                 this.barEditHeight,
-                this.barEditRotation,
                 this.galleryStyles,
                 this.barEditFont,
                 this.barEditFontSize,
@@ -383,10 +383,10 @@ namespace Animator.ButtonEditor
                 this.ribbonPageAnimate,
                 this.ribbonPageTimeline});
             this.ribbonControl.RepositoryItems.AddRange(new RepositoryItem[] {
-                this.repositorySize,
+                this.repositoryX,
+                this.repositoryY,
                 this.repositoryWidth,
                 this.repositoryHeight,
-                this.repositoryRotation,
                 this.repositoryFont,
                 this.repositoryFontSize,
                 this.repositoryColor});
@@ -572,21 +572,21 @@ namespace Animator.ButtonEditor
             this.barItemPrint.Name = StringResources.GetString(10789);
             this.barItemPrint.ItemClick += new ItemClickEventHandler(this.OnOkClicked);
             // 
-            // barItemUndo
+            // barItemCopy
             // 
-            this.barItemUndo.Caption = StringResources.GetString(44408);
-            this.barItemUndo.Id = 7;
-            this.barItemUndo.ItemShortcut = new BarShortcut(Keys.Control | Keys.C);
-            this.barItemUndo.Name = StringResources.GetString(11341);
-            this.barItemUndo.ItemClick += new ItemClickEventHandler(this.OnCutClick);
+            this.barItemCopy.Caption = StringResources.GetString(44408);
+            this.barItemCopy.Id = 7;
+            this.barItemCopy.ItemShortcut = new BarShortcut(Keys.Control | Keys.C);
+            this.barItemCopy.Name = StringResources.GetString(11341);
+            this.barItemCopy.ItemClick += new ItemClickEventHandler(this.OnCopyClick);
             // 
-            // barItemRedo
+            // barItemPaste
             // 
-            this.barItemRedo.Caption = StringResources.GetString(44417);
-            this.barItemRedo.Id = 8;
-            this.barItemRedo.ItemShortcut = new BarShortcut(Keys.Control | Keys.V);
-            this.barItemRedo.Name = StringResources.GetString(11408);
-            this.barItemRedo.ItemClick += new ItemClickEventHandler(this.OnPasteClick);
+            this.barItemPaste.Caption = StringResources.GetString(44417);
+            this.barItemPaste.Id = 8;
+            this.barItemPaste.ItemShortcut = new BarShortcut(Keys.Control | Keys.V);
+            this.barItemPaste.Name = StringResources.GetString(11408);
+            this.barItemPaste.ItemClick += new ItemClickEventHandler(this.OnPasteClick);
             // 
             // barItemCut
             // 
@@ -594,31 +594,31 @@ namespace Animator.ButtonEditor
             this.barItemCut.Id = 9;
             this.barItemCut.ItemShortcut = new BarShortcut(Keys.Control | Keys.X);
             this.barItemCut.Name = StringResources.GetString(11264);
-            this.barItemCut.ItemClick += new ItemClickEventHandler(this.OnDeleteClick);
-            // 
-            // barItemCopy
-            // 
-            this.barItemCopy.Caption = StringResources.GetString(44435);
-            this.barItemCopy.Id = 10;
-            this.barItemCopy.ItemShortcut = new BarShortcut(Keys.Delete);
-            this.barItemCopy.Name = StringResources.GetString(11479);
-            this.barItemCopy.ItemClick += new ItemClickEventHandler(this.OnDeleteRegionClick);
-            // 
-            // barItemPaste
-            // 
-            this.barItemPaste.Caption = StringResources.GetString(44448);
-            this.barItemPaste.Id = 11;
-            this.barItemPaste.ItemShortcut = new BarShortcut(Keys.Control | Keys.Z);
-            this.barItemPaste.Name = StringResources.GetString(11921);
-            this.barItemPaste.ItemClick += new ItemClickEventHandler(this.OnUndoClick);
+            this.barItemCut.ItemClick += new ItemClickEventHandler(this.OnCutClick);
             // 
             // barItemDelete
             // 
-            this.barItemDelete.Caption = StringResources.GetString(44457);
-            this.barItemDelete.Id = 12;
-            this.barItemDelete.ItemShortcut = new BarShortcut(Keys.Control | Keys.Y);
-            this.barItemDelete.Name = StringResources.GetString(11970);
-            this.barItemDelete.ItemClick += new ItemClickEventHandler(this.OnRedoClick);
+            this.barItemDelete.Caption = StringResources.GetString(44435);
+            this.barItemDelete.Id = 10;
+            this.barItemDelete.ItemShortcut = new BarShortcut(Keys.Delete);
+            this.barItemDelete.Name = StringResources.GetString(11479);
+            this.barItemDelete.ItemClick += new ItemClickEventHandler(this.OnDeleteClick);
+            // 
+            // barItemUndo
+            // 
+            this.barItemUndo.Caption = StringResources.GetString(44448);
+            this.barItemUndo.Id = 11;
+            this.barItemUndo.ItemShortcut = new BarShortcut(Keys.Control | Keys.Z);
+            this.barItemUndo.Name = StringResources.GetString(11921);
+            this.barItemUndo.ItemClick += new ItemClickEventHandler(this.OnUndoClick);
+            // 
+            // barItemRedo
+            // 
+            this.barItemRedo.Caption = StringResources.GetString(44457);
+            this.barItemRedo.Id = 12;
+            this.barItemRedo.ItemShortcut = new BarShortcut(Keys.Control | Keys.Y);
+            this.barItemRedo.Name = StringResources.GetString(11970);
+            this.barItemRedo.ItemClick += new ItemClickEventHandler(this.OnRedoClick);
             // 
             // barSubItemAlign
             // 
@@ -1111,65 +1111,65 @@ namespace Animator.ButtonEditor
             this.galleryShapes.Id = 74;
             this.galleryShapes.Name = StringResources.GetString(25061);
             // 
-            // barEditSize
+            // barEditX
             // 
-            this.barEditSize.Caption = StringResources.GetString(20522);
-            this.barEditSize.Edit = this.repositorySize;
-            this.barEditSize.Id = 75;
-            this.barEditSize.Name = StringResources.GetString(20600);
-            this.barEditSize.EditValueChanged += new EventHandler(this.TranslateSelectionX);
+            this.barEditX.Caption = StringResources.GetString(20522);
+            this.barEditX.Edit = this.repositoryX;
+            this.barEditX.Id = 75;
+            this.barEditX.Name = StringResources.GetString(20600);
+            this.barEditX.EditValueChanged += new EventHandler(this.TranslateSelectionX);
             // 
-            // repositorySize
+            // repositoryX
             // 
-            this.repositorySize.AutoHeight = false;
-            this.repositorySize.Buttons.AddRange(new EditorButton[] {
+            this.repositoryX.AutoHeight = false;
+            this.repositoryX.Buttons.AddRange(new EditorButton[] {
                 new EditorButton()});
-            this.repositorySize.Name = StringResources.GetString(20622);
+            this.repositoryX.Name = StringResources.GetString(20622);
+            // 
+            // barEditY
+            // 
+            this.barEditY.Caption = StringResources.GetString(20669);
+            this.barEditY.Edit = this.repositoryY;
+            this.barEditY.Id = 76;
+            this.barEditY.Name = StringResources.GetString(20751);
+            this.barEditY.EditValueChanged += new EventHandler(this.TranslateSelectionY);
+            // 
+            // repositoryY
+            // 
+            this.repositoryY.AutoHeight = false;
+            this.repositoryY.Buttons.AddRange(new EditorButton[] {
+                new EditorButton()});
+            this.repositoryY.Name = StringResources.GetString(20768);
             // 
             // barEditWidth
             // 
-            this.barEditWidth.Caption = StringResources.GetString(20669);
+            this.barEditWidth.Caption = StringResources.GetString(20815);
             this.barEditWidth.Edit = this.repositoryWidth;
-            this.barEditWidth.Id = 76;
-            this.barEditWidth.Name = StringResources.GetString(20751);
-            this.barEditWidth.EditValueChanged += new EventHandler(this.TranslateSelectionY);
+            this.barEditWidth.Id = 77;
+            this.barEditWidth.Name = StringResources.GetString(20891);
+            this.barEditWidth.EditValueChanged += new EventHandler(this.ScaleSelectionWidth);
             // 
             // repositoryWidth
             // 
             this.repositoryWidth.AutoHeight = false;
             this.repositoryWidth.Buttons.AddRange(new EditorButton[] {
                 new EditorButton()});
-            this.repositoryWidth.Name = StringResources.GetString(20768);
+            this.repositoryWidth.Name = StringResources.GetString(20916);
             // 
             // barEditHeight
             // 
-            this.barEditHeight.Caption = StringResources.GetString(20815);
+            this.barEditHeight.Caption = StringResources.GetString(20963);
             this.barEditHeight.Edit = this.repositoryHeight;
-            this.barEditHeight.Id = 77;
-            this.barEditHeight.Name = StringResources.GetString(20891);
-            this.barEditHeight.EditValueChanged += new EventHandler(this.ScaleSelectionWidth);
+            this.barEditHeight.Id = 78;
+            this.barEditHeight.Name = StringResources.GetString(21043);
+            this.barEditHeight.EditValueChanged += new EventHandler(this.ScaleSelectionHeight);
             // 
             // repositoryHeight
             // 
             this.repositoryHeight.AutoHeight = false;
             this.repositoryHeight.Buttons.AddRange(new EditorButton[] {
                 new EditorButton()});
-            this.repositoryHeight.Name = StringResources.GetString(20916);
-            // 
-            // barEditRotation
-            // 
-            this.barEditRotation.Caption = StringResources.GetString(20963);
-            this.barEditRotation.Edit = this.repositoryRotation;
-            this.barEditRotation.Id = 78;
-            this.barEditRotation.Name = StringResources.GetString(21043);
-            this.barEditRotation.EditValueChanged += new EventHandler(this.ScaleSelectionHeight);
-            // 
-            // repositoryRotation
-            // 
-            this.repositoryRotation.AutoHeight = false;
-            this.repositoryRotation.Buttons.AddRange(new EditorButton[] {
-                new EditorButton()});
-            this.repositoryRotation.Name = StringResources.GetString(21070);
+            this.repositoryHeight.Name = StringResources.GetString(21070);
             // 
             // galleryStyles
             // 
@@ -1551,10 +1551,10 @@ namespace Animator.ButtonEditor
             // ribbonGroupFont
             // 
             this.ribbonGroupFont.AllowTextClipping = false;
-            this.ribbonGroupFont.ItemLinks.Add(this.barEditSize);
-            this.ribbonGroupFont.ItemLinks.Add(this.barEditWidth);
-            this.ribbonGroupFont.ItemLinks.Add(this.barEditHeight, true);
-            this.ribbonGroupFont.ItemLinks.Add(this.barEditRotation);
+            this.ribbonGroupFont.ItemLinks.Add(this.barEditX);
+            this.ribbonGroupFont.ItemLinks.Add(this.barEditY);
+            this.ribbonGroupFont.ItemLinks.Add(this.barEditWidth, true);
+            this.ribbonGroupFont.ItemLinks.Add(this.barEditHeight);
             this.ribbonGroupFont.Name = StringResources.GetString(31709);
             this.ribbonGroupFont.Text = StringResources.GetString(30625);
             // 
@@ -1645,12 +1645,12 @@ namespace Animator.ButtonEditor
             // ribbonGroupClipboard
             // 
             this.ribbonGroupClipboard.AllowTextClipping = false;
-            this.ribbonGroupClipboard.ItemLinks.Add(this.barItemUndo);
-            this.ribbonGroupClipboard.ItemLinks.Add(this.barItemRedo);
-            this.ribbonGroupClipboard.ItemLinks.Add(this.barItemCut);
             this.ribbonGroupClipboard.ItemLinks.Add(this.barItemCopy);
             this.ribbonGroupClipboard.ItemLinks.Add(this.barItemPaste);
+            this.ribbonGroupClipboard.ItemLinks.Add(this.barItemCut);
             this.ribbonGroupClipboard.ItemLinks.Add(this.barItemDelete);
+            this.ribbonGroupClipboard.ItemLinks.Add(this.barItemUndo);
+            this.ribbonGroupClipboard.ItemLinks.Add(this.barItemRedo);
             this.ribbonGroupClipboard.Name = StringResources.GetString(30830);
             this.ribbonGroupClipboard.Text = StringResources.GetString(11496);
             // 
@@ -1962,10 +1962,10 @@ namespace Animator.ButtonEditor
             this.KeyPress += new KeyPressEventHandler(this.OnEscapeKeyPress);
             ((ISupportInitialize)this.ribbonControl).EndInit();
             ((ISupportInitialize)this.imagesLarge).EndInit();
-            ((ISupportInitialize)this.repositorySize).EndInit();
+            ((ISupportInitialize)this.repositoryX).EndInit();
+            ((ISupportInitialize)this.repositoryY).EndInit();
             ((ISupportInitialize)this.repositoryWidth).EndInit();
             ((ISupportInitialize)this.repositoryHeight).EndInit();
-            ((ISupportInitialize)this.repositoryRotation).EndInit();
             ((ISupportInitialize)this.repositoryFont).EndInit();
             ((ISupportInitialize)this.repositoryFontSize).EndInit();
             ((ISupportInitialize)this.repositoryColor).EndInit();
@@ -2008,12 +2008,12 @@ namespace Animator.ButtonEditor
         BarButtonItem barItemLayerMerge;
         BarButtonItem barItemLayerFlatten;
         BarButtonItem barItemPrint;
-        BarButtonItem barItemUndo;
-        BarButtonItem barItemRedo;
-        BarButtonItem barItemCut;
         BarButtonItem barItemCopy;
         BarButtonItem barItemPaste;
+        BarButtonItem barItemCut;
         BarButtonItem barItemDelete;
+        BarButtonItem barItemUndo;
+        BarButtonItem barItemRedo;
         BarSubItem barSubItemAlign;
         BarButtonItem barItemAlignLeft;
         BarButtonItem barItemAlignRight;
@@ -2087,19 +2087,19 @@ namespace Animator.ButtonEditor
         BarButtonItem barItemFrameBack;
         BarButtonItem barItemFrameForward;
         RibbonGalleryBarItem galleryShapes;
-        BarEditItem barEditSize;
+        BarEditItem barEditX;
         /// <summary>
         /// This and the other repository items are added to the ribbon's RepositoryItems and begin
         /// and end initialisation with it. Each is linked to exactly one edit item through its Edit
         /// property.
         /// </summary>
-        RepositoryItemSpinEdit repositorySize;
+        RepositoryItemSpinEdit repositoryX;
+        BarEditItem barEditY;
+        RepositoryItemSpinEdit repositoryY;
         BarEditItem barEditWidth;
         RepositoryItemSpinEdit repositoryWidth;
         BarEditItem barEditHeight;
         RepositoryItemSpinEdit repositoryHeight;
-        BarEditItem barEditRotation;
-        RepositoryItemSpinEdit repositoryRotation;
         RibbonGalleryBarItem galleryStyles;
         BarEditItem barEditFont;
         RepositoryItemFontEdit repositoryFont;

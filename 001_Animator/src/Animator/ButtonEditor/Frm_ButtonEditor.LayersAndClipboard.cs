@@ -131,7 +131,7 @@ namespace Animator.ButtonEditor
             }
         }
 
-        private void OnDeleteClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        private void OnCutClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             // The selection is copied to the clipboard before it is deleted, so the deleted shapes
             // can still be pasted.
@@ -293,7 +293,7 @@ namespace Animator.ButtonEditor
         /// <summary>
         /// This only copies the selection; the shapes stay in the layer.
         /// </summary>
-        private void OnCutClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        private void OnCopyClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             CopySelectionToClipboard();
 
@@ -380,7 +380,7 @@ namespace Animator.ButtonEditor
             }
         }
 
-        private void OnDeleteRegionClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        private void OnDeleteClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
 
             if (ButtonEditorControl.Selection.Count == 0)
@@ -569,10 +569,10 @@ namespace Animator.ButtonEditor
                 // setting them does not set off their change handlers.
                 suppressEvents = true;
 
-                barEditSize.EditValue = position.Xmin;
-                barEditWidth.EditValue = position.Ymax;
-                barEditHeight.EditValue = position.Width;
-                barEditRotation.EditValue = position.Height;
+                barEditX.EditValue = position.Xmin;
+                barEditY.EditValue = position.Ymax;
+                barEditWidth.EditValue = position.Width;
+                barEditHeight.EditValue = position.Height;
 
                 suppressEvents = false;
 

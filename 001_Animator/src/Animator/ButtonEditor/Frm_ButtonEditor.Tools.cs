@@ -286,12 +286,12 @@ namespace Animator.ButtonEditor
             }
 
             RectReal bounds = this.buttonEditorControl.Selection.GetBounds(0, true);
-            double percentage = Convert.ToDouble(this.barEditSize.EditValue);
+            double typedValue = Convert.ToDouble(this.barEditX.EditValue);
             MediaDrawDefaultAction action = (MediaDrawDefaultAction)mediaCommander.CurrentAction;
             // The field holds an absolute left edge, so the selection moves by the difference from
             // the current left bound. For example, Xmin 40 and a typed 100 give a shift of 60 and
             // no vertical shift.
-            action.TranslateSelection(percentage - bounds.Xmin, 0);
+            action.TranslateSelection(typedValue - bounds.Xmin, 0);
         }
 
         private void TranslateSelectionY(object sender, EventArgs e)
@@ -307,11 +307,11 @@ namespace Animator.ButtonEditor
             }
 
             RectReal bounds = this.buttonEditorControl.Selection.GetBounds(0, true);
-            double percentage = Convert.ToDouble(this.barEditWidth.EditValue);
+            double typedValue = Convert.ToDouble(this.barEditY.EditValue);
             MediaDrawDefaultAction action = (MediaDrawDefaultAction)mediaCommander.CurrentAction;
             // This aligns the top edge (Ymax) to the typed value. For example, Ymax 80 and a typed
             // 50 give a shift of -30 and no horizontal shift.
-            action.TranslateSelection(0, percentage - bounds.Ymax);
+            action.TranslateSelection(0, typedValue - bounds.Ymax);
         }
 
         private void ScaleSelectionWidth(object sender, EventArgs e)
@@ -327,10 +327,10 @@ namespace Animator.ButtonEditor
             }
 
             RectReal bounds = this.buttonEditorControl.Selection.GetBounds(0, true);
-            double percentage = Convert.ToDouble(this.barEditHeight.EditValue);
+            double typedValue = Convert.ToDouble(this.barEditWidth.EditValue);
             MediaDrawDefaultAction action = (MediaDrawDefaultAction)mediaCommander.CurrentAction;
             // The typed value becomes the new width, and the current height is passed unchanged.
-            action.ScaleSelection(percentage, bounds.Height);
+            action.ScaleSelection(typedValue, bounds.Height);
         }
 
         private void ScaleSelectionHeight(object sender, EventArgs e)
@@ -348,10 +348,10 @@ namespace Animator.ButtonEditor
             }
 
             RectReal bounds = this.buttonEditorControl.Selection.GetBounds(0, true);             
-            double percentage = Convert.ToDouble(this.barEditRotation.EditValue);
+            double typedValue = Convert.ToDouble(this.barEditHeight.EditValue);
             MediaDrawDefaultAction action =  (MediaDrawDefaultAction)mediaCommander.CurrentAction;
             // The current width is kept, and only the second dimension takes the typed value.
-            action.ScaleSelection(bounds.Width, percentage);
+            action.ScaleSelection(bounds.Width, typedValue);
         }
 
         private void ActivatePrimaryShapeTool(object sender, ItemClickEventArgs e)
