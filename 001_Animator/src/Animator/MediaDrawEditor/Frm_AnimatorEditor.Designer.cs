@@ -105,21 +105,21 @@ namespace Animator.MediaDrawEditor
             this.ellipseGuideItem = new BarButtonItem();
             this.ribbonCheckEnableHints = new BarCheckItem();
             this.ribbonEditFont = new BarEditItem();
-            this.ribbonEditFontFamily = new BarEditItem();
-            this.ribbonEditLineColor = new BarEditItem();
+            this.ribbonEditFontSize = new BarEditItem();
+            this.ribbonEditTextColor = new BarEditItem();
             this.textColorItem = new BarButtonItem();
             this.ribbonCheckShowBounds = new BarCheckItem();
-            this.ribbonCheckShowGuides = new BarCheckItem();
-            this.ribbonCheckShowHandles = new BarCheckItem();
-            this.ribbonCheckShowLabels = new BarCheckItem();
-            this.ribbonCheckLockRatio = new BarCheckItem();
-            this.ribbonCheckSnapAngles = new BarCheckItem();
-            this.ribbonCheckSnapEdges = new BarCheckItem();
-            this.ribbonCheckShowOutline = new BarCheckItem();
-            this.ribbonCheckShowOpacity = new BarCheckItem();
-            this.ribbonCheckShowShadow = new BarCheckItem();
+            this.ribbonCheckItalic = new BarCheckItem();
+            this.ribbonCheckUnderline = new BarCheckItem();
+            this.ribbonCheckStrikeout = new BarCheckItem();
+            this.ribbonCheckAlignNear = new BarCheckItem();
+            this.ribbonCheckAlignCenter = new BarCheckItem();
+            this.ribbonCheckAlignFar = new BarCheckItem();
+            this.ribbonCheckLineAlignNear = new BarCheckItem();
+            this.ribbonCheckLineAlignCenter = new BarCheckItem();
+            this.ribbonCheckLineAlignFar = new BarCheckItem();
             this.clearOutlinesItem = new BarButtonItem();
-            this.ribbonCheckLoop = new BarCheckItem();
+            this.ribbonCheckDropShadow = new BarCheckItem();
             this.wordArtGalleryItem = new RibbonGalleryBarItem();
             this.manageWordArtItem = new BarButtonItem();
             this.styleGalleryItem = new RibbonGalleryBarItem();
@@ -140,10 +140,10 @@ namespace Animator.MediaDrawEditor
             this.snapModeHItem = new BarButtonItem();
             this.snapModeIItem = new BarButtonItem();
             this.snapModeJItem = new BarButtonItem();
-            this.ribbonEditOpacity = new BarEditItem();
-            this.ribbonEditRotation = new BarEditItem();
-            this.ribbonEditScale = new BarEditItem();
-            this.ribbonEditPositionX = new BarEditItem();
+            this.ribbonEditX = new BarEditItem();
+            this.ribbonEditY = new BarEditItem();
+            this.ribbonEditWidth = new BarEditItem();
+            this.ribbonEditHeight = new BarEditItem();
             this.selectionToPolygonItem = new BarButtonItem();
             this.selectionToPolylineItem = new BarButtonItem();
             this.simplifyPolygonItem = new BarButtonItem();
@@ -174,14 +174,14 @@ namespace Animator.MediaDrawEditor
             this.regenerateItem = new BarButtonItem();
             this.rebuildTreeItem = new BarButtonItem();
             this.updateBoundsItem = new BarButtonItem();
-            this.ribbonCheckCompactMode = new BarCheckItem();
+            this.ribbonCheckCurrentFrameImage = new BarCheckItem();
             this.ribbonCheckShowStatusBar = new BarCheckItem();
-            this.ribbonCheckShowToolbar = new BarCheckItem();
+            this.ribbonCheckSnapToGrid = new BarCheckItem();
             this.configureGridItem = new BarButtonItem();
-            this.ribbonCheckTimelineLoop = new BarCheckItem();
-            this.ribbonEditFontSize = new BarEditItem();
+            this.ribbonCheckShowNumbers = new BarCheckItem();
+            this.ribbonEditArcStyle = new BarEditItem();
             this.ribbonCheckSnapToObjects = new BarCheckItem();
-            this.ribbonCheckShowGridLines = new BarCheckItem();
+            this.ribbonCheckSnapToGuides = new BarCheckItem();
             this.deleteGuidelineItem = new BarButtonItem();
             this.clearGuidesItem = new BarButtonItem();
             this.accuSnapConfigItem = new BarButtonItem();
@@ -194,12 +194,12 @@ namespace Animator.MediaDrawEditor
             this.ribbonMenuLayouts = new BarSubItem();
             this.editVertexItem = new BarButtonItem();
             this.deleteVertexItem = new BarButtonItem();
-            this.ribbonButtonHelpContents = new BarButtonItem();
-            this.ribbonButtonHelpIndex = new BarButtonItem();
-            this.ribbonButtonHelpSupport = new BarButtonItem();
-            this.ribbonButtonHelpUpdates = new BarButtonItem();
-            this.ribbonButtonHelpFeedback = new BarButtonItem();
-            this.ribbonButtonHelpTutorial = new BarButtonItem();
+            this.makeVertexTangentItem = new BarButtonItem();
+            this.makeVertexBrokenItem = new BarButtonItem();
+            this.vertexToCurveItem = new BarButtonItem();
+            this.vertexToLinearItem = new BarButtonItem();
+            this.allToCurveItem = new BarButtonItem();
+            this.allToLinearItem = new BarButtonItem();
             this.ribbonButtonHelpShortcuts = new BarButtonItem();
             this.staticItemStatusMessage = new BarStaticItem();
             this.staticItemStatusPosition = new BarStaticItem();
@@ -357,21 +357,21 @@ namespace Animator.MediaDrawEditor
                 this.ellipseGuideItem,
                 this.ribbonCheckEnableHints,
                 this.ribbonEditFont,
-                this.ribbonEditFontFamily,
-                this.ribbonEditLineColor,
+                this.ribbonEditFontSize,
+                this.ribbonEditTextColor,
                 this.textColorItem,
                 this.ribbonCheckShowBounds,
-                this.ribbonCheckShowGuides,
-                this.ribbonCheckShowHandles,
-                this.ribbonCheckShowLabels,
-                this.ribbonCheckLockRatio,
-                this.ribbonCheckSnapAngles,
-                this.ribbonCheckSnapEdges,
-                this.ribbonCheckShowOutline,
-                this.ribbonCheckShowOpacity,
-                this.ribbonCheckShowShadow,
+                this.ribbonCheckItalic,
+                this.ribbonCheckUnderline,
+                this.ribbonCheckStrikeout,
+                this.ribbonCheckAlignNear,
+                this.ribbonCheckAlignCenter,
+                this.ribbonCheckAlignFar,
+                this.ribbonCheckLineAlignNear,
+                this.ribbonCheckLineAlignCenter,
+                this.ribbonCheckLineAlignFar,
                 this.clearOutlinesItem,
-                this.ribbonCheckLoop,
+                this.ribbonCheckDropShadow,
                 this.wordArtGalleryItem,
                 this.manageWordArtItem,
                 this.styleGalleryItem,
@@ -392,10 +392,10 @@ namespace Animator.MediaDrawEditor
                 this.snapModeHItem,
                 this.snapModeIItem,
                 this.snapModeJItem,
-                this.ribbonEditOpacity,
-                this.ribbonEditRotation,
-                this.ribbonEditScale,
-                this.ribbonEditPositionX,
+                this.ribbonEditX,
+                this.ribbonEditY,
+                this.ribbonEditWidth,
+                this.ribbonEditHeight,
                 this.selectionToPolygonItem,
                 this.selectionToPolylineItem,
                 this.simplifyPolygonItem,
@@ -426,14 +426,14 @@ namespace Animator.MediaDrawEditor
                 this.regenerateItem,
                 this.rebuildTreeItem,
                 this.updateBoundsItem,
-                this.ribbonCheckCompactMode,
+                this.ribbonCheckCurrentFrameImage,
                 this.ribbonCheckShowStatusBar,
-                this.ribbonCheckShowToolbar,
+                this.ribbonCheckSnapToGrid,
                 this.configureGridItem,
-                this.ribbonCheckTimelineLoop,
-                this.ribbonEditFontSize,
+                this.ribbonCheckShowNumbers,
+                this.ribbonEditArcStyle,
                 this.ribbonCheckSnapToObjects,
-                this.ribbonCheckShowGridLines,
+                this.ribbonCheckSnapToGuides,
                 this.deleteGuidelineItem,
                 this.clearGuidesItem,
                 this.accuSnapConfigItem,
@@ -446,12 +446,12 @@ namespace Animator.MediaDrawEditor
                 this.ribbonMenuLayouts,
                 this.editVertexItem,
                 this.deleteVertexItem,
-                this.ribbonButtonHelpContents,
-                this.ribbonButtonHelpIndex,
-                this.ribbonButtonHelpSupport,
-                this.ribbonButtonHelpUpdates,
-                this.ribbonButtonHelpFeedback,
-                this.ribbonButtonHelpTutorial,
+                this.makeVertexTangentItem,
+                this.makeVertexBrokenItem,
+                this.vertexToCurveItem,
+                this.vertexToLinearItem,
+                this.allToCurveItem,
+                this.allToLinearItem,
                 this.ribbonButtonHelpShortcuts,
                 this.staticItemStatusMessage,
                 this.staticItemStatusPosition,
@@ -1042,20 +1042,20 @@ namespace Animator.MediaDrawEditor
             this.ribbonEditFont.Width = 90;
             this.ribbonEditFont.EditValueChanged += new EventHandler(this.TextFontNameChanged);
             // 
-            // ribbonEditFontFamily
+            // ribbonEditFontSize
             // 
-            this.ribbonEditFontFamily.Id = 74;
-            this.ribbonEditFontFamily.Name = "ribbonEditFontFamily";
-            this.ribbonEditFontFamily.Edit = this.repositoryFontSize;
-            this.ribbonEditFontFamily.Width = 90;
-            this.ribbonEditFontFamily.EditValueChanged += new EventHandler(this.TextFontSizeChanged);
+            this.ribbonEditFontSize.Id = 74;
+            this.ribbonEditFontSize.Name = "ribbonEditFontFamily";
+            this.ribbonEditFontSize.Edit = this.repositoryFontSize;
+            this.ribbonEditFontSize.Width = 90;
+            this.ribbonEditFontSize.EditValueChanged += new EventHandler(this.TextFontSizeChanged);
             // 
-            // ribbonEditLineColor
+            // ribbonEditTextColor
             // 
-            this.ribbonEditLineColor.Id = 75;
-            this.ribbonEditLineColor.Name = "ribbonEditLineColor";
-            this.ribbonEditLineColor.Edit = this.repositoryLineColor;
-            this.ribbonEditLineColor.Width = 90;
+            this.ribbonEditTextColor.Id = 75;
+            this.ribbonEditTextColor.Name = "ribbonEditLineColor";
+            this.ribbonEditTextColor.Edit = this.repositoryLineColor;
+            this.ribbonEditTextColor.Width = 90;
             // 
             // textColorItem
             // 
@@ -1071,74 +1071,74 @@ namespace Animator.MediaDrawEditor
             this.ribbonCheckShowBounds.Name = "ribbonCheckShowBounds";
             this.ribbonCheckShowBounds.ItemClick += new ItemClickEventHandler(this.TextBoldToggled);
             // 
-            // ribbonCheckShowGuides
+            // ribbonCheckItalic
             // 
-            this.ribbonCheckShowGuides.Caption = "ribbonCheckShowGuides";
-            this.ribbonCheckShowGuides.Id = 78;
-            this.ribbonCheckShowGuides.Name = "ribbonCheckShowGuides";
-            this.ribbonCheckShowGuides.ItemClick += new ItemClickEventHandler(this.TextItalicToggled);
+            this.ribbonCheckItalic.Caption = "ribbonCheckShowGuides";
+            this.ribbonCheckItalic.Id = 78;
+            this.ribbonCheckItalic.Name = "ribbonCheckShowGuides";
+            this.ribbonCheckItalic.ItemClick += new ItemClickEventHandler(this.TextItalicToggled);
             // 
-            // ribbonCheckShowHandles
+            // ribbonCheckUnderline
             // 
-            this.ribbonCheckShowHandles.Caption = "ribbonCheckShowHandles";
-            this.ribbonCheckShowHandles.Id = 79;
-            this.ribbonCheckShowHandles.Name = "ribbonCheckShowHandles";
-            this.ribbonCheckShowHandles.ItemClick += new ItemClickEventHandler(this.TextUnderlineToggled);
+            this.ribbonCheckUnderline.Caption = "ribbonCheckShowHandles";
+            this.ribbonCheckUnderline.Id = 79;
+            this.ribbonCheckUnderline.Name = "ribbonCheckShowHandles";
+            this.ribbonCheckUnderline.ItemClick += new ItemClickEventHandler(this.TextUnderlineToggled);
             // 
-            // ribbonCheckShowLabels
+            // ribbonCheckStrikeout
             // 
-            this.ribbonCheckShowLabels.Caption = "ribbonCheckShowLabels";
-            this.ribbonCheckShowLabels.Id = 80;
-            this.ribbonCheckShowLabels.Name = "ribbonCheckShowLabels";
-            this.ribbonCheckShowLabels.ItemClick += new ItemClickEventHandler(this.TextStrikeoutToggled);
+            this.ribbonCheckStrikeout.Caption = "ribbonCheckShowLabels";
+            this.ribbonCheckStrikeout.Id = 80;
+            this.ribbonCheckStrikeout.Name = "ribbonCheckShowLabels";
+            this.ribbonCheckStrikeout.ItemClick += new ItemClickEventHandler(this.TextStrikeoutToggled);
             // 
-            // ribbonCheckLockRatio
+            // ribbonCheckAlignNear
             // 
-            this.ribbonCheckLockRatio.Caption = "ribbonCheckLockRatio";
-            this.ribbonCheckLockRatio.Id = 81;
-            this.ribbonCheckLockRatio.Name = "ribbonCheckLockRatio";
-            this.ribbonCheckLockRatio.GroupIndex = 1;
-            this.ribbonCheckLockRatio.ItemClick += new ItemClickEventHandler(this.TextAlignNearClick);
+            this.ribbonCheckAlignNear.Caption = "ribbonCheckLockRatio";
+            this.ribbonCheckAlignNear.Id = 81;
+            this.ribbonCheckAlignNear.Name = "ribbonCheckLockRatio";
+            this.ribbonCheckAlignNear.GroupIndex = 1;
+            this.ribbonCheckAlignNear.ItemClick += new ItemClickEventHandler(this.TextAlignNearClick);
             // 
-            // ribbonCheckSnapAngles
+            // ribbonCheckAlignCenter
             // 
-            this.ribbonCheckSnapAngles.Caption = "ribbonCheckSnapAngles";
-            this.ribbonCheckSnapAngles.Id = 82;
-            this.ribbonCheckSnapAngles.Name = "ribbonCheckSnapAngles";
-            this.ribbonCheckSnapAngles.GroupIndex = 1;
-            this.ribbonCheckSnapAngles.ItemClick += new ItemClickEventHandler(this.TextAlignCenterClick);
+            this.ribbonCheckAlignCenter.Caption = "ribbonCheckSnapAngles";
+            this.ribbonCheckAlignCenter.Id = 82;
+            this.ribbonCheckAlignCenter.Name = "ribbonCheckSnapAngles";
+            this.ribbonCheckAlignCenter.GroupIndex = 1;
+            this.ribbonCheckAlignCenter.ItemClick += new ItemClickEventHandler(this.TextAlignCenterClick);
             // 
-            // ribbonCheckSnapEdges
+            // ribbonCheckAlignFar
             // 
-            this.ribbonCheckSnapEdges.Caption = "ribbonCheckSnapEdges";
-            this.ribbonCheckSnapEdges.Id = 83;
-            this.ribbonCheckSnapEdges.Name = "ribbonCheckSnapEdges";
-            this.ribbonCheckSnapEdges.GroupIndex = 1;
-            this.ribbonCheckSnapEdges.ItemClick += new ItemClickEventHandler(this.TextAlignFarClick);
+            this.ribbonCheckAlignFar.Caption = "ribbonCheckSnapEdges";
+            this.ribbonCheckAlignFar.Id = 83;
+            this.ribbonCheckAlignFar.Name = "ribbonCheckSnapEdges";
+            this.ribbonCheckAlignFar.GroupIndex = 1;
+            this.ribbonCheckAlignFar.ItemClick += new ItemClickEventHandler(this.TextAlignFarClick);
             // 
-            // ribbonCheckShowOutline
+            // ribbonCheckLineAlignNear
             // 
-            this.ribbonCheckShowOutline.Caption = "ribbonCheckShowOutline";
-            this.ribbonCheckShowOutline.Id = 84;
-            this.ribbonCheckShowOutline.Name = "ribbonCheckShowOutline";
-            this.ribbonCheckShowOutline.GroupIndex = 2;
-            this.ribbonCheckShowOutline.ItemClick += new ItemClickEventHandler(this.TextLineAlignNearClick);
+            this.ribbonCheckLineAlignNear.Caption = "ribbonCheckShowOutline";
+            this.ribbonCheckLineAlignNear.Id = 84;
+            this.ribbonCheckLineAlignNear.Name = "ribbonCheckShowOutline";
+            this.ribbonCheckLineAlignNear.GroupIndex = 2;
+            this.ribbonCheckLineAlignNear.ItemClick += new ItemClickEventHandler(this.TextLineAlignNearClick);
             // 
-            // ribbonCheckShowOpacity
+            // ribbonCheckLineAlignCenter
             // 
-            this.ribbonCheckShowOpacity.Caption = "ribbonCheckShowOpacity";
-            this.ribbonCheckShowOpacity.Id = 85;
-            this.ribbonCheckShowOpacity.Name = "ribbonCheckShowOpacity";
-            this.ribbonCheckShowOpacity.GroupIndex = 2;
-            this.ribbonCheckShowOpacity.ItemClick += new ItemClickEventHandler(this.TextLineAlignCenterClick);
+            this.ribbonCheckLineAlignCenter.Caption = "ribbonCheckShowOpacity";
+            this.ribbonCheckLineAlignCenter.Id = 85;
+            this.ribbonCheckLineAlignCenter.Name = "ribbonCheckShowOpacity";
+            this.ribbonCheckLineAlignCenter.GroupIndex = 2;
+            this.ribbonCheckLineAlignCenter.ItemClick += new ItemClickEventHandler(this.TextLineAlignCenterClick);
             // 
-            // ribbonCheckShowShadow
+            // ribbonCheckLineAlignFar
             // 
-            this.ribbonCheckShowShadow.Caption = "ribbonCheckShowShadow";
-            this.ribbonCheckShowShadow.Id = 86;
-            this.ribbonCheckShowShadow.Name = "ribbonCheckShowShadow";
-            this.ribbonCheckShowShadow.GroupIndex = 2;
-            this.ribbonCheckShowShadow.ItemClick += new ItemClickEventHandler(this.TextLineAlignFarChanged);
+            this.ribbonCheckLineAlignFar.Caption = "ribbonCheckShowShadow";
+            this.ribbonCheckLineAlignFar.Id = 86;
+            this.ribbonCheckLineAlignFar.Name = "ribbonCheckShowShadow";
+            this.ribbonCheckLineAlignFar.GroupIndex = 2;
+            this.ribbonCheckLineAlignFar.ItemClick += new ItemClickEventHandler(this.TextLineAlignFarChanged);
             // 
             // clearOutlinesItem
             // 
@@ -1147,12 +1147,12 @@ namespace Animator.MediaDrawEditor
             this.clearOutlinesItem.Name = "clearOutlinesItem";
             this.clearOutlinesItem.ItemClick += new ItemClickEventHandler(this.ClearTextOutlines);
             // 
-            // ribbonCheckLoop
+            // ribbonCheckDropShadow
             // 
-            this.ribbonCheckLoop.Caption = "ribbonCheckLoop";
-            this.ribbonCheckLoop.Id = 88;
-            this.ribbonCheckLoop.Name = "ribbonCheckLoop";
-            this.ribbonCheckLoop.ItemClick += new ItemClickEventHandler(this.ApplyDropShadow);
+            this.ribbonCheckDropShadow.Caption = "ribbonCheckLoop";
+            this.ribbonCheckDropShadow.Id = 88;
+            this.ribbonCheckDropShadow.Name = "ribbonCheckLoop";
+            this.ribbonCheckDropShadow.ItemClick += new ItemClickEventHandler(this.ApplyDropShadow);
             // 
             // wordArtGalleryItem
             // 
@@ -1294,37 +1294,37 @@ namespace Animator.MediaDrawEditor
             this.snapModeJItem.Name = "snapModeJItem";
             this.snapModeJItem.ItemClick += new ItemClickEventHandler(this.OnSnapModeJClick);
             // 
-            // ribbonEditOpacity
+            // ribbonEditX
             // 
-            this.ribbonEditOpacity.Id = 109;
-            this.ribbonEditOpacity.Name = "ribbonEditOpacity";
-            this.ribbonEditOpacity.Edit = this.repositoryPositionX;
-            this.ribbonEditOpacity.Width = 90;
-            this.ribbonEditOpacity.EditValueChanged += new EventHandler(this.OnTranslateXChanged);
+            this.ribbonEditX.Id = 109;
+            this.ribbonEditX.Name = "ribbonEditOpacity";
+            this.ribbonEditX.Edit = this.repositoryPositionX;
+            this.ribbonEditX.Width = 90;
+            this.ribbonEditX.EditValueChanged += new EventHandler(this.OnTranslateXChanged);
             // 
-            // ribbonEditRotation
+            // ribbonEditY
             // 
-            this.ribbonEditRotation.Id = 110;
-            this.ribbonEditRotation.Name = "ribbonEditRotation";
-            this.ribbonEditRotation.Edit = this.repositoryPositionY;
-            this.ribbonEditRotation.Width = 90;
-            this.ribbonEditRotation.EditValueChanged += new EventHandler(this.OnTranslateYChanged);
+            this.ribbonEditY.Id = 110;
+            this.ribbonEditY.Name = "ribbonEditRotation";
+            this.ribbonEditY.Edit = this.repositoryPositionY;
+            this.ribbonEditY.Width = 90;
+            this.ribbonEditY.EditValueChanged += new EventHandler(this.OnTranslateYChanged);
             // 
-            // ribbonEditScale
+            // ribbonEditWidth
             // 
-            this.ribbonEditScale.Id = 111;
-            this.ribbonEditScale.Name = "ribbonEditScale";
-            this.ribbonEditScale.Edit = this.repositoryWidth;
-            this.ribbonEditScale.Width = 90;
-            this.ribbonEditScale.EditValueChanged += new EventHandler(this.OnScaleWidthChanged);
+            this.ribbonEditWidth.Id = 111;
+            this.ribbonEditWidth.Name = "ribbonEditScale";
+            this.ribbonEditWidth.Edit = this.repositoryWidth;
+            this.ribbonEditWidth.Width = 90;
+            this.ribbonEditWidth.EditValueChanged += new EventHandler(this.OnScaleWidthChanged);
             // 
-            // ribbonEditPositionX
+            // ribbonEditHeight
             // 
-            this.ribbonEditPositionX.Id = 112;
-            this.ribbonEditPositionX.Name = "ribbonEditPositionX";
-            this.ribbonEditPositionX.Edit = this.repositoryHeight;
-            this.ribbonEditPositionX.Width = 90;
-            this.ribbonEditPositionX.EditValueChanged += new EventHandler(this.OnScaleHeightChanged);
+            this.ribbonEditHeight.Id = 112;
+            this.ribbonEditHeight.Name = "ribbonEditPositionX";
+            this.ribbonEditHeight.Edit = this.repositoryHeight;
+            this.ribbonEditHeight.Width = 90;
+            this.ribbonEditHeight.EditValueChanged += new EventHandler(this.OnScaleHeightChanged);
             // 
             // selectionToPolygonItem
             // 
@@ -1536,12 +1536,12 @@ namespace Animator.MediaDrawEditor
             this.updateBoundsItem.Name = "updateBoundsItem";
             this.updateBoundsItem.ItemClick += new ItemClickEventHandler(this.OnUpdateBoundsClick);
             // 
-            // ribbonCheckCompactMode
+            // ribbonCheckCurrentFrameImage
             // 
-            this.ribbonCheckCompactMode.Caption = "ribbonCheckCompactMode";
-            this.ribbonCheckCompactMode.Id = 143;
-            this.ribbonCheckCompactMode.Name = "ribbonCheckCompactMode";
-            this.ribbonCheckCompactMode.ItemClick += new ItemClickEventHandler(this.ShowCurrentFrameImageClick);
+            this.ribbonCheckCurrentFrameImage.Caption = "ribbonCheckCompactMode";
+            this.ribbonCheckCurrentFrameImage.Id = 143;
+            this.ribbonCheckCurrentFrameImage.Name = "ribbonCheckCompactMode";
+            this.ribbonCheckCurrentFrameImage.ItemClick += new ItemClickEventHandler(this.ShowCurrentFrameImageClick);
             // 
             // ribbonCheckShowStatusBar
             // 
@@ -1550,12 +1550,12 @@ namespace Animator.MediaDrawEditor
             this.ribbonCheckShowStatusBar.Name = "ribbonCheckShowStatusBar";
             this.ribbonCheckShowStatusBar.ItemClick += new ItemClickEventHandler(this.OnShowGridChanged);
             // 
-            // ribbonCheckShowToolbar
+            // ribbonCheckSnapToGrid
             // 
-            this.ribbonCheckShowToolbar.Caption = "ribbonCheckShowToolbar";
-            this.ribbonCheckShowToolbar.Id = 145;
-            this.ribbonCheckShowToolbar.Name = "ribbonCheckShowToolbar";
-            this.ribbonCheckShowToolbar.ItemClick += new ItemClickEventHandler(this.OnSnapToGridChanged);
+            this.ribbonCheckSnapToGrid.Caption = "ribbonCheckShowToolbar";
+            this.ribbonCheckSnapToGrid.Id = 145;
+            this.ribbonCheckSnapToGrid.Name = "ribbonCheckShowToolbar";
+            this.ribbonCheckSnapToGrid.ItemClick += new ItemClickEventHandler(this.OnSnapToGridChanged);
             // 
             // configureGridItem
             // 
@@ -1564,20 +1564,20 @@ namespace Animator.MediaDrawEditor
             this.configureGridItem.Name = "configureGridItem";
             this.configureGridItem.ItemClick += new ItemClickEventHandler(this.OnConfigureGridClick);
             // 
-            // ribbonCheckTimelineLoop
+            // ribbonCheckShowNumbers
             // 
-            this.ribbonCheckTimelineLoop.Caption = "ribbonCheckTimelineLoop";
-            this.ribbonCheckTimelineLoop.Id = 147;
-            this.ribbonCheckTimelineLoop.Name = "ribbonCheckTimelineLoop";
-            this.ribbonCheckTimelineLoop.ItemClick += new ItemClickEventHandler(this.OnShowNumbersClick);
+            this.ribbonCheckShowNumbers.Caption = "ribbonCheckTimelineLoop";
+            this.ribbonCheckShowNumbers.Id = 147;
+            this.ribbonCheckShowNumbers.Name = "ribbonCheckTimelineLoop";
+            this.ribbonCheckShowNumbers.ItemClick += new ItemClickEventHandler(this.OnShowNumbersClick);
             // 
-            // ribbonEditFontSize
+            // ribbonEditArcStyle
             // 
-            this.ribbonEditFontSize.Id = 148;
-            this.ribbonEditFontSize.Name = "ribbonEditFontSize";
-            this.ribbonEditFontSize.Edit = this.repositoryArcStyle;
-            this.ribbonEditFontSize.Width = 90;
-            this.ribbonEditFontSize.EditValueChanged += new EventHandler(this.OnArcStyleEditValueChanged);
+            this.ribbonEditArcStyle.Id = 148;
+            this.ribbonEditArcStyle.Name = "ribbonEditFontSize";
+            this.ribbonEditArcStyle.Edit = this.repositoryArcStyle;
+            this.ribbonEditArcStyle.Width = 90;
+            this.ribbonEditArcStyle.EditValueChanged += new EventHandler(this.OnArcStyleEditValueChanged);
             // 
             // ribbonCheckSnapToObjects
             // 
@@ -1586,12 +1586,12 @@ namespace Animator.MediaDrawEditor
             this.ribbonCheckSnapToObjects.Name = "ribbonCheckSnapToObjects";
             this.ribbonCheckSnapToObjects.ItemClick += new ItemClickEventHandler(this.OnShowGuidesClick);
             // 
-            // ribbonCheckShowGridLines
+            // ribbonCheckSnapToGuides
             // 
-            this.ribbonCheckShowGridLines.Caption = "ribbonCheckShowGridLines";
-            this.ribbonCheckShowGridLines.Id = 150;
-            this.ribbonCheckShowGridLines.Name = "ribbonCheckShowGridLines";
-            this.ribbonCheckShowGridLines.ItemClick += new ItemClickEventHandler(this.SnapToGuidesClick);
+            this.ribbonCheckSnapToGuides.Caption = "ribbonCheckShowGridLines";
+            this.ribbonCheckSnapToGuides.Id = 150;
+            this.ribbonCheckSnapToGuides.Name = "ribbonCheckShowGridLines";
+            this.ribbonCheckSnapToGuides.ItemClick += new ItemClickEventHandler(this.SnapToGuidesClick);
             // 
             // deleteGuidelineItem
             // 
@@ -1677,47 +1677,47 @@ namespace Animator.MediaDrawEditor
             this.deleteVertexItem.Name = "deleteVertexItem";
             this.deleteVertexItem.ItemClick += new ItemClickEventHandler(this.DeleteVertexClick);
             // 
-            // ribbonButtonHelpContents
+            // makeVertexTangentItem
             // 
-            this.ribbonButtonHelpContents.Caption = "ribbonButtonHelpContents";
-            this.ribbonButtonHelpContents.Id = 163;
-            this.ribbonButtonHelpContents.Name = "ribbonButtonHelpContents";
-            this.ribbonButtonHelpContents.ItemClick += new ItemClickEventHandler(this.MakeVertexTangentClick);
+            this.makeVertexTangentItem.Caption = "ribbonButtonHelpContents";
+            this.makeVertexTangentItem.Id = 163;
+            this.makeVertexTangentItem.Name = "ribbonButtonHelpContents";
+            this.makeVertexTangentItem.ItemClick += new ItemClickEventHandler(this.MakeVertexTangentClick);
             // 
-            // ribbonButtonHelpIndex
+            // makeVertexBrokenItem
             // 
-            this.ribbonButtonHelpIndex.Caption = "ribbonButtonHelpIndex";
-            this.ribbonButtonHelpIndex.Id = 164;
-            this.ribbonButtonHelpIndex.Name = "ribbonButtonHelpIndex";
-            this.ribbonButtonHelpIndex.ItemClick += new ItemClickEventHandler(this.MakeVertexBrokenClick);
+            this.makeVertexBrokenItem.Caption = "ribbonButtonHelpIndex";
+            this.makeVertexBrokenItem.Id = 164;
+            this.makeVertexBrokenItem.Name = "ribbonButtonHelpIndex";
+            this.makeVertexBrokenItem.ItemClick += new ItemClickEventHandler(this.MakeVertexBrokenClick);
             // 
-            // ribbonButtonHelpSupport
+            // vertexToCurveItem
             // 
-            this.ribbonButtonHelpSupport.Caption = "ribbonButtonHelpSupport";
-            this.ribbonButtonHelpSupport.Id = 165;
-            this.ribbonButtonHelpSupport.Name = "ribbonButtonHelpSupport";
-            this.ribbonButtonHelpSupport.ItemClick += new ItemClickEventHandler(this.VertexToCurveClick);
+            this.vertexToCurveItem.Caption = "ribbonButtonHelpSupport";
+            this.vertexToCurveItem.Id = 165;
+            this.vertexToCurveItem.Name = "ribbonButtonHelpSupport";
+            this.vertexToCurveItem.ItemClick += new ItemClickEventHandler(this.VertexToCurveClick);
             // 
-            // ribbonButtonHelpUpdates
+            // vertexToLinearItem
             // 
-            this.ribbonButtonHelpUpdates.Caption = "ribbonButtonHelpUpdates";
-            this.ribbonButtonHelpUpdates.Id = 166;
-            this.ribbonButtonHelpUpdates.Name = "ribbonButtonHelpUpdates";
-            this.ribbonButtonHelpUpdates.ItemClick += new ItemClickEventHandler(this.VertexToLinearClick);
+            this.vertexToLinearItem.Caption = "ribbonButtonHelpUpdates";
+            this.vertexToLinearItem.Id = 166;
+            this.vertexToLinearItem.Name = "ribbonButtonHelpUpdates";
+            this.vertexToLinearItem.ItemClick += new ItemClickEventHandler(this.VertexToLinearClick);
             // 
-            // ribbonButtonHelpFeedback
+            // allToCurveItem
             // 
-            this.ribbonButtonHelpFeedback.Caption = "ribbonButtonHelpFeedback";
-            this.ribbonButtonHelpFeedback.Id = 167;
-            this.ribbonButtonHelpFeedback.Name = "ribbonButtonHelpFeedback";
-            this.ribbonButtonHelpFeedback.ItemClick += new ItemClickEventHandler(this.AllToCurveClick);
+            this.allToCurveItem.Caption = "ribbonButtonHelpFeedback";
+            this.allToCurveItem.Id = 167;
+            this.allToCurveItem.Name = "ribbonButtonHelpFeedback";
+            this.allToCurveItem.ItemClick += new ItemClickEventHandler(this.AllToCurveClick);
             // 
-            // ribbonButtonHelpTutorial
+            // allToLinearItem
             // 
-            this.ribbonButtonHelpTutorial.Caption = "ribbonButtonHelpTutorial";
-            this.ribbonButtonHelpTutorial.Id = 168;
-            this.ribbonButtonHelpTutorial.Name = "ribbonButtonHelpTutorial";
-            this.ribbonButtonHelpTutorial.ItemClick += new ItemClickEventHandler(this.AllToLinearClick);
+            this.allToLinearItem.Caption = "ribbonButtonHelpTutorial";
+            this.allToLinearItem.Id = 168;
+            this.allToLinearItem.Name = "ribbonButtonHelpTutorial";
+            this.allToLinearItem.ItemClick += new ItemClickEventHandler(this.AllToLinearClick);
             // 
             // ribbonButtonHelpShortcuts
             // 
@@ -1938,31 +1938,31 @@ namespace Animator.MediaDrawEditor
             // ribbonGroupFont
             // 
             this.ribbonGroupFont.ItemLinks.Add(this.ribbonEditFont);
-            this.ribbonGroupFont.ItemLinks.Add(this.ribbonEditFontFamily);
-            this.ribbonGroupFont.ItemLinks.Add(this.ribbonEditLineColor);
+            this.ribbonGroupFont.ItemLinks.Add(this.ribbonEditFontSize);
+            this.ribbonGroupFont.ItemLinks.Add(this.ribbonEditTextColor);
             this.ribbonGroupFont.ItemLinks.Add(this.textColorItem);
             this.ribbonGroupFont.ItemLinks.Add(this.ribbonCheckShowBounds);
-            this.ribbonGroupFont.ItemLinks.Add(this.ribbonCheckShowGuides);
-            this.ribbonGroupFont.ItemLinks.Add(this.ribbonCheckShowHandles);
-            this.ribbonGroupFont.ItemLinks.Add(this.ribbonCheckShowLabels);
+            this.ribbonGroupFont.ItemLinks.Add(this.ribbonCheckItalic);
+            this.ribbonGroupFont.ItemLinks.Add(this.ribbonCheckUnderline);
+            this.ribbonGroupFont.ItemLinks.Add(this.ribbonCheckStrikeout);
             this.ribbonGroupFont.Name = "ribbonGroupFont";
             this.ribbonGroupFont.Text = "ribbonGroupFont";
             // 
             // ribbonGroupTextAlign
             // 
-            this.ribbonGroupTextAlign.ItemLinks.Add(this.ribbonCheckLockRatio);
-            this.ribbonGroupTextAlign.ItemLinks.Add(this.ribbonCheckSnapAngles);
-            this.ribbonGroupTextAlign.ItemLinks.Add(this.ribbonCheckSnapEdges);
-            this.ribbonGroupTextAlign.ItemLinks.Add(this.ribbonCheckShowOutline);
-            this.ribbonGroupTextAlign.ItemLinks.Add(this.ribbonCheckShowOpacity);
-            this.ribbonGroupTextAlign.ItemLinks.Add(this.ribbonCheckShowShadow);
+            this.ribbonGroupTextAlign.ItemLinks.Add(this.ribbonCheckAlignNear);
+            this.ribbonGroupTextAlign.ItemLinks.Add(this.ribbonCheckAlignCenter);
+            this.ribbonGroupTextAlign.ItemLinks.Add(this.ribbonCheckAlignFar);
+            this.ribbonGroupTextAlign.ItemLinks.Add(this.ribbonCheckLineAlignNear);
+            this.ribbonGroupTextAlign.ItemLinks.Add(this.ribbonCheckLineAlignCenter);
+            this.ribbonGroupTextAlign.ItemLinks.Add(this.ribbonCheckLineAlignFar);
             this.ribbonGroupTextAlign.Name = "ribbonGroupTextAlign";
             this.ribbonGroupTextAlign.Text = "ribbonGroupTextAlign";
             // 
             // ribbonGroupTextEffects
             // 
             this.ribbonGroupTextEffects.ItemLinks.Add(this.clearOutlinesItem);
-            this.ribbonGroupTextEffects.ItemLinks.Add(this.ribbonCheckLoop);
+            this.ribbonGroupTextEffects.ItemLinks.Add(this.ribbonCheckDropShadow);
             this.ribbonGroupTextEffects.ItemLinks.Add(this.wordArtGalleryItem);
             this.ribbonGroupTextEffects.ItemLinks.Add(this.manageWordArtItem);
             this.ribbonGroupTextEffects.Name = "ribbonGroupTextEffects";
@@ -2013,10 +2013,10 @@ namespace Animator.MediaDrawEditor
             // 
             // ribbonGroupPosition
             // 
-            this.ribbonGroupPosition.ItemLinks.Add(this.ribbonEditOpacity);
-            this.ribbonGroupPosition.ItemLinks.Add(this.ribbonEditRotation);
-            this.ribbonGroupPosition.ItemLinks.Add(this.ribbonEditScale);
-            this.ribbonGroupPosition.ItemLinks.Add(this.ribbonEditPositionX);
+            this.ribbonGroupPosition.ItemLinks.Add(this.ribbonEditX);
+            this.ribbonGroupPosition.ItemLinks.Add(this.ribbonEditY);
+            this.ribbonGroupPosition.ItemLinks.Add(this.ribbonEditWidth);
+            this.ribbonGroupPosition.ItemLinks.Add(this.ribbonEditHeight);
             this.ribbonGroupPosition.Name = "ribbonGroupPosition";
             this.ribbonGroupPosition.Text = "ribbonGroupPosition";
             // 
@@ -2085,24 +2085,24 @@ namespace Animator.MediaDrawEditor
             this.ribbonGroupZoom.ItemLinks.Add(this.regenerateItem);
             this.ribbonGroupZoom.ItemLinks.Add(this.rebuildTreeItem);
             this.ribbonGroupZoom.ItemLinks.Add(this.updateBoundsItem);
-            this.ribbonGroupZoom.ItemLinks.Add(this.ribbonCheckCompactMode);
+            this.ribbonGroupZoom.ItemLinks.Add(this.ribbonCheckCurrentFrameImage);
             this.ribbonGroupZoom.Name = "ribbonGroupZoom";
             this.ribbonGroupZoom.Text = "ribbonGroupZoom";
             // 
             // ribbonGroupGrid
             // 
             this.ribbonGroupGrid.ItemLinks.Add(this.ribbonCheckShowStatusBar);
-            this.ribbonGroupGrid.ItemLinks.Add(this.ribbonCheckShowToolbar);
+            this.ribbonGroupGrid.ItemLinks.Add(this.ribbonCheckSnapToGrid);
             this.ribbonGroupGrid.ItemLinks.Add(this.configureGridItem);
-            this.ribbonGroupGrid.ItemLinks.Add(this.ribbonCheckTimelineLoop);
-            this.ribbonGroupGrid.ItemLinks.Add(this.ribbonEditFontSize);
+            this.ribbonGroupGrid.ItemLinks.Add(this.ribbonCheckShowNumbers);
+            this.ribbonGroupGrid.ItemLinks.Add(this.ribbonEditArcStyle);
             this.ribbonGroupGrid.Name = "ribbonGroupGrid";
             this.ribbonGroupGrid.Text = "ribbonGroupGrid";
             // 
             // ribbonGroupGuides
             // 
             this.ribbonGroupGuides.ItemLinks.Add(this.ribbonCheckSnapToObjects);
-            this.ribbonGroupGuides.ItemLinks.Add(this.ribbonCheckShowGridLines);
+            this.ribbonGroupGuides.ItemLinks.Add(this.ribbonCheckSnapToGuides);
             this.ribbonGroupGuides.ItemLinks.Add(this.deleteGuidelineItem);
             this.ribbonGroupGuides.ItemLinks.Add(this.clearGuidesItem);
             this.ribbonGroupGuides.Name = "ribbonGroupGuides";
@@ -2133,12 +2133,12 @@ namespace Animator.MediaDrawEditor
             // 
             this.ribbonGroupNodes.ItemLinks.Add(this.editVertexItem);
             this.ribbonGroupNodes.ItemLinks.Add(this.deleteVertexItem);
-            this.ribbonGroupNodes.ItemLinks.Add(this.ribbonButtonHelpContents);
-            this.ribbonGroupNodes.ItemLinks.Add(this.ribbonButtonHelpIndex);
-            this.ribbonGroupNodes.ItemLinks.Add(this.ribbonButtonHelpSupport);
-            this.ribbonGroupNodes.ItemLinks.Add(this.ribbonButtonHelpUpdates);
-            this.ribbonGroupNodes.ItemLinks.Add(this.ribbonButtonHelpFeedback);
-            this.ribbonGroupNodes.ItemLinks.Add(this.ribbonButtonHelpTutorial);
+            this.ribbonGroupNodes.ItemLinks.Add(this.makeVertexTangentItem);
+            this.ribbonGroupNodes.ItemLinks.Add(this.makeVertexBrokenItem);
+            this.ribbonGroupNodes.ItemLinks.Add(this.vertexToCurveItem);
+            this.ribbonGroupNodes.ItemLinks.Add(this.vertexToLinearItem);
+            this.ribbonGroupNodes.ItemLinks.Add(this.allToCurveItem);
+            this.ribbonGroupNodes.ItemLinks.Add(this.allToLinearItem);
             this.ribbonGroupNodes.ItemLinks.Add(this.ribbonButtonHelpShortcuts);
             this.ribbonGroupNodes.Name = "ribbonGroupNodes";
             this.ribbonGroupNodes.Text = "ribbonGroupNodes";
@@ -2381,21 +2381,21 @@ namespace Animator.MediaDrawEditor
         private DevExpress.XtraBars.BarButtonItem ellipseGuideItem;
         private DevExpress.XtraBars.BarCheckItem ribbonCheckEnableHints;
         private DevExpress.XtraBars.BarEditItem ribbonEditFont;
-        private DevExpress.XtraBars.BarEditItem ribbonEditFontFamily;
-        private DevExpress.XtraBars.BarEditItem ribbonEditLineColor;
+        private DevExpress.XtraBars.BarEditItem ribbonEditFontSize;
+        private DevExpress.XtraBars.BarEditItem ribbonEditTextColor;
         private DevExpress.XtraBars.BarButtonItem textColorItem;
         private DevExpress.XtraBars.BarCheckItem ribbonCheckShowBounds;
-        private DevExpress.XtraBars.BarCheckItem ribbonCheckShowGuides;
-        private DevExpress.XtraBars.BarCheckItem ribbonCheckShowHandles;
-        private DevExpress.XtraBars.BarCheckItem ribbonCheckShowLabels;
-        private DevExpress.XtraBars.BarCheckItem ribbonCheckLockRatio;
-        private DevExpress.XtraBars.BarCheckItem ribbonCheckSnapAngles;
-        private DevExpress.XtraBars.BarCheckItem ribbonCheckSnapEdges;
-        private DevExpress.XtraBars.BarCheckItem ribbonCheckShowOutline;
-        private DevExpress.XtraBars.BarCheckItem ribbonCheckShowOpacity;
-        private DevExpress.XtraBars.BarCheckItem ribbonCheckShowShadow;
+        private DevExpress.XtraBars.BarCheckItem ribbonCheckItalic;
+        private DevExpress.XtraBars.BarCheckItem ribbonCheckUnderline;
+        private DevExpress.XtraBars.BarCheckItem ribbonCheckStrikeout;
+        private DevExpress.XtraBars.BarCheckItem ribbonCheckAlignNear;
+        private DevExpress.XtraBars.BarCheckItem ribbonCheckAlignCenter;
+        private DevExpress.XtraBars.BarCheckItem ribbonCheckAlignFar;
+        private DevExpress.XtraBars.BarCheckItem ribbonCheckLineAlignNear;
+        private DevExpress.XtraBars.BarCheckItem ribbonCheckLineAlignCenter;
+        private DevExpress.XtraBars.BarCheckItem ribbonCheckLineAlignFar;
         private DevExpress.XtraBars.BarButtonItem clearOutlinesItem;
-        private DevExpress.XtraBars.BarCheckItem ribbonCheckLoop;
+        private DevExpress.XtraBars.BarCheckItem ribbonCheckDropShadow;
         private DevExpress.XtraBars.RibbonGalleryBarItem wordArtGalleryItem;
         private DevExpress.XtraBars.BarButtonItem manageWordArtItem;
         private DevExpress.XtraBars.RibbonGalleryBarItem styleGalleryItem;
@@ -2416,10 +2416,10 @@ namespace Animator.MediaDrawEditor
         private DevExpress.XtraBars.BarButtonItem snapModeHItem;
         private DevExpress.XtraBars.BarButtonItem snapModeIItem;
         private DevExpress.XtraBars.BarButtonItem snapModeJItem;
-        private DevExpress.XtraBars.BarEditItem ribbonEditOpacity;
-        private DevExpress.XtraBars.BarEditItem ribbonEditRotation;
-        private DevExpress.XtraBars.BarEditItem ribbonEditScale;
-        private DevExpress.XtraBars.BarEditItem ribbonEditPositionX;
+        private DevExpress.XtraBars.BarEditItem ribbonEditX;
+        private DevExpress.XtraBars.BarEditItem ribbonEditY;
+        private DevExpress.XtraBars.BarEditItem ribbonEditWidth;
+        private DevExpress.XtraBars.BarEditItem ribbonEditHeight;
         private DevExpress.XtraBars.BarButtonItem selectionToPolygonItem;
         private DevExpress.XtraBars.BarButtonItem selectionToPolylineItem;
         private DevExpress.XtraBars.BarButtonItem simplifyPolygonItem;
@@ -2450,14 +2450,14 @@ namespace Animator.MediaDrawEditor
         private DevExpress.XtraBars.BarButtonItem regenerateItem;
         private DevExpress.XtraBars.BarButtonItem rebuildTreeItem;
         private DevExpress.XtraBars.BarButtonItem updateBoundsItem;
-        private DevExpress.XtraBars.BarCheckItem ribbonCheckCompactMode;
+        private DevExpress.XtraBars.BarCheckItem ribbonCheckCurrentFrameImage;
         private DevExpress.XtraBars.BarCheckItem ribbonCheckShowStatusBar;
-        private DevExpress.XtraBars.BarCheckItem ribbonCheckShowToolbar;
+        private DevExpress.XtraBars.BarCheckItem ribbonCheckSnapToGrid;
         private DevExpress.XtraBars.BarButtonItem configureGridItem;
-        private DevExpress.XtraBars.BarCheckItem ribbonCheckTimelineLoop;
-        private DevExpress.XtraBars.BarEditItem ribbonEditFontSize;
+        private DevExpress.XtraBars.BarCheckItem ribbonCheckShowNumbers;
+        private DevExpress.XtraBars.BarEditItem ribbonEditArcStyle;
         private DevExpress.XtraBars.BarCheckItem ribbonCheckSnapToObjects;
-        private DevExpress.XtraBars.BarCheckItem ribbonCheckShowGridLines;
+        private DevExpress.XtraBars.BarCheckItem ribbonCheckSnapToGuides;
         private DevExpress.XtraBars.BarButtonItem deleteGuidelineItem;
         private DevExpress.XtraBars.BarButtonItem clearGuidesItem;
         private DevExpress.XtraBars.BarButtonItem accuSnapConfigItem;
@@ -2470,12 +2470,12 @@ namespace Animator.MediaDrawEditor
         private DevExpress.XtraBars.BarSubItem ribbonMenuLayouts;
         private DevExpress.XtraBars.BarButtonItem editVertexItem;
         private DevExpress.XtraBars.BarButtonItem deleteVertexItem;
-        private DevExpress.XtraBars.BarButtonItem ribbonButtonHelpContents;
-        private DevExpress.XtraBars.BarButtonItem ribbonButtonHelpIndex;
-        private DevExpress.XtraBars.BarButtonItem ribbonButtonHelpSupport;
-        private DevExpress.XtraBars.BarButtonItem ribbonButtonHelpUpdates;
-        private DevExpress.XtraBars.BarButtonItem ribbonButtonHelpFeedback;
-        private DevExpress.XtraBars.BarButtonItem ribbonButtonHelpTutorial;
+        private DevExpress.XtraBars.BarButtonItem makeVertexTangentItem;
+        private DevExpress.XtraBars.BarButtonItem makeVertexBrokenItem;
+        private DevExpress.XtraBars.BarButtonItem vertexToCurveItem;
+        private DevExpress.XtraBars.BarButtonItem vertexToLinearItem;
+        private DevExpress.XtraBars.BarButtonItem allToCurveItem;
+        private DevExpress.XtraBars.BarButtonItem allToLinearItem;
         private DevExpress.XtraBars.BarButtonItem ribbonButtonHelpShortcuts;
         private DevExpress.XtraBars.BarStaticItem staticItemStatusMessage;
         private DevExpress.XtraBars.BarStaticItem staticItemStatusPosition;

@@ -136,12 +136,12 @@ namespace Animator.MediaDrawEditor
             else
                 enableStatus = false;
 
-            ribbonButtonHelpContents.Enabled = enableStatus;
-            ribbonButtonHelpIndex.Enabled = enableStatus;
-            ribbonButtonHelpSupport.Enabled = enableStatus;
-            ribbonButtonHelpUpdates.Enabled = enableStatus;
-            ribbonButtonHelpFeedback.Enabled = enableStatus;
-            ribbonButtonHelpTutorial.Enabled = enableStatus;
+            makeVertexTangentItem.Enabled = enableStatus;
+            makeVertexBrokenItem.Enabled = enableStatus;
+            vertexToCurveItem.Enabled = enableStatus;
+            vertexToLinearItem.Enabled = enableStatus;
+            allToCurveItem.Enabled = enableStatus;
+            allToLinearItem.Enabled = enableStatus;
             ribbonButtonHelpShortcuts.Enabled = enableStatus;
         }
 
@@ -151,7 +151,7 @@ namespace Animator.MediaDrawEditor
         {
             // The preference always mirrors the check item's state, so the click and the check
             // state must stay in sync.
-            Globals.Preferences.SnapToGuides = ribbonCheckShowGridLines.Checked;
+            Globals.Preferences.SnapToGuides = ribbonCheckSnapToGuides.Checked;
         }
 
         // Show the preferences dialog
@@ -370,7 +370,7 @@ namespace Animator.MediaDrawEditor
                                                 ItemClickEventArgs e)
         {
             drawEditor.ForceEndUpdate();
-            drawEditor.ShowCurrentFrameImage = ribbonCheckCompactMode.Checked;
+            drawEditor.ShowCurrentFrameImage = ribbonCheckCurrentFrameImage.Checked;
         }
 
         private void ZoomToFitClick(object sender, EventArgs e)
@@ -487,13 +487,13 @@ namespace Animator.MediaDrawEditor
             if (ribbonCheckShowBounds.Checked)
                 fontStyle |= System.Drawing.FontStyle.Bold;
 
-            if (ribbonCheckShowGuides.Checked)
+            if (ribbonCheckItalic.Checked)
                 fontStyle |= System.Drawing.FontStyle.Italic;
 
-            if (ribbonCheckShowHandles.Checked)
+            if (ribbonCheckUnderline.Checked)
                 fontStyle |= System.Drawing.FontStyle.Underline;
 
-            if (ribbonCheckShowLabels.Checked)
+            if (ribbonCheckStrikeout.Checked)
                 fontStyle |= System.Drawing.FontStyle.Strikeout;
 
             // Each selected oid is loaded, changed and written back with UpdateShape; a shape that
@@ -521,32 +521,32 @@ namespace Animator.MediaDrawEditor
                             // This throws if the size editor's value can't be converted to a
                             // number. An empty value turns into 0 rather than leaving the old size
                             // in place.
-                            textShape.FontHeightInPoints = Convert.ToSingle(ribbonEditFontFamily.EditValue);
+                            textShape.FontHeightInPoints = Convert.ToSingle(ribbonEditFontSize.EditValue);
 
                             // The three alignment checks are applied in order, so if several are
                             // checked the last one wins: Center beats Far, which beats Near. With
                             // none checked, the shape keeps its current alignment.
-                            if (ribbonCheckLockRatio.Checked)
+                            if (ribbonCheckAlignNear.Checked)
                                 textShape.Alignment = StringAlignment.Near;
-                            if (ribbonCheckSnapEdges.Checked)
+                            if (ribbonCheckAlignFar.Checked)
                                 textShape.Alignment = StringAlignment.Far;
-                            if (ribbonCheckSnapAngles.Checked)
+                            if (ribbonCheckAlignCenter.Checked)
                                 textShape.Alignment = StringAlignment.Center;
 
                             // The vertical alignment follows the same rule: the last checked box
                             // wins, in the order Near, Center, Far.
-                            if (ribbonCheckShowOutline.Checked)
+                            if (ribbonCheckLineAlignNear.Checked)
                                 textShape.LineAlignment = StringAlignment.Near;
-                            if (ribbonCheckShowOpacity.Checked)
+                            if (ribbonCheckLineAlignCenter.Checked)
                                 textShape.LineAlignment = StringAlignment.Center;
-                            if (ribbonCheckShowShadow.Checked)
+                            if (ribbonCheckLineAlignFar.Checked)
                                 textShape.LineAlignment = StringAlignment.Far;
 
 
                             // The color is only set when the editor has a value, but the fill is
                             // always forced to Solid.
-                            if (ribbonEditLineColor.EditValue != null)
-                                textShape.FontStyle.BrushStyle.Color = (System.Drawing.Color)ribbonEditLineColor.EditValue;
+                            if (ribbonEditTextColor.EditValue != null)
+                                textShape.FontStyle.BrushStyle.Color = (System.Drawing.Color)ribbonEditTextColor.EditValue;
                             textShape.FontStyle.BrushStyle.Style = FillStyle.Solid;
                         }
                         bUpdateShape = true;

@@ -181,7 +181,7 @@ namespace Animator.MediaDrawEditor
         {
             // The preference is taken from the loop check item's state, and the canvas is
             // refreshed so control point numbers redraw at once.
-            Globals.Preferences.ControlPointsShowNumber = this.ribbonCheckTimelineLoop.Checked;
+            Globals.Preferences.ControlPointsShowNumber = this.ribbonCheckShowNumbers.Checked;
             this.drawEditor.Refresh();
         }
         //---------------------------------

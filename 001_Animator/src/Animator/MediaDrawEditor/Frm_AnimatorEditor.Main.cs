@@ -125,17 +125,17 @@ namespace Animator.MediaDrawEditor
 
             // ribbon state from the preferences
             ribbonCheckShowStatusBar.Checked = Globals.Preferences.GridInfo.ShowGrid;
-            ribbonCheckShowToolbar.Checked = Globals.Preferences.GridInfo.SnapToGrid;
+            ribbonCheckSnapToGrid.Checked = Globals.Preferences.GridInfo.SnapToGrid;
             ribbonCheckSnapToObjects.Checked = Globals.Preferences.ShowGuides;
-            ribbonCheckShowGridLines.Checked = Globals.Preferences.SnapToGuides;
-            ribbonCheckTimelineLoop.Checked = Globals.Preferences.ControlPointsShowNumber;
-            ribbonCheckCompactMode.Checked = drawEditor.ShowCurrentFrameImage;
+            ribbonCheckSnapToGuides.Checked = Globals.Preferences.SnapToGuides;
+            ribbonCheckShowNumbers.Checked = Globals.Preferences.ControlPointsShowNumber;
+            ribbonCheckCurrentFrameImage.Checked = drawEditor.ShowCurrentFrameImage;
             orthoItem.Checked = mediaCommander.UseOrto;
             repositoryArcStyle.Items.AddRange(Enum.GetNames(typeof(ArcStyle)));
-            ribbonEditFontSize.EditValue = Globals.Preferences.ArcStyle.ToString();
+            ribbonEditArcStyle.EditValue = Globals.Preferences.ArcStyle.ToString();
             ribbonEditFont.EditValue = textFontName;
-            ribbonEditFontFamily.EditValue = textFontSize;
-            ribbonEditLineColor.EditValue = textFontColor;
+            ribbonEditFontSize.EditValue = textFontSize;
+            ribbonEditTextColor.EditValue = textFontColor;
 
             GalleryBuilder.PopulateButtonGallery(galleryItem);
             GalleryBuilder.PopulateBrushPenGallery(styleGalleryItem);
@@ -233,10 +233,10 @@ namespace Animator.MediaDrawEditor
                 return;
             RectReal bounds = drawEditor.Selection.GetBounds(0, true);
             isBusy = true;
-            ribbonEditOpacity.EditValue = bounds.Xmin;
-            ribbonEditRotation.EditValue = bounds.Ymax;
-            ribbonEditScale.EditValue = bounds.Width;
-            ribbonEditPositionX.EditValue = bounds.Height;
+            ribbonEditX.EditValue = bounds.Xmin;
+            ribbonEditY.EditValue = bounds.Ymax;
+            ribbonEditWidth.EditValue = bounds.Width;
+            ribbonEditHeight.EditValue = bounds.Height;
             isBusy = false;
         }
 
@@ -299,7 +299,7 @@ namespace Animator.MediaDrawEditor
             if (text == null)
                 return;
             isBusy = true;
-            ribbonEditLineColor.EditValue = text.FontStyle.BrushStyle.Color;
+            ribbonEditTextColor.EditValue = text.FontStyle.BrushStyle.Color;
             isBusy = false;
         }
 

@@ -102,9 +102,9 @@ namespace Animator.MediaDrawEditor
                         {
                             // Hiding keeps the earlier offset, colour and thickness, so turning
                             // the shadow back on later replaces them with the preset below.
-                            tShape.DropShadow.Visible = ribbonCheckLoop.Checked;
+                            tShape.DropShadow.Visible = ribbonCheckDropShadow.Checked;
 
-                            if (ribbonCheckLoop.Checked)
+                            if (ribbonCheckDropShadow.Checked)
                             {
                                 // Preset: 4 units right and 4 down, 8 thick, flat (not diffused or
                                 // extruded).

@@ -73,7 +73,7 @@ namespace Animator.MediaDrawEditor
 		{
 			// Enum.Parse ignores case here, so the edit text must match an ArcStyle name; other
 			// text, or an empty string from a null EditValue, throws.
-			Globals.Preferences.ArcStyle = (ArcStyle)Enum.Parse (typeof (ArcStyle), Convert.ToString (ribbonEditFontSize.EditValue), true);
+			Globals.Preferences.ArcStyle = (ArcStyle)Enum.Parse (typeof (ArcStyle), Convert.ToString (ribbonEditArcStyle.EditValue), true);
 		}
 
 		public void SaveLastView ()
@@ -204,7 +204,7 @@ namespace Animator.MediaDrawEditor
 
 		void OnSnapToGridChanged(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			Globals.Preferences.GridInfo.SnapToGrid = ribbonCheckShowToolbar.Checked;
+			Globals.Preferences.GridInfo.SnapToGrid = ribbonCheckSnapToGrid.Checked;
 			drawEditor.Refresh();
 		}
 
@@ -353,7 +353,7 @@ namespace Animator.MediaDrawEditor
 			// selection is now.
 			RectReal bounds = drawEditor.Selection.GetBounds (0, true);
 
-			double dx = Convert.ToDouble (ribbonEditOpacity.EditValue);
+			double dx = Convert.ToDouble (ribbonEditX.EditValue);
 
 			// The edit value is the wanted left edge, so the selection moves by the gap to the
 			// current Xmin. For example, Xmin 10 and a value of 25 shift it right by 15.
@@ -372,7 +372,7 @@ namespace Animator.MediaDrawEditor
 
 			RectReal bounds = drawEditor.Selection.GetBounds (0, true);
 
-			double dy = Convert.ToDouble (ribbonEditRotation.EditValue);
+			double dy = Convert.ToDouble (ribbonEditY.EditValue);
 
 			// The edit value is the wanted Ymax, and only Y moves. For example, Ymax 40 and a
 			// value of 30 move it by -10.
@@ -391,7 +391,7 @@ namespace Animator.MediaDrawEditor
 
 			RectReal bounds = drawEditor.Selection.GetBounds (0, true);
 
-			double ex = Convert.ToDouble (ribbonEditScale.EditValue);
+			double ex = Convert.ToDouble (ribbonEditWidth.EditValue);
 
 			// Only the width comes from the edit; the current height is passed back so it stays
 			// the same.
@@ -410,7 +410,7 @@ namespace Animator.MediaDrawEditor
 
             RectReal bounds = drawEditor.Selection.GetBounds (0, true);
 
-			double ey = Convert.ToDouble (ribbonEditPositionX.EditValue);
+			double ey = Convert.ToDouble (ribbonEditHeight.EditValue);
             
 			// This runs only with exactly one selected shape. The new height comes from the edit,
 			// and the current width is kept.
