@@ -469,7 +469,7 @@ namespace Animator.ButtonEditor
             {
                 FormInspector = new Animator.MediaDrawEditor.GlobalEditors.Frm_Inspector();
                 FormInspector.Closing += new CancelEventHandler(OnEditorClosing);
-                FormInspector.EnterDialog(this, mediaCommander, (string)null);
+                FormInspector.EnterDialog(this, mediaCommander, null);
             }
             else
             {
