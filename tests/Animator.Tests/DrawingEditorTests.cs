@@ -264,7 +264,7 @@ namespace Animator.Tests
         {
             Edit(NewItem(), ed =>
             {
-                Click(ed, "ribbonCheckEnableHints");
+                Click(ed, "ribbonCheckTextTool");
                 Assert.True(OnScreen(Field<Form>(ed, "addTextForm")));
                 // typed into the window's Text row as the keyboard does: key by key into the focused box, then Enter
                 Control rows = Field<Control>(Field<Form>(ed, "addTextForm"), "PropertyGrid").Controls[0];
@@ -280,11 +280,11 @@ namespace Animator.Tests
                 ClickAt(ed, MouseButtons.Left, 100, 100);
                 MediaTextExShape text = Assert.IsType<MediaTextExShape>(Shapes(ed.ActiveDataSource).Single());
                 Assert.Equal("Hello", text.Text);
-                Click(ed, "ribbonCheckEnableHints");
+                Click(ed, "ribbonCheckTextTool");
                 Assert.Null(Field<Form>(ed, "addTextForm"));
 
                 Select(ed, 1);
-                Click(ed, "ribbonCheckShowBounds"); // bold
+                Click(ed, "ribbonCheckBold");
                 text = (MediaTextExShape)Canvas(ed).LoadShape(1);
                 Assert.Equal(System.Drawing.FontStyle.Bold, text.FontStyle.Style);
             });
@@ -504,8 +504,8 @@ namespace Animator.Tests
                 Assert.Equal(3, line.Points.Count);
                 Assert.DoesNotContain(vertex, line.Points.Cast<PointReal>());
 
-                Click(ed, "ribbonButtonHelpShortcuts"); // next node
-                Click(ed, "ribbonButtonHelpShortcuts");
+                Click(ed, "selectNextNodeItem");
+                Click(ed, "selectNextNodeItem");
                 Assert.Equal(line.Points[1], ed.MediaCommander.CurrentPoint);
             });
         }
@@ -600,10 +600,10 @@ namespace Animator.Tests
                 Edit(NewItem(), ed =>
                 {
                     bool shown = Globals.Preferences.GridInfo.ShowGrid;
-                    Click(ed, "ribbonCheckShowStatusBar");
+                    Click(ed, "ribbonCheckShowGrid");
                     Assert.NotEqual(shown, Globals.Preferences.GridInfo.ShowGrid);
                     bool guides = Globals.Preferences.ShowGuides;
-                    Click(ed, "ribbonCheckSnapToObjects");
+                    Click(ed, "ribbonCheckShowGuides");
                     Assert.NotEqual(guides, Globals.Preferences.ShowGuides);
 
                     Click(ed, "configureGridItem", f =>

@@ -103,12 +103,12 @@ namespace Animator.MediaDrawEditor
             this.polygonGuideItem = new BarButtonItem();
             this.polylineGuideItem = new BarButtonItem();
             this.ellipseGuideItem = new BarButtonItem();
-            this.ribbonCheckEnableHints = new BarCheckItem();
+            this.ribbonCheckTextTool = new BarCheckItem();
             this.ribbonEditFont = new BarEditItem();
             this.ribbonEditFontSize = new BarEditItem();
             this.ribbonEditTextColor = new BarEditItem();
             this.textColorItem = new BarButtonItem();
-            this.ribbonCheckShowBounds = new BarCheckItem();
+            this.ribbonCheckBold = new BarCheckItem();
             this.ribbonCheckItalic = new BarCheckItem();
             this.ribbonCheckUnderline = new BarCheckItem();
             this.ribbonCheckStrikeout = new BarCheckItem();
@@ -175,12 +175,12 @@ namespace Animator.MediaDrawEditor
             this.rebuildTreeItem = new BarButtonItem();
             this.updateBoundsItem = new BarButtonItem();
             this.ribbonCheckCurrentFrameImage = new BarCheckItem();
-            this.ribbonCheckShowStatusBar = new BarCheckItem();
+            this.ribbonCheckShowGrid = new BarCheckItem();
             this.ribbonCheckSnapToGrid = new BarCheckItem();
             this.configureGridItem = new BarButtonItem();
             this.ribbonCheckShowNumbers = new BarCheckItem();
             this.ribbonEditArcStyle = new BarEditItem();
-            this.ribbonCheckSnapToObjects = new BarCheckItem();
+            this.ribbonCheckShowGuides = new BarCheckItem();
             this.ribbonCheckSnapToGuides = new BarCheckItem();
             this.deleteGuidelineItem = new BarButtonItem();
             this.clearGuidesItem = new BarButtonItem();
@@ -200,7 +200,7 @@ namespace Animator.MediaDrawEditor
             this.vertexToLinearItem = new BarButtonItem();
             this.allToCurveItem = new BarButtonItem();
             this.allToLinearItem = new BarButtonItem();
-            this.ribbonButtonHelpShortcuts = new BarButtonItem();
+            this.selectNextNodeItem = new BarButtonItem();
             this.staticItemStatusMessage = new BarStaticItem();
             this.staticItemStatusPosition = new BarStaticItem();
             this.staticItemStatusZoom = new BarStaticItem();
@@ -355,12 +355,12 @@ namespace Animator.MediaDrawEditor
                 this.polygonGuideItem,
                 this.polylineGuideItem,
                 this.ellipseGuideItem,
-                this.ribbonCheckEnableHints,
+                this.ribbonCheckTextTool,
                 this.ribbonEditFont,
                 this.ribbonEditFontSize,
                 this.ribbonEditTextColor,
                 this.textColorItem,
-                this.ribbonCheckShowBounds,
+                this.ribbonCheckBold,
                 this.ribbonCheckItalic,
                 this.ribbonCheckUnderline,
                 this.ribbonCheckStrikeout,
@@ -427,12 +427,12 @@ namespace Animator.MediaDrawEditor
                 this.rebuildTreeItem,
                 this.updateBoundsItem,
                 this.ribbonCheckCurrentFrameImage,
-                this.ribbonCheckShowStatusBar,
+                this.ribbonCheckShowGrid,
                 this.ribbonCheckSnapToGrid,
                 this.configureGridItem,
                 this.ribbonCheckShowNumbers,
                 this.ribbonEditArcStyle,
-                this.ribbonCheckSnapToObjects,
+                this.ribbonCheckShowGuides,
                 this.ribbonCheckSnapToGuides,
                 this.deleteGuidelineItem,
                 this.clearGuidesItem,
@@ -452,7 +452,7 @@ namespace Animator.MediaDrawEditor
                 this.vertexToLinearItem,
                 this.allToCurveItem,
                 this.allToLinearItem,
-                this.ribbonButtonHelpShortcuts,
+                this.selectNextNodeItem,
                 this.staticItemStatusMessage,
                 this.staticItemStatusPosition,
                 this.staticItemStatusZoom,
@@ -1027,12 +1027,12 @@ namespace Animator.MediaDrawEditor
             this.ellipseGuideItem.Name = "ellipseGuideItem";
             this.ellipseGuideItem.ItemClick += new ItemClickEventHandler(this.OnRunClick);
             // 
-            // ribbonCheckEnableHints
+            // ribbonCheckTextTool
             // 
-            this.ribbonCheckEnableHints.Caption = "ribbonCheckEnableHints";
-            this.ribbonCheckEnableHints.Id = 72;
-            this.ribbonCheckEnableHints.Name = "ribbonCheckEnableHints";
-            this.ribbonCheckEnableHints.ItemClick += new ItemClickEventHandler(this.TextToolToggle);
+            this.ribbonCheckTextTool.Caption = "ribbonCheckEnableHints";
+            this.ribbonCheckTextTool.Id = 72;
+            this.ribbonCheckTextTool.Name = "ribbonCheckEnableHints";
+            this.ribbonCheckTextTool.ItemClick += new ItemClickEventHandler(this.TextToolToggle);
             // 
             // ribbonEditFont
             // 
@@ -1064,12 +1064,12 @@ namespace Animator.MediaDrawEditor
             this.textColorItem.Name = "textColorItem";
             this.textColorItem.ItemClick += new ItemClickEventHandler(this.TextFontColorClick);
             // 
-            // ribbonCheckShowBounds
+            // ribbonCheckBold
             // 
-            this.ribbonCheckShowBounds.Caption = "ribbonCheckShowBounds";
-            this.ribbonCheckShowBounds.Id = 77;
-            this.ribbonCheckShowBounds.Name = "ribbonCheckShowBounds";
-            this.ribbonCheckShowBounds.ItemClick += new ItemClickEventHandler(this.TextBoldToggled);
+            this.ribbonCheckBold.Caption = "ribbonCheckShowBounds";
+            this.ribbonCheckBold.Id = 77;
+            this.ribbonCheckBold.Name = "ribbonCheckShowBounds";
+            this.ribbonCheckBold.ItemClick += new ItemClickEventHandler(this.TextBoldToggled);
             // 
             // ribbonCheckItalic
             // 
@@ -1543,12 +1543,12 @@ namespace Animator.MediaDrawEditor
             this.ribbonCheckCurrentFrameImage.Name = "ribbonCheckCompactMode";
             this.ribbonCheckCurrentFrameImage.ItemClick += new ItemClickEventHandler(this.ShowCurrentFrameImageClick);
             // 
-            // ribbonCheckShowStatusBar
+            // ribbonCheckShowGrid
             // 
-            this.ribbonCheckShowStatusBar.Caption = "ribbonCheckShowStatusBar";
-            this.ribbonCheckShowStatusBar.Id = 144;
-            this.ribbonCheckShowStatusBar.Name = "ribbonCheckShowStatusBar";
-            this.ribbonCheckShowStatusBar.ItemClick += new ItemClickEventHandler(this.OnShowGridChanged);
+            this.ribbonCheckShowGrid.Caption = "ribbonCheckShowStatusBar";
+            this.ribbonCheckShowGrid.Id = 144;
+            this.ribbonCheckShowGrid.Name = "ribbonCheckShowStatusBar";
+            this.ribbonCheckShowGrid.ItemClick += new ItemClickEventHandler(this.OnShowGridChanged);
             // 
             // ribbonCheckSnapToGrid
             // 
@@ -1579,12 +1579,12 @@ namespace Animator.MediaDrawEditor
             this.ribbonEditArcStyle.Width = 90;
             this.ribbonEditArcStyle.EditValueChanged += new EventHandler(this.OnArcStyleEditValueChanged);
             // 
-            // ribbonCheckSnapToObjects
+            // ribbonCheckShowGuides
             // 
-            this.ribbonCheckSnapToObjects.Caption = "ribbonCheckSnapToObjects";
-            this.ribbonCheckSnapToObjects.Id = 149;
-            this.ribbonCheckSnapToObjects.Name = "ribbonCheckSnapToObjects";
-            this.ribbonCheckSnapToObjects.ItemClick += new ItemClickEventHandler(this.OnShowGuidesClick);
+            this.ribbonCheckShowGuides.Caption = "ribbonCheckSnapToObjects";
+            this.ribbonCheckShowGuides.Id = 149;
+            this.ribbonCheckShowGuides.Name = "ribbonCheckSnapToObjects";
+            this.ribbonCheckShowGuides.ItemClick += new ItemClickEventHandler(this.OnShowGuidesClick);
             // 
             // ribbonCheckSnapToGuides
             // 
@@ -1719,12 +1719,12 @@ namespace Animator.MediaDrawEditor
             this.allToLinearItem.Name = "ribbonButtonHelpTutorial";
             this.allToLinearItem.ItemClick += new ItemClickEventHandler(this.AllToLinearClick);
             // 
-            // ribbonButtonHelpShortcuts
+            // selectNextNodeItem
             // 
-            this.ribbonButtonHelpShortcuts.Caption = "ribbonButtonHelpShortcuts";
-            this.ribbonButtonHelpShortcuts.Id = 169;
-            this.ribbonButtonHelpShortcuts.Name = "ribbonButtonHelpShortcuts";
-            this.ribbonButtonHelpShortcuts.ItemClick += new ItemClickEventHandler(this.OnSelectNextNodeClick);
+            this.selectNextNodeItem.Caption = "ribbonButtonHelpShortcuts";
+            this.selectNextNodeItem.Id = 169;
+            this.selectNextNodeItem.Name = "ribbonButtonHelpShortcuts";
+            this.selectNextNodeItem.ItemClick += new ItemClickEventHandler(this.OnSelectNextNodeClick);
             // 
             // staticItemStatusMessage
             // 
@@ -1921,7 +1921,7 @@ namespace Animator.MediaDrawEditor
             this.ribbonGroupPaths.ItemLinks.Add(this.polygonGuideItem);
             this.ribbonGroupPaths.ItemLinks.Add(this.polylineGuideItem);
             this.ribbonGroupPaths.ItemLinks.Add(this.ellipseGuideItem);
-            this.ribbonGroupPaths.ItemLinks.Add(this.ribbonCheckEnableHints);
+            this.ribbonGroupPaths.ItemLinks.Add(this.ribbonCheckTextTool);
             this.ribbonGroupPaths.Name = "ribbonGroupPaths";
             this.ribbonGroupPaths.Text = "ribbonGroupPaths";
             // 
@@ -1941,7 +1941,7 @@ namespace Animator.MediaDrawEditor
             this.ribbonGroupFont.ItemLinks.Add(this.ribbonEditFontSize);
             this.ribbonGroupFont.ItemLinks.Add(this.ribbonEditTextColor);
             this.ribbonGroupFont.ItemLinks.Add(this.textColorItem);
-            this.ribbonGroupFont.ItemLinks.Add(this.ribbonCheckShowBounds);
+            this.ribbonGroupFont.ItemLinks.Add(this.ribbonCheckBold);
             this.ribbonGroupFont.ItemLinks.Add(this.ribbonCheckItalic);
             this.ribbonGroupFont.ItemLinks.Add(this.ribbonCheckUnderline);
             this.ribbonGroupFont.ItemLinks.Add(this.ribbonCheckStrikeout);
@@ -2091,7 +2091,7 @@ namespace Animator.MediaDrawEditor
             // 
             // ribbonGroupGrid
             // 
-            this.ribbonGroupGrid.ItemLinks.Add(this.ribbonCheckShowStatusBar);
+            this.ribbonGroupGrid.ItemLinks.Add(this.ribbonCheckShowGrid);
             this.ribbonGroupGrid.ItemLinks.Add(this.ribbonCheckSnapToGrid);
             this.ribbonGroupGrid.ItemLinks.Add(this.configureGridItem);
             this.ribbonGroupGrid.ItemLinks.Add(this.ribbonCheckShowNumbers);
@@ -2101,7 +2101,7 @@ namespace Animator.MediaDrawEditor
             // 
             // ribbonGroupGuides
             // 
-            this.ribbonGroupGuides.ItemLinks.Add(this.ribbonCheckSnapToObjects);
+            this.ribbonGroupGuides.ItemLinks.Add(this.ribbonCheckShowGuides);
             this.ribbonGroupGuides.ItemLinks.Add(this.ribbonCheckSnapToGuides);
             this.ribbonGroupGuides.ItemLinks.Add(this.deleteGuidelineItem);
             this.ribbonGroupGuides.ItemLinks.Add(this.clearGuidesItem);
@@ -2139,7 +2139,7 @@ namespace Animator.MediaDrawEditor
             this.ribbonGroupNodes.ItemLinks.Add(this.vertexToLinearItem);
             this.ribbonGroupNodes.ItemLinks.Add(this.allToCurveItem);
             this.ribbonGroupNodes.ItemLinks.Add(this.allToLinearItem);
-            this.ribbonGroupNodes.ItemLinks.Add(this.ribbonButtonHelpShortcuts);
+            this.ribbonGroupNodes.ItemLinks.Add(this.selectNextNodeItem);
             this.ribbonGroupNodes.Name = "ribbonGroupNodes";
             this.ribbonGroupNodes.Text = "ribbonGroupNodes";
             // 
@@ -2379,12 +2379,12 @@ namespace Animator.MediaDrawEditor
         private DevExpress.XtraBars.BarButtonItem polygonGuideItem;
         private DevExpress.XtraBars.BarButtonItem polylineGuideItem;
         private DevExpress.XtraBars.BarButtonItem ellipseGuideItem;
-        private DevExpress.XtraBars.BarCheckItem ribbonCheckEnableHints;
+        private DevExpress.XtraBars.BarCheckItem ribbonCheckTextTool;
         private DevExpress.XtraBars.BarEditItem ribbonEditFont;
         private DevExpress.XtraBars.BarEditItem ribbonEditFontSize;
         private DevExpress.XtraBars.BarEditItem ribbonEditTextColor;
         private DevExpress.XtraBars.BarButtonItem textColorItem;
-        private DevExpress.XtraBars.BarCheckItem ribbonCheckShowBounds;
+        private DevExpress.XtraBars.BarCheckItem ribbonCheckBold;
         private DevExpress.XtraBars.BarCheckItem ribbonCheckItalic;
         private DevExpress.XtraBars.BarCheckItem ribbonCheckUnderline;
         private DevExpress.XtraBars.BarCheckItem ribbonCheckStrikeout;
@@ -2451,12 +2451,12 @@ namespace Animator.MediaDrawEditor
         private DevExpress.XtraBars.BarButtonItem rebuildTreeItem;
         private DevExpress.XtraBars.BarButtonItem updateBoundsItem;
         private DevExpress.XtraBars.BarCheckItem ribbonCheckCurrentFrameImage;
-        private DevExpress.XtraBars.BarCheckItem ribbonCheckShowStatusBar;
+        private DevExpress.XtraBars.BarCheckItem ribbonCheckShowGrid;
         private DevExpress.XtraBars.BarCheckItem ribbonCheckSnapToGrid;
         private DevExpress.XtraBars.BarButtonItem configureGridItem;
         private DevExpress.XtraBars.BarCheckItem ribbonCheckShowNumbers;
         private DevExpress.XtraBars.BarEditItem ribbonEditArcStyle;
-        private DevExpress.XtraBars.BarCheckItem ribbonCheckSnapToObjects;
+        private DevExpress.XtraBars.BarCheckItem ribbonCheckShowGuides;
         private DevExpress.XtraBars.BarCheckItem ribbonCheckSnapToGuides;
         private DevExpress.XtraBars.BarButtonItem deleteGuidelineItem;
         private DevExpress.XtraBars.BarButtonItem clearGuidesItem;
@@ -2476,7 +2476,7 @@ namespace Animator.MediaDrawEditor
         private DevExpress.XtraBars.BarButtonItem vertexToLinearItem;
         private DevExpress.XtraBars.BarButtonItem allToCurveItem;
         private DevExpress.XtraBars.BarButtonItem allToLinearItem;
-        private DevExpress.XtraBars.BarButtonItem ribbonButtonHelpShortcuts;
+        private DevExpress.XtraBars.BarButtonItem selectNextNodeItem;
         private DevExpress.XtraBars.BarStaticItem staticItemStatusMessage;
         private DevExpress.XtraBars.BarStaticItem staticItemStatusPosition;
         private DevExpress.XtraBars.BarStaticItem staticItemStatusZoom;

@@ -142,7 +142,7 @@ namespace Animator.MediaDrawEditor
             vertexToLinearItem.Enabled = enableStatus;
             allToCurveItem.Enabled = enableStatus;
             allToLinearItem.Enabled = enableStatus;
-            ribbonButtonHelpShortcuts.Enabled = enableStatus;
+            selectNextNodeItem.Enabled = enableStatus;
         }
 
         // Toggles the Snap to Guides property of the program
@@ -247,7 +247,7 @@ namespace Animator.MediaDrawEditor
 
             // The checked toggle starts text entry with a placeholder shape that has a solid white
             // fill. The editor form is created once and reused.
-            if (ribbonCheckEnableHints.Checked)
+            if (ribbonCheckTextTool.Checked)
             {
                 if (addTextForm == null)
                 {
@@ -282,7 +282,7 @@ namespace Animator.MediaDrawEditor
                 addTextForm = null;
 
             // Unpress the text add button
-            ribbonCheckEnableHints.Checked = false;
+            ribbonCheckTextTool.Checked = false;
         }
 
         private void CopyShapeBoundsClick(object sender, ItemClickEventArgs e)
@@ -484,7 +484,7 @@ namespace Animator.MediaDrawEditor
             // The style is rebuilt from the four check items each time and is not merged with the
             // shape's current style, so clearing every box gives Regular.
             System.Drawing.FontStyle fontStyle = System.Drawing.FontStyle.Regular;
-            if (ribbonCheckShowBounds.Checked)
+            if (ribbonCheckBold.Checked)
                 fontStyle |= System.Drawing.FontStyle.Bold;
 
             if (ribbonCheckItalic.Checked)

@@ -124,9 +124,9 @@ namespace Animator.MediaDrawEditor
             Globals.Preferences.GeneralError += new GeneralErrorEventHandler(Preferences_GeneralError);
 
             // ribbon state from the preferences
-            ribbonCheckShowStatusBar.Checked = Globals.Preferences.GridInfo.ShowGrid;
+            ribbonCheckShowGrid.Checked = Globals.Preferences.GridInfo.ShowGrid;
             ribbonCheckSnapToGrid.Checked = Globals.Preferences.GridInfo.SnapToGrid;
-            ribbonCheckSnapToObjects.Checked = Globals.Preferences.ShowGuides;
+            ribbonCheckShowGuides.Checked = Globals.Preferences.ShowGuides;
             ribbonCheckSnapToGuides.Checked = Globals.Preferences.SnapToGuides;
             ribbonCheckShowNumbers.Checked = Globals.Preferences.ControlPointsShowNumber;
             ribbonCheckCurrentFrameImage.Checked = drawEditor.ShowCurrentFrameImage;

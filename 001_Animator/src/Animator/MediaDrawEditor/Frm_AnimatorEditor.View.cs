@@ -198,7 +198,7 @@ namespace Animator.MediaDrawEditor
 		void OnShowGridChanged(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
 			// The grid visibility change needs a full regen; the snap toggle below only refreshes.
-			Globals.Preferences.GridInfo.ShowGrid = ribbonCheckShowStatusBar.Checked;
+			Globals.Preferences.GridInfo.ShowGrid = ribbonCheckShowGrid.Checked;
 			drawEditor.RegenDrawing();
 		}
 

@@ -334,7 +334,7 @@ namespace Animator.MediaDrawEditor {
         private void OnDeleteAllClick(object sender, ItemClickEventArgs e) {
             // Delete-all is gated on the snap-to-objects check item: when it is unchecked a
             // message is shown and no command runs.
-            if (!ribbonCheckSnapToObjects.Checked) {
+            if (!ribbonCheckShowGuides.Checked) {
                 var z = DevExpress.XtraEditors.XtraMessageBox.Show(StringResources.GetString(7167));
                 return;
             }
@@ -351,7 +351,7 @@ namespace Animator.MediaDrawEditor {
             #endregion // Preconditions
             // The guides preference follows the snap-to-objects check item, not a dedicated guides
             // item.
-            Globals.Preferences.ShowGuides = ribbonCheckSnapToObjects.Checked;
+            Globals.Preferences.ShowGuides = ribbonCheckShowGuides.Checked;
             MediaCommander.RefreshAll();
         }
         private void OnStartModeFifteenClick(object sender, ItemClickEventArgs e) {
