@@ -124,7 +124,7 @@ namespace Lorbefen.MediaGis.WinForms.Actions
 
 		void DrawRubberArc(MouseEventArgs2D e, object sender)
 		{
-			if ((object) _Arc == null)
+			if (_Arc == null)
 				return;
 			if (e == null)
 				e = _le;
