@@ -887,7 +887,7 @@ namespace Lorbefen.MediaGis.WinForms
 				// The distance tick is 1/8 inch long on screen, for example 12 pixels at 96 DPI.
 				// It is drawn perpendicular to the radius at the snapped point by turning a point
 				// along the radius ±90° about that point.
-				double D = grapher.DistToRealX((float)(int)Math.Round(0.125 * grapher.DpiX));
+				double D = grapher.DistToRealX((int)Math.Round(0.125 * grapher.DpiX));
 				PointReal dP1 = new PointReal(dC.X + Math.Cos(phi) * D,
 					dC.Y + Math.Sin(phi) * D);
 				PointReal dP2 = dP1;

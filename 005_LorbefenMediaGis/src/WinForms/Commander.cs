@@ -1466,13 +1466,13 @@ namespace Lorbefen.MediaGis.WinForms
                         {
                             point1.X += AccuDraw.DeltaX;
                             point2 = point1;
-                            point2.Y += FocusedMapControl.Grapher.DistToRealY((float)AccuDraw.Width);
+                            point2.Y += FocusedMapControl.Grapher.DistToRealY(AccuDraw.Width);
                         }
                         else
                         {
                             point1.Y += AccuDraw.DeltaY;
                             point2 = point1;
-                            point2.X += FocusedMapControl.Grapher.DistToRealX((float)AccuDraw.Width);
+                            point2.X += FocusedMapControl.Grapher.DistToRealX(AccuDraw.Width);
                         }
                         transform = Globals.Rotate2D(AccuDraw.Rotangle, AccuDraw.AccuOrigin);
                         point1 = Globals.TransformPoint2D(point1, transform);
@@ -1500,7 +1500,7 @@ namespace Lorbefen.MediaGis.WinForms
                         {
                             AccuDraw.PerpendFound = true;
                             AccuDraw.PerpendFrom = result;
-                            width = FocusedMapControl.Grapher.DistToRealY((float)AccuDraw.Width);
+                            width = FocusedMapControl.Grapher.DistToRealY(AccuDraw.Width);
                             angle = AccuDraw.Rotangle + AccuDraw.Angle;
                             point1 = AccuDraw.AccuOrigin;
                             point2 = new PointReal(AccuDraw.AccuOrigin.X + (width * Math.Cos(angle)),
