@@ -1354,10 +1354,8 @@ namespace Lorbefen.MediaGis.WinForms
 				penWidth = -1;
 				if (_PenWidth > 0)
 				{
-					var viewPortArea = mC.Grapher.ViewportArea;
-					double sx = viewPortArea.Width / mC.Grapher.CurrentParams.VisualWindow.Width;
-					var viewPortArea1 = mC.Grapher.ViewportArea;
-					double sy = viewPortArea1.Height / mC.Grapher.CurrentParams.VisualWindow.Height;
+					double sx = mC.Grapher.ViewportArea.Width / mC.Grapher.CurrentParams.VisualWindow.Width;
+					double sy = mC.Grapher.ViewportArea.Height / mC.Grapher.CurrentParams.VisualWindow.Height;
 					double ssx = sx < sy ? sx : sy;
 					penWidth = (float)(_PenWidth / ssx);
 				}
