@@ -138,9 +138,9 @@ namespace Lorbefen.MediaGis.WinForms {
 
             byte b = (byte)action;
             this._writer.Write(b);
-            bool b_ = layer.Name.Length > 0;
-            this._writer.Write(b_);
-            if (b_)
+            bool hasLayerName = layer.Name.Length > 0;
+            this._writer.Write(hasLayerName);
+            if (hasLayerName)
                 this._writer.Write(layer.Name);
             this._writer.Write(oid);
             if (action == UndoAction.Untransform) {
