@@ -1054,8 +1054,8 @@ namespace Lorbefen.MediaGis.WinForms
 			// The repaint area is grown by 5 pixels' worth of map distance on each side, so
 			// strokes drawn past the exact bounds are redrawn too. The Y conversion is used for
 			// both axes.
-			double dummy = map.Grapher.DistToRealY(5);
-			rect.Inflate(dummy, dummy);
+			double margin = map.Grapher.DistToRealY(5);
+			rect.Inflate(margin, margin);
 			
 			_Commander.RepaintRectAll(rect, false);
 			
