@@ -1570,7 +1570,7 @@ namespace Lorbefen.MediaGis.WinForms
 
                 // The angle is in degrees, and the constant is pi/180. For example, Dist 10 at 90
                 // degrees adds (0,10) to the last point.
-                double XAng = Angle * 0.017453292519943295;
+                double XAng = Angle * Globals.DegToRad;
                 double dx = Dist * Math.Cos(XAng);
                 double dy = Dist * Math.Sin(XAng);
                 AddPointToCurrentAction(

@@ -111,7 +111,7 @@ namespace Lorbefen.MediaGis.WinForms.Actions
             if (c.Points.Count > 1)
             {
                 // Converts radians to degrees (180/pi), so an Angle2D of pi/2 shows as 90.
-                Angle = 57.29577951308232 * Globals.Angle2D(c.Points[c.Points.Count - 2], c.Points[c.Points.Count - 1]);
+                Angle = Globals.RadToDeg * Globals.Angle2D(c.Points[c.Points.Count - 2], c.Points[c.Points.Count - 1]);
             }
             double Result;
             double Perimeter; 
@@ -191,7 +191,7 @@ namespace Lorbefen.MediaGis.WinForms.Actions
 				}
 				else
 				{
-					Angle = 57.29577951308232 * Globals.Angle2D(P1, P2);
+					Angle = Globals.RadToDeg * Globals.Angle2D(P1, P2);
 					Area = polyline.Area;
 					Perimeter = polyline.Perimeter;
 				}
