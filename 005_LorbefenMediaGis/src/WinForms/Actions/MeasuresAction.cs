@@ -197,23 +197,23 @@ namespace Lorbefen.MediaGis.WinForms.Actions
 				}
 
                 string s = Strings.MeasuresAction_Info2;
-                double db1 = dX;
-                double db2 = dY;
+                double distX = dX;
+                double distY = dY;
                 double ar = Area;
                 double per = Perimeter;
                 var dataSource = Commander.FocusedMapControl.DataSource;
                 // Offsets and perimeter are converted as distances and the area as an area, into
                 // the data source's display units.
-                dataSource.OnConvertDistance(ref db1);
-                dataSource.OnConvertDistance(ref db2);
+                dataSource.OnConvertDistance(ref distX);
+                dataSource.OnConvertDistance(ref distY);
                 dataSource.OnConvertArea(ref ar);
                 dataSource.OnConvertDistance(ref per);
                 Commander.StatusMessage =
                     String.Format(
                         s,
                         Angle,
-                        db1,
-                        db2,
+                        distX,
+                        distY,
                         ar,
                         per);
 
