@@ -478,15 +478,15 @@ namespace Lorbefen.MediaGis.WinForms.Actions
 				
 				double Distance=0;
 				double ApertureQuote;
-				int Aux1;
+				int halfAperture;
 				int code;
 
 				PointReal Pt=Commander.CurrentPoint;
 				BaseShape shape=_CurrentLayer.LoadShape(_CurrentOid);
 
                 BaseMapControl mapViewer = Commander.FocusedMapControl;
-				Aux1=Globals.Preferences.ApertureWidth/2;
-				PointReal AperturePoint=new PointReal( mapViewer.Grapher.DistToRealX(Aux1),mapViewer.Grapher.DistToRealY(Aux1));
+				halfAperture=Globals.Preferences.ApertureWidth/2;
+				PointReal AperturePoint=new PointReal( mapViewer.Grapher.DistToRealX(halfAperture),mapViewer.Grapher.DistToRealY(halfAperture));
 
 				ApertureQuote = AperturePoint.X > AperturePoint.Y ? AperturePoint.X : AperturePoint.Y;
 				// The aperture is half the pick width in pixels, turned into map units on the
@@ -523,7 +523,7 @@ namespace Lorbefen.MediaGis.WinForms.Actions
 				
 				double Distance=0;
 				double ApertureQuote;
-				int Aux1;
+				int halfAperture;
 				int code;
 				int idx=-1;
 
@@ -531,8 +531,8 @@ namespace Lorbefen.MediaGis.WinForms.Actions
 				BaseShape shape=_CurrentLayer.LoadShape(_CurrentOid);
 
                 BaseMapControl mapViewer = Commander.FocusedMapControl;
-				Aux1=Globals.Preferences.ApertureWidth/2;
-				PointReal AperturePoint=new PointReal( mapViewer.Grapher.DistToRealX(Aux1),mapViewer.Grapher.DistToRealY(Aux1));
+				halfAperture=Globals.Preferences.ApertureWidth/2;
+				PointReal AperturePoint=new PointReal( mapViewer.Grapher.DistToRealX(halfAperture),mapViewer.Grapher.DistToRealY(halfAperture));
 
 				ApertureQuote = AperturePoint.X > AperturePoint.Y ? AperturePoint.X : AperturePoint.Y;
 				ApertureQuote = Math.Sqrt(2) * ApertureQuote;
@@ -597,7 +597,7 @@ namespace Lorbefen.MediaGis.WinForms.Actions
 				}
 				PointReal NewPoint=Commander.GetSnappedPoint();
 				int i;
-				int Aux1;
+				int halfAperture;
                 
 				PointReal AperturePoint;
 				double ApertureQuote;
@@ -606,8 +606,8 @@ namespace Lorbefen.MediaGis.WinForms.Actions
 				BaseShape shape;
                 BaseMapControl mapViewer = Commander.FocusedMapControl;
 
-				Aux1=_Aperture/2;
-				AperturePoint=new PointReal( mapViewer.Grapher.DistToRealX(Aux1),mapViewer.Grapher.DistToRealY(Aux1));
+				halfAperture=_Aperture/2;
+				AperturePoint=new PointReal( mapViewer.Grapher.DistToRealX(halfAperture),mapViewer.Grapher.DistToRealY(halfAperture));
 				ApertureQuote = AperturePoint.X > AperturePoint.Y ? AperturePoint.X : AperturePoint.Y;
 				ApertureQuote = Math.Sqrt(2) * ApertureQuote;
 				points=new Vector(2);
@@ -651,15 +651,15 @@ namespace Lorbefen.MediaGis.WinForms.Actions
 				}
 				BaseShape shape;
                 PointReal Pt= Commander.CurrentPoint;
-                int Aux1;
+                int halfAperture;
 
 				double Distance=0;
 				double ApertureQuote;
 				int code;
 
                 BaseMapControl mapViewer = Commander.FocusedMapControl;
-				Aux1=Globals.Preferences.ApertureWidth/2;
-				PointReal AperturePoint=new PointReal( mapViewer.Grapher.DistToRealX(Aux1),mapViewer.Grapher.DistToRealY(Aux1));
+				halfAperture=Globals.Preferences.ApertureWidth/2;
+				PointReal AperturePoint=new PointReal( mapViewer.Grapher.DistToRealX(halfAperture),mapViewer.Grapher.DistToRealY(halfAperture));
 
 				ApertureQuote = AperturePoint.X > AperturePoint.Y ? AperturePoint.X : AperturePoint.Y;
 				ApertureQuote = Math.Sqrt(2) * ApertureQuote;
@@ -686,15 +686,15 @@ namespace Lorbefen.MediaGis.WinForms.Actions
 
                 BaseShape shape;
                 PointReal Pt= Commander.CurrentPoint;
-                int Aux1;
+                int halfAperture;
 
 				double Distance=0;
 				double ApertureQuote;
 				int code;
 
 				BaseMapControl mapViewer = Commander.FocusedMapControl;
-				Aux1=Globals.Preferences.ApertureWidth/2;
-				PointReal AperturePoint=new PointReal( mapViewer.Grapher.DistToRealX(Aux1),mapViewer.Grapher.DistToRealY(Aux1));
+				halfAperture=Globals.Preferences.ApertureWidth/2;
+				PointReal AperturePoint=new PointReal( mapViewer.Grapher.DistToRealX(halfAperture),mapViewer.Grapher.DistToRealY(halfAperture));
 
 				ApertureQuote = AperturePoint.X > AperturePoint.Y ? AperturePoint.X : AperturePoint.Y;
 				ApertureQuote = Math.Sqrt(2) * ApertureQuote;
@@ -790,7 +790,7 @@ namespace Lorbefen.MediaGis.WinForms.Actions
 
 				BaseShape shape;
                 PointReal Pt= Commander.CurrentPoint;
-                int Aux1;
+                int halfAperture;
 
 				double Distance=0;
 				double ApertureQuote;
@@ -800,8 +800,8 @@ namespace Lorbefen.MediaGis.WinForms.Actions
 				bool done;
 
                 BaseMapControl mapViewer = Commander.FocusedMapControl;
-				Aux1=Globals.Preferences.ApertureWidth/2;
-				PointReal AperturePoint=new PointReal( mapViewer.Grapher.DistToRealX(Aux1),mapViewer.Grapher.DistToRealY(Aux1));
+				halfAperture=Globals.Preferences.ApertureWidth/2;
+				PointReal AperturePoint=new PointReal( mapViewer.Grapher.DistToRealX(halfAperture),mapViewer.Grapher.DistToRealY(halfAperture));
 
 				ApertureQuote = AperturePoint.X > AperturePoint.Y ? AperturePoint.X : AperturePoint.Y;
 				ApertureQuote = Math.Sqrt(2) * ApertureQuote;
@@ -925,7 +925,7 @@ namespace Lorbefen.MediaGis.WinForms.Actions
 				double dirAux = 0;
 
 				PointReal AperturePoint;
-				int Aux1;
+				int halfAperture;
 
 				bool AddEnabled;
 				bool found;
@@ -1062,8 +1062,8 @@ namespace Lorbefen.MediaGis.WinForms.Actions
 					{
 						// Towards Control Points
 
-						Aux1=Globals.Preferences.ApertureWidth/2;
-						AperturePoint=new PointReal( mapViewer.Grapher.DistToRealX(Aux1),mapViewer.Grapher.DistToRealY(Aux1));
+						halfAperture=Globals.Preferences.ApertureWidth/2;
+						AperturePoint=new PointReal( mapViewer.Grapher.DistToRealX(halfAperture),mapViewer.Grapher.DistToRealY(halfAperture));
 
 						ApertureQuote = AperturePoint.X > AperturePoint.Y ? AperturePoint.X : AperturePoint.Y;
 						ApertureQuote = Math.Sqrt(2) * ApertureQuote;
