@@ -1117,8 +1117,8 @@ namespace Lorbefen.MediaGis.WinForms {
             // height gives f = 1.9, so 2 rows. Exact multiples are not rounded up, so f = 2.0
             // gives 2.
             double f = (CustomPaperHeight - PrinterMarginTop - PrinterMarginBottom) / PrintablePageHeight;
-            int num = (int)f; if (f != (int)f) num++;
-            return num;
+            int rows = (int)f; if (f != (int)f) rows++;
+            return rows;
          }
       }
       /// <summary>
@@ -1131,8 +1131,8 @@ namespace Lorbefen.MediaGis.WinForms {
             // Columns are counted the same way as rows, using widths. When the custom paper equals
             // the printer paper, f is exactly 1 and there is a single column.
             double f = (CustomPaperWidth - PrinterMarginLeft - PrinterMarginRight) / PrintablePageWidth;
-            int num = (int)f; if (f != (int)f) num++;
-            return num;
+            int cols = (int)f; if (f != (int)f) cols++;
+            return cols;
          }
       }
       /// <summary>
