@@ -208,7 +208,7 @@ namespace Lorbefen.MediaGis.WinForms.Actions
         {
             PointReal P0;
             Layer L0;
-            int indexFound, i, j, result, controlPointIndex;
+            int indexFound, i, j, controlPointIndex;
             bool Found;
             BaseShape pShape;
             double distance, tol;

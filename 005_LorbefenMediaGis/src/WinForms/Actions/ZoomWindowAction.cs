@@ -153,7 +153,7 @@ namespace Lorbefen.MediaGis.WinForms.Actions
                             oldRect = Lorbefen.MediaGis.Core.Globals.ReorderRect2D(oldRect);
 
                             double dx, dy, W, H;
-                            double rateX, rateY, rateSize;
+                            double rateSize;
                             double rate;
                             RectReal rectOld;
                             W = System.Math.Abs(oldRect.Emax.X - oldRect.Emin.X);
