@@ -689,8 +689,6 @@ namespace Lorbefen.MediaGis.WinForms.Actions
 		{
 			if (e.KeyChar == Convert.ToChar(Keys.Return))
 			{
-				Convert.ToChar(Keys.Return);
-
 				// At least two committed points are needed whether the shape is closed or not.
 				if (  ( _Shape.IsClosed() && 2 > _CurrentIndex) 
 					|| (!_Shape.IsClosed() && 2 > _CurrentIndex) )
