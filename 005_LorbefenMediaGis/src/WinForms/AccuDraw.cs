@@ -887,7 +887,7 @@ namespace Lorbefen.MediaGis.WinForms
 				// The distance tick is 1/8 inch long on screen, for example 12 pixels at 96 DPI.
 				// It is drawn perpendicular to the radius at the snapped point by turning a point
 				// along the radius ±90° about that point.
-				double D = grapher.DistToRealX((float)(int)Math.Round(0.125 * grapher.DpiX));
+				double D = grapher.DistToRealX((int)Math.Round(0.125 * grapher.DpiX));
 				PointReal dP1 = new PointReal(dC.X + Math.Cos(phi) * D,
 					dC.Y + Math.Sin(phi) * D);
 				PointReal dP2 = dP1;
@@ -1354,10 +1354,8 @@ namespace Lorbefen.MediaGis.WinForms
 				penWidth = -1;
 				if (_PenWidth > 0)
 				{
-					var viewPortArea = mC.Grapher.ViewportArea;
-					double sx = viewPortArea.Width / mC.Grapher.CurrentParams.VisualWindow.Width;
-					var viewPortArea1 = mC.Grapher.ViewportArea;
-					double sy = viewPortArea1.Height / mC.Grapher.CurrentParams.VisualWindow.Height;
+					double sx = mC.Grapher.ViewportArea.Width / mC.Grapher.CurrentParams.VisualWindow.Width;
+					double sy = mC.Grapher.ViewportArea.Height / mC.Grapher.CurrentParams.VisualWindow.Height;
 					double ssx = sx < sy ? sx : sy;
 					penWidth = (float)(_PenWidth / ssx);
 				}

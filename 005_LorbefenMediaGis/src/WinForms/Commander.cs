@@ -1466,13 +1466,13 @@ namespace Lorbefen.MediaGis.WinForms
                         {
                             point1.X += AccuDraw.DeltaX;
                             point2 = point1;
-                            point2.Y += FocusedMapControl.Grapher.DistToRealY((float)AccuDraw.Width);
+                            point2.Y += FocusedMapControl.Grapher.DistToRealY(AccuDraw.Width);
                         }
                         else
                         {
                             point1.Y += AccuDraw.DeltaY;
                             point2 = point1;
-                            point2.X += FocusedMapControl.Grapher.DistToRealX((float)AccuDraw.Width);
+                            point2.X += FocusedMapControl.Grapher.DistToRealX(AccuDraw.Width);
                         }
                         transform = Globals.Rotate2D(AccuDraw.Rotangle, AccuDraw.AccuOrigin);
                         point1 = Globals.TransformPoint2D(point1, transform);
@@ -1500,7 +1500,7 @@ namespace Lorbefen.MediaGis.WinForms
                         {
                             AccuDraw.PerpendFound = true;
                             AccuDraw.PerpendFrom = result;
-                            width = FocusedMapControl.Grapher.DistToRealY((float)AccuDraw.Width);
+                            width = FocusedMapControl.Grapher.DistToRealY(AccuDraw.Width);
                             angle = AccuDraw.Rotangle + AccuDraw.Angle;
                             point1 = AccuDraw.AccuOrigin;
                             point2 = new PointReal(AccuDraw.AccuOrigin.X + (width * Math.Cos(angle)),
@@ -1570,7 +1570,7 @@ namespace Lorbefen.MediaGis.WinForms
 
                 // The angle is in degrees, and the constant is pi/180. For example, Dist 10 at 90
                 // degrees adds (0,10) to the last point.
-                double XAng = Angle * 0.017453292519943295;
+                double XAng = Angle * Globals.DegToRad;
                 double dx = Dist * Math.Cos(XAng);
                 double dy = Dist * Math.Sin(XAng);
                 AddPointToCurrentAction(

@@ -111,7 +111,7 @@ namespace Lorbefen.MediaGis.WinForms.Actions
             if (c.Points.Count > 1)
             {
                 // Converts radians to degrees (180/pi), so an Angle2D of pi/2 shows as 90.
-                Angle = 57.29577951308232 * Globals.Angle2D(c.Points[c.Points.Count - 2], c.Points[c.Points.Count - 1]);
+                Angle = Globals.RadToDeg * Globals.Angle2D(c.Points[c.Points.Count - 2], c.Points[c.Points.Count - 1]);
             }
             double Result;
             double Perimeter; 
@@ -191,29 +191,29 @@ namespace Lorbefen.MediaGis.WinForms.Actions
 				}
 				else
 				{
-					Angle = 57.29577951308232 * Globals.Angle2D(P1, P2);
+					Angle = Globals.RadToDeg * Globals.Angle2D(P1, P2);
 					Area = polyline.Area;
 					Perimeter = polyline.Perimeter;
 				}
 
                 string s = Strings.MeasuresAction_Info2;
-                double db1 = dX;
-                double db2 = dY;
+                double distX = dX;
+                double distY = dY;
                 double ar = Area;
                 double per = Perimeter;
                 var dataSource = Commander.FocusedMapControl.DataSource;
                 // Offsets and perimeter are converted as distances and the area as an area, into
                 // the data source's display units.
-                dataSource.OnConvertDistance(ref db1);
-                dataSource.OnConvertDistance(ref db2);
+                dataSource.OnConvertDistance(ref distX);
+                dataSource.OnConvertDistance(ref distY);
                 dataSource.OnConvertArea(ref ar);
                 dataSource.OnConvertDistance(ref per);
                 Commander.StatusMessage =
                     String.Format(
                         s,
                         Angle,
-                        db1,
-                        db2,
+                        distX,
+                        distY,
                         ar,
                         per);
 
