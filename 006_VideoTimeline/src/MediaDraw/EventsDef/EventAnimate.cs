@@ -111,11 +111,11 @@ namespace VideoTimeline.MediaDraw.EventsDef
     {
       base.SaveToStream(writer);
 
-      short sz = (short)100;
+      short sz = 100;
       writer.Write(sz);
       writer.Write((byte)_AnimationType);
       byte hasAnimationPath = !String.IsNullOrEmpty(_AnimationPath) ? (byte)1 : (byte)0;
-      writer.Write((byte)hasAnimationPath);
+      writer.Write(hasAnimationPath);
       if (hasAnimationPath != 0)
       {
         writer.Write(_AnimationPath);

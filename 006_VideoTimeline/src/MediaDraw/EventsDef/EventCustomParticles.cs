@@ -418,7 +418,7 @@ namespace VideoTimeline.MediaDraw.EventsDef
                 // These two doubles are read and dropped; SaveToStream always writes zeros here.
                 reader.ReadDouble();
                 reader.ReadDouble();
-                _EmitterRotation = (float)reader.ReadSingle();
+                _EmitterRotation = reader.ReadSingle();
                 EmitterPositionAreaGuide = reader.ReadByte() != 0 ? reader.ReadString() : String.Empty;
             }
 
@@ -516,11 +516,11 @@ namespace VideoTimeline.MediaDraw.EventsDef
 
             {
                 // Zeros fill the two double slots that LoadFromStream reads and drops.
-                double lx = (double)0;
-                double ly = (double)0;
-                writer.Write((double)lx);
-                writer.Write((double)(ly));
-                writer.Write((float)_EmitterRotation);
+                double lx = 0;
+                double ly = 0;
+                writer.Write(lx);
+                writer.Write(ly);
+                writer.Write(_EmitterRotation);
 
                 byte v = !String.IsNullOrEmpty(EmitterPositionAreaGuide) ? (byte)1 : (byte)0;
                 writer.Write(v);

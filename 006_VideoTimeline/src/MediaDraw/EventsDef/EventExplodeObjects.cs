@@ -230,7 +230,7 @@ namespace VideoTimeline.MediaDraw.EventsDef
 
                         // Moves the shape so its centre lands on the particle; the scale is fixed
                         // at 1.
-                        MatrixReal matrix = Globals.BuildTransformationMatrix(scaleX, scaleY, (double)0, dx, dy, cp);
+                        MatrixReal matrix = Globals.BuildTransformationMatrix(scaleX, scaleY, 0, dx, dy, cp);
                         shp.MatrixTransform(matrix);
                         shp.ApplyTransform(Grapher);
 

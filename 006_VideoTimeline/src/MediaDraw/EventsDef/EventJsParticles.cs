@@ -48,7 +48,7 @@ namespace VideoTimeline.MediaDraw.EventsDef
 
 
             // A flag byte precedes the name. Zero means no name, and it loads as an empty string.
-            this._Name = reader.ReadByte() != (byte)0 ? reader.ReadString() : string.Empty;
+            this._Name = reader.ReadByte() != 0 ? reader.ReadString() : string.Empty;
         }
 
         public override void SaveToStream(BinaryWriter writer)

@@ -107,8 +107,8 @@ namespace VideoTimeline.MediaDraw.EventsDef
             short version = 101;
             writer.Write(version);
             //-----------------------------
-            writer.Write((double)_X);
-            writer.Write((double)_Y);
+            writer.Write(_X);
+            writer.Write(_Y);
             //----------------------------
             byte equal = (byte)this._PositionMode;
             writer.Write(equal);

@@ -77,7 +77,7 @@ namespace VideoTimeline.MediaDraw.EventsDef
             base.SaveToStream(writer);
 
             // priority version...
-            short version = (short)102;
+            short version = 102;
             writer.Write(version);
             writer.Write(_ColorInit1.ToArgb());
             writer.Write(_ColorInit2.ToArgb());

@@ -125,7 +125,7 @@ namespace VideoTimeline.MediaDraw.EventsDef
 					if (refShape != null) _RefPt = refShape.Bounds.Center;
 				}
 				_PreviousScale = 0;
-				_Delta = (ScaleTo - ScaleFrom) / (double)100;
+				_Delta = (ScaleTo - ScaleFrom) / 100;
 				MediaTextExShape textShape = MediaDrawUtils.GetTextExShape(s);
 				if (textShape != null)
 					_SourceFontHeightInPoints = textShape.FontHeightInPoints;

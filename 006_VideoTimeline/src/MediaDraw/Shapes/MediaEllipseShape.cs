@@ -90,7 +90,7 @@ namespace VideoTimeline.MediaDraw.Shapes
             base.SaveToStream(writer);
 
             // priority version...
-            short version = (short)101;
+            short version = 101;
             writer.Write(version);
 
             byte _byte = _Visible ? (byte)0x01 : (byte)0x00;

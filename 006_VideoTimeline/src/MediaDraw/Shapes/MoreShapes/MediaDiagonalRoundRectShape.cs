@@ -69,7 +69,7 @@ namespace VideoTimeline.MediaDraw.Shapes.MoreShapes
 
             this._DropShadow.LoadFromStream(reader);
             this._Glow.LoadFromStream(reader);
-            ((BaseShape)this._TextShape).LoadFromStream(reader);
+            this._TextShape.LoadFromStream(reader);
 
             // Streams of version 100 or lower end before the cursor, so in that case _Cursor keeps
             // its current value. A flag of 0 means no cursor string follows.
@@ -95,7 +95,7 @@ namespace VideoTimeline.MediaDraw.Shapes.MoreShapes
 
             this._DropShadow.SaveToStream(writer);
             this._Glow.SaveToStream(writer);
-            ((BaseShape)this._TextShape).SaveToStream(writer);
+            this._TextShape.SaveToStream(writer);
 
             // A null or empty cursor is saved as a flag only and reads back as string.Empty, not
             // null.
@@ -196,17 +196,17 @@ namespace VideoTimeline.MediaDraw.Shapes.MoreShapes
         /// </summary>
         protected void DrawText(Grapher grapher, Graphics graphics, RectReal clipArea, ShapeDrawMode drawMode)
         {
-            if (String.IsNullOrEmpty(((Lorbefen.MediaGis.Core.TextShape)TextShape).Text)) return;
+            if (String.IsNullOrEmpty(TextShape.Text)) return;
 
             Vector pts = GetDrawPoints();
 
-            ((Lorbefen.MediaGis.Core.TextShape)TextShape).Width = Globals.Dist2D(pts[0], pts[1]);
+            TextShape.Width = Globals.Dist2D(pts[0], pts[1]);
             TextShape.Height = Globals.Dist2D(pts[1], pts[2]);
-            ((BaseShape)TextShape).Points[0] = pts[3];
+            TextShape.Points[0] = pts[3];
             TextShape.RotateAngle = RotateAngle;
-            TextShape.AdjustSize(grapher, ((Lorbefen.MediaGis.Core.TextShape)TextShape).Text);
+            TextShape.AdjustSize(grapher, TextShape.Text);
             Bitmap bmp = null;
-            ((BaseShape)TextShape).Draw(grapher, ref bmp, graphics, clipArea, null, drawMode);
+            TextShape.Draw(grapher, ref bmp, graphics, clipArea, null, drawMode);
         }
         public override void Draw(Grapher grapher, ref Bitmap bitmap, Graphics graphics, RectReal clipArea, Region region, ShapeDrawMode drawMode)
         {
