@@ -15,57 +15,57 @@ namespace MediaDraw.TextDesigner
             {
                 return false;
             }
-            float x = graphicsPath.PathData.Points[0].X;
-            float y = graphicsPath.PathData.Points[0].Y;
-            float num3 = graphicsPath.PathData.Points[0].X;
-            float num4 = graphicsPath.PathData.Points[0].Y;
+            float maxX = graphicsPath.PathData.Points[0].X;
+            float maxY = graphicsPath.PathData.Points[0].Y;
+            float minX = graphicsPath.PathData.Points[0].X;
+            float minY = graphicsPath.PathData.Points[0].Y;
             int length = graphicsPath.PathData.Points.Length;
             PointF[] pointFArray = graphicsPath.PathData.Points;
             for (int i = 1; i < length; i++)
             {
-                if (pointFArray[i].X < num3)
+                if (pointFArray[i].X < minX)
                 {
-                    num3 = pointFArray[i].X;
+                    minX = pointFArray[i].X;
                 }
-                if (pointFArray[i].Y < num4)
+                if (pointFArray[i].Y < minY)
                 {
-                    num4 = pointFArray[i].Y;
+                    minY = pointFArray[i].Y;
                 }
-                if (pointFArray[i].X > x)
+                if (pointFArray[i].X > maxX)
                 {
-                    x = pointFArray[i].X;
+                    maxX = pointFArray[i].X;
                 }
-                if (pointFArray[i].Y > y)
+                if (pointFArray[i].Y > maxY)
                 {
-                    y = pointFArray[i].Y;
+                    maxY = pointFArray[i].Y;
                 }
             }
             // A negative minimum becomes the start, and its size is added to the extent. A
             // positive minimum is still reported as the start but adds nothing.
-            if (num3 < 0f)
+            if (minX < 0f)
             {
-                fStartX = num3;
-                num3 = -num3;
+                fStartX = minX;
+                minX = -minX;
             }
             else
             {
-                fStartX = num3;
-                num3 = 0f;
+                fStartX = minX;
+                minX = 0f;
             }
-            if (num4 < 0f)
+            if (minY < 0f)
             {
-                fStartY = num4;
-                num4 = -num4;
+                fStartY = minY;
+                minY = -minY;
             }
             else
             {
-                fStartY = num4;
-                num4 = 0f;
+                fStartY = minY;
+                minY = 0f;
             }
             // Without a negative minimum the extent is measured from the origin, not from the
             // minimum. X from 10 to 50 gives width 50, and X from -5 to 50 gives 55. The incoming
             // fPixelsWidth and fPixelsHeight are subtracted, so pass 0 to get the plain extent.
-            return ConvertToPixels(graphics, (num3 + x) - fPixelsWidth, (num4 + y) - fPixelsHeight, ref fStartX, ref fStartY, ref fPixelsWidth, ref fPixelsHeight);
+            return ConvertToPixels(graphics, (minX + maxX) - fPixelsWidth, (minY + maxY) - fPixelsHeight, ref fStartX, ref fStartY, ref fPixelsWidth, ref fPixelsHeight);
         }
 
         public static bool MeasureGraphicsPathRealHeight(Graphics graphics, GraphicsPath graphicsPath, ref float fStartX, ref float fStartY, ref float fPixelsWidth, ref float fPixelsHeight)
@@ -74,36 +74,36 @@ namespace MediaDraw.TextDesigner
             {
                 return false;
             }
-            float x = graphicsPath.PathData.Points[0].X;
-            float y = graphicsPath.PathData.Points[0].Y;
-            float num3 = graphicsPath.PathData.Points[0].X;
-            float num4 = graphicsPath.PathData.Points[0].Y;
+            float maxX = graphicsPath.PathData.Points[0].X;
+            float maxY = graphicsPath.PathData.Points[0].Y;
+            float minX = graphicsPath.PathData.Points[0].X;
+            float minY = graphicsPath.PathData.Points[0].Y;
             int length = graphicsPath.PathData.Points.Length;
             PointF[] pointFArray = graphicsPath.PathData.Points;
             for (int i = 1; i < length; i++)
             {
-                if (pointFArray[i].X < num3)
+                if (pointFArray[i].X < minX)
                 {
-                    num3 = pointFArray[i].X;
+                    minX = pointFArray[i].X;
                 }
-                if (pointFArray[i].Y < num4)
+                if (pointFArray[i].Y < minY)
                 {
-                    num4 = pointFArray[i].Y;
+                    minY = pointFArray[i].Y;
                 }
-                if (pointFArray[i].X > x)
+                if (pointFArray[i].X > maxX)
                 {
-                    x = pointFArray[i].X;
+                    maxX = pointFArray[i].X;
                 }
-                if (pointFArray[i].Y > y)
+                if (pointFArray[i].Y > maxY)
                 {
-                    y = pointFArray[i].Y;
+                    maxY = pointFArray[i].Y;
                 }
             }
             // Unlike MeasureGraphicsPath, the minimum is kept as the start whether or not it is
             // negative.
-            fStartX = num3;
-            fStartY = num4;
-            return ConvertToPixels(graphics, (x - num3) - fPixelsWidth, (y - num4) - fPixelsHeight, ref fStartX, ref fStartY, ref fPixelsWidth, ref fPixelsHeight);
+            fStartX = minX;
+            fStartY = minY;
+            return ConvertToPixels(graphics, (maxX - minX) - fPixelsWidth, (maxY - minY) - fPixelsHeight, ref fStartX, ref fStartY, ref fPixelsWidth, ref fPixelsHeight);
         }
 
         public static bool ConvertToPixels(Graphics graphics, float fSrcWidth, float fSrcHeight, ref float fStartX, ref float fStartY, ref float fDestWidth, ref float fDestHeight)
