@@ -238,7 +238,7 @@ namespace VideoTimeline.MediaDraw.EventsDef
 
 
                     double components, fullComp;
-                    int num, num2;
+                    int segmentIndex, lastPointIndex;
 
                      
                     
@@ -253,32 +253,32 @@ namespace VideoTimeline.MediaDraw.EventsDef
                     {
 
                         // Walks the segments until the one containing positionOnPath. fullComp
-                        // ends as the length before that segment and num as its start index.
-                        num2 = _MyPath.Count - 1;
+                        // ends as the length before that segment and segmentIndex as its start index.
+                        lastPointIndex = _MyPath.Count - 1;
                         components = Lorbefen.MediaGis.Core.Globals.Dist2D(_MyPath[0], _MyPath[0 + 1]);
                         fullComp = 0;
-                        num = (components >= positionOnPath ? 0 : 1);
+                        segmentIndex = (components >= positionOnPath ? 0 : 1);
                          
                         if (fullComp + components < positionOnPath)
                         {
                             while (true)
                             {
-                                if ((num >= num2))
+                                if ((segmentIndex >= lastPointIndex))
                                 {
                                     break;
                                 }
                                 fullComp += components;
-                                components = Lorbefen.MediaGis.Core.Globals.Dist2D(_MyPath[num], _MyPath[num + 1]);
+                                components = Lorbefen.MediaGis.Core.Globals.Dist2D(_MyPath[segmentIndex], _MyPath[segmentIndex + 1]);
                                 if ((fullComp + components >= positionOnPath))
                                 {
                                     break;
                                 }
-                                num += 1;
+                                segmentIndex += 1;
                             }
                         }
                 
-                        p1 = _MyPath[num];
-                        p2 = _MyPath[num + 1];
+                        p1 = _MyPath[segmentIndex];
+                        p2 = _MyPath[segmentIndex + 1];
 
                         xr = p1.X;
                         yr = p1.Y;
@@ -304,15 +304,15 @@ namespace VideoTimeline.MediaDraw.EventsDef
                         }
 
                         // mp collects the path vertices up to the end of the current segment.
-                        for (int d2 = 0; d2 <= num + 1; d2++)
+                        for (int d2 = 0; d2 <= segmentIndex + 1; d2++)
                         {
                             mp.Add(_MyPath[d2]);
                         }
                     }
 
-            // num2 is reused as the number of 100 ms simulation steps up to t. For example, t =
+            // stepCount is the number of 100 ms simulation steps up to t. For example, t =
             // 2.34 s gives 23 steps.
-            num2 = (int)Math.Round(t.TotalMilliseconds / 100);
+            int stepCount = (int)Math.Round(t.TotalMilliseconds / 100);
 
             var ptr = new Rectangle(0, 0, _BmpWidth, _BmpHeight);
             // Point coordinates are scaled from bitmap size to wave-grid size. For example, x =
@@ -331,7 +331,7 @@ namespace VideoTimeline.MediaDraw.EventsDef
 
             double componenti = 0;
 
-            for (int cpt = 0; cpt < num2; cpt++)
+            for (int cpt = 0; cpt < stepCount; cpt++)
             {
                 var tt = TimeSpan.FromMilliseconds(cpt * 100);
                 pos = MediaGlobals.GetPositionFromTransition(this.EasingFunction, tt.TotalMilliseconds, From, FromToDelta, this._AlongPathTotalTime.TotalMilliseconds);
