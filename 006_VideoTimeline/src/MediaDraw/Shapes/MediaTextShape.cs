@@ -291,14 +291,14 @@ namespace VideoTimeline.MediaDraw.Shapes
 
                             if (this.FontStyle.BrushStyle.Style == FillStyle.QuickGradient || this.FontStyle.BrushStyle.Style == FillStyle.Gradient)
                             {
-                                float num7 = 0f, num8 = 0f, width1 = 0f, height1 = 0f;
+                                float startX = 0f, startY = 0f, textWidth = 0f, textHeight = 0f;
                                 // For gradients the string is measured in pixels and converted
                                 // back to real units. A rectangle of that size is centred on the
                                 // shape bounds, so the gradient spans the text itself rather than
                                 // the whole box.
-                                outline.MeasureString(graphics, f.FontFamily, this.FontStyle.Style, (int)pixelHeight, this.Text, point1, format1, ref num7, ref num8, ref width1, ref height1);
-                                double w = grapher.DistToRealX(width1);
-                                double h = grapher.DistToRealY(height1);
+                                outline.MeasureString(graphics, f.FontFamily, this.FontStyle.Style, (int)pixelHeight, this.Text, point1, format1, ref startX, ref startY, ref textWidth, ref textHeight);
+                                double w = grapher.DistToRealX(textWidth);
+                                double h = grapher.DistToRealY(textHeight);
                                 PointReal center = this.Bounds.Center;
 
                                 RectReal rect1 = new RectReal(center.X - w / 2, center.Y - h / 2, center.X + w / 2, center.Y + h / 2);
