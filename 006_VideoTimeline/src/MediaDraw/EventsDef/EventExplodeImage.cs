@@ -73,20 +73,20 @@ namespace VideoTimeline.MediaDraw.EventsDef
             writer.Write(_ExpansionRate);
 
             {
-                byte num;
+                byte flag;
                 
                 // A flag byte of 0 means no name follows, and the loader then reads an empty
                 // string back, so null and empty both load as empty.
-                num = !string.IsNullOrEmpty(_OriginAreaGuide) ? (byte)1 : (byte)0;
-                writer.Write(num);
-                if (num != 0)
+                flag = !string.IsNullOrEmpty(_OriginAreaGuide) ? (byte)1 : (byte)0;
+                writer.Write(flag);
+                if (flag != 0)
                 {
                     writer.Write(this._OriginAreaGuide);
                 }
                 
-                num = !string.IsNullOrEmpty(_DeathZoneAreaGuide) ? (byte)1 : (byte)0;
-                writer.Write(num);
-                if (num != 0)
+                flag = !string.IsNullOrEmpty(_DeathZoneAreaGuide) ? (byte)1 : (byte)0;
+                writer.Write(flag);
+                if (flag != 0)
                 {
                     writer.Write(this._DeathZoneAreaGuide);
                 }

@@ -90,19 +90,19 @@ namespace VideoTimeline.MediaDraw.Shapes
             short version = 101;
             writer.Write(version);
             writer.Write(_Radius);
-            byte tmp = (_Visible ? (byte)1 : (byte)0);
-            writer.Write(tmp);
-            tmp = (byte)_SmoothingMode;
-            writer.Write(tmp);
-            tmp = (byte)_OutlineEffect;
-            writer.Write(tmp);
+            byte byteValue = (_Visible ? (byte)1 : (byte)0);
+            writer.Write(byteValue);
+            byteValue = (byte)_SmoothingMode;
+            writer.Write(byteValue);
+            byteValue = (byte)_OutlineEffect;
+            writer.Write(byteValue);
             _DropShadow.SaveToStream(writer);
             _Glow.SaveToStream(writer);
             _TextShape.SaveToStream(writer);
             // A null or empty cursor writes only the 0 flag and no string.
-            tmp = (!String.IsNullOrEmpty(_Cursor) ? (byte)1 : (byte)0);
-            writer.Write(tmp);
-            if (tmp != 0)
+            byteValue = (!String.IsNullOrEmpty(_Cursor) ? (byte)1 : (byte)0);
+            writer.Write(byteValue);
+            if (byteValue != 0)
             {
                 writer.Write(_Cursor);
             }

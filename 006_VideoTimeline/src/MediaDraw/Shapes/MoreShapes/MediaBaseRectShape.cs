@@ -116,7 +116,7 @@ namespace VideoTimeline.MediaDraw.Shapes.MoreShapes
             base.LoadFromStream(reader);
             // Format version written by SaveToStream. Fields must be read in exactly the order
             // they are written there.
-            short num = reader.ReadInt16();
+            short version = reader.ReadInt16();
             // Any nonzero byte reads as visible.
             this._Visible = reader.ReadByte() != 0;
             this._SmoothingMode = (SmoothingMode)reader.ReadByte();
@@ -126,7 +126,7 @@ namespace VideoTimeline.MediaDraw.Shapes.MoreShapes
             this._TextShape.LoadFromStream(reader);
             // Version 101 and later carry the cursor block. For older streams _Cursor keeps its
             // current value, which is "default" on a new shape.
-            if (num > 100)
+            if (version > 100)
             {
                 bool isValid = reader.ReadByte() != 0;
                 // A cursor saved as null or empty comes back as string.Empty, not "default".
@@ -137,24 +137,24 @@ namespace VideoTimeline.MediaDraw.Shapes.MoreShapes
         public override void SaveToStream(BinaryWriter writer)
         {
             base.SaveToStream(writer);
-            // This is 101. LoadFromStream expects the cursor flag only above 100, so a new version
+            // LoadFromStream expects the cursor flag only above 100, so a new version
             // needs a matching check there.
-            short num = 0x65;
-            writer.Write(num);
-            byte num2 = _Visible ? (byte)1 : (byte)0;
-            writer.Write(num2);
+            short version = 101;
+            writer.Write(version);
+            byte byteValue = _Visible ? (byte)1 : (byte)0;
+            writer.Write(byteValue);
             // Smoothing mode and outline effect are stored as one byte each.
-            num2 = (byte)_SmoothingMode;
-            writer.Write(num2);
-            num2 = (byte)_OutlineEffect;
-            writer.Write(num2);
+            byteValue = (byte)_SmoothingMode;
+            writer.Write(byteValue);
+            byteValue = (byte)_OutlineEffect;
+            writer.Write(byteValue);
             _DropShadow.SaveToStream(writer);
             _Glow.SaveToStream(writer);
             _TextShape.SaveToStream(writer);
             // The flag byte is always written, and the string follows only when the flag is 1.
-            num2 = !string.IsNullOrEmpty(this._Cursor) ? (byte)1 : (byte)0;
-            writer.Write(num2);
-            if (num2 != 0)
+            byteValue = !string.IsNullOrEmpty(this._Cursor) ? (byte)1 : (byte)0;
+            writer.Write(byteValue);
+            if (byteValue != 0)
             {
                 writer.Write(this._Cursor);
             }
