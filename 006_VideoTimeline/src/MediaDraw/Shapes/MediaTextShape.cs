@@ -248,16 +248,16 @@ namespace VideoTimeline.MediaDraw.Shapes
 
                 try
                 {
-                    Point point1 = grapher.RealToPoint(polyPoints[0]);
+                    Point anchor = grapher.RealToPoint(polyPoints[0]);
 
                     if (this.Angle != 0.0F)
                     {
                         // The graphics origin is moved to the anchor and rotated there, so the
                         // text is drawn at (0,0) in rotated space. The angle is in radians and
                         // converted to degrees, and it is negated because screen Y grows downward.
-                        graphics.TranslateTransform(point1.X, point1.Y);
+                        graphics.TranslateTransform(anchor.X, anchor.Y);
                         graphics.RotateTransform(-(float)(180.0 / Math.PI * this.Angle), MatrixOrder.Prepend);
-                        point1 = new Point(0, 0);
+                        anchor = new Point(0, 0);
                     }
 
                     graphics.CompositingQuality = CompositingQuality.HighQuality;
@@ -268,7 +268,7 @@ namespace VideoTimeline.MediaDraw.Shapes
                     {
                         using (OutlineText outline = new OutlineText())
                         {
-                            StringFormat format1 = new StringFormat();
+                            StringFormat format = new StringFormat();
                             // The first call passes a null brush and uses solid colours. The
                             // effect is set again further down once the real fill brush exists.
                             this.SetTextEffect(outline, null);
@@ -296,20 +296,20 @@ namespace VideoTimeline.MediaDraw.Shapes
                                 // back to real units. A rectangle of that size is centred on the
                                 // shape bounds, so the gradient spans the text itself rather than
                                 // the whole box.
-                                outline.MeasureString(graphics, f.FontFamily, this.FontStyle.Style, (int)pixelHeight, this.Text, point1, format1, ref startX, ref startY, ref textWidth, ref textHeight);
+                                outline.MeasureString(graphics, f.FontFamily, this.FontStyle.Style, (int)pixelHeight, this.Text, anchor, format, ref startX, ref startY, ref textWidth, ref textHeight);
                                 double w = grapher.DistToRealX(textWidth);
                                 double h = grapher.DistToRealY(textHeight);
                                 PointReal center = this.Bounds.Center;
 
-                                RectReal rect1 = new RectReal(center.X - w / 2, center.Y - h / 2, center.X + w / 2, center.Y + h / 2);
-                                brush = this.FontStyle.BrushStyle.CreateGradientBrush(grapher.RealToRect(rect1));
+                                RectReal textRect = new RectReal(center.X - w / 2, center.Y - h / 2, center.X + w / 2, center.Y + h / 2);
+                                brush = this.FontStyle.BrushStyle.CreateGradientBrush(grapher.RealToRect(textRect));
                             }
                             else
                                 brush = new SolidBrush(this.FontStyle.BrushStyle.Color);
                             disposeBrush = true;
 
                             this.SetTextEffect(outline, brush);
-                            outline.DrawString(graphics, f.FontFamily, this.FontStyle.Style, (int)pixelHeight, this.Text, point1, format1);
+                            outline.DrawString(graphics, f.FontFamily, this.FontStyle.Style, (int)pixelHeight, this.Text, anchor, format);
                         }
                     }
                     else
@@ -324,7 +324,7 @@ namespace VideoTimeline.MediaDraw.Shapes
                             disposeBrush = true;
                         }
 
-                        graphics.DrawString(this.Text, f, brush, point1.X, point1.Y);
+                        graphics.DrawString(this.Text, f, brush, anchor.X, anchor.Y);
                     }
 
                     // The transform is reset only when it was changed above. Any transform already
