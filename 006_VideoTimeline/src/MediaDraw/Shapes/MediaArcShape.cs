@@ -264,7 +264,7 @@ namespace VideoTimeline.MediaDraw.Shapes
                 
                     
                     // Brush 1st and outline supported
-                    if (drawMode == ShapeDrawMode.Final && _OutlineEffect != 0)
+                    if (drawMode == ShapeDrawMode.Final && _OutlineEffect != OutlineEffect.NoOutline)
                     {
                         brush = null;
                         // A custom brush is not used on this path; gradients get a brush sized to

@@ -99,7 +99,7 @@ namespace VideoTimeline.MediaDraw.Shapes.MoreShapes
             // selected drawing falls through to the plain polygon below.
             if (identityMatrix && drawMode == ShapeDrawMode.Normal)
             {
-                if ((int)OutlineEffect != 0)
+                if (OutlineEffect != OutlineEffect.NoOutline)
                 {
                     using (GraphicsPath path = new GraphicsPath(FillMode.Winding))
                     {
