@@ -94,7 +94,7 @@ namespace VideoTimeline.MediaDraw.EventsDef
       base.LoadFromStream(reader);
 
       // Read only to keep the stream aligned; the field order must match SaveToStream exactly.
-      short sz = reader.ReadInt16();
+      short version = reader.ReadInt16();
       _AnimationType = (AnimationType)reader.ReadByte();
 
       // A flag byte precedes the name; a null or empty path is saved as 0 and loads back as an
@@ -111,8 +111,8 @@ namespace VideoTimeline.MediaDraw.EventsDef
     {
       base.SaveToStream(writer);
 
-      short sz = 100;
-      writer.Write(sz);
+      short version = 100;
+      writer.Write(version);
       writer.Write((byte)_AnimationType);
       byte hasAnimationPath = !String.IsNullOrEmpty(_AnimationPath) ? (byte)1 : (byte)0;
       writer.Write(hasAnimationPath);

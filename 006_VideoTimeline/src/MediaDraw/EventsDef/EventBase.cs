@@ -183,8 +183,8 @@ namespace VideoTimeline.MediaDraw.EventsDef
         /// </summary>
         public virtual void SaveToStream(BinaryWriter writer)
         {
-            short b = 103;
-            writer.Write(b);
+            short version = 103;
+            writer.Write(version);
             writer.Write(_Delay);
             writer.Write(_Duration);
             byte bt = (byte)_EasingFunction;

@@ -50,8 +50,8 @@ namespace VideoTimeline.MediaDraw.EventsDef
         public override void SaveToStream(BinaryWriter writer)
         {
             base.SaveToStream(writer);
-            short b = 100;
-            writer.Write(b);
+            short version = 100;
+            writer.Write(version);
             writer.Write(_RadiusStart);
             writer.Write(_RadiusEnd);
         }

@@ -34,8 +34,8 @@ namespace VideoTimeline.MediaDraw.EventsDef
         public override void SaveToStream(BinaryWriter writer)
         {
             base.SaveToStream(writer);
-            short b = 100;
-            writer.Write(b);
+            short version = 100;
+            writer.Write(version);
             byte bt = !string.IsNullOrEmpty(LayerName) ? (byte)1 : (byte)0;
             writer.Write(bt);
             if (bt != 0)

@@ -54,8 +54,8 @@ namespace VideoTimeline.MediaDraw.EventsDef
         public override void SaveToStream(BinaryWriter writer)
         {
             base.SaveToStream(writer);
-            short b = 100;
-            writer.Write(b);
+            short version = 100;
+            writer.Write(version);
             writer.Write(_NumPixelsStart);
             writer.Write(_NumPixelsEnd);
         }

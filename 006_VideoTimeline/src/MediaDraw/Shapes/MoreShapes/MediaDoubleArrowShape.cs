@@ -65,8 +65,8 @@ namespace VideoTimeline.MediaDraw.Shapes.MoreShapes
             base.SaveToStream(writer);
             // Written after the base data and skipped on load. The doubles must stay directly
             // behind it.
-            const Int16 sHapeObjectVersion = 100;
-            writer.Write(sHapeObjectVersion);
+            const Int16 shapeObjectVersion = 100;
+            writer.Write(shapeObjectVersion);
             writer.Write(_ArrowDelta);
             writer.Write(_ArrowSemiHeightDelta);
         }
