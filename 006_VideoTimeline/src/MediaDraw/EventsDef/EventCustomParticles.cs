@@ -1627,7 +1627,7 @@ namespace VideoTimeline.MediaDraw.EventsDef
             else
             {
                 double dist;
-                double dl, lastdl, rx, ry;
+                double dl, lastdl;
                 int cp;
                 int lastp = path.Count - 1;
                 dl = Globals.Dist2D(path[0], path[1]);

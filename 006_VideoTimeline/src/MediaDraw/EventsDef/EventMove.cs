@@ -219,7 +219,6 @@ namespace VideoTimeline.MediaDraw.EventsDef
             //-------------------------------------
             BaseShape Shape = Layer.LoadShape(Oid);
             RectReal currBounds = Shape.Bounds;
-            PointReal sourcePoint = currBounds.Center;
             MatrixReal matrix = Globals.Translate2D(zCurrX, zCurrY);
             Shape.MatrixTransform(matrix);
             Shape.ApplyTransform(Grapher);

@@ -587,7 +587,6 @@ namespace VideoTimeline.MediaDraw.Shapes.MoreShapes
             double lenDiff = dist * _X2Perc;
             dist = Globals.Dist2D(dPts[1], dPts[2]);
             double heightDiff = dist * _Y2Perc;
-            double m = Globals.Angle2D(dPts[0], dPts[1]);
             
             PointReal p5 = new PointReal(dPts[3].X + lenDiff, dPts[3].Y + heightDiff);
 
