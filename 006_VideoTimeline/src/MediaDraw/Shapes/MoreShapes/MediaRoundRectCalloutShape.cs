@@ -323,7 +323,7 @@ namespace VideoTimeline.MediaDraw.Shapes.MoreShapes
 
             // These are the corner arc centres, inset by the radius from each corner of the
             // normalized rectangle.
-            PointReal[] p_ = new PointReal[]
+            PointReal[] arcCenters = new PointReal[]
             {
                 new PointReal(r1.Xmin + radius, r1.Ymin + radius),
                 new PointReal(r1.Xmax - radius, r1.Ymin + radius),
@@ -352,7 +352,7 @@ namespace VideoTimeline.MediaDraw.Shapes.MoreShapes
                     center = grapher.RealToPoint(new PointReal((Points[0].X + Points[1].X) / 2.0, (Points[0].Y + Points[1].Y) / 2));
                 }
 
-                RectReal rect = new RectReal(p_[3].X - radius, p_[3].Y - radius, p_[3].X + radius, p_[3].Y + radius);
+                RectReal rect = new RectReal(arcCenters[3].X - radius, arcCenters[3].Y - radius, arcCenters[3].X + radius, arcCenters[3].Y + radius);
 
                 Rectangle rectangle = grapher.RealToRect(rect);
                 rectangle.Offset(-center.X, -center.Y);
@@ -363,13 +363,13 @@ namespace VideoTimeline.MediaDraw.Shapes.MoreShapes
                     gp.AddArc(rectangle, 180, 90);
                 }
 
-                Point pt1 = grapher.RealToPoint(new PointReal(p_[3].X, p_[3].Y + radius));
+                Point pt1 = grapher.RealToPoint(new PointReal(arcCenters[3].X, arcCenters[3].Y + radius));
                 pt1.Offset(-center.X, -center.Y);
-                Point pt2 = grapher.RealToPoint(new PointReal(p_[2].X - radius, p_[2].Y + radius));
+                Point pt2 = grapher.RealToPoint(new PointReal(arcCenters[2].X - radius, arcCenters[2].Y + radius));
                 pt2.Offset(-center.X, -center.Y);
                 gp.AddLine(pt1, pt2);
 
-                rect = new RectReal(p_[2].X - radius, p_[2].Y - radius, p_[2].X + radius, p_[2].Y + radius);
+                rect = new RectReal(arcCenters[2].X - radius, arcCenters[2].Y - radius, arcCenters[2].X + radius, arcCenters[2].Y + radius);
 
                 rectangle = grapher.RealToRect(rect);
                 rectangle.Offset(-center.X, -center.Y);
@@ -378,13 +378,13 @@ namespace VideoTimeline.MediaDraw.Shapes.MoreShapes
                     gp.AddArc(rectangle, 270, 90);
                 }
 
-                pt1 = grapher.RealToPoint(new PointReal(p_[2].X + radius, p_[2].Y - radius));
+                pt1 = grapher.RealToPoint(new PointReal(arcCenters[2].X + radius, arcCenters[2].Y - radius));
                 pt1.Offset(-center.X, -center.Y);
-                pt2 = grapher.RealToPoint(new PointReal(p_[1].X + radius, p_[1].Y + radius));
+                pt2 = grapher.RealToPoint(new PointReal(arcCenters[1].X + radius, arcCenters[1].Y + radius));
                 pt2.Offset(-center.X, -center.Y);
                 gp.AddLine(pt1, pt2);
 
-                rect = new RectReal(p_[1].X - radius, p_[1].Y - radius, p_[1].X + radius, p_[1].Y + radius);
+                rect = new RectReal(arcCenters[1].X - radius, arcCenters[1].Y - radius, arcCenters[1].X + radius, arcCenters[1].Y + radius);
                 rectangle = grapher.RealToRect(rect);
                 rectangle.Offset(-center.X, -center.Y);
                 if (rectangle.Width > 0 && rectangle.Height > 0)
@@ -392,13 +392,13 @@ namespace VideoTimeline.MediaDraw.Shapes.MoreShapes
                     gp.AddArc(rectangle, 0, 90);
                 }
 
-                pt1 = grapher.RealToPoint(new PointReal(p_[1].X - radius, p_[1].Y - radius));
+                pt1 = grapher.RealToPoint(new PointReal(arcCenters[1].X - radius, arcCenters[1].Y - radius));
                 pt1.Offset(-center.X, -center.Y);
-                pt2 = grapher.RealToPoint(new PointReal(p_[0].X + radius, p_[0].Y - radius));
+                pt2 = grapher.RealToPoint(new PointReal(arcCenters[0].X + radius, arcCenters[0].Y - radius));
                 pt2.Offset(-center.X, -center.Y);
                 gp.AddLine(pt1, pt2);
 
-                rect = new RectReal(p_[0].X - radius, p_[0].Y - radius, p_[0].X + radius, p_[0].Y + radius);
+                rect = new RectReal(arcCenters[0].X - radius, arcCenters[0].Y - radius, arcCenters[0].X + radius, arcCenters[0].Y + radius);
                 rectangle = grapher.RealToRect(rect);
                 rectangle.Offset(-center.X, -center.Y);
                 if (rectangle.Width > 0 && rectangle.Height > 0)
