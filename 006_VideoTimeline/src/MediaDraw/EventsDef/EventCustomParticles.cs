@@ -467,8 +467,8 @@ namespace VideoTimeline.MediaDraw.EventsDef
 
             // A placeholder width is written so the layout lines up with the float that
             // LoadFromStream skips.
-            float CrWidth = 0f;
-            writer.Write(CrWidth);
+            float placeholderWidth = 0f;
+            writer.Write(placeholderWidth);
 
             {
                 byte v = !String.IsNullOrEmpty(_CompositeOperation) ? (byte)1 : (byte)0;
