@@ -20,24 +20,24 @@ namespace MediaDraw.TextDesigner
             float minX = graphicsPath.PathData.Points[0].X;
             float minY = graphicsPath.PathData.Points[0].Y;
             int length = graphicsPath.PathData.Points.Length;
-            PointF[] pointFArray = graphicsPath.PathData.Points;
+            PointF[] points = graphicsPath.PathData.Points;
             for (int i = 1; i < length; i++)
             {
-                if (pointFArray[i].X < minX)
+                if (points[i].X < minX)
                 {
-                    minX = pointFArray[i].X;
+                    minX = points[i].X;
                 }
-                if (pointFArray[i].Y < minY)
+                if (points[i].Y < minY)
                 {
-                    minY = pointFArray[i].Y;
+                    minY = points[i].Y;
                 }
-                if (pointFArray[i].X > maxX)
+                if (points[i].X > maxX)
                 {
-                    maxX = pointFArray[i].X;
+                    maxX = points[i].X;
                 }
-                if (pointFArray[i].Y > maxY)
+                if (points[i].Y > maxY)
                 {
-                    maxY = pointFArray[i].Y;
+                    maxY = points[i].Y;
                 }
             }
             // A negative minimum becomes the start, and its size is added to the extent. A
@@ -79,24 +79,24 @@ namespace MediaDraw.TextDesigner
             float minX = graphicsPath.PathData.Points[0].X;
             float minY = graphicsPath.PathData.Points[0].Y;
             int length = graphicsPath.PathData.Points.Length;
-            PointF[] pointFArray = graphicsPath.PathData.Points;
+            PointF[] points = graphicsPath.PathData.Points;
             for (int i = 1; i < length; i++)
             {
-                if (pointFArray[i].X < minX)
+                if (points[i].X < minX)
                 {
-                    minX = pointFArray[i].X;
+                    minX = points[i].X;
                 }
-                if (pointFArray[i].Y < minY)
+                if (points[i].Y < minY)
                 {
-                    minY = pointFArray[i].Y;
+                    minY = points[i].Y;
                 }
-                if (pointFArray[i].X > maxX)
+                if (points[i].X > maxX)
                 {
-                    maxX = pointFArray[i].X;
+                    maxX = points[i].X;
                 }
-                if (pointFArray[i].Y > maxY)
+                if (points[i].Y > maxY)
                 {
-                    maxY = pointFArray[i].Y;
+                    maxY = points[i].Y;
                 }
             }
             // Unlike MeasureGraphicsPath, the minimum is kept as the start whether or not it is
