@@ -1133,7 +1133,7 @@ namespace VideoTimeline.MediaDraw.EventsDef
                 case ActionId.MouseGravity:
                     {
                         MouseGravityInfo mg = (MouseGravityInfo) act;
-                        action = new MouseGraivty(mg.Power, mg.Epsilon);
+                        action = new MouseGravity(mg.Power, mg.Epsilon);
                     }
                     break;
                 case ActionId.Move:

@@ -1,11 +1,11 @@
 namespace VideoTimeline.FlintSharp.Actions
 {
     /// <summary>
-    /// Pulls particles towards Utils.MousePos (the name keeps the spelling its callers use).
+    /// Pulls particles towards Utils.MousePos.
     /// </summary>
-    public class MouseGraivty : GravityWell
+    public class MouseGravity : GravityWell
     {
-        public MouseGraivty(float power, float epsilon)
+        public MouseGravity(float power, float epsilon)
             : base(power, 0, 0, epsilon)
         {
         }
