@@ -418,7 +418,7 @@ namespace VideoTimeline.MediaDraw.EventsDef
                 // These two doubles are read and dropped; SaveToStream always writes zeros here.
                 reader.ReadDouble();
                 reader.ReadDouble();
-                _EmitterRotation = (float)reader.ReadSingle();
+                _EmitterRotation = reader.ReadSingle();
                 EmitterPositionAreaGuide = reader.ReadByte() != 0 ? reader.ReadString() : String.Empty;
             }
 
@@ -467,8 +467,8 @@ namespace VideoTimeline.MediaDraw.EventsDef
 
             // A placeholder width is written so the layout lines up with the float that
             // LoadFromStream skips.
-            float CrWidth = 0f;
-            writer.Write(CrWidth);
+            float placeholderWidth = 0f;
+            writer.Write(placeholderWidth);
 
             {
                 byte v = !String.IsNullOrEmpty(_CompositeOperation) ? (byte)1 : (byte)0;
@@ -516,11 +516,11 @@ namespace VideoTimeline.MediaDraw.EventsDef
 
             {
                 // Zeros fill the two double slots that LoadFromStream reads and drops.
-                double lx = (double)0;
-                double ly = (double)0;
-                writer.Write((double)lx);
-                writer.Write((double)(ly));
-                writer.Write((float)_EmitterRotation);
+                double lx = 0;
+                double ly = 0;
+                writer.Write(lx);
+                writer.Write(ly);
+                writer.Write(_EmitterRotation);
 
                 byte v = !String.IsNullOrEmpty(EmitterPositionAreaGuide) ? (byte)1 : (byte)0;
                 writer.Write(v);
@@ -1133,7 +1133,7 @@ namespace VideoTimeline.MediaDraw.EventsDef
                 case ActionId.MouseGravity:
                     {
                         MouseGravityInfo mg = (MouseGravityInfo) act;
-                        action = new MouseGraivty(mg.Power, mg.Epsilon);
+                        action = new MouseGravity(mg.Power, mg.Epsilon);
                     }
                     break;
                 case ActionId.Move:
@@ -1627,7 +1627,7 @@ namespace VideoTimeline.MediaDraw.EventsDef
             else
             {
                 double dist;
-                double dl, lastdl, rx, ry;
+                double dl, lastdl;
                 int cp;
                 int lastp = path.Count - 1;
                 dl = Globals.Dist2D(path[0], path[1]);

@@ -107,8 +107,8 @@ namespace VideoTimeline.MediaDraw.EventsDef
             short version = 101;
             writer.Write(version);
             //-----------------------------
-            writer.Write((double)_X);
-            writer.Write((double)_Y);
+            writer.Write(_X);
+            writer.Write(_Y);
             //----------------------------
             byte equal = (byte)this._PositionMode;
             writer.Write(equal);
@@ -219,7 +219,6 @@ namespace VideoTimeline.MediaDraw.EventsDef
             //-------------------------------------
             BaseShape Shape = Layer.LoadShape(Oid);
             RectReal currBounds = Shape.Bounds;
-            PointReal sourcePoint = currBounds.Center;
             MatrixReal matrix = Globals.Translate2D(zCurrX, zCurrY);
             Shape.MatrixTransform(matrix);
             Shape.ApplyTransform(Grapher);
