@@ -310,7 +310,7 @@ namespace VideoTimeline.TrackItems
                     // milliseconds.
                     if (this.TransitionDurationStart != TimeSpan.Zero)
                     {
-                        bool flag = false;
+                        bool clipEndsInside = false;
                         TrackItemStorageEnumerator enumerator = track.GetTrackItemStorageEnumerator();
                         try
                         {
@@ -321,7 +321,7 @@ namespace VideoTimeline.TrackItems
                                     BaseTrackItem item = storage.LoadTrackItem() as BaseTrackItem;
                                     if (((item != null) && item.Enabled) && ((item.TrackEnd > base.TrackStart) && (item.TrackEnd < base.TrackEnd)))
                                     {
-                                        flag = true;
+                                        clipEndsInside = true;
                                         break;
                                     }
                                     continue;
@@ -335,7 +335,7 @@ namespace VideoTimeline.TrackItems
                                 enumerator.Dispose();
                             }
                         }
-                        if (!flag)
+                        if (!clipEndsInside)
                         {
                             PolylineTrackItem item = new PolylineTrackItem(new PointReal[] { new PointReal(base.Bounds.Xmin, base.Bounds.Ymin + (base.Bounds.Height / 3.0)), new PointReal(base.Bounds.Xmin + this.TransitionDurationStart.TotalMilliseconds, base.Bounds.Ymax) });
                             item.PenStyle.Style = LineStyle.UseDashStyle;
@@ -348,7 +348,7 @@ namespace VideoTimeline.TrackItems
                     // one.
                     if (this.TransitionDurationEnd != TimeSpan.Zero)
                     {
-                        bool flag2 = false;
+                        bool clipStartsInside = false;
                         TrackItemStorageEnumerator enumerator2 = track.GetTrackItemStorageEnumerator();
                         try
                         {
@@ -359,7 +359,7 @@ namespace VideoTimeline.TrackItems
                                     BaseTrackItem item2 = storage2.LoadTrackItem() as BaseTrackItem;
                                     if (((item2 != null) && item2.Enabled) && ((item2.TrackStart > base.TrackStart) && (item2.TrackStart < base.TrackEnd)))
                                     {
-                                        flag2 = true;
+                                        clipStartsInside = true;
                                         break;
                                     }
                                     continue;
@@ -373,7 +373,7 @@ namespace VideoTimeline.TrackItems
                                 enumerator2.Dispose();
                             }
                         }
-                        if (!flag2)
+                        if (!clipStartsInside)
                         {
                             PolylineTrackItem item3 = new PolylineTrackItem(new PointReal[] { new PointReal(base.Bounds.Xmax, base.Bounds.Ymin + (base.Bounds.Height / 3.0)), new PointReal(base.Bounds.Xmax - this.TransitionDurationEnd.TotalMilliseconds, base.Bounds.Ymax) });
                             item3.PenStyle.Style = LineStyle.UseDashStyle;
@@ -389,9 +389,9 @@ namespace VideoTimeline.TrackItems
         public override void LoadFromStream(BinaryReader reader)
         {
             base.LoadFromStream(reader);
-            // num is the record version. The random-transition flags exist only when the version
+            // The first short is the record version. The random-transition flags exist only when the version
             // is 0x65 or higher, so older records leave them unchanged.
-            short num = reader.ReadInt16();
+            short version = reader.ReadInt16();
             this._ImageShape.LoadFromStream(reader);
             this._TransitionStart = (Transitions.TransEffects)reader.ReadByte();
             this._TransitionEnd = (Transitions.TransEffects)reader.ReadByte();
@@ -408,7 +408,7 @@ namespace VideoTimeline.TrackItems
             {
                 reader.ReadString();
             }
-            if (num >= 0x65)
+            if (version >= 0x65)
             {
                 this._ApplyRandomTransitionAtStart = reader.ReadByte() != 0;
                 this._ApplyRandomTransitionAtEnd = reader.ReadByte() != 0;
@@ -420,17 +420,17 @@ namespace VideoTimeline.TrackItems
             base.SaveToStream(writer);
             // Bump this version and guard new fields in LoadFromStream whenever you add to the
             // record layout.
-            short num = 0x65;
-            writer.Write(num);
+            short version = 0x65;
+            writer.Write(version);
             this._ImageShape.SaveToStream(writer);
-            byte num2 = (byte)this._TransitionStart;
-            writer.Write(num2);
-            num2 = (byte)this._TransitionEnd;
-            writer.Write(num2);
+            byte value = (byte)this._TransitionStart;
+            writer.Write(value);
+            value = (byte)this._TransitionEnd;
+            writer.Write(value);
             writer.Write(this._TransitionDurationStart.TotalMilliseconds);
             writer.Write(this._TransitionDurationEnd.TotalMilliseconds);
-            num2 = (byte)this._ZoomMode;
-            writer.Write(num2);
+            value = (byte)this._ZoomMode;
+            writer.Write(value);
             int count = (this._Buffer != null) ? this._Buffer.Length : 0;
             writer.Write(count);
             if (count > 0)
@@ -438,16 +438,16 @@ namespace VideoTimeline.TrackItems
                 writer.Write(this._Buffer);
             }
             string s = string.Empty;
-            num2 = !string.IsNullOrEmpty(s) ? ((byte)1) : ((byte)0);
-            writer.Write(num2);
-            if (num2 != 0)
+            value = !string.IsNullOrEmpty(s) ? ((byte)1) : ((byte)0);
+            writer.Write(value);
+            if (value != 0)
             {
                 writer.Write(s);
             }
-            num2 = this._ApplyRandomTransitionAtStart ? ((byte)1) : ((byte)0);
-            writer.Write(num2);
-            num2 = this._ApplyRandomTransitionAtEnd ? ((byte)1) : ((byte)0);
-            writer.Write(num2);
+            value = this._ApplyRandomTransitionAtStart ? ((byte)1) : ((byte)0);
+            writer.Write(value);
+            value = this._ApplyRandomTransitionAtEnd ? ((byte)1) : ((byte)0);
+            writer.Write(value);
         }
 
         public override Image GetImageAtSampleTime(TimeSpan tsrel, out bool dispose)
@@ -479,16 +479,16 @@ namespace VideoTimeline.TrackItems
                 imageShape.Points.EndUpdate();
                 imageShape.RotateAngle = 0.0;
                 imageShape.UpdateBounds(grapher);
-                bool flag = false;
-                // flag records that the image was loaded here and not owned by the shape. It is
+                bool imageLoaded = false;
+                // imageLoaded records that the image was loaded here and not owned by the shape. It is
                 // disposed and cleared at the end so that repeated frames don't keep the file's
                 // image alive.
                 if (imageShape.Image == null)
                 {
-                    imageShape.Image = Globals.Preferences.GetImage(imageShape.ImageName, out flag);
+                    imageShape.Image = Globals.Preferences.GetImage(imageShape.ImageName, out imageLoaded);
                 }
                 Bitmap image = null;
-                bool flag2 = false;
+                bool cropped = false;
                 Image image2 = null;
                 // With the default zoom and a real crop box, the cropped area of the full-frame
                 // image is scaled into a new frame-sized bitmap. That bitmap stands in for the
@@ -509,7 +509,7 @@ namespace VideoTimeline.TrackItems
                             graphics2.DrawImage(bitmap2, new Rectangle(0, 0, source.Width, source.Height), r, GraphicsUnit.Pixel);
                         }
                     }
-                    flag2 = true;
+                    cropped = true;
                     image2 = imageShape.Image;
                     imageShape.Image = image;
                 }
@@ -517,14 +517,14 @@ namespace VideoTimeline.TrackItems
                 // this sample. An overlap is handled as a crossfade in the else branch.
                 if ((overlap == null) || (!(overlap is ImageTrackItem) && !(overlap is VideoTrackItem)))
                 {
-                    bool flag3 = false;
+                    bool rampDrawn = false;
                     // Fade-in applies strictly inside (trackStart, trackStart + duration). At
                     // tsabs == trackStart the plain draw is used. For example, with a start of 0
                     // ms and 500 ms, only 1 to 499 ms ramp.
                     if ((imageShape.Image != null) && (((transitionStart != Transitions.TransEffects.None) && (transitionDurationStart != TimeSpan.Zero)) && ((tsabs > trackStart) && (tsabs < (trackStart + transitionDurationStart)))))
                     {
                         TrackItemStorageEnumerator enumerator = track.GetTrackItemStorageEnumerator();
-                        bool flag4 = false;
+                        bool clipEndsInside = false;
                         // The fade-in is skipped when another enabled clip ends inside this clip's
                         // span, the same test Draw uses to hide the start ramp. This enumerator is
                         // not disposed, unlike the one in Draw.
@@ -535,14 +535,14 @@ namespace VideoTimeline.TrackItems
                                 BaseTrackItem item = storage.LoadTrackItem() as BaseTrackItem;
                                 if (((item != null) && item.Enabled) && ((item.TrackEnd > trackStart) && (item.TrackEnd < trackEnd)))
                                 {
-                                    flag4 = true;
+                                    clipEndsInside = true;
                                     break;
                                 }
                             }
                         }
-                        if (!flag4)
+                        if (!clipEndsInside)
                         {
-                            flag3 = true;
+                            rampDrawn = true;
                             // The filter runs on a copy; the shape's own picture is put back after the ramp.
                             Image unfiltered3 = imageShape.Image;
                             if (imageShape.Image != null)
@@ -598,7 +598,7 @@ namespace VideoTimeline.TrackItems
                     if ((imageShape.Image != null) && (((transitionEnd != Transitions.TransEffects.None) && (transitionDurationEnd != TimeSpan.Zero)) && ((tsabs >= (trackEnd - transitionDurationEnd)) && (tsabs <= trackEnd))))
                     {
                         TrackItemStorageEnumerator enumerator2 = track.GetTrackItemStorageEnumerator();
-                        bool flag5 = false;
+                        bool clipStartsInside = false;
                         foreach (TrackItemStorage storage2 in enumerator2)
                         {
                             if (!storage2.IsDeleted)
@@ -606,14 +606,14 @@ namespace VideoTimeline.TrackItems
                                 BaseTrackItem item2 = storage2.LoadTrackItem() as BaseTrackItem;
                                 if (((item2 != null) && item2.Enabled) && ((item2.TrackStart > trackStart) && (item2.TrackStart < trackEnd)))
                                 {
-                                    flag5 = true;
+                                    clipStartsInside = true;
                                     break;
                                 }
                             }
                         }
-                        if (!flag5)
+                        if (!clipStartsInside)
                         {
-                            flag3 = true;
+                            rampDrawn = true;
                             Image unfiltered5 = imageShape.Image;
                             if (imageShape.Image != null)
                             {
@@ -654,9 +654,9 @@ namespace VideoTimeline.TrackItems
                             }
                         }
                     }
-                    // flag3 is set whenever a start or end ramp drew the frame, so the plain shape
+                    // rampDrawn is set whenever a start or end ramp drew the frame, so the plain shape
                     // draw only runs when neither did.
-                    if (!flag3)
+                    if (!rampDrawn)
                     {
                         imageShape.Draw(grapher, ref bitmap, graphics, grapher.CurrentParams.VisualWindow, null, ShapeDrawMode.Full);
                     }
@@ -667,14 +667,14 @@ namespace VideoTimeline.TrackItems
                     // Its length runs from the overlap's start to this clip's end. For example, if
                     // this clip ends at 5000 ms and the overlap starts at 4000 ms, the crossfade
                     // lasts 1000 ms.
-                    Transitions.TransEffects none = Transitions.TransEffects.None;
+                    Transitions.TransEffects overlapTransition = Transitions.TransEffects.None;
                     if (overlap is ImageTrackItem)
                     {
-                        none = ((ImageTrackItem) overlap).TransitionStart;
+                        overlapTransition = ((ImageTrackItem) overlap).TransitionStart;
                     }
                     else if (overlap is VideoTrackItem)
                     {
-                        none = ((VideoTrackItem) overlap).TransitionStart;
+                        overlapTransition = ((VideoTrackItem) overlap).TransitionStart;
                     }
                     bool dispose = false;
                     Image image6 = overlap.GetImageAtSampleTime(tsabs - overlap.TrackStart, out dispose);
@@ -682,7 +682,7 @@ namespace VideoTimeline.TrackItems
                     {
                         // With no transition, the overlapping clip's frame simply replaces the
                         // output. graphics is assumed to draw onto bitmap.
-                        if (none == Transitions.TransEffects.None)
+                        if (overlapTransition == Transitions.TransEffects.None)
                         {
                             graphics.DrawImage(image6, 0, 0, bitmap.Width, bitmap.Height);
                         }
@@ -702,7 +702,7 @@ namespace VideoTimeline.TrackItems
                                     using (Graphics graphics11 = Graphics.FromImage(bitmap9))
                                     {
                                         graphics11.DrawImage(image6, new Rectangle(0, 0, bitmap.Width, bitmap.Height), new Rectangle(0, 0, image6.Width, image6.Height), GraphicsUnit.Pixel);
-                                        Transitions.ImageTransitionEffects effects3 = new Transitions.ImageTransitionEffects(none, bitmap8, bitmap9, bitmap, 20, trackItem.TrackEnd - overlap.TrackStart, source.FrameRate);
+                                        Transitions.ImageTransitionEffects effects3 = new Transitions.ImageTransitionEffects(overlapTransition, bitmap8, bitmap9, bitmap, 20, trackItem.TrackEnd - overlap.TrackStart, source.FrameRate);
                                         effects3.Update(tsabs - overlap.TrackStart);
                                         effects3.Dispose();
                                     }
@@ -718,13 +718,13 @@ namespace VideoTimeline.TrackItems
                 }
                 // The crop bitmap is removed first, and the loaded image is disposed after, so the
                 // image that gets disposed is the loaded one and not the crop.
-                if (flag2)
+                if (cropped)
                 {
                     imageShape.Image = image2;
                     image.Dispose();
                     image = null;
                 }
-                if (flag)
+                if (imageLoaded)
                 {
                     imageShape.Image.Dispose();
                     imageShape.Image = null;
