@@ -430,7 +430,7 @@ namespace VideoTimeline.RTreeCore
       // Swap-remove: the last entry fills the gap, so entry order is not preserved.
       Page.Entries[rl_index] = Page.Entries[Page.FullEntries];
       UpdateToDb();
-      if (Page.FullEntries < 20)
+      if (Page.FullEntries < TrackRTree.LOWER_BOUND)
       {
         if (IsRoot())
         {
@@ -473,12 +473,12 @@ namespace VideoTimeline.RTreeCore
     {
       int i, j, k, t, u, v, RootLevel, j1, j2, x;
       TrackRTreeNode l, n, p, b;
-      RTreeEntry[] array = new RTreeEntry[57];
+      RTreeEntry[] array = new RTreeEntry[TrackRTree.BUCKET_SIZE + 1];
       t = u = v = 0;
       RootLevel = 0;
       RectReal LRect, RRect;
 
-      if (Page.FullEntries < 56)
+      if (Page.FullEntries < TrackRTree.BUCKET_SIZE)
       {
         Page.Entries[Page.FullEntries].R = r;
         Page.Entries[Page.FullEntries].Child = o;
@@ -550,13 +550,13 @@ namespace VideoTimeline.RTreeCore
         RootLevel = k;
       //add the node entries and new one to array
       Page.Entries.CopyTo(array, 0);
-      array[56].R = r;
-      array[56].Child = o;
+      array[TrackRTree.BUCKET_SIZE].R = r;
+      array[TrackRTree.BUCKET_SIZE].Child = o;
       Page.FullEntries = 0;
       //Pick two items (entries) in the source array that will become seeds for the two nodes created by the split operation.
-      TrackRTree.PickSeed(array, 57);
-      j1 = 55;
-      j2 = 56;
+      TrackRTree.PickSeed(array, TrackRTree.BUCKET_SIZE + 1);
+      j1 = TrackRTree.BUCKET_SIZE - 1;
+      j2 = TrackRTree.BUCKET_SIZE;
       LRect = array[j1].R;
       RRect = array[j2].R;
 
@@ -567,10 +567,10 @@ namespace VideoTimeline.RTreeCore
       if (k == 1)
         RootLevel = k;
       //distribute rest of the entries
-      i = 55;
+      i = TrackRTree.BUCKET_SIZE - 1;
       // Each side may take at most 28 of the remaining 55 entries. Once one side reaches 28, the
       // rest go to the other, so 55 entries split at least 27/28.
-      j = 28;
+      j = TrackRTree.HALF_BUCKET;
       while (i > 0)
       {
         if (t == j)
