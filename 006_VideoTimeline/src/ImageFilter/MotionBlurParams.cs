@@ -100,7 +100,7 @@ namespace VideoTimeline.ImageFilter
                     // Adding 180 degrees points the vector opposite to Angle. Angle 25 with
                     // Distance 10 gives 205 degrees, x2 = -9.06 and y2 = 4.23, so ptSecond is (-9,
                     // 4) after truncation toward zero.
-                    double dAngleToRads = ((double)Angle + 180.0) * 2.0 * Math.PI / 360.0;
+                    double dAngleToRads = (Angle + 180.0) * 2.0 * Math.PI / 360.0;
                     double dDistance = (double)Distance;
 
                     // rotated vector components

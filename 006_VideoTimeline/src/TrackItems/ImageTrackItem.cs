@@ -475,7 +475,7 @@ namespace VideoTimeline.TrackItems
                 double rotateAngle = imageShape.RotateAngle;
                 imageShape.Points.BeginUpdate();
                 imageShape.Points[0] = new PointReal(0.0, 0.0);
-                imageShape.Points[1] = new PointReal((double) source.Width, (double) source.Height);
+                imageShape.Points[1] = new PointReal(source.Width, source.Height);
                 imageShape.Points.EndUpdate();
                 imageShape.RotateAngle = 0.0;
                 imageShape.UpdateBounds(grapher);
@@ -550,11 +550,11 @@ namespace VideoTimeline.TrackItems
                                 Bitmap image3 = (imageShape.Image is Bitmap) ? new Bitmap(imageShape.Image) : null;
                                 if ((trackItem is ImageTrackItem) && (image3 != null))
                                 {
-                                    imageShape.Image = (Image) imageShape.ImageFilterParams.ApplyFilter(ref image3);
+                                    imageShape.Image = imageShape.ImageFilterParams.ApplyFilter(ref image3);
                                 }
                                 else if ((trackItem is VideoTrackItem) && (image3 != null))
                                 {
-                                    imageShape.Image = (Image) imageShape.ImageFilterParams.ApplyFilter(ref image3);
+                                    imageShape.Image = imageShape.ImageFilterParams.ApplyFilter(ref image3);
                                 }
                             }
                             // Fade-in goes from a frame filled with the background colour to the
@@ -620,11 +620,11 @@ namespace VideoTimeline.TrackItems
                                 Bitmap image5 = (imageShape.Image is Bitmap) ? new Bitmap(imageShape.Image) : null;
                                 if ((trackItem is ImageTrackItem) && (image5 != null))
                                 {
-                                    imageShape.Image = (Image) imageShape.ImageFilterParams.ApplyFilter(ref image5);
+                                    imageShape.Image = imageShape.ImageFilterParams.ApplyFilter(ref image5);
                                 }
                                 else if ((trackItem is VideoTrackItem) && (image5 != null))
                                 {
-                                    imageShape.Image = (Image) imageShape.ImageFilterParams.ApplyFilter(ref image5);
+                                    imageShape.Image = imageShape.ImageFilterParams.ApplyFilter(ref image5);
                                 }
                             }
                             // Fade-out goes from the image to a background-coloured frame. Update
