@@ -243,8 +243,8 @@ namespace VideoTimeline.Undo
          // and item payload. Paste reads them in this order.
          fileSt = new MemoryStream();
          bw     = new BinaryWriter( fileSt);
-         Int32 num = 0;
-         bw.Write( num ); // write 0; at the end, we will come back and overwrite this value.
+         Int32 itemCount = 0;
+         bw.Write( itemCount ); // write 0; at the end, we will come back and overwrite this value.
 
          foreach ( KeyValuePair<Track, List<Int32>> pair in _TracksControl.Selection )
          {
@@ -283,7 +283,7 @@ namespace VideoTimeline.Undo
                   bw.Write(ti.TrackItemID);
                   ti.SaveToStream( bw );
                   // increment count
-                  num ++;
+                  itemCount ++;
                }
             }
          }
@@ -291,7 +291,7 @@ namespace VideoTimeline.Undo
          // The stream is rewound to overwrite the placeholder count. Paste rewinds again before
          // reading.
          bw.BaseStream.Position = 0;
-         bw.Write( num );
+         bw.Write( itemCount );
 
          IDataObject data = new DataObject();
          // The MemoryStream is stored as an object. Passing false to SetDataObject means the data
@@ -338,7 +338,7 @@ namespace VideoTimeline.Undo
       /// </summary>
       public void PasteFromClipboardTo(Track track, TimeSpan start)
       {
-         Int32 index, num = -1;
+         Int32 index;
          
          if (! this.CanPaste())
             return;
