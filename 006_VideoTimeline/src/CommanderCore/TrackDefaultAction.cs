@@ -975,16 +975,16 @@ namespace VideoTimeline.CommanderCore
                             // found, the last item is taken.
                             _StackedSelList.Sort();
                             bool found3 = false;
-                            int num = 0;
+                            int pickedIndex = 0;
                             for (int i = _StackedSelList.Count - 1; i >= 0; i--)
                             {
                                 if (ReferenceEquals(pickedTrack, _StackedSelList[i].Track))
                                 {
                                     if (oid == _StackedSelList[i].Oid)
                                     {
-                                        num = i > 0 ? i - 1 : _StackedSelList.Count - 1;
-                                        pickedTrack = _StackedSelList[num].Track;
-                                        oid = _StackedSelList[num].Oid;
+                                        pickedIndex = i > 0 ? i - 1 : _StackedSelList.Count - 1;
+                                        pickedTrack = _StackedSelList[pickedIndex].Track;
+                                        oid = _StackedSelList[pickedIndex].Oid;
                                         found3 = true;
                                         break;
                                     }
@@ -992,9 +992,9 @@ namespace VideoTimeline.CommanderCore
                             }
                             if(!found3)
                             {
-                                num = _StackedSelList.Count - 1;
-                                pickedTrack = _StackedSelList[num].Track;
-                                oid = _StackedSelList[num].Oid;
+                                pickedIndex = _StackedSelList.Count - 1;
+                                pickedTrack = _StackedSelList[pickedIndex].Track;
+                                oid = _StackedSelList[pickedIndex].Oid;
                             }
                         }
                         TrackCtrl.Selection.BeginUpdate();
