@@ -113,7 +113,7 @@ namespace VideoTimeline
 
             var sbLayers = new StringBuilder();
             var sb = new StringBuilder();
-            var sb2 = new StringBuilder();
+            var sbEvents = new StringBuilder();
             var sbItems = new StringBuilder();
             var sbLogic = new StringBuilder();
             var tmpsb = new StringBuilder();
@@ -143,7 +143,7 @@ namespace VideoTimeline
                                         // emitted script it runs after "shape = new ...".
                                         var events = AnimatorTrackItem.LoadShapeEvents(layer, en);
 
-                                        sb2.Length = 0;
+                                        sbEvents.Length = 0;
                                         foreach (var ev in events) {
                                             if (ev.Enabled) {
                                                 if (ev is EventMove) {
@@ -151,7 +151,7 @@ namespace VideoTimeline
                                                     // Numbers go through string.Format with the current
                                                     // culture, which is the invariant one while the
                                                     // script is written.
-                                                    sb2.Append(string.Format(@"
+                                                    sbEvents.Append(string.Format(@"
     evt = new EventMove();
     evt._layer = layer;
     evt._shape = shape;
@@ -166,7 +166,7 @@ namespace VideoTimeline
 ", em.Delay, em.Duration, MediaGlobals.ToLowerCamelCase(em.EasingFunction.ToString()), em.X, em.Y, culture.ToLower(em.PositionMode.ToString()), EncodeJsText(em.AreaGuideShapeName)));
                                                 } else if (ev is EventScale) {
                                                     var ef = ev as EventScale;
-                                                    sb2.Append(string.Format(@"
+                                                    sbEvents.Append(string.Format(@"
     evt = new EventScale();
     evt._layer = layer;
     evt._shape = shape;
@@ -181,7 +181,7 @@ namespace VideoTimeline
 ", ef.Delay, ef.Duration, MediaGlobals.ToLowerCamelCase(ef.EasingFunction.ToString()), culture.ToLower(ef.ScaleAxis.ToString()), ef.ScaleFrom, ef.ScaleTo, EncodeJsText(ef.AreaGuideShapeName)));
                                                 } else if (ev is EventRotate) {
                                                     var er = ev as EventRotate;
-                                                    sb2.Append(string.Format(@"
+                                                    sbEvents.Append(string.Format(@"
     evt = new EventRotate();
     evt._layer = layer;
     evt._shape = shape;
@@ -194,7 +194,7 @@ namespace VideoTimeline
 ", er.Delay, er.Duration, MediaGlobals.ToLowerCamelCase(er.EasingFunction.ToString()), er.RotationAngle, EncodeJsText(er.AreaGuideShapeName)));
                                                 } else if (ev is EventTransformToAreaGuide) {
                                                     var es = ev as EventTransformToAreaGuide;
-                                                    sb2.Append(string.Format(@"
+                                                    sbEvents.Append(string.Format(@"
     evt = new EventTransformToAreaGuide();
     evt._layer = layer;
     evt._shape = shape;
@@ -212,7 +212,7 @@ namespace VideoTimeline
 ", es.Delay, es.Duration, MediaGlobals.ToLowerCamelCase(es.EasingFunction.ToString()), EncodeJsText(es.AreaGuide), es.ApplyMove ? "true" : "false", es.ApplyScale ? "true" : "false", es.ApplyRotate ? "true" : "false", es.FollowPath ? "true" : "false", MediaGlobals.ToLowerCamelCase(es.AnimationType.ToString()), EncodeJsText(es.AnimationPath)));
                                                 } else if (ev is EventTransformToPolygonGuide) {
                                                     var et = ev as EventTransformToPolygonGuide;
-                                                    sb2.Append(string.Format(@"
+                                                    sbEvents.Append(string.Format(@"
     evt = new EventTransformToPolygonGuide();
     evt._layer = layer;
     evt._shape = shape;
@@ -225,7 +225,7 @@ shape.events.push(evt);
 ", et.Delay, et.Duration, MediaGlobals.ToLowerCamelCase(et.EasingFunction.ToString()), EncodeJsText(et.PolygonGuide)));
                                                 } else if (ev is EventShow) {
                                                     var ew = ev as EventShow;
-                                                    sb2.Append(string.Format(@"
+                                                    sbEvents.Append(string.Format(@"
     evt = new EventShow();
     evt._layer = layer;
     evt._shape = shape;
@@ -236,7 +236,7 @@ shape.events.push(evt);
 ", ew.Delay, ew.Duration, MediaGlobals.ToLowerCamelCase(ew.EasingFunction.ToString())));
                                                 } else if (ev is EventHide) {
                                                     var ex = ev as EventHide;
-                                                    sb2.Append(string.Format(@"
+                                                    sbEvents.Append(string.Format(@"
     evt = new EventHide();
     evt._layer = layer;
     evt._shape = shape;
@@ -247,7 +247,7 @@ shape.events.push(evt);
 ", ex.Delay, ex.Duration, MediaGlobals.ToLowerCamelCase(ex.EasingFunction.ToString())));
                                                 } else if (ev is EventAnimate) {
                                                     var ey = ev as EventAnimate;
-                                                    sb2.Append(string.Format(@"
+                                                    sbEvents.Append(string.Format(@"
     evt = new EventAnimate();
     evt._layer = layer;
     evt._shape = shape;
@@ -265,7 +265,7 @@ shape.events.push(evt);
 ", ey.Delay, ey.Duration, MediaGlobals.ToLowerCamelCase(ey.EasingFunction.ToString()), MediaGlobals.ToLowerCamelCase(ey.AnimationType.ToString()), EncodeJsText(ey.AnimationPath), ey.AutoShowObject ? "true" : "false", ey.FollowPathAngle ? "true" : "false", ey.Reverse ? "true" : "false"));
                                                 } else if (ev is EventJsParticles) {
                                                     var ez = ev as EventJsParticles;
-                                                    sb2.Append(string.Format(@"
+                                                    sbEvents.Append(string.Format(@"
     evt = new EventParticles();
     evt._layer = layer;
     evt._shape = shape;
@@ -328,7 +328,7 @@ shape.events.push(evt);
                                                     }
                                                 } else if (ev is EventChangeProperty) {
                                                     var ep = ev as EventChangeProperty;
-                                                    sb2.Append(string.Format(@"
+                                                    sbEvents.Append(string.Format(@"
     evt = new EventChangeProperty();
     evt._layer = layer;
     evt._shape = shape;
@@ -344,7 +344,7 @@ shape.events.push(evt);
                                                 } else if (ev is EventSendToBack) {
                                                 } else if (ev is EventTypewriterText) {
                                                     var eb = ev as EventTypewriterText;
-                                                    sb2.Append(string.Format(@"
+                                                    sbEvents.Append(string.Format(@"
     evt = new EventTypewriterText();
     evt._layer = layer;
     evt._shape = shape;
@@ -359,7 +359,7 @@ shape.events.push(evt);
                                                 } else if (ev is EventWater) {
                                                 } else if (ev is EventShowLayer) {
                                                     var ed = ev as EventShowLayer;
-                                                    sb2.Append(string.Format(@"
+                                                    sbEvents.Append(string.Format(@"
     evt = new EventShowLayer();
     evt._layer = layer;
     evt._shape = shape;
@@ -371,7 +371,7 @@ shape.events.push(evt);
 ", ed.Delay, ed.Duration, MediaGlobals.ToLowerCamelCase(ed.EasingFunction.ToString()), EncodeJsText(ed.LayerName)));
                                                 } else if (ev is EventHideLayer) {
                                                     var ef = ev as EventHideLayer;
-                                                    sb2.Append(string.Format(@"
+                                                    sbEvents.Append(string.Format(@"
     evt = new EventHideLayer();
     evt._layer = layer;
     evt._shape = shape;
@@ -404,7 +404,7 @@ shape.events.push(evt);
                                                                                                 item.KeepDuration.
                                                                                                     TotalMilliseconds));
                                                     }
-                                                    sb2.Append(string.Format(@"
+                                                    sbEvents.Append(string.Format(@"
     evt = new EventZoomSequence();
     evt._layer = layer;
     evt._shape = shape;
@@ -431,7 +431,7 @@ shape.events.push(evt);
                                                         resname, jsCustomParticles,
                                                         sbCustomParticles);
                                                     var es = ev as EventExplodeImage;
-                                                    sb2.Append(string.Format(@"
+                                                    sbEvents.Append(string.Format(@"
     evt = new EventParticlesExplode();
     evt._layer = layer;
     evt._shape = shape;
@@ -455,7 +455,7 @@ shape.events.push(evt);
                                                         resname, jsCustomParticles,
                                                         sbCustomParticles);
                                                     var es = ev as EventParticleSnow;
-                                                    sb2.Append(string.Format(@"
+                                                    sbEvents.Append(string.Format(@"
     evt = new EventParticlesSnow();
     evt._layer = layer;
     evt._shape = shape;
@@ -543,7 +543,7 @@ shape.events.push(evt);
                                                             ef.ParticleType = ParticleType.Dot;
                                                         }
                                                     }
-                                                    sb2.Append(string.Format(@"
+                                                    sbEvents.Append(string.Format(@"
     evt = new EventParticlesFountain();
     evt._layer = layer;
     evt._shape = shape;
@@ -569,7 +569,7 @@ shape.events.push(evt);
                                                         sbCustomParticles);
                                                     var ef = ev as EventParticleFireworks;
 
-                                                    sb2.Append(string.Format(@"
+                                                    sbEvents.Append(string.Format(@"
     evt = new EventParticlesFireworks();
     evt._layer = layer;
     evt._shape = shape;
@@ -642,7 +642,7 @@ shape.events.push(evt);
                                                             es.ParticleType = ParticleType.Star;
                                                         }
                                                     }
-                                                    sb2.Append(string.Format(@"
+                                                    sbEvents.Append(string.Format(@"
     evt = new EventParticlesSpark();
     evt._layer = layer;
     evt._shape = shape;
@@ -674,7 +674,7 @@ shape.events.push(evt);
                                                         resname, jsCustomParticles,
                                                         sbCustomParticles);
                                                     var es = ev as EventParticleStarField;
-                                                    sb2.Append(string.Format(@"
+                                                    sbEvents.Append(string.Format(@"
     evt = new EventParticlesStarField();
     evt._layer = layer;
     evt._shape = shape;
@@ -1061,7 +1061,7 @@ shape.events.push(evt);
 
                                                     jsCustomParticles[resname] = true;
 
-                                                    sb2.Append(string.Format(@"
+                                                    sbEvents.Append(string.Format(@"
     evt = new Event{0}();
     evt._layer = layer;
     evt._shape = shape;
@@ -1077,7 +1077,7 @@ shape.events.push(evt);
 
                                                 } else if (ev is EventMoveToLayer) {
                                                     var epm = ev as EventMoveToLayer;
-                                                    sb2.Append(string.Format(@"
+                                                    sbEvents.Append(string.Format(@"
     evt = new EventMoveTolayer();
     evt._layer = layer;
     evt._shape = shape;
@@ -1089,7 +1089,7 @@ shape.events.push(evt);
 ", epm.Delay, epm.Duration, MediaGlobals.ToLowerCamelCase(epm.EasingFunction.ToString()), EncodeJsText(epm.LayerName)));
                                                 } else if (ev is EventClipRegion) {
                                                     var ecr = ev as EventClipRegion;
-                                                    sb2.Append(string.Format(@"
+                                                    sbEvents.Append(string.Format(@"
     evt = new EventClipRegion();
     evt._layer = layer;
     evt._shape = shape;
@@ -1112,7 +1112,7 @@ shape.events.push(evt);
 {1}
 
     layer.shapes.push(shape);
-", GetShapeBaseJsProps(shp, true, "shape"), sb2.ToString()));
+", GetShapeBaseJsProps(shp, true, "shape"), sbEvents.ToString()));
                                         } else if (shape is MediaPolygonShape) {
                                             var shp = shape as MediaPolygonShape;
                                             sb.Append(string.Format(@"
@@ -1124,7 +1124,7 @@ shape.events.push(evt);
 {3}
 
     layer.shapes.push(shape);
-", GetShapeBaseJsProps(shp, true, "shape"), GetShapeBrushJsProps(((BaseShape)shp).BrushStyle, "brushStyle", "shape"), GetTextJsProps(shp.TextShape, grapher, "shape.textShape"), sb2.ToString()));
+", GetShapeBaseJsProps(shp, true, "shape"), GetShapeBrushJsProps(((BaseShape)shp).BrushStyle, "brushStyle", "shape"), GetTextJsProps(shp.TextShape, grapher, "shape.textShape"), sbEvents.ToString()));
                                         } else if (shape is MediaRoundRectangleShape) {
                                             var shp = shape as MediaRoundRectangleShape;
                                             sb.Append(string.Format(@"
@@ -1138,7 +1138,7 @@ shape.events.push(evt);
 {3}
 
     layer.shapes.push(shape);
-", GetShapeBaseJsProps(shp, true, "shape"), GetShapeBrushJsProps(((BaseShape)shp).BrushStyle, "brushStyle", "shape"), GetTextJsProps(shp.TextShape, grapher, "shape.textShape"), sb2.ToString(), shp.RotateAngle, shp.Radius));
+", GetShapeBaseJsProps(shp, true, "shape"), GetShapeBrushJsProps(((BaseShape)shp).BrushStyle, "brushStyle", "shape"), GetTextJsProps(shp.TextShape, grapher, "shape.textShape"), sbEvents.ToString(), shp.RotateAngle, shp.Radius));
                                         } else if (shape is MediaArcShape) {
                                             var shp = shape as MediaArcShape;
                                             sb.Append(string.Format(@"
@@ -1154,7 +1154,7 @@ shape.events.push(evt);
 {3}
 
     layer.shapes.push(shape);
-", GetShapeBaseJsProps(shp, true, "shape"), GetShapeBrushJsProps(((BaseShape)shp).BrushStyle, "brushStyle", "shape"), GetTextJsProps(shp.TextShape, grapher, "shape.textShape"), sb2.ToString(), MediaGlobals.ToLowerCamelCase(shp.ArcStyle.ToString()), shp.CenterX, shp.CenterY, shp.Radius));
+", GetShapeBaseJsProps(shp, true, "shape"), GetShapeBrushJsProps(((BaseShape)shp).BrushStyle, "brushStyle", "shape"), GetTextJsProps(shp.TextShape, grapher, "shape.textShape"), sbEvents.ToString(), MediaGlobals.ToLowerCamelCase(shp.ArcStyle.ToString()), shp.CenterX, shp.CenterY, shp.Radius));
                                         } else if (shape is MediaEllipseShape) {
                                             var shp = shape as MediaEllipseShape;
                                             sb.Append(string.Format(@"
@@ -1167,7 +1167,7 @@ shape.events.push(evt);
 {3}
 
     layer.shapes.push(shape);
-", GetShapeBaseJsProps(shp, true, "shape"), GetShapeBrushJsProps(((BaseShape)shp).BrushStyle, "brushStyle", "shape"), GetTextJsProps(shp.TextShape, grapher, "shape.textShape"), sb2.ToString(), shp.RotationAngle));
+", GetShapeBaseJsProps(shp, true, "shape"), GetShapeBrushJsProps(((BaseShape)shp).BrushStyle, "brushStyle", "shape"), GetTextJsProps(shp.TextShape, grapher, "shape.textShape"), sbEvents.ToString(), shp.RotationAngle));
                                         } else if (shape is MediaImageShape) {
                                             var shp = shape as MediaImageShape;
                                             string urldata = string.Empty;
@@ -1242,7 +1242,7 @@ shape.events.push(evt);
 {1}
 
     layer.shapes.push(shape);
-", GetShapeBaseJsProps(shp, false, "shape"), sb2.ToString(), shp.Opacity, shp.AsDataUrl ? string.Empty : EncodeJsText(imageurl1), urldata, ((Lorbefen.MediaGis.Core.RectangleShape)shp).RotationAngle, GetImageJsFilterParams(shp, "shape")));
+", GetShapeBaseJsProps(shp, false, "shape"), sbEvents.ToString(), shp.Opacity, shp.AsDataUrl ? string.Empty : EncodeJsText(imageurl1), urldata, ((Lorbefen.MediaGis.Core.RectangleShape)shp).RotationAngle, GetImageJsFilterParams(shp, "shape")));
                                         } else if (shape is MediaSplineShape) {
                                             var shp = shape as MediaSplineShape;
                                             sb.Append(string.Format(@"
@@ -1254,7 +1254,7 @@ shape.events.push(evt);
 {1}
 
     layer.shapes.push(shape);
-", GetShapeBaseJsProps(shp, true, "shape"), sb2.ToString(), shp.Order, shp.NumPointsInCurve));
+", GetShapeBaseJsProps(shp, true, "shape"), sbEvents.ToString(), shp.Order, shp.NumPointsInCurve));
                                         } else if (shape is MediaGroupShape) {
                                         } else if (shape is MediaTextShape) {
                                         } else if (shape is MediaAnimationPathShape) {
@@ -1266,7 +1266,7 @@ shape.events.push(evt);
 {1}
 
     layer.shapes.push(shape);
-", GetShapeBaseJsProps(shp, true, "shape"), sb2.ToString()));
+", GetShapeBaseJsProps(shp, true, "shape"), sbEvents.ToString()));
                                         } else if (shape is MediaAnimatedGifShape) {
                                             var shp = shape as MediaAnimatedGifShape;
                                             bool release = false;
@@ -1325,7 +1325,7 @@ shape.events.push(evt);
     shape = new GifShape();
 {0}
     layer.shapes.push(shape);
-", GetGifShapeJsProps(shp, sb2.ToString(), "shape")));
+", GetGifShapeJsProps(shp, sbEvents.ToString(), "shape")));
                                                 } else {
                                                     if (release) {
                                                         img.Dispose();
@@ -1340,7 +1340,7 @@ shape.events.push(evt);
 
 {1}
     layer.shapes.push(shape);
-", GetTextJsProps(shp, grapher, "shape"), sb2.ToString()));
+", GetTextJsProps(shp, grapher, "shape"), sbEvents.ToString()));
                                         } else if (shape is MediaAreaGuideShape) {
                                             var shp = shape as MediaAreaGuideShape;
                                             sb.Append(string.Format(@"
@@ -1351,7 +1351,7 @@ shape.events.push(evt);
 {1}
 
     layer.shapes.push(shape);
-", GetShapeBaseJsProps(shp, false, "shape"), sb2.ToString(), shp.RotateAngle));
+", GetShapeBaseJsProps(shp, false, "shape"), sbEvents.ToString(), shp.RotateAngle));
                                         } else if (shape is MediaVideoShape) {
                                         } else if (shape is MediaTriangleShape) {
                                         } else if (shape is MediaDiamondShape) {
@@ -1372,7 +1372,7 @@ shape.events.push(evt);
 {1}
 
     layer.shapes.push(shape);
-", GetShapeBaseJsProps(shp, true, "shape"), sb2.ToString()));
+", GetShapeBaseJsProps(shp, true, "shape"), sbEvents.ToString()));
                                         } else if (shape is MediaPolylineGuideShape) {
                                             var shp = shape as MediaPolylineGuideShape;
                                             sb.Append(string.Format(@"
@@ -1382,7 +1382,7 @@ shape.events.push(evt);
 {1}
 
     layer.shapes.push(shape);
-", GetShapeBaseJsProps(shp, false, "shape"), sb2.ToString()));
+", GetShapeBaseJsProps(shp, false, "shape"), sbEvents.ToString()));
                                         } else if (shape is MediaImageWarpShape) {
                                             var shp = shape as MediaImageWarpShape;
                                             string urldata = string.Empty;
@@ -1446,7 +1446,7 @@ shape.events.push(evt);
 {1}
 
     layer.shapes.push(shape);
-", GetShapeBaseJsProps(shp, false, "shape"), sb2.ToString(), shp.Opacity, shp.AsDataUrl ? string.Empty : EncodeJsText(imageurl1), urldata));
+", GetShapeBaseJsProps(shp, false, "shape"), sbEvents.ToString(), shp.Opacity, shp.AsDataUrl ? string.Empty : EncodeJsText(imageurl1), urldata));
                                         } else if (shape is MediaVideoWarpShape) {
                                         } else if (shape is MediaAnimatorShape) {
                                         } else if (shape is MediaHighlightShape) {
@@ -1460,7 +1460,7 @@ shape.events.push(evt);
 {1}
 
     layer.shapes.push(shape);
-", GetShapeBaseJsProps(shp, false, "shape"), sb2.ToString(), shp.RotationAngle));
+", GetShapeBaseJsProps(shp, false, "shape"), sbEvents.ToString(), shp.RotationAngle));
                                         }
                                     }
                                 }
