@@ -974,7 +974,7 @@ namespace VideoTimeline.CommanderCore
                             // just before the hit is taken, wrapping around. If the hit is not
                             // found, the last item is taken.
                             _StackedSelList.Sort();
-                            bool found3 = false;
+                            bool hitInList = false;
                             int pickedIndex = 0;
                             for (int i = _StackedSelList.Count - 1; i >= 0; i--)
                             {
@@ -985,12 +985,12 @@ namespace VideoTimeline.CommanderCore
                                         pickedIndex = i > 0 ? i - 1 : _StackedSelList.Count - 1;
                                         pickedTrack = _StackedSelList[pickedIndex].Track;
                                         oid = _StackedSelList[pickedIndex].Oid;
-                                        found3 = true;
+                                        hitInList = true;
                                         break;
                                     }
                                 }
                             }
-                            if(!found3)
+                            if(!hitInList)
                             {
                                 pickedIndex = _StackedSelList.Count - 1;
                                 pickedTrack = _StackedSelList[pickedIndex].Track;
