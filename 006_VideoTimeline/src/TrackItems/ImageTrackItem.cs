@@ -464,7 +464,7 @@ namespace VideoTimeline.TrackItems
             // Everything below runs only when the frame is forced full, the shape has no bounds,
             // or the zoom mode is the default. Otherwise only StretchToFrame draws, and any other
             // mode draws nothing here.
-            if (forceFull || imageShape.Bounds.IsEmpty() || (frameUsage == default(ZoomMode)))
+            if (forceFull || imageShape.Bounds.IsEmpty() || (frameUsage == ZoomMode.StretchToFrame))
             {
                 // The shape's points, rotation and bounds are saved here and stretched to the
                 // whole output frame for rendering. They are put back at the end, so any early
@@ -493,7 +493,7 @@ namespace VideoTimeline.TrackItems
                 // With the default zoom and a real crop box, the cropped area of the full-frame
                 // image is scaled into a new frame-sized bitmap. That bitmap stands in for the
                 // shape's image until the end, where image2 is put back.
-                if (!forceFull && !rect.IsEmpty() && (frameUsage == default(ZoomMode)) && (imageShape.Image != null))
+                if (!forceFull && !rect.IsEmpty() && (frameUsage == ZoomMode.StretchToFrame) && (imageShape.Image != null))
                 {
                     image = new Bitmap(source.Width, source.Height, PixelFormat.Format32bppArgb);
                     using (Graphics graphics2 = Graphics.FromImage(image))
