@@ -455,8 +455,7 @@ namespace VideoTimeline.TrackItems
             dispose = false;
             // dispose is true only when the image was loaded here. The caller must then dispose
             // it. An image cached on the shape is never disposed.
-            Image image = (this._ImageShape.Image != null) ? this._ImageShape.Image : Globals.Preferences.GetImage(this._ImageShape.ImageName, out dispose);
-            return image;
+            return (this._ImageShape.Image != null) ? this._ImageShape.Image : Globals.Preferences.GetImage(this._ImageShape.ImageName, out dispose);
         }
 
         public static void DoBlendImageAtSampleTime(TracksSource source, Track track, int trackno, Grapher grapher, Graphics graphics, BaseTrackItem trackItem, MediaImageShape imageShape, ZoomMode frameUsage, TimeSpan trackStart, TimeSpan trackEnd, TimeSpan tsabs, BaseTrackItem overlap, bool forceFull, ref Bitmap bitmap, Transitions.TransEffects transitionStart, Transitions.TransEffects transitionEnd, TimeSpan transitionDurationStart, TimeSpan transitionDurationEnd)
