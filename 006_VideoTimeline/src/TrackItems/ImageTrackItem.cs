@@ -213,12 +213,12 @@ namespace VideoTimeline.TrackItems
                 Rectangle smallBox = grapher.RealToRect(rect);
                 // The thumbnail box is square at the clip's height and narrowed to the clip's
                 // width, then inset by 2 px on each side.
-                Rectangle rectangle3 = new Rectangle(smallBox.Left, smallBox.Top, smallBox.Height, smallBox.Height);
-                if (rectangle3.Width > smallBox.Width)
+                Rectangle box = new Rectangle(smallBox.Left, smallBox.Top, smallBox.Height, smallBox.Height);
+                if (box.Width > smallBox.Width)
                 {
-                    rectangle3.Width = smallBox.Width;
+                    box.Width = smallBox.Width;
                 }
-                rectangle3.Inflate(-2, -2);
+                box.Inflate(-2, -2);
                 Image thumbnail = this.Thumbnail;
                 try
                 {
@@ -244,10 +244,10 @@ namespace VideoTimeline.TrackItems
                 }
                 if (thumbnail != null)
                 {
-                    graphics.DrawImage(thumbnail, rectangle3);
+                    graphics.DrawImage(thumbnail, box);
                     // The offset uses the thumbnail's own pixel width, for example 32 + 2 for a
                     // stored thumbnail, and not the box width.
-                    rectangle3.Offset(thumbnail.Width + 2, 0);
+                    box.Offset(thumbnail.Width + 2, 0);
                     thumbnail.Dispose();
                     thumbnail = null;
                     if (!string.IsNullOrEmpty(this.FieldName))
@@ -261,9 +261,9 @@ namespace VideoTimeline.TrackItems
                             stream2.Dispose();
                             // The database badge is drawn at half size, but only when the clip has
                             // a field name.
-                            rectangle3.Width /= 2;
-                            rectangle3.Height /= 2;
-                            graphics.DrawImage(thumbnail, rectangle3);
+                            box.Width /= 2;
+                            box.Height /= 2;
+                            graphics.DrawImage(thumbnail, box);
                             thumbnail.Dispose();
                             thumbnail = null;
                         }
@@ -273,33 +273,33 @@ namespace VideoTimeline.TrackItems
                 {
                     using (Pen pen = new Pen(Color.Black))
                     {
-                        graphics.DrawRectangle(pen, rectangle3);
+                        graphics.DrawRectangle(pen, box);
                     }
                 }
                 this.DrawLeftArrow(track, grapher, graphics, clipArea, mode);
                 string str = Path.GetFileName(this.ImageShape.ImageName);
                 // The file name starts just after the thumbnail box and is trimmed with an
                 // ellipsis so it doesn't spill past the clip's right edge.
-                int width = rectangle3.Width;
-                rectangle3 = smallBox;
-                rectangle3.Offset(width + 2, 0);
-                if (rectangle3.Left < smallBox.Right)
+                int width = box.Width;
+                box = smallBox;
+                box.Offset(width + 2, 0);
+                if (box.Left < smallBox.Right)
                 {
                     using (Brush brush = new SolidBrush(Color.Black))
                     {
                         using (Font font = new Font("Tahoma", 8f, GraphicsUnit.Point))
                         {
                             SizeF ef = graphics.MeasureString(str, font);
-                            if ((rectangle3.Left + ef.Width) > smallBox.Right)
+                            if ((box.Left + ef.Width) > smallBox.Right)
                             {
-                                rectangle3.Width = smallBox.Right - rectangle3.Left;
+                                box.Width = smallBox.Right - box.Left;
                             }
                             StringFormat format = new StringFormat();
                             format.Alignment = StringAlignment.Near;
                             format.LineAlignment = StringAlignment.Far;
                             format.FormatFlags |= StringFormatFlags.NoWrap;
                             format.Trimming = StringTrimming.EllipsisCharacter;
-                            graphics.DrawString(str, font, brush, rectangle3, format);
+                            graphics.DrawString(str, font, brush, box, format);
                         }
                     }
                 }
@@ -469,8 +469,8 @@ namespace VideoTimeline.TrackItems
                 // whole output frame for rendering. They are put back at the end, so any early
                 // return added below would leave the shape stretched.
                 RectReal rect = imageShape.Bounds;
-                PointReal real2 = imageShape.Points[0];
-                PointReal real3 = imageShape.Points[1];
+                PointReal savedPoint0 = imageShape.Points[0];
+                PointReal savedPoint1 = imageShape.Points[1];
                 double rotateAngle = imageShape.RotateAngle;
                 imageShape.Points.BeginUpdate();
                 imageShape.Points[0] = new PointReal(0.0, 0.0);
@@ -486,16 +486,16 @@ namespace VideoTimeline.TrackItems
                 {
                     imageShape.Image = Globals.Preferences.GetImage(imageShape.ImageName, out imageLoaded);
                 }
-                Bitmap image = null;
+                Bitmap croppedImage = null;
                 bool cropped = false;
-                Image image2 = null;
+                Image uncroppedImage = null;
                 // With the default zoom and a real crop box, the cropped area of the full-frame
                 // image is scaled into a new frame-sized bitmap. That bitmap stands in for the
-                // shape's image until the end, where image2 is put back.
+                // shape's image until the end, where uncroppedImage is put back.
                 if (!forceFull && !rect.IsEmpty() && (frameUsage == ZoomMode.StretchToFrame) && (imageShape.Image != null))
                 {
-                    image = new Bitmap(source.Width, source.Height, PixelFormat.Format32bppArgb);
-                    using (Graphics graphics2 = Graphics.FromImage(image))
+                    croppedImage = new Bitmap(source.Width, source.Height, PixelFormat.Format32bppArgb);
+                    using (Graphics graphics2 = Graphics.FromImage(croppedImage))
                     {
                         graphics2.Clear(source.BackColor);
                         Rectangle r = grapher.RealToRect(rect);
@@ -509,8 +509,8 @@ namespace VideoTimeline.TrackItems
                         }
                     }
                     cropped = true;
-                    image2 = imageShape.Image;
-                    imageShape.Image = image;
+                    uncroppedImage = imageShape.Image;
+                    imageShape.Image = croppedImage;
                 }
                 // A transition ramp is applied only when no other image or video clip overlaps
                 // this sample. An overlap is handled as a crossfade in the else branch.
@@ -676,14 +676,14 @@ namespace VideoTimeline.TrackItems
                         overlapTransition = ((VideoTrackItem) overlap).TransitionStart;
                     }
                     bool dispose = false;
-                    Image image6 = overlap.GetImageAtSampleTime(tsabs - overlap.TrackStart, out dispose);
-                    if (image6 != null)
+                    Image overlapImage = overlap.GetImageAtSampleTime(tsabs - overlap.TrackStart, out dispose);
+                    if (overlapImage != null)
                     {
                         // With no transition, the overlapping clip's frame simply replaces the
                         // output. graphics is assumed to draw onto bitmap.
                         if (overlapTransition == Transitions.TransEffects.None)
                         {
-                            graphics.DrawImage(image6, 0, 0, bitmap.Width, bitmap.Height);
+                            graphics.DrawImage(overlapImage, 0, 0, bitmap.Width, bitmap.Height);
                         }
                         else
                         {
@@ -700,7 +700,7 @@ namespace VideoTimeline.TrackItems
                                 {
                                     using (Graphics graphics11 = Graphics.FromImage(bitmap9))
                                     {
-                                        graphics11.DrawImage(image6, new Rectangle(0, 0, bitmap.Width, bitmap.Height), new Rectangle(0, 0, image6.Width, image6.Height), GraphicsUnit.Pixel);
+                                        graphics11.DrawImage(overlapImage, new Rectangle(0, 0, bitmap.Width, bitmap.Height), new Rectangle(0, 0, overlapImage.Width, overlapImage.Height), GraphicsUnit.Pixel);
                                         Transitions.ImageTransitionEffects effects3 = new Transitions.ImageTransitionEffects(overlapTransition, bitmap8, bitmap9, bitmap, 20, trackItem.TrackEnd - overlap.TrackStart, source.FrameRate);
                                         effects3.Update(tsabs - overlap.TrackStart);
                                         effects3.Dispose();
@@ -710,8 +710,8 @@ namespace VideoTimeline.TrackItems
                         }
                         if (dispose)
                         {
-                            image6.Dispose();
-                            image6 = null;
+                            overlapImage.Dispose();
+                            overlapImage = null;
                         }
                     }
                 }
@@ -719,9 +719,9 @@ namespace VideoTimeline.TrackItems
                 // image that gets disposed is the loaded one and not the crop.
                 if (cropped)
                 {
-                    imageShape.Image = image2;
-                    image.Dispose();
-                    image = null;
+                    imageShape.Image = uncroppedImage;
+                    croppedImage.Dispose();
+                    croppedImage = null;
                 }
                 if (imageLoaded)
                 {
@@ -731,8 +731,8 @@ namespace VideoTimeline.TrackItems
                 // This puts back the geometry saved on entry. UpdateBounds is called here without
                 // the grapher that was used when stretching.
                 imageShape.Points.BeginUpdate();
-                imageShape.Points[0] = real2;
-                imageShape.Points[1] = real3;
+                imageShape.Points[0] = savedPoint0;
+                imageShape.Points[1] = savedPoint1;
                 imageShape.Points.EndUpdate();
                 imageShape.RotateAngle = rotateAngle;
                 imageShape.UpdateBounds();
