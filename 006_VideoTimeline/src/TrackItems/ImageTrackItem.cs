@@ -349,15 +349,15 @@ namespace VideoTimeline.TrackItems
                     if (this.TransitionDurationEnd != TimeSpan.Zero)
                     {
                         bool clipStartsInside = false;
-                        TrackItemStorageEnumerator enumerator2 = track.GetTrackItemStorageEnumerator();
+                        TrackItemStorageEnumerator enumerator = track.GetTrackItemStorageEnumerator();
                         try
                         {
-                            foreach (TrackItemStorage storage2 in enumerator2)
+                            foreach (TrackItemStorage storage in enumerator)
                             {
-                                if (!storage2.IsDeleted)
+                                if (!storage.IsDeleted)
                                 {
-                                    BaseTrackItem item2 = storage2.LoadTrackItem() as BaseTrackItem;
-                                    if (((item2 != null) && item2.Enabled) && ((item2.TrackStart > base.TrackStart) && (item2.TrackStart < base.TrackEnd)))
+                                    BaseTrackItem item = storage.LoadTrackItem() as BaseTrackItem;
+                                    if (((item != null) && item.Enabled) && ((item.TrackStart > base.TrackStart) && (item.TrackStart < base.TrackEnd)))
                                     {
                                         clipStartsInside = true;
                                         break;
@@ -368,18 +368,18 @@ namespace VideoTimeline.TrackItems
                         }
                         finally
                         {
-                            if (enumerator2 != null)
+                            if (enumerator != null)
                             {
-                                enumerator2.Dispose();
+                                enumerator.Dispose();
                             }
                         }
                         if (!clipStartsInside)
                         {
-                            PolylineTrackItem item3 = new PolylineTrackItem(new PointReal[] { new PointReal(base.Bounds.Xmax, base.Bounds.Ymin + (base.Bounds.Height / 3.0)), new PointReal(base.Bounds.Xmax - this.TransitionDurationEnd.TotalMilliseconds, base.Bounds.Ymax) });
-                            item3.PenStyle.Style = LineStyle.UseDashStyle;
-                            item3.PenStyle.Color = Color.Black;
-                            item3.PenStyle.Thickness = 0f;
-                            item3.Draw(track, grapher, graphics, clipArea, mode);
+                            PolylineTrackItem item = new PolylineTrackItem(new PointReal[] { new PointReal(base.Bounds.Xmax, base.Bounds.Ymin + (base.Bounds.Height / 3.0)), new PointReal(base.Bounds.Xmax - this.TransitionDurationEnd.TotalMilliseconds, base.Bounds.Ymax) });
+                            item.PenStyle.Style = LineStyle.UseDashStyle;
+                            item.PenStyle.Color = Color.Black;
+                            item.PenStyle.Thickness = 0f;
+                            item.Draw(track, grapher, graphics, clipArea, mode);
                         }
                     }
                 }
@@ -543,17 +543,17 @@ namespace VideoTimeline.TrackItems
                         {
                             rampDrawn = true;
                             // The filter runs on a copy; the shape's own picture is put back after the ramp.
-                            Image unfiltered3 = imageShape.Image;
+                            Image unfiltered = imageShape.Image;
                             if (imageShape.Image != null)
                             {
-                                Bitmap image3 = (imageShape.Image is Bitmap) ? new Bitmap(imageShape.Image) : null;
-                                if ((trackItem is ImageTrackItem) && (image3 != null))
+                                Bitmap filterCopy = (imageShape.Image is Bitmap) ? new Bitmap(imageShape.Image) : null;
+                                if ((trackItem is ImageTrackItem) && (filterCopy != null))
                                 {
-                                    imageShape.Image = imageShape.ImageFilterParams.ApplyFilter(ref image3);
+                                    imageShape.Image = imageShape.ImageFilterParams.ApplyFilter(ref filterCopy);
                                 }
-                                else if ((trackItem is VideoTrackItem) && (image3 != null))
+                                else if ((trackItem is VideoTrackItem) && (filterCopy != null))
                                 {
-                                    imageShape.Image = imageShape.ImageFilterParams.ApplyFilter(ref image3);
+                                    imageShape.Image = imageShape.ImageFilterParams.ApplyFilter(ref filterCopy);
                                 }
                             }
                             // Fade-in goes from a frame filled with the background colour to the
@@ -584,10 +584,10 @@ namespace VideoTimeline.TrackItems
                                     }
                                 }
                             }
-                            if (imageShape.Image != unfiltered3)
+                            if (imageShape.Image != unfiltered)
                             {
                                 imageShape.Image.Dispose();
-                                imageShape.Image = unfiltered3;
+                                imageShape.Image = unfiltered;
                             }
                         }
                     }
@@ -596,14 +596,14 @@ namespace VideoTimeline.TrackItems
                     // ms, 4500 to 5000 ms ramp.
                     if ((imageShape.Image != null) && (((transitionEnd != Transitions.TransEffects.None) && (transitionDurationEnd != TimeSpan.Zero)) && ((tsabs >= (trackEnd - transitionDurationEnd)) && (tsabs <= trackEnd))))
                     {
-                        TrackItemStorageEnumerator enumerator2 = track.GetTrackItemStorageEnumerator();
+                        TrackItemStorageEnumerator enumerator = track.GetTrackItemStorageEnumerator();
                         bool clipStartsInside = false;
-                        foreach (TrackItemStorage storage2 in enumerator2)
+                        foreach (TrackItemStorage storage in enumerator)
                         {
-                            if (!storage2.IsDeleted)
+                            if (!storage.IsDeleted)
                             {
-                                BaseTrackItem item2 = storage2.LoadTrackItem() as BaseTrackItem;
-                                if (((item2 != null) && item2.Enabled) && ((item2.TrackStart > trackStart) && (item2.TrackStart < trackEnd)))
+                                BaseTrackItem item = storage.LoadTrackItem() as BaseTrackItem;
+                                if (((item != null) && item.Enabled) && ((item.TrackStart > trackStart) && (item.TrackStart < trackEnd)))
                                 {
                                     clipStartsInside = true;
                                     break;
@@ -613,17 +613,17 @@ namespace VideoTimeline.TrackItems
                         if (!clipStartsInside)
                         {
                             rampDrawn = true;
-                            Image unfiltered5 = imageShape.Image;
+                            Image unfiltered = imageShape.Image;
                             if (imageShape.Image != null)
                             {
-                                Bitmap image5 = (imageShape.Image is Bitmap) ? new Bitmap(imageShape.Image) : null;
-                                if ((trackItem is ImageTrackItem) && (image5 != null))
+                                Bitmap filterCopy = (imageShape.Image is Bitmap) ? new Bitmap(imageShape.Image) : null;
+                                if ((trackItem is ImageTrackItem) && (filterCopy != null))
                                 {
-                                    imageShape.Image = imageShape.ImageFilterParams.ApplyFilter(ref image5);
+                                    imageShape.Image = imageShape.ImageFilterParams.ApplyFilter(ref filterCopy);
                                 }
-                                else if ((trackItem is VideoTrackItem) && (image5 != null))
+                                else if ((trackItem is VideoTrackItem) && (filterCopy != null))
                                 {
-                                    imageShape.Image = imageShape.ImageFilterParams.ApplyFilter(ref image5);
+                                    imageShape.Image = imageShape.ImageFilterParams.ApplyFilter(ref filterCopy);
                                 }
                             }
                             // Fade-out goes from the image to a background-coloured frame. Update
@@ -646,10 +646,10 @@ namespace VideoTimeline.TrackItems
                                     }
                                 }
                             }
-                            if (imageShape.Image != unfiltered5)
+                            if (imageShape.Image != unfiltered)
                             {
                                 imageShape.Image.Dispose();
-                                imageShape.Image = unfiltered5;
+                                imageShape.Image = unfiltered;
                             }
                         }
                     }
