@@ -84,12 +84,12 @@ namespace VideoTimeline
                                     sInfo.SavedData = videoTrackItem.TransitionStart;
                                     _RestoreList.Add(sInfo);
 
-                                    var tmp = Enum.GetValues(typeof(TransEffects));
+                                    var values = Enum.GetValues(typeof(TransEffects));
                                     // Adding one to the lowest enum value keeps that value out of
                                     // the random range. The highest declared value stays the upper
                                     // bound.
-                                    var min = (int)tmp.Cast<TransEffects>().Min() + 1;
-                                    var max = (int)tmp.Cast<TransEffects>().Max();
+                                    var min = (int)values.Cast<TransEffects>().Min() + 1;
+                                    var max = (int)values.Cast<TransEffects>().Max();
 
 
                                     // The cast does not check the value against the enum. It
@@ -113,9 +113,9 @@ namespace VideoTimeline
                                     sInfo.SavedData = videoTrackItem.TransitionEnd;
                                     _RestoreList.Add(sInfo);
 
-                                    var tmp = Enum.GetValues(typeof(TransEffects));
-                                    var min = (int)tmp.Cast<TransEffects>().Min() + 1;
-                                    var max = (int)tmp.Cast<TransEffects>().Max();
+                                    var values = Enum.GetValues(typeof(TransEffects));
+                                    var min = (int)values.Cast<TransEffects>().Min() + 1;
+                                    var max = (int)values.Cast<TransEffects>().Max();
 
                                     videoTrackItem.TransitionEnd = (TransEffects)Utils.RandomInt(min, max);
 
@@ -166,9 +166,9 @@ namespace VideoTimeline
                                     sInfo.SavedData = imageTrackItem.TransitionStart;
                                     _RestoreList.Add(sInfo);
 
-                                    var tmp = Enum.GetValues(typeof(TransEffects));
-                                    var min = (int)tmp.Cast<TransEffects>().Min() + 1;
-                                    var max = (int)tmp.Cast<TransEffects>().Max();
+                                    var values = Enum.GetValues(typeof(TransEffects));
+                                    var min = (int)values.Cast<TransEffects>().Min() + 1;
+                                    var max = (int)values.Cast<TransEffects>().Max();
 
                                     imageTrackItem.TransitionStart = (TransEffects)Utils.RandomInt(min, max);
 
@@ -187,9 +187,9 @@ namespace VideoTimeline
                                     sInfo.SavedData = imageTrackItem.TransitionEnd;
                                     _RestoreList.Add(sInfo);
 
-                                    var tmp = Enum.GetValues(typeof(TransEffects));
-                                    var min = (int)tmp.Cast<TransEffects>().Min() + 1;
-                                    var max = (int)tmp.Cast<TransEffects>().Max();
+                                    var values = Enum.GetValues(typeof(TransEffects));
+                                    var min = (int)values.Cast<TransEffects>().Min() + 1;
+                                    var max = (int)values.Cast<TransEffects>().Max();
 
 
                                     imageTrackItem.TransitionEnd = (TransEffects)Utils.RandomInt(min, max);
