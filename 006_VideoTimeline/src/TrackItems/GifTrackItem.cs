@@ -79,12 +79,12 @@ namespace VideoTimeline.TrackItems
             if (mode == ShapeDrawMode.Display || mode == ShapeDrawMode.Print)
             {
                 Rectangle rc = grapher.RealToRect(Globals.ClipBoxToArea(this.Bounds, clipArea));
-                Rectangle tmp = new Rectangle(rc.Left, rc.Top, rc.Height, rc.Height);
-                if (tmp.Width > rc.Width)
+                Rectangle box = new Rectangle(rc.Left, rc.Top, rc.Height, rc.Height);
+                if (box.Width > rc.Width)
                 {
-                    tmp.Width = rc.Width;
+                    box.Width = rc.Width;
                 }
-                tmp.Inflate(-2, -2);
+                box.Inflate(-2, -2);
                 bool dispose;
                 // When GetImage sets dispose, the caller owns the returned image and must dispose
                 // it after drawing; otherwise the image belongs to the preferences and must not be
@@ -92,7 +92,7 @@ namespace VideoTimeline.TrackItems
                 Image image = Globals.Preferences.GetImage(ImageShape.ImageName, out dispose);
                 if (image != null)
                 {
-                    graphics.DrawImage(image, tmp);
+                    graphics.DrawImage(image, box);
                     if (dispose)
                     {
                         image.Dispose();
@@ -105,7 +105,7 @@ namespace VideoTimeline.TrackItems
                     // thumbnail.
                     using (Pen pen = new Pen(Color.Black))
                     {
-                        graphics.DrawRectangle(pen, tmp);
+                        graphics.DrawRectangle(pen, box);
                     }
                 }
 
@@ -113,26 +113,26 @@ namespace VideoTimeline.TrackItems
 
                 // Draw the image meta data being represented in the track.
                 string txt = System.IO.Path.GetFileName(ImageShape.ImageName);
-                int offset = tmp.Width;
-                tmp = rc;
-                tmp.Offset(offset + 2, 0);
-                if (tmp.Left < rc.Right)
+                int offset = box.Width;
+                box = rc;
+                box.Offset(offset + 2, 0);
+                if (box.Left < rc.Right)
                 {
                     using (Brush textBrush = new SolidBrush(Color.Black))
                     {
                         using (Font textFont = new Font("Tahoma", 8, GraphicsUnit.Point))
                         {
                             SizeF textSize = graphics.MeasureString(txt, textFont);
-                            if (tmp.Left + textSize.Width > rc.Right)
+                            if (box.Left + textSize.Width > rc.Right)
                             {
-                                tmp.Width = rc.Right - tmp.Left;
+                                box.Width = rc.Right - box.Left;
                             }
                             StringFormat format = new StringFormat();
                             format.Alignment = StringAlignment.Near;
                             format.LineAlignment = StringAlignment.Far;
                             format.FormatFlags |= StringFormatFlags.NoWrap;
                             format.Trimming = StringTrimming.EllipsisCharacter;
-                            graphics.DrawString(txt, textFont, textBrush, tmp, format);
+                            graphics.DrawString(txt, textFont, textBrush, box, format);
                         }
                     }
                 }

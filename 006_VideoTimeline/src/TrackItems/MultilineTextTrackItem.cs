@@ -117,12 +117,12 @@ namespace VideoTimeline.TrackItems
                 // The icon box is a square with the strip's height as its side, and it is narrowed
                 // when the item is shorter than it is tall; for example a 20x12 strip gives a
                 // 12x12 box, which Inflate(-2,-2) shrinks to 8x8.
-                Rectangle tmp = new Rectangle(rc.Left, rc.Top, rc.Height, rc.Height);
-                if (tmp.Width > rc.Width)
+                Rectangle box = new Rectangle(rc.Left, rc.Top, rc.Height, rc.Height);
+                if (box.Width > rc.Width)
                 {
-                    tmp.Width = rc.Width;
+                    box.Width = rc.Width;
                 }
-                tmp.Inflate(-2, -2);
+                box.Inflate(-2, -2);
                 Assembly a = Assembly.GetAssembly(typeof(TracksSource));
                 // The icon is read from the assembly resources on every draw; if the resource is
                 // missing, the icon is skipped and the text is still drawn.
@@ -131,7 +131,7 @@ namespace VideoTimeline.TrackItems
                 {
                     using (Bitmap b = new Bitmap(s))
                     {
-                        graphics.DrawImage(b, tmp);
+                        graphics.DrawImage(b, box);
                     }
                     s.Close();
                 }
@@ -139,32 +139,32 @@ namespace VideoTimeline.TrackItems
                 this.DrawLeftArrow(track, grapher, graphics, clipArea, mode);
 
                 // Draw the text meta data being represented in the track.
-                int offset = tmp.Width;
-                tmp = rc;
+                int offset = box.Width;
+                box = rc;
                 string txt = _TextShape.Text;
-                tmp.Offset(offset + 2, 0);
+                box.Offset(offset + 2, 0);
                 // The label starts 2 px after the icon and is drawn only if that start still lies
                 // inside the visible strip.
-                if (tmp.Left < rc.Right)
+                if (box.Left < rc.Right)
                 {
                     using (Brush textBrush = new SolidBrush(Color.Black))
                     {
                         using (Font textFont = new Font("Tahoma", 8, GraphicsUnit.Point))
                         {
                             SizeF textSize = graphics.MeasureString(txt, textFont);
-                            if (tmp.Left + textSize.Width > rc.Right)
+                            if (box.Left + textSize.Width > rc.Right)
                             {
                                 // The label width is cut back to the strip's right edge, so the
                                 // ellipsis trimming below shortens the text rather than letting it
                                 // spill past the item.
-                                tmp.Width = rc.Right - tmp.Left;
+                                box.Width = rc.Right - box.Left;
                             }
                             StringFormat format = new StringFormat();
                             format.Alignment = StringAlignment.Near;
                             format.LineAlignment = StringAlignment.Far;
                             format.FormatFlags |= StringFormatFlags.NoWrap;
                             format.Trimming = StringTrimming.EllipsisCharacter;
-                            graphics.DrawString(txt, textFont, textBrush, tmp, format);
+                            graphics.DrawString(txt, textFont, textBrush, box, format);
                         }
                     }
                 }
