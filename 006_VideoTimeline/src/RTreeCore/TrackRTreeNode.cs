@@ -116,10 +116,10 @@ namespace VideoTimeline.RTreeCore
       // cursor is restored to the starting page.
       if (Page.IsLeaf)
       {
-        if (Locate(o) != -1) 
+        if (Locate(o) != TrackRTree.NOT_FOUND) 
           return 0;
         else 
-          return -1;
+          return TrackRTree.NOT_FOUND;
       }
 
       for (int i = 0; i < Page.FullEntries; i++)
@@ -136,7 +136,7 @@ namespace VideoTimeline.RTreeCore
             ReadFromDb(_Oid);
         }
       }
-      return -1;
+      return TrackRTree.NOT_FOUND;
     }
     public void ContainsSearch(RectReal r, List<int> ol)
     {
@@ -417,7 +417,7 @@ namespace VideoTimeline.RTreeCore
       int rslt = 0;
 
       rl_index = Locate(oid);
-      if (rl_index == -1)
+      if (rl_index == TrackRTree.NOT_FOUND)
         throw new InvalidDataException("Unrecoverable error! Aborting.");
       if (!Page.IsLeaf)
       {
@@ -445,7 +445,7 @@ namespace VideoTimeline.RTreeCore
               // parent link.
               n.Page.Parent = -1;
               n.UpdateToDb();
-              return 1;
+              return TrackRTree.ROOT_CHANGED;
             }
           }
         }
@@ -510,7 +510,7 @@ namespace VideoTimeline.RTreeCore
         b.Page.Entries[0].Child = Oid;
         b.InsertToDb();
         Page.Parent = b.Oid;
-        RootLevel = 1;
+        RootLevel = TrackRTree.ROOT_CHANGED;
       }
       l = new TrackRTreeNode(_RTree);
       n = new TrackRTreeNode(_RTree);
@@ -522,7 +522,7 @@ namespace VideoTimeline.RTreeCore
       n.ReadFromDb(Page.Parent);
       newo = l.Oid;
       i = n.Locate(Oid);
-      if (i == -1) throw new InvalidDataException("Insert");
+      if (i == TrackRTree.NOT_FOUND) throw new InvalidDataException("Insert");
       // The parent entry is reset to NULL_RECT because the reinserts below widen it again through
       // Propagate.
       n.Page.Entries[i].R = TrackRTree.NULL_RECT;
@@ -531,22 +531,22 @@ namespace VideoTimeline.RTreeCore
       // Linking l into the parent may itself split the parent. In that case this page or l may
       // have moved to the parent's new sibling, so their parent links are fixed below.
       k = n.Insert(TrackRTree.NULL_RECT, l.Oid, ref New_Oid);
-      if (k == -1)
-        return -1;
+      if (k == TrackRTree.TREE_ERROR)
+        return TrackRTree.TREE_ERROR;
       if (New_Oid >= 0)
       {
-        if (n.Locate(Oid) == -1)
+        if (n.Locate(Oid) == TrackRTree.NOT_FOUND)
         {
           Page.Parent = New_Oid;
           UpdateToDb();
         }
-        if (n.Locate(l.Oid) == -1)
+        if (n.Locate(l.Oid) == TrackRTree.NOT_FOUND)
         {
           l.Page.Parent = New_Oid;
           l.UpdateToDb();
         }
       }
-      if (k == 1)
+      if (k == TrackRTree.ROOT_CHANGED)
         RootLevel = k;
       //add the node entries and new one to array
       Page.Entries.CopyTo(array, 0);
@@ -561,10 +561,10 @@ namespace VideoTimeline.RTreeCore
       RRect = array[j2].R;
 
       k = Insert(LRect, array[j1].Child, ref New_Oid);
-      if (k == 1)
+      if (k == TrackRTree.ROOT_CHANGED)
         RootLevel = k;
       k = l.Insert(RRect, array[j2].Child, ref New_Oid);
-      if (k == 1)
+      if (k == TrackRTree.ROOT_CHANGED)
         RootLevel = k;
       //distribute rest of the entries
       i = TrackRTree.BUCKET_SIZE - 1;
@@ -584,7 +584,7 @@ namespace VideoTimeline.RTreeCore
         if (v != 0)
         {
           k = l.Insert(array[i - 1].R, array[i - 1].Child, ref New_Oid);
-          if (k == 1) RootLevel = k;
+          if (k == TrackRTree.ROOT_CHANGED) RootLevel = k;
           // The running bounding rectangle of each side steers PickNext for later entries.
           RRect = TrackRTree.Extent_rect(RRect, array[i - 1].R);
           u++;
@@ -592,7 +592,7 @@ namespace VideoTimeline.RTreeCore
         else
         {
           k = Insert(array[i - 1].R, array[i - 1].Child, ref New_Oid);
-          if (k == 1) RootLevel = k;
+          if (k == TrackRTree.ROOT_CHANGED) RootLevel = k;
           LRect = TrackRTree.Extent_rect(LRect, array[i - 1].R);
           t++;
         }
@@ -604,7 +604,7 @@ namespace VideoTimeline.RTreeCore
     {
       for (int i = 0; i < Page.FullEntries; i++)
         if (Page.Entries[i].Child == oid) return i;
-      return -1;
+      return TrackRTree.NOT_FOUND;
     }
 
     /// <summary>
@@ -622,7 +622,7 @@ namespace VideoTimeline.RTreeCore
         mbb = TrackRTree.Extent_rect(mbb, Page.Entries[i].R);
       ReadFromDb(parOid);
       int pi = Locate(_Oid);
-      if (pi == -1)
+      if (pi == TrackRTree.NOT_FOUND)
         throw new InvalidDataException("Compact");
       Page.Entries[pi].R = mbb;
       UpdateToDb();
@@ -645,7 +645,7 @@ namespace VideoTimeline.RTreeCore
       RectReal r = Page.Entries[n].R;
       ReadFromDb(parOid);
       int pm = Locate(_Oid);
-      if (pm == -1)
+      if (pm == TrackRTree.NOT_FOUND)
         throw new InvalidDataException("propagate");
       Page.Entries[pm].R = TrackRTree.Extent_rect(Page.Entries[pm].R, r);
       UpdateToDb();
