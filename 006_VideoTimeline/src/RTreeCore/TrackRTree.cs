@@ -116,15 +116,15 @@ namespace VideoTimeline.RTreeCore
         {
             TrackRTreeNode node = ChooseNode(r, lev);
             int newbro = -1;
-            int flag = node.Insert(r, o, ref newbro);
+            int result = node.Insert(r, o, ref newbro);
             node = null;
-            if (flag == TREE_ERROR)
+            if (result == TREE_ERROR)
             {
                 return TREE_ERROR;
             }
             // A split reached the root. The new root is the old root's parent, so depth grows by
             // one and the header is rewritten.
-            if (flag == ROOT_CHANGED)
+            if (result == ROOT_CHANGED)
             {
                 Depth += 1;
                 RootNode.ReadFromDb(RootOid);
@@ -143,13 +143,13 @@ namespace VideoTimeline.RTreeCore
         {
             TrackRTreeNode node = ChooseLeaf(r);
             int newbro = -1;
-            int flag = node.Insert(r, o, ref newbro);
-            if (flag == TREE_ERROR)
+            int result = node.Insert(r, o, ref newbro);
+            if (result == TREE_ERROR)
             {
                 return false;
             }
             node = null;
-            if (flag == ROOT_CHANGED)
+            if (result == ROOT_CHANGED)
             {
                 /* the root was splitted */
                 Depth += 1;
@@ -173,14 +173,14 @@ namespace VideoTimeline.RTreeCore
             {
                 return false;
             }
-            int flag = node.Delete(o, 0, delList);
-            if (flag == TREE_ERROR)
+            int result = node.Delete(o, 0, delList);
+            if (result == TREE_ERROR)
             {
                 return false;
             }
             // The root was left with a single child, which becomes the root. The old root page is
             // deleted and depth shrinks by one.
-            if (flag == ROOT_CHANGED)
+            if (result == ROOT_CHANGED)
             {
                 Depth -= 1;
                 RootNode.ReadFromDb(RootOid);
