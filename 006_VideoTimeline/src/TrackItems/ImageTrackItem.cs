@@ -639,10 +639,10 @@ namespace VideoTimeline.TrackItems
                                     using (Graphics graphics9 = Graphics.FromImage(bitmap7))
                                     {
                                         graphics9.Clear(source.BackColor);
-                                        Transitions.ImageTransitionEffects effects2 = new Transitions.ImageTransitionEffects(transitionEnd, bitmap6, bitmap7, bitmap, 20, transitionDurationEnd, source.FrameRate);
-                                        effects2.Update(tsabs - (trackEnd - transitionDurationEnd));
-                                        effects2.Dispose();
-                                        effects2 = null;
+                                        Transitions.ImageTransitionEffects effects = new Transitions.ImageTransitionEffects(transitionEnd, bitmap6, bitmap7, bitmap, 20, transitionDurationEnd, source.FrameRate);
+                                        effects.Update(tsabs - (trackEnd - transitionDurationEnd));
+                                        effects.Dispose();
+                                        effects = null;
                                     }
                                 }
                             }
@@ -701,9 +701,9 @@ namespace VideoTimeline.TrackItems
                                     using (Graphics graphics11 = Graphics.FromImage(bitmap9))
                                     {
                                         graphics11.DrawImage(overlapImage, new Rectangle(0, 0, bitmap.Width, bitmap.Height), new Rectangle(0, 0, overlapImage.Width, overlapImage.Height), GraphicsUnit.Pixel);
-                                        Transitions.ImageTransitionEffects effects3 = new Transitions.ImageTransitionEffects(overlapTransition, bitmap8, bitmap9, bitmap, 20, trackItem.TrackEnd - overlap.TrackStart, source.FrameRate);
-                                        effects3.Update(tsabs - overlap.TrackStart);
-                                        effects3.Dispose();
+                                        Transitions.ImageTransitionEffects effects = new Transitions.ImageTransitionEffects(overlapTransition, bitmap8, bitmap9, bitmap, 20, trackItem.TrackEnd - overlap.TrackStart, source.FrameRate);
+                                        effects.Update(tsabs - overlap.TrackStart);
+                                        effects.Dispose();
                                     }
                                 }
                             }
