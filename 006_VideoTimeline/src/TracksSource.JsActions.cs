@@ -88,7 +88,6 @@ namespace VideoTimeline
             {
                 case ActionId.Accelerate:
                     accelerateInfo = (AccelerateInfo)act;
-                    Accelerate ac = new Accelerate(accelerateInfo.AccelerationX, accelerateInfo.AccelerationY);
                     // Values are formatted with the invariant culture, so a culture that uses a
                     // decimal comma cannot change the JS argument counts.
                     sb.AppendLine(string.Format(CultureInfo.InvariantCulture,

@@ -174,7 +174,6 @@ namespace VideoTimeline
                 case ZoneId.MultiZone:
                     {
                         MultiZoneInfo multizone = (MultiZoneInfo)zoneinfo;
-                        FlintSharp.Zones.MultiZone jszone = new FlintSharp.Zones.MultiZone();
 
                         int j = 0;
                         StringBuilder sb2 = new StringBuilder();

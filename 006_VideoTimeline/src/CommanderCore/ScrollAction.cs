@@ -120,7 +120,6 @@ namespace VideoTimeline.CommanderCore
         else
           destGraphics = graphics;
 
-        Color clr = Commander.TrackControl.BackColor;
         b = new SolidBrush(Commander.TrackControl.BackColor);
         using (b)
         {

@@ -64,7 +64,6 @@ namespace VideoTimeline.CommanderCore
         }
         private void DrawSelectionRubberBanding(bool applyTransform)
         {
-            int n = Commander.TrackControl.Selection.SelectedCount;
             // The offset is end minus start, e.g. start (10, 5) and end (14, 2) give dx = 4, dy =
             // -3.
             double dx = _Line.Points[1].X - _Line.Points[0].X;

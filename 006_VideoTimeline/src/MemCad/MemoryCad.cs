@@ -129,7 +129,6 @@ namespace VideoTimeline.MemCad
             // read all data tables and creates layers
             // create Memory Layers
             // must update all data tables after database is opened
-            short version = _MapData.Header.Version;
             int numLayers = _MapData.Header.NumLayers;
 
             Bounds = new RectReal(_MapData.Header.Xmin, _MapData.Header.Ymin, _MapData.Header.Xmax, _MapData.Header.Ymax);
@@ -147,7 +146,6 @@ namespace VideoTimeline.MemCad
                 string name = memLayer.Header.Name;
                 Layer layer = new Layer(Layers, name);
 
-                short layerVersion = memLayer.Header.Version;
                 layer.Bounds = new RectReal(memLayer.Header.Xmin, memLayer.Header.Ymin, memLayer.Header.Xmax, memLayer.Header.Ymax);
                 layer.Visible = memLayer.Header.Visible;
                 layer.Selectable = memLayer.Header.Selectable;
