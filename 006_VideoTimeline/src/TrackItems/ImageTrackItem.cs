@@ -253,12 +253,12 @@ namespace VideoTimeline.TrackItems
                     if (!string.IsNullOrEmpty(this.FieldName))
                     {
                         Assembly executingAssembly = typeof(TracksSource).Assembly;
-                        Stream stream2 = executingAssembly.GetManifestResourceStream("VideoTimeline.Resources.database.png");
-                        if (stream2 != null)
+                        Stream badgeStream = executingAssembly.GetManifestResourceStream("VideoTimeline.Resources.database.png");
+                        if (badgeStream != null)
                         {
-                            thumbnail = new Bitmap(stream2);
-                            stream2.Close();
-                            stream2.Dispose();
+                            thumbnail = new Bitmap(badgeStream);
+                            badgeStream.Close();
+                            badgeStream.Dispose();
                             // The database badge is drawn at half size, but only when the clip has
                             // a field name.
                             box.Width /= 2;
@@ -277,7 +277,7 @@ namespace VideoTimeline.TrackItems
                     }
                 }
                 this.DrawLeftArrow(track, grapher, graphics, clipArea, mode);
-                string str = Path.GetFileName(this.ImageShape.ImageName);
+                string fileName = Path.GetFileName(this.ImageShape.ImageName);
                 // The file name starts just after the thumbnail box and is trimmed with an
                 // ellipsis so it doesn't spill past the clip's right edge.
                 int width = box.Width;
@@ -289,8 +289,8 @@ namespace VideoTimeline.TrackItems
                     {
                         using (Font font = new Font("Tahoma", 8f, GraphicsUnit.Point))
                         {
-                            SizeF ef = graphics.MeasureString(str, font);
-                            if ((box.Left + ef.Width) > smallBox.Right)
+                            SizeF textSize = graphics.MeasureString(fileName, font);
+                            if ((box.Left + textSize.Width) > smallBox.Right)
                             {
                                 box.Width = smallBox.Right - box.Left;
                             }
@@ -299,7 +299,7 @@ namespace VideoTimeline.TrackItems
                             format.LineAlignment = StringAlignment.Far;
                             format.FormatFlags |= StringFormatFlags.NoWrap;
                             format.Trimming = StringTrimming.EllipsisCharacter;
-                            graphics.DrawString(str, font, brush, box, format);
+                            graphics.DrawString(fileName, font, brush, box, format);
                         }
                     }
                 }
