@@ -192,7 +192,7 @@ namespace VideoTimeline.Undo
          IDataObject data = Clipboard.GetDataObject();
          if ( data == null )
             return false;
-         return data.GetDataPresent("TIMELINE_CLIPBD_FORMAT_BIN");
+         return data.GetDataPresent(TimelineGlobals.TIMELINE_CLIPBOARD_FORMAT_BIN);
       }
 
       /// <summary>
@@ -296,7 +296,7 @@ namespace VideoTimeline.Undo
          IDataObject data = new DataObject();
          // The MemoryStream is stored as an object. Passing false to SetDataObject means the data
          // does not stay on the clipboard after the application exits.
-         data.SetData( "TIMELINE_CLIPBD_FORMAT_BIN", false, fileSt);
+         data.SetData( TimelineGlobals.TIMELINE_CLIPBOARD_FORMAT_BIN, false, fileSt);
          Clipboard.SetDataObject( data, false );
       }
 
@@ -357,10 +357,10 @@ namespace VideoTimeline.Undo
          Int32            assemblyIdex;
 
          data = Clipboard.GetDataObject();
-         if (! data.GetDataPresent("TIMELINE_CLIPBD_FORMAT_BIN") )
+         if (! data.GetDataPresent(TimelineGlobals.TIMELINE_CLIPBOARD_FORMAT_BIN) )
             return;
 
-         fileSt = data.GetData("TIMELINE_CLIPBD_FORMAT_BIN") as MemoryStream;
+         fileSt = data.GetData(TimelineGlobals.TIMELINE_CLIPBOARD_FORMAT_BIN) as MemoryStream;
          br = new BinaryReader( fileSt);
 
          // Afterwards only the pasted items are selected.
