@@ -354,7 +354,7 @@ namespace VideoTimeline.Undo
          IDataObject      data;
          Stream           fileSt;
          BinaryReader     br;
-         Int32            assemblyIdex;
+         Int32            assemblyIndex;
 
          data = Clipboard.GetDataObject();
          if (! data.GetDataPresent(TimelineGlobals.TIMELINE_CLIPBOARD_FORMAT_BIN) )
@@ -378,7 +378,7 @@ namespace VideoTimeline.Undo
          for (int i = 1; i <= cnt; i ++)
          {
             // track
-            assemblyIdex = br.ReadInt32();
+            assemblyIndex = br.ReadInt32();
 
             // number of points
             int count = br.ReadInt32();
@@ -406,7 +406,7 @@ namespace VideoTimeline.Undo
 
             // paste this somewhere
             if (!toGivenTrack)
-               track = _TracksControl.TracksSource.Tracks[assemblyIdex];
+               track = _TracksControl.TracksSource.Tracks[assemblyIndex];
             // Unless a track was given, each item goes back to the track at its stored index.
             index = track.AddTrackItem ( ti );
             // The index returned by AddTrackItem is the selection key.
