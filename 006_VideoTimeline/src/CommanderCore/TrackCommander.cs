@@ -1649,11 +1649,11 @@ namespace VideoTimeline.CommanderCore
                                 // In crossing mode one TrackItem is kept for each TrackItemID and
                                 // filled again for every storage, so that storage of the same kind
                                 // does not each allocate its own.
-                                int il = tis.TrackItemID;
-                                if (!(items.TryGetValue(il, out item)))
+                                int trackItemId = tis.TrackItemID;
+                                if (!(items.TryGetValue(trackItemId, out item)))
                                 {
-                                    item = TimelineGlobals.CreateTrackItem(il, MaskField.LoadDrawPoints);
-                                    items.Add(il, item);
+                                    item = TimelineGlobals.CreateTrackItem(trackItemId, MaskField.LoadDrawPoints);
+                                    items.Add(trackItemId, item);
                                 }
                                 tis.LoadTrackItem(item);
 
