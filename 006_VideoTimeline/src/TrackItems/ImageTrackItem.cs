@@ -495,17 +495,17 @@ namespace VideoTimeline.TrackItems
                 if (!forceFull && !rect.IsEmpty() && (frameUsage == ZoomMode.StretchToFrame) && (imageShape.Image != null))
                 {
                     croppedImage = new Bitmap(source.Width, source.Height, PixelFormat.Format32bppArgb);
-                    using (Graphics graphics2 = Graphics.FromImage(croppedImage))
+                    using (Graphics cropGraphics = Graphics.FromImage(croppedImage))
                     {
-                        graphics2.Clear(source.BackColor);
+                        cropGraphics.Clear(source.BackColor);
                         Rectangle r = grapher.RealToRect(rect);
-                        using (Bitmap bitmap2 = new Bitmap(source.Width, source.Height, PixelFormat.Format32bppArgb))
+                        using (Bitmap fullFrame = new Bitmap(source.Width, source.Height, PixelFormat.Format32bppArgb))
                         {
-                            using (Graphics graphics3 = Graphics.FromImage(bitmap2))
+                            using (Graphics fullFrameGraphics = Graphics.FromImage(fullFrame))
                             {
-                                graphics3.DrawImage(imageShape.Image, 0, 0, source.Width, source.Height);
+                                fullFrameGraphics.DrawImage(imageShape.Image, 0, 0, source.Width, source.Height);
                             }
-                            graphics2.DrawImage(bitmap2, new Rectangle(0, 0, source.Width, source.Height), r, GraphicsUnit.Pixel);
+                            cropGraphics.DrawImage(fullFrame, new Rectangle(0, 0, source.Width, source.Height), r, GraphicsUnit.Pixel);
                         }
                     }
                     cropped = true;
@@ -559,24 +559,24 @@ namespace VideoTimeline.TrackItems
                             // Fade-in goes from a frame filled with the background colour to the
                             // image drawn over the current output. The result is written into
                             // bitmap. Update gets the time since the clip start.
-                            using (Bitmap image4 = new Bitmap(source.Width, source.Height, source.VideoPixelFormat))
+                            using (Bitmap fromFrame = new Bitmap(source.Width, source.Height, source.VideoPixelFormat))
                             {
-                                using (Graphics graphics5 = Graphics.FromImage(image4))
+                                using (Graphics fromGraphics = Graphics.FromImage(fromFrame))
                                 {
-                                    graphics5.Clear(source.BackColor);
+                                    fromGraphics.Clear(source.BackColor);
                                 }
-                                using (Bitmap bitmap4 = bitmap.Clone() as Bitmap)
+                                using (Bitmap composed = bitmap.Clone() as Bitmap)
                                 {
-                                    using (Graphics graphics6 = Graphics.FromImage(bitmap4))
+                                    using (Graphics composedGraphics = Graphics.FromImage(composed))
                                     {
-                                        graphics6.DrawImage(imageShape.Image, new Rectangle(0, 0, bitmap.Width, bitmap.Height), new Rectangle(0, 0, imageShape.Image.Width, imageShape.Image.Height), GraphicsUnit.Pixel);
+                                        composedGraphics.DrawImage(imageShape.Image, new Rectangle(0, 0, bitmap.Width, bitmap.Height), new Rectangle(0, 0, imageShape.Image.Width, imageShape.Image.Height), GraphicsUnit.Pixel);
                                     }
-                                    using (Bitmap bitmap5 = new Bitmap(bitmap.Width, bitmap.Height, PixelFormat.Format32bppArgb))
+                                    using (Bitmap toFrame = new Bitmap(bitmap.Width, bitmap.Height, PixelFormat.Format32bppArgb))
                                     {
-                                        using (Graphics graphics7 = Graphics.FromImage(bitmap5))
+                                        using (Graphics toGraphics = Graphics.FromImage(toFrame))
                                         {
-                                            graphics7.DrawImage(bitmap4, new Rectangle(0, 0, bitmap.Width, bitmap.Height), new Rectangle(0, 0, bitmap4.Width, bitmap4.Height), GraphicsUnit.Pixel);
-                                            Transitions.ImageTransitionEffects effects = new Transitions.ImageTransitionEffects(transitionStart, image4, bitmap5, bitmap, 20, transitionDurationStart, source.FrameRate);
+                                            toGraphics.DrawImage(composed, new Rectangle(0, 0, bitmap.Width, bitmap.Height), new Rectangle(0, 0, composed.Width, composed.Height), GraphicsUnit.Pixel);
+                                            Transitions.ImageTransitionEffects effects = new Transitions.ImageTransitionEffects(transitionStart, fromFrame, toFrame, bitmap, 20, transitionDurationStart, source.FrameRate);
                                             effects.Update(tsabs - trackItem.TrackStart);
                                             effects.Dispose();
                                             effects = null;
@@ -628,18 +628,18 @@ namespace VideoTimeline.TrackItems
                             }
                             // Fade-out goes from the image to a background-coloured frame. Update
                             // gets the time elapsed since the fade-out began.
-                            using (Bitmap bitmap6 = new Bitmap(source.Width, source.Height, source.VideoPixelFormat))
+                            using (Bitmap fromFrame = new Bitmap(source.Width, source.Height, source.VideoPixelFormat))
                             {
-                                using (Graphics graphics8 = Graphics.FromImage(bitmap6))
+                                using (Graphics fromGraphics = Graphics.FromImage(fromFrame))
                                 {
-                                    graphics8.DrawImage(imageShape.Image, new Rectangle(0, 0, bitmap.Width, bitmap.Height), new Rectangle(0, 0, imageShape.Image.Width, imageShape.Image.Height), GraphicsUnit.Pixel);
+                                    fromGraphics.DrawImage(imageShape.Image, new Rectangle(0, 0, bitmap.Width, bitmap.Height), new Rectangle(0, 0, imageShape.Image.Width, imageShape.Image.Height), GraphicsUnit.Pixel);
                                 }
-                                using (Bitmap bitmap7 = new Bitmap(source.Width, source.Height, source.VideoPixelFormat))
+                                using (Bitmap toFrame = new Bitmap(source.Width, source.Height, source.VideoPixelFormat))
                                 {
-                                    using (Graphics graphics9 = Graphics.FromImage(bitmap7))
+                                    using (Graphics toGraphics = Graphics.FromImage(toFrame))
                                     {
-                                        graphics9.Clear(source.BackColor);
-                                        Transitions.ImageTransitionEffects effects = new Transitions.ImageTransitionEffects(transitionEnd, bitmap6, bitmap7, bitmap, 20, transitionDurationEnd, source.FrameRate);
+                                        toGraphics.Clear(source.BackColor);
+                                        Transitions.ImageTransitionEffects effects = new Transitions.ImageTransitionEffects(transitionEnd, fromFrame, toFrame, bitmap, 20, transitionDurationEnd, source.FrameRate);
                                         effects.Update(tsabs - (trackEnd - transitionDurationEnd));
                                         effects.Dispose();
                                         effects = null;
@@ -687,21 +687,21 @@ namespace VideoTimeline.TrackItems
                         }
                         else
                         {
-                            using (Bitmap bitmap8 = bitmap.Clone() as Bitmap)
+                            using (Bitmap fromFrame = bitmap.Clone() as Bitmap)
                             {
-                                using (Graphics graphics10 = Graphics.FromImage(bitmap8))
+                                using (Graphics fromGraphics = Graphics.FromImage(fromFrame))
                                 {
                                     if (imageShape.Image != null)
                                     {
-                                        graphics10.DrawImage(imageShape.Image, new Rectangle(0, 0, bitmap.Width, bitmap.Height), new Rectangle(0, 0, imageShape.Image.Width, imageShape.Image.Height), GraphicsUnit.Pixel);
+                                        fromGraphics.DrawImage(imageShape.Image, new Rectangle(0, 0, bitmap.Width, bitmap.Height), new Rectangle(0, 0, imageShape.Image.Width, imageShape.Image.Height), GraphicsUnit.Pixel);
                                     }
                                 }
-                                using (Bitmap bitmap9 = new Bitmap(bitmap.Width, bitmap.Height, PixelFormat.Format32bppArgb))
+                                using (Bitmap toFrame = new Bitmap(bitmap.Width, bitmap.Height, PixelFormat.Format32bppArgb))
                                 {
-                                    using (Graphics graphics11 = Graphics.FromImage(bitmap9))
+                                    using (Graphics toGraphics = Graphics.FromImage(toFrame))
                                     {
-                                        graphics11.DrawImage(overlapImage, new Rectangle(0, 0, bitmap.Width, bitmap.Height), new Rectangle(0, 0, overlapImage.Width, overlapImage.Height), GraphicsUnit.Pixel);
-                                        Transitions.ImageTransitionEffects effects = new Transitions.ImageTransitionEffects(overlapTransition, bitmap8, bitmap9, bitmap, 20, trackItem.TrackEnd - overlap.TrackStart, source.FrameRate);
+                                        toGraphics.DrawImage(overlapImage, new Rectangle(0, 0, bitmap.Width, bitmap.Height), new Rectangle(0, 0, overlapImage.Width, overlapImage.Height), GraphicsUnit.Pixel);
+                                        Transitions.ImageTransitionEffects effects = new Transitions.ImageTransitionEffects(overlapTransition, fromFrame, toFrame, bitmap, 20, trackItem.TrackEnd - overlap.TrackStart, source.FrameRate);
                                         effects.Update(tsabs - overlap.TrackStart);
                                         effects.Dispose();
                                     }
