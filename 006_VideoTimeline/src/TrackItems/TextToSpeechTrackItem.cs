@@ -88,8 +88,8 @@ namespace VideoTimeline.TrackItems
             // This is a format marker read back by LoadFromStream; 101 is the first value whose
             // stream carries BindingText. Any new field must go after BindingText and needs a
             // higher marker.
-            Int16 ms = 101;
-            writer.Write(ms);
+            Int16 version = 101;
+            writer.Write(version);
 
             // Null and empty strings are both written as flag 0 and read back as string.Empty, so
             // null does not survive a round trip.
@@ -125,7 +125,7 @@ namespace VideoTimeline.TrackItems
             // Fields must be read in exactly the order SaveToStream writes them.
             base.LoadFromStream(reader);
 
-            Int16 ms = reader.ReadInt16();
+            Int16 version = reader.ReadInt16();
 
             _Text = reader.ReadByte() != 0 ? reader.ReadString() : string.Empty;
             _SpeechToken = reader.ReadByte() != 0 ? reader.ReadString() : string.Empty;
@@ -136,7 +136,7 @@ namespace VideoTimeline.TrackItems
 
             // Streams with a marker of 100 or less end after Channel; in that case _BindingText
             // keeps whatever value it already had.
-            if (ms > 100)
+            if (version > 100)
             {
                 _BindingText = reader.ReadByte() != 0 ? reader.ReadString() : string.Empty;
             }
