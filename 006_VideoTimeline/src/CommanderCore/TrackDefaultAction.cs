@@ -785,7 +785,7 @@ namespace VideoTimeline.CommanderCore
                 }
                 if (audio != null)
                 {
-                    PolylineTrackItem peaks = audio.GetVolumePeaks(voTmpTrack, out double loadTimeStart, out double loadTimeEnd );
+                    PolylineTrackItem peaks = audio.GetVolumePeaks(voTmpTrack, out double fadeInEnd, out double fadeOutStart );
                     int apertureMin = Globals.Preferences.ApertureWidth / 2;
                     PointReal aperture1  = new PointReal(TrackCtrl.Grapher.DistToRealX(apertureMin),
                                                         TrackCtrl.Grapher.DistToRealY(apertureMin));
@@ -1249,7 +1249,7 @@ namespace VideoTimeline.CommanderCore
                     }
                     if (audio != null)
                     {
-                        PolylineTrackItem peaks = audio.GetVolumePeaks(voTmpTrack, out double loadTimeStart, out double loadTimeEnd );
+                        PolylineTrackItem peaks = audio.GetVolumePeaks(voTmpTrack, out double fadeInEnd, out double fadeOutStart );
  
                         point = Commander.CurrentPoint;
                         // A dragged volume point is clamped to the track's time span.
@@ -1307,7 +1307,7 @@ namespace VideoTimeline.CommanderCore
                 }
                 if (audio != null)
                 {
-                    PolylineTrackItem peaks = audio.GetVolumePeaks(voTmpTrack, out double loadTimeStart, out double loadTimeEnd );
+                    PolylineTrackItem peaks = audio.GetVolumePeaks(voTmpTrack, out double fadeInEnd, out double fadeOutStart );
  
                     aperture = new PointReal(TrackCtrl.Grapher.DistToRealX(Globals.Preferences.ApertureWidth / 2),
                                                  TrackCtrl.Grapher.DistToRealY(Globals.Preferences.ApertureWidth / 2));
