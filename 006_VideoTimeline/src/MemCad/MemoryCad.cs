@@ -395,8 +395,8 @@ namespace VideoTimeline.MemCad
             int result = memLayer.AddRTreePage(page);
             layer.RTree.RootOid = result;
             layer.RTree.Depth = 0;
-            layer.RTree.BucketSize = 56;
-            layer.RTree.LowerBound = 20;
+            layer.RTree.BucketSize = RTree.BUCKET_SIZE;
+            layer.RTree.LowerBound = RTree.LOWER_BOUND;
             WriteHeader(layer);
             layer.IsOpened = true;
 
