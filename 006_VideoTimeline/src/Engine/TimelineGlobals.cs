@@ -54,8 +54,8 @@ namespace VideoTimeline.Engine
 			// A name with a directory part is used as given if that file exists. Otherwise only
 			// the file name is kept and joined to MediaPath; for example, a missing
 			// "D:\clips\a.avi" becomes MediaPath\a.avi.
-			string str = System.IO.Path.GetDirectoryName(name);
-			if (!string.IsNullOrEmpty(str))
+			string directory = System.IO.Path.GetDirectoryName(name);
+			if (!string.IsNullOrEmpty(directory))
 			{
 				if (File.Exists(name))	//a hack
 					return name;
