@@ -116,8 +116,8 @@ namespace VideoTimeline
             var sbEvents = new StringBuilder();
             var sbItems = new StringBuilder();
             var sbLogic = new StringBuilder();
-            var tmpsb = new StringBuilder();
-            var tmpsb2 = new StringBuilder();
+            var sbZone = new StringBuilder();
+            var sbAction = new StringBuilder();
             var culture = System.Threading.Thread.CurrentThread.CurrentCulture.TextInfo;
 
             // crear los items en javascript
@@ -951,25 +951,25 @@ shape.events.push(evt);
                                                                 break;
                                                             case InitializerId.Position:
                                                                 var pi = (PositionInfo)initializer;
-                                                                tmpsb.Length = 0;
-                                                                CreateJsZone(atrack.Cad, grapher, tmpsb, pi.Zone, true, "zone");
+                                                                sbZone.Length = 0;
+                                                                CreateJsZone(atrack.Cad, grapher, sbZone, pi.Zone, true, "zone");
                                                                 sbLogic.AppendLine(string.Format(@"
     {0}
     initializer=new Position(zone);
     this.emitter.addInitializer(initializer);
-", tmpsb.ToString()));
+", sbZone.ToString()));
                                                                 break;
                                                             case InitializerId.PositionAbsolute:
                                                                 var pai = (PositionAbsoluteInfo)initializer;
                                                                 var azone = EventCustomParticles.CreateZone(grapher, atrack.Cad, pai.Zone, true);
                                                                 if (azone != null) {
-                                                                    tmpsb.Length = 0;
-                                                                    CreateJsZone(atrack.Cad, grapher, tmpsb, pai.Zone, true, "zone");
+                                                                    sbZone.Length = 0;
+                                                                    CreateJsZone(atrack.Cad, grapher, sbZone, pai.Zone, true, "zone");
                                                                     sbLogic.AppendLine(string.Format(@"
     {0}
     initializer=new PositionAbsolute(zone);
     this.emitter.addInitializer(initializer);
-", tmpsb.ToString()));
+", sbZone.ToString()));
                                                                 }
                                                                 break;
                                                             case InitializerId.RotateVelocity:
@@ -1026,13 +1026,13 @@ shape.events.push(evt);
                                                                 break;
                                                             case InitializerId.Velocity:
                                                                 var vi = (VelocityInfo)initializer;
-                                                                tmpsb.Length = 0;
-                                                                CreateJsZone(atrack.Cad, grapher, tmpsb, vi.Zone, false, "zone");
+                                                                sbZone.Length = 0;
+                                                                CreateJsZone(atrack.Cad, grapher, sbZone, vi.Zone, false, "zone");
                                                                 sbLogic.AppendLine(string.Format(@"
     {0}
     initializer=new Velocity(zone);
     this.emitter.addInitializer(initializer);
-", tmpsb.ToString()));
+", sbZone.ToString()));
                                                                 break;
                                                         }
                                                     }
@@ -1042,13 +1042,13 @@ shape.events.push(evt);
                                                                        grapher,
                                                                        atrack.Cad,
                                                                        action,
-                                                                       tmpsb2,
+                                                                       sbAction,
                                                                        "action",
                                                                        ref animationPath);
                                                         sbLogic.AppendLine(string.Format(@"
     {0}
     this.emitter.addAction(action);
-", tmpsb2.ToString()));
+", sbAction.ToString()));
                                                     }
 
                                                     template = template.Replace("<beforestart>", sbLogic.ToString());
