@@ -490,7 +490,7 @@ shape.events.push(evt);
                                                             foreach (string sName in ef.Images) {
                                                                 if (!string.IsNullOrEmpty(sName)) {
                                                                     string urldata = string.Empty;
-                                                                    string imageurl1 = string.Empty;
+                                                                    string imageUrl = string.Empty;
                                                                     if (allImagesAsDataUrl) {
                                                                         // With data URLs, a missing image or an empty
                                                                         // encoding skips only that one particle image, not
@@ -525,7 +525,7 @@ shape.events.push(evt);
                                                                                 image.Save(destpath, ImageFormat.Png);
                                                                             }
 
-                                                                            imageurl1 = urlImages + Path.ChangeExtension(sName, ext);
+                                                                            imageUrl = urlImages + Path.ChangeExtension(sName, ext);
                                                                             if (release) {
                                                                                 image.Dispose();
                                                                             }
@@ -535,7 +535,7 @@ shape.events.push(evt);
                              Environment.NewLine);
                                                                     spi.Append("    evt.images.push(imgparticle);" +
                                                  Environment.NewLine);
-                                                                    spi.Append(string.Format("    this.addpreloadimage(imgparticle,'{0}','{1}');", urldata, EncodeJsText(imageurl1)) + Environment.NewLine);
+                                                                    spi.Append(string.Format("    this.addpreloadimage(imgparticle,'{0}','{1}');", urldata, EncodeJsText(imageUrl)) + Environment.NewLine);
                                                                 }
                                                             }
                                                         } else {
@@ -597,7 +597,7 @@ shape.events.push(evt);
                                                             foreach (string sName in es.Images) {
                                                                 if (!string.IsNullOrEmpty(sName)) {
                                                                     string urldata = string.Empty;
-                                                                    string imageurl1 = string.Empty;
+                                                                    string imageUrl = string.Empty;
                                                                     if (allImagesAsDataUrl) {
                                                                         bool release = false;
                                                                         var image = Globals.Preferences.GetImage(sName, out release);
@@ -624,7 +624,7 @@ shape.events.push(evt);
                                                                             if (!File.Exists(destpath)) {
                                                                                 image.Save(destpath, ImageFormat.Png);
                                                                             }
-                                                                            imageurl1 = urlImages + Path.ChangeExtension(sName, ext);
+                                                                            imageUrl = urlImages + Path.ChangeExtension(sName, ext);
                                                                             if (release) {
                                                                                 image.Dispose();
                                                                             }
@@ -634,7 +634,7 @@ shape.events.push(evt);
                              Environment.NewLine);
                                                                     spi.Append("    evt.renderer.images.push(imgparticle);" +
                                                  Environment.NewLine);
-                                                                    spi.Append(string.Format("    this.addpreloadimage(imgparticle,'{0}','{1}');", urldata, EncodeJsText(imageurl1)) + Environment.NewLine);
+                                                                    spi.Append(string.Format("    this.addpreloadimage(imgparticle,'{0}','{1}');", urldata, EncodeJsText(imageUrl)) + Environment.NewLine);
                                                                 }
                                                             }
                                                         } else {
@@ -701,7 +701,7 @@ shape.events.push(evt);
                                                             foreach (var sName in es.Images) {
                                                                 if (!string.IsNullOrEmpty(sName)) {
                                                                     string urldata = string.Empty;
-                                                                    string imageurl1 = string.Empty;
+                                                                    string imageUrl = string.Empty;
                                                                     if (allImagesAsDataUrl) {
                                                                         bool release=false;
                                                                         var img = Globals.Preferences.GetImage(sName, out release);
@@ -732,7 +732,7 @@ shape.events.push(evt);
                                                                                 img.Save(destpath, ImageFormat.Png);
                                                                             }
 
-                                                                            imageurl1 = urlImages + Path.ChangeExtension(sName, ext);
+                                                                            imageUrl = urlImages + Path.ChangeExtension(sName, ext);
                                                                             if (release) {
                                                                                 img.Dispose();
                                                                             }
@@ -743,7 +743,7 @@ shape.events.push(evt);
                                                                             Environment.NewLine);
                                                                     spi.Append("    evt.renderer.images.push(imgparticle);" +
                                                                                  Environment.NewLine);
-                                                                    spi.Append(string.Format("    this.addpreloadimage(imgparticle,'{0}','{1}');", urldata, EncodeJsText(imageurl1)) + Environment.NewLine);                                                                }
+                                                                    spi.Append(string.Format("    this.addpreloadimage(imgparticle,'{0}','{1}');", urldata, EncodeJsText(imageUrl)) + Environment.NewLine);                                                                }
                                                             }
                                                         } else {
                                                             // si _image es null no cargamos nada, e iniciamos normalmente con el particletype Dot
@@ -1171,7 +1171,7 @@ shape.events.push(evt);
                                         } else if (shape is MediaImageShape) {
                                             var shp = shape as MediaImageShape;
                                             string urldata = string.Empty;
-                                            string imageurl1 = string.Empty;
+                                            string imageUrl = string.Empty;
                                             // Any image shape that cannot be resolved is skipped
                                             // with continue. That drops the shape together with
                                             // all of its events, but the layer is still emitted.
@@ -1197,7 +1197,7 @@ shape.events.push(evt);
                                                 if (!copyimages && string.IsNullOrEmpty(shp.ImageUrl)) {
                                                     continue;
                                                 }
-                                                imageurl1 = shp.ImageUrl;
+                                                imageUrl = shp.ImageUrl;
                                                 if (copyimages) {
                                                     bool release = false;
                                                     resname = Path.GetFileName(shp.ImageName);
@@ -1221,7 +1221,7 @@ shape.events.push(evt);
                                                         image.Save(destpath, ImageFormat.Png);
                                                     }
 
-                                                    imageurl1 = urlImages + Path.ChangeExtension(resname, ext);
+                                                    imageUrl = urlImages + Path.ChangeExtension(resname, ext);
                                                     if (release) {
                                                         image.Dispose();
                                                     }
@@ -1242,7 +1242,7 @@ shape.events.push(evt);
 {1}
 
     layer.shapes.push(shape);
-", GetShapeBaseJsProps(shp, false, "shape"), sbEvents.ToString(), shp.Opacity, shp.AsDataUrl ? string.Empty : EncodeJsText(imageurl1), urldata, ((Lorbefen.MediaGis.Core.RectangleShape)shp).RotationAngle, GetImageJsFilterParams(shp, "shape")));
+", GetShapeBaseJsProps(shp, false, "shape"), sbEvents.ToString(), shp.Opacity, shp.AsDataUrl ? string.Empty : EncodeJsText(imageUrl), urldata, ((Lorbefen.MediaGis.Core.RectangleShape)shp).RotationAngle, GetImageJsFilterParams(shp, "shape")));
                                         } else if (shape is MediaSplineShape) {
                                             var shp = shape as MediaSplineShape;
                                             sb.Append(string.Format(@"
@@ -1386,7 +1386,7 @@ shape.events.push(evt);
                                         } else if (shape is MediaImageWarpShape) {
                                             var shp = shape as MediaImageWarpShape;
                                             string urldata = string.Empty;
-                                            string imageurl1 = string.Empty;
+                                            string imageUrl = string.Empty;
                                             if (allImagesAsDataUrl || shp.AsDataUrl) {
                                                 bool release = false;
                                                 var image = shp.Image != null ? shp.Image : Globals.Preferences.GetImage(shp.ImageName, out release);
@@ -1405,7 +1405,7 @@ shape.events.push(evt);
                                                 if (!copyimages && string.IsNullOrEmpty(shp.ImageUrl)) {
                                                     continue;
                                                 }
-                                                imageurl1 = shp.ImageUrl;
+                                                imageUrl = shp.ImageUrl;
                                                 if (copyimages) {
                                                     bool release = false;
                                                     resname = Path.GetFileName(shp.ImageName);
@@ -1426,7 +1426,7 @@ shape.events.push(evt);
                                                         image.Save(destpath, ImageFormat.Png);
                                                     }
 
-                                                    imageurl1 = urlImages + Path.ChangeExtension(resname, ext);
+                                                    imageUrl = urlImages + Path.ChangeExtension(resname, ext);
                                                     if (release) {
                                                         image.Dispose();
                                                     }
@@ -1446,7 +1446,7 @@ shape.events.push(evt);
 {1}
 
     layer.shapes.push(shape);
-", GetShapeBaseJsProps(shp, false, "shape"), sbEvents.ToString(), shp.Opacity, shp.AsDataUrl ? string.Empty : EncodeJsText(imageurl1), urldata));
+", GetShapeBaseJsProps(shp, false, "shape"), sbEvents.ToString(), shp.Opacity, shp.AsDataUrl ? string.Empty : EncodeJsText(imageUrl), urldata));
                                         } else if (shape is MediaVideoWarpShape) {
                                         } else if (shape is MediaAnimatorShape) {
                                         } else if (shape is MediaHighlightShape) {
@@ -1537,7 +1537,7 @@ shape.events.push(evt);
                     } else if (ti is ImageTrackItem) {
                         var imageTrackItem = ti as ImageTrackItem;
                         string urldata = string.Empty;
-                        string imageurl1 = string.Empty;
+                        string imageUrl = string.Empty;
                         if (allImagesAsDataUrl || imageTrackItem.ImageShape.AsDataUrl) {
                             bool release = false;
                             var image = imageTrackItem.ImageShape.Image != null ? imageTrackItem.ImageShape.Image : Globals.Preferences.GetImage(imageTrackItem.ImageShape.ImageName, out release);
@@ -1558,7 +1558,7 @@ shape.events.push(evt);
                             if (!copyimages && string.IsNullOrEmpty(imageTrackItem.ImageShape.ImageUrl)) {
                                 continue;
                             }
-                            imageurl1 = imageTrackItem.ImageShape.ImageUrl;
+                            imageUrl = imageTrackItem.ImageShape.ImageUrl;
                             if (copyimages) {
                                 bool release = false;
                                 resname = Path.GetFileName(imageTrackItem.ImageShape.ImageName);
@@ -1577,7 +1577,7 @@ shape.events.push(evt);
                                     image.Save(destpath, ImageFormat.Png);
                                 }
 
-                                imageurl1 = urlImages + Path.ChangeExtension(resname, ext);
+                                imageUrl = urlImages + Path.ChangeExtension(resname, ext);
                                 if (release) {
                                     image.Dispose();
                                 }
@@ -1609,7 +1609,7 @@ shape.events.push(evt);
 ",
             imageTrackItem.TrackStart.TotalMilliseconds, imageTrackItem.TrackEnd.TotalMilliseconds,
             imageTrackItem.Duration.TotalMilliseconds,
-            imageTrackItem.ImageShape.Opacity, imageTrackItem.ImageShape.AsDataUrl ? string.Empty : EncodeJsText(imageurl1), urldata, ((Lorbefen.MediaGis.Core.RectangleShape)imageTrackItem.ImageShape).RotationAngle,
+            imageTrackItem.ImageShape.Opacity, imageTrackItem.ImageShape.AsDataUrl ? string.Empty : EncodeJsText(imageUrl), urldata, ((Lorbefen.MediaGis.Core.RectangleShape)imageTrackItem.ImageShape).RotationAngle,
             GetShapeBaseJsProps(imageTrackItem.ImageShape, false, "ti.imageShape"),
             MediaGlobals.ToLowerCamelCase(imageTrackItem.TransitionStart.ToString()),
             MediaGlobals.ToLowerCamelCase(imageTrackItem.TransitionEnd.ToString()),
