@@ -118,7 +118,7 @@ namespace VideoTimeline
             var sbLogic = new StringBuilder();
             var sbZone = new StringBuilder();
             var sbAction = new StringBuilder();
-            var culture = System.Threading.Thread.CurrentThread.CurrentCulture.TextInfo;
+            var textInfo = System.Threading.Thread.CurrentThread.CurrentCulture.TextInfo;
 
             // crear los items en javascript
             foreach (var pair in itemsByTrack) {
@@ -163,7 +163,7 @@ namespace VideoTimeline
     evt.positionMode = PositionMode.{5};
     evt.areaGuideShapeName = '{6}';
     shape.events.push(evt);
-", em.Delay, em.Duration, MediaGlobals.ToLowerCamelCase(em.EasingFunction.ToString()), em.X, em.Y, culture.ToLower(em.PositionMode.ToString()), EncodeJsText(em.AreaGuideShapeName)));
+", em.Delay, em.Duration, MediaGlobals.ToLowerCamelCase(em.EasingFunction.ToString()), em.X, em.Y, textInfo.ToLower(em.PositionMode.ToString()), EncodeJsText(em.AreaGuideShapeName)));
                                                 } else if (ev is EventScale) {
                                                     var ef = ev as EventScale;
                                                     sbEvents.Append(string.Format(@"
@@ -178,7 +178,7 @@ namespace VideoTimeline
     evt.scaleTo = {5};
     evt.areaGuideShapeName = '{6}';
     shape.events.push(evt);
-", ef.Delay, ef.Duration, MediaGlobals.ToLowerCamelCase(ef.EasingFunction.ToString()), culture.ToLower(ef.ScaleAxis.ToString()), ef.ScaleFrom, ef.ScaleTo, EncodeJsText(ef.AreaGuideShapeName)));
+", ef.Delay, ef.Duration, MediaGlobals.ToLowerCamelCase(ef.EasingFunction.ToString()), textInfo.ToLower(ef.ScaleAxis.ToString()), ef.ScaleFrom, ef.ScaleTo, EncodeJsText(ef.AreaGuideShapeName)));
                                                 } else if (ev is EventRotate) {
                                                     var er = ev as EventRotate;
                                                     sbEvents.Append(string.Format(@"
