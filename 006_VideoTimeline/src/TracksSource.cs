@@ -724,8 +724,8 @@ namespace VideoTimeline
                                     tempGrapher.PreserveAspectRatio = bs.PreserveAspectRatio;
                                     tempGrapher.SetWindow(0, bs.MovieWidth, 0, bs.MovieHeight);
 
-                                    var val1 = SolveCadExpressions(bs.Cad, tempGrapher, null);
-                                    if (val1)
+                                    var changed = SolveCadExpressions(bs.Cad, tempGrapher, null);
+                                    if (changed)
                                     {
                                         shapeEnumerator.UpdateShape(bs);
                                         ret = true;
