@@ -176,7 +176,7 @@ namespace VideoTimeline
                         MultiZoneInfo multizone = (MultiZoneInfo)zoneinfo;
 
                         int j = 0;
-                        StringBuilder sb2 = new StringBuilder();
+                        StringBuilder sbSubZone = new StringBuilder();
 
                         // The container is declared before any addZone call, so it exists when the
                         // first sub-zone is added. With no sub-zones the script still creates an
@@ -190,13 +190,13 @@ namespace VideoTimeline
                             j++;
                             // Clears the scratch builder so each sub-zone's script holds only its
                             // own assignment.
-                            sb2.Length = 0;
+                            sbSubZone.Length = 0;
                             // Each sub-zone is written into its own JavaScript variable derived
                             // from "subzone" and its position, and added right after. Nested
                             // multi-zones recurse here with longer, distinct names.
                             string subname = (zonevarname.StartsWith("subzone") ? zonevarname : "subzone") + "_" + j;
-                            CreateJsZone(ds, grapher, sb2, subzone, transformCoords, subname);
-                            sb.AppendLine(sb2.ToString());
+                            CreateJsZone(ds, grapher, sbSubZone, subzone, transformCoords, subname);
+                            sb.AppendLine(sbSubZone.ToString());
                             sb.AppendLine(String.Format(@"
         {0}.addZone({1});
 ", zonevarname, subname));
