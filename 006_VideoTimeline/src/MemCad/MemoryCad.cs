@@ -71,7 +71,7 @@ namespace VideoTimeline.MemCad
             {
                 // A zero flag byte stands for an empty or null key, written as no string at all;
                 // this mirrors SaveToStream.
-                string key = ((byte)reader.ReadByte()) != 0 ? reader.ReadString() : String.Empty;
+                string key = reader.ReadByte() != 0 ? reader.ReadString() : String.Empty;
                 MemoryLayer memLayer = new MemoryLayer();
                 memLayer.LoadFromStream(reader);
                 _MemoryLayers.Add(key, memLayer);
