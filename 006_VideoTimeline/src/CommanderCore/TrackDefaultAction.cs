@@ -785,7 +785,7 @@ namespace VideoTimeline.CommanderCore
                 }
                 if (audio != null)
                 {
-                    PolylineTrackItem peaks = audio.GetVolumePeaks(voTmpTrack, out double loadTimeStart, out double loadTimeEnd );
+                    PolylineTrackItem peaks = audio.GetVolumePeaks(voTmpTrack, out double fadeInEnd, out double fadeOutStart );
                     int apertureMin = Globals.Preferences.ApertureWidth / 2;
                     PointReal aperture1  = new PointReal(TrackCtrl.Grapher.DistToRealX(apertureMin),
                                                         TrackCtrl.Grapher.DistToRealY(apertureMin));
@@ -974,27 +974,27 @@ namespace VideoTimeline.CommanderCore
                             // just before the hit is taken, wrapping around. If the hit is not
                             // found, the last item is taken.
                             _StackedSelList.Sort();
-                            bool found3 = false;
-                            int num = 0;
+                            bool hitInList = false;
+                            int pickedIndex = 0;
                             for (int i = _StackedSelList.Count - 1; i >= 0; i--)
                             {
                                 if (ReferenceEquals(pickedTrack, _StackedSelList[i].Track))
                                 {
                                     if (oid == _StackedSelList[i].Oid)
                                     {
-                                        num = i > 0 ? i - 1 : _StackedSelList.Count - 1;
-                                        pickedTrack = _StackedSelList[num].Track;
-                                        oid = _StackedSelList[num].Oid;
-                                        found3 = true;
+                                        pickedIndex = i > 0 ? i - 1 : _StackedSelList.Count - 1;
+                                        pickedTrack = _StackedSelList[pickedIndex].Track;
+                                        oid = _StackedSelList[pickedIndex].Oid;
+                                        hitInList = true;
                                         break;
                                     }
                                 }
                             }
-                            if(!found3)
+                            if(!hitInList)
                             {
-                                num = _StackedSelList.Count - 1;
-                                pickedTrack = _StackedSelList[num].Track;
-                                oid = _StackedSelList[num].Oid;
+                                pickedIndex = _StackedSelList.Count - 1;
+                                pickedTrack = _StackedSelList[pickedIndex].Track;
+                                oid = _StackedSelList[pickedIndex].Oid;
                             }
                         }
                         TrackCtrl.Selection.BeginUpdate();
@@ -1249,7 +1249,7 @@ namespace VideoTimeline.CommanderCore
                     }
                     if (audio != null)
                     {
-                        PolylineTrackItem peaks = audio.GetVolumePeaks(voTmpTrack, out double loadTimeStart, out double loadTimeEnd );
+                        PolylineTrackItem peaks = audio.GetVolumePeaks(voTmpTrack, out double fadeInEnd, out double fadeOutStart );
  
                         point = Commander.CurrentPoint;
                         // A dragged volume point is clamped to the track's time span.
@@ -1307,7 +1307,7 @@ namespace VideoTimeline.CommanderCore
                 }
                 if (audio != null)
                 {
-                    PolylineTrackItem peaks = audio.GetVolumePeaks(voTmpTrack, out double loadTimeStart, out double loadTimeEnd );
+                    PolylineTrackItem peaks = audio.GetVolumePeaks(voTmpTrack, out double fadeInEnd, out double fadeOutStart );
  
                     aperture = new PointReal(TrackCtrl.Grapher.DistToRealX(Globals.Preferences.ApertureWidth / 2),
                                                  TrackCtrl.Grapher.DistToRealY(Globals.Preferences.ApertureWidth / 2));

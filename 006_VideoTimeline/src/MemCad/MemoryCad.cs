@@ -71,7 +71,7 @@ namespace VideoTimeline.MemCad
             {
                 // A zero flag byte stands for an empty or null key, written as no string at all;
                 // this mirrors SaveToStream.
-                string key = ((byte)reader.ReadByte()) != 0 ? reader.ReadString() : String.Empty;
+                string key = reader.ReadByte() != 0 ? reader.ReadString() : String.Empty;
                 MemoryLayer memLayer = new MemoryLayer();
                 memLayer.LoadFromStream(reader);
                 _MemoryLayers.Add(key, memLayer);
@@ -129,7 +129,6 @@ namespace VideoTimeline.MemCad
             // read all data tables and creates layers
             // create Memory Layers
             // must update all data tables after database is opened
-            short version = _MapData.Header.Version;
             int numLayers = _MapData.Header.NumLayers;
 
             Bounds = new RectReal(_MapData.Header.Xmin, _MapData.Header.Ymin, _MapData.Header.Xmax, _MapData.Header.Ymax);
@@ -147,7 +146,6 @@ namespace VideoTimeline.MemCad
                 string name = memLayer.Header.Name;
                 Layer layer = new Layer(Layers, name);
 
-                short layerVersion = memLayer.Header.Version;
                 layer.Bounds = new RectReal(memLayer.Header.Xmin, memLayer.Header.Ymin, memLayer.Header.Xmax, memLayer.Header.Ymax);
                 layer.Visible = memLayer.Header.Visible;
                 layer.Selectable = memLayer.Header.Selectable;
@@ -397,8 +395,8 @@ namespace VideoTimeline.MemCad
             int result = memLayer.AddRTreePage(page);
             layer.RTree.RootOid = result;
             layer.RTree.Depth = 0;
-            layer.RTree.BucketSize = 56;
-            layer.RTree.LowerBound = 20;
+            layer.RTree.BucketSize = RTree.BUCKET_SIZE;
+            layer.RTree.LowerBound = RTree.LOWER_BOUND;
             WriteHeader(layer);
             layer.IsOpened = true;
 

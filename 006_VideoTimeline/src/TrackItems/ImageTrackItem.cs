@@ -213,12 +213,12 @@ namespace VideoTimeline.TrackItems
                 Rectangle smallBox = grapher.RealToRect(rect);
                 // The thumbnail box is square at the clip's height and narrowed to the clip's
                 // width, then inset by 2 px on each side.
-                Rectangle rectangle3 = new Rectangle(smallBox.Left, smallBox.Top, smallBox.Height, smallBox.Height);
-                if (rectangle3.Width > smallBox.Width)
+                Rectangle box = new Rectangle(smallBox.Left, smallBox.Top, smallBox.Height, smallBox.Height);
+                if (box.Width > smallBox.Width)
                 {
-                    rectangle3.Width = smallBox.Width;
+                    box.Width = smallBox.Width;
                 }
-                rectangle3.Inflate(-2, -2);
+                box.Inflate(-2, -2);
                 Image thumbnail = this.Thumbnail;
                 try
                 {
@@ -244,26 +244,26 @@ namespace VideoTimeline.TrackItems
                 }
                 if (thumbnail != null)
                 {
-                    graphics.DrawImage(thumbnail, rectangle3);
+                    graphics.DrawImage(thumbnail, box);
                     // The offset uses the thumbnail's own pixel width, for example 32 + 2 for a
                     // stored thumbnail, and not the box width.
-                    rectangle3.Offset(thumbnail.Width + 2, 0);
+                    box.Offset(thumbnail.Width + 2, 0);
                     thumbnail.Dispose();
                     thumbnail = null;
                     if (!string.IsNullOrEmpty(this.FieldName))
                     {
                         Assembly executingAssembly = typeof(TracksSource).Assembly;
-                        Stream stream2 = executingAssembly.GetManifestResourceStream("VideoTimeline.Resources.database.png");
-                        if (stream2 != null)
+                        Stream badgeStream = executingAssembly.GetManifestResourceStream("VideoTimeline.Resources.database.png");
+                        if (badgeStream != null)
                         {
-                            thumbnail = new Bitmap(stream2);
-                            stream2.Close();
-                            stream2.Dispose();
+                            thumbnail = new Bitmap(badgeStream);
+                            badgeStream.Close();
+                            badgeStream.Dispose();
                             // The database badge is drawn at half size, but only when the clip has
                             // a field name.
-                            rectangle3.Width /= 2;
-                            rectangle3.Height /= 2;
-                            graphics.DrawImage(thumbnail, rectangle3);
+                            box.Width /= 2;
+                            box.Height /= 2;
+                            graphics.DrawImage(thumbnail, box);
                             thumbnail.Dispose();
                             thumbnail = null;
                         }
@@ -273,33 +273,33 @@ namespace VideoTimeline.TrackItems
                 {
                     using (Pen pen = new Pen(Color.Black))
                     {
-                        graphics.DrawRectangle(pen, rectangle3);
+                        graphics.DrawRectangle(pen, box);
                     }
                 }
                 this.DrawLeftArrow(track, grapher, graphics, clipArea, mode);
-                string str = Path.GetFileName(this.ImageShape.ImageName);
+                string fileName = Path.GetFileName(this.ImageShape.ImageName);
                 // The file name starts just after the thumbnail box and is trimmed with an
                 // ellipsis so it doesn't spill past the clip's right edge.
-                int width = rectangle3.Width;
-                rectangle3 = smallBox;
-                rectangle3.Offset(width + 2, 0);
-                if (rectangle3.Left < smallBox.Right)
+                int width = box.Width;
+                box = smallBox;
+                box.Offset(width + 2, 0);
+                if (box.Left < smallBox.Right)
                 {
                     using (Brush brush = new SolidBrush(Color.Black))
                     {
                         using (Font font = new Font("Tahoma", 8f, GraphicsUnit.Point))
                         {
-                            SizeF ef = graphics.MeasureString(str, font);
-                            if ((rectangle3.Left + ef.Width) > smallBox.Right)
+                            SizeF textSize = graphics.MeasureString(fileName, font);
+                            if ((box.Left + textSize.Width) > smallBox.Right)
                             {
-                                rectangle3.Width = smallBox.Right - rectangle3.Left;
+                                box.Width = smallBox.Right - box.Left;
                             }
                             StringFormat format = new StringFormat();
                             format.Alignment = StringAlignment.Near;
                             format.LineAlignment = StringAlignment.Far;
                             format.FormatFlags |= StringFormatFlags.NoWrap;
                             format.Trimming = StringTrimming.EllipsisCharacter;
-                            graphics.DrawString(str, font, brush, rectangle3, format);
+                            graphics.DrawString(fileName, font, brush, box, format);
                         }
                     }
                 }
@@ -310,7 +310,7 @@ namespace VideoTimeline.TrackItems
                     // milliseconds.
                     if (this.TransitionDurationStart != TimeSpan.Zero)
                     {
-                        bool flag = false;
+                        bool clipEndsInside = false;
                         TrackItemStorageEnumerator enumerator = track.GetTrackItemStorageEnumerator();
                         try
                         {
@@ -321,7 +321,7 @@ namespace VideoTimeline.TrackItems
                                     BaseTrackItem item = storage.LoadTrackItem() as BaseTrackItem;
                                     if (((item != null) && item.Enabled) && ((item.TrackEnd > base.TrackStart) && (item.TrackEnd < base.TrackEnd)))
                                     {
-                                        flag = true;
+                                        clipEndsInside = true;
                                         break;
                                     }
                                     continue;
@@ -335,7 +335,7 @@ namespace VideoTimeline.TrackItems
                                 enumerator.Dispose();
                             }
                         }
-                        if (!flag)
+                        if (!clipEndsInside)
                         {
                             PolylineTrackItem item = new PolylineTrackItem(new PointReal[] { new PointReal(base.Bounds.Xmin, base.Bounds.Ymin + (base.Bounds.Height / 3.0)), new PointReal(base.Bounds.Xmin + this.TransitionDurationStart.TotalMilliseconds, base.Bounds.Ymax) });
                             item.PenStyle.Style = LineStyle.UseDashStyle;
@@ -348,18 +348,18 @@ namespace VideoTimeline.TrackItems
                     // one.
                     if (this.TransitionDurationEnd != TimeSpan.Zero)
                     {
-                        bool flag2 = false;
-                        TrackItemStorageEnumerator enumerator2 = track.GetTrackItemStorageEnumerator();
+                        bool clipStartsInside = false;
+                        TrackItemStorageEnumerator enumerator = track.GetTrackItemStorageEnumerator();
                         try
                         {
-                            foreach (TrackItemStorage storage2 in enumerator2)
+                            foreach (TrackItemStorage storage in enumerator)
                             {
-                                if (!storage2.IsDeleted)
+                                if (!storage.IsDeleted)
                                 {
-                                    BaseTrackItem item2 = storage2.LoadTrackItem() as BaseTrackItem;
-                                    if (((item2 != null) && item2.Enabled) && ((item2.TrackStart > base.TrackStart) && (item2.TrackStart < base.TrackEnd)))
+                                    BaseTrackItem item = storage.LoadTrackItem() as BaseTrackItem;
+                                    if (((item != null) && item.Enabled) && ((item.TrackStart > base.TrackStart) && (item.TrackStart < base.TrackEnd)))
                                     {
-                                        flag2 = true;
+                                        clipStartsInside = true;
                                         break;
                                     }
                                     continue;
@@ -368,18 +368,18 @@ namespace VideoTimeline.TrackItems
                         }
                         finally
                         {
-                            if (enumerator2 != null)
+                            if (enumerator != null)
                             {
-                                enumerator2.Dispose();
+                                enumerator.Dispose();
                             }
                         }
-                        if (!flag2)
+                        if (!clipStartsInside)
                         {
-                            PolylineTrackItem item3 = new PolylineTrackItem(new PointReal[] { new PointReal(base.Bounds.Xmax, base.Bounds.Ymin + (base.Bounds.Height / 3.0)), new PointReal(base.Bounds.Xmax - this.TransitionDurationEnd.TotalMilliseconds, base.Bounds.Ymax) });
-                            item3.PenStyle.Style = LineStyle.UseDashStyle;
-                            item3.PenStyle.Color = Color.Black;
-                            item3.PenStyle.Thickness = 0f;
-                            item3.Draw(track, grapher, graphics, clipArea, mode);
+                            PolylineTrackItem item = new PolylineTrackItem(new PointReal[] { new PointReal(base.Bounds.Xmax, base.Bounds.Ymin + (base.Bounds.Height / 3.0)), new PointReal(base.Bounds.Xmax - this.TransitionDurationEnd.TotalMilliseconds, base.Bounds.Ymax) });
+                            item.PenStyle.Style = LineStyle.UseDashStyle;
+                            item.PenStyle.Color = Color.Black;
+                            item.PenStyle.Thickness = 0f;
+                            item.Draw(track, grapher, graphics, clipArea, mode);
                         }
                     }
                 }
@@ -389,9 +389,9 @@ namespace VideoTimeline.TrackItems
         public override void LoadFromStream(BinaryReader reader)
         {
             base.LoadFromStream(reader);
-            // num is the record version. The random-transition flags exist only when the version
+            // The first short is the record version. The random-transition flags exist only when the version
             // is 0x65 or higher, so older records leave them unchanged.
-            short num = reader.ReadInt16();
+            short version = reader.ReadInt16();
             this._ImageShape.LoadFromStream(reader);
             this._TransitionStart = (Transitions.TransEffects)reader.ReadByte();
             this._TransitionEnd = (Transitions.TransEffects)reader.ReadByte();
@@ -408,7 +408,7 @@ namespace VideoTimeline.TrackItems
             {
                 reader.ReadString();
             }
-            if (num >= 0x65)
+            if (version >= 0x65)
             {
                 this._ApplyRandomTransitionAtStart = reader.ReadByte() != 0;
                 this._ApplyRandomTransitionAtEnd = reader.ReadByte() != 0;
@@ -420,17 +420,17 @@ namespace VideoTimeline.TrackItems
             base.SaveToStream(writer);
             // Bump this version and guard new fields in LoadFromStream whenever you add to the
             // record layout.
-            short num = 0x65;
-            writer.Write(num);
+            short version = 0x65;
+            writer.Write(version);
             this._ImageShape.SaveToStream(writer);
-            byte num2 = (byte)this._TransitionStart;
-            writer.Write(num2);
-            num2 = (byte)this._TransitionEnd;
-            writer.Write(num2);
+            byte value = (byte)this._TransitionStart;
+            writer.Write(value);
+            value = (byte)this._TransitionEnd;
+            writer.Write(value);
             writer.Write(this._TransitionDurationStart.TotalMilliseconds);
             writer.Write(this._TransitionDurationEnd.TotalMilliseconds);
-            num2 = (byte)this._ZoomMode;
-            writer.Write(num2);
+            value = (byte)this._ZoomMode;
+            writer.Write(value);
             int count = (this._Buffer != null) ? this._Buffer.Length : 0;
             writer.Write(count);
             if (count > 0)
@@ -438,16 +438,16 @@ namespace VideoTimeline.TrackItems
                 writer.Write(this._Buffer);
             }
             string s = string.Empty;
-            num2 = !string.IsNullOrEmpty(s) ? ((byte)1) : ((byte)0);
-            writer.Write(num2);
-            if (num2 != 0)
+            value = !string.IsNullOrEmpty(s) ? ((byte)1) : ((byte)0);
+            writer.Write(value);
+            if (value != 0)
             {
                 writer.Write(s);
             }
-            num2 = this._ApplyRandomTransitionAtStart ? ((byte)1) : ((byte)0);
-            writer.Write(num2);
-            num2 = this._ApplyRandomTransitionAtEnd ? ((byte)1) : ((byte)0);
-            writer.Write(num2);
+            value = this._ApplyRandomTransitionAtStart ? ((byte)1) : ((byte)0);
+            writer.Write(value);
+            value = this._ApplyRandomTransitionAtEnd ? ((byte)1) : ((byte)0);
+            writer.Write(value);
         }
 
         public override Image GetImageAtSampleTime(TimeSpan tsrel, out bool dispose)
@@ -455,8 +455,7 @@ namespace VideoTimeline.TrackItems
             dispose = false;
             // dispose is true only when the image was loaded here. The caller must then dispose
             // it. An image cached on the shape is never disposed.
-            Image image = (this._ImageShape.Image != null) ? this._ImageShape.Image : Globals.Preferences.GetImage(this._ImageShape.ImageName, out dispose);
-            return image;
+            return (this._ImageShape.Image != null) ? this._ImageShape.Image : Globals.Preferences.GetImage(this._ImageShape.ImageName, out dispose);
         }
 
         public static void DoBlendImageAtSampleTime(TracksSource source, Track track, int trackno, Grapher grapher, Graphics graphics, BaseTrackItem trackItem, MediaImageShape imageShape, ZoomMode frameUsage, TimeSpan trackStart, TimeSpan trackEnd, TimeSpan tsabs, BaseTrackItem overlap, bool forceFull, ref Bitmap bitmap, Transitions.TransEffects transitionStart, Transitions.TransEffects transitionEnd, TimeSpan transitionDurationStart, TimeSpan transitionDurationEnd)
@@ -464,67 +463,67 @@ namespace VideoTimeline.TrackItems
             // Everything below runs only when the frame is forced full, the shape has no bounds,
             // or the zoom mode is the default. Otherwise only StretchToFrame draws, and any other
             // mode draws nothing here.
-            if (forceFull || imageShape.Bounds.IsEmpty() || (frameUsage == default(ZoomMode)))
+            if (forceFull || imageShape.Bounds.IsEmpty() || (frameUsage == ZoomMode.StretchToFrame))
             {
                 // The shape's points, rotation and bounds are saved here and stretched to the
                 // whole output frame for rendering. They are put back at the end, so any early
                 // return added below would leave the shape stretched.
                 RectReal rect = imageShape.Bounds;
-                PointReal real2 = imageShape.Points[0];
-                PointReal real3 = imageShape.Points[1];
+                PointReal savedPoint0 = imageShape.Points[0];
+                PointReal savedPoint1 = imageShape.Points[1];
                 double rotateAngle = imageShape.RotateAngle;
                 imageShape.Points.BeginUpdate();
                 imageShape.Points[0] = new PointReal(0.0, 0.0);
-                imageShape.Points[1] = new PointReal((double) source.Width, (double) source.Height);
+                imageShape.Points[1] = new PointReal(source.Width, source.Height);
                 imageShape.Points.EndUpdate();
                 imageShape.RotateAngle = 0.0;
                 imageShape.UpdateBounds(grapher);
-                bool flag = false;
-                // flag records that the image was loaded here and not owned by the shape. It is
+                bool imageLoaded = false;
+                // imageLoaded records that the image was loaded here and not owned by the shape. It is
                 // disposed and cleared at the end so that repeated frames don't keep the file's
                 // image alive.
                 if (imageShape.Image == null)
                 {
-                    imageShape.Image = Globals.Preferences.GetImage(imageShape.ImageName, out flag);
+                    imageShape.Image = Globals.Preferences.GetImage(imageShape.ImageName, out imageLoaded);
                 }
-                Bitmap image = null;
-                bool flag2 = false;
-                Image image2 = null;
+                Bitmap croppedImage = null;
+                bool cropped = false;
+                Image uncroppedImage = null;
                 // With the default zoom and a real crop box, the cropped area of the full-frame
                 // image is scaled into a new frame-sized bitmap. That bitmap stands in for the
-                // shape's image until the end, where image2 is put back.
-                if (!forceFull && !rect.IsEmpty() && (frameUsage == default(ZoomMode)) && (imageShape.Image != null))
+                // shape's image until the end, where uncroppedImage is put back.
+                if (!forceFull && !rect.IsEmpty() && (frameUsage == ZoomMode.StretchToFrame) && (imageShape.Image != null))
                 {
-                    image = new Bitmap(source.Width, source.Height, PixelFormat.Format32bppArgb);
-                    using (Graphics graphics2 = Graphics.FromImage(image))
+                    croppedImage = new Bitmap(source.Width, source.Height, PixelFormat.Format32bppArgb);
+                    using (Graphics cropGraphics = Graphics.FromImage(croppedImage))
                     {
-                        graphics2.Clear(source.BackColor);
+                        cropGraphics.Clear(source.BackColor);
                         Rectangle r = grapher.RealToRect(rect);
-                        using (Bitmap bitmap2 = new Bitmap(source.Width, source.Height, PixelFormat.Format32bppArgb))
+                        using (Bitmap fullFrame = new Bitmap(source.Width, source.Height, PixelFormat.Format32bppArgb))
                         {
-                            using (Graphics graphics3 = Graphics.FromImage(bitmap2))
+                            using (Graphics fullFrameGraphics = Graphics.FromImage(fullFrame))
                             {
-                                graphics3.DrawImage(imageShape.Image, 0, 0, source.Width, source.Height);
+                                fullFrameGraphics.DrawImage(imageShape.Image, 0, 0, source.Width, source.Height);
                             }
-                            graphics2.DrawImage(bitmap2, new Rectangle(0, 0, source.Width, source.Height), r, GraphicsUnit.Pixel);
+                            cropGraphics.DrawImage(fullFrame, new Rectangle(0, 0, source.Width, source.Height), r, GraphicsUnit.Pixel);
                         }
                     }
-                    flag2 = true;
-                    image2 = imageShape.Image;
-                    imageShape.Image = image;
+                    cropped = true;
+                    uncroppedImage = imageShape.Image;
+                    imageShape.Image = croppedImage;
                 }
                 // A transition ramp is applied only when no other image or video clip overlaps
                 // this sample. An overlap is handled as a crossfade in the else branch.
                 if ((overlap == null) || (!(overlap is ImageTrackItem) && !(overlap is VideoTrackItem)))
                 {
-                    bool flag3 = false;
+                    bool rampDrawn = false;
                     // Fade-in applies strictly inside (trackStart, trackStart + duration). At
                     // tsabs == trackStart the plain draw is used. For example, with a start of 0
                     // ms and 500 ms, only 1 to 499 ms ramp.
                     if ((imageShape.Image != null) && (((transitionStart != Transitions.TransEffects.None) && (transitionDurationStart != TimeSpan.Zero)) && ((tsabs > trackStart) && (tsabs < (trackStart + transitionDurationStart)))))
                     {
                         TrackItemStorageEnumerator enumerator = track.GetTrackItemStorageEnumerator();
-                        bool flag4 = false;
+                        bool clipEndsInside = false;
                         // The fade-in is skipped when another enabled clip ends inside this clip's
                         // span, the same test Draw uses to hide the start ramp. This enumerator is
                         // not disposed, unlike the one in Draw.
@@ -535,49 +534,49 @@ namespace VideoTimeline.TrackItems
                                 BaseTrackItem item = storage.LoadTrackItem() as BaseTrackItem;
                                 if (((item != null) && item.Enabled) && ((item.TrackEnd > trackStart) && (item.TrackEnd < trackEnd)))
                                 {
-                                    flag4 = true;
+                                    clipEndsInside = true;
                                     break;
                                 }
                             }
                         }
-                        if (!flag4)
+                        if (!clipEndsInside)
                         {
-                            flag3 = true;
+                            rampDrawn = true;
                             // The filter runs on a copy; the shape's own picture is put back after the ramp.
-                            Image unfiltered3 = imageShape.Image;
+                            Image unfiltered = imageShape.Image;
                             if (imageShape.Image != null)
                             {
-                                Bitmap image3 = (imageShape.Image is Bitmap) ? new Bitmap(imageShape.Image) : null;
-                                if ((trackItem is ImageTrackItem) && (image3 != null))
+                                Bitmap filterCopy = (imageShape.Image is Bitmap) ? new Bitmap(imageShape.Image) : null;
+                                if ((trackItem is ImageTrackItem) && (filterCopy != null))
                                 {
-                                    imageShape.Image = (Image) imageShape.ImageFilterParams.ApplyFilter(ref image3);
+                                    imageShape.Image = imageShape.ImageFilterParams.ApplyFilter(ref filterCopy);
                                 }
-                                else if ((trackItem is VideoTrackItem) && (image3 != null))
+                                else if ((trackItem is VideoTrackItem) && (filterCopy != null))
                                 {
-                                    imageShape.Image = (Image) imageShape.ImageFilterParams.ApplyFilter(ref image3);
+                                    imageShape.Image = imageShape.ImageFilterParams.ApplyFilter(ref filterCopy);
                                 }
                             }
                             // Fade-in goes from a frame filled with the background colour to the
                             // image drawn over the current output. The result is written into
                             // bitmap. Update gets the time since the clip start.
-                            using (Bitmap image4 = new Bitmap(source.Width, source.Height, source.VideoPixelFormat))
+                            using (Bitmap fromFrame = new Bitmap(source.Width, source.Height, source.VideoPixelFormat))
                             {
-                                using (Graphics graphics5 = Graphics.FromImage(image4))
+                                using (Graphics fromGraphics = Graphics.FromImage(fromFrame))
                                 {
-                                    graphics5.Clear(source.BackColor);
+                                    fromGraphics.Clear(source.BackColor);
                                 }
-                                using (Bitmap bitmap4 = bitmap.Clone() as Bitmap)
+                                using (Bitmap composed = bitmap.Clone() as Bitmap)
                                 {
-                                    using (Graphics graphics6 = Graphics.FromImage(bitmap4))
+                                    using (Graphics composedGraphics = Graphics.FromImage(composed))
                                     {
-                                        graphics6.DrawImage(imageShape.Image, new Rectangle(0, 0, bitmap.Width, bitmap.Height), new Rectangle(0, 0, imageShape.Image.Width, imageShape.Image.Height), GraphicsUnit.Pixel);
+                                        composedGraphics.DrawImage(imageShape.Image, new Rectangle(0, 0, bitmap.Width, bitmap.Height), new Rectangle(0, 0, imageShape.Image.Width, imageShape.Image.Height), GraphicsUnit.Pixel);
                                     }
-                                    using (Bitmap bitmap5 = new Bitmap(bitmap.Width, bitmap.Height, PixelFormat.Format32bppArgb))
+                                    using (Bitmap toFrame = new Bitmap(bitmap.Width, bitmap.Height, PixelFormat.Format32bppArgb))
                                     {
-                                        using (Graphics graphics7 = Graphics.FromImage(bitmap5))
+                                        using (Graphics toGraphics = Graphics.FromImage(toFrame))
                                         {
-                                            graphics7.DrawImage(bitmap4, new Rectangle(0, 0, bitmap.Width, bitmap.Height), new Rectangle(0, 0, bitmap4.Width, bitmap4.Height), GraphicsUnit.Pixel);
-                                            Transitions.ImageTransitionEffects effects = new Transitions.ImageTransitionEffects(transitionStart, image4, bitmap5, bitmap, 20, transitionDurationStart, source.FrameRate);
+                                            toGraphics.DrawImage(composed, new Rectangle(0, 0, bitmap.Width, bitmap.Height), new Rectangle(0, 0, composed.Width, composed.Height), GraphicsUnit.Pixel);
+                                            Transitions.ImageTransitionEffects effects = new Transitions.ImageTransitionEffects(transitionStart, fromFrame, toFrame, bitmap, 20, transitionDurationStart, source.FrameRate);
                                             effects.Update(tsabs - trackItem.TrackStart);
                                             effects.Dispose();
                                             effects = null;
@@ -585,10 +584,10 @@ namespace VideoTimeline.TrackItems
                                     }
                                 }
                             }
-                            if (imageShape.Image != unfiltered3)
+                            if (imageShape.Image != unfiltered)
                             {
                                 imageShape.Image.Dispose();
-                                imageShape.Image = unfiltered3;
+                                imageShape.Image = unfiltered;
                             }
                         }
                     }
@@ -597,66 +596,66 @@ namespace VideoTimeline.TrackItems
                     // ms, 4500 to 5000 ms ramp.
                     if ((imageShape.Image != null) && (((transitionEnd != Transitions.TransEffects.None) && (transitionDurationEnd != TimeSpan.Zero)) && ((tsabs >= (trackEnd - transitionDurationEnd)) && (tsabs <= trackEnd))))
                     {
-                        TrackItemStorageEnumerator enumerator2 = track.GetTrackItemStorageEnumerator();
-                        bool flag5 = false;
-                        foreach (TrackItemStorage storage2 in enumerator2)
+                        TrackItemStorageEnumerator enumerator = track.GetTrackItemStorageEnumerator();
+                        bool clipStartsInside = false;
+                        foreach (TrackItemStorage storage in enumerator)
                         {
-                            if (!storage2.IsDeleted)
+                            if (!storage.IsDeleted)
                             {
-                                BaseTrackItem item2 = storage2.LoadTrackItem() as BaseTrackItem;
-                                if (((item2 != null) && item2.Enabled) && ((item2.TrackStart > trackStart) && (item2.TrackStart < trackEnd)))
+                                BaseTrackItem item = storage.LoadTrackItem() as BaseTrackItem;
+                                if (((item != null) && item.Enabled) && ((item.TrackStart > trackStart) && (item.TrackStart < trackEnd)))
                                 {
-                                    flag5 = true;
+                                    clipStartsInside = true;
                                     break;
                                 }
                             }
                         }
-                        if (!flag5)
+                        if (!clipStartsInside)
                         {
-                            flag3 = true;
-                            Image unfiltered5 = imageShape.Image;
+                            rampDrawn = true;
+                            Image unfiltered = imageShape.Image;
                             if (imageShape.Image != null)
                             {
-                                Bitmap image5 = (imageShape.Image is Bitmap) ? new Bitmap(imageShape.Image) : null;
-                                if ((trackItem is ImageTrackItem) && (image5 != null))
+                                Bitmap filterCopy = (imageShape.Image is Bitmap) ? new Bitmap(imageShape.Image) : null;
+                                if ((trackItem is ImageTrackItem) && (filterCopy != null))
                                 {
-                                    imageShape.Image = (Image) imageShape.ImageFilterParams.ApplyFilter(ref image5);
+                                    imageShape.Image = imageShape.ImageFilterParams.ApplyFilter(ref filterCopy);
                                 }
-                                else if ((trackItem is VideoTrackItem) && (image5 != null))
+                                else if ((trackItem is VideoTrackItem) && (filterCopy != null))
                                 {
-                                    imageShape.Image = (Image) imageShape.ImageFilterParams.ApplyFilter(ref image5);
+                                    imageShape.Image = imageShape.ImageFilterParams.ApplyFilter(ref filterCopy);
                                 }
                             }
                             // Fade-out goes from the image to a background-coloured frame. Update
                             // gets the time elapsed since the fade-out began.
-                            using (Bitmap bitmap6 = new Bitmap(source.Width, source.Height, source.VideoPixelFormat))
+                            using (Bitmap fromFrame = new Bitmap(source.Width, source.Height, source.VideoPixelFormat))
                             {
-                                using (Graphics graphics8 = Graphics.FromImage(bitmap6))
+                                using (Graphics fromGraphics = Graphics.FromImage(fromFrame))
                                 {
-                                    graphics8.DrawImage(imageShape.Image, new Rectangle(0, 0, bitmap.Width, bitmap.Height), new Rectangle(0, 0, imageShape.Image.Width, imageShape.Image.Height), GraphicsUnit.Pixel);
+                                    fromGraphics.DrawImage(imageShape.Image, new Rectangle(0, 0, bitmap.Width, bitmap.Height), new Rectangle(0, 0, imageShape.Image.Width, imageShape.Image.Height), GraphicsUnit.Pixel);
                                 }
-                                using (Bitmap bitmap7 = new Bitmap(source.Width, source.Height, source.VideoPixelFormat))
+                                using (Bitmap toFrame = new Bitmap(source.Width, source.Height, source.VideoPixelFormat))
                                 {
-                                    using (Graphics graphics9 = Graphics.FromImage(bitmap7))
+                                    using (Graphics toGraphics = Graphics.FromImage(toFrame))
                                     {
-                                        graphics9.Clear(source.BackColor);
-                                        Transitions.ImageTransitionEffects effects2 = new Transitions.ImageTransitionEffects(transitionEnd, bitmap6, bitmap7, bitmap, 20, transitionDurationEnd, source.FrameRate);
-                                        effects2.Update(tsabs - (trackEnd - transitionDurationEnd));
-                                        effects2.Dispose();
-                                        effects2 = null;
+                                        toGraphics.Clear(source.BackColor);
+                                        Transitions.ImageTransitionEffects effects = new Transitions.ImageTransitionEffects(transitionEnd, fromFrame, toFrame, bitmap, 20, transitionDurationEnd, source.FrameRate);
+                                        effects.Update(tsabs - (trackEnd - transitionDurationEnd));
+                                        effects.Dispose();
+                                        effects = null;
                                     }
                                 }
                             }
-                            if (imageShape.Image != unfiltered5)
+                            if (imageShape.Image != unfiltered)
                             {
                                 imageShape.Image.Dispose();
-                                imageShape.Image = unfiltered5;
+                                imageShape.Image = unfiltered;
                             }
                         }
                     }
-                    // flag3 is set whenever a start or end ramp drew the frame, so the plain shape
+                    // rampDrawn is set whenever a start or end ramp drew the frame, so the plain shape
                     // draw only runs when neither did.
-                    if (!flag3)
+                    if (!rampDrawn)
                     {
                         imageShape.Draw(grapher, ref bitmap, graphics, grapher.CurrentParams.VisualWindow, null, ShapeDrawMode.Full);
                     }
@@ -667,64 +666,64 @@ namespace VideoTimeline.TrackItems
                     // Its length runs from the overlap's start to this clip's end. For example, if
                     // this clip ends at 5000 ms and the overlap starts at 4000 ms, the crossfade
                     // lasts 1000 ms.
-                    Transitions.TransEffects none = Transitions.TransEffects.None;
+                    Transitions.TransEffects overlapTransition = Transitions.TransEffects.None;
                     if (overlap is ImageTrackItem)
                     {
-                        none = ((ImageTrackItem) overlap).TransitionStart;
+                        overlapTransition = ((ImageTrackItem) overlap).TransitionStart;
                     }
                     else if (overlap is VideoTrackItem)
                     {
-                        none = ((VideoTrackItem) overlap).TransitionStart;
+                        overlapTransition = ((VideoTrackItem) overlap).TransitionStart;
                     }
                     bool dispose = false;
-                    Image image6 = overlap.GetImageAtSampleTime(tsabs - overlap.TrackStart, out dispose);
-                    if (image6 != null)
+                    Image overlapImage = overlap.GetImageAtSampleTime(tsabs - overlap.TrackStart, out dispose);
+                    if (overlapImage != null)
                     {
                         // With no transition, the overlapping clip's frame simply replaces the
                         // output. graphics is assumed to draw onto bitmap.
-                        if (none == Transitions.TransEffects.None)
+                        if (overlapTransition == Transitions.TransEffects.None)
                         {
-                            graphics.DrawImage(image6, 0, 0, bitmap.Width, bitmap.Height);
+                            graphics.DrawImage(overlapImage, 0, 0, bitmap.Width, bitmap.Height);
                         }
                         else
                         {
-                            using (Bitmap bitmap8 = bitmap.Clone() as Bitmap)
+                            using (Bitmap fromFrame = bitmap.Clone() as Bitmap)
                             {
-                                using (Graphics graphics10 = Graphics.FromImage(bitmap8))
+                                using (Graphics fromGraphics = Graphics.FromImage(fromFrame))
                                 {
                                     if (imageShape.Image != null)
                                     {
-                                        graphics10.DrawImage(imageShape.Image, new Rectangle(0, 0, bitmap.Width, bitmap.Height), new Rectangle(0, 0, imageShape.Image.Width, imageShape.Image.Height), GraphicsUnit.Pixel);
+                                        fromGraphics.DrawImage(imageShape.Image, new Rectangle(0, 0, bitmap.Width, bitmap.Height), new Rectangle(0, 0, imageShape.Image.Width, imageShape.Image.Height), GraphicsUnit.Pixel);
                                     }
                                 }
-                                using (Bitmap bitmap9 = new Bitmap(bitmap.Width, bitmap.Height, PixelFormat.Format32bppArgb))
+                                using (Bitmap toFrame = new Bitmap(bitmap.Width, bitmap.Height, PixelFormat.Format32bppArgb))
                                 {
-                                    using (Graphics graphics11 = Graphics.FromImage(bitmap9))
+                                    using (Graphics toGraphics = Graphics.FromImage(toFrame))
                                     {
-                                        graphics11.DrawImage(image6, new Rectangle(0, 0, bitmap.Width, bitmap.Height), new Rectangle(0, 0, image6.Width, image6.Height), GraphicsUnit.Pixel);
-                                        Transitions.ImageTransitionEffects effects3 = new Transitions.ImageTransitionEffects(none, bitmap8, bitmap9, bitmap, 20, trackItem.TrackEnd - overlap.TrackStart, source.FrameRate);
-                                        effects3.Update(tsabs - overlap.TrackStart);
-                                        effects3.Dispose();
+                                        toGraphics.DrawImage(overlapImage, new Rectangle(0, 0, bitmap.Width, bitmap.Height), new Rectangle(0, 0, overlapImage.Width, overlapImage.Height), GraphicsUnit.Pixel);
+                                        Transitions.ImageTransitionEffects effects = new Transitions.ImageTransitionEffects(overlapTransition, fromFrame, toFrame, bitmap, 20, trackItem.TrackEnd - overlap.TrackStart, source.FrameRate);
+                                        effects.Update(tsabs - overlap.TrackStart);
+                                        effects.Dispose();
                                     }
                                 }
                             }
                         }
                         if (dispose)
                         {
-                            image6.Dispose();
-                            image6 = null;
+                            overlapImage.Dispose();
+                            overlapImage = null;
                         }
                     }
                 }
                 // The crop bitmap is removed first, and the loaded image is disposed after, so the
                 // image that gets disposed is the loaded one and not the crop.
-                if (flag2)
+                if (cropped)
                 {
-                    imageShape.Image = image2;
-                    image.Dispose();
-                    image = null;
+                    imageShape.Image = uncroppedImage;
+                    croppedImage.Dispose();
+                    croppedImage = null;
                 }
-                if (flag)
+                if (imageLoaded)
                 {
                     imageShape.Image.Dispose();
                     imageShape.Image = null;
@@ -732,8 +731,8 @@ namespace VideoTimeline.TrackItems
                 // This puts back the geometry saved on entry. UpdateBounds is called here without
                 // the grapher that was used when stretching.
                 imageShape.Points.BeginUpdate();
-                imageShape.Points[0] = real2;
-                imageShape.Points[1] = real3;
+                imageShape.Points[0] = savedPoint0;
+                imageShape.Points[1] = savedPoint1;
                 imageShape.Points.EndUpdate();
                 imageShape.RotateAngle = rotateAngle;
                 imageShape.UpdateBounds();

@@ -192,7 +192,7 @@ namespace VideoTimeline.Undo
          IDataObject data = Clipboard.GetDataObject();
          if ( data == null )
             return false;
-         return data.GetDataPresent("TIMELINE_CLIPBD_FORMAT_BIN");
+         return data.GetDataPresent(TimelineGlobals.TIMELINE_CLIPBOARD_FORMAT_BIN);
       }
 
       /// <summary>
@@ -243,8 +243,8 @@ namespace VideoTimeline.Undo
          // and item payload. Paste reads them in this order.
          fileSt = new MemoryStream();
          bw     = new BinaryWriter( fileSt);
-         Int32 num = 0;
-         bw.Write( num ); // write 0; at the end, we will come back and overwrite this value.
+         Int32 itemCount = 0;
+         bw.Write( itemCount ); // write 0; at the end, we will come back and overwrite this value.
 
          foreach ( KeyValuePair<Track, List<Int32>> pair in _TracksControl.Selection )
          {
@@ -283,7 +283,7 @@ namespace VideoTimeline.Undo
                   bw.Write(ti.TrackItemID);
                   ti.SaveToStream( bw );
                   // increment count
-                  num ++;
+                  itemCount ++;
                }
             }
          }
@@ -291,12 +291,12 @@ namespace VideoTimeline.Undo
          // The stream is rewound to overwrite the placeholder count. Paste rewinds again before
          // reading.
          bw.BaseStream.Position = 0;
-         bw.Write( num );
+         bw.Write( itemCount );
 
          IDataObject data = new DataObject();
          // The MemoryStream is stored as an object. Passing false to SetDataObject means the data
          // does not stay on the clipboard after the application exits.
-         data.SetData( "TIMELINE_CLIPBD_FORMAT_BIN", false, fileSt);
+         data.SetData( TimelineGlobals.TIMELINE_CLIPBOARD_FORMAT_BIN, false, fileSt);
          Clipboard.SetDataObject( data, false );
       }
 
@@ -338,7 +338,7 @@ namespace VideoTimeline.Undo
       /// </summary>
       public void PasteFromClipboardTo(Track track, TimeSpan start)
       {
-         Int32 index, num = -1;
+         Int32 index;
          
          if (! this.CanPaste())
             return;
@@ -354,13 +354,13 @@ namespace VideoTimeline.Undo
          IDataObject      data;
          Stream           fileSt;
          BinaryReader     br;
-         Int32            assemblyIdex;
+         Int32            assemblyIndex;
 
          data = Clipboard.GetDataObject();
-         if (! data.GetDataPresent("TIMELINE_CLIPBD_FORMAT_BIN") )
+         if (! data.GetDataPresent(TimelineGlobals.TIMELINE_CLIPBOARD_FORMAT_BIN) )
             return;
 
-         fileSt = data.GetData("TIMELINE_CLIPBD_FORMAT_BIN") as MemoryStream;
+         fileSt = data.GetData(TimelineGlobals.TIMELINE_CLIPBOARD_FORMAT_BIN) as MemoryStream;
          br = new BinaryReader( fileSt);
 
          // Afterwards only the pasted items are selected.
@@ -378,7 +378,7 @@ namespace VideoTimeline.Undo
          for (int i = 1; i <= cnt; i ++)
          {
             // track
-            assemblyIdex = br.ReadInt32();
+            assemblyIndex = br.ReadInt32();
 
             // number of points
             int count = br.ReadInt32();
@@ -406,7 +406,7 @@ namespace VideoTimeline.Undo
 
             // paste this somewhere
             if (!toGivenTrack)
-               track = _TracksControl.TracksSource.Tracks[assemblyIdex];
+               track = _TracksControl.TracksSource.Tracks[assemblyIndex];
             // Unless a track was given, each item goes back to the track at its stored index.
             index = track.AddTrackItem ( ti );
             // The index returned by AddTrackItem is the selection key.
