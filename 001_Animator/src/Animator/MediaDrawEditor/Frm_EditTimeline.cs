@@ -1082,7 +1082,7 @@ namespace Animator.MediaDrawEditor
             this.m_DrawTimelineRuler.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(46)))), ((int)(((byte)(48)))), ((int)(((byte)(51)))));
             this.m_DrawTimelineRuler.CurrentFrame = -1;
             this.m_DrawTimelineRuler.CurrentFrameColor = System.Drawing.Color.FromArgb(((int)(((byte)(234)))), ((int)(((byte)(132)))), ((int)(((byte)(9)))));
-            this.m_DrawTimelineRuler.CurrentFrameWithPixels = 12;
+            this.m_DrawTimelineRuler.CurrentFrameWidthPixels = 12;
             this.m_DrawTimelineRuler.Dock = System.Windows.Forms.DockStyle.Top;
             this.m_DrawTimelineRuler.Font = new System.Drawing.Font("Tahoma", 7F);
             this.m_DrawTimelineRuler.ForeColor = System.Drawing.Color.WhiteSmoke;
