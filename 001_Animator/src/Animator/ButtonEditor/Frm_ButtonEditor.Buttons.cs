@@ -84,22 +84,22 @@ namespace Animator.ButtonEditor
         {
         }
 
-        private void OnCommand1Click(object sender, ItemClickEventArgs e)
+        private void OnFirstButtonClick(object sender, ItemClickEventArgs e)
         {
             ShowFirstButton();
         }
 
-        private void OnCommand2Click(object sender, ItemClickEventArgs e)
+        private void OnPreviousButtonClick(object sender, ItemClickEventArgs e)
         {
             ShowPreviousButton();
         }
 
-        private void OnCommand3Click(object sender, ItemClickEventArgs e)
+        private void OnNextButtonClick(object sender, ItemClickEventArgs e)
         {
             ShowNextButton();
         }
 
-        private void OnCommand4Click(object sender, ItemClickEventArgs e)
+        private void OnLastButtonClick(object sender, ItemClickEventArgs e)
         {
             ShowLastButton();
         }

@@ -297,12 +297,12 @@ namespace Animator.ButtonEditor
             mediaCommander.Push(action, true, StringResources.GetString(6913), StringResources.GetString(6932));
         }
 
-        private void OnRunExternalCommandOne(object sender, ItemClickEventArgs e)
+        private void OnAddPolylineClick(object sender, ItemClickEventArgs e)
         {
             ShapeEditHelpers.StartAddPolylineTool();
         }
 
-        private void OnRunExternalCommandTwo(object sender, ItemClickEventArgs e)
+        private void OnAddPolygonClick(object sender, ItemClickEventArgs e)
         {
             ShapeEditHelpers.StartAddPolygonTool();
         }

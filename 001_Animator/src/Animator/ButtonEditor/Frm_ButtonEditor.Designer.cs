@@ -534,35 +534,35 @@ namespace Animator.ButtonEditor
             this.barItemLayerDelete.Caption = StringResources.GetString(44247);
             this.barItemLayerDelete.Id = 110;
             this.barItemLayerDelete.Name = StringResources.GetString(44278);
-            this.barItemLayerDelete.ItemClick += new ItemClickEventHandler(this.RunSecondTool);
+            this.barItemLayerDelete.ItemClick += new ItemClickEventHandler(this.OnDrawCommandOneClick);
             // 
             // barItemLayerRename
             // 
             this.barItemLayerRename.Caption = StringResources.GetString(44309);
             this.barItemLayerRename.Id = 111;
             this.barItemLayerRename.Name = StringResources.GetString(17480);
-            this.barItemLayerRename.ItemClick += new ItemClickEventHandler(this.RunThirdTool);
+            this.barItemLayerRename.ItemClick += new ItemClickEventHandler(this.OnDrawCommandTwoClick);
             // 
             // barItemLayerDuplicate
             // 
             this.barItemLayerDuplicate.Caption = StringResources.GetString(44340);
             this.barItemLayerDuplicate.Id = 112;
             this.barItemLayerDuplicate.Name = StringResources.GetString(17635);
-            this.barItemLayerDuplicate.ItemClick += new ItemClickEventHandler(this.RunFourthTool);
+            this.barItemLayerDuplicate.ItemClick += new ItemClickEventHandler(this.OnDrawCommandThreeClick);
             // 
             // barItemLayerMerge
             // 
             this.barItemLayerMerge.Caption = StringResources.GetString(13767);
             this.barItemLayerMerge.Id = 113;
             this.barItemLayerMerge.Name = StringResources.GetString(17698);
-            this.barItemLayerMerge.ItemClick += new ItemClickEventHandler(this.OnRunExternalCommandTwo);
+            this.barItemLayerMerge.ItemClick += new ItemClickEventHandler(this.OnAddPolygonClick);
             // 
             // barItemLayerFlatten
             // 
             this.barItemLayerFlatten.Caption = StringResources.GetString(13850);
             this.barItemLayerFlatten.Id = 114;
             this.barItemLayerFlatten.Name = StringResources.GetString(17765);
-            this.barItemLayerFlatten.ItemClick += new ItemClickEventHandler(this.OnRunExternalCommandOne);
+            this.barItemLayerFlatten.ItemClick += new ItemClickEventHandler(this.OnAddPolylineClick);
             // 
             // barItemPrint
             // 
@@ -676,35 +676,35 @@ namespace Animator.ButtonEditor
             this.barItemGroup.Caption = StringResources.GetString(21266);
             this.barItemGroup.Id = 19;
             this.barItemGroup.Name = StringResources.GetString(21346);
-            this.barItemGroup.ItemClick += new ItemClickEventHandler(this.ActivatePrimaryShapeTool);
+            this.barItemGroup.ItemClick += new ItemClickEventHandler(this.OnAlignLeftClick);
             // 
             // barItemUngroup
             // 
             this.barItemUngroup.Caption = StringResources.GetString(21369);
             this.barItemUngroup.Id = 20;
             this.barItemUngroup.Name = StringResources.GetString(21481);
-            this.barItemUngroup.ItemClick += new ItemClickEventHandler(this.ActivateSecondaryShapeTool);
+            this.barItemUngroup.ItemClick += new ItemClickEventHandler(this.OnAlignCenterClick);
             // 
             // barItemLock
             // 
             this.barItemLock.Caption = StringResources.GetString(21520);
             this.barItemLock.Id = 21;
             this.barItemLock.Name = StringResources.GetString(21638);
-            this.barItemLock.ItemClick += new ItemClickEventHandler(this.ActivateTertiaryShapeTool);
+            this.barItemLock.ItemClick += new ItemClickEventHandler(this.OnCenterHorizontallyClick);
             // 
             // barItemUnlock
             // 
             this.barItemUnlock.Caption = StringResources.GetString(21679);
             this.barItemUnlock.Id = 22;
             this.barItemUnlock.Name = StringResources.GetString(44466);
-            this.barItemUnlock.ItemClick += new ItemClickEventHandler(this.ActivateQuaternaryShapeTool);
+            this.barItemUnlock.ItemClick += new ItemClickEventHandler(this.OnDistributeHorizontallyClick);
             // 
             // barItemFlip
             // 
             this.barItemFlip.Caption = StringResources.GetString(21810);
             this.barItemFlip.Id = 23;
             this.barItemFlip.Name = StringResources.GetString(44497);
-            this.barItemFlip.ItemClick += new ItemClickEventHandler(this.ActivateQuinaryShapeTool);
+            this.barItemFlip.ItemClick += new ItemClickEventHandler(this.OnAlignRightClick);
             // 
             // barSubItemOrder
             // 
@@ -723,35 +723,35 @@ namespace Animator.ButtonEditor
             this.barItemBringFront.Caption = StringResources.GetString(21919);
             this.barItemBringFront.Id = 25;
             this.barItemBringFront.Name = StringResources.GetString(28612);
-            this.barItemBringFront.ItemClick += new ItemClickEventHandler(this.ActivateSenaryShapeTool);
+            this.barItemBringFront.ItemClick += new ItemClickEventHandler(this.OnAlignTopClick);
             // 
             // barItemSendBack
             // 
             this.barItemSendBack.Caption = StringResources.GetString(22020);
             this.barItemSendBack.Id = 26;
             this.barItemSendBack.Name = StringResources.GetString(28236);
-            this.barItemSendBack.ItemClick += new ItemClickEventHandler(this.ActivateSeptenaryShapeTool);
+            this.barItemSendBack.ItemClick += new ItemClickEventHandler(this.OnAlignMiddleClick);
             // 
             // barItemBringForward
             // 
             this.barItemBringForward.Caption = StringResources.GetString(44528);
             this.barItemBringForward.Id = 27;
             this.barItemBringForward.Name = StringResources.GetString(27526);
-            this.barItemBringForward.ItemClick += new ItemClickEventHandler(this.ActivateOctonaryShapeTool);
+            this.barItemBringForward.ItemClick += new ItemClickEventHandler(this.OnCenterVerticallyClick);
             // 
             // barItemSendBackward
             // 
             this.barItemSendBackward.Caption = StringResources.GetString(21679);
             this.barItemSendBackward.Id = 28;
             this.barItemSendBackward.Name = StringResources.GetString(12684);
-            this.barItemSendBackward.ItemClick += new ItemClickEventHandler(this.ActivateNonaryShapeTool);
+            this.barItemSendBackward.ItemClick += new ItemClickEventHandler(this.OnDistributeVerticallyClick);
             // 
             // barItemRotate
             // 
             this.barItemRotate.Caption = StringResources.GetString(22420);
             this.barItemRotate.Id = 29;
             this.barItemRotate.Name = StringResources.GetString(12902);
-            this.barItemRotate.ItemClick += new ItemClickEventHandler(this.ActivateDenaryShapeTool);
+            this.barItemRotate.ItemClick += new ItemClickEventHandler(this.OnAlignBottomClick);
             // 
             // barCheckShowNumbers
             // 
@@ -765,7 +765,7 @@ namespace Animator.ButtonEditor
             this.barItemZoomIn.Caption = StringResources.GetString(37078);
             this.barItemZoomIn.Id = 31;
             this.barItemZoomIn.Name = StringResources.GetString(12999);
-            this.barItemZoomIn.ItemClick += new ItemClickEventHandler(this.BindEditorControl);
+            this.barItemZoomIn.ItemClick += new ItemClickEventHandler(this.OnCenterViewClick);
             // 
             // barItemZoomOut
             // 
@@ -1107,7 +1107,7 @@ namespace Animator.ButtonEditor
             // galleryShapes
             // 
             this.galleryShapes.Caption = StringResources.GetString(25036);
-            this.galleryShapes.Gallery.ItemClick += new GalleryItemClickEventHandler(this.ApplyGalleryItem);
+            this.galleryShapes.Gallery.ItemClick += new GalleryItemClickEventHandler(this.ApplyGalleryStyle);
             this.galleryShapes.Id = 74;
             this.galleryShapes.Name = StringResources.GetString(25061);
             // 
@@ -1174,7 +1174,7 @@ namespace Animator.ButtonEditor
             // galleryStyles
             // 
             this.galleryStyles.Caption = StringResources.GetString(29108);
-            this.galleryStyles.Gallery.ItemClick += new GalleryItemClickEventHandler(this.OnGalleryItemClick);
+            this.galleryStyles.Gallery.ItemClick += new GalleryItemClickEventHandler(this.OnWordArtGalleryItemClick);
             this.galleryStyles.Id = 79;
             this.galleryStyles.Name = StringResources.GetString(25218);
             // 
@@ -1201,7 +1201,7 @@ namespace Animator.ButtonEditor
             this.barEditFontSize.Id = 81;
             this.barEditFontSize.Name = StringResources.GetString(25434);
             this.barEditFontSize.Width = 100;
-            this.barEditFontSize.EditValueChanged += new EventHandler(this.OnFontChanged);
+            this.barEditFontSize.EditValueChanged += new EventHandler(this.OnFontSizeChanged);
             // 
             // repositoryFontSize
             // 
@@ -1217,7 +1217,7 @@ namespace Animator.ButtonEditor
             this.barEditColor.Id = 82;
             this.barEditColor.Name = StringResources.GetString(26256);
             this.barEditColor.Width = 100;
-            this.barEditColor.EditValueChanged += new EventHandler(this.OnFormatChanged);
+            this.barEditColor.EditValueChanged += new EventHandler(this.OnTextColorChanged);
             // 
             // repositoryColor
             // 
@@ -1322,7 +1322,7 @@ namespace Animator.ButtonEditor
             this.barCheckAlignLeft.Id = 128;
             this.barCheckAlignLeft.ImageIndex = 52;
             this.barCheckAlignLeft.Name = StringResources.GetString(25678);
-            this.barCheckAlignLeft.CheckedChanged += new ItemClickEventHandler(this.OnFontNameItemClick);
+            this.barCheckAlignLeft.CheckedChanged += new ItemClickEventHandler(this.OnBoldItemClick);
             // 
             // barCheckAlignCenter
             // 
@@ -1330,7 +1330,7 @@ namespace Animator.ButtonEditor
             this.barCheckAlignCenter.Id = 129;
             this.barCheckAlignCenter.ImageIndex = 53;
             this.barCheckAlignCenter.Name = StringResources.GetString(25716);
-            this.barCheckAlignCenter.CheckedChanged += new ItemClickEventHandler(this.OnFontSizeItemClick);
+            this.barCheckAlignCenter.CheckedChanged += new ItemClickEventHandler(this.OnItalicItemClick);
             // 
             // barCheckAlignRight
             // 
@@ -1338,7 +1338,7 @@ namespace Animator.ButtonEditor
             this.barCheckAlignRight.Id = 130;
             this.barCheckAlignRight.ImageIndex = 55;
             this.barCheckAlignRight.Name = StringResources.GetString(25764);
-            this.barCheckAlignRight.CheckedChanged += new ItemClickEventHandler(this.OnBoldItemClick);
+            this.barCheckAlignRight.CheckedChanged += new ItemClickEventHandler(this.OnUnderlineItemClick);
             // 
             // barCheckAlignMiddle
             // 
@@ -1346,7 +1346,7 @@ namespace Animator.ButtonEditor
             this.barCheckAlignMiddle.Id = 131;
             this.barCheckAlignMiddle.ImageIndex = 54;
             this.barCheckAlignMiddle.Name = StringResources.GetString(25818);
-            this.barCheckAlignMiddle.CheckedChanged += new ItemClickEventHandler(this.OnItalicItemClick);
+            this.barCheckAlignMiddle.CheckedChanged += new ItemClickEventHandler(this.OnStrikeoutItemClick);
             // 
             // buttonGroupSnap
             // 
@@ -1363,7 +1363,7 @@ namespace Animator.ButtonEditor
             this.barCheckSnapGrid.Id = 133;
             this.barCheckSnapGrid.ImageIndex = 57;
             this.barCheckSnapGrid.Name = StringResources.GetString(25930);
-            this.barCheckSnapGrid.CheckedChanged += new ItemClickEventHandler(this.OnUnderlineItemClick);
+            this.barCheckSnapGrid.CheckedChanged += new ItemClickEventHandler(this.OnAlignNearItemClick);
             // 
             // barCheckSnapObjects
             // 
@@ -1371,7 +1371,7 @@ namespace Animator.ButtonEditor
             this.barCheckSnapObjects.Id = 134;
             this.barCheckSnapObjects.ImageIndex = 56;
             this.barCheckSnapObjects.Name = StringResources.GetString(25978);
-            this.barCheckSnapObjects.CheckedChanged += new ItemClickEventHandler(this.OnStrikeoutItemClick);
+            this.barCheckSnapObjects.CheckedChanged += new ItemClickEventHandler(this.OnAlignCenterItemClick);
             // 
             // barCheckSnapPoints
             // 
@@ -1379,7 +1379,7 @@ namespace Animator.ButtonEditor
             this.barCheckSnapPoints.Id = 135;
             this.barCheckSnapPoints.ImageIndex = 58;
             this.barCheckSnapPoints.Name = StringResources.GetString(26028);
-            this.barCheckSnapPoints.CheckedChanged += new ItemClickEventHandler(this.OnHorizontalAlignItemClick);
+            this.barCheckSnapPoints.CheckedChanged += new ItemClickEventHandler(this.OnAlignFarItemClick);
             // 
             // buttonGroupView
             // 
@@ -1396,7 +1396,7 @@ namespace Animator.ButtonEditor
             this.barCheckViewRulers.Id = 137;
             this.barCheckViewRulers.ImageIndex = 61;
             this.barCheckViewRulers.Name = StringResources.GetString(26124);
-            this.barCheckViewRulers.CheckedChanged += new ItemClickEventHandler(this.OnVerticalAlignItemClick);
+            this.barCheckViewRulers.CheckedChanged += new ItemClickEventHandler(this.OnLineAlignNearItemClick);
             // 
             // barCheckViewGuides
             // 
@@ -1404,7 +1404,7 @@ namespace Animator.ButtonEditor
             this.barCheckViewGuides.Id = 138;
             this.barCheckViewGuides.ImageIndex = 60;
             this.barCheckViewGuides.Name = StringResources.GetString(26160);
-            this.barCheckViewGuides.CheckedChanged += new ItemClickEventHandler(this.OnLineAlignItemClick);
+            this.barCheckViewGuides.CheckedChanged += new ItemClickEventHandler(this.OnLineAlignCenterItemClick);
             // 
             // barCheckViewGrid
             // 
@@ -1412,7 +1412,7 @@ namespace Animator.ButtonEditor
             this.barCheckViewGrid.Id = 139;
             this.barCheckViewGrid.ImageIndex = 59;
             this.barCheckViewGrid.Name = StringResources.GetString(26202);
-            this.barCheckViewGrid.CheckedChanged += new ItemClickEventHandler(this.OnColorItemClick);
+            this.barCheckViewGrid.CheckedChanged += new ItemClickEventHandler(this.OnLineAlignFarItemClick);
             // 
             // barItemViewReset
             // 
@@ -1459,7 +1459,7 @@ namespace Animator.ButtonEditor
             this.barItemOpacity.Id = 145;
             this.barItemOpacity.LargeImageIndex = 0;
             this.barItemOpacity.Name = StringResources.GetString(45232);
-            this.barItemOpacity.ItemClick += new ItemClickEventHandler(this.OnCommand1Click);
+            this.barItemOpacity.ItemClick += new ItemClickEventHandler(this.OnFirstButtonClick);
             // 
             // barItemRotateLeft
             // 
@@ -1467,7 +1467,7 @@ namespace Animator.ButtonEditor
             this.barItemRotateLeft.Id = 146;
             this.barItemRotateLeft.LargeImageIndex = 0;
             this.barItemRotateLeft.Name = StringResources.GetString(45276);
-            this.barItemRotateLeft.ItemClick += new ItemClickEventHandler(this.OnCommand2Click);
+            this.barItemRotateLeft.ItemClick += new ItemClickEventHandler(this.OnPreviousButtonClick);
             // 
             // barItemRotateRight
             // 
@@ -1475,7 +1475,7 @@ namespace Animator.ButtonEditor
             this.barItemRotateRight.Id = 147;
             this.barItemRotateRight.LargeImageIndex = 0;
             this.barItemRotateRight.Name = StringResources.GetString(45318);
-            this.barItemRotateRight.ItemClick += new ItemClickEventHandler(this.OnCommand3Click);
+            this.barItemRotateRight.ItemClick += new ItemClickEventHandler(this.OnNextButtonClick);
             // 
             // barItemFlipHorizontal
             // 
@@ -1483,7 +1483,7 @@ namespace Animator.ButtonEditor
             this.barItemFlipHorizontal.Id = 148;
             this.barItemFlipHorizontal.LargeImageIndex = 0;
             this.barItemFlipHorizontal.Name = StringResources.GetString(45352);
-            this.barItemFlipHorizontal.ItemClick += new ItemClickEventHandler(this.OnCommand4Click);
+            this.barItemFlipHorizontal.ItemClick += new ItemClickEventHandler(this.OnLastButtonClick);
             // 
             // imagesSmall
             // 
@@ -1877,7 +1877,7 @@ namespace Animator.ButtonEditor
             this.navBarControl.Size = new Size(196, 175);
             this.navBarControl.TabIndex = 4;
             this.navBarControl.Text = StringResources.GetString(33257);
-            this.navBarControl.LinkClicked += new NavBarLinkEventHandler(this.SelectLayerFromNavBar);
+            this.navBarControl.LinkClicked += new NavBarLinkEventHandler(this.SelectShapeFromNavBar);
             // 
             // dockPanelLeft
             // 

@@ -19,19 +19,19 @@ namespace Animator.ButtonEditor
     public partial class Frm_ButtonEditor : DevExpress.XtraBars.Ribbon.RibbonForm, IDrawEditorHost
     {
         // ---------------------------
-        private void OnLayersChangedRebuild(object sender, ShapeEventArgs e)
+        private void OnShapeInserted(object sender, ShapeEventArgs e)
         {
             RebuildLayerGroups();
         }
         // ---------------------------
-        private void OnShapeDblClickRebuild(object sender, ShapeEventArgs e)
+        private void OnShapeDeleted(object sender, ShapeEventArgs e)
         {
             ShapeEditHelpers.RemoveShapeEventReferences(CadMemory, e.Layer, e.Oid);
 
             RebuildLayerGroups();
         }
         // ---------------------------
-        private void OnShapeSelectionUpdated(object sender, ShapeEventArgs e)
+        private void OnShapeChanged(object sender, ShapeEventArgs e)
         {
             UpdateEditItemStates();
             UpdateUndoRedoItems();

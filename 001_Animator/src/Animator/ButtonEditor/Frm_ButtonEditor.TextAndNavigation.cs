@@ -76,7 +76,7 @@ namespace Animator.ButtonEditor
         }
         #endregion
         #region ItemGalleryFonts
-        private void OnGalleryItemClick(object sender, GalleryItemClickEventArgs e)
+        private void OnWordArtGalleryItemClick(object sender, GalleryItemClickEventArgs e)
         {
             bool bDirty;
             GalleryBuilder.ApplyTextEffects(this.ButtonEditorControl,
@@ -90,7 +90,7 @@ namespace Animator.ButtonEditor
             ApplyTextFormat();
         }
 
-        void OnFontChanged(object sender, EventArgs e)
+        void OnFontSizeChanged(object sender, EventArgs e)
         {
             ApplyTextFormat();
         }
@@ -194,16 +194,6 @@ namespace Animator.ButtonEditor
 
         #endregion
         #region Font Properties
-        private void OnFontNameItemClick(object sender, ItemClickEventArgs e)
-        {
-            ApplyTextFormat();
-        }
-
-        private void OnFontSizeItemClick(object sender, ItemClickEventArgs e)
-        {
-            ApplyTextFormat();
-        }
-
         private void OnBoldItemClick(object sender, ItemClickEventArgs e)
         {
             ApplyTextFormat();
@@ -224,27 +214,37 @@ namespace Animator.ButtonEditor
             ApplyTextFormat();
         }
 
-        private void OnHorizontalAlignItemClick(object sender, ItemClickEventArgs e)
+        private void OnAlignNearItemClick(object sender, ItemClickEventArgs e)
         {
             ApplyTextFormat();
         }
 
-        private void OnVerticalAlignItemClick(object sender, ItemClickEventArgs e)
+        private void OnAlignCenterItemClick(object sender, ItemClickEventArgs e)
         {
             ApplyTextFormat();
         }
 
-        private void OnLineAlignItemClick(object sender, ItemClickEventArgs e)
+        private void OnAlignFarItemClick(object sender, ItemClickEventArgs e)
         {
             ApplyTextFormat();
         }
 
-        private void OnColorItemClick(object sender, ItemClickEventArgs e)
+        private void OnLineAlignNearItemClick(object sender, ItemClickEventArgs e)
         {
             ApplyTextFormat();
         }
 
-        private void OnFormatChanged(object sender, EventArgs e)
+        private void OnLineAlignCenterItemClick(object sender, ItemClickEventArgs e)
+        {
+            ApplyTextFormat();
+        }
+
+        private void OnLineAlignFarItemClick(object sender, ItemClickEventArgs e)
+        {
+            ApplyTextFormat();
+        }
+
+        private void OnTextColorChanged(object sender, EventArgs e)
         {
             ApplyTextFormat();
         }
@@ -468,7 +468,7 @@ namespace Animator.ButtonEditor
             if (FormInspector == null)
             {
                 FormInspector = new Animator.MediaDrawEditor.GlobalEditors.Frm_Inspector();
-                FormInspector.Closing += new CancelEventHandler(OnEditorClosing);
+                FormInspector.Closing += new CancelEventHandler(OnInspectorClosing);
                 FormInspector.EnterDialog(this, mediaCommander, null);
             }
             else

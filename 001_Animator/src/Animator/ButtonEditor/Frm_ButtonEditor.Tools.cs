@@ -62,7 +62,7 @@ namespace Animator.ButtonEditor
             e.Handled = MediaDrawCommands.AddMisaNo(mediaCommander, command, e.ActionID);
         }
 
-        private void OnEditorClosing(object sender, System.ComponentModel.CancelEventArgs e)
+        private void OnInspectorClosing(object sender, System.ComponentModel.CancelEventArgs e)
         {
             buttonEditorControl.Repaint(); 
             // The inspector reference is dropped when the editor closes.
@@ -78,19 +78,19 @@ namespace Animator.ButtonEditor
            mediaCommander.DoCommand(StringResources.GetString(7370), string.Empty); 
         }
 
-        private void RunSecondTool(object sender, ItemClickEventArgs e)
+        private void OnDrawCommandOneClick(object sender, ItemClickEventArgs e)
         {
             mediaCommander.Clear();
             mediaCommander.DoCommand(StringResources.GetString(7385), string.Empty);           
         }
         
-        private void RunThirdTool(object sender, ItemClickEventArgs e)
+        private void OnDrawCommandTwoClick(object sender, ItemClickEventArgs e)
         {
             mediaCommander.Clear();
             mediaCommander.DoCommand(StringResources.GetString(7402), string.Empty);   
         }
 
-        private void RunFourthTool(object sender, ItemClickEventArgs e)
+        private void OnDrawCommandThreeClick(object sender, ItemClickEventArgs e)
         {
             mediaCommander.Clear();
             mediaCommander.DoCommand(StringResources.GetString(7419), string.Empty); 
@@ -130,7 +130,7 @@ namespace Animator.ButtonEditor
             this.statusPosition.Caption = e.Message;
         }
 
-        private void BindEditorControl(object sender, ItemClickEventArgs e)
+        private void OnCenterViewClick(object sender, ItemClickEventArgs e)
         {
             ShapeEditHelpers.CenterViewport(tracksSource, this.ButtonEditorControl);
         }
@@ -228,7 +228,7 @@ namespace Animator.ButtonEditor
             ShapeEditHelpers.CenterViewport(tracksSource, this.ButtonEditorControl);
         }
 
-        private void SelectLayerFromNavBar(object sender, DevExpress.XtraNavBar.NavBarLinkEventArgs e)
+        private void SelectShapeFromNavBar(object sender, DevExpress.XtraNavBar.NavBarLinkEventArgs e)
         {           
             string strLayerName = e.Link.Group.Caption;
             int intShapeOid = Convert.ToInt32(e.Link.Item.Tag);
@@ -263,7 +263,7 @@ namespace Animator.ButtonEditor
             buttonEditorControl.Refresh();
         }
       
-        private void ApplyGalleryItem(object sender, DevExpress.XtraBars.Ribbon.GalleryItemClickEventArgs e)
+        private void ApplyGalleryStyle(object sender, DevExpress.XtraBars.Ribbon.GalleryItemClickEventArgs e)
         {
             GalleryBuilder.ApplyBrushPenStyle(this.ButtonEditorControl, e);
         }
@@ -354,54 +354,54 @@ namespace Animator.ButtonEditor
             action.ScaleSelection(bounds.Width, typedValue);
         }
 
-        private void ActivatePrimaryShapeTool(object sender, ItemClickEventArgs e)
+        private void OnAlignLeftClick(object sender, ItemClickEventArgs e)
         {
             // The first side is the handle the selected shapes are aligned on, and the second is
             // passed as the reference side.
             ShapeAligner.AlignSelectedShapes(buttonEditorControl, HandleSide.NorthEast, HandleSide.North);
         }
 
-        private void ActivateSecondaryShapeTool(object sender, ItemClickEventArgs e)
+        private void OnAlignCenterClick(object sender, ItemClickEventArgs e)
         {
             ShapeAligner.AlignSelectedShapes(buttonEditorControl, HandleSide.SouthEast, HandleSide.North);
         }
 
-        private void ActivateTertiaryShapeTool(object sender, ItemClickEventArgs e)
+        private void OnCenterHorizontallyClick(object sender, ItemClickEventArgs e)
         {
             ShapeAligner.AlignSelectedShapes(buttonEditorControl, HandleSide.NorthWest, HandleSide.North);
         }
 
-        private void ActivateQuaternaryShapeTool(object sender, ItemClickEventArgs e)
+        private void OnDistributeHorizontallyClick(object sender, ItemClickEventArgs e)
         {
             ShapeAligner.AlignSelectedShapes(buttonEditorControl, HandleSide.West, HandleSide.North);
         }
 
-        private void ActivateQuinaryShapeTool(object sender, ItemClickEventArgs e)
+        private void OnAlignRightClick(object sender, ItemClickEventArgs e)
         {
             ShapeAligner.AlignSelectedShapes(buttonEditorControl, HandleSide.South, HandleSide.North);
         }
 
-        private void ActivateSenaryShapeTool(object sender, ItemClickEventArgs e)
+        private void OnAlignTopClick(object sender, ItemClickEventArgs e)
         {
             ShapeAligner.AlignSelectedShapes(buttonEditorControl, HandleSide.North, HandleSide.East);
         }
 
-        private void ActivateSeptenaryShapeTool(object sender, ItemClickEventArgs e)
+        private void OnAlignMiddleClick(object sender, ItemClickEventArgs e)
         {
             ShapeAligner.AlignSelectedShapes(buttonEditorControl, HandleSide.North, HandleSide.SouthEast);
         }
 
-        private void ActivateOctonaryShapeTool(object sender, ItemClickEventArgs e)
+        private void OnCenterVerticallyClick(object sender, ItemClickEventArgs e)
         {
             ShapeAligner.AlignSelectedShapes(buttonEditorControl, HandleSide.North, HandleSide.NorthWest);
         }
 
-        private void ActivateNonaryShapeTool(object sender, ItemClickEventArgs e)
+        private void OnDistributeVerticallyClick(object sender, ItemClickEventArgs e)
         {
             ShapeAligner.AlignSelectedShapes(buttonEditorControl, HandleSide.North, HandleSide.West);
         }
 
-        private void ActivateDenaryShapeTool(object sender, ItemClickEventArgs e)
+        private void OnAlignBottomClick(object sender, ItemClickEventArgs e)
         {
             ShapeAligner.AlignSelectedShapes(buttonEditorControl, HandleSide.North, HandleSide.SouthWest);
         }

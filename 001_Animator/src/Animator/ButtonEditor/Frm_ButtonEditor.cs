@@ -244,9 +244,9 @@ namespace Animator.ButtonEditor
 
       // HookEvents subscribes to shape changes in CadMemory. It must be paired with UnhookEvents
       // using the same handlers; calling it twice subscribes each handler twice.
-      CadMemory.AfterInsertShape += new ShapeEventHandler(OnLayersChangedRebuild);
-      CadMemory.AfterDeleteShape += new ShapeEventHandler(OnShapeDblClickRebuild);
-      CadMemory.ShapeChanged += new ShapeEventHandler(OnShapeSelectionUpdated);
+      CadMemory.AfterInsertShape += new ShapeEventHandler(OnShapeInserted);
+      CadMemory.AfterDeleteShape += new ShapeEventHandler(OnShapeDeleted);
+      CadMemory.ShapeChanged += new ShapeEventHandler(OnShapeChanged);
 
       
     }
@@ -261,9 +261,9 @@ namespace Animator.ButtonEditor
       // Each removal builds a new delegate, which still matches the one that was added because
       // delegate equality compares the target and the method. If CadMemory has been replaced since
       // hooking, the old instance keeps its handlers.
-      CadMemory.AfterInsertShape -= new ShapeEventHandler(OnLayersChangedRebuild);
-      CadMemory.AfterDeleteShape -= new ShapeEventHandler(OnShapeDblClickRebuild);
-      CadMemory.ShapeChanged -= new ShapeEventHandler(OnShapeSelectionUpdated);
+      CadMemory.AfterInsertShape -= new ShapeEventHandler(OnShapeInserted);
+      CadMemory.AfterDeleteShape -= new ShapeEventHandler(OnShapeDeleted);
+      CadMemory.ShapeChanged -= new ShapeEventHandler(OnShapeChanged);
 
     }
 
