@@ -21,13 +21,13 @@ namespace Animator.ButtonEditor
             // pendingScrollValue is the index of the shown button, or -1 when there is none.
             // Stepping back needs an index above 0, so both items are off at the first button and
             // when nothing is shown.
-            barItemOpacity.Enabled = (pendingScrollValue > 0);
-            barItemRotateLeft.Enabled = barItemOpacity.Enabled;
+            barItemFirstButton.Enabled = (pendingScrollValue > 0);
+            barItemPreviousButton.Enabled = barItemFirstButton.Enabled;
 
             // Stepping forward needs a valid index below the last one. With 3 buttons, index 1
             // enables it and index 2 disables it.
-            barItemRotateRight.Enabled = (pendingScrollValue >= 0) && (pendingScrollValue < MediaGlobals.ButtonsLibrary.Buttons.Count - 1);
-            barItemFlipHorizontal.Enabled = barItemRotateRight.Enabled;
+            barItemNextButton.Enabled = (pendingScrollValue >= 0) && (pendingScrollValue < MediaGlobals.ButtonsLibrary.Buttons.Count - 1);
+            barItemLastButton.Enabled = barItemNextButton.Enabled;
 
             buttonEditorControl.Enabled = (MediaGlobals.ButtonsLibrary.Buttons.Count > 0);
             // The caption names the button only when the index is inside the list. Otherwise it

@@ -42,14 +42,14 @@ namespace Animator.ButtonEditor
         {
             bool findsome = buttonEditorControl.Selection.Count > 0;
 
-            barItemAlignLeft.Enabled = findsome;
-            barItemAlignRight.Enabled = findsome;
-            barItemAlignTop.Enabled = findsome;
-            barItemAlignBottom.Enabled = findsome;
-            barItemViewReset.Enabled = findsome;
+            barItemBringToFront.Enabled = findsome;
+            barItemSendToBack.Enabled = findsome;
+            barItemMoveForward.Enabled = findsome;
+            barItemSendBackwards.Enabled = findsome;
+            barItemDeleteSelection.Enabled = findsome;
 
-            barItemLineTool.Enabled = findsome;
-            barItemPolygonTool.Enabled = findsome;
+            barItemSelectionToPolygon.Enabled = findsome;
+            barItemSelectionToPolyline.Enabled = findsome;
             barItemCopy.Enabled = findsome;
             barItemCut.Enabled = findsome;
             barItemDelete.Enabled = findsome;
@@ -99,8 +99,8 @@ namespace Animator.ButtonEditor
 
         private void SyncGridMenuState()
         {
-            barCheckSnap.Checked = Lorbefen.MediaGis.Core.Globals.Preferences.GridInfo.ShowGrid;
-            barCheckGrid.Checked = Lorbefen.MediaGis.Core.Globals.Preferences.GridInfo.SnapToGrid;
+            barCheckShowGrid.Checked = Lorbefen.MediaGis.Core.Globals.Preferences.GridInfo.ShowGrid;
+            barCheckSnapToGrid.Checked = Lorbefen.MediaGis.Core.Globals.Preferences.GridInfo.SnapToGrid;
         }
 
         /// <summary>

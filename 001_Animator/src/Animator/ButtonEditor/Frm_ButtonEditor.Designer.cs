@@ -28,93 +28,93 @@ namespace Animator.ButtonEditor
             this.ribbonControl = new RibbonControl();
             this.imagesLarge = new ImageCollection(this.components);
             this.barItemNew = new BarButtonItem();
-            this.barItemOpen = new BarButtonItem();
-            this.barItemSave = new BarButtonItem();
+            this.barItemGuidelineCommand = new BarButtonItem();
+            this.barItemMeasures = new BarButtonItem();
             this.barSubItemExport = new BarSubItem();
-            this.barItemLayerShow = new BarButtonItem();
-            this.barItemLayerHide = new BarButtonItem();
-            this.barItemLayerLock = new BarButtonItem();
+            this.barItemDefaultCommand = new BarButtonItem();
+            this.barItemAddText = new BarButtonItem();
+            this.barItemRoundRectangle = new BarButtonItem();
             this.barSubItemLayerMenu = new BarSubItem();
-            this.barItemLayerNew = new BarButtonItem();
-            this.barItemLayerDelete = new BarButtonItem();
-            this.barItemLayerRename = new BarButtonItem();
-            this.barItemLayerDuplicate = new BarButtonItem();
-            this.barItemLayerMerge = new BarButtonItem();
-            this.barItemLayerFlatten = new BarButtonItem();
-            this.barItemPrint = new BarButtonItem();
+            this.barItemEllipseSegments = new BarButtonItem();
+            this.barItemDrawCommandOne = new BarButtonItem();
+            this.barItemDrawCommandTwo = new BarButtonItem();
+            this.barItemDrawCommandThree = new BarButtonItem();
+            this.barItemPolygon = new BarButtonItem();
+            this.barItemPolyline = new BarButtonItem();
+            this.barItemOk = new BarButtonItem();
             this.barItemCopy = new BarButtonItem();
             this.barItemPaste = new BarButtonItem();
             this.barItemCut = new BarButtonItem();
             this.barItemDelete = new BarButtonItem();
             this.barItemUndo = new BarButtonItem();
             this.barItemRedo = new BarButtonItem();
-            this.barSubItemAlign = new BarSubItem();
-            this.barItemAlignLeft = new BarButtonItem();
-            this.barItemAlignRight = new BarButtonItem();
-            this.barItemAlignTop = new BarButtonItem();
-            this.barItemAlignBottom = new BarButtonItem();
-            this.barSubItemGroup = new BarSubItem();
-            this.barItemGroup = new BarButtonItem();
-            this.barItemUngroup = new BarButtonItem();
-            this.barItemLock = new BarButtonItem();
-            this.barItemUnlock = new BarButtonItem();
-            this.barItemFlip = new BarButtonItem();
             this.barSubItemOrder = new BarSubItem();
-            this.barItemBringFront = new BarButtonItem();
-            this.barItemSendBack = new BarButtonItem();
-            this.barItemBringForward = new BarButtonItem();
-            this.barItemSendBackward = new BarButtonItem();
-            this.barItemRotate = new BarButtonItem();
+            this.barItemBringToFront = new BarButtonItem();
+            this.barItemSendToBack = new BarButtonItem();
+            this.barItemMoveForward = new BarButtonItem();
+            this.barItemSendBackwards = new BarButtonItem();
+            this.barSubItemAlignHorizontal = new BarSubItem();
+            this.barItemAlignLeft = new BarButtonItem();
+            this.barItemAlignCenter = new BarButtonItem();
+            this.barItemCenterHorizontally = new BarButtonItem();
+            this.barItemDistributeHorizontally = new BarButtonItem();
+            this.barItemAlignRight = new BarButtonItem();
+            this.barSubItemAlignVertical = new BarSubItem();
+            this.barItemAlignTop = new BarButtonItem();
+            this.barItemAlignMiddle = new BarButtonItem();
+            this.barItemCenterVertically = new BarButtonItem();
+            this.barItemDistributeVertically = new BarButtonItem();
+            this.barItemAlignBottom = new BarButtonItem();
             this.barCheckShowNumbers = new BarCheckItem();
+            this.barItemCenterView = new BarButtonItem();
+            this.barItemEditCommand = new BarButtonItem();
+            this.barItemDrawCommand = new BarButtonItem();
             this.barItemZoomIn = new BarButtonItem();
             this.barItemZoomOut = new BarButtonItem();
-            this.barItemZoomFit = new BarButtonItem();
-            this.barItemZoomSelection = new BarButtonItem();
-            this.barItemZoomAll = new BarButtonItem();
-            this.barItemPan = new BarButtonItem();
-            this.barItemSelectAll = new BarButtonItem();
-            this.barCheckSnap = new BarCheckItem();
-            this.barCheckGrid = new BarCheckItem();
-            this.barItemOptions = new BarButtonItem();
-            this.barItemHelp = new BarButtonItem();
+            this.barItemZoomPrevious = new BarButtonItem();
+            this.barItemRegenerate = new BarButtonItem();
+            this.barCheckShowGrid = new BarCheckItem();
+            this.barCheckSnapToGrid = new BarCheckItem();
+            this.barItemConfigureGrid = new BarButtonItem();
+            this.barItemGradientEditor = new BarButtonItem();
             this.barItemAbout = new BarButtonItem();
-            this.barItemSupport = new BarButtonItem();
-            this.barItemUpdate = new BarButtonItem();
-            this.barItemPreview = new BarButtonItem();
-            this.barItemExportImage = new BarButtonItem();
-            this.barItemImport = new BarButtonItem();
-            this.barItemReset = new BarButtonItem();
-            this.barItemClear = new BarButtonItem();
-            this.barItemRefresh = new BarButtonItem();
-            this.barItemAddLayer = new BarButtonItem();
-            this.barItemRemoveLayer = new BarButtonItem();
+            this.barItemSelectAll = new BarButtonItem();
+            this.barItemUnselectAll = new BarButtonItem();
+            this.barItemAccuSnapConfig = new BarButtonItem();
+            this.barItemClearVertexSnaps = new BarButtonItem();
+            this.barItemAccuDrawConfig = new BarButtonItem();
+            this.barItemRotateAccuDraw = new BarButtonItem();
+            this.barItemShowUnrotated = new BarButtonItem();
+            this.barItemSnapOrigin = new BarButtonItem();
+            this.barItemUpdateBounds = new BarButtonItem();
+            this.barItemRebuildTree = new BarButtonItem();
             this.barSubItemTools = new BarSubItem();
-            this.barItemLayerMove = new BarButtonItem();
-            this.barItemLayerCopy = new BarButtonItem();
-            this.barItemLayerPaste = new BarButtonItem();
+            this.barItemSelectCommand = new BarButtonItem();
+            this.barItemMoveCommand = new BarButtonItem();
+            this.barItemRotateCommand = new BarButtonItem();
             this.barSubItemSettings = new BarSubItem();
-            this.barItemLayerSettings = new BarButtonItem();
-            this.barItemLayerExport = new BarButtonItem();
-            this.barItemLayerImport = new BarButtonItem();
-            this.barItemLayerReorder = new BarButtonItem();
-            this.barItemLayerSort = new BarButtonItem();
-            this.barItemLayerFilter = new BarButtonItem();
+            this.barItemPolygonCommand = new BarButtonItem();
+            this.barItemPolylineCommand = new BarButtonItem();
+            this.barItemTextCommand = new BarButtonItem();
+            this.barItemImageCommand = new BarButtonItem();
+            this.barItemLayerCommand = new BarButtonItem();
+            this.barItemStyleCommand = new BarButtonItem();
             this.barItemTextTool = new BarButtonItem();
             this.barItemShapeTool = new BarButtonItem();
-            this.barItemLineTool = new BarButtonItem();
-            this.barItemPolygonTool = new BarButtonItem();
-            this.barItemCircleTool = new BarButtonItem();
-            this.barItemImageTool = new BarButtonItem();
-            this.barItemEraseTool = new BarButtonItem();
-            this.barItemFillTool = new BarButtonItem();
-            this.barItemPickTool = new BarButtonItem();
-            this.barCheckAutoSave = new BarCheckItem();
-            this.barItemPlay = new BarButtonItem();
-            this.barItemStop = new BarButtonItem();
-            this.barItemRewind = new BarButtonItem();
-            this.barItemFrameBack = new BarButtonItem();
-            this.barItemFrameForward = new BarButtonItem();
-            this.galleryShapes = new RibbonGalleryBarItem();
+            this.barItemSelectionToPolygon = new BarButtonItem();
+            this.barItemSelectionToPolyline = new BarButtonItem();
+            this.barItemMeasureCommand = new BarButtonItem();
+            this.barItemAlignCommand = new BarButtonItem();
+            this.barItemCheckedCommand = new BarButtonItem();
+            this.barItemDeleteGuideline = new BarButtonItem();
+            this.barItemClearGuides = new BarButtonItem();
+            this.barCheckSnapToGuides = new BarCheckItem();
+            this.barItemEditVertex = new BarButtonItem();
+            this.barItemSelectNextNode = new BarButtonItem();
+            this.barItemDeleteVertex = new BarButtonItem();
+            this.barItemSnapCommand = new BarButtonItem();
+            this.barItemGridCommand = new BarButtonItem();
+            this.galleryStyles = new RibbonGalleryBarItem();
             this.barEditX = new BarEditItem();
             this.repositoryX = new RepositoryItemSpinEdit();
             this.barEditY = new BarEditItem();
@@ -123,46 +123,46 @@ namespace Animator.ButtonEditor
             this.repositoryWidth = new RepositoryItemSpinEdit();
             this.barEditHeight = new BarEditItem();
             this.repositoryHeight = new RepositoryItemSpinEdit();
-            this.galleryStyles = new RibbonGalleryBarItem();
+            this.galleryWordArt = new RibbonGalleryBarItem();
             this.barEditFont = new BarEditItem();
             this.repositoryFont = new RepositoryItemFontEdit();
             this.barEditFontSize = new BarEditItem();
             this.repositoryFontSize = new RepositoryItemComboBox();
             this.barEditColor = new BarEditItem();
             this.repositoryColor = new RepositoryItemColorEdit();
-            this.barItemDefaultStyle = new BarButtonItem();
-            this.barCheckPanels = new BarCheckItem();
-            this.statusPosition = new BarStaticItem();
-            this.statusZoom = new BarStaticItem();
-            this.statusSelection = new BarStaticItem();
+            this.barItemClearOutline = new BarButtonItem();
+            this.barCheckDropShadow = new BarCheckItem();
             this.statusMessage = new BarStaticItem();
-            this.barItemLayerUp = new BarButtonItem();
-            this.barItemLayerDown = new BarButtonItem();
+            this.statusDelta = new BarStaticItem();
+            this.statusCoordinates = new BarStaticItem();
+            this.statusScale = new BarStaticItem();
+            this.barItemViewCommand = new BarButtonItem();
+            this.barItemZoomSelection = new BarButtonItem();
             this.barCheckGuides = new BarCheckItem();
-            this.barItemGuidesAdd = new BarButtonItem();
-            this.barItemGuidesRemove = new BarButtonItem();
+            this.barItemDeleteFile = new BarButtonItem();
+            this.barItemPreferences = new BarButtonItem();
+            this.buttonGroupFontStyle = new BarButtonGroup();
+            this.barCheckBold = new BarCheckItem();
+            this.barCheckItalic = new BarCheckItem();
+            this.barCheckUnderline = new BarCheckItem();
+            this.barCheckStrikeout = new BarCheckItem();
             this.buttonGroupAlign = new BarButtonGroup();
-            this.barCheckAlignLeft = new BarCheckItem();
+            this.barCheckAlignNear = new BarCheckItem();
             this.barCheckAlignCenter = new BarCheckItem();
-            this.barCheckAlignRight = new BarCheckItem();
-            this.barCheckAlignMiddle = new BarCheckItem();
-            this.buttonGroupSnap = new BarButtonGroup();
-            this.barCheckSnapGrid = new BarCheckItem();
-            this.barCheckSnapObjects = new BarCheckItem();
-            this.barCheckSnapPoints = new BarCheckItem();
-            this.buttonGroupView = new BarButtonGroup();
-            this.barCheckViewRulers = new BarCheckItem();
-            this.barCheckViewGuides = new BarCheckItem();
-            this.barCheckViewGrid = new BarCheckItem();
-            this.barItemViewReset = new BarButtonItem();
+            this.barCheckAlignFar = new BarCheckItem();
+            this.buttonGroupLineAlign = new BarButtonGroup();
+            this.barCheckLineAlignNear = new BarCheckItem();
+            this.barCheckLineAlignCenter = new BarCheckItem();
+            this.barCheckLineAlignFar = new BarCheckItem();
+            this.barItemDeleteSelection = new BarButtonItem();
             this.barCheckInspector = new BarCheckItem();
-            this.barItemBackground = new BarButtonItem();
-            this.barItemBorder = new BarButtonItem();
+            this.barItemAddButton = new BarButtonItem();
+            this.barItemRemoveButton = new BarButtonItem();
             this.barItemShadow = new BarButtonItem();
-            this.barItemOpacity = new BarButtonItem();
-            this.barItemRotateLeft = new BarButtonItem();
-            this.barItemRotateRight = new BarButtonItem();
-            this.barItemFlipHorizontal = new BarButtonItem();
+            this.barItemFirstButton = new BarButtonItem();
+            this.barItemPreviousButton = new BarButtonItem();
+            this.barItemNextButton = new BarButtonItem();
+            this.barItemLastButton = new BarButtonItem();
             this.imagesSmall = new ImageCollection(this.components);
             this.ribbonPageCategory = new RibbonPageCategory();
             this.ribbonPageStyle = new RibbonPage();
@@ -240,134 +240,134 @@ namespace Animator.ButtonEditor
             this.ribbonControl.Items.AddRange(new BarItem[] {
                 this.ribbonControl.ExpandCollapseItem,
                 this.barItemNew,
-                this.barItemOpen,
-                this.barItemSave,
+                this.barItemGuidelineCommand,
+                this.barItemMeasures,
                 this.barSubItemExport,
-                this.barItemPrint,
+                this.barItemOk,
                 this.barItemCopy,
                 this.barItemPaste,
                 this.barItemCut,
                 this.barItemDelete,
                 this.barItemUndo,
                 this.barItemRedo,
-                this.barSubItemAlign,
-                this.barItemAlignLeft,
-                this.barItemAlignRight,
-                this.barItemAlignTop,
-                this.barItemAlignBottom,
-                this.barSubItemGroup,
-                this.barItemGroup,
-                this.barItemUngroup,
-                this.barItemLock,
-                this.barItemUnlock,
-                this.barItemFlip,
                 this.barSubItemOrder,
-                this.barItemBringFront,
-                this.barItemSendBack,
-                this.barItemBringForward,
-                this.barItemSendBackward,
-                this.barItemRotate,
+                this.barItemBringToFront,
+                this.barItemSendToBack,
+                this.barItemMoveForward,
+                this.barItemSendBackwards,
+                this.barSubItemAlignHorizontal,
+                this.barItemAlignLeft,
+                this.barItemAlignCenter,
+                this.barItemCenterHorizontally,
+                this.barItemDistributeHorizontally,
+                this.barItemAlignRight,
+                this.barSubItemAlignVertical,
+                this.barItemAlignTop,
+                this.barItemAlignMiddle,
+                this.barItemCenterVertically,
+                this.barItemDistributeVertically,
+                this.barItemAlignBottom,
                 this.barCheckShowNumbers,
+                this.barItemCenterView,
+                this.barItemEditCommand,
+                this.barItemDrawCommand,
                 this.barItemZoomIn,
                 this.barItemZoomOut,
-                this.barItemZoomFit,
-                this.barItemZoomSelection,
-                this.barItemZoomAll,
-                this.barItemPan,
-                this.barItemSelectAll,
-                this.barCheckSnap,
-                this.barCheckGrid,
-                this.barItemOptions,
-                this.barItemHelp,
+                this.barItemZoomPrevious,
+                this.barItemRegenerate,
+                this.barCheckShowGrid,
+                this.barCheckSnapToGrid,
+                this.barItemConfigureGrid,
+                this.barItemGradientEditor,
                 this.barItemAbout,
-                this.barItemSupport,
-                this.barItemUpdate,
-                this.barItemPreview,
-                this.barItemExportImage,
-                this.barItemImport,
-                this.barItemReset,
-                this.barItemClear,
-                this.barItemRefresh,
-                this.barItemAddLayer,
-                this.barItemRemoveLayer,
+                this.barItemSelectAll,
+                this.barItemUnselectAll,
+                this.barItemAccuSnapConfig,
+                this.barItemClearVertexSnaps,
+                this.barItemAccuDrawConfig,
+                this.barItemRotateAccuDraw,
+                this.barItemShowUnrotated,
+                this.barItemSnapOrigin,
+                this.barItemUpdateBounds,
+                this.barItemRebuildTree,
                 this.barSubItemTools,
                 this.barSubItemSettings,
                 this.barItemTextTool,
                 this.barItemShapeTool,
-                this.barItemLineTool,
-                this.barItemPolygonTool,
-                this.barItemCircleTool,
-                this.barItemImageTool,
-                this.barItemEraseTool,
-                this.barItemFillTool,
-                this.barItemPickTool,
-                this.barCheckAutoSave,
-                this.barItemPlay,
-                this.barItemStop,
-                this.barItemRewind,
-                this.barItemFrameBack,
-                this.barItemFrameForward,
-                this.galleryShapes,
+                this.barItemSelectionToPolygon,
+                this.barItemSelectionToPolyline,
+                this.barItemMeasureCommand,
+                this.barItemAlignCommand,
+                this.barItemCheckedCommand,
+                this.barItemDeleteGuideline,
+                this.barItemClearGuides,
+                this.barCheckSnapToGuides,
+                this.barItemEditVertex,
+                this.barItemSelectNextNode,
+                this.barItemDeleteVertex,
+                this.barItemSnapCommand,
+                this.barItemGridCommand,
+                this.galleryStyles,
                 this.barEditX,
                 this.barEditY,
                 this.barEditWidth,
                 this.barEditHeight,
-                this.galleryStyles,
+                this.galleryWordArt,
                 this.barEditFont,
                 this.barEditFontSize,
                 this.barEditColor,
-                this.barItemDefaultStyle,
-                this.barCheckPanels,
-                this.statusPosition,
-                this.statusZoom,
-                this.statusSelection,
+                this.barItemClearOutline,
+                this.barCheckDropShadow,
                 this.statusMessage,
-                this.barItemLayerUp,
-                this.barItemLayerDown,
-                this.barItemLayerShow,
-                this.barItemLayerHide,
-                this.barItemLayerLock,
-                this.barItemLayerNew,
+                this.statusDelta,
+                this.statusCoordinates,
+                this.statusScale,
+                this.barItemViewCommand,
+                this.barItemZoomSelection,
+                this.barItemDefaultCommand,
+                this.barItemAddText,
+                this.barItemRoundRectangle,
+                this.barItemEllipseSegments,
                 this.barSubItemLayerMenu,
-                this.barItemLayerDelete,
-                this.barItemLayerRename,
-                this.barItemLayerDuplicate,
-                this.barItemLayerMerge,
-                this.barItemLayerFlatten,
-                this.barItemLayerMove,
-                this.barItemLayerCopy,
-                this.barItemLayerPaste,
-                this.barItemLayerSettings,
-                this.barItemLayerExport,
-                this.barItemLayerImport,
-                this.barItemLayerReorder,
-                this.barItemLayerSort,
-                this.barItemLayerFilter,
+                this.barItemDrawCommandOne,
+                this.barItemDrawCommandTwo,
+                this.barItemDrawCommandThree,
+                this.barItemPolygon,
+                this.barItemPolyline,
+                this.barItemSelectCommand,
+                this.barItemMoveCommand,
+                this.barItemRotateCommand,
+                this.barItemPolygonCommand,
+                this.barItemPolylineCommand,
+                this.barItemTextCommand,
+                this.barItemImageCommand,
+                this.barItemLayerCommand,
+                this.barItemStyleCommand,
                 this.barCheckGuides,
-                this.barItemGuidesAdd,
-                this.barItemGuidesRemove,
+                this.barItemDeleteFile,
+                this.barItemPreferences,
+                this.buttonGroupFontStyle,
+                this.barCheckBold,
+                this.barCheckItalic,
+                this.barCheckUnderline,
+                this.barCheckStrikeout,
                 this.buttonGroupAlign,
-                this.barCheckAlignLeft,
+                this.barCheckAlignNear,
                 this.barCheckAlignCenter,
-                this.barCheckAlignRight,
-                this.barCheckAlignMiddle,
-                this.buttonGroupSnap,
-                this.barCheckSnapGrid,
-                this.barCheckSnapObjects,
-                this.barCheckSnapPoints,
-                this.buttonGroupView,
-                this.barCheckViewRulers,
-                this.barCheckViewGuides,
-                this.barCheckViewGrid,
-                this.barItemViewReset,
+                this.barCheckAlignFar,
+                this.buttonGroupLineAlign,
+                this.barCheckLineAlignNear,
+                this.barCheckLineAlignCenter,
+                this.barCheckLineAlignFar,
+                this.barItemDeleteSelection,
                 this.barCheckInspector,
-                this.barItemBackground,
-                this.barItemBorder,
+                this.barItemAddButton,
+                this.barItemRemoveButton,
                 this.barItemShadow,
-                this.barItemOpacity,
-                this.barItemRotateLeft,
-                this.barItemRotateRight,
-                this.barItemFlipHorizontal});
+                this.barItemFirstButton,
+                this.barItemPreviousButton,
+                this.barItemNextButton,
+                this.barItemLastButton});
             this.ribbonControl.LargeImages = this.imagesSmall;
             this.ribbonControl.Location = new Point(0, 0);
             this.ribbonControl.MaxItemId = 149;
@@ -460,21 +460,21 @@ namespace Animator.ButtonEditor
             this.barItemNew.LargeImageIndex = 39;
             this.barItemNew.Name = StringResources.GetString(10646);
             // 
-            // barItemOpen
+            // barItemGuidelineCommand
             // 
-            this.barItemOpen.Caption = StringResources.GetString(17854);
-            this.barItemOpen.Id = 3;
-            this.barItemOpen.LargeImageIndex = 85;
-            this.barItemOpen.Name = StringResources.GetString(25174);
-            this.barItemOpen.ItemClick += new ItemClickEventHandler(this.ClearAndRunGuidelineCommand);
+            this.barItemGuidelineCommand.Caption = StringResources.GetString(17854);
+            this.barItemGuidelineCommand.Id = 3;
+            this.barItemGuidelineCommand.LargeImageIndex = 85;
+            this.barItemGuidelineCommand.Name = StringResources.GetString(25174);
+            this.barItemGuidelineCommand.ItemClick += new ItemClickEventHandler(this.ClearAndRunGuidelineCommand);
             // 
-            // barItemSave
+            // barItemMeasures
             // 
-            this.barItemSave.Caption = StringResources.GetString(44215);
-            this.barItemSave.Id = 4;
-            this.barItemSave.LargeImageIndex = 97;
-            this.barItemSave.Name = StringResources.GetString(29021);
-            this.barItemSave.ItemClick += new ItemClickEventHandler(this.OnMeasuresClick);
+            this.barItemMeasures.Caption = StringResources.GetString(44215);
+            this.barItemMeasures.Id = 4;
+            this.barItemMeasures.LargeImageIndex = 97;
+            this.barItemMeasures.Name = StringResources.GetString(29021);
+            this.barItemMeasures.ItemClick += new ItemClickEventHandler(this.OnMeasuresClick);
             // 
             // barSubItemExport
             // 
@@ -482,95 +482,95 @@ namespace Animator.ButtonEditor
             this.barSubItemExport.Id = 5;
             this.barSubItemExport.LargeImageIndex = 128;
             this.barSubItemExport.LinksPersistInfo.AddRange(new LinkPersistInfo[] {
-                new LinkPersistInfo(this.barItemLayerShow),
-                new LinkPersistInfo(this.barItemLayerHide),
-                new LinkPersistInfo(this.barItemLayerLock),
+                new LinkPersistInfo(this.barItemDefaultCommand),
+                new LinkPersistInfo(this.barItemAddText),
+                new LinkPersistInfo(this.barItemRoundRectangle),
                 new LinkPersistInfo(this.barSubItemLayerMenu),
-                new LinkPersistInfo(this.barItemLayerMerge),
-                new LinkPersistInfo(this.barItemLayerFlatten)});
+                new LinkPersistInfo(this.barItemPolygon),
+                new LinkPersistInfo(this.barItemPolyline)});
             this.barSubItemExport.Name = StringResources.GetString(26459);
             // 
-            // barItemLayerShow
+            // barItemDefaultCommand
             // 
-            this.barItemLayerShow.Caption = StringResources.GetString(13585);
-            this.barItemLayerShow.Id = 105;
-            this.barItemLayerShow.Name = StringResources.GetString(16992);
-            this.barItemLayerShow.ItemClick += new ItemClickEventHandler(this.RunDefaultCommand);
+            this.barItemDefaultCommand.Caption = StringResources.GetString(13585);
+            this.barItemDefaultCommand.Id = 105;
+            this.barItemDefaultCommand.Name = StringResources.GetString(16992);
+            this.barItemDefaultCommand.ItemClick += new ItemClickEventHandler(this.RunDefaultCommand);
             // 
-            // barItemLayerHide
+            // barItemAddText
             // 
-            this.barItemLayerHide.Caption = StringResources.GetString(5860);
-            this.barItemLayerHide.Id = 106;
-            this.barItemLayerHide.Name = StringResources.GetString(24398);
-            this.barItemLayerHide.ItemClick += new ItemClickEventHandler(this.ToggleAddTextDialog);
+            this.barItemAddText.Caption = StringResources.GetString(5860);
+            this.barItemAddText.Id = 106;
+            this.barItemAddText.Name = StringResources.GetString(24398);
+            this.barItemAddText.ItemClick += new ItemClickEventHandler(this.ToggleAddTextDialog);
             // 
-            // barItemLayerLock
+            // barItemRoundRectangle
             // 
-            this.barItemLayerLock.Caption = StringResources.GetString(13672);
-            this.barItemLayerLock.Id = 107;
-            this.barItemLayerLock.Name = StringResources.GetString(17208);
-            this.barItemLayerLock.ItemClick += new ItemClickEventHandler(this.OnAddRoundRectangleClick);
+            this.barItemRoundRectangle.Caption = StringResources.GetString(13672);
+            this.barItemRoundRectangle.Id = 107;
+            this.barItemRoundRectangle.Name = StringResources.GetString(17208);
+            this.barItemRoundRectangle.ItemClick += new ItemClickEventHandler(this.OnAddRoundRectangleClick);
             // 
             // barSubItemLayerMenu
             // 
             this.barSubItemLayerMenu.Caption = StringResources.GetString(14016);
             this.barSubItemLayerMenu.Id = 109;
             this.barSubItemLayerMenu.LinksPersistInfo.AddRange(new LinkPersistInfo[] {
-                new LinkPersistInfo(this.barItemLayerNew),
-                new LinkPersistInfo(this.barItemLayerDelete),
-                new LinkPersistInfo(this.barItemLayerRename),
-                new LinkPersistInfo(this.barItemLayerDuplicate)});
+                new LinkPersistInfo(this.barItemEllipseSegments),
+                new LinkPersistInfo(this.barItemDrawCommandOne),
+                new LinkPersistInfo(this.barItemDrawCommandTwo),
+                new LinkPersistInfo(this.barItemDrawCommandThree)});
             this.barSubItemLayerMenu.Name = StringResources.GetString(26667);
             // 
-            // barItemLayerNew
+            // barItemEllipseSegments
             // 
-            this.barItemLayerNew.Caption = StringResources.GetString(44232);
-            this.barItemLayerNew.Id = 108;
-            this.barItemLayerNew.Name = StringResources.GetString(17355);
-            this.barItemLayerNew.ItemClick += new ItemClickEventHandler(this.ResetEllipseSegments);
+            this.barItemEllipseSegments.Caption = StringResources.GetString(44232);
+            this.barItemEllipseSegments.Id = 108;
+            this.barItemEllipseSegments.Name = StringResources.GetString(17355);
+            this.barItemEllipseSegments.ItemClick += new ItemClickEventHandler(this.ResetEllipseSegments);
             // 
-            // barItemLayerDelete
+            // barItemDrawCommandOne
             // 
-            this.barItemLayerDelete.Caption = StringResources.GetString(44247);
-            this.barItemLayerDelete.Id = 110;
-            this.barItemLayerDelete.Name = StringResources.GetString(44278);
-            this.barItemLayerDelete.ItemClick += new ItemClickEventHandler(this.OnDrawCommandOneClick);
+            this.barItemDrawCommandOne.Caption = StringResources.GetString(44247);
+            this.barItemDrawCommandOne.Id = 110;
+            this.barItemDrawCommandOne.Name = StringResources.GetString(44278);
+            this.barItemDrawCommandOne.ItemClick += new ItemClickEventHandler(this.OnDrawCommandOneClick);
             // 
-            // barItemLayerRename
+            // barItemDrawCommandTwo
             // 
-            this.barItemLayerRename.Caption = StringResources.GetString(44309);
-            this.barItemLayerRename.Id = 111;
-            this.barItemLayerRename.Name = StringResources.GetString(17480);
-            this.barItemLayerRename.ItemClick += new ItemClickEventHandler(this.OnDrawCommandTwoClick);
+            this.barItemDrawCommandTwo.Caption = StringResources.GetString(44309);
+            this.barItemDrawCommandTwo.Id = 111;
+            this.barItemDrawCommandTwo.Name = StringResources.GetString(17480);
+            this.barItemDrawCommandTwo.ItemClick += new ItemClickEventHandler(this.OnDrawCommandTwoClick);
             // 
-            // barItemLayerDuplicate
+            // barItemDrawCommandThree
             // 
-            this.barItemLayerDuplicate.Caption = StringResources.GetString(44340);
-            this.barItemLayerDuplicate.Id = 112;
-            this.barItemLayerDuplicate.Name = StringResources.GetString(17635);
-            this.barItemLayerDuplicate.ItemClick += new ItemClickEventHandler(this.OnDrawCommandThreeClick);
+            this.barItemDrawCommandThree.Caption = StringResources.GetString(44340);
+            this.barItemDrawCommandThree.Id = 112;
+            this.barItemDrawCommandThree.Name = StringResources.GetString(17635);
+            this.barItemDrawCommandThree.ItemClick += new ItemClickEventHandler(this.OnDrawCommandThreeClick);
             // 
-            // barItemLayerMerge
+            // barItemPolygon
             // 
-            this.barItemLayerMerge.Caption = StringResources.GetString(13767);
-            this.barItemLayerMerge.Id = 113;
-            this.barItemLayerMerge.Name = StringResources.GetString(17698);
-            this.barItemLayerMerge.ItemClick += new ItemClickEventHandler(this.OnAddPolygonClick);
+            this.barItemPolygon.Caption = StringResources.GetString(13767);
+            this.barItemPolygon.Id = 113;
+            this.barItemPolygon.Name = StringResources.GetString(17698);
+            this.barItemPolygon.ItemClick += new ItemClickEventHandler(this.OnAddPolygonClick);
             // 
-            // barItemLayerFlatten
+            // barItemPolyline
             // 
-            this.barItemLayerFlatten.Caption = StringResources.GetString(13850);
-            this.barItemLayerFlatten.Id = 114;
-            this.barItemLayerFlatten.Name = StringResources.GetString(17765);
-            this.barItemLayerFlatten.ItemClick += new ItemClickEventHandler(this.OnAddPolylineClick);
+            this.barItemPolyline.Caption = StringResources.GetString(13850);
+            this.barItemPolyline.Id = 114;
+            this.barItemPolyline.Name = StringResources.GetString(17765);
+            this.barItemPolyline.ItemClick += new ItemClickEventHandler(this.OnAddPolylineClick);
             // 
-            // barItemPrint
+            // barItemOk
             // 
-            this.barItemPrint.Caption = StringResources.GetString(44381);
-            this.barItemPrint.Id = 6;
-            this.barItemPrint.LargeImageIndex = 7;
-            this.barItemPrint.Name = StringResources.GetString(10789);
-            this.barItemPrint.ItemClick += new ItemClickEventHandler(this.OnOkClicked);
+            this.barItemOk.Caption = StringResources.GetString(44381);
+            this.barItemOk.Id = 6;
+            this.barItemOk.LargeImageIndex = 7;
+            this.barItemOk.Name = StringResources.GetString(10789);
+            this.barItemOk.ItemClick += new ItemClickEventHandler(this.OnOkClicked);
             // 
             // barItemCopy
             // 
@@ -620,138 +620,138 @@ namespace Animator.ButtonEditor
             this.barItemRedo.Name = StringResources.GetString(11970);
             this.barItemRedo.ItemClick += new ItemClickEventHandler(this.OnRedoClick);
             // 
-            // barSubItemAlign
+            // barSubItemOrder
             // 
-            this.barSubItemAlign.Caption = StringResources.GetString(26444);
-            this.barSubItemAlign.Id = 13;
-            this.barSubItemAlign.LinksPersistInfo.AddRange(new LinkPersistInfo[] {
+            this.barSubItemOrder.Caption = StringResources.GetString(26444);
+            this.barSubItemOrder.Id = 13;
+            this.barSubItemOrder.LinksPersistInfo.AddRange(new LinkPersistInfo[] {
+                new LinkPersistInfo(this.barItemBringToFront),
+                new LinkPersistInfo(this.barItemSendToBack),
+                new LinkPersistInfo(this.barItemMoveForward),
+                new LinkPersistInfo(this.barItemSendBackwards)});
+            this.barSubItemOrder.Name = StringResources.GetString(11600);
+            // 
+            // barItemBringToFront
+            // 
+            this.barItemBringToFront.Caption = StringResources.GetString(11983);
+            this.barItemBringToFront.Id = 14;
+            this.barItemBringToFront.Name = StringResources.GetString(12061);
+            this.barItemBringToFront.ItemClick += new ItemClickEventHandler(this.OnBringToFrontClick);
+            // 
+            // barItemSendToBack
+            // 
+            this.barItemSendToBack.Caption = StringResources.GetString(12080);
+            this.barItemSendToBack.Id = 15;
+            this.barItemSendToBack.Name = StringResources.GetString(12150);
+            this.barItemSendToBack.ItemClick += new ItemClickEventHandler(this.OnSendToBackClick);
+            // 
+            // barItemMoveForward
+            // 
+            this.barItemMoveForward.Caption = StringResources.GetString(12167);
+            this.barItemMoveForward.Id = 16;
+            this.barItemMoveForward.Name = StringResources.GetString(12259);
+            this.barItemMoveForward.ItemClick += new ItemClickEventHandler(this.OnMoveForwardClick);
+            // 
+            // barItemSendBackwards
+            // 
+            this.barItemSendBackwards.Caption = StringResources.GetString(12288);
+            this.barItemSendBackwards.Id = 17;
+            this.barItemSendBackwards.Name = StringResources.GetString(12380);
+            this.barItemSendBackwards.ItemClick += new ItemClickEventHandler(this.OnSendBackwardsClick);
+            // 
+            // barSubItemAlignHorizontal
+            // 
+            this.barSubItemAlignHorizontal.Caption = StringResources.GetString(26482);
+            this.barSubItemAlignHorizontal.Id = 18;
+            this.barSubItemAlignHorizontal.LinksPersistInfo.AddRange(new LinkPersistInfo[] {
                 new LinkPersistInfo(this.barItemAlignLeft),
-                new LinkPersistInfo(this.barItemAlignRight),
-                new LinkPersistInfo(this.barItemAlignTop),
-                new LinkPersistInfo(this.barItemAlignBottom)});
-            this.barSubItemAlign.Name = StringResources.GetString(11600);
+                new LinkPersistInfo(this.barItemAlignCenter),
+                new LinkPersistInfo(this.barItemCenterHorizontally),
+                new LinkPersistInfo(this.barItemDistributeHorizontally),
+                new LinkPersistInfo(this.barItemAlignRight)});
+            this.barSubItemAlignHorizontal.Name = StringResources.GetString(12801);
             // 
             // barItemAlignLeft
             // 
-            this.barItemAlignLeft.Caption = StringResources.GetString(11983);
-            this.barItemAlignLeft.Id = 14;
-            this.barItemAlignLeft.Name = StringResources.GetString(12061);
-            this.barItemAlignLeft.ItemClick += new ItemClickEventHandler(this.OnBringToFrontClick);
+            this.barItemAlignLeft.Caption = StringResources.GetString(21266);
+            this.barItemAlignLeft.Id = 19;
+            this.barItemAlignLeft.Name = StringResources.GetString(21346);
+            this.barItemAlignLeft.ItemClick += new ItemClickEventHandler(this.OnAlignLeftClick);
+            // 
+            // barItemAlignCenter
+            // 
+            this.barItemAlignCenter.Caption = StringResources.GetString(21369);
+            this.barItemAlignCenter.Id = 20;
+            this.barItemAlignCenter.Name = StringResources.GetString(21481);
+            this.barItemAlignCenter.ItemClick += new ItemClickEventHandler(this.OnAlignCenterClick);
+            // 
+            // barItemCenterHorizontally
+            // 
+            this.barItemCenterHorizontally.Caption = StringResources.GetString(21520);
+            this.barItemCenterHorizontally.Id = 21;
+            this.barItemCenterHorizontally.Name = StringResources.GetString(21638);
+            this.barItemCenterHorizontally.ItemClick += new ItemClickEventHandler(this.OnCenterHorizontallyClick);
+            // 
+            // barItemDistributeHorizontally
+            // 
+            this.barItemDistributeHorizontally.Caption = StringResources.GetString(21679);
+            this.barItemDistributeHorizontally.Id = 22;
+            this.barItemDistributeHorizontally.Name = StringResources.GetString(44466);
+            this.barItemDistributeHorizontally.ItemClick += new ItemClickEventHandler(this.OnDistributeHorizontallyClick);
             // 
             // barItemAlignRight
             // 
-            this.barItemAlignRight.Caption = StringResources.GetString(12080);
-            this.barItemAlignRight.Id = 15;
-            this.barItemAlignRight.Name = StringResources.GetString(12150);
-            this.barItemAlignRight.ItemClick += new ItemClickEventHandler(this.OnSendToBackClick);
+            this.barItemAlignRight.Caption = StringResources.GetString(21810);
+            this.barItemAlignRight.Id = 23;
+            this.barItemAlignRight.Name = StringResources.GetString(44497);
+            this.barItemAlignRight.ItemClick += new ItemClickEventHandler(this.OnAlignRightClick);
+            // 
+            // barSubItemAlignVertical
+            // 
+            this.barSubItemAlignVertical.Caption = StringResources.GetString(26591);
+            this.barSubItemAlignVertical.Id = 24;
+            this.barSubItemAlignVertical.LinksPersistInfo.AddRange(new LinkPersistInfo[] {
+                new LinkPersistInfo(this.barItemAlignTop),
+                new LinkPersistInfo(this.barItemAlignMiddle),
+                new LinkPersistInfo(this.barItemCenterVertically),
+                new LinkPersistInfo(this.barItemDistributeVertically),
+                new LinkPersistInfo(this.barItemAlignBottom)});
+            this.barSubItemAlignVertical.Name = StringResources.GetString(14064);
             // 
             // barItemAlignTop
             // 
-            this.barItemAlignTop.Caption = StringResources.GetString(12167);
-            this.barItemAlignTop.Id = 16;
-            this.barItemAlignTop.Name = StringResources.GetString(12259);
-            this.barItemAlignTop.ItemClick += new ItemClickEventHandler(this.OnMoveForwardClick);
+            this.barItemAlignTop.Caption = StringResources.GetString(21919);
+            this.barItemAlignTop.Id = 25;
+            this.barItemAlignTop.Name = StringResources.GetString(28612);
+            this.barItemAlignTop.ItemClick += new ItemClickEventHandler(this.OnAlignTopClick);
+            // 
+            // barItemAlignMiddle
+            // 
+            this.barItemAlignMiddle.Caption = StringResources.GetString(22020);
+            this.barItemAlignMiddle.Id = 26;
+            this.barItemAlignMiddle.Name = StringResources.GetString(28236);
+            this.barItemAlignMiddle.ItemClick += new ItemClickEventHandler(this.OnAlignMiddleClick);
+            // 
+            // barItemCenterVertically
+            // 
+            this.barItemCenterVertically.Caption = StringResources.GetString(44528);
+            this.barItemCenterVertically.Id = 27;
+            this.barItemCenterVertically.Name = StringResources.GetString(27526);
+            this.barItemCenterVertically.ItemClick += new ItemClickEventHandler(this.OnCenterVerticallyClick);
+            // 
+            // barItemDistributeVertically
+            // 
+            this.barItemDistributeVertically.Caption = StringResources.GetString(21679);
+            this.barItemDistributeVertically.Id = 28;
+            this.barItemDistributeVertically.Name = StringResources.GetString(12684);
+            this.barItemDistributeVertically.ItemClick += new ItemClickEventHandler(this.OnDistributeVerticallyClick);
             // 
             // barItemAlignBottom
             // 
-            this.barItemAlignBottom.Caption = StringResources.GetString(12288);
-            this.barItemAlignBottom.Id = 17;
-            this.barItemAlignBottom.Name = StringResources.GetString(12380);
-            this.barItemAlignBottom.ItemClick += new ItemClickEventHandler(this.OnSendBackwardsClick);
-            // 
-            // barSubItemGroup
-            // 
-            this.barSubItemGroup.Caption = StringResources.GetString(26482);
-            this.barSubItemGroup.Id = 18;
-            this.barSubItemGroup.LinksPersistInfo.AddRange(new LinkPersistInfo[] {
-                new LinkPersistInfo(this.barItemGroup),
-                new LinkPersistInfo(this.barItemUngroup),
-                new LinkPersistInfo(this.barItemLock),
-                new LinkPersistInfo(this.barItemUnlock),
-                new LinkPersistInfo(this.barItemFlip)});
-            this.barSubItemGroup.Name = StringResources.GetString(12801);
-            // 
-            // barItemGroup
-            // 
-            this.barItemGroup.Caption = StringResources.GetString(21266);
-            this.barItemGroup.Id = 19;
-            this.barItemGroup.Name = StringResources.GetString(21346);
-            this.barItemGroup.ItemClick += new ItemClickEventHandler(this.OnAlignLeftClick);
-            // 
-            // barItemUngroup
-            // 
-            this.barItemUngroup.Caption = StringResources.GetString(21369);
-            this.barItemUngroup.Id = 20;
-            this.barItemUngroup.Name = StringResources.GetString(21481);
-            this.barItemUngroup.ItemClick += new ItemClickEventHandler(this.OnAlignCenterClick);
-            // 
-            // barItemLock
-            // 
-            this.barItemLock.Caption = StringResources.GetString(21520);
-            this.barItemLock.Id = 21;
-            this.barItemLock.Name = StringResources.GetString(21638);
-            this.barItemLock.ItemClick += new ItemClickEventHandler(this.OnCenterHorizontallyClick);
-            // 
-            // barItemUnlock
-            // 
-            this.barItemUnlock.Caption = StringResources.GetString(21679);
-            this.barItemUnlock.Id = 22;
-            this.barItemUnlock.Name = StringResources.GetString(44466);
-            this.barItemUnlock.ItemClick += new ItemClickEventHandler(this.OnDistributeHorizontallyClick);
-            // 
-            // barItemFlip
-            // 
-            this.barItemFlip.Caption = StringResources.GetString(21810);
-            this.barItemFlip.Id = 23;
-            this.barItemFlip.Name = StringResources.GetString(44497);
-            this.barItemFlip.ItemClick += new ItemClickEventHandler(this.OnAlignRightClick);
-            // 
-            // barSubItemOrder
-            // 
-            this.barSubItemOrder.Caption = StringResources.GetString(26591);
-            this.barSubItemOrder.Id = 24;
-            this.barSubItemOrder.LinksPersistInfo.AddRange(new LinkPersistInfo[] {
-                new LinkPersistInfo(this.barItemBringFront),
-                new LinkPersistInfo(this.barItemSendBack),
-                new LinkPersistInfo(this.barItemBringForward),
-                new LinkPersistInfo(this.barItemSendBackward),
-                new LinkPersistInfo(this.barItemRotate)});
-            this.barSubItemOrder.Name = StringResources.GetString(14064);
-            // 
-            // barItemBringFront
-            // 
-            this.barItemBringFront.Caption = StringResources.GetString(21919);
-            this.barItemBringFront.Id = 25;
-            this.barItemBringFront.Name = StringResources.GetString(28612);
-            this.barItemBringFront.ItemClick += new ItemClickEventHandler(this.OnAlignTopClick);
-            // 
-            // barItemSendBack
-            // 
-            this.barItemSendBack.Caption = StringResources.GetString(22020);
-            this.barItemSendBack.Id = 26;
-            this.barItemSendBack.Name = StringResources.GetString(28236);
-            this.barItemSendBack.ItemClick += new ItemClickEventHandler(this.OnAlignMiddleClick);
-            // 
-            // barItemBringForward
-            // 
-            this.barItemBringForward.Caption = StringResources.GetString(44528);
-            this.barItemBringForward.Id = 27;
-            this.barItemBringForward.Name = StringResources.GetString(27526);
-            this.barItemBringForward.ItemClick += new ItemClickEventHandler(this.OnCenterVerticallyClick);
-            // 
-            // barItemSendBackward
-            // 
-            this.barItemSendBackward.Caption = StringResources.GetString(21679);
-            this.barItemSendBackward.Id = 28;
-            this.barItemSendBackward.Name = StringResources.GetString(12684);
-            this.barItemSendBackward.ItemClick += new ItemClickEventHandler(this.OnDistributeVerticallyClick);
-            // 
-            // barItemRotate
-            // 
-            this.barItemRotate.Caption = StringResources.GetString(22420);
-            this.barItemRotate.Id = 29;
-            this.barItemRotate.Name = StringResources.GetString(12902);
-            this.barItemRotate.ItemClick += new ItemClickEventHandler(this.OnAlignBottomClick);
+            this.barItemAlignBottom.Caption = StringResources.GetString(22420);
+            this.barItemAlignBottom.Id = 29;
+            this.barItemAlignBottom.Name = StringResources.GetString(12902);
+            this.barItemAlignBottom.ItemClick += new ItemClickEventHandler(this.OnAlignBottomClick);
             // 
             // barCheckShowNumbers
             // 
@@ -760,82 +760,82 @@ namespace Animator.ButtonEditor
             this.barCheckShowNumbers.Name = StringResources.GetString(28821);
             this.barCheckShowNumbers.CheckedChanged += new ItemClickEventHandler(this.OnShowControlPointNumbersClick);
             // 
+            // barItemCenterView
+            // 
+            this.barItemCenterView.Caption = StringResources.GetString(37078);
+            this.barItemCenterView.Id = 31;
+            this.barItemCenterView.Name = StringResources.GetString(12999);
+            this.barItemCenterView.ItemClick += new ItemClickEventHandler(this.OnCenterViewClick);
+            // 
+            // barItemEditCommand
+            // 
+            this.barItemEditCommand.Caption = StringResources.GetString(15863);
+            this.barItemEditCommand.Id = 32;
+            this.barItemEditCommand.Name = StringResources.GetString(13108);
+            this.barItemEditCommand.ItemClick += new ItemClickEventHandler(this.ClearAndRunEditCommand);
+            // 
+            // barItemDrawCommand
+            // 
+            this.barItemDrawCommand.Caption = StringResources.GetString(44565);
+            this.barItemDrawCommand.Id = 33;
+            this.barItemDrawCommand.Name = StringResources.GetString(13195);
+            this.barItemDrawCommand.ItemClick += new ItemClickEventHandler(this.ClearAndRunDrawCommand);
+            // 
             // barItemZoomIn
             // 
-            this.barItemZoomIn.Caption = StringResources.GetString(37078);
-            this.barItemZoomIn.Id = 31;
-            this.barItemZoomIn.Name = StringResources.GetString(12999);
-            this.barItemZoomIn.ItemClick += new ItemClickEventHandler(this.OnCenterViewClick);
+            this.barItemZoomIn.Caption = StringResources.GetString(36856);
+            this.barItemZoomIn.Id = 34;
+            this.barItemZoomIn.Name = StringResources.GetString(13290);
+            this.barItemZoomIn.ItemClick += new ItemClickEventHandler(this.OnZoomInClick);
             // 
             // barItemZoomOut
             // 
-            this.barItemZoomOut.Caption = StringResources.GetString(15863);
-            this.barItemZoomOut.Id = 32;
-            this.barItemZoomOut.Name = StringResources.GetString(13108);
-            this.barItemZoomOut.ItemClick += new ItemClickEventHandler(this.ClearAndRunEditCommand);
+            this.barItemZoomOut.Caption = StringResources.GetString(36903);
+            this.barItemZoomOut.Id = 35;
+            this.barItemZoomOut.Name = StringResources.GetString(13399);
+            this.barItemZoomOut.ItemClick += new ItemClickEventHandler(this.OnZoomOutClick);
             // 
-            // barItemZoomFit
+            // barItemZoomPrevious
             // 
-            this.barItemZoomFit.Caption = StringResources.GetString(44565);
-            this.barItemZoomFit.Id = 33;
-            this.barItemZoomFit.Name = StringResources.GetString(13195);
-            this.barItemZoomFit.ItemClick += new ItemClickEventHandler(this.ClearAndRunDrawCommand);
+            this.barItemZoomPrevious.Caption = StringResources.GetString(44588);
+            this.barItemZoomPrevious.Id = 36;
+            this.barItemZoomPrevious.Name = StringResources.GetString(27700);
+            this.barItemZoomPrevious.ItemClick += new ItemClickEventHandler(this.OnZoomPreviousClick);
             // 
-            // barItemZoomSelection
+            // barItemRegenerate
             // 
-            this.barItemZoomSelection.Caption = StringResources.GetString(36856);
-            this.barItemZoomSelection.Id = 34;
-            this.barItemZoomSelection.Name = StringResources.GetString(13290);
-            this.barItemZoomSelection.ItemClick += new ItemClickEventHandler(this.OnZoomInClick);
+            this.barItemRegenerate.Caption = StringResources.GetString(44607);
+            this.barItemRegenerate.Id = 37;
+            this.barItemRegenerate.Name = StringResources.GetString(13641);
+            this.barItemRegenerate.ItemClick += new ItemClickEventHandler(this.RegenerateAllMapControls);
             // 
-            // barItemZoomAll
+            // barCheckShowGrid
             // 
-            this.barItemZoomAll.Caption = StringResources.GetString(36903);
-            this.barItemZoomAll.Id = 35;
-            this.barItemZoomAll.Name = StringResources.GetString(13399);
-            this.barItemZoomAll.ItemClick += new ItemClickEventHandler(this.OnZoomOutClick);
+            this.barCheckShowGrid.Caption = StringResources.GetString(20161);
+            this.barCheckShowGrid.Id = 38;
+            this.barCheckShowGrid.Name = StringResources.GetString(20217);
+            this.barCheckShowGrid.CheckedChanged += new ItemClickEventHandler(this.ToggleGridVisibility);
             // 
-            // barItemPan
+            // barCheckSnapToGrid
             // 
-            this.barItemPan.Caption = StringResources.GetString(44588);
-            this.barItemPan.Id = 36;
-            this.barItemPan.Name = StringResources.GetString(27700);
-            this.barItemPan.ItemClick += new ItemClickEventHandler(this.OnZoomPreviousClick);
+            this.barCheckSnapToGrid.Caption = StringResources.GetString(20078);
+            this.barCheckSnapToGrid.Id = 39;
+            this.barCheckSnapToGrid.Name = StringResources.GetString(20134);
+            this.barCheckSnapToGrid.CheckedChanged += new ItemClickEventHandler(this.ToggleSnapToGrid);
             // 
-            // barItemSelectAll
+            // barItemConfigureGrid
             // 
-            this.barItemSelectAll.Caption = StringResources.GetString(44607);
-            this.barItemSelectAll.Id = 37;
-            this.barItemSelectAll.Name = StringResources.GetString(13641);
-            this.barItemSelectAll.ItemClick += new ItemClickEventHandler(this.RegenerateAllMapControls);
+            this.barItemConfigureGrid.Caption = StringResources.GetString(20240);
+            this.barItemConfigureGrid.Id = 40;
+            this.barItemConfigureGrid.Name = StringResources.GetString(13736);
+            this.barItemConfigureGrid.ItemClick += new ItemClickEventHandler(this.ShowGridSettings);
             // 
-            // barCheckSnap
+            // barItemGradientEditor
             // 
-            this.barCheckSnap.Caption = StringResources.GetString(20161);
-            this.barCheckSnap.Id = 38;
-            this.barCheckSnap.Name = StringResources.GetString(20217);
-            this.barCheckSnap.CheckedChanged += new ItemClickEventHandler(this.ToggleGridVisibility);
-            // 
-            // barCheckGrid
-            // 
-            this.barCheckGrid.Caption = StringResources.GetString(20078);
-            this.barCheckGrid.Id = 39;
-            this.barCheckGrid.Name = StringResources.GetString(20134);
-            this.barCheckGrid.CheckedChanged += new ItemClickEventHandler(this.ToggleSnapToGrid);
-            // 
-            // barItemOptions
-            // 
-            this.barItemOptions.Caption = StringResources.GetString(20240);
-            this.barItemOptions.Id = 40;
-            this.barItemOptions.Name = StringResources.GetString(13736);
-            this.barItemOptions.ItemClick += new ItemClickEventHandler(this.ShowGridSettings);
-            // 
-            // barItemHelp
-            // 
-            this.barItemHelp.Caption = StringResources.GetString(28994);
-            this.barItemHelp.Id = 41;
-            this.barItemHelp.Name = StringResources.GetString(13819);
-            this.barItemHelp.ItemClick += new ItemClickEventHandler(this.ShowGradientEditor);
+            this.barItemGradientEditor.Caption = StringResources.GetString(28994);
+            this.barItemGradientEditor.Id = 41;
+            this.barItemGradientEditor.Name = StringResources.GetString(13819);
+            this.barItemGradientEditor.ItemClick += new ItemClickEventHandler(this.ShowGradientEditor);
             // 
             // barItemAbout
             // 
@@ -843,163 +843,163 @@ namespace Animator.ButtonEditor
             this.barItemAbout.Id = 42;
             this.barItemAbout.Name = StringResources.GetString(13906);
             // 
-            // barItemSupport
+            // barItemSelectAll
             // 
-            this.barItemSupport.Caption = StringResources.GetString(13139);
-            this.barItemSupport.Id = 43;
-            this.barItemSupport.Name = StringResources.GetString(13985);
-            this.barItemSupport.ItemClick += new ItemClickEventHandler(this.OnSelectAllClick);
+            this.barItemSelectAll.Caption = StringResources.GetString(13139);
+            this.barItemSelectAll.Id = 43;
+            this.barItemSelectAll.Name = StringResources.GetString(13985);
+            this.barItemSelectAll.ItemClick += new ItemClickEventHandler(this.OnSelectAllClick);
             // 
-            // barItemUpdate
+            // barItemUnselectAll
             // 
-            this.barItemUpdate.Caption = StringResources.GetString(13226);
-            this.barItemUpdate.Id = 44;
-            this.barItemUpdate.Name = StringResources.GetString(14133);
-            this.barItemUpdate.ItemClick += new ItemClickEventHandler(this.OnUnselectAllClick);
+            this.barItemUnselectAll.Caption = StringResources.GetString(13226);
+            this.barItemUnselectAll.Id = 44;
+            this.barItemUnselectAll.Name = StringResources.GetString(14133);
+            this.barItemUnselectAll.ItemClick += new ItemClickEventHandler(this.OnUnselectAllClick);
             // 
-            // barItemPreview
+            // barItemAccuSnapConfig
             // 
-            this.barItemPreview.Caption = StringResources.GetString(16567);
-            this.barItemPreview.Id = 45;
-            this.barItemPreview.Name = StringResources.GetString(14246);
-            this.barItemPreview.ItemClick += new ItemClickEventHandler(this.OnAccuSnapConfigClick);
+            this.barItemAccuSnapConfig.Caption = StringResources.GetString(16567);
+            this.barItemAccuSnapConfig.Id = 45;
+            this.barItemAccuSnapConfig.Name = StringResources.GetString(14246);
+            this.barItemAccuSnapConfig.ItemClick += new ItemClickEventHandler(this.OnAccuSnapConfigClick);
             // 
-            // barItemExportImage
+            // barItemClearVertexSnaps
             // 
-            this.barItemExportImage.Caption = StringResources.GetString(16688);
-            this.barItemExportImage.Id = 46;
-            this.barItemExportImage.Name = StringResources.GetString(14359);
-            this.barItemExportImage.ItemClick += new ItemClickEventHandler(this.ClearVertexSnaps);
+            this.barItemClearVertexSnaps.Caption = StringResources.GetString(16688);
+            this.barItemClearVertexSnaps.Id = 46;
+            this.barItemClearVertexSnaps.Name = StringResources.GetString(14359);
+            this.barItemClearVertexSnaps.ItemClick += new ItemClickEventHandler(this.ClearVertexSnaps);
             // 
-            // barItemImport
+            // barItemAccuDrawConfig
             // 
-            this.barItemImport.Caption = StringResources.GetString(16827);
-            this.barItemImport.Id = 47;
-            this.barItemImport.Name = StringResources.GetString(14510);
-            this.barItemImport.ItemClick += new ItemClickEventHandler(this.OnAccuDrawConfigClick);
+            this.barItemAccuDrawConfig.Caption = StringResources.GetString(16827);
+            this.barItemAccuDrawConfig.Id = 47;
+            this.barItemAccuDrawConfig.Name = StringResources.GetString(14510);
+            this.barItemAccuDrawConfig.ItemClick += new ItemClickEventHandler(this.OnAccuDrawConfigClick);
             // 
-            // barItemReset
+            // barItemRotateAccuDraw
             // 
-            this.barItemReset.Caption = StringResources.GetString(16948);
-            this.barItemReset.Id = 48;
-            this.barItemReset.Name = StringResources.GetString(14676);
-            this.barItemReset.ItemClick += new ItemClickEventHandler(this.OnRotateAccuDrawClick);
+            this.barItemRotateAccuDraw.Caption = StringResources.GetString(16948);
+            this.barItemRotateAccuDraw.Id = 48;
+            this.barItemRotateAccuDraw.Name = StringResources.GetString(14676);
+            this.barItemRotateAccuDraw.ItemClick += new ItemClickEventHandler(this.OnRotateAccuDrawClick);
             // 
-            // barItemClear
+            // barItemShowUnrotated
             // 
-            this.barItemClear.Caption = StringResources.GetString(17023);
-            this.barItemClear.Id = 49;
-            this.barItemClear.Name = StringResources.GetString(14853);
-            this.barItemClear.ItemClick += new ItemClickEventHandler(this.OnShowUnRotatedClick);
+            this.barItemShowUnrotated.Caption = StringResources.GetString(17023);
+            this.barItemShowUnrotated.Id = 49;
+            this.barItemShowUnrotated.Name = StringResources.GetString(14853);
+            this.barItemShowUnrotated.ItemClick += new ItemClickEventHandler(this.OnShowUnRotatedClick);
             // 
-            // barItemRefresh
+            // barItemSnapOrigin
             // 
-            this.barItemRefresh.Caption = StringResources.GetString(17106);
-            this.barItemRefresh.Hint = StringResources.GetString(44622);
-            this.barItemRefresh.Id = 50;
-            this.barItemRefresh.ItemShortcut = new BarShortcut(Keys.Control | Keys.O);
-            this.barItemRefresh.Name = StringResources.GetString(15056);
-            this.barItemRefresh.ItemClick += new ItemClickEventHandler(this.OnSnapOriginClick);
+            this.barItemSnapOrigin.Caption = StringResources.GetString(17106);
+            this.barItemSnapOrigin.Hint = StringResources.GetString(44622);
+            this.barItemSnapOrigin.Id = 50;
+            this.barItemSnapOrigin.ItemShortcut = new BarShortcut(Keys.Control | Keys.O);
+            this.barItemSnapOrigin.Name = StringResources.GetString(15056);
+            this.barItemSnapOrigin.ItemClick += new ItemClickEventHandler(this.OnSnapOriginClick);
             // 
-            // barItemAddLayer
+            // barItemUpdateBounds
             // 
-            this.barItemAddLayer.Caption = StringResources.GetString(17511);
-            this.barItemAddLayer.Id = 51;
-            this.barItemAddLayer.Name = StringResources.GetString(44697);
-            this.barItemAddLayer.ItemClick += new ItemClickEventHandler(this.OnUpdateBoundsClick);
+            this.barItemUpdateBounds.Caption = StringResources.GetString(17511);
+            this.barItemUpdateBounds.Id = 51;
+            this.barItemUpdateBounds.Name = StringResources.GetString(44697);
+            this.barItemUpdateBounds.ItemClick += new ItemClickEventHandler(this.OnUpdateBoundsClick);
             // 
-            // barItemRemoveLayer
+            // barItemRebuildTree
             // 
-            this.barItemRemoveLayer.Caption = StringResources.GetString(17386);
-            this.barItemRemoveLayer.Id = 52;
-            this.barItemRemoveLayer.Name = StringResources.GetString(27588);
-            this.barItemRemoveLayer.ItemClick += new ItemClickEventHandler(this.OnRebuildTreeClick);
+            this.barItemRebuildTree.Caption = StringResources.GetString(17386);
+            this.barItemRebuildTree.Id = 52;
+            this.barItemRebuildTree.Name = StringResources.GetString(27588);
+            this.barItemRebuildTree.ItemClick += new ItemClickEventHandler(this.OnRebuildTreeClick);
             // 
             // barSubItemTools
             // 
             this.barSubItemTools.Caption = StringResources.GetString(44728);
             this.barSubItemTools.Id = 53;
             this.barSubItemTools.LinksPersistInfo.AddRange(new LinkPersistInfo[] {
-                new LinkPersistInfo(this.barItemLayerMove),
-                new LinkPersistInfo(this.barItemLayerCopy),
-                new LinkPersistInfo(this.barItemLayerPaste)});
+                new LinkPersistInfo(this.barItemSelectCommand),
+                new LinkPersistInfo(this.barItemMoveCommand),
+                new LinkPersistInfo(this.barItemRotateCommand)});
             this.barSubItemTools.Name = StringResources.GetString(14577);
             // 
-            // barItemLayerMove
+            // barItemSelectCommand
             // 
-            this.barItemLayerMove.Caption = StringResources.GetString(17666);
-            this.barItemLayerMove.Id = 115;
-            this.barItemLayerMove.Name = StringResources.GetString(17823);
-            this.barItemLayerMove.ItemClick += new ItemClickEventHandler(this.ClearAndRunSelectCommand);
+            this.barItemSelectCommand.Caption = StringResources.GetString(17666);
+            this.barItemSelectCommand.Id = 115;
+            this.barItemSelectCommand.Name = StringResources.GetString(17823);
+            this.barItemSelectCommand.ItemClick += new ItemClickEventHandler(this.ClearAndRunSelectCommand);
             // 
-            // barItemLayerCopy
+            // barItemMoveCommand
             // 
-            this.barItemLayerCopy.Caption = StringResources.GetString(17729);
-            this.barItemLayerCopy.Id = 116;
-            this.barItemLayerCopy.Name = StringResources.GetString(17922);
-            this.barItemLayerCopy.ItemClick += new ItemClickEventHandler(this.ClearAndRunMoveCommand);
+            this.barItemMoveCommand.Caption = StringResources.GetString(17729);
+            this.barItemMoveCommand.Id = 116;
+            this.barItemMoveCommand.Name = StringResources.GetString(17922);
+            this.barItemMoveCommand.ItemClick += new ItemClickEventHandler(this.ClearAndRunMoveCommand);
             // 
-            // barItemLayerPaste
+            // barItemRotateCommand
             // 
-            this.barItemLayerPaste.Caption = StringResources.GetString(16948);
-            this.barItemLayerPaste.Id = 117;
-            this.barItemLayerPaste.Name = StringResources.GetString(18035);
-            this.barItemLayerPaste.ItemClick += new ItemClickEventHandler(this.ClearAndRunRotateCommand);
+            this.barItemRotateCommand.Caption = StringResources.GetString(16948);
+            this.barItemRotateCommand.Id = 117;
+            this.barItemRotateCommand.Name = StringResources.GetString(18035);
+            this.barItemRotateCommand.ItemClick += new ItemClickEventHandler(this.ClearAndRunRotateCommand);
             // 
             // barSubItemSettings
             // 
             this.barSubItemSettings.Caption = StringResources.GetString(24106);
             this.barSubItemSettings.Id = 54;
             this.barSubItemSettings.LinksPersistInfo.AddRange(new LinkPersistInfo[] {
-                new LinkPersistInfo(this.barItemLayerSettings),
-                new LinkPersistInfo(this.barItemLayerExport),
-                new LinkPersistInfo(this.barItemLayerImport),
-                new LinkPersistInfo(this.barItemLayerReorder),
-                new LinkPersistInfo(this.barItemLayerSort),
-                new LinkPersistInfo(this.barItemLayerFilter)});
+                new LinkPersistInfo(this.barItemPolygonCommand),
+                new LinkPersistInfo(this.barItemPolylineCommand),
+                new LinkPersistInfo(this.barItemTextCommand),
+                new LinkPersistInfo(this.barItemImageCommand),
+                new LinkPersistInfo(this.barItemLayerCommand),
+                new LinkPersistInfo(this.barItemStyleCommand)});
             this.barSubItemSettings.Name = StringResources.GetString(26568);
             // 
-            // barItemLayerSettings
+            // barItemPolygonCommand
             // 
-            this.barItemLayerSettings.Caption = StringResources.GetString(44745);
-            this.barItemLayerSettings.Id = 118;
-            this.barItemLayerSettings.Name = StringResources.GetString(18156);
-            this.barItemLayerSettings.ItemClick += new ItemClickEventHandler(this.ClearAndRunPolygonCommand);
+            this.barItemPolygonCommand.Caption = StringResources.GetString(44745);
+            this.barItemPolygonCommand.Id = 118;
+            this.barItemPolygonCommand.Name = StringResources.GetString(18156);
+            this.barItemPolygonCommand.ItemClick += new ItemClickEventHandler(this.ClearAndRunPolygonCommand);
             // 
-            // barItemLayerExport
+            // barItemPolylineCommand
             // 
-            this.barItemLayerExport.Caption = StringResources.GetString(18274);
-            this.barItemLayerExport.Id = 119;
-            this.barItemLayerExport.Name = StringResources.GetString(18243);
-            this.barItemLayerExport.ItemClick += new ItemClickEventHandler(this.ClearAndRunPolylineCommand);
+            this.barItemPolylineCommand.Caption = StringResources.GetString(18274);
+            this.barItemPolylineCommand.Id = 119;
+            this.barItemPolylineCommand.Name = StringResources.GetString(18243);
+            this.barItemPolylineCommand.ItemClick += new ItemClickEventHandler(this.ClearAndRunPolylineCommand);
             // 
-            // barItemLayerImport
+            // barItemTextCommand
             // 
-            this.barItemLayerImport.Caption = StringResources.GetString(18351);
-            this.barItemLayerImport.Id = 120;
-            this.barItemLayerImport.Name = StringResources.GetString(44758);
-            this.barItemLayerImport.ItemClick += new ItemClickEventHandler(this.ClearAndRunTextCommand);
+            this.barItemTextCommand.Caption = StringResources.GetString(18351);
+            this.barItemTextCommand.Id = 120;
+            this.barItemTextCommand.Name = StringResources.GetString(44758);
+            this.barItemTextCommand.ItemClick += new ItemClickEventHandler(this.ClearAndRunTextCommand);
             // 
-            // barItemLayerReorder
+            // barItemImageCommand
             // 
-            this.barItemLayerReorder.Caption = StringResources.GetString(18446);
-            this.barItemLayerReorder.Id = 121;
-            this.barItemLayerReorder.Name = StringResources.GetString(18320);
-            this.barItemLayerReorder.ItemClick += new ItemClickEventHandler(this.ClearAndRunImageCommand);
+            this.barItemImageCommand.Caption = StringResources.GetString(18446);
+            this.barItemImageCommand.Id = 121;
+            this.barItemImageCommand.Name = StringResources.GetString(18320);
+            this.barItemImageCommand.ItemClick += new ItemClickEventHandler(this.ClearAndRunImageCommand);
             // 
-            // barItemLayerSort
+            // barItemLayerCommand
             // 
-            this.barItemLayerSort.Caption = StringResources.GetString(18537);
-            this.barItemLayerSort.Id = 122;
-            this.barItemLayerSort.Name = StringResources.GetString(18415);
-            this.barItemLayerSort.ItemClick += new ItemClickEventHandler(this.ClearAndRunLayerCommand);
+            this.barItemLayerCommand.Caption = StringResources.GetString(18537);
+            this.barItemLayerCommand.Id = 122;
+            this.barItemLayerCommand.Name = StringResources.GetString(18415);
+            this.barItemLayerCommand.ItemClick += new ItemClickEventHandler(this.ClearAndRunLayerCommand);
             // 
-            // barItemLayerFilter
+            // barItemStyleCommand
             // 
-            this.barItemLayerFilter.Caption = StringResources.GetString(18640);
-            this.barItemLayerFilter.Id = 123;
-            this.barItemLayerFilter.Name = StringResources.GetString(18506);
-            this.barItemLayerFilter.ItemClick += new ItemClickEventHandler(this.ClearAndRunStyleCommand);
+            this.barItemStyleCommand.Caption = StringResources.GetString(18640);
+            this.barItemStyleCommand.Id = 123;
+            this.barItemStyleCommand.Name = StringResources.GetString(18506);
+            this.barItemStyleCommand.ItemClick += new ItemClickEventHandler(this.ClearAndRunStyleCommand);
             // 
             // barItemTextTool
             // 
@@ -1013,103 +1013,103 @@ namespace Animator.ButtonEditor
             this.barItemShapeTool.Id = 56;
             this.barItemShapeTool.Name = StringResources.GetString(28396);
             // 
-            // barItemLineTool
+            // barItemSelectionToPolygon
             // 
-            this.barItemLineTool.Caption = StringResources.GetString(44829);
-            this.barItemLineTool.Id = 57;
-            this.barItemLineTool.Name = StringResources.GetString(18853);
-            this.barItemLineTool.ItemClick += new ItemClickEventHandler(this.OnSelectionToPolygonClick);
+            this.barItemSelectionToPolygon.Caption = StringResources.GetString(44829);
+            this.barItemSelectionToPolygon.Id = 57;
+            this.barItemSelectionToPolygon.Name = StringResources.GetString(18853);
+            this.barItemSelectionToPolygon.ItemClick += new ItemClickEventHandler(this.OnSelectionToPolygonClick);
             // 
-            // barItemPolygonTool
+            // barItemSelectionToPolyline
             // 
-            this.barItemPolygonTool.Caption = StringResources.GetString(18886);
-            this.barItemPolygonTool.Id = 58;
-            this.barItemPolygonTool.Name = StringResources.GetString(19002);
-            this.barItemPolygonTool.ItemClick += new ItemClickEventHandler(this.OnSelectionToPolylineClick);
+            this.barItemSelectionToPolyline.Caption = StringResources.GetString(18886);
+            this.barItemSelectionToPolyline.Id = 58;
+            this.barItemSelectionToPolyline.Name = StringResources.GetString(19002);
+            this.barItemSelectionToPolyline.ItemClick += new ItemClickEventHandler(this.OnSelectionToPolylineClick);
             // 
-            // barItemCircleTool
+            // barItemMeasureCommand
             // 
-            this.barItemCircleTool.Caption = StringResources.GetString(19118);
-            this.barItemCircleTool.Id = 60;
-            this.barItemCircleTool.Name = StringResources.GetString(44862);
-            this.barItemCircleTool.ItemClick += new ItemClickEventHandler(this.ClearAndRunMeasureCommand);
+            this.barItemMeasureCommand.Caption = StringResources.GetString(19118);
+            this.barItemMeasureCommand.Id = 60;
+            this.barItemMeasureCommand.Name = StringResources.GetString(44862);
+            this.barItemMeasureCommand.ItemClick += new ItemClickEventHandler(this.ClearAndRunMeasureCommand);
             // 
-            // barItemImageTool
+            // barItemAlignCommand
             // 
-            this.barItemImageTool.Caption = StringResources.GetString(19243);
-            this.barItemImageTool.Id = 61;
-            this.barItemImageTool.Name = StringResources.GetString(44893);
-            this.barItemImageTool.ItemClick += new ItemClickEventHandler(this.ClearAndRunAlignCommand);
+            this.barItemAlignCommand.Caption = StringResources.GetString(19243);
+            this.barItemAlignCommand.Id = 61;
+            this.barItemAlignCommand.Name = StringResources.GetString(44893);
+            this.barItemAlignCommand.ItemClick += new ItemClickEventHandler(this.ClearAndRunAlignCommand);
             // 
-            // barItemEraseTool
+            // barItemCheckedCommand
             // 
-            this.barItemEraseTool.Caption = StringResources.GetString(19041);
-            this.barItemEraseTool.Id = 62;
-            this.barItemEraseTool.Name = StringResources.GetString(20304);
-            this.barItemEraseTool.ItemClick += new ItemClickEventHandler(this.OnCheckedCommandClick);
+            this.barItemCheckedCommand.Caption = StringResources.GetString(19041);
+            this.barItemCheckedCommand.Id = 62;
+            this.barItemCheckedCommand.Name = StringResources.GetString(20304);
+            this.barItemCheckedCommand.ItemClick += new ItemClickEventHandler(this.OnCheckedCommandClick);
             // 
-            // barItemFillTool
+            // barItemDeleteGuideline
             // 
-            this.barItemFillTool.Caption = StringResources.GetString(44924);
-            this.barItemFillTool.Id = 63;
-            this.barItemFillTool.Name = StringResources.GetString(15582);
-            this.barItemFillTool.ItemClick += new ItemClickEventHandler(this.OnDeleteGuidelineClick);
+            this.barItemDeleteGuideline.Caption = StringResources.GetString(44924);
+            this.barItemDeleteGuideline.Id = 63;
+            this.barItemDeleteGuideline.Name = StringResources.GetString(15582);
+            this.barItemDeleteGuideline.ItemClick += new ItemClickEventHandler(this.OnDeleteGuidelineClick);
             // 
-            // barItemPickTool
+            // barItemClearGuides
             // 
-            this.barItemPickTool.Caption = StringResources.GetString(44951);
-            this.barItemPickTool.Id = 64;
-            this.barItemPickTool.Name = StringResources.GetString(15687);
-            this.barItemPickTool.ItemClick += new ItemClickEventHandler(this.ClearGuides);
+            this.barItemClearGuides.Caption = StringResources.GetString(44951);
+            this.barItemClearGuides.Id = 64;
+            this.barItemClearGuides.Name = StringResources.GetString(15687);
+            this.barItemClearGuides.ItemClick += new ItemClickEventHandler(this.ClearGuides);
             // 
-            // barCheckAutoSave
+            // barCheckSnapToGuides
             // 
-            this.barCheckAutoSave.Caption = StringResources.GetString(19548);
-            this.barCheckAutoSave.Id = 65;
-            this.barCheckAutoSave.Name = StringResources.GetString(19628);
-            this.barCheckAutoSave.CheckedChanged += new ItemClickEventHandler(this.ToggleSnapToGuides);
+            this.barCheckSnapToGuides.Caption = StringResources.GetString(19548);
+            this.barCheckSnapToGuides.Id = 65;
+            this.barCheckSnapToGuides.Name = StringResources.GetString(19628);
+            this.barCheckSnapToGuides.CheckedChanged += new ItemClickEventHandler(this.ToggleSnapToGuides);
             // 
-            // barItemPlay
+            // barItemEditVertex
             // 
-            this.barItemPlay.Caption = StringResources.GetString(44984);
-            this.barItemPlay.Id = 66;
-            this.barItemPlay.Name = StringResources.GetString(22663);
-            this.barItemPlay.ItemClick += new ItemClickEventHandler(this.EditSelectedVertex);
+            this.barItemEditVertex.Caption = StringResources.GetString(44984);
+            this.barItemEditVertex.Id = 66;
+            this.barItemEditVertex.Name = StringResources.GetString(22663);
+            this.barItemEditVertex.ItemClick += new ItemClickEventHandler(this.EditSelectedVertex);
             // 
-            // barItemStop
+            // barItemSelectNextNode
             // 
-            this.barItemStop.Caption = StringResources.GetString(22684);
-            this.barItemStop.Id = 67;
-            this.barItemStop.Name = StringResources.GetString(22740);
-            this.barItemStop.ItemClick += new ItemClickEventHandler(this.SelectNextNode);
+            this.barItemSelectNextNode.Caption = StringResources.GetString(22684);
+            this.barItemSelectNextNode.Id = 67;
+            this.barItemSelectNextNode.Name = StringResources.GetString(22740);
+            this.barItemSelectNextNode.ItemClick += new ItemClickEventHandler(this.SelectNextNode);
             // 
-            // barItemRewind
+            // barItemDeleteVertex
             // 
-            this.barItemRewind.Caption = StringResources.GetString(22773);
-            this.barItemRewind.Id = 68;
-            this.barItemRewind.Name = StringResources.GetString(22873);
-            this.barItemRewind.ItemClick += new ItemClickEventHandler(this.DeleteSelectedVertex);
+            this.barItemDeleteVertex.Caption = StringResources.GetString(22773);
+            this.barItemDeleteVertex.Id = 68;
+            this.barItemDeleteVertex.Name = StringResources.GetString(22873);
+            this.barItemDeleteVertex.ItemClick += new ItemClickEventHandler(this.DeleteSelectedVertex);
             // 
-            // barItemFrameBack
+            // barItemSnapCommand
             // 
-            this.barItemFrameBack.Caption = StringResources.GetString(17953);
-            this.barItemFrameBack.Id = 72;
-            this.barItemFrameBack.Name = StringResources.GetString(16091);
-            this.barItemFrameBack.ItemClick += new ItemClickEventHandler(this.ClearAndRunSnapCommand);
+            this.barItemSnapCommand.Caption = StringResources.GetString(17953);
+            this.barItemSnapCommand.Id = 72;
+            this.barItemSnapCommand.Name = StringResources.GetString(16091);
+            this.barItemSnapCommand.ItemClick += new ItemClickEventHandler(this.ClearAndRunSnapCommand);
             // 
-            // barItemFrameForward
+            // barItemGridCommand
             // 
-            this.barItemFrameForward.Caption = StringResources.GetString(18066);
-            this.barItemFrameForward.Id = 73;
-            this.barItemFrameForward.Name = StringResources.GetString(16172);
-            this.barItemFrameForward.ItemClick += new ItemClickEventHandler(this.ClearAndRunGridCommand);
+            this.barItemGridCommand.Caption = StringResources.GetString(18066);
+            this.barItemGridCommand.Id = 73;
+            this.barItemGridCommand.Name = StringResources.GetString(16172);
+            this.barItemGridCommand.ItemClick += new ItemClickEventHandler(this.ClearAndRunGridCommand);
             // 
-            // galleryShapes
+            // galleryStyles
             // 
-            this.galleryShapes.Caption = StringResources.GetString(25036);
-            this.galleryShapes.Gallery.ItemClick += new GalleryItemClickEventHandler(this.ApplyGalleryStyle);
-            this.galleryShapes.Id = 74;
-            this.galleryShapes.Name = StringResources.GetString(25061);
+            this.galleryStyles.Caption = StringResources.GetString(25036);
+            this.galleryStyles.Gallery.ItemClick += new GalleryItemClickEventHandler(this.ApplyGalleryStyle);
+            this.galleryStyles.Id = 74;
+            this.galleryStyles.Name = StringResources.GetString(25061);
             // 
             // barEditX
             // 
@@ -1171,12 +1171,12 @@ namespace Animator.ButtonEditor
                 new EditorButton()});
             this.repositoryHeight.Name = StringResources.GetString(21070);
             // 
-            // galleryStyles
+            // galleryWordArt
             // 
-            this.galleryStyles.Caption = StringResources.GetString(29108);
-            this.galleryStyles.Gallery.ItemClick += new GalleryItemClickEventHandler(this.OnWordArtGalleryItemClick);
-            this.galleryStyles.Id = 79;
-            this.galleryStyles.Name = StringResources.GetString(25218);
+            this.galleryWordArt.Caption = StringResources.GetString(29108);
+            this.galleryWordArt.Gallery.ItemClick += new GalleryItemClickEventHandler(this.OnWordArtGalleryItemClick);
+            this.galleryWordArt.Id = 79;
+            this.galleryWordArt.Name = StringResources.GetString(25218);
             // 
             // barEditFont
             // 
@@ -1226,64 +1226,64 @@ namespace Animator.ButtonEditor
                 new EditorButton(ButtonPredefines.Combo)});
             this.repositoryColor.Name = StringResources.GetString(26279);
             // 
-            // barItemDefaultStyle
+            // barItemClearOutline
             // 
-            this.barItemDefaultStyle.Caption = StringResources.GetString(26328);
-            this.barItemDefaultStyle.Id = 96;
-            this.barItemDefaultStyle.Name = StringResources.GetString(16657);
-            this.barItemDefaultStyle.ItemClick += new ItemClickEventHandler(this.ClearTextOutline);
+            this.barItemClearOutline.Caption = StringResources.GetString(26328);
+            this.barItemClearOutline.Id = 96;
+            this.barItemClearOutline.Name = StringResources.GetString(16657);
+            this.barItemClearOutline.ItemClick += new ItemClickEventHandler(this.ClearTextOutline);
             // 
-            // barCheckPanels
+            // barCheckDropShadow
             // 
-            this.barCheckPanels.Caption = StringResources.GetString(26384);
-            this.barCheckPanels.Id = 97;
-            this.barCheckPanels.Name = StringResources.GetString(26407);
-            this.barCheckPanels.CheckedChanged += new ItemClickEventHandler(this.ApplyDropShadow);
-            // 
-            // statusPosition
-            // 
-            this.statusPosition.Caption = StringResources.GetString(19907);
-            this.statusPosition.Id = 98;
-            this.statusPosition.Name = StringResources.GetString(19918);
-            this.statusPosition.TextAlignment = StringAlignment.Near;
-            // 
-            // statusZoom
-            // 
-            this.statusZoom.Alignment = BarItemLinkAlignment.Right;
-            this.statusZoom.Caption = StringResources.GetString(19937);
-            this.statusZoom.Id = 99;
-            this.statusZoom.Name = StringResources.GetString(19948);
-            this.statusZoom.TextAlignment = StringAlignment.Near;
-            // 
-            // statusSelection
-            // 
-            this.statusSelection.Alignment = BarItemLinkAlignment.Right;
-            this.statusSelection.Caption = StringResources.GetString(19937);
-            this.statusSelection.Id = 100;
-            this.statusSelection.Name = StringResources.GetString(19983);
-            this.statusSelection.TextAlignment = StringAlignment.Near;
+            this.barCheckDropShadow.Caption = StringResources.GetString(26384);
+            this.barCheckDropShadow.Id = 97;
+            this.barCheckDropShadow.Name = StringResources.GetString(26407);
+            this.barCheckDropShadow.CheckedChanged += new ItemClickEventHandler(this.ApplyDropShadow);
             // 
             // statusMessage
             // 
-            this.statusMessage.Alignment = BarItemLinkAlignment.Right;
-            this.statusMessage.Caption = StringResources.GetString(20014);
-            this.statusMessage.Id = 101;
-            this.statusMessage.Name = StringResources.GetString(20021);
+            this.statusMessage.Caption = StringResources.GetString(19907);
+            this.statusMessage.Id = 98;
+            this.statusMessage.Name = StringResources.GetString(19918);
             this.statusMessage.TextAlignment = StringAlignment.Near;
             // 
-            // barItemLayerUp
+            // statusDelta
             // 
-            this.barItemLayerUp.Caption = StringResources.GetString(45019);
-            this.barItemLayerUp.Id = 103;
-            this.barItemLayerUp.Name = StringResources.GetString(16796);
-            this.barItemLayerUp.ItemClick += new ItemClickEventHandler(this.ClearAndRunViewCommand);
+            this.statusDelta.Alignment = BarItemLinkAlignment.Right;
+            this.statusDelta.Caption = StringResources.GetString(19937);
+            this.statusDelta.Id = 99;
+            this.statusDelta.Name = StringResources.GetString(19948);
+            this.statusDelta.TextAlignment = StringAlignment.Near;
             // 
-            // barItemLayerDown
+            // statusCoordinates
             // 
-            this.barItemLayerDown.Caption = StringResources.GetString(45026);
-            this.barItemLayerDown.Id = 104;
-            this.barItemLayerDown.Name = StringResources.GetString(16917);
-            this.barItemLayerDown.ItemClick += new ItemClickEventHandler(this.OnZoomToSelectionClick);
+            this.statusCoordinates.Alignment = BarItemLinkAlignment.Right;
+            this.statusCoordinates.Caption = StringResources.GetString(19937);
+            this.statusCoordinates.Id = 100;
+            this.statusCoordinates.Name = StringResources.GetString(19983);
+            this.statusCoordinates.TextAlignment = StringAlignment.Near;
+            // 
+            // statusScale
+            // 
+            this.statusScale.Alignment = BarItemLinkAlignment.Right;
+            this.statusScale.Caption = StringResources.GetString(20014);
+            this.statusScale.Id = 101;
+            this.statusScale.Name = StringResources.GetString(20021);
+            this.statusScale.TextAlignment = StringAlignment.Near;
+            // 
+            // barItemViewCommand
+            // 
+            this.barItemViewCommand.Caption = StringResources.GetString(45019);
+            this.barItemViewCommand.Id = 103;
+            this.barItemViewCommand.Name = StringResources.GetString(16796);
+            this.barItemViewCommand.ItemClick += new ItemClickEventHandler(this.ClearAndRunViewCommand);
+            // 
+            // barItemZoomSelection
+            // 
+            this.barItemZoomSelection.Caption = StringResources.GetString(45026);
+            this.barItemZoomSelection.Id = 104;
+            this.barItemZoomSelection.Name = StringResources.GetString(16917);
+            this.barItemZoomSelection.ItemClick += new ItemClickEventHandler(this.OnZoomToSelectionClick);
             // 
             // barCheckGuides
             // 
@@ -1292,134 +1292,134 @@ namespace Animator.ButtonEditor
             this.barCheckGuides.Name = StringResources.GetString(19735);
             this.barCheckGuides.CheckedChanged += new ItemClickEventHandler(this.OnShowGuidesToggled);
             // 
-            // barItemGuidesAdd
+            // barItemDeleteFile
             // 
-            this.barItemGuidesAdd.Caption = StringResources.GetString(45061);
-            this.barItemGuidesAdd.Id = 125;
-            this.barItemGuidesAdd.Name = StringResources.GetString(18609);
-            this.barItemGuidesAdd.ItemClick += new ItemClickEventHandler(this.DeleteSettingsFile);
+            this.barItemDeleteFile.Caption = StringResources.GetString(45061);
+            this.barItemDeleteFile.Id = 125;
+            this.barItemDeleteFile.Name = StringResources.GetString(18609);
+            this.barItemDeleteFile.ItemClick += new ItemClickEventHandler(this.DeleteSettingsFile);
             // 
-            // barItemGuidesRemove
+            // barItemPreferences
             // 
-            this.barItemGuidesRemove.Caption = StringResources.GetString(23704);
-            this.barItemGuidesRemove.Id = 126;
-            this.barItemGuidesRemove.Name = StringResources.GetString(45104);
-            this.barItemGuidesRemove.ItemClick += new ItemClickEventHandler(this.ShowPreferences);
+            this.barItemPreferences.Caption = StringResources.GetString(23704);
+            this.barItemPreferences.Id = 126;
+            this.barItemPreferences.Name = StringResources.GetString(45104);
+            this.barItemPreferences.ItemClick += new ItemClickEventHandler(this.ShowPreferences);
+            // 
+            // buttonGroupFontStyle
+            // 
+            this.buttonGroupFontStyle.Caption = StringResources.GetString(45135);
+            this.buttonGroupFontStyle.Id = 127;
+            this.buttonGroupFontStyle.ItemLinks.Add(this.barCheckBold);
+            this.buttonGroupFontStyle.ItemLinks.Add(this.barCheckItalic);
+            this.buttonGroupFontStyle.ItemLinks.Add(this.barCheckUnderline);
+            this.buttonGroupFontStyle.ItemLinks.Add(this.barCheckStrikeout);
+            this.buttonGroupFontStyle.Name = StringResources.GetString(25644);
+            // 
+            // barCheckBold
+            // 
+            this.barCheckBold.Caption = StringResources.GetString(25669);
+            this.barCheckBold.Id = 128;
+            this.barCheckBold.ImageIndex = 52;
+            this.barCheckBold.Name = StringResources.GetString(25678);
+            this.barCheckBold.CheckedChanged += new ItemClickEventHandler(this.OnBoldItemClick);
+            // 
+            // barCheckItalic
+            // 
+            this.barCheckItalic.Caption = StringResources.GetString(25703);
+            this.barCheckItalic.Id = 129;
+            this.barCheckItalic.ImageIndex = 53;
+            this.barCheckItalic.Name = StringResources.GetString(25716);
+            this.barCheckItalic.CheckedChanged += new ItemClickEventHandler(this.OnItalicItemClick);
+            // 
+            // barCheckUnderline
+            // 
+            this.barCheckUnderline.Caption = StringResources.GetString(25745);
+            this.barCheckUnderline.Id = 130;
+            this.barCheckUnderline.ImageIndex = 55;
+            this.barCheckUnderline.Name = StringResources.GetString(25764);
+            this.barCheckUnderline.CheckedChanged += new ItemClickEventHandler(this.OnUnderlineItemClick);
+            // 
+            // barCheckStrikeout
+            // 
+            this.barCheckStrikeout.Caption = StringResources.GetString(25799);
+            this.barCheckStrikeout.Id = 131;
+            this.barCheckStrikeout.ImageIndex = 54;
+            this.barCheckStrikeout.Name = StringResources.GetString(25818);
+            this.barCheckStrikeout.CheckedChanged += new ItemClickEventHandler(this.OnStrikeoutItemClick);
             // 
             // buttonGroupAlign
             // 
-            this.buttonGroupAlign.Caption = StringResources.GetString(45135);
-            this.buttonGroupAlign.Id = 127;
-            this.buttonGroupAlign.ItemLinks.Add(this.barCheckAlignLeft);
+            this.buttonGroupAlign.Caption = StringResources.GetString(25853);
+            this.buttonGroupAlign.Id = 132;
+            this.buttonGroupAlign.ItemLinks.Add(this.barCheckAlignNear);
             this.buttonGroupAlign.ItemLinks.Add(this.barCheckAlignCenter);
-            this.buttonGroupAlign.ItemLinks.Add(this.barCheckAlignRight);
-            this.buttonGroupAlign.ItemLinks.Add(this.barCheckAlignMiddle);
-            this.buttonGroupAlign.Name = StringResources.GetString(25644);
+            this.buttonGroupAlign.ItemLinks.Add(this.barCheckAlignFar);
+            this.buttonGroupAlign.Name = StringResources.GetString(25886);
             // 
-            // barCheckAlignLeft
+            // barCheckAlignNear
             // 
-            this.barCheckAlignLeft.Caption = StringResources.GetString(25669);
-            this.barCheckAlignLeft.Id = 128;
-            this.barCheckAlignLeft.ImageIndex = 52;
-            this.barCheckAlignLeft.Name = StringResources.GetString(25678);
-            this.barCheckAlignLeft.CheckedChanged += new ItemClickEventHandler(this.OnBoldItemClick);
+            this.barCheckAlignNear.Caption = StringResources.GetString(25921);
+            this.barCheckAlignNear.Id = 133;
+            this.barCheckAlignNear.ImageIndex = 57;
+            this.barCheckAlignNear.Name = StringResources.GetString(25930);
+            this.barCheckAlignNear.CheckedChanged += new ItemClickEventHandler(this.OnAlignNearItemClick);
             // 
             // barCheckAlignCenter
             // 
-            this.barCheckAlignCenter.Caption = StringResources.GetString(25703);
-            this.barCheckAlignCenter.Id = 129;
-            this.barCheckAlignCenter.ImageIndex = 53;
-            this.barCheckAlignCenter.Name = StringResources.GetString(25716);
-            this.barCheckAlignCenter.CheckedChanged += new ItemClickEventHandler(this.OnItalicItemClick);
+            this.barCheckAlignCenter.Caption = StringResources.GetString(25965);
+            this.barCheckAlignCenter.Id = 134;
+            this.barCheckAlignCenter.ImageIndex = 56;
+            this.barCheckAlignCenter.Name = StringResources.GetString(25978);
+            this.barCheckAlignCenter.CheckedChanged += new ItemClickEventHandler(this.OnAlignCenterItemClick);
             // 
-            // barCheckAlignRight
+            // barCheckAlignFar
             // 
-            this.barCheckAlignRight.Caption = StringResources.GetString(25745);
-            this.barCheckAlignRight.Id = 130;
-            this.barCheckAlignRight.ImageIndex = 55;
-            this.barCheckAlignRight.Name = StringResources.GetString(25764);
-            this.barCheckAlignRight.CheckedChanged += new ItemClickEventHandler(this.OnUnderlineItemClick);
+            this.barCheckAlignFar.Caption = StringResources.GetString(26017);
+            this.barCheckAlignFar.Id = 135;
+            this.barCheckAlignFar.ImageIndex = 58;
+            this.barCheckAlignFar.Name = StringResources.GetString(26028);
+            this.barCheckAlignFar.CheckedChanged += new ItemClickEventHandler(this.OnAlignFarItemClick);
             // 
-            // barCheckAlignMiddle
+            // buttonGroupLineAlign
             // 
-            this.barCheckAlignMiddle.Caption = StringResources.GetString(25799);
-            this.barCheckAlignMiddle.Id = 131;
-            this.barCheckAlignMiddle.ImageIndex = 54;
-            this.barCheckAlignMiddle.Name = StringResources.GetString(25818);
-            this.barCheckAlignMiddle.CheckedChanged += new ItemClickEventHandler(this.OnStrikeoutItemClick);
+            this.buttonGroupLineAlign.Caption = StringResources.GetString(26117);
+            this.buttonGroupLineAlign.Id = 136;
+            this.buttonGroupLineAlign.ItemLinks.Add(this.barCheckLineAlignNear);
+            this.buttonGroupLineAlign.ItemLinks.Add(this.barCheckLineAlignCenter);
+            this.buttonGroupLineAlign.ItemLinks.Add(this.barCheckLineAlignFar);
+            this.buttonGroupLineAlign.Name = StringResources.GetString(26084);
             // 
-            // buttonGroupSnap
+            // barCheckLineAlignNear
             // 
-            this.buttonGroupSnap.Caption = StringResources.GetString(25853);
-            this.buttonGroupSnap.Id = 132;
-            this.buttonGroupSnap.ItemLinks.Add(this.barCheckSnapGrid);
-            this.buttonGroupSnap.ItemLinks.Add(this.barCheckSnapObjects);
-            this.buttonGroupSnap.ItemLinks.Add(this.barCheckSnapPoints);
-            this.buttonGroupSnap.Name = StringResources.GetString(25886);
+            this.barCheckLineAlignNear.Caption = StringResources.GetString(26117);
+            this.barCheckLineAlignNear.Id = 137;
+            this.barCheckLineAlignNear.ImageIndex = 61;
+            this.barCheckLineAlignNear.Name = StringResources.GetString(26124);
+            this.barCheckLineAlignNear.CheckedChanged += new ItemClickEventHandler(this.OnLineAlignNearItemClick);
             // 
-            // barCheckSnapGrid
+            // barCheckLineAlignCenter
             // 
-            this.barCheckSnapGrid.Caption = StringResources.GetString(25921);
-            this.barCheckSnapGrid.Id = 133;
-            this.barCheckSnapGrid.ImageIndex = 57;
-            this.barCheckSnapGrid.Name = StringResources.GetString(25930);
-            this.barCheckSnapGrid.CheckedChanged += new ItemClickEventHandler(this.OnAlignNearItemClick);
+            this.barCheckLineAlignCenter.Caption = StringResources.GetString(26147);
+            this.barCheckLineAlignCenter.Id = 138;
+            this.barCheckLineAlignCenter.ImageIndex = 60;
+            this.barCheckLineAlignCenter.Name = StringResources.GetString(26160);
+            this.barCheckLineAlignCenter.CheckedChanged += new ItemClickEventHandler(this.OnLineAlignCenterItemClick);
             // 
-            // barCheckSnapObjects
+            // barCheckLineAlignFar
             // 
-            this.barCheckSnapObjects.Caption = StringResources.GetString(25965);
-            this.barCheckSnapObjects.Id = 134;
-            this.barCheckSnapObjects.ImageIndex = 56;
-            this.barCheckSnapObjects.Name = StringResources.GetString(25978);
-            this.barCheckSnapObjects.CheckedChanged += new ItemClickEventHandler(this.OnAlignCenterItemClick);
+            this.barCheckLineAlignFar.Caption = StringResources.GetString(26189);
+            this.barCheckLineAlignFar.Id = 139;
+            this.barCheckLineAlignFar.ImageIndex = 59;
+            this.barCheckLineAlignFar.Name = StringResources.GetString(26202);
+            this.barCheckLineAlignFar.CheckedChanged += new ItemClickEventHandler(this.OnLineAlignFarItemClick);
             // 
-            // barCheckSnapPoints
+            // barItemDeleteSelection
             // 
-            this.barCheckSnapPoints.Caption = StringResources.GetString(26017);
-            this.barCheckSnapPoints.Id = 135;
-            this.barCheckSnapPoints.ImageIndex = 58;
-            this.barCheckSnapPoints.Name = StringResources.GetString(26028);
-            this.barCheckSnapPoints.CheckedChanged += new ItemClickEventHandler(this.OnAlignFarItemClick);
-            // 
-            // buttonGroupView
-            // 
-            this.buttonGroupView.Caption = StringResources.GetString(26117);
-            this.buttonGroupView.Id = 136;
-            this.buttonGroupView.ItemLinks.Add(this.barCheckViewRulers);
-            this.buttonGroupView.ItemLinks.Add(this.barCheckViewGuides);
-            this.buttonGroupView.ItemLinks.Add(this.barCheckViewGrid);
-            this.buttonGroupView.Name = StringResources.GetString(26084);
-            // 
-            // barCheckViewRulers
-            // 
-            this.barCheckViewRulers.Caption = StringResources.GetString(26117);
-            this.barCheckViewRulers.Id = 137;
-            this.barCheckViewRulers.ImageIndex = 61;
-            this.barCheckViewRulers.Name = StringResources.GetString(26124);
-            this.barCheckViewRulers.CheckedChanged += new ItemClickEventHandler(this.OnLineAlignNearItemClick);
-            // 
-            // barCheckViewGuides
-            // 
-            this.barCheckViewGuides.Caption = StringResources.GetString(26147);
-            this.barCheckViewGuides.Id = 138;
-            this.barCheckViewGuides.ImageIndex = 60;
-            this.barCheckViewGuides.Name = StringResources.GetString(26160);
-            this.barCheckViewGuides.CheckedChanged += new ItemClickEventHandler(this.OnLineAlignCenterItemClick);
-            // 
-            // barCheckViewGrid
-            // 
-            this.barCheckViewGrid.Caption = StringResources.GetString(26189);
-            this.barCheckViewGrid.Id = 139;
-            this.barCheckViewGrid.ImageIndex = 59;
-            this.barCheckViewGrid.Name = StringResources.GetString(26202);
-            this.barCheckViewGrid.CheckedChanged += new ItemClickEventHandler(this.OnLineAlignFarItemClick);
-            // 
-            // barItemViewReset
-            // 
-            this.barItemViewReset.Caption = StringResources.GetString(45166);
-            this.barItemViewReset.Id = 140;
-            this.barItemViewReset.Name = StringResources.GetString(13550);
-            this.barItemViewReset.ItemClick += new ItemClickEventHandler(this.DeleteSelectedShapes);
+            this.barItemDeleteSelection.Caption = StringResources.GetString(45166);
+            this.barItemDeleteSelection.Id = 140;
+            this.barItemDeleteSelection.Name = StringResources.GetString(13550);
+            this.barItemDeleteSelection.ItemClick += new ItemClickEventHandler(this.DeleteSelectedShapes);
             // 
             // barCheckInspector
             // 
@@ -1429,21 +1429,21 @@ namespace Animator.ButtonEditor
             this.barCheckInspector.Name = StringResources.GetString(20380);
             this.barCheckInspector.CheckedChanged += new ItemClickEventHandler(this.ShowInspector);
             // 
-            // barItemBackground
+            // barItemAddButton
             // 
-            this.barItemBackground.Caption = StringResources.GetString(45201);
-            this.barItemBackground.Id = 142;
-            this.barItemBackground.LargeImageIndex = 0;
-            this.barItemBackground.Name = StringResources.GetString(24759);
-            this.barItemBackground.ItemClick += new ItemClickEventHandler(this.OnAddButtonClick);
+            this.barItemAddButton.Caption = StringResources.GetString(45201);
+            this.barItemAddButton.Id = 142;
+            this.barItemAddButton.LargeImageIndex = 0;
+            this.barItemAddButton.Name = StringResources.GetString(24759);
+            this.barItemAddButton.ItemClick += new ItemClickEventHandler(this.OnAddButtonClick);
             // 
-            // barItemBorder
+            // barItemRemoveButton
             // 
-            this.barItemBorder.Caption = StringResources.GetString(44435);
-            this.barItemBorder.Id = 143;
-            this.barItemBorder.LargeImageIndex = 0;
-            this.barItemBorder.Name = StringResources.GetString(26355);
-            this.barItemBorder.ItemClick += new ItemClickEventHandler(this.OnRemoveButtonClick);
+            this.barItemRemoveButton.Caption = StringResources.GetString(44435);
+            this.barItemRemoveButton.Id = 143;
+            this.barItemRemoveButton.LargeImageIndex = 0;
+            this.barItemRemoveButton.Name = StringResources.GetString(26355);
+            this.barItemRemoveButton.ItemClick += new ItemClickEventHandler(this.OnRemoveButtonClick);
             // 
             // barItemShadow
             // 
@@ -1453,37 +1453,37 @@ namespace Animator.ButtonEditor
             this.barItemShadow.Name = StringResources.GetString(29079);
             this.barItemShadow.ItemClick += new ItemClickEventHandler(this.OnNoopItemClick);
             // 
-            // barItemOpacity
+            // barItemFirstButton
             // 
-            this.barItemOpacity.Caption = StringResources.GetString(45221);
-            this.barItemOpacity.Id = 145;
-            this.barItemOpacity.LargeImageIndex = 0;
-            this.barItemOpacity.Name = StringResources.GetString(45232);
-            this.barItemOpacity.ItemClick += new ItemClickEventHandler(this.OnFirstButtonClick);
+            this.barItemFirstButton.Caption = StringResources.GetString(45221);
+            this.barItemFirstButton.Id = 145;
+            this.barItemFirstButton.LargeImageIndex = 0;
+            this.barItemFirstButton.Name = StringResources.GetString(45232);
+            this.barItemFirstButton.ItemClick += new ItemClickEventHandler(this.OnFirstButtonClick);
             // 
-            // barItemRotateLeft
+            // barItemPreviousButton
             // 
-            this.barItemRotateLeft.Caption = StringResources.GetString(45259);
-            this.barItemRotateLeft.Id = 146;
-            this.barItemRotateLeft.LargeImageIndex = 0;
-            this.barItemRotateLeft.Name = StringResources.GetString(45276);
-            this.barItemRotateLeft.ItemClick += new ItemClickEventHandler(this.OnPreviousButtonClick);
+            this.barItemPreviousButton.Caption = StringResources.GetString(45259);
+            this.barItemPreviousButton.Id = 146;
+            this.barItemPreviousButton.LargeImageIndex = 0;
+            this.barItemPreviousButton.Name = StringResources.GetString(45276);
+            this.barItemPreviousButton.ItemClick += new ItemClickEventHandler(this.OnPreviousButtonClick);
             // 
-            // barItemRotateRight
+            // barItemNextButton
             // 
-            this.barItemRotateRight.Caption = StringResources.GetString(45309);
-            this.barItemRotateRight.Id = 147;
-            this.barItemRotateRight.LargeImageIndex = 0;
-            this.barItemRotateRight.Name = StringResources.GetString(45318);
-            this.barItemRotateRight.ItemClick += new ItemClickEventHandler(this.OnNextButtonClick);
+            this.barItemNextButton.Caption = StringResources.GetString(45309);
+            this.barItemNextButton.Id = 147;
+            this.barItemNextButton.LargeImageIndex = 0;
+            this.barItemNextButton.Name = StringResources.GetString(45318);
+            this.barItemNextButton.ItemClick += new ItemClickEventHandler(this.OnNextButtonClick);
             // 
-            // barItemFlipHorizontal
+            // barItemLastButton
             // 
-            this.barItemFlipHorizontal.Caption = StringResources.GetString(45343);
-            this.barItemFlipHorizontal.Id = 148;
-            this.barItemFlipHorizontal.LargeImageIndex = 0;
-            this.barItemFlipHorizontal.Name = StringResources.GetString(45352);
-            this.barItemFlipHorizontal.ItemClick += new ItemClickEventHandler(this.OnLastButtonClick);
+            this.barItemLastButton.Caption = StringResources.GetString(45343);
+            this.barItemLastButton.Id = 148;
+            this.barItemLastButton.LargeImageIndex = 0;
+            this.barItemLastButton.Name = StringResources.GetString(45352);
+            this.barItemLastButton.ItemClick += new ItemClickEventHandler(this.OnLastButtonClick);
             // 
             // imagesSmall
             // 
@@ -1560,7 +1560,7 @@ namespace Animator.ButtonEditor
             // 
             // ribbonGroupColor
             // 
-            this.ribbonGroupColor.ItemLinks.Add(this.galleryShapes);
+            this.ribbonGroupColor.ItemLinks.Add(this.galleryStyles);
             this.ribbonGroupColor.Name = StringResources.GetString(31019);
             this.ribbonGroupColor.Text = StringResources.GetString(30695);
             // 
@@ -1574,7 +1574,7 @@ namespace Animator.ButtonEditor
             // 
             // ribbonGroupStyles
             // 
-            this.ribbonGroupStyles.ItemLinks.Add(this.galleryStyles);
+            this.ribbonGroupStyles.ItemLinks.Add(this.galleryWordArt);
             this.ribbonGroupStyles.Name = StringResources.GetString(31744);
             this.ribbonGroupStyles.Text = StringResources.GetString(25203);
             // 
@@ -1583,11 +1583,11 @@ namespace Animator.ButtonEditor
             this.ribbonGroupFormat.ItemLinks.Add(this.barEditFont);
             this.ribbonGroupFormat.ItemLinks.Add(this.barEditFontSize);
             this.ribbonGroupFormat.ItemLinks.Add(this.barEditColor);
+            this.ribbonGroupFormat.ItemLinks.Add(this.buttonGroupFontStyle);
             this.ribbonGroupFormat.ItemLinks.Add(this.buttonGroupAlign);
-            this.ribbonGroupFormat.ItemLinks.Add(this.buttonGroupSnap);
-            this.ribbonGroupFormat.ItemLinks.Add(this.buttonGroupView);
-            this.ribbonGroupFormat.ItemLinks.Add(this.barCheckPanels);
-            this.ribbonGroupFormat.ItemLinks.Add(this.barItemDefaultStyle);
+            this.ribbonGroupFormat.ItemLinks.Add(this.buttonGroupLineAlign);
+            this.ribbonGroupFormat.ItemLinks.Add(this.barCheckDropShadow);
+            this.ribbonGroupFormat.ItemLinks.Add(this.barItemClearOutline);
             this.ribbonGroupFormat.Name = StringResources.GetString(31802);
             this.ribbonGroupFormat.Text = StringResources.GetString(30729);
             // 
@@ -1603,18 +1603,18 @@ namespace Animator.ButtonEditor
             // 
             // ribbonGroupTransform
             // 
-            this.ribbonGroupTransform.ItemLinks.Add(this.barItemBackground);
-            this.ribbonGroupTransform.ItemLinks.Add(this.barItemBorder);
+            this.ribbonGroupTransform.ItemLinks.Add(this.barItemAddButton);
+            this.ribbonGroupTransform.ItemLinks.Add(this.barItemRemoveButton);
             this.ribbonGroupTransform.ItemLinks.Add(this.barItemShadow);
             this.ribbonGroupTransform.Name = StringResources.GetString(30773);
             this.ribbonGroupTransform.Text = StringResources.GetString(31856);
             // 
             // buttonGroup
             // 
-            this.buttonGroup.ItemLinks.Add(this.barItemOpacity);
-            this.buttonGroup.ItemLinks.Add(this.barItemRotateLeft);
-            this.buttonGroup.ItemLinks.Add(this.barItemRotateRight);
-            this.buttonGroup.ItemLinks.Add(this.barItemFlipHorizontal);
+            this.buttonGroup.ItemLinks.Add(this.barItemFirstButton);
+            this.buttonGroup.ItemLinks.Add(this.barItemPreviousButton);
+            this.buttonGroup.ItemLinks.Add(this.barItemNextButton);
+            this.buttonGroup.ItemLinks.Add(this.barItemLastButton);
             this.buttonGroup.Name = StringResources.GetString(45377);
             this.buttonGroup.Text = StringResources.GetString(44051);
             // 
@@ -1622,15 +1622,15 @@ namespace Animator.ButtonEditor
             // 
             this.ribbonGroupEdit.ItemLinks.Add(this.barCheckInspector);
             this.ribbonGroupEdit.ItemLinks.Add(this.barItemNew);
-            this.ribbonGroupEdit.ItemLinks.Add(this.barItemOpen);
-            this.ribbonGroupEdit.ItemLinks.Add(this.barItemSave);
+            this.ribbonGroupEdit.ItemLinks.Add(this.barItemGuidelineCommand);
+            this.ribbonGroupEdit.ItemLinks.Add(this.barItemMeasures);
             this.ribbonGroupEdit.ItemLinks.Add(this.barSubItemExport);
             this.ribbonGroupEdit.Name = StringResources.GetString(31128);
             this.ribbonGroupEdit.Text = StringResources.GetString(45416);
             // 
             // ribbonGroupView
             // 
-            this.ribbonGroupView.ItemLinks.Add(this.barItemPrint);
+            this.ribbonGroupView.ItemLinks.Add(this.barItemOk);
             this.ribbonGroupView.Name = StringResources.GetString(30932);
             this.ribbonGroupView.Text = StringResources.GetString(31087);
             // 
@@ -1657,9 +1657,9 @@ namespace Animator.ButtonEditor
             // ribbonGroupArrange
             // 
             this.ribbonGroupArrange.AllowTextClipping = false;
-            this.ribbonGroupArrange.ItemLinks.Add(this.barSubItemAlign);
-            this.ribbonGroupArrange.ItemLinks.Add(this.barSubItemGroup);
             this.ribbonGroupArrange.ItemLinks.Add(this.barSubItemOrder);
+            this.ribbonGroupArrange.ItemLinks.Add(this.barSubItemAlignHorizontal);
+            this.ribbonGroupArrange.ItemLinks.Add(this.barSubItemAlignVertical);
             this.ribbonGroupArrange.Name = StringResources.GetString(31161);
             this.ribbonGroupArrange.Text = StringResources.GetString(45488);
             // 
@@ -1680,23 +1680,23 @@ namespace Animator.ButtonEditor
             // 
             // ribbonGroupDisplayB
             // 
+            this.ribbonGroupDisplayB.ItemLinks.Add(this.barItemCenterView);
+            this.ribbonGroupDisplayB.ItemLinks.Add(this.barItemEditCommand);
+            this.ribbonGroupDisplayB.ItemLinks.Add(this.barItemDrawCommand);
             this.ribbonGroupDisplayB.ItemLinks.Add(this.barItemZoomIn);
             this.ribbonGroupDisplayB.ItemLinks.Add(this.barItemZoomOut);
-            this.ribbonGroupDisplayB.ItemLinks.Add(this.barItemZoomFit);
+            this.ribbonGroupDisplayB.ItemLinks.Add(this.barItemZoomPrevious);
+            this.ribbonGroupDisplayB.ItemLinks.Add(this.barItemRegenerate);
+            this.ribbonGroupDisplayB.ItemLinks.Add(this.barItemViewCommand);
             this.ribbonGroupDisplayB.ItemLinks.Add(this.barItemZoomSelection);
-            this.ribbonGroupDisplayB.ItemLinks.Add(this.barItemZoomAll);
-            this.ribbonGroupDisplayB.ItemLinks.Add(this.barItemPan);
-            this.ribbonGroupDisplayB.ItemLinks.Add(this.barItemSelectAll);
-            this.ribbonGroupDisplayB.ItemLinks.Add(this.barItemLayerUp);
-            this.ribbonGroupDisplayB.ItemLinks.Add(this.barItemLayerDown);
             this.ribbonGroupDisplayB.Name = StringResources.GetString(31054);
             this.ribbonGroupDisplayB.Text = StringResources.GetString(31350);
             // 
             // ribbonGroupDisplayC
             // 
-            this.ribbonGroupDisplayC.ItemLinks.Add(this.barCheckSnap);
-            this.ribbonGroupDisplayC.ItemLinks.Add(this.barCheckGrid);
-            this.ribbonGroupDisplayC.ItemLinks.Add(this.barItemOptions);
+            this.ribbonGroupDisplayC.ItemLinks.Add(this.barCheckShowGrid);
+            this.ribbonGroupDisplayC.ItemLinks.Add(this.barCheckSnapToGrid);
+            this.ribbonGroupDisplayC.ItemLinks.Add(this.barItemConfigureGrid);
             this.ribbonGroupDisplayC.Name = StringResources.GetString(31942);
             this.ribbonGroupDisplayC.Text = StringResources.GetString(31406);
             // 
@@ -1709,11 +1709,11 @@ namespace Animator.ButtonEditor
             // 
             // ribbonGroupHelp
             // 
-            this.ribbonGroupHelp.ItemLinks.Add(this.barItemHelp);
+            this.ribbonGroupHelp.ItemLinks.Add(this.barItemGradientEditor);
             this.ribbonGroupHelp.ItemLinks.Add(this.barItemAbout);
-            this.ribbonGroupHelp.ItemLinks.Add(this.barItemSupport);
-            this.ribbonGroupHelp.ItemLinks.Add(this.barItemUpdate);
-            this.ribbonGroupHelp.ItemLinks.Add(this.barItemViewReset);
+            this.ribbonGroupHelp.ItemLinks.Add(this.barItemSelectAll);
+            this.ribbonGroupHelp.ItemLinks.Add(this.barItemUnselectAll);
+            this.ribbonGroupHelp.ItemLinks.Add(this.barItemDeleteSelection);
             this.ribbonGroupHelp.Name = StringResources.GetString(31871);
             this.ribbonGroupHelp.Text = StringResources.GetString(30535);
             // 
@@ -1728,26 +1728,26 @@ namespace Animator.ButtonEditor
             // 
             // ribbonGroupLayers
             // 
-            this.ribbonGroupLayers.ItemLinks.Add(this.barItemPreview);
-            this.ribbonGroupLayers.ItemLinks.Add(this.barItemExportImage);
+            this.ribbonGroupLayers.ItemLinks.Add(this.barItemAccuSnapConfig);
+            this.ribbonGroupLayers.ItemLinks.Add(this.barItemClearVertexSnaps);
             this.ribbonGroupLayers.Name = StringResources.GetString(31373);
             this.ribbonGroupLayers.Text = StringResources.GetString(31544);
             // 
             // ribbonGroupLayerTools
             // 
-            this.ribbonGroupLayerTools.ItemLinks.Add(this.barItemImport);
-            this.ribbonGroupLayerTools.ItemLinks.Add(this.barItemReset);
-            this.ribbonGroupLayerTools.ItemLinks.Add(this.barItemClear);
-            this.ribbonGroupLayerTools.ItemLinks.Add(this.barItemRefresh);
+            this.ribbonGroupLayerTools.ItemLinks.Add(this.barItemAccuDrawConfig);
+            this.ribbonGroupLayerTools.ItemLinks.Add(this.barItemRotateAccuDraw);
+            this.ribbonGroupLayerTools.ItemLinks.Add(this.barItemShowUnrotated);
+            this.ribbonGroupLayerTools.ItemLinks.Add(this.barItemSnapOrigin);
             this.ribbonGroupLayerTools.Name = StringResources.GetString(31315);
             this.ribbonGroupLayerTools.Text = StringResources.GetString(31596);
             // 
             // ribbonGroupOptions
             // 
-            this.ribbonGroupOptions.ItemLinks.Add(this.barItemAddLayer);
-            this.ribbonGroupOptions.ItemLinks.Add(this.barItemRemoveLayer);
-            this.ribbonGroupOptions.ItemLinks.Add(this.barItemGuidesAdd);
-            this.ribbonGroupOptions.ItemLinks.Add(this.barItemGuidesRemove);
+            this.ribbonGroupOptions.ItemLinks.Add(this.barItemUpdateBounds);
+            this.ribbonGroupOptions.ItemLinks.Add(this.barItemRebuildTree);
+            this.ribbonGroupOptions.ItemLinks.Add(this.barItemDeleteFile);
+            this.ribbonGroupOptions.ItemLinks.Add(this.barItemPreferences);
             this.ribbonGroupOptions.Name = StringResources.GetString(31509);
             this.ribbonGroupOptions.Text = StringResources.GetString(31648);
             // 
@@ -1771,20 +1771,20 @@ namespace Animator.ButtonEditor
             // 
             // ribbonGroupAnimateB
             // 
-            this.ribbonGroupAnimateB.ItemLinks.Add(this.barItemLineTool);
-            this.ribbonGroupAnimateB.ItemLinks.Add(this.barItemPolygonTool);
+            this.ribbonGroupAnimateB.ItemLinks.Add(this.barItemSelectionToPolygon);
+            this.ribbonGroupAnimateB.ItemLinks.Add(this.barItemSelectionToPolyline);
             this.ribbonGroupAnimateB.Name = StringResources.GetString(31613);
             this.ribbonGroupAnimateB.Text = StringResources.GetString(31779);
             // 
             // ribbonGroupAnimateC
             // 
             this.ribbonGroupAnimateC.ItemLinks.Add(this.barCheckGuides);
-            this.ribbonGroupAnimateC.ItemLinks.Add(this.barItemCircleTool);
-            this.ribbonGroupAnimateC.ItemLinks.Add(this.barItemImageTool);
-            this.ribbonGroupAnimateC.ItemLinks.Add(this.barItemEraseTool);
-            this.ribbonGroupAnimateC.ItemLinks.Add(this.barItemFillTool);
-            this.ribbonGroupAnimateC.ItemLinks.Add(this.barItemPickTool);
-            this.ribbonGroupAnimateC.ItemLinks.Add(this.barCheckAutoSave);
+            this.ribbonGroupAnimateC.ItemLinks.Add(this.barItemMeasureCommand);
+            this.ribbonGroupAnimateC.ItemLinks.Add(this.barItemAlignCommand);
+            this.ribbonGroupAnimateC.ItemLinks.Add(this.barItemCheckedCommand);
+            this.ribbonGroupAnimateC.ItemLinks.Add(this.barItemDeleteGuideline);
+            this.ribbonGroupAnimateC.ItemLinks.Add(this.barItemClearGuides);
+            this.ribbonGroupAnimateC.ItemLinks.Add(this.barCheckSnapToGuides);
             this.ribbonGroupAnimateC.Name = StringResources.GetString(45521);
             this.ribbonGroupAnimateC.Text = StringResources.GetString(27459);
             // 
@@ -1797,20 +1797,20 @@ namespace Animator.ButtonEditor
             // 
             // ribbonGroupPlayback
             // 
-            this.ribbonGroupPlayback.ItemLinks.Add(this.barItemPlay);
-            this.ribbonGroupPlayback.ItemLinks.Add(this.barItemStop);
-            this.ribbonGroupPlayback.ItemLinks.Add(this.barItemRewind);
-            this.ribbonGroupPlayback.ItemLinks.Add(this.barItemFrameBack);
-            this.ribbonGroupPlayback.ItemLinks.Add(this.barItemFrameForward);
+            this.ribbonGroupPlayback.ItemLinks.Add(this.barItemEditVertex);
+            this.ribbonGroupPlayback.ItemLinks.Add(this.barItemSelectNextNode);
+            this.ribbonGroupPlayback.ItemLinks.Add(this.barItemDeleteVertex);
+            this.ribbonGroupPlayback.ItemLinks.Add(this.barItemSnapCommand);
+            this.ribbonGroupPlayback.ItemLinks.Add(this.barItemGridCommand);
             this.ribbonGroupPlayback.Name = StringResources.GetString(30590);
             this.ribbonGroupPlayback.Text = StringResources.GetString(31975);
             // 
             // ribbonStatusBar
             // 
-            this.ribbonStatusBar.ItemLinks.Add(this.statusPosition);
-            this.ribbonStatusBar.ItemLinks.Add(this.statusZoom);
-            this.ribbonStatusBar.ItemLinks.Add(this.statusSelection);
             this.ribbonStatusBar.ItemLinks.Add(this.statusMessage);
+            this.ribbonStatusBar.ItemLinks.Add(this.statusDelta);
+            this.ribbonStatusBar.ItemLinks.Add(this.statusCoordinates);
+            this.ribbonStatusBar.ItemLinks.Add(this.statusScale);
             this.ribbonStatusBar.Location = new Point(0, 404);
             this.ribbonStatusBar.Name = StringResources.GetString(32693);
             this.ribbonStatusBar.Ribbon = this.ribbonControl;
@@ -1994,99 +1994,99 @@ namespace Animator.ButtonEditor
         /// </summary>
         ImageCollection imagesLarge;
         BarButtonItem barItemNew;
-        BarButtonItem barItemOpen;
-        BarButtonItem barItemSave;
+        BarButtonItem barItemGuidelineCommand;
+        BarButtonItem barItemMeasures;
         BarSubItem barSubItemExport;
-        BarButtonItem barItemLayerShow;
-        BarButtonItem barItemLayerHide;
-        BarButtonItem barItemLayerLock;
+        BarButtonItem barItemDefaultCommand;
+        BarButtonItem barItemAddText;
+        BarButtonItem barItemRoundRectangle;
         BarSubItem barSubItemLayerMenu;
-        BarButtonItem barItemLayerNew;
-        BarButtonItem barItemLayerDelete;
-        BarButtonItem barItemLayerRename;
-        BarButtonItem barItemLayerDuplicate;
-        BarButtonItem barItemLayerMerge;
-        BarButtonItem barItemLayerFlatten;
-        BarButtonItem barItemPrint;
+        BarButtonItem barItemEllipseSegments;
+        BarButtonItem barItemDrawCommandOne;
+        BarButtonItem barItemDrawCommandTwo;
+        BarButtonItem barItemDrawCommandThree;
+        BarButtonItem barItemPolygon;
+        BarButtonItem barItemPolyline;
+        BarButtonItem barItemOk;
         BarButtonItem barItemCopy;
         BarButtonItem barItemPaste;
         BarButtonItem barItemCut;
         BarButtonItem barItemDelete;
         BarButtonItem barItemUndo;
         BarButtonItem barItemRedo;
-        BarSubItem barSubItemAlign;
-        BarButtonItem barItemAlignLeft;
-        BarButtonItem barItemAlignRight;
-        BarButtonItem barItemAlignTop;
-        BarButtonItem barItemAlignBottom;
-        BarSubItem barSubItemGroup;
-        BarButtonItem barItemGroup;
-        BarButtonItem barItemUngroup;
-        BarButtonItem barItemLock;
-        BarButtonItem barItemUnlock;
-        BarButtonItem barItemFlip;
         BarSubItem barSubItemOrder;
-        BarButtonItem barItemBringFront;
-        BarButtonItem barItemSendBack;
-        BarButtonItem barItemBringForward;
-        BarButtonItem barItemSendBackward;
-        BarButtonItem barItemRotate;
+        BarButtonItem barItemBringToFront;
+        BarButtonItem barItemSendToBack;
+        BarButtonItem barItemMoveForward;
+        BarButtonItem barItemSendBackwards;
+        BarSubItem barSubItemAlignHorizontal;
+        BarButtonItem barItemAlignLeft;
+        BarButtonItem barItemAlignCenter;
+        BarButtonItem barItemCenterHorizontally;
+        BarButtonItem barItemDistributeHorizontally;
+        BarButtonItem barItemAlignRight;
+        BarSubItem barSubItemAlignVertical;
+        BarButtonItem barItemAlignTop;
+        BarButtonItem barItemAlignMiddle;
+        BarButtonItem barItemCenterVertically;
+        BarButtonItem barItemDistributeVertically;
+        BarButtonItem barItemAlignBottom;
         BarCheckItem barCheckShowNumbers;
+        BarButtonItem barItemCenterView;
+        BarButtonItem barItemEditCommand;
+        BarButtonItem barItemDrawCommand;
         BarButtonItem barItemZoomIn;
         BarButtonItem barItemZoomOut;
-        BarButtonItem barItemZoomFit;
-        BarButtonItem barItemZoomSelection;
-        BarButtonItem barItemZoomAll;
-        BarButtonItem barItemPan;
-        BarButtonItem barItemSelectAll;
-        BarCheckItem barCheckSnap;
-        BarCheckItem barCheckGrid;
-        BarButtonItem barItemOptions;
-        BarButtonItem barItemHelp;
+        BarButtonItem barItemZoomPrevious;
+        BarButtonItem barItemRegenerate;
+        BarCheckItem barCheckShowGrid;
+        BarCheckItem barCheckSnapToGrid;
+        BarButtonItem barItemConfigureGrid;
+        BarButtonItem barItemGradientEditor;
         /// <summary>
         /// No click handler is attached to this item.
         /// </summary>
         BarButtonItem barItemAbout;
-        BarButtonItem barItemSupport;
-        BarButtonItem barItemUpdate;
-        BarButtonItem barItemPreview;
-        BarButtonItem barItemExportImage;
-        BarButtonItem barItemImport;
-        BarButtonItem barItemReset;
-        BarButtonItem barItemClear;
-        BarButtonItem barItemRefresh;
-        BarButtonItem barItemAddLayer;
-        BarButtonItem barItemRemoveLayer;
+        BarButtonItem barItemSelectAll;
+        BarButtonItem barItemUnselectAll;
+        BarButtonItem barItemAccuSnapConfig;
+        BarButtonItem barItemClearVertexSnaps;
+        BarButtonItem barItemAccuDrawConfig;
+        BarButtonItem barItemRotateAccuDraw;
+        BarButtonItem barItemShowUnrotated;
+        BarButtonItem barItemSnapOrigin;
+        BarButtonItem barItemUpdateBounds;
+        BarButtonItem barItemRebuildTree;
         BarSubItem barSubItemTools;
-        BarButtonItem barItemLayerMove;
-        BarButtonItem barItemLayerCopy;
-        BarButtonItem barItemLayerPaste;
+        BarButtonItem barItemSelectCommand;
+        BarButtonItem barItemMoveCommand;
+        BarButtonItem barItemRotateCommand;
         BarSubItem barSubItemSettings;
-        BarButtonItem barItemLayerSettings;
-        BarButtonItem barItemLayerExport;
-        BarButtonItem barItemLayerImport;
-        BarButtonItem barItemLayerReorder;
-        BarButtonItem barItemLayerSort;
-        BarButtonItem barItemLayerFilter;
+        BarButtonItem barItemPolygonCommand;
+        BarButtonItem barItemPolylineCommand;
+        BarButtonItem barItemTextCommand;
+        BarButtonItem barItemImageCommand;
+        BarButtonItem barItemLayerCommand;
+        BarButtonItem barItemStyleCommand;
         /// <summary>
         /// This item and barItemShapeTool have no click handler attached.
         /// </summary>
         BarButtonItem barItemTextTool;
         BarButtonItem barItemShapeTool;
-        BarButtonItem barItemLineTool;
-        BarButtonItem barItemPolygonTool;
-        BarButtonItem barItemCircleTool;
-        BarButtonItem barItemImageTool;
-        BarButtonItem barItemEraseTool;
-        BarButtonItem barItemFillTool;
-        BarButtonItem barItemPickTool;
-        BarCheckItem barCheckAutoSave;
-        BarButtonItem barItemPlay;
-        BarButtonItem barItemStop;
-        BarButtonItem barItemRewind;
-        BarButtonItem barItemFrameBack;
-        BarButtonItem barItemFrameForward;
-        RibbonGalleryBarItem galleryShapes;
+        BarButtonItem barItemSelectionToPolygon;
+        BarButtonItem barItemSelectionToPolyline;
+        BarButtonItem barItemMeasureCommand;
+        BarButtonItem barItemAlignCommand;
+        BarButtonItem barItemCheckedCommand;
+        BarButtonItem barItemDeleteGuideline;
+        BarButtonItem barItemClearGuides;
+        BarCheckItem barCheckSnapToGuides;
+        BarButtonItem barItemEditVertex;
+        BarButtonItem barItemSelectNextNode;
+        BarButtonItem barItemDeleteVertex;
+        BarButtonItem barItemSnapCommand;
+        BarButtonItem barItemGridCommand;
+        RibbonGalleryBarItem galleryStyles;
         BarEditItem barEditX;
         /// <summary>
         /// This and the other repository items are added to the ribbon's RepositoryItems and begin
@@ -2100,54 +2100,54 @@ namespace Animator.ButtonEditor
         RepositoryItemSpinEdit repositoryWidth;
         BarEditItem barEditHeight;
         RepositoryItemSpinEdit repositoryHeight;
-        RibbonGalleryBarItem galleryStyles;
+        RibbonGalleryBarItem galleryWordArt;
         BarEditItem barEditFont;
         RepositoryItemFontEdit repositoryFont;
         BarEditItem barEditFontSize;
         RepositoryItemComboBox repositoryFontSize;
         BarEditItem barEditColor;
         RepositoryItemColorEdit repositoryColor;
-        BarButtonItem barItemDefaultStyle;
-        BarCheckItem barCheckPanels;
-        BarStaticItem statusPosition;
-        BarStaticItem statusZoom;
-        /// <summary>
-        /// Starts with the same caption as statusZoom. Both are right-aligned on the status bar
-        /// after statusPosition.
-        /// </summary>
-        BarStaticItem statusSelection;
+        BarButtonItem barItemClearOutline;
+        BarCheckItem barCheckDropShadow;
         BarStaticItem statusMessage;
-        BarButtonItem barItemLayerUp;
-        BarButtonItem barItemLayerDown;
+        BarStaticItem statusDelta;
+        /// <summary>
+        /// Starts with the same caption as statusDelta. Both are right-aligned on the status bar
+        /// after statusMessage.
+        /// </summary>
+        BarStaticItem statusCoordinates;
+        BarStaticItem statusScale;
+        BarButtonItem barItemViewCommand;
+        BarButtonItem barItemZoomSelection;
         BarCheckItem barCheckGuides;
-        BarButtonItem barItemGuidesAdd;
-        BarButtonItem barItemGuidesRemove;
+        BarButtonItem barItemDeleteFile;
+        BarButtonItem barItemPreferences;
         /// <summary>
         /// The three button groups hold check items only, and each check item reports through
         /// CheckedChanged, not ItemClick.
         /// </summary>
+        BarButtonGroup buttonGroupFontStyle;
+        BarCheckItem barCheckBold;
+        BarCheckItem barCheckItalic;
+        BarCheckItem barCheckUnderline;
+        BarCheckItem barCheckStrikeout;
         BarButtonGroup buttonGroupAlign;
-        BarCheckItem barCheckAlignLeft;
+        BarCheckItem barCheckAlignNear;
         BarCheckItem barCheckAlignCenter;
-        BarCheckItem barCheckAlignRight;
-        BarCheckItem barCheckAlignMiddle;
-        BarButtonGroup buttonGroupSnap;
-        BarCheckItem barCheckSnapGrid;
-        BarCheckItem barCheckSnapObjects;
-        BarCheckItem barCheckSnapPoints;
-        BarButtonGroup buttonGroupView;
-        BarCheckItem barCheckViewRulers;
-        BarCheckItem barCheckViewGuides;
-        BarCheckItem barCheckViewGrid;
-        BarButtonItem barItemViewReset;
+        BarCheckItem barCheckAlignFar;
+        BarButtonGroup buttonGroupLineAlign;
+        BarCheckItem barCheckLineAlignNear;
+        BarCheckItem barCheckLineAlignCenter;
+        BarCheckItem barCheckLineAlignFar;
+        BarButtonItem barItemDeleteSelection;
         BarCheckItem barCheckInspector;
-        BarButtonItem barItemBackground;
-        BarButtonItem barItemBorder;
+        BarButtonItem barItemAddButton;
+        BarButtonItem barItemRemoveButton;
         BarButtonItem barItemShadow;
-        BarButtonItem barItemOpacity;
-        BarButtonItem barItemRotateLeft;
-        BarButtonItem barItemRotateRight;
-        BarButtonItem barItemFlipHorizontal;
+        BarButtonItem barItemFirstButton;
+        BarButtonItem barItemPreviousButton;
+        BarButtonItem barItemNextButton;
+        BarButtonItem barItemLastButton;
         /// <summary>
         /// Holds 32x32 images and is assigned to the ribbon's LargeImages, so LargeImageIndex
         /// values index into this collection, not into imagesLarge.

@@ -472,7 +472,7 @@ namespace Animator.ButtonEditor
             // below are applied.
             ribbonControl.ForceInitialize();
 
-            barCheckAutoSave.Checked = Lorbefen.MediaGis.Core.Globals.Preferences.SnapToGuides;
+            barCheckSnapToGuides.Checked = Lorbefen.MediaGis.Core.Globals.Preferences.SnapToGuides;
 
             Lorbefen.MediaGis.Core.Globals.Preferences.GeneralError += new GeneralErrorEventHandler(OnGeneralError);
             Application.DoEvents();
@@ -522,15 +522,15 @@ namespace Animator.ButtonEditor
             SyncGridMenuState();
 
 
-            GalleryBuilder.PopulateBrushPenGallery(galleryShapes);
-            GalleryBuilder.PopulateOutlineGallery(galleryStyles);
+            GalleryBuilder.PopulateBrushPenGallery(galleryStyles);
+            GalleryBuilder.PopulateOutlineGallery(galleryWordArt);
 
             buttonEditorControl.GraphicMaster.SelectionChanged += new EventHandler(OnSelectionChangedUpdateFormat);
 
             ShowHideFormatCategory();
             UpdateUndoRedoItems();
             UpdateEditItemStates();
-            barCheckAutoSave.Checked = Lorbefen.MediaGis.Core.Globals.Preferences.SnapToGuides;
+            barCheckSnapToGuides.Checked = Lorbefen.MediaGis.Core.Globals.Preferences.SnapToGuides;
 
             buttonEditorControl.ForceFullRepaint = true;
 
@@ -633,26 +633,26 @@ namespace Animator.ButtonEditor
                     // previous state.
                     if (t != null)
                     {
-                        barCheckAlignLeft.Checked = ((t.FontStyle.Style & System.Drawing.FontStyle.Bold) != 0);
-                        barCheckAlignCenter.Checked = ((t.FontStyle.Style & System.Drawing.FontStyle.Italic) != 0);
-                        barCheckAlignRight.Checked = ((t.FontStyle.Style & System.Drawing.FontStyle.Underline) != 0);
-                        barCheckAlignMiddle.Checked = ((t.FontStyle.Style & System.Drawing.FontStyle.Strikeout) != 0);
+                        barCheckBold.Checked = ((t.FontStyle.Style & System.Drawing.FontStyle.Bold) != 0);
+                        barCheckItalic.Checked = ((t.FontStyle.Style & System.Drawing.FontStyle.Italic) != 0);
+                        barCheckUnderline.Checked = ((t.FontStyle.Style & System.Drawing.FontStyle.Underline) != 0);
+                        barCheckStrikeout.Checked = ((t.FontStyle.Style & System.Drawing.FontStyle.Strikeout) != 0);
                         barEditFont.EditValue = t.FontStyle.Name;
                         barEditFontSize.EditValue = t.FontHeightInPoints;
 
-                        barCheckSnapGrid.Checked = (t.Alignment == StringAlignment.Near);
-                        barCheckSnapPoints.Checked = (t.Alignment == StringAlignment.Far);
-                        barCheckSnapObjects.Checked = (t.Alignment == StringAlignment.Center);
+                        barCheckAlignNear.Checked = (t.Alignment == StringAlignment.Near);
+                        barCheckAlignFar.Checked = (t.Alignment == StringAlignment.Far);
+                        barCheckAlignCenter.Checked = (t.Alignment == StringAlignment.Center);
 
-                        barCheckViewRulers.Checked = (t.LineAlignment == StringAlignment.Near);
-                        barCheckViewGuides.Checked = (t.LineAlignment == StringAlignment.Center);
-                        barCheckViewGrid.Checked = (t.LineAlignment == StringAlignment.Far);
+                        barCheckLineAlignNear.Checked = (t.LineAlignment == StringAlignment.Near);
+                        barCheckLineAlignCenter.Checked = (t.LineAlignment == StringAlignment.Center);
+                        barCheckLineAlignFar.Checked = (t.LineAlignment == StringAlignment.Far);
 
 
                         barEditColor.EditValue = t.FontStyle.BrushStyle.Color;
 
 
-                        barCheckPanels.Checked = t.DropShadow.Visible;
+                        barCheckDropShadow.Checked = t.DropShadow.Visible;
                     }
                 }
             }

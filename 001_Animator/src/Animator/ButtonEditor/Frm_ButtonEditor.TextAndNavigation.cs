@@ -111,13 +111,13 @@ namespace Animator.ButtonEditor
             // unchecked clears its flag.
             FontStyle Style = FontStyle.Regular;
 
-            if (barCheckAlignLeft.Checked)
+            if (barCheckBold.Checked)
                 Style |= FontStyle.Bold;
-            if (barCheckAlignCenter.Checked)
+            if (barCheckItalic.Checked)
                 Style |= FontStyle.Italic;
-            if (barCheckAlignRight.Checked)
+            if (barCheckUnderline.Checked)
                 Style |= FontStyle.Underline;
-            if (barCheckAlignMiddle.Checked)
+            if (barCheckStrikeout.Checked)
                 Style |= FontStyle.Strikeout;
 
             // The selection is grouped by layer, so every shape is loaded from and saved to its
@@ -139,19 +139,19 @@ namespace Animator.ButtonEditor
                             MTS.FontHeightInPoints = Convert.ToSingle(barEditFontSize.EditValue);
                             // These checks run in order and a later checked item overrides an
                             // earlier one, so Center wins over Far, which wins over Near.
-                            if (barCheckSnapGrid.Checked)
+                            if (barCheckAlignNear.Checked)
                                 MTS.Alignment = StringAlignment.Near;
-                            if (barCheckSnapPoints.Checked)
+                            if (barCheckAlignFar.Checked)
                                 MTS.Alignment = StringAlignment.Far;
-                            if (barCheckSnapObjects.Checked)
+                            if (barCheckAlignCenter.Checked)
                                 MTS.Alignment = StringAlignment.Center;
                             // Vertical line alignment follows the same rule: a later checked item
                             // wins.
-                            if (barCheckViewRulers.Checked)
+                            if (barCheckLineAlignNear.Checked)
                                 MTS.LineAlignment = StringAlignment.Near;
-                            if (barCheckViewGuides.Checked)
+                            if (barCheckLineAlignCenter.Checked)
                                 MTS.LineAlignment = StringAlignment.Center;
-                            if (barCheckViewGrid.Checked)
+                            if (barCheckLineAlignFar.Checked)
                                 MTS.LineAlignment = StringAlignment.Far;
                             // The colour is applied only when one is chosen. The fill is always
                             // forced to a solid colour.
@@ -308,8 +308,8 @@ namespace Animator.ButtonEditor
                             // The shadow's visibility follows the check item. The preset offset,
                             // size and half-transparent black are set only when the shadow is
                             // turned on.
-                            MTS.DropShadow.Visible = barCheckPanels.Checked;
-                            if (barCheckPanels.Checked)
+                            MTS.DropShadow.Visible = barCheckDropShadow.Checked;
+                            if (barCheckDropShadow.Checked)
                             {
                                 MTS.DropShadow.OffsetX = 4;
                                 MTS.DropShadow.OffsetY = 4;

@@ -127,7 +127,7 @@ namespace Animator.ButtonEditor
 
         private void ShowStatusMessage(object sender, StatusMessageEventArgs e)
         {
-            this.statusPosition.Caption = e.Message;
+            this.statusMessage.Caption = e.Message;
         }
 
         private void OnCenterViewClick(object sender, ItemClickEventArgs e)
@@ -157,9 +157,9 @@ namespace Animator.ButtonEditor
         private void UpdateCursorInfo(object sender, Lorbefen.MediaGis.Core.MouseEventArgs2D e)
         {
             //Show coordinates.
-            this.statusSelection.Caption = buttonEditorControl.CoordsToDisplayText(e.WX, e.WY);
+            this.statusCoordinates.Caption = buttonEditorControl.CoordsToDisplayText(e.WX, e.WY);
             // The zoom panel shows the event's X and Y values labelled as deltas.
-            this.statusZoom.Caption = string.Format("DeltaX:{0} DeltaY:{1}", e.X, e.Y);       
+            this.statusDelta.Caption = string.Format("DeltaX:{0} DeltaY:{1}", e.X, e.Y);       
             // Update AccuDraw controls.
             if (this.AccuDrawUserControl.FrameStyle != Lorbefen.MediaGis.WinForms.FrameStyle.AlwaysHide)
             {
@@ -192,12 +192,12 @@ namespace Animator.ButtonEditor
         private void UpdateZoomCaption(object sender, ZoomChangeEventArgs e)
         {
             // The caption is rebuilt from the current scale on every zoom change.
-            this.statusMessage.Caption = string.Format("Scale:{0}", buttonEditorControl.GraphicMaster.CurrentScale());
+            this.statusScale.Caption = string.Format("Scale:{0}", buttonEditorControl.GraphicMaster.CurrentScale());
         }
 
         private void ToggleGridVisibility(object sender, ItemClickEventArgs e)
         {
-           Globals.Preferences.GridInfo.ShowGrid = barCheckSnap.Checked;
+           Globals.Preferences.GridInfo.ShowGrid = barCheckShowGrid.Checked;
            // Turning the grid on or off needs a full regeneration, while the snap setting below
            // only needs a refresh.
            buttonEditorControl.RegenDrawing();
@@ -205,7 +205,7 @@ namespace Animator.ButtonEditor
 
         private void ToggleSnapToGrid(object sender, ItemClickEventArgs e)
         {
-            Globals.Preferences.GridInfo.SnapToGrid = barCheckGrid.Checked;
+            Globals.Preferences.GridInfo.SnapToGrid = barCheckSnapToGrid.Checked;
             buttonEditorControl.Refresh();
         }
 
@@ -520,14 +520,14 @@ namespace Animator.ButtonEditor
             // The three node buttons only act on node-type control points, so they are disabled
             // for any other point type.
             bool bEnableNodeIcon = (type == ControlPointType.Node) || (type == ControlPointType.PartNode);
-            barItemPlay.Enabled = bEnableNodeIcon;
-            barItemStop.Enabled = bEnableNodeIcon;
-            barItemRewind.Enabled = bEnableNodeIcon;
+            barItemEditVertex.Enabled = bEnableNodeIcon;
+            barItemSelectNextNode.Enabled = bEnableNodeIcon;
+            barItemDeleteVertex.Enabled = bEnableNodeIcon;
         }
 
         private void ToggleSnapToGuides(object sender, ItemClickEventArgs e)
         {
-            Globals.Preferences.SnapToGuides = barCheckAutoSave.Checked;
+            Globals.Preferences.SnapToGuides = barCheckSnapToGuides.Checked;
         }
 
         private void ShowPreferences(object sender, ItemClickEventArgs e)
