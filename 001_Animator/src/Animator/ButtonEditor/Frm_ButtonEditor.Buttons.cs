@@ -35,9 +35,9 @@ namespace Animator.ButtonEditor
             if (pendingScrollValue >= 0 && pendingScrollValue < MediaGlobals.ButtonsLibrary.Buttons.Count)
             {
                 MediaCanvasButton B = MediaGlobals.ButtonsLibrary.Buttons[pendingScrollValue];
-                buttonGroup.Text = string.Format(StringResources.GetString(44020), B.Name);
+                ribbonGroupButtonNavigation.Text = string.Format(StringResources.GetString(44020), B.Name);
             }
-            else buttonGroup.Text = StringResources.GetString(44051);
+            else ribbonGroupButtonNavigation.Text = StringResources.GetString(44051);
         }
 
 

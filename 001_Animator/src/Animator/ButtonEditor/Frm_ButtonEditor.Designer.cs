@@ -166,43 +166,43 @@ namespace Animator.ButtonEditor
             this.imagesSmall = new ImageCollection(this.components);
             this.ribbonPageCategory = new RibbonPageCategory();
             this.ribbonPageStyle = new RibbonPage();
-            this.ribbonGroupFont = new RibbonPageGroup();
-            this.ribbonGroupColor = new RibbonPageGroup();
-            this.ribbonPageFormat = new RibbonPage();
+            this.ribbonGroupPosition = new RibbonPageGroup();
             this.ribbonGroupStyles = new RibbonPageGroup();
+            this.ribbonPageFormat = new RibbonPage();
+            this.ribbonGroupWordArt = new RibbonPageGroup();
             this.ribbonGroupFormat = new RibbonPageGroup();
             this.ribbonPageEdit = new RibbonPage();
-            this.ribbonGroupTransform = new RibbonPageGroup();
-            this.buttonGroup = new RibbonPageGroup();
+            this.ribbonGroupButtons = new RibbonPageGroup();
+            this.ribbonGroupButtonNavigation = new RibbonPageGroup();
             this.ribbonGroupEdit = new RibbonPageGroup();
             this.ribbonGroupView = new RibbonPageGroup();
             this.ribbonPageView = new RibbonPage();
             this.ribbonGroupClipboard = new RibbonPageGroup();
             this.ribbonGroupArrange = new RibbonPageGroup();
             this.ribbonPageDisplay = new RibbonPage();
-            this.ribbonGroupDisplayA = new RibbonPageGroup();
-            this.ribbonGroupDisplayB = new RibbonPageGroup();
-            this.ribbonGroupDisplayC = new RibbonPageGroup();
+            this.ribbonGroupControlPoints = new RibbonPageGroup();
+            this.ribbonGroupZoom = new RibbonPageGroup();
+            this.ribbonGroupGrid = new RibbonPageGroup();
             this.ribbonPageHelp = new RibbonPage();
             this.ribbonGroupHelp = new RibbonPageGroup();
             this.ribbonPageLayers = new RibbonPage();
-            this.ribbonGroupLayers = new RibbonPageGroup();
-            this.ribbonGroupLayerTools = new RibbonPageGroup();
+            this.ribbonGroupAccuSnap = new RibbonPageGroup();
+            this.ribbonGroupAccuDraw = new RibbonPageGroup();
             this.ribbonGroupOptions = new RibbonPageGroup();
             this.ribbonPageAnimate = new RibbonPage();
             this.ribbonGroupAnimateA = new RibbonPageGroup();
-            this.ribbonGroupAnimateB = new RibbonPageGroup();
-            this.ribbonGroupAnimateC = new RibbonPageGroup();
-            this.ribbonPageTimeline = new RibbonPage();
-            this.ribbonGroupPlayback = new RibbonPageGroup();
+            this.ribbonGroupGeometry = new RibbonPageGroup();
+            this.ribbonGroupGuides = new RibbonPageGroup();
+            this.ribbonPageNodes = new RibbonPage();
+            this.ribbonGroupNodes = new RibbonPageGroup();
             this.ribbonStatusBar = new RibbonStatusBar();
             this.mediaCommander = new Commander(this.components);
             this.dockManager = new DockManager(this.components);
-            this.dockPanelRight = new DockPanel();
-            this.controlContainerRight = new ControlContainer();
-            this.navBarControl = new NavBarControl();
             this.dockPanelLeft = new DockPanel();
             this.controlContainerLeft = new ControlContainer();
+            this.navBarControl = new NavBarControl();
+            this.dockPanelRight = new DockPanel();
+            this.controlContainerRight = new ControlContainer();
             this.layerControl = new UserControl_Layer();
             this.panelCanvas = new PanelControl();
             this.horizontalScrollBar = new DevExpress.XtraEditors.HScrollBar();
@@ -219,11 +219,11 @@ namespace Animator.ButtonEditor
             ((ISupportInitialize)this.repositoryColor).BeginInit();
             ((ISupportInitialize)this.imagesSmall).BeginInit();
             ((ISupportInitialize)this.dockManager).BeginInit();
-            this.dockPanelRight.SuspendLayout();
-            this.controlContainerRight.SuspendLayout();
-            ((ISupportInitialize)this.navBarControl).BeginInit();
             this.dockPanelLeft.SuspendLayout();
             this.controlContainerLeft.SuspendLayout();
+            ((ISupportInitialize)this.navBarControl).BeginInit();
+            this.dockPanelRight.SuspendLayout();
+            this.controlContainerRight.SuspendLayout();
             ((ISupportInitialize)this.panelCanvas).BeginInit();
             this.panelCanvas.SuspendLayout();
             this.SuspendLayout();
@@ -381,7 +381,7 @@ namespace Animator.ButtonEditor
                 this.ribbonPageHelp,
                 this.ribbonPageLayers,
                 this.ribbonPageAnimate,
-                this.ribbonPageTimeline});
+                this.ribbonPageNodes});
             this.ribbonControl.RepositoryItems.AddRange(new RepositoryItem[] {
                 this.repositoryX,
                 this.repositoryY,
@@ -1543,40 +1543,40 @@ namespace Animator.ButtonEditor
             // ribbonPageStyle
             // 
             this.ribbonPageStyle.Groups.AddRange(new RibbonPageGroup[] {
-                this.ribbonGroupFont,
-                this.ribbonGroupColor});
+                this.ribbonGroupPosition,
+                this.ribbonGroupStyles});
             this.ribbonPageStyle.Name = StringResources.GetString(30554);
             this.ribbonPageStyle.Text = StringResources.GetString(30577);
             // 
-            // ribbonGroupFont
+            // ribbonGroupPosition
             // 
-            this.ribbonGroupFont.AllowTextClipping = false;
-            this.ribbonGroupFont.ItemLinks.Add(this.barEditX);
-            this.ribbonGroupFont.ItemLinks.Add(this.barEditY);
-            this.ribbonGroupFont.ItemLinks.Add(this.barEditWidth, true);
-            this.ribbonGroupFont.ItemLinks.Add(this.barEditHeight);
-            this.ribbonGroupFont.Name = StringResources.GetString(31709);
-            this.ribbonGroupFont.Text = StringResources.GetString(30625);
+            this.ribbonGroupPosition.AllowTextClipping = false;
+            this.ribbonGroupPosition.ItemLinks.Add(this.barEditX);
+            this.ribbonGroupPosition.ItemLinks.Add(this.barEditY);
+            this.ribbonGroupPosition.ItemLinks.Add(this.barEditWidth, true);
+            this.ribbonGroupPosition.ItemLinks.Add(this.barEditHeight);
+            this.ribbonGroupPosition.Name = StringResources.GetString(31709);
+            this.ribbonGroupPosition.Text = StringResources.GetString(30625);
             // 
-            // ribbonGroupColor
+            // ribbonGroupStyles
             // 
-            this.ribbonGroupColor.ItemLinks.Add(this.galleryStyles);
-            this.ribbonGroupColor.Name = StringResources.GetString(31019);
-            this.ribbonGroupColor.Text = StringResources.GetString(30695);
+            this.ribbonGroupStyles.ItemLinks.Add(this.galleryStyles);
+            this.ribbonGroupStyles.Name = StringResources.GetString(31019);
+            this.ribbonGroupStyles.Text = StringResources.GetString(30695);
             // 
             // ribbonPageFormat
             // 
             this.ribbonPageFormat.Groups.AddRange(new RibbonPageGroup[] {
-                this.ribbonGroupStyles,
+                this.ribbonGroupWordArt,
                 this.ribbonGroupFormat});
             this.ribbonPageFormat.Name = StringResources.GetString(32724);
             this.ribbonPageFormat.Text = StringResources.GetString(30729);
             // 
-            // ribbonGroupStyles
+            // ribbonGroupWordArt
             // 
-            this.ribbonGroupStyles.ItemLinks.Add(this.galleryWordArt);
-            this.ribbonGroupStyles.Name = StringResources.GetString(31744);
-            this.ribbonGroupStyles.Text = StringResources.GetString(25203);
+            this.ribbonGroupWordArt.ItemLinks.Add(this.galleryWordArt);
+            this.ribbonGroupWordArt.Name = StringResources.GetString(31744);
+            this.ribbonGroupWordArt.Text = StringResources.GetString(25203);
             // 
             // ribbonGroupFormat
             // 
@@ -1594,29 +1594,29 @@ namespace Animator.ButtonEditor
             // ribbonPageEdit
             // 
             this.ribbonPageEdit.Groups.AddRange(new RibbonPageGroup[] {
-                this.ribbonGroupTransform,
-                this.buttonGroup,
+                this.ribbonGroupButtons,
+                this.ribbonGroupButtonNavigation,
                 this.ribbonGroupEdit,
                 this.ribbonGroupView});
             this.ribbonPageEdit.Name = StringResources.GetString(30808);
             this.ribbonPageEdit.Text = StringResources.GetString(30821);
             // 
-            // ribbonGroupTransform
+            // ribbonGroupButtons
             // 
-            this.ribbonGroupTransform.ItemLinks.Add(this.barItemAddButton);
-            this.ribbonGroupTransform.ItemLinks.Add(this.barItemRemoveButton);
-            this.ribbonGroupTransform.ItemLinks.Add(this.barItemShadow);
-            this.ribbonGroupTransform.Name = StringResources.GetString(30773);
-            this.ribbonGroupTransform.Text = StringResources.GetString(31856);
+            this.ribbonGroupButtons.ItemLinks.Add(this.barItemAddButton);
+            this.ribbonGroupButtons.ItemLinks.Add(this.barItemRemoveButton);
+            this.ribbonGroupButtons.ItemLinks.Add(this.barItemShadow);
+            this.ribbonGroupButtons.Name = StringResources.GetString(30773);
+            this.ribbonGroupButtons.Text = StringResources.GetString(31856);
             // 
-            // buttonGroup
+            // ribbonGroupButtonNavigation
             // 
-            this.buttonGroup.ItemLinks.Add(this.barItemFirstButton);
-            this.buttonGroup.ItemLinks.Add(this.barItemPreviousButton);
-            this.buttonGroup.ItemLinks.Add(this.barItemNextButton);
-            this.buttonGroup.ItemLinks.Add(this.barItemLastButton);
-            this.buttonGroup.Name = StringResources.GetString(45377);
-            this.buttonGroup.Text = StringResources.GetString(44051);
+            this.ribbonGroupButtonNavigation.ItemLinks.Add(this.barItemFirstButton);
+            this.ribbonGroupButtonNavigation.ItemLinks.Add(this.barItemPreviousButton);
+            this.ribbonGroupButtonNavigation.ItemLinks.Add(this.barItemNextButton);
+            this.ribbonGroupButtonNavigation.ItemLinks.Add(this.barItemLastButton);
+            this.ribbonGroupButtonNavigation.Name = StringResources.GetString(45377);
+            this.ribbonGroupButtonNavigation.Text = StringResources.GetString(44051);
             // 
             // ribbonGroupEdit
             // 
@@ -1666,39 +1666,39 @@ namespace Animator.ButtonEditor
             // ribbonPageDisplay
             // 
             this.ribbonPageDisplay.Groups.AddRange(new RibbonPageGroup[] {
-                this.ribbonGroupDisplayA,
-                this.ribbonGroupDisplayB,
-                this.ribbonGroupDisplayC});
+                this.ribbonGroupControlPoints,
+                this.ribbonGroupZoom,
+                this.ribbonGroupGrid});
             this.ribbonPageDisplay.Name = StringResources.GetString(30706);
             this.ribbonPageDisplay.Text = StringResources.GetString(31252);
             // 
-            // ribbonGroupDisplayA
+            // ribbonGroupControlPoints
             // 
-            this.ribbonGroupDisplayA.ItemLinks.Add(this.barCheckShowNumbers);
-            this.ribbonGroupDisplayA.Name = StringResources.GetString(31261);
-            this.ribbonGroupDisplayA.Text = StringResources.GetString(31294);
+            this.ribbonGroupControlPoints.ItemLinks.Add(this.barCheckShowNumbers);
+            this.ribbonGroupControlPoints.Name = StringResources.GetString(31261);
+            this.ribbonGroupControlPoints.Text = StringResources.GetString(31294);
             // 
-            // ribbonGroupDisplayB
+            // ribbonGroupZoom
             // 
-            this.ribbonGroupDisplayB.ItemLinks.Add(this.barItemCenterView);
-            this.ribbonGroupDisplayB.ItemLinks.Add(this.barItemEditCommand);
-            this.ribbonGroupDisplayB.ItemLinks.Add(this.barItemDrawCommand);
-            this.ribbonGroupDisplayB.ItemLinks.Add(this.barItemZoomIn);
-            this.ribbonGroupDisplayB.ItemLinks.Add(this.barItemZoomOut);
-            this.ribbonGroupDisplayB.ItemLinks.Add(this.barItemZoomPrevious);
-            this.ribbonGroupDisplayB.ItemLinks.Add(this.barItemRegenerate);
-            this.ribbonGroupDisplayB.ItemLinks.Add(this.barItemViewCommand);
-            this.ribbonGroupDisplayB.ItemLinks.Add(this.barItemZoomSelection);
-            this.ribbonGroupDisplayB.Name = StringResources.GetString(31054);
-            this.ribbonGroupDisplayB.Text = StringResources.GetString(31350);
+            this.ribbonGroupZoom.ItemLinks.Add(this.barItemCenterView);
+            this.ribbonGroupZoom.ItemLinks.Add(this.barItemEditCommand);
+            this.ribbonGroupZoom.ItemLinks.Add(this.barItemDrawCommand);
+            this.ribbonGroupZoom.ItemLinks.Add(this.barItemZoomIn);
+            this.ribbonGroupZoom.ItemLinks.Add(this.barItemZoomOut);
+            this.ribbonGroupZoom.ItemLinks.Add(this.barItemZoomPrevious);
+            this.ribbonGroupZoom.ItemLinks.Add(this.barItemRegenerate);
+            this.ribbonGroupZoom.ItemLinks.Add(this.barItemViewCommand);
+            this.ribbonGroupZoom.ItemLinks.Add(this.barItemZoomSelection);
+            this.ribbonGroupZoom.Name = StringResources.GetString(31054);
+            this.ribbonGroupZoom.Text = StringResources.GetString(31350);
             // 
-            // ribbonGroupDisplayC
+            // ribbonGroupGrid
             // 
-            this.ribbonGroupDisplayC.ItemLinks.Add(this.barCheckShowGrid);
-            this.ribbonGroupDisplayC.ItemLinks.Add(this.barCheckSnapToGrid);
-            this.ribbonGroupDisplayC.ItemLinks.Add(this.barItemConfigureGrid);
-            this.ribbonGroupDisplayC.Name = StringResources.GetString(31942);
-            this.ribbonGroupDisplayC.Text = StringResources.GetString(31406);
+            this.ribbonGroupGrid.ItemLinks.Add(this.barCheckShowGrid);
+            this.ribbonGroupGrid.ItemLinks.Add(this.barCheckSnapToGrid);
+            this.ribbonGroupGrid.ItemLinks.Add(this.barItemConfigureGrid);
+            this.ribbonGroupGrid.Name = StringResources.GetString(31942);
+            this.ribbonGroupGrid.Text = StringResources.GetString(31406);
             // 
             // ribbonPageHelp
             // 
@@ -1720,27 +1720,27 @@ namespace Animator.ButtonEditor
             // ribbonPageLayers
             // 
             this.ribbonPageLayers.Groups.AddRange(new RibbonPageGroup[] {
-                this.ribbonGroupLayers,
-                this.ribbonGroupLayerTools,
+                this.ribbonGroupAccuSnap,
+                this.ribbonGroupAccuDraw,
                 this.ribbonGroupOptions});
             this.ribbonPageLayers.Name = StringResources.GetString(31475);
             this.ribbonPageLayers.Text = StringResources.GetString(31498);
             // 
-            // ribbonGroupLayers
+            // ribbonGroupAccuSnap
             // 
-            this.ribbonGroupLayers.ItemLinks.Add(this.barItemAccuSnapConfig);
-            this.ribbonGroupLayers.ItemLinks.Add(this.barItemClearVertexSnaps);
-            this.ribbonGroupLayers.Name = StringResources.GetString(31373);
-            this.ribbonGroupLayers.Text = StringResources.GetString(31544);
+            this.ribbonGroupAccuSnap.ItemLinks.Add(this.barItemAccuSnapConfig);
+            this.ribbonGroupAccuSnap.ItemLinks.Add(this.barItemClearVertexSnaps);
+            this.ribbonGroupAccuSnap.Name = StringResources.GetString(31373);
+            this.ribbonGroupAccuSnap.Text = StringResources.GetString(31544);
             // 
-            // ribbonGroupLayerTools
+            // ribbonGroupAccuDraw
             // 
-            this.ribbonGroupLayerTools.ItemLinks.Add(this.barItemAccuDrawConfig);
-            this.ribbonGroupLayerTools.ItemLinks.Add(this.barItemRotateAccuDraw);
-            this.ribbonGroupLayerTools.ItemLinks.Add(this.barItemShowUnrotated);
-            this.ribbonGroupLayerTools.ItemLinks.Add(this.barItemSnapOrigin);
-            this.ribbonGroupLayerTools.Name = StringResources.GetString(31315);
-            this.ribbonGroupLayerTools.Text = StringResources.GetString(31596);
+            this.ribbonGroupAccuDraw.ItemLinks.Add(this.barItemAccuDrawConfig);
+            this.ribbonGroupAccuDraw.ItemLinks.Add(this.barItemRotateAccuDraw);
+            this.ribbonGroupAccuDraw.ItemLinks.Add(this.barItemShowUnrotated);
+            this.ribbonGroupAccuDraw.ItemLinks.Add(this.barItemSnapOrigin);
+            this.ribbonGroupAccuDraw.Name = StringResources.GetString(31315);
+            this.ribbonGroupAccuDraw.Text = StringResources.GetString(31596);
             // 
             // ribbonGroupOptions
             // 
@@ -1755,8 +1755,8 @@ namespace Animator.ButtonEditor
             // 
             this.ribbonPageAnimate.Groups.AddRange(new RibbonPageGroup[] {
                 this.ribbonGroupAnimateA,
-                this.ribbonGroupAnimateB,
-                this.ribbonGroupAnimateC});
+                this.ribbonGroupGeometry,
+                this.ribbonGroupGuides});
             this.ribbonPageAnimate.Name = StringResources.GetString(31904);
             this.ribbonPageAnimate.Text = StringResources.GetString(31690);
             // 
@@ -1769,41 +1769,41 @@ namespace Animator.ButtonEditor
             this.ribbonGroupAnimateA.Name = StringResources.GetString(31561);
             this.ribbonGroupAnimateA.Text = StringResources.GetString(31690);
             // 
-            // ribbonGroupAnimateB
+            // ribbonGroupGeometry
             // 
-            this.ribbonGroupAnimateB.ItemLinks.Add(this.barItemSelectionToPolygon);
-            this.ribbonGroupAnimateB.ItemLinks.Add(this.barItemSelectionToPolyline);
-            this.ribbonGroupAnimateB.Name = StringResources.GetString(31613);
-            this.ribbonGroupAnimateB.Text = StringResources.GetString(31779);
+            this.ribbonGroupGeometry.ItemLinks.Add(this.barItemSelectionToPolygon);
+            this.ribbonGroupGeometry.ItemLinks.Add(this.barItemSelectionToPolyline);
+            this.ribbonGroupGeometry.Name = StringResources.GetString(31613);
+            this.ribbonGroupGeometry.Text = StringResources.GetString(31779);
             // 
-            // ribbonGroupAnimateC
+            // ribbonGroupGuides
             // 
-            this.ribbonGroupAnimateC.ItemLinks.Add(this.barCheckGuides);
-            this.ribbonGroupAnimateC.ItemLinks.Add(this.barItemMeasureCommand);
-            this.ribbonGroupAnimateC.ItemLinks.Add(this.barItemAlignCommand);
-            this.ribbonGroupAnimateC.ItemLinks.Add(this.barItemCheckedCommand);
-            this.ribbonGroupAnimateC.ItemLinks.Add(this.barItemDeleteGuideline);
-            this.ribbonGroupAnimateC.ItemLinks.Add(this.barItemClearGuides);
-            this.ribbonGroupAnimateC.ItemLinks.Add(this.barCheckSnapToGuides);
-            this.ribbonGroupAnimateC.Name = StringResources.GetString(45521);
-            this.ribbonGroupAnimateC.Text = StringResources.GetString(27459);
+            this.ribbonGroupGuides.ItemLinks.Add(this.barCheckGuides);
+            this.ribbonGroupGuides.ItemLinks.Add(this.barItemMeasureCommand);
+            this.ribbonGroupGuides.ItemLinks.Add(this.barItemAlignCommand);
+            this.ribbonGroupGuides.ItemLinks.Add(this.barItemCheckedCommand);
+            this.ribbonGroupGuides.ItemLinks.Add(this.barItemDeleteGuideline);
+            this.ribbonGroupGuides.ItemLinks.Add(this.barItemClearGuides);
+            this.ribbonGroupGuides.ItemLinks.Add(this.barCheckSnapToGuides);
+            this.ribbonGroupGuides.Name = StringResources.GetString(45521);
+            this.ribbonGroupGuides.Text = StringResources.GetString(27459);
             // 
-            // ribbonPageTimeline
+            // ribbonPageNodes
             // 
-            this.ribbonPageTimeline.Groups.AddRange(new RibbonPageGroup[] {
-                this.ribbonGroupPlayback});
-            this.ribbonPageTimeline.Name = StringResources.GetString(31667);
-            this.ribbonPageTimeline.Text = StringResources.GetString(31927);
+            this.ribbonPageNodes.Groups.AddRange(new RibbonPageGroup[] {
+                this.ribbonGroupNodes});
+            this.ribbonPageNodes.Name = StringResources.GetString(31667);
+            this.ribbonPageNodes.Text = StringResources.GetString(31927);
             // 
-            // ribbonGroupPlayback
+            // ribbonGroupNodes
             // 
-            this.ribbonGroupPlayback.ItemLinks.Add(this.barItemEditVertex);
-            this.ribbonGroupPlayback.ItemLinks.Add(this.barItemSelectNextNode);
-            this.ribbonGroupPlayback.ItemLinks.Add(this.barItemDeleteVertex);
-            this.ribbonGroupPlayback.ItemLinks.Add(this.barItemSnapCommand);
-            this.ribbonGroupPlayback.ItemLinks.Add(this.barItemGridCommand);
-            this.ribbonGroupPlayback.Name = StringResources.GetString(30590);
-            this.ribbonGroupPlayback.Text = StringResources.GetString(31975);
+            this.ribbonGroupNodes.ItemLinks.Add(this.barItemEditVertex);
+            this.ribbonGroupNodes.ItemLinks.Add(this.barItemSelectNextNode);
+            this.ribbonGroupNodes.ItemLinks.Add(this.barItemDeleteVertex);
+            this.ribbonGroupNodes.ItemLinks.Add(this.barItemSnapCommand);
+            this.ribbonGroupNodes.ItemLinks.Add(this.barItemGridCommand);
+            this.ribbonGroupNodes.Name = StringResources.GetString(30590);
+            this.ribbonGroupNodes.Text = StringResources.GetString(31975);
             // 
             // ribbonStatusBar
             // 
@@ -1837,8 +1837,8 @@ namespace Animator.ButtonEditor
             // 
             this.dockManager.Form = this;
             this.dockManager.RootPanels.AddRange(new DockPanel[] {
-                this.dockPanelRight,
-                this.dockPanelLeft});
+                this.dockPanelLeft,
+                this.dockPanelRight});
             this.dockManager.TopZIndexControls.AddRange(new string[] {
                 StringResources.GetString(32816),
                 StringResources.GetString(45556),
@@ -1846,24 +1846,24 @@ namespace Animator.ButtonEditor
                 StringResources.GetString(32946),
                 StringResources.GetString(33031)});
             // 
-            // dockPanelRight
+            // dockPanelLeft
             // 
-            this.dockPanelRight.Controls.Add(this.controlContainerRight);
-            this.dockPanelRight.Dock = DockingStyle.Left;
-            this.dockPanelRight.ID = new Guid(StringResources.GetString(45645));
-            this.dockPanelRight.Location = new Point(0, 148);
-            this.dockPanelRight.Name = StringResources.GetString(33185);
-            this.dockPanelRight.OriginalSize = new Size(200, 200);
-            this.dockPanelRight.Size = new Size(200, 256);
-            this.dockPanelRight.Text = StringResources.GetString(31498);
+            this.dockPanelLeft.Controls.Add(this.controlContainerLeft);
+            this.dockPanelLeft.Dock = DockingStyle.Left;
+            this.dockPanelLeft.ID = new Guid(StringResources.GetString(45645));
+            this.dockPanelLeft.Location = new Point(0, 148);
+            this.dockPanelLeft.Name = StringResources.GetString(33185);
+            this.dockPanelLeft.OriginalSize = new Size(200, 200);
+            this.dockPanelLeft.Size = new Size(200, 256);
+            this.dockPanelLeft.Text = StringResources.GetString(31498);
             // 
-            // controlContainerRight
+            // controlContainerLeft
             // 
-            this.controlContainerRight.Controls.Add(this.navBarControl);
-            this.controlContainerRight.Location = new Point(2, 24);
-            this.controlContainerRight.Name = StringResources.GetString(33216);
-            this.controlContainerRight.Size = new Size(196, 230);
-            this.controlContainerRight.TabIndex = 0;
+            this.controlContainerLeft.Controls.Add(this.navBarControl);
+            this.controlContainerLeft.Location = new Point(2, 24);
+            this.controlContainerLeft.Name = StringResources.GetString(33216);
+            this.controlContainerLeft.Size = new Size(196, 230);
+            this.controlContainerLeft.TabIndex = 0;
             // 
             // navBarControl
             // 
@@ -1879,24 +1879,24 @@ namespace Animator.ButtonEditor
             this.navBarControl.Text = StringResources.GetString(33257);
             this.navBarControl.LinkClicked += new NavBarLinkEventHandler(this.SelectShapeFromNavBar);
             // 
-            // dockPanelLeft
+            // dockPanelRight
             // 
-            this.dockPanelLeft.Controls.Add(this.controlContainerLeft);
-            this.dockPanelLeft.Dock = DockingStyle.Right;
-            this.dockPanelLeft.ID = new Guid(StringResources.GetString(45718));
-            this.dockPanelLeft.Location = new Point(626, 148);
-            this.dockPanelLeft.Name = StringResources.GetString(33359);
-            this.dockPanelLeft.OriginalSize = new Size(200, 200);
-            this.dockPanelLeft.Size = new Size(200, 256);
-            this.dockPanelLeft.Text = StringResources.GetString(45791);
+            this.dockPanelRight.Controls.Add(this.controlContainerRight);
+            this.dockPanelRight.Dock = DockingStyle.Right;
+            this.dockPanelRight.ID = new Guid(StringResources.GetString(45718));
+            this.dockPanelRight.Location = new Point(626, 148);
+            this.dockPanelRight.Name = StringResources.GetString(33359);
+            this.dockPanelRight.OriginalSize = new Size(200, 200);
+            this.dockPanelRight.Size = new Size(200, 256);
+            this.dockPanelRight.Text = StringResources.GetString(45791);
             // 
-            // controlContainerLeft
+            // controlContainerRight
             // 
-            this.controlContainerLeft.Controls.Add(this.layerControl);
-            this.controlContainerLeft.Location = new Point(2, 24);
-            this.controlContainerLeft.Name = StringResources.GetString(33393);
-            this.controlContainerLeft.Size = new Size(196, 230);
-            this.controlContainerLeft.TabIndex = 0;
+            this.controlContainerRight.Controls.Add(this.layerControl);
+            this.controlContainerRight.Location = new Point(2, 24);
+            this.controlContainerRight.Name = StringResources.GetString(33393);
+            this.controlContainerRight.Size = new Size(196, 230);
+            this.controlContainerRight.TabIndex = 0;
             // 
             // layerControl
             // 
@@ -1943,8 +1943,8 @@ namespace Animator.ButtonEditor
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(826, 427);
             this.Controls.Add(this.panelCanvas);
-            this.Controls.Add(this.dockPanelRight);
             this.Controls.Add(this.dockPanelLeft);
+            this.Controls.Add(this.dockPanelRight);
             this.Controls.Add(this.ribbonStatusBar);
             this.Controls.Add(this.ribbonControl);
             this.Icon = (Icon)resources.GetObject(StringResources.GetString(6435));
@@ -1971,11 +1971,11 @@ namespace Animator.ButtonEditor
             ((ISupportInitialize)this.repositoryColor).EndInit();
             ((ISupportInitialize)this.imagesSmall).EndInit();
             ((ISupportInitialize)this.dockManager).EndInit();
-            this.dockPanelRight.ResumeLayout(false);
-            this.controlContainerRight.ResumeLayout(false);
-            ((ISupportInitialize)this.navBarControl).EndInit();
             this.dockPanelLeft.ResumeLayout(false);
             this.controlContainerLeft.ResumeLayout(false);
+            ((ISupportInitialize)this.navBarControl).EndInit();
+            this.dockPanelRight.ResumeLayout(false);
+            this.controlContainerRight.ResumeLayout(false);
             ((ISupportInitialize)this.panelCanvas).EndInit();
             this.panelCanvas.ResumeLayout(false);
             this.ResumeLayout(false);
@@ -2155,39 +2155,39 @@ namespace Animator.ButtonEditor
         ImageCollection imagesSmall;
         RibbonPageCategory ribbonPageCategory;
         RibbonPage ribbonPageStyle;
-        RibbonPageGroup ribbonGroupFont;
-        RibbonPageGroup ribbonGroupColor;
-        RibbonPage ribbonPageFormat;
+        RibbonPageGroup ribbonGroupPosition;
         RibbonPageGroup ribbonGroupStyles;
+        RibbonPage ribbonPageFormat;
+        RibbonPageGroup ribbonGroupWordArt;
         RibbonPageGroup ribbonGroupFormat;
         RibbonPage ribbonPageEdit;
-        RibbonPageGroup ribbonGroupTransform;
+        RibbonPageGroup ribbonGroupButtons;
         /// <summary>
-        /// A ribbon page group on the Edit page, despite its name. It holds the opacity, rotate and
-        /// flip buttons.
+        /// A ribbon page group on the Edit page. It holds the first, previous, next and last button
+        /// items, and UpdateButtonStates sets its text to the name of the button shown.
         /// </summary>
-        RibbonPageGroup buttonGroup;
+        RibbonPageGroup ribbonGroupButtonNavigation;
         RibbonPageGroup ribbonGroupEdit;
         RibbonPageGroup ribbonGroupView;
         RibbonPage ribbonPageView;
         RibbonPageGroup ribbonGroupClipboard;
         RibbonPageGroup ribbonGroupArrange;
         RibbonPage ribbonPageDisplay;
-        RibbonPageGroup ribbonGroupDisplayA;
-        RibbonPageGroup ribbonGroupDisplayB;
-        RibbonPageGroup ribbonGroupDisplayC;
+        RibbonPageGroup ribbonGroupControlPoints;
+        RibbonPageGroup ribbonGroupZoom;
+        RibbonPageGroup ribbonGroupGrid;
         RibbonPage ribbonPageHelp;
         RibbonPageGroup ribbonGroupHelp;
         RibbonPage ribbonPageLayers;
-        RibbonPageGroup ribbonGroupLayers;
-        RibbonPageGroup ribbonGroupLayerTools;
+        RibbonPageGroup ribbonGroupAccuSnap;
+        RibbonPageGroup ribbonGroupAccuDraw;
         RibbonPageGroup ribbonGroupOptions;
         RibbonPage ribbonPageAnimate;
         RibbonPageGroup ribbonGroupAnimateA;
-        RibbonPageGroup ribbonGroupAnimateB;
-        RibbonPageGroup ribbonGroupAnimateC;
-        RibbonPage ribbonPageTimeline;
-        RibbonPageGroup ribbonGroupPlayback;
+        RibbonPageGroup ribbonGroupGeometry;
+        RibbonPageGroup ribbonGroupGuides;
+        RibbonPage ribbonPageNodes;
+        RibbonPageGroup ribbonGroupNodes;
         RibbonStatusBar ribbonStatusBar;
         /// <summary>
         /// Created with the form's components container, as are both image collections, the dock
@@ -2198,14 +2198,14 @@ namespace Animator.ButtonEditor
         Commander mediaCommander;
         DockManager dockManager;
         /// <summary>
-        /// Docked on the Left even though it is named Right. It hosts the nav bar, and
-        /// dockPanelLeft, docked on the Right, hosts the layer control.
+        /// Docked on the Left. It hosts the nav bar, and dockPanelRight, docked on the Right, hosts
+        /// the layer control.
         /// </summary>
-        DockPanel dockPanelRight;
-        ControlContainer controlContainerRight;
-        NavBarControl navBarControl;
         DockPanel dockPanelLeft;
         ControlContainer controlContainerLeft;
+        NavBarControl navBarControl;
+        DockPanel dockPanelRight;
+        ControlContainer controlContainerRight;
         /// <summary>
         /// Fills its container, so its size follows the dock panel rather than its own Size.
         /// </summary>

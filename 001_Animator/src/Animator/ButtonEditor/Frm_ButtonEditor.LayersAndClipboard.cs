@@ -458,12 +458,12 @@ namespace Animator.ButtonEditor
             accuSnapControl = new Animator.MediaDrawEditor.AccuSnap.UserControl_AccuSnap();
             accuSnapControl.Init(mediaCommander);
             accuSnapControl.Dock = DockStyle.Top;
-            this.dockPanelRight.Controls.Add(accuSnapControl);
+            this.dockPanelLeft.Controls.Add(accuSnapControl);
 
             accuDrawControl = new Animator.MediaDrawEditor.AccuDraw.UserControl_AccuDraw();
             accuDrawControl.Init(mediaCommander);
             accuDrawControl.Dock = DockStyle.Top;
-            this.dockPanelRight.Controls.Add(accuDrawControl);
+            this.dockPanelLeft.Controls.Add(accuDrawControl);
 
             navBarControl.Dock = DockStyle.Fill;
             layerControl.Initialize();
