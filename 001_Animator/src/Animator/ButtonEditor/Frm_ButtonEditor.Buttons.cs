@@ -18,23 +18,23 @@ namespace Animator.ButtonEditor
 
         private void UpdateButtonStates()
         {
-            // pendingScrollValue is the index of the shown button, or -1 when there is none.
+            // buttonIndex is the index of the shown button, or -1 when there is none.
             // Stepping back needs an index above 0, so both items are off at the first button and
             // when nothing is shown.
-            barItemFirstButton.Enabled = (pendingScrollValue > 0);
+            barItemFirstButton.Enabled = (buttonIndex > 0);
             barItemPreviousButton.Enabled = barItemFirstButton.Enabled;
 
             // Stepping forward needs a valid index below the last one. With 3 buttons, index 1
             // enables it and index 2 disables it.
-            barItemNextButton.Enabled = (pendingScrollValue >= 0) && (pendingScrollValue < MediaGlobals.ButtonsLibrary.Buttons.Count - 1);
+            barItemNextButton.Enabled = (buttonIndex >= 0) && (buttonIndex < MediaGlobals.ButtonsLibrary.Buttons.Count - 1);
             barItemLastButton.Enabled = barItemNextButton.Enabled;
 
             buttonEditorControl.Enabled = (MediaGlobals.ButtonsLibrary.Buttons.Count > 0);
             // The caption names the button only when the index is inside the list. Otherwise it
             // falls back to the generic text, which covers an empty library and -1.
-            if (pendingScrollValue >= 0 && pendingScrollValue < MediaGlobals.ButtonsLibrary.Buttons.Count)
+            if (buttonIndex >= 0 && buttonIndex < MediaGlobals.ButtonsLibrary.Buttons.Count)
             {
-                MediaCanvasButton B = MediaGlobals.ButtonsLibrary.Buttons[pendingScrollValue];
+                MediaCanvasButton B = MediaGlobals.ButtonsLibrary.Buttons[buttonIndex];
                 ribbonGroupButtonNavigation.Text = string.Format(StringResources.GetString(44020), B.Name);
             }
             else ribbonGroupButtonNavigation.Text = StringResources.GetString(44051);
@@ -56,7 +56,7 @@ namespace Animator.ButtonEditor
             MediaGlobals.ButtonsLibrary.Buttons.Add(B);
             // The new button was appended, so the last index selects it. It must be set before
             // ShowCurrentButton and UpdateButtonStates read it.
-            pendingScrollValue = MediaGlobals.ButtonsLibrary.Buttons.Count - 1;
+            buttonIndex = MediaGlobals.ButtonsLibrary.Buttons.Count - 1;
 
             ShowCurrentButton();
             UpdateButtonStates();
@@ -66,15 +66,15 @@ namespace Animator.ButtonEditor
         {
             if (MediaGlobals.ButtonsLibrary.Buttons.Count == 0) return;
             // The index must be inside the list, or RemoveAt would throw.
-            if ((pendingScrollValue < 0) || (pendingScrollValue >= MediaGlobals.ButtonsLibrary.Buttons.Count)) return;
+            if ((buttonIndex < 0) || (buttonIndex >= MediaGlobals.ButtonsLibrary.Buttons.Count)) return;
 
             DialogResult res = XtraMessageBox.Show(StringResources.GetString(44070), StringResources.GetString(44161), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if (res != DialogResult.Yes) return;
 
-            MediaGlobals.ButtonsLibrary.Buttons.RemoveAt(pendingScrollValue);
+            MediaGlobals.ButtonsLibrary.Buttons.RemoveAt(buttonIndex);
             // After a removal the view goes back to the first button, or to -1 when the library is
             // now empty.
-            pendingScrollValue = (MediaGlobals.ButtonsLibrary.Buttons.Count > 0 ? 0 : -1);
+            buttonIndex = (MediaGlobals.ButtonsLibrary.Buttons.Count > 0 ? 0 : -1);
 
             ShowCurrentButton();
             UpdateButtonStates();

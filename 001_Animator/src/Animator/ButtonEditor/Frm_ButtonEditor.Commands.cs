@@ -109,7 +109,7 @@ namespace Animator.ButtonEditor
         /// </summary>
         private void OnMapMouseWheel(object sender, MouseEventArgs e)
         {
-            if (isLoaded)
+            if (isZooming)
                 return;
             if (buttonEditorControl.DataSource == null || buttonEditorControl.DataSource.IsOpened == false)
                 return;
@@ -119,7 +119,7 @@ namespace Animator.ButtonEditor
            lock (Lorbefen.MediaGis.Core.Globals.locker)
            {
                
-            isLoaded = true;
+            isZooming = true;
             // The previous cursor is saved so the finally block can put it back even if zooming
             // throws.
             Cursor currentCursor = Cursor.Current;
@@ -166,7 +166,7 @@ namespace Animator.ButtonEditor
             {
                 buttonEditorControl.Grapher.InUpdate = false;
                 Cursor.Current = currentCursor;
-                isLoaded = false;
+                isZooming = false;
             }
            }
         }

@@ -561,7 +561,7 @@ namespace Animator.ButtonEditor
 
             // The index must lie within the library. The navigation methods keep it inside 0 to
             // Count - 1.
-            canvasButton = MediaGlobals.ButtonsLibrary.Buttons[pendingScrollValue];
+            canvasButton = MediaGlobals.ButtonsLibrary.Buttons[buttonIndex];
             buttonEditorControl.DataSource = CadMemory;
             buttonEditorControl.Button = canvasButton;
 
@@ -587,32 +587,32 @@ namespace Animator.ButtonEditor
 
         private void ShowFirstButton()
         {
-            pendingScrollValue = 0;
+            buttonIndex = 0;
             ShowCurrentButton();
         }
 
         private void ShowPreviousButton()
         {
             // Stepping back stops at the first button.
-            if (pendingScrollValue == 0)
+            if (buttonIndex == 0)
                 return;
-            pendingScrollValue--;
+            buttonIndex--;
             ShowCurrentButton();
         }
 
         private void ShowNextButton()
         {
             // Stepping forward stops at the last button.
-            if (pendingScrollValue == MediaGlobals.ButtonsLibrary.Buttons.Count - 1)
+            if (buttonIndex == MediaGlobals.ButtonsLibrary.Buttons.Count - 1)
                 return;
-            pendingScrollValue++;
+            buttonIndex++;
             ShowCurrentButton();
         }
 
         private void ShowLastButton()
         {
             // An empty library would give an index of -1.
-            pendingScrollValue = MediaGlobals.ButtonsLibrary.Buttons.Count - 1;
+            buttonIndex = MediaGlobals.ButtonsLibrary.Buttons.Count - 1;
             ShowCurrentButton();
         }
         #endregion

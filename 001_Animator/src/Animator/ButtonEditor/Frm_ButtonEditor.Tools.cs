@@ -414,8 +414,8 @@ namespace Animator.ButtonEditor
         
         public string TextActionFontName
         {
-            get { return libraryFileName; }
-            set { libraryFileName = value; }
+            get { return textFontName; }
+            set { textFontName = value; }
         }
         
         public Color TextActionFontColor

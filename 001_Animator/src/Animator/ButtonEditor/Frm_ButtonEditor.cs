@@ -35,7 +35,7 @@ namespace Animator.ButtonEditor
     DevExpress.XtraBars.Ribbon.RibbonPage ribbonPageHome;
 
     private float defaultTextSize = 12f;
-    private string libraryFileName = StringResources.GetString(33729);
+    private string textFontName = StringResources.GetString(33729);
     private Color textColor = Color.Black;
 
     public Frm_ButtonEditor()
@@ -272,8 +272,8 @@ namespace Animator.ButtonEditor
     private bool showGrid;
     private MediaCanvasButton canvasButton;
     private TracksSource tracksSource;
-    private int pendingScrollValue;
-    private bool isLoaded;
+    private int buttonIndex;
+    private bool isZooming;
     private FontStyle fontStyle;
     private Frm_AddText addTextForm;
     private int verticalScrollCenter;
