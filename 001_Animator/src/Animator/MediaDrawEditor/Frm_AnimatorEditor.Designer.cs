@@ -990,42 +990,42 @@ namespace Animator.MediaDrawEditor
             this.polylineItem.Caption = "polylineItem";
             this.polylineItem.Id = 66;
             this.polylineItem.Name = "polylineItem";
-            this.polylineItem.ItemClick += new ItemClickEventHandler(this.OnThirdSettingsClick);
+            this.polylineItem.ItemClick += new ItemClickEventHandler(this.OnAddPolylineClick);
             // 
             // polygonItem
             // 
             this.polygonItem.Caption = "polygonItem";
             this.polygonItem.Id = 67;
             this.polygonItem.Name = "polygonItem";
-            this.polygonItem.ItemClick += new ItemClickEventHandler(this.OnFourthSettingsClick);
+            this.polygonItem.ItemClick += new ItemClickEventHandler(this.OnAddPolygonClick);
             // 
             // animationPathItem
             // 
             this.animationPathItem.Caption = "animationPathItem";
             this.animationPathItem.Id = 68;
             this.animationPathItem.Name = "animationPathItem";
-            this.animationPathItem.ItemClick += new ItemClickEventHandler(this.OnToolItemOneClick);
+            this.animationPathItem.ItemClick += new ItemClickEventHandler(this.OnAddAnimationPathClick);
             // 
             // polygonGuideItem
             // 
             this.polygonGuideItem.Caption = "polygonGuideItem";
             this.polygonGuideItem.Id = 69;
             this.polygonGuideItem.Name = "polygonGuideItem";
-            this.polygonGuideItem.ItemClick += new ItemClickEventHandler(this.StopAndResetSession);
+            this.polygonGuideItem.ItemClick += new ItemClickEventHandler(this.OnAddPolygonGuideClick);
             // 
             // polylineGuideItem
             // 
             this.polylineGuideItem.Caption = "polylineGuideItem";
             this.polylineGuideItem.Id = 70;
             this.polylineGuideItem.Name = "polylineGuideItem";
-            this.polylineGuideItem.ItemClick += new ItemClickEventHandler(this.OnFirstToolClick);
+            this.polylineGuideItem.ItemClick += new ItemClickEventHandler(this.OnAddPolylineGuideClick);
             // 
             // ellipseGuideItem
             // 
             this.ellipseGuideItem.Caption = "ellipseGuideItem";
             this.ellipseGuideItem.Id = 71;
             this.ellipseGuideItem.Name = "ellipseGuideItem";
-            this.ellipseGuideItem.ItemClick += new ItemClickEventHandler(this.OnRunClick);
+            this.ellipseGuideItem.ItemClick += new ItemClickEventHandler(this.OnAddEllipseGuideClick);
             // 
             // ribbonCheckTextTool
             // 
@@ -1138,7 +1138,7 @@ namespace Animator.MediaDrawEditor
             this.ribbonCheckLineAlignFar.Id = 86;
             this.ribbonCheckLineAlignFar.Name = "ribbonCheckShowShadow";
             this.ribbonCheckLineAlignFar.GroupIndex = 2;
-            this.ribbonCheckLineAlignFar.ItemClick += new ItemClickEventHandler(this.TextLineAlignFarChanged);
+            this.ribbonCheckLineAlignFar.ItemClick += new ItemClickEventHandler(this.TextLineAlignFarClick);
             // 
             // clearOutlinesItem
             // 
@@ -1229,70 +1229,70 @@ namespace Animator.MediaDrawEditor
             this.snapModeAItem.Caption = "snapModeAItem";
             this.snapModeAItem.Id = 99;
             this.snapModeAItem.Name = "snapModeAItem";
-            this.snapModeAItem.ItemClick += new ItemClickEventHandler(this.OnSnapModeAClick);
+            this.snapModeAItem.ItemClick += new ItemClickEventHandler(this.OnAlignLeftClick);
             // 
             // snapModeBItem
             // 
             this.snapModeBItem.Caption = "snapModeBItem";
             this.snapModeBItem.Id = 100;
             this.snapModeBItem.Name = "snapModeBItem";
-            this.snapModeBItem.ItemClick += new ItemClickEventHandler(this.OnSnapModeBClick);
+            this.snapModeBItem.ItemClick += new ItemClickEventHandler(this.OnAlignCenterClick);
             // 
             // snapModeCItem
             // 
             this.snapModeCItem.Caption = "snapModeCItem";
             this.snapModeCItem.Id = 101;
             this.snapModeCItem.Name = "snapModeCItem";
-            this.snapModeCItem.ItemClick += new ItemClickEventHandler(this.OnSnapModeCClick);
+            this.snapModeCItem.ItemClick += new ItemClickEventHandler(this.OnCenterHorizontallyClick);
             // 
             // snapModeDItem
             // 
             this.snapModeDItem.Caption = "snapModeDItem";
             this.snapModeDItem.Id = 102;
             this.snapModeDItem.Name = "snapModeDItem";
-            this.snapModeDItem.ItemClick += new ItemClickEventHandler(this.OnSnapModeDClick);
+            this.snapModeDItem.ItemClick += new ItemClickEventHandler(this.OnDistributeHorizontallyClick);
             // 
             // snapModeEItem
             // 
             this.snapModeEItem.Caption = "snapModeEItem";
             this.snapModeEItem.Id = 103;
             this.snapModeEItem.Name = "snapModeEItem";
-            this.snapModeEItem.ItemClick += new ItemClickEventHandler(this.OnSnapModeEClick);
+            this.snapModeEItem.ItemClick += new ItemClickEventHandler(this.OnAlignRightClick);
             // 
             // snapModeFItem
             // 
             this.snapModeFItem.Caption = "snapModeFItem";
             this.snapModeFItem.Id = 104;
             this.snapModeFItem.Name = "snapModeFItem";
-            this.snapModeFItem.ItemClick += new ItemClickEventHandler(this.OnSnapModeFClick);
+            this.snapModeFItem.ItemClick += new ItemClickEventHandler(this.OnAlignTopClick);
             // 
             // snapModeGItem
             // 
             this.snapModeGItem.Caption = "snapModeGItem";
             this.snapModeGItem.Id = 105;
             this.snapModeGItem.Name = "snapModeGItem";
-            this.snapModeGItem.ItemClick += new ItemClickEventHandler(this.OnSnapModeGClick);
+            this.snapModeGItem.ItemClick += new ItemClickEventHandler(this.OnAlignMiddleClick);
             // 
             // snapModeHItem
             // 
             this.snapModeHItem.Caption = "snapModeHItem";
             this.snapModeHItem.Id = 106;
             this.snapModeHItem.Name = "snapModeHItem";
-            this.snapModeHItem.ItemClick += new ItemClickEventHandler(this.OnSnapModeHClick);
+            this.snapModeHItem.ItemClick += new ItemClickEventHandler(this.OnCenterVerticallyClick);
             // 
             // snapModeIItem
             // 
             this.snapModeIItem.Caption = "snapModeIItem";
             this.snapModeIItem.Id = 107;
             this.snapModeIItem.Name = "snapModeIItem";
-            this.snapModeIItem.ItemClick += new ItemClickEventHandler(this.OnSnapModeIClick);
+            this.snapModeIItem.ItemClick += new ItemClickEventHandler(this.OnDistributeVerticallyClick);
             // 
             // snapModeJItem
             // 
             this.snapModeJItem.Caption = "snapModeJItem";
             this.snapModeJItem.Id = 108;
             this.snapModeJItem.Name = "snapModeJItem";
-            this.snapModeJItem.ItemClick += new ItemClickEventHandler(this.OnSnapModeJClick);
+            this.snapModeJItem.ItemClick += new ItemClickEventHandler(this.OnAlignBottomClick);
             // 
             // ribbonEditX
             // 
@@ -1352,49 +1352,49 @@ namespace Animator.MediaDrawEditor
             this.textToPolygonsItem.Caption = "textToPolygonsItem";
             this.textToPolygonsItem.Id = 116;
             this.textToPolygonsItem.Name = "textToPolygonsItem";
-            this.textToPolygonsItem.ItemClick += new ItemClickEventHandler(this.InvokeExternalCommandClick);
+            this.textToPolygonsItem.ItemClick += new ItemClickEventHandler(this.OnTextToPolygonsClick);
             // 
             // clipPolygonsItem
             // 
             this.clipPolygonsItem.Caption = "clipPolygonsItem";
             this.clipPolygonsItem.Id = 117;
             this.clipPolygonsItem.Name = "clipPolygonsItem";
-            this.clipPolygonsItem.ItemClick += new ItemClickEventHandler(this.OnDefaultActionItemClick);
+            this.clipPolygonsItem.ItemClick += new ItemClickEventHandler(this.OnClipPolygonsClick);
             // 
             // toGuidesItem
             // 
             this.toGuidesItem.Caption = "toGuidesItem";
             this.toGuidesItem.Id = 118;
             this.toGuidesItem.Name = "toGuidesItem";
-            this.toGuidesItem.ItemClick += new ItemClickEventHandler(this.OnOptionsClick);
+            this.toGuidesItem.ItemClick += new ItemClickEventHandler(this.OnConvertToGuidesClick);
             // 
             // toAnimationPathsItem
             // 
             this.toAnimationPathsItem.Caption = "toAnimationPathsItem";
             this.toAnimationPathsItem.Id = 119;
             this.toAnimationPathsItem.Name = "toAnimationPathsItem";
-            this.toAnimationPathsItem.ItemClick += new ItemClickEventHandler(this.OnToolItemTwoClick);
+            this.toAnimationPathsItem.ItemClick += new ItemClickEventHandler(this.OnConvertToAnimationPathsClick);
             // 
             // cropToImageItem
             // 
             this.cropToImageItem.Caption = "cropToImageItem";
             this.cropToImageItem.Id = 120;
             this.cropToImageItem.Name = "cropToImageItem";
-            this.cropToImageItem.ItemClick += new ItemClickEventHandler(this.RunStartSession);
+            this.cropToImageItem.ItemClick += new ItemClickEventHandler(this.OnCropToImageClick);
             // 
             // copyToLayerItem
             // 
             this.copyToLayerItem.Caption = "copyToLayerItem";
             this.copyToLayerItem.Id = 121;
             this.copyToLayerItem.Name = "copyToLayerItem";
-            this.copyToLayerItem.ItemClick += new ItemClickEventHandler(this.OnSecondSettingsClick);
+            this.copyToLayerItem.ItemClick += new ItemClickEventHandler(this.OnCopyToLayerClick);
             // 
             // layerFilterItem
             // 
             this.layerFilterItem.Caption = "layerFilterItem";
             this.layerFilterItem.Id = 122;
             this.layerFilterItem.Name = "layerFilterItem";
-            this.layerFilterItem.ItemClick += new ItemClickEventHandler(this.OnFirstSettingsClick);
+            this.layerFilterItem.ItemClick += new ItemClickEventHandler(this.OnLayerFilterClick);
             // 
             // measuresItem
             // 
@@ -1450,14 +1450,14 @@ namespace Animator.MediaDrawEditor
             this.galleryItem.Caption = "galleryItem";
             this.galleryItem.Id = 130;
             this.galleryItem.Name = "galleryItem";
-            this.galleryItem.Gallery.ItemClick += new GalleryItemClickEventHandler(this.OnGalleryItemClick);
+            this.galleryItem.Gallery.ItemClick += new GalleryItemClickEventHandler(this.OnButtonGalleryItemClick);
             // 
             // fillGalleryItem
             // 
             this.fillGalleryItem.Caption = "fillGalleryItem";
             this.fillGalleryItem.Id = 131;
             this.fillGalleryItem.Name = "fillGalleryItem";
-            this.fillGalleryItem.Gallery.ItemClick += new GalleryItemClickEventHandler(this.OnGalleryItemClicked);
+            this.fillGalleryItem.Gallery.ItemClick += new GalleryItemClickEventHandler(this.OnFillGalleryItemClick);
             // 
             // zoomInItem
             // 
@@ -1513,7 +1513,7 @@ namespace Animator.MediaDrawEditor
             this.centerViewItem.Caption = "centerViewItem";
             this.centerViewItem.Id = 139;
             this.centerViewItem.Name = "centerViewItem";
-            this.centerViewItem.ItemClick += new ItemClickEventHandler(this.OnTracksSourceDrawClick);
+            this.centerViewItem.ItemClick += new ItemClickEventHandler(this.OnCenterViewClick);
             // 
             // regenerateItem
             // 
@@ -2170,9 +2170,9 @@ namespace Animator.MediaDrawEditor
             this.mediaCommander.SetStatusMessage += new StatusMessageEventHandler(this.OnStatusMessageChanged);
             this.mediaCommander.BeforeCommand += new BeforeCommandEventHandler(this.OnBeforeCommand);
             this.mediaCommander.AfterCommand += new AfterCommandEventHandler(this.HandleAfterCommand);
-            this.mediaCommander.GetCaption += new TextEventHandler(this.OnTextEventNoOp1);
-            this.mediaCommander.SetCaption += new TextEventHandler(this.OnTextEventNoOp2);
-            this.mediaCommander.SetText += new TextEventHandler(this.OnTextEventNoOp3);
+            this.mediaCommander.GetCaption += new TextEventHandler(this.OnGetCaption);
+            this.mediaCommander.SetCaption += new TextEventHandler(this.OnSetCaption);
+            this.mediaCommander.SetText += new TextEventHandler(this.OnSetText);
             // 
             // dockManager
             // 
@@ -2243,7 +2243,7 @@ namespace Animator.MediaDrawEditor
             this.drawEditor.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
             this.drawEditor.TabIndex = 0;
             this.drawEditor.MouseMove2D += new Lorbefen.MediaGis.Core.MouseEventHandler2D(this.OnMouseCoordsChanged);
-            this.drawEditor.ShapeDblClick += new Lorbefen.MediaGis.Core.ShapeSelectEventHandler(this.OnShapeSelected);
+            this.drawEditor.ShapeDblClick += new Lorbefen.MediaGis.Core.ShapeSelectEventHandler(this.OnShapeDoubleClick);
             this.drawEditor.ZoomChange += new Lorbefen.MediaGis.Core.ZoomChangeEventHandler(this.OnZoomChanged);
             // 
             // horizontalScrollBar

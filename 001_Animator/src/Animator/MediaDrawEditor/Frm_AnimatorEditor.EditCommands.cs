@@ -174,7 +174,7 @@ namespace Animator.MediaDrawEditor
             dlg.EnterDialog();
         }
 
-        private void InvokeExternalCommandClick(object sender, ItemClickEventArgs e)
+        private void OnTextToPolygonsClick(object sender, ItemClickEventArgs e)
         {
             ShapeEditHelpers.ConvertTextToPolygons();
         }
@@ -613,7 +613,7 @@ namespace Animator.MediaDrawEditor
             ApplyTextStyleToSelection();
         }
 
-        private void TextLineAlignFarChanged(object sender, EventArgs e)
+        private void TextLineAlignFarClick(object sender, EventArgs e)
         {
             ApplyTextStyleToSelection();
         }

@@ -91,7 +91,7 @@ namespace Animator.MediaDrawEditor
             GalleryBuilder.PopulateButtonGallery(this.galleryItem);
         }
 
-        void OnGalleryItemClick(object sender, GalleryItemClickEventArgs e)
+        void OnButtonGalleryItemClick(object sender, GalleryItemClickEventArgs e)
         {
             GalleryBuilder.ApplyButtonGalleryClick(e);
         }
@@ -185,12 +185,12 @@ namespace Animator.MediaDrawEditor
             this.drawEditor.Refresh();
         }
         //---------------------------------
-        void OnOptionsClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        void OnConvertToGuidesClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             ShapeEditHelpers.ConvertSelectedToGuides();
         }
         //---------------------------------
-        private void OnFirstToolClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        private void OnAddPolylineGuideClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             StopAll();
             ShapeEditHelpers.StartAddPolylineGuideTool();
@@ -356,7 +356,7 @@ namespace Animator.MediaDrawEditor
             }
         }
 
-        void OnRunClick(object sender, ItemClickEventArgs e)
+        void OnAddEllipseGuideClick(object sender, ItemClickEventArgs e)
         {
             StopAll();
             ShapeEditHelpers.AddEllipseGuideShape();

@@ -585,12 +585,12 @@ namespace Animator.MediaDrawEditor
             drawEditor.Repaint();
         }
 
-        private void RunStartSession(object sender, ItemClickEventArgs e)
+        private void OnCropToImageClick(object sender, ItemClickEventArgs e)
         {
             ShapeEditHelpers.CropSelectionToImage();
         }
 
-        private void StopAndResetSession(object sender, ItemClickEventArgs e)
+        private void OnAddPolygonGuideClick(object sender, ItemClickEventArgs e)
         {
             StopAll();
             ShapeEditHelpers.StartAddPolygonGuideTool();

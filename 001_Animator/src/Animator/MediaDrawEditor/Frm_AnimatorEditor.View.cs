@@ -87,7 +87,7 @@ namespace Animator.MediaDrawEditor
 			ActiveDataSource.LastView = drawEditor.Grapher.CurrentParams.VisualWindow;
 		}
 		
-		void OnDefaultActionItemClick (object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+		void OnClipPolygonsClick (object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
 			ShapeEditHelpers.ClipSelectedPolygons ();
 		}
@@ -107,15 +107,15 @@ namespace Animator.MediaDrawEditor
 			ShapeEditHelpers.CheckLayerZoomRange (e);
 		}
 
-		void OnTextEventNoOp1(object sender, TextEventArgs e)
+		void OnGetCaption(object sender, TextEventArgs e)
 		{
 		}
 
-		void OnTextEventNoOp2(object sender, TextEventArgs e)
+		void OnSetCaption(object sender, TextEventArgs e)
 		{
 		}
 
-		void OnTextEventNoOp3(object sender, TextEventArgs e)
+		void OnSetText(object sender, TextEventArgs e)
 		{
 		}
 
@@ -124,12 +124,12 @@ namespace Animator.MediaDrawEditor
 			staticItemStatusMessage.Caption = e.Message;
 		}
 
-		void OnToolItemOneClick (object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+		void OnAddAnimationPathClick (object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
 			ShapeEditHelpers.StartAddAnimationPathTool ();
 		}
 
-		void OnTracksSourceDrawClick (object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+		void OnCenterViewClick (object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
 			ShapeEditHelpers.CenterViewport (TracksSource, this.DrawEditorControl);
 		}
@@ -153,7 +153,7 @@ namespace Animator.MediaDrawEditor
 			MediaCommander.RefreshAll ();
 		}
 
-		void OnToolItemTwoClick (object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+		void OnConvertToAnimationPathsClick (object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
 			ShapeEditHelpers.ConvertSelectedToAnimationPaths ();
 		}
@@ -174,7 +174,7 @@ namespace Animator.MediaDrawEditor
             }
         }
 
-		void OnShapeSelected(object sender, ShapeSelectEventArgs e)
+		void OnShapeDoubleClick(object sender, ShapeSelectEventArgs e)
 		{
 			if (e.Layer != null)
 			{
@@ -333,7 +333,7 @@ namespace Animator.MediaDrawEditor
 			action.UpdateSizerPos ();
 			drawEditor.Refresh ();
 		}
-		private void OnGalleryItemClicked(object sender, DevExpress.XtraBars.Ribbon.GalleryItemClickEventArgs e)
+		private void OnFillGalleryItemClick(object sender, DevExpress.XtraBars.Ribbon.GalleryItemClickEventArgs e)
 		{
 			GalleryBuilder.ApplyBrushPenStyle (this.DrawEditorControl, e);
 		}
@@ -417,52 +417,52 @@ namespace Animator.MediaDrawEditor
 			mdda.ScaleSelection (bounds.Width, ey);
 		}
 
-		void OnSnapModeAClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+		void OnAlignLeftClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
 			ShapeAligner.AlignSelectedShapes (drawEditor, HandleSide.NorthEast, HandleSide.North);
 		}
 
-		void OnSnapModeBClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+		void OnAlignCenterClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
 			ShapeAligner.AlignSelectedShapes (drawEditor, HandleSide.SouthEast, HandleSide.North);
 		}
 
-		void OnSnapModeCClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+		void OnCenterHorizontallyClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
 			ShapeAligner.AlignSelectedShapes (drawEditor, HandleSide.NorthWest, HandleSide.North);
 		}
 
-		void OnSnapModeDClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+		void OnDistributeHorizontallyClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
 			ShapeAligner.AlignSelectedShapes (drawEditor, HandleSide.West, HandleSide.North);
 		}
 
-		void OnSnapModeEClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+		void OnAlignRightClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
 			ShapeAligner.AlignSelectedShapes (drawEditor, HandleSide.South, HandleSide.North);
 		}
 
-		void OnSnapModeFClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+		void OnAlignTopClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
 			ShapeAligner.AlignSelectedShapes (drawEditor, HandleSide.North, HandleSide.East);
 		}
 
-		void OnSnapModeGClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+		void OnAlignMiddleClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
 			ShapeAligner.AlignSelectedShapes (drawEditor, HandleSide.North, HandleSide.SouthEast);
 		}
 
-		void OnSnapModeHClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+		void OnCenterVerticallyClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
 			ShapeAligner.AlignSelectedShapes (drawEditor, HandleSide.North, HandleSide.NorthWest);
 		}
 
-		void OnSnapModeIClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+		void OnDistributeVerticallyClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
 			ShapeAligner.AlignSelectedShapes (drawEditor, HandleSide.North, HandleSide.West);
 		}
 
-		void OnSnapModeJClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+		void OnAlignBottomClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
 			ShapeAligner.AlignSelectedShapes (drawEditor, HandleSide.North, HandleSide.SouthWest);
 		}

@@ -109,11 +109,11 @@ namespace Animator.MediaDrawEditor {
             drawEditor.UnSelectAll();
         }
 
-        private void OnFirstSettingsClick(object sender, ItemClickEventArgs e) {
+        private void OnLayerFilterClick(object sender, ItemClickEventArgs e) {
             ShapeEditHelpers.ShowSelectLayerFilter();
         }
 
-        private void OnSecondSettingsClick(object sender, ItemClickEventArgs e) {
+        private void OnCopyToLayerClick(object sender, ItemClickEventArgs e) {
             ShapeEditHelpers.CopySelectedShapesToLayer();
         }
 
@@ -132,11 +132,11 @@ namespace Animator.MediaDrawEditor {
             MediaCommander.Push(a, true, StringResources.GetString(6913), StringResources.GetString(6932));
         }
 
-        private void OnThirdSettingsClick(object sender, ItemClickEventArgs e) {
+        private void OnAddPolylineClick(object sender, ItemClickEventArgs e) {
             ShapeEditHelpers.StartAddPolylineTool();
         }
 
-        private void OnFourthSettingsClick(object sender, ItemClickEventArgs e) {
+        private void OnAddPolygonClick(object sender, ItemClickEventArgs e) {
             ShapeEditHelpers.StartAddPolygonTool();
         }
 
