@@ -130,16 +130,16 @@ namespace Animator.MediaDrawEditor
             this.sendBackwardsItem = new BarButtonItem();
             this.groupItem = new BarButtonItem();
             this.ungroupItem = new BarButtonItem();
-            this.snapModeAItem = new BarButtonItem();
-            this.snapModeBItem = new BarButtonItem();
-            this.snapModeCItem = new BarButtonItem();
-            this.snapModeDItem = new BarButtonItem();
-            this.snapModeEItem = new BarButtonItem();
-            this.snapModeFItem = new BarButtonItem();
-            this.snapModeGItem = new BarButtonItem();
-            this.snapModeHItem = new BarButtonItem();
-            this.snapModeIItem = new BarButtonItem();
-            this.snapModeJItem = new BarButtonItem();
+            this.alignLeftItem = new BarButtonItem();
+            this.alignCenterItem = new BarButtonItem();
+            this.centerHorizontallyItem = new BarButtonItem();
+            this.distributeHorizontallyItem = new BarButtonItem();
+            this.alignRightItem = new BarButtonItem();
+            this.alignTopItem = new BarButtonItem();
+            this.alignMiddleItem = new BarButtonItem();
+            this.centerVerticallyItem = new BarButtonItem();
+            this.distributeVerticallyItem = new BarButtonItem();
+            this.alignBottomItem = new BarButtonItem();
             this.ribbonEditX = new BarEditItem();
             this.ribbonEditY = new BarEditItem();
             this.ribbonEditWidth = new BarEditItem();
@@ -203,11 +203,11 @@ namespace Animator.MediaDrawEditor
             this.selectNextNodeItem = new BarButtonItem();
             this.staticItemStatusMessage = new BarStaticItem();
             this.staticItemStatusPosition = new BarStaticItem();
-            this.staticItemStatusZoom = new BarStaticItem();
-            this.staticItemStatusTime = new BarStaticItem();
+            this.staticItemStatusCoordinates = new BarStaticItem();
+            this.staticItemStatusScale = new BarStaticItem();
             this.repositoryFont = new RepositoryItemFontEdit();
             this.repositoryFontSize = new RepositoryItemSpinEdit();
-            this.repositoryLineColor = new RepositoryItemColorEdit();
+            this.repositoryTextColor = new RepositoryItemColorEdit();
             this.repositoryPositionX = new RepositoryItemSpinEdit();
             this.repositoryPositionY = new RepositoryItemSpinEdit();
             this.repositoryWidth = new RepositoryItemSpinEdit();
@@ -241,7 +241,7 @@ namespace Animator.MediaDrawEditor
             this.ribbonGroupGrid = new RibbonPageGroup();
             this.ribbonGroupGuides = new RibbonPageGroup();
             this.ribbonGroupAccuDraw = new RibbonPageGroup();
-            this.extraPage = new RibbonPage();
+            this.ribbonPageNodes = new RibbonPage();
             this.ribbonGroupNodes = new RibbonPageGroup();
             this.ribbonStatusBar = new RibbonStatusBar();
             this.mediaCommander = new Commander(this.components);
@@ -254,11 +254,11 @@ namespace Animator.MediaDrawEditor
             this.panelCanvas = new DevExpress.XtraEditors.PanelControl();
             this.drawEditor = new DrawEditorControl();
             this.horizontalScrollBar = new DevExpress.XtraEditors.HScrollBar();
-            this.timelineVerticalScroll = new DevExpress.XtraEditors.VScrollBar();
+            this.verticalScrollBar = new DevExpress.XtraEditors.VScrollBar();
             ((ISupportInitialize)this.MainRibbon).BeginInit();
             ((ISupportInitialize)this.repositoryFont).BeginInit();
             ((ISupportInitialize)this.repositoryFontSize).BeginInit();
-            ((ISupportInitialize)this.repositoryLineColor).BeginInit();
+            ((ISupportInitialize)this.repositoryTextColor).BeginInit();
             ((ISupportInitialize)this.repositoryPositionX).BeginInit();
             ((ISupportInitialize)this.repositoryPositionY).BeginInit();
             ((ISupportInitialize)this.repositoryWidth).BeginInit();
@@ -382,16 +382,16 @@ namespace Animator.MediaDrawEditor
                 this.sendBackwardsItem,
                 this.groupItem,
                 this.ungroupItem,
-                this.snapModeAItem,
-                this.snapModeBItem,
-                this.snapModeCItem,
-                this.snapModeDItem,
-                this.snapModeEItem,
-                this.snapModeFItem,
-                this.snapModeGItem,
-                this.snapModeHItem,
-                this.snapModeIItem,
-                this.snapModeJItem,
+                this.alignLeftItem,
+                this.alignCenterItem,
+                this.centerHorizontallyItem,
+                this.distributeHorizontallyItem,
+                this.alignRightItem,
+                this.alignTopItem,
+                this.alignMiddleItem,
+                this.centerVerticallyItem,
+                this.distributeVerticallyItem,
+                this.alignBottomItem,
                 this.ribbonEditX,
                 this.ribbonEditY,
                 this.ribbonEditWidth,
@@ -455,8 +455,8 @@ namespace Animator.MediaDrawEditor
                 this.selectNextNodeItem,
                 this.staticItemStatusMessage,
                 this.staticItemStatusPosition,
-                this.staticItemStatusZoom,
-                this.staticItemStatusTime});
+                this.staticItemStatusCoordinates,
+                this.staticItemStatusScale});
             this.MainRibbon.Location = new Point(0, 0);
             this.MainRibbon.MaxItemId = 180;
             this.MainRibbon.Name = "MainRibbon";
@@ -467,11 +467,11 @@ namespace Animator.MediaDrawEditor
                 this.ribbonPageArrange,
                 this.ribbonPageEffects,
                 this.ribbonPageView,
-                this.extraPage});
+                this.ribbonPageNodes});
             this.MainRibbon.RepositoryItems.AddRange(new RepositoryItem[] {
                 this.repositoryFont,
                 this.repositoryFontSize,
-                this.repositoryLineColor,
+                this.repositoryTextColor,
                 this.repositoryPositionX,
                 this.repositoryPositionY,
                 this.repositoryWidth,
@@ -1054,7 +1054,7 @@ namespace Animator.MediaDrawEditor
             // 
             this.ribbonEditTextColor.Id = 75;
             this.ribbonEditTextColor.Name = "ribbonEditLineColor";
-            this.ribbonEditTextColor.Edit = this.repositoryLineColor;
+            this.ribbonEditTextColor.Edit = this.repositoryTextColor;
             this.ribbonEditTextColor.Width = 90;
             // 
             // textColorItem
@@ -1224,75 +1224,75 @@ namespace Animator.MediaDrawEditor
             this.ungroupItem.Name = "ungroupItem";
             this.ungroupItem.ItemClick += new ItemClickEventHandler(this.OnUngroupSelectionClick);
             // 
-            // snapModeAItem
+            // alignLeftItem
             // 
-            this.snapModeAItem.Caption = "snapModeAItem";
-            this.snapModeAItem.Id = 99;
-            this.snapModeAItem.Name = "snapModeAItem";
-            this.snapModeAItem.ItemClick += new ItemClickEventHandler(this.OnAlignLeftClick);
+            this.alignLeftItem.Caption = "snapModeAItem";
+            this.alignLeftItem.Id = 99;
+            this.alignLeftItem.Name = "snapModeAItem";
+            this.alignLeftItem.ItemClick += new ItemClickEventHandler(this.OnAlignLeftClick);
             // 
-            // snapModeBItem
+            // alignCenterItem
             // 
-            this.snapModeBItem.Caption = "snapModeBItem";
-            this.snapModeBItem.Id = 100;
-            this.snapModeBItem.Name = "snapModeBItem";
-            this.snapModeBItem.ItemClick += new ItemClickEventHandler(this.OnAlignCenterClick);
+            this.alignCenterItem.Caption = "snapModeBItem";
+            this.alignCenterItem.Id = 100;
+            this.alignCenterItem.Name = "snapModeBItem";
+            this.alignCenterItem.ItemClick += new ItemClickEventHandler(this.OnAlignCenterClick);
             // 
-            // snapModeCItem
+            // centerHorizontallyItem
             // 
-            this.snapModeCItem.Caption = "snapModeCItem";
-            this.snapModeCItem.Id = 101;
-            this.snapModeCItem.Name = "snapModeCItem";
-            this.snapModeCItem.ItemClick += new ItemClickEventHandler(this.OnCenterHorizontallyClick);
+            this.centerHorizontallyItem.Caption = "snapModeCItem";
+            this.centerHorizontallyItem.Id = 101;
+            this.centerHorizontallyItem.Name = "snapModeCItem";
+            this.centerHorizontallyItem.ItemClick += new ItemClickEventHandler(this.OnCenterHorizontallyClick);
             // 
-            // snapModeDItem
+            // distributeHorizontallyItem
             // 
-            this.snapModeDItem.Caption = "snapModeDItem";
-            this.snapModeDItem.Id = 102;
-            this.snapModeDItem.Name = "snapModeDItem";
-            this.snapModeDItem.ItemClick += new ItemClickEventHandler(this.OnDistributeHorizontallyClick);
+            this.distributeHorizontallyItem.Caption = "snapModeDItem";
+            this.distributeHorizontallyItem.Id = 102;
+            this.distributeHorizontallyItem.Name = "snapModeDItem";
+            this.distributeHorizontallyItem.ItemClick += new ItemClickEventHandler(this.OnDistributeHorizontallyClick);
             // 
-            // snapModeEItem
+            // alignRightItem
             // 
-            this.snapModeEItem.Caption = "snapModeEItem";
-            this.snapModeEItem.Id = 103;
-            this.snapModeEItem.Name = "snapModeEItem";
-            this.snapModeEItem.ItemClick += new ItemClickEventHandler(this.OnAlignRightClick);
+            this.alignRightItem.Caption = "snapModeEItem";
+            this.alignRightItem.Id = 103;
+            this.alignRightItem.Name = "snapModeEItem";
+            this.alignRightItem.ItemClick += new ItemClickEventHandler(this.OnAlignRightClick);
             // 
-            // snapModeFItem
+            // alignTopItem
             // 
-            this.snapModeFItem.Caption = "snapModeFItem";
-            this.snapModeFItem.Id = 104;
-            this.snapModeFItem.Name = "snapModeFItem";
-            this.snapModeFItem.ItemClick += new ItemClickEventHandler(this.OnAlignTopClick);
+            this.alignTopItem.Caption = "snapModeFItem";
+            this.alignTopItem.Id = 104;
+            this.alignTopItem.Name = "snapModeFItem";
+            this.alignTopItem.ItemClick += new ItemClickEventHandler(this.OnAlignTopClick);
             // 
-            // snapModeGItem
+            // alignMiddleItem
             // 
-            this.snapModeGItem.Caption = "snapModeGItem";
-            this.snapModeGItem.Id = 105;
-            this.snapModeGItem.Name = "snapModeGItem";
-            this.snapModeGItem.ItemClick += new ItemClickEventHandler(this.OnAlignMiddleClick);
+            this.alignMiddleItem.Caption = "snapModeGItem";
+            this.alignMiddleItem.Id = 105;
+            this.alignMiddleItem.Name = "snapModeGItem";
+            this.alignMiddleItem.ItemClick += new ItemClickEventHandler(this.OnAlignMiddleClick);
             // 
-            // snapModeHItem
+            // centerVerticallyItem
             // 
-            this.snapModeHItem.Caption = "snapModeHItem";
-            this.snapModeHItem.Id = 106;
-            this.snapModeHItem.Name = "snapModeHItem";
-            this.snapModeHItem.ItemClick += new ItemClickEventHandler(this.OnCenterVerticallyClick);
+            this.centerVerticallyItem.Caption = "snapModeHItem";
+            this.centerVerticallyItem.Id = 106;
+            this.centerVerticallyItem.Name = "snapModeHItem";
+            this.centerVerticallyItem.ItemClick += new ItemClickEventHandler(this.OnCenterVerticallyClick);
             // 
-            // snapModeIItem
+            // distributeVerticallyItem
             // 
-            this.snapModeIItem.Caption = "snapModeIItem";
-            this.snapModeIItem.Id = 107;
-            this.snapModeIItem.Name = "snapModeIItem";
-            this.snapModeIItem.ItemClick += new ItemClickEventHandler(this.OnDistributeVerticallyClick);
+            this.distributeVerticallyItem.Caption = "snapModeIItem";
+            this.distributeVerticallyItem.Id = 107;
+            this.distributeVerticallyItem.Name = "snapModeIItem";
+            this.distributeVerticallyItem.ItemClick += new ItemClickEventHandler(this.OnDistributeVerticallyClick);
             // 
-            // snapModeJItem
+            // alignBottomItem
             // 
-            this.snapModeJItem.Caption = "snapModeJItem";
-            this.snapModeJItem.Id = 108;
-            this.snapModeJItem.Name = "snapModeJItem";
-            this.snapModeJItem.ItemClick += new ItemClickEventHandler(this.OnAlignBottomClick);
+            this.alignBottomItem.Caption = "snapModeJItem";
+            this.alignBottomItem.Id = 108;
+            this.alignBottomItem.Name = "snapModeJItem";
+            this.alignBottomItem.ItemClick += new ItemClickEventHandler(this.OnAlignBottomClick);
             // 
             // ribbonEditX
             // 
@@ -1737,15 +1737,15 @@ namespace Animator.MediaDrawEditor
             this.staticItemStatusPosition.Id = 171;
             this.staticItemStatusPosition.Name = "staticItemStatusPosition";
             // 
-            // staticItemStatusZoom
+            // staticItemStatusCoordinates
             // 
-            this.staticItemStatusZoom.Id = 172;
-            this.staticItemStatusZoom.Name = "staticItemStatusZoom";
+            this.staticItemStatusCoordinates.Id = 172;
+            this.staticItemStatusCoordinates.Name = "staticItemStatusZoom";
             // 
-            // staticItemStatusTime
+            // staticItemStatusScale
             // 
-            this.staticItemStatusTime.Id = 173;
-            this.staticItemStatusTime.Name = "staticItemStatusTime";
+            this.staticItemStatusScale.Id = 173;
+            this.staticItemStatusScale.Name = "staticItemStatusTime";
             // 
             // repositoryFont
             // 
@@ -1757,10 +1757,10 @@ namespace Animator.MediaDrawEditor
             this.repositoryFontSize.AutoHeight = false;
             this.repositoryFontSize.Name = "repositoryFontSize";
             // 
-            // repositoryLineColor
+            // repositoryTextColor
             // 
-            this.repositoryLineColor.AutoHeight = false;
-            this.repositoryLineColor.Name = "repositoryLineColor";
+            this.repositoryTextColor.AutoHeight = false;
+            this.repositoryTextColor.Name = "repositoryLineColor";
             // 
             // repositoryPositionX
             // 
@@ -1998,16 +1998,16 @@ namespace Animator.MediaDrawEditor
             // 
             // ribbonGroupAlign
             // 
-            this.ribbonGroupAlign.ItemLinks.Add(this.snapModeAItem);
-            this.ribbonGroupAlign.ItemLinks.Add(this.snapModeBItem);
-            this.ribbonGroupAlign.ItemLinks.Add(this.snapModeCItem);
-            this.ribbonGroupAlign.ItemLinks.Add(this.snapModeDItem);
-            this.ribbonGroupAlign.ItemLinks.Add(this.snapModeEItem);
-            this.ribbonGroupAlign.ItemLinks.Add(this.snapModeFItem);
-            this.ribbonGroupAlign.ItemLinks.Add(this.snapModeGItem);
-            this.ribbonGroupAlign.ItemLinks.Add(this.snapModeHItem);
-            this.ribbonGroupAlign.ItemLinks.Add(this.snapModeIItem);
-            this.ribbonGroupAlign.ItemLinks.Add(this.snapModeJItem);
+            this.ribbonGroupAlign.ItemLinks.Add(this.alignLeftItem);
+            this.ribbonGroupAlign.ItemLinks.Add(this.alignCenterItem);
+            this.ribbonGroupAlign.ItemLinks.Add(this.centerHorizontallyItem);
+            this.ribbonGroupAlign.ItemLinks.Add(this.distributeHorizontallyItem);
+            this.ribbonGroupAlign.ItemLinks.Add(this.alignRightItem);
+            this.ribbonGroupAlign.ItemLinks.Add(this.alignTopItem);
+            this.ribbonGroupAlign.ItemLinks.Add(this.alignMiddleItem);
+            this.ribbonGroupAlign.ItemLinks.Add(this.centerVerticallyItem);
+            this.ribbonGroupAlign.ItemLinks.Add(this.distributeVerticallyItem);
+            this.ribbonGroupAlign.ItemLinks.Add(this.alignBottomItem);
             this.ribbonGroupAlign.Name = "ribbonGroupAlign";
             this.ribbonGroupAlign.Text = "ribbonGroupAlign";
             // 
@@ -2121,13 +2121,13 @@ namespace Animator.MediaDrawEditor
             this.ribbonGroupAccuDraw.Name = "ribbonGroupAccuDraw";
             this.ribbonGroupAccuDraw.Text = "ribbonGroupAccuDraw";
             // 
-            // extraPage
+            // ribbonPageNodes
             // 
-            this.extraPage.Groups.AddRange(new RibbonPageGroup[] {
+            this.ribbonPageNodes.Groups.AddRange(new RibbonPageGroup[] {
                 this.ribbonGroupNodes});
-            this.extraPage.Name = "extraPage";
-            this.extraPage.Text = "extraPage";
-            this.extraPage.Visible = false;
+            this.ribbonPageNodes.Name = "extraPage";
+            this.ribbonPageNodes.Text = "extraPage";
+            this.ribbonPageNodes.Visible = false;
             // 
             // ribbonGroupNodes
             // 
@@ -2147,8 +2147,8 @@ namespace Animator.MediaDrawEditor
             // 
             this.ribbonStatusBar.ItemLinks.Add(this.staticItemStatusMessage);
             this.ribbonStatusBar.ItemLinks.Add(this.staticItemStatusPosition);
-            this.ribbonStatusBar.ItemLinks.Add(this.staticItemStatusZoom);
-            this.ribbonStatusBar.ItemLinks.Add(this.staticItemStatusTime);
+            this.ribbonStatusBar.ItemLinks.Add(this.staticItemStatusCoordinates);
+            this.ribbonStatusBar.ItemLinks.Add(this.staticItemStatusScale);
             this.ribbonStatusBar.Location = new Point(0, 705);
             this.ribbonStatusBar.Name = "ribbonStatusBar";
             this.ribbonStatusBar.Ribbon = this.MainRibbon;
@@ -2225,7 +2225,7 @@ namespace Animator.MediaDrawEditor
             // panelCanvas
             // 
             this.panelCanvas.Controls.Add(this.drawEditor);
-            this.panelCanvas.Controls.Add(this.timelineVerticalScroll);
+            this.panelCanvas.Controls.Add(this.verticalScrollBar);
             this.panelCanvas.Controls.Add(this.horizontalScrollBar);
             this.panelCanvas.Dock = DockStyle.Fill;
             this.panelCanvas.Location = new Point(0, 148);
@@ -2254,13 +2254,13 @@ namespace Animator.MediaDrawEditor
             this.horizontalScrollBar.Name = "horizontalScrollBar";
             this.horizontalScrollBar.Scroll += new ScrollEventHandler(this.OnHorizontalScroll);
             // 
-            // timelineVerticalScroll
+            // verticalScrollBar
             // 
-            this.timelineVerticalScroll.Dock = DockStyle.Right;
-            this.timelineVerticalScroll.LargeChange = 10;
-            this.timelineVerticalScroll.Maximum = 1000;
-            this.timelineVerticalScroll.Name = "timelineVerticalScroll";
-            this.timelineVerticalScroll.Scroll += new ScrollEventHandler(this.OnVerticalScroll);
+            this.verticalScrollBar.Dock = DockStyle.Right;
+            this.verticalScrollBar.LargeChange = 10;
+            this.verticalScrollBar.Maximum = 1000;
+            this.verticalScrollBar.Name = "timelineVerticalScroll";
+            this.verticalScrollBar.Scroll += new ScrollEventHandler(this.OnVerticalScroll);
             // 
             // Frm_AnimatorEditor
             // 
@@ -2283,7 +2283,7 @@ namespace Animator.MediaDrawEditor
             this.ResizeEnd += new EventHandler(this.OnViewReset);
             ((ISupportInitialize)this.repositoryFont).EndInit();
             ((ISupportInitialize)this.repositoryFontSize).EndInit();
-            ((ISupportInitialize)this.repositoryLineColor).EndInit();
+            ((ISupportInitialize)this.repositoryTextColor).EndInit();
             ((ISupportInitialize)this.repositoryPositionX).EndInit();
             ((ISupportInitialize)this.repositoryPositionY).EndInit();
             ((ISupportInitialize)this.repositoryWidth).EndInit();
@@ -2406,16 +2406,16 @@ namespace Animator.MediaDrawEditor
         private DevExpress.XtraBars.BarButtonItem sendBackwardsItem;
         private DevExpress.XtraBars.BarButtonItem groupItem;
         private DevExpress.XtraBars.BarButtonItem ungroupItem;
-        private DevExpress.XtraBars.BarButtonItem snapModeAItem;
-        private DevExpress.XtraBars.BarButtonItem snapModeBItem;
-        private DevExpress.XtraBars.BarButtonItem snapModeCItem;
-        private DevExpress.XtraBars.BarButtonItem snapModeDItem;
-        private DevExpress.XtraBars.BarButtonItem snapModeEItem;
-        private DevExpress.XtraBars.BarButtonItem snapModeFItem;
-        private DevExpress.XtraBars.BarButtonItem snapModeGItem;
-        private DevExpress.XtraBars.BarButtonItem snapModeHItem;
-        private DevExpress.XtraBars.BarButtonItem snapModeIItem;
-        private DevExpress.XtraBars.BarButtonItem snapModeJItem;
+        private DevExpress.XtraBars.BarButtonItem alignLeftItem;
+        private DevExpress.XtraBars.BarButtonItem alignCenterItem;
+        private DevExpress.XtraBars.BarButtonItem centerHorizontallyItem;
+        private DevExpress.XtraBars.BarButtonItem distributeHorizontallyItem;
+        private DevExpress.XtraBars.BarButtonItem alignRightItem;
+        private DevExpress.XtraBars.BarButtonItem alignTopItem;
+        private DevExpress.XtraBars.BarButtonItem alignMiddleItem;
+        private DevExpress.XtraBars.BarButtonItem centerVerticallyItem;
+        private DevExpress.XtraBars.BarButtonItem distributeVerticallyItem;
+        private DevExpress.XtraBars.BarButtonItem alignBottomItem;
         private DevExpress.XtraBars.BarEditItem ribbonEditX;
         private DevExpress.XtraBars.BarEditItem ribbonEditY;
         private DevExpress.XtraBars.BarEditItem ribbonEditWidth;
@@ -2479,11 +2479,11 @@ namespace Animator.MediaDrawEditor
         private DevExpress.XtraBars.BarButtonItem selectNextNodeItem;
         private DevExpress.XtraBars.BarStaticItem staticItemStatusMessage;
         private DevExpress.XtraBars.BarStaticItem staticItemStatusPosition;
-        private DevExpress.XtraBars.BarStaticItem staticItemStatusZoom;
-        private DevExpress.XtraBars.BarStaticItem staticItemStatusTime;
+        private DevExpress.XtraBars.BarStaticItem staticItemStatusCoordinates;
+        private DevExpress.XtraBars.BarStaticItem staticItemStatusScale;
         private DevExpress.XtraEditors.Repository.RepositoryItemFontEdit repositoryFont;
         private DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit repositoryFontSize;
-        private DevExpress.XtraEditors.Repository.RepositoryItemColorEdit repositoryLineColor;
+        private DevExpress.XtraEditors.Repository.RepositoryItemColorEdit repositoryTextColor;
         private DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit repositoryPositionX;
         private DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit repositoryPositionY;
         private DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit repositoryWidth;
@@ -2517,7 +2517,7 @@ namespace Animator.MediaDrawEditor
         private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonGroupGrid;
         private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonGroupGuides;
         private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonGroupAccuDraw;
-        private DevExpress.XtraBars.Ribbon.RibbonPage extraPage;
+        private DevExpress.XtraBars.Ribbon.RibbonPage ribbonPageNodes;
         private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonGroupNodes;
         private DevExpress.XtraBars.Ribbon.RibbonStatusBar ribbonStatusBar;
         private Lorbefen.MediaGis.WinForms.Commander mediaCommander;
@@ -2530,6 +2530,6 @@ namespace Animator.MediaDrawEditor
         private DevExpress.XtraEditors.PanelControl panelCanvas;
         private DrawEditorControl drawEditor;
         private DevExpress.XtraEditors.HScrollBar horizontalScrollBar;
-        private DevExpress.XtraEditors.VScrollBar timelineVerticalScroll;
+        private DevExpress.XtraEditors.VScrollBar verticalScrollBar;
     }
 }

@@ -94,7 +94,7 @@ namespace Animator.MediaDrawEditor
         {
             if (e.Action.GetType().Equals(typeof(MediaDrawReshapeAction)))
             {
-                extraPage.Visible = false;
+                ribbonPageNodes.Visible = false;
             }
         }
 
@@ -104,25 +104,25 @@ namespace Animator.MediaDrawEditor
         /// </summary>
         public void ShowEditNodePage()
         {
-            if (extraPage.Visible)
+            if (ribbonPageNodes.Visible)
                 return;
 
-            extraPage.Visible = true;
+            ribbonPageNodes.Visible = true;
             mainRibbonPage = MainRibbon.SelectedPage;
 
-            MainRibbon.SelectedPage = extraPage;
+            MainRibbon.SelectedPage = ribbonPageNodes;
         }
 
         public void HideEditNodePage()
         {
-            if (!extraPage.Visible)
+            if (!ribbonPageNodes.Visible)
                 return;
 
             // When hiding, the current page is stored and the ribbon then always goes back to the
             // first page, not the stored one.
             mainRibbonPage = MainRibbon.SelectedPage;
 
-            extraPage.Visible = false;
+            ribbonPageNodes.Visible = false;
             MainRibbon.SelectedPage = MainRibbon.Pages[0];
         }
 

@@ -146,8 +146,8 @@ namespace Animator.MediaDrawEditor
             // the scroll bars pan endlessly: they start in the middle of their range
             horizontalScrollBar.Value = (horizontalScrollBar.Minimum + horizontalScrollBar.Maximum) / 2;
             lastHorizontalScroll = horizontalScrollBar.Value;
-            timelineVerticalScroll.Value = (timelineVerticalScroll.Minimum + timelineVerticalScroll.Maximum) / 2;
-            lastVerticalScroll = timelineVerticalScroll.Value;
+            verticalScrollBar.Value = (verticalScrollBar.Minimum + verticalScrollBar.Maximum) / 2;
+            lastVerticalScroll = verticalScrollBar.Value;
 
             drawEditor.GraphicMaster.SelectionChanged += new EventHandler(OnSelectionChanged);
             drawEditor.EndRepaint();

@@ -157,7 +157,7 @@ namespace Animator.MediaDrawEditor
              // Half the scroll range equals one visible window height. Example: range 0..200 (half
              // 100), window height 50, delta 10 moves the midpoint by 10 * 50 / 100 = 5. The sign
              // is the opposite of the horizontal handler.
-             drawEditor.Grapher.CurrentParams.MidPoint.Y -= delta * (drawEditor.Grapher.CurrentParams.VisualWindow.Emax.Y - drawEditor.Grapher.CurrentParams.VisualWindow.Emin.Y) / ((timelineVerticalScroll.Maximum - timelineVerticalScroll.Minimum) / 2);
+             drawEditor.Grapher.CurrentParams.MidPoint.Y -= delta * (drawEditor.Grapher.CurrentParams.VisualWindow.Emax.Y - drawEditor.Grapher.CurrentParams.VisualWindow.Emin.Y) / ((verticalScrollBar.Maximum - verticalScrollBar.Minimum) / 2);
 
              // Emin and Emax move by the same amount as the midpoint, so the window height stays
              // the same and only its position changes.
@@ -169,9 +169,9 @@ namespace Animator.MediaDrawEditor
 
              // At either end of the bar the thumb goes back to the middle, so panning can go on in
              // both directions.
-             if (e.NewValue == timelineVerticalScroll.Minimum || e.NewValue >= timelineVerticalScroll.Maximum - timelineVerticalScroll.LargeChange)
+             if (e.NewValue == verticalScrollBar.Minimum || e.NewValue >= verticalScrollBar.Maximum - verticalScrollBar.LargeChange)
                 {
-                    e.NewValue = (timelineVerticalScroll.Minimum + timelineVerticalScroll.Maximum) / 2;
+                    e.NewValue = (verticalScrollBar.Minimum + verticalScrollBar.Maximum) / 2;
                     lastVerticalScroll = e.NewValue;
                 }
 

@@ -160,7 +160,7 @@ namespace Animator.MediaDrawEditor
 
         private void OnMouseCoordsChanged(object sender, MouseEventArgs2D e)
         {
-            staticItemStatusZoom.Caption = drawEditor.CoordsToDisplayText(e.WX, e.WY);
+            staticItemStatusCoordinates.Caption = drawEditor.CoordsToDisplayText(e.WX, e.WY);
             staticItemStatusPosition.Caption = string.Format(StringResources.GetString(7603), e.X, e.Y);
 
             // The AccuDraw deltas are copied only while its panel has a frame shown.
@@ -192,7 +192,7 @@ namespace Animator.MediaDrawEditor
 
 		void OnZoomChanged(object sender, ZoomChangeEventArgs e)
 		{
-			staticItemStatusTime.Caption = string.Format(StringResources.GetString(7624), drawEditor.GraphicMaster.CurrentScale());
+			staticItemStatusScale.Caption = string.Format(StringResources.GetString(7624), drawEditor.GraphicMaster.CurrentScale());
 		}
 
 		void OnShowGridChanged(object sender, DevExpress.XtraBars.ItemClickEventArgs e)

@@ -283,7 +283,7 @@ namespace Animator.MediaDrawEditor {
 			MediaCommander.DoCommand(StringResources.GetString(7042), string.Empty);
             // This mode also reveals the extra ribbon page, which is not hidden again by any
             // handler here.
-            extraPage.Visible = true;
+            ribbonPageNodes.Visible = true;
         }
 
         private void OnStartModeSevenClick(object sender, ItemClickEventArgs e) {
