@@ -38,7 +38,7 @@ namespace Animator.MediaDrawEditor
         // isBusy holds off the ribbon edit handlers while the form fills them itself
         bool isBusy;
         // grid visibility when the editor was opened, given back on close
-        bool isPlaying;
+        bool showGridOnOpen;
 
         DevExpress.XtraBars.Ribbon.RibbonPage mainRibbonPage;
         int lastVerticalScroll;
@@ -57,7 +57,7 @@ namespace Animator.MediaDrawEditor
         public Frm_AnimatorEditor()
         {
             // DrawEditorControl turns the grid on for everyone; the value it had is kept here
-            isPlaying = Globals.Preferences.GridInfo.ShowGrid;
+            showGridOnOpen = Globals.Preferences.GridInfo.ShowGrid;
             InitializeComponent();
         }
 

@@ -159,10 +159,9 @@ namespace Animator.MediaDrawEditor {
             // this form's timeline ruler afterwards.
             drawEditor.TimelineRuler = null;
 
-            // The grid visibility preference is overwritten with the current isPlaying flag on
-            // close, so the saved grid state depends on whether playback was running at that
-            // moment.
-            Globals.Preferences.GridInfo.ShowGrid = isPlaying;
+            // The grid visibility preference gets back the value it had when the editor was
+            // opened.
+            Globals.Preferences.GridInfo.ShowGrid = showGridOnOpen;
         }
 
         private void OnBringToFrontClick(object sender, ItemClickEventArgs e) {
