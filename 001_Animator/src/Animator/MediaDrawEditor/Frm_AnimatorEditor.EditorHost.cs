@@ -179,7 +179,7 @@ namespace Animator.MediaDrawEditor
         //---------------------------------
         void OnShowNumbersClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            // The preference is taken from the loop check item's state, and the canvas is
+            // The preference is taken from the show-numbers check item's state, and the canvas is
             // refreshed so control point numbers redraw at once.
             Globals.Preferences.ControlPointsShowNumber = this.ribbonCheckShowNumbers.Checked;
             this.drawEditor.Refresh();

@@ -331,8 +331,8 @@ namespace Animator.MediaDrawEditor {
         }
 
         private void OnDeleteAllClick(object sender, ItemClickEventArgs e) {
-            // Delete-all is gated on the snap-to-objects check item: when it is unchecked a
-            // message is shown and no command runs.
+            // Delete-all is gated on the show-guides check item: when it is unchecked a message
+            // is shown and no command runs.
             if (!ribbonCheckShowGuides.Checked) {
                 var z = DevExpress.XtraEditors.XtraMessageBox.Show(StringResources.GetString(7167));
                 return;
@@ -348,8 +348,7 @@ namespace Animator.MediaDrawEditor {
             if (isBusy) return;
             if (ActiveDataSource == null) return;
             #endregion // Preconditions
-            // The guides preference follows the snap-to-objects check item, not a dedicated guides
-            // item.
+            // The guides preference follows the show-guides check item.
             Globals.Preferences.ShowGuides = ribbonCheckShowGuides.Checked;
             MediaCommander.RefreshAll();
         }
