@@ -42,14 +42,14 @@ namespace Animator.ButtonEditor
         {
             bool findsome = buttonEditorControl.Selection.Count > 0;
 
-            barItemAlignLeft.Enabled = findsome;
-            barItemAlignRight.Enabled = findsome;
-            barItemAlignTop.Enabled = findsome;
-            barItemAlignBottom.Enabled = findsome;
-            barItemViewReset.Enabled = findsome;
+            barItemBringToFront.Enabled = findsome;
+            barItemSendToBack.Enabled = findsome;
+            barItemMoveForward.Enabled = findsome;
+            barItemSendBackwards.Enabled = findsome;
+            barItemDeleteSelection.Enabled = findsome;
 
-            barItemLineTool.Enabled = findsome;
-            barItemPolygonTool.Enabled = findsome;
+            barItemSelectionToPolygon.Enabled = findsome;
+            barItemSelectionToPolyline.Enabled = findsome;
             barItemCopy.Enabled = findsome;
             barItemCut.Enabled = findsome;
             barItemDelete.Enabled = findsome;
@@ -99,8 +99,8 @@ namespace Animator.ButtonEditor
 
         private void SyncGridMenuState()
         {
-            barCheckSnap.Checked = Lorbefen.MediaGis.Core.Globals.Preferences.GridInfo.ShowGrid;
-            barCheckGrid.Checked = Lorbefen.MediaGis.Core.Globals.Preferences.GridInfo.SnapToGrid;
+            barCheckShowGrid.Checked = Lorbefen.MediaGis.Core.Globals.Preferences.GridInfo.ShowGrid;
+            barCheckSnapToGrid.Checked = Lorbefen.MediaGis.Core.Globals.Preferences.GridInfo.SnapToGrid;
         }
 
         /// <summary>
@@ -109,7 +109,7 @@ namespace Animator.ButtonEditor
         /// </summary>
         private void OnMapMouseWheel(object sender, MouseEventArgs e)
         {
-            if (isLoaded)
+            if (isZooming)
                 return;
             if (buttonEditorControl.DataSource == null || buttonEditorControl.DataSource.IsOpened == false)
                 return;
@@ -119,7 +119,7 @@ namespace Animator.ButtonEditor
            lock (Lorbefen.MediaGis.Core.Globals.locker)
            {
                
-            isLoaded = true;
+            isZooming = true;
             // The previous cursor is saved so the finally block can put it back even if zooming
             // throws.
             Cursor currentCursor = Cursor.Current;
@@ -166,7 +166,7 @@ namespace Animator.ButtonEditor
             {
                 buttonEditorControl.Grapher.InUpdate = false;
                 Cursor.Current = currentCursor;
-                isLoaded = false;
+                isZooming = false;
             }
            }
         }
@@ -297,12 +297,12 @@ namespace Animator.ButtonEditor
             mediaCommander.Push(action, true, StringResources.GetString(6913), StringResources.GetString(6932));
         }
 
-        private void OnRunExternalCommandOne(object sender, ItemClickEventArgs e)
+        private void OnAddPolylineClick(object sender, ItemClickEventArgs e)
         {
             ShapeEditHelpers.StartAddPolylineTool();
         }
 
-        private void OnRunExternalCommandTwo(object sender, ItemClickEventArgs e)
+        private void OnAddPolygonClick(object sender, ItemClickEventArgs e)
         {
             ShapeEditHelpers.StartAddPolygonTool();
         }

@@ -19,19 +19,19 @@ namespace Animator.ButtonEditor
     public partial class Frm_ButtonEditor : DevExpress.XtraBars.Ribbon.RibbonForm, IDrawEditorHost
     {
         // ---------------------------
-        private void OnLayersChangedRebuild(object sender, ShapeEventArgs e)
+        private void OnShapeInserted(object sender, ShapeEventArgs e)
         {
             RebuildLayerGroups();
         }
         // ---------------------------
-        private void OnShapeDblClickRebuild(object sender, ShapeEventArgs e)
+        private void OnShapeDeleted(object sender, ShapeEventArgs e)
         {
             ShapeEditHelpers.RemoveShapeEventReferences(CadMemory, e.Layer, e.Oid);
 
             RebuildLayerGroups();
         }
         // ---------------------------
-        private void OnShapeSelectionUpdated(object sender, ShapeEventArgs e)
+        private void OnShapeChanged(object sender, ShapeEventArgs e)
         {
             UpdateEditItemStates();
             UpdateUndoRedoItems();
@@ -458,12 +458,12 @@ namespace Animator.ButtonEditor
             accuSnapControl = new Animator.MediaDrawEditor.AccuSnap.UserControl_AccuSnap();
             accuSnapControl.Init(mediaCommander);
             accuSnapControl.Dock = DockStyle.Top;
-            this.dockPanelRight.Controls.Add(accuSnapControl);
+            this.dockPanelLeft.Controls.Add(accuSnapControl);
 
             accuDrawControl = new Animator.MediaDrawEditor.AccuDraw.UserControl_AccuDraw();
             accuDrawControl.Init(mediaCommander);
             accuDrawControl.Dock = DockStyle.Top;
-            this.dockPanelRight.Controls.Add(accuDrawControl);
+            this.dockPanelLeft.Controls.Add(accuDrawControl);
 
             navBarControl.Dock = DockStyle.Fill;
             layerControl.Initialize();
@@ -472,7 +472,7 @@ namespace Animator.ButtonEditor
             // below are applied.
             ribbonControl.ForceInitialize();
 
-            barCheckAutoSave.Checked = Lorbefen.MediaGis.Core.Globals.Preferences.SnapToGuides;
+            barCheckSnapToGuides.Checked = Lorbefen.MediaGis.Core.Globals.Preferences.SnapToGuides;
 
             Lorbefen.MediaGis.Core.Globals.Preferences.GeneralError += new GeneralErrorEventHandler(OnGeneralError);
             Application.DoEvents();
@@ -522,15 +522,15 @@ namespace Animator.ButtonEditor
             SyncGridMenuState();
 
 
-            GalleryBuilder.PopulateBrushPenGallery(galleryShapes);
-            GalleryBuilder.PopulateOutlineGallery(galleryStyles);
+            GalleryBuilder.PopulateBrushPenGallery(galleryStyles);
+            GalleryBuilder.PopulateOutlineGallery(galleryWordArt);
 
             buttonEditorControl.GraphicMaster.SelectionChanged += new EventHandler(OnSelectionChangedUpdateFormat);
 
             ShowHideFormatCategory();
             UpdateUndoRedoItems();
             UpdateEditItemStates();
-            barCheckAutoSave.Checked = Lorbefen.MediaGis.Core.Globals.Preferences.SnapToGuides;
+            barCheckSnapToGuides.Checked = Lorbefen.MediaGis.Core.Globals.Preferences.SnapToGuides;
 
             buttonEditorControl.ForceFullRepaint = true;
 
@@ -633,26 +633,26 @@ namespace Animator.ButtonEditor
                     // previous state.
                     if (t != null)
                     {
-                        barCheckAlignLeft.Checked = ((t.FontStyle.Style & System.Drawing.FontStyle.Bold) != 0);
-                        barCheckAlignCenter.Checked = ((t.FontStyle.Style & System.Drawing.FontStyle.Italic) != 0);
-                        barCheckAlignRight.Checked = ((t.FontStyle.Style & System.Drawing.FontStyle.Underline) != 0);
-                        barCheckAlignMiddle.Checked = ((t.FontStyle.Style & System.Drawing.FontStyle.Strikeout) != 0);
+                        barCheckBold.Checked = ((t.FontStyle.Style & System.Drawing.FontStyle.Bold) != 0);
+                        barCheckItalic.Checked = ((t.FontStyle.Style & System.Drawing.FontStyle.Italic) != 0);
+                        barCheckUnderline.Checked = ((t.FontStyle.Style & System.Drawing.FontStyle.Underline) != 0);
+                        barCheckStrikeout.Checked = ((t.FontStyle.Style & System.Drawing.FontStyle.Strikeout) != 0);
                         barEditFont.EditValue = t.FontStyle.Name;
                         barEditFontSize.EditValue = t.FontHeightInPoints;
 
-                        barCheckSnapGrid.Checked = (t.Alignment == StringAlignment.Near);
-                        barCheckSnapPoints.Checked = (t.Alignment == StringAlignment.Far);
-                        barCheckSnapObjects.Checked = (t.Alignment == StringAlignment.Center);
+                        barCheckAlignNear.Checked = (t.Alignment == StringAlignment.Near);
+                        barCheckAlignFar.Checked = (t.Alignment == StringAlignment.Far);
+                        barCheckAlignCenter.Checked = (t.Alignment == StringAlignment.Center);
 
-                        barCheckViewRulers.Checked = (t.LineAlignment == StringAlignment.Near);
-                        barCheckViewGuides.Checked = (t.LineAlignment == StringAlignment.Center);
-                        barCheckViewGrid.Checked = (t.LineAlignment == StringAlignment.Far);
+                        barCheckLineAlignNear.Checked = (t.LineAlignment == StringAlignment.Near);
+                        barCheckLineAlignCenter.Checked = (t.LineAlignment == StringAlignment.Center);
+                        barCheckLineAlignFar.Checked = (t.LineAlignment == StringAlignment.Far);
 
 
                         barEditColor.EditValue = t.FontStyle.BrushStyle.Color;
 
 
-                        barCheckPanels.Checked = t.DropShadow.Visible;
+                        barCheckDropShadow.Checked = t.DropShadow.Visible;
                     }
                 }
             }

@@ -76,7 +76,7 @@ namespace Animator.ButtonEditor
         }
         #endregion
         #region ItemGalleryFonts
-        private void OnGalleryItemClick(object sender, GalleryItemClickEventArgs e)
+        private void OnWordArtGalleryItemClick(object sender, GalleryItemClickEventArgs e)
         {
             bool bDirty;
             GalleryBuilder.ApplyTextEffects(this.ButtonEditorControl,
@@ -90,7 +90,7 @@ namespace Animator.ButtonEditor
             ApplyTextFormat();
         }
 
-        void OnFontChanged(object sender, EventArgs e)
+        void OnFontSizeChanged(object sender, EventArgs e)
         {
             ApplyTextFormat();
         }
@@ -111,13 +111,13 @@ namespace Animator.ButtonEditor
             // unchecked clears its flag.
             FontStyle Style = FontStyle.Regular;
 
-            if (barCheckAlignLeft.Checked)
+            if (barCheckBold.Checked)
                 Style |= FontStyle.Bold;
-            if (barCheckAlignCenter.Checked)
+            if (barCheckItalic.Checked)
                 Style |= FontStyle.Italic;
-            if (barCheckAlignRight.Checked)
+            if (barCheckUnderline.Checked)
                 Style |= FontStyle.Underline;
-            if (barCheckAlignMiddle.Checked)
+            if (barCheckStrikeout.Checked)
                 Style |= FontStyle.Strikeout;
 
             // The selection is grouped by layer, so every shape is loaded from and saved to its
@@ -139,19 +139,19 @@ namespace Animator.ButtonEditor
                             MTS.FontHeightInPoints = Convert.ToSingle(barEditFontSize.EditValue);
                             // These checks run in order and a later checked item overrides an
                             // earlier one, so Center wins over Far, which wins over Near.
-                            if (barCheckSnapGrid.Checked)
+                            if (barCheckAlignNear.Checked)
                                 MTS.Alignment = StringAlignment.Near;
-                            if (barCheckSnapPoints.Checked)
+                            if (barCheckAlignFar.Checked)
                                 MTS.Alignment = StringAlignment.Far;
-                            if (barCheckSnapObjects.Checked)
+                            if (barCheckAlignCenter.Checked)
                                 MTS.Alignment = StringAlignment.Center;
                             // Vertical line alignment follows the same rule: a later checked item
                             // wins.
-                            if (barCheckViewRulers.Checked)
+                            if (barCheckLineAlignNear.Checked)
                                 MTS.LineAlignment = StringAlignment.Near;
-                            if (barCheckViewGuides.Checked)
+                            if (barCheckLineAlignCenter.Checked)
                                 MTS.LineAlignment = StringAlignment.Center;
-                            if (barCheckViewGrid.Checked)
+                            if (barCheckLineAlignFar.Checked)
                                 MTS.LineAlignment = StringAlignment.Far;
                             // The colour is applied only when one is chosen. The fill is always
                             // forced to a solid colour.
@@ -194,16 +194,6 @@ namespace Animator.ButtonEditor
 
         #endregion
         #region Font Properties
-        private void OnFontNameItemClick(object sender, ItemClickEventArgs e)
-        {
-            ApplyTextFormat();
-        }
-
-        private void OnFontSizeItemClick(object sender, ItemClickEventArgs e)
-        {
-            ApplyTextFormat();
-        }
-
         private void OnBoldItemClick(object sender, ItemClickEventArgs e)
         {
             ApplyTextFormat();
@@ -224,27 +214,37 @@ namespace Animator.ButtonEditor
             ApplyTextFormat();
         }
 
-        private void OnHorizontalAlignItemClick(object sender, ItemClickEventArgs e)
+        private void OnAlignNearItemClick(object sender, ItemClickEventArgs e)
         {
             ApplyTextFormat();
         }
 
-        private void OnVerticalAlignItemClick(object sender, ItemClickEventArgs e)
+        private void OnAlignCenterItemClick(object sender, ItemClickEventArgs e)
         {
             ApplyTextFormat();
         }
 
-        private void OnLineAlignItemClick(object sender, ItemClickEventArgs e)
+        private void OnAlignFarItemClick(object sender, ItemClickEventArgs e)
         {
             ApplyTextFormat();
         }
 
-        private void OnColorItemClick(object sender, ItemClickEventArgs e)
+        private void OnLineAlignNearItemClick(object sender, ItemClickEventArgs e)
         {
             ApplyTextFormat();
         }
 
-        private void OnFormatChanged(object sender, EventArgs e)
+        private void OnLineAlignCenterItemClick(object sender, ItemClickEventArgs e)
+        {
+            ApplyTextFormat();
+        }
+
+        private void OnLineAlignFarItemClick(object sender, ItemClickEventArgs e)
+        {
+            ApplyTextFormat();
+        }
+
+        private void OnTextColorChanged(object sender, EventArgs e)
         {
             ApplyTextFormat();
         }
@@ -308,8 +308,8 @@ namespace Animator.ButtonEditor
                             // The shadow's visibility follows the check item. The preset offset,
                             // size and half-transparent black are set only when the shadow is
                             // turned on.
-                            MTS.DropShadow.Visible = barCheckPanels.Checked;
-                            if (barCheckPanels.Checked)
+                            MTS.DropShadow.Visible = barCheckDropShadow.Checked;
+                            if (barCheckDropShadow.Checked)
                             {
                                 MTS.DropShadow.OffsetX = 4;
                                 MTS.DropShadow.OffsetY = 4;
@@ -468,7 +468,7 @@ namespace Animator.ButtonEditor
             if (FormInspector == null)
             {
                 FormInspector = new Animator.MediaDrawEditor.GlobalEditors.Frm_Inspector();
-                FormInspector.Closing += new CancelEventHandler(OnEditorClosing);
+                FormInspector.Closing += new CancelEventHandler(OnInspectorClosing);
                 FormInspector.EnterDialog(this, mediaCommander, null);
             }
             else
@@ -561,7 +561,7 @@ namespace Animator.ButtonEditor
 
             // The index must lie within the library. The navigation methods keep it inside 0 to
             // Count - 1.
-            canvasButton = MediaGlobals.ButtonsLibrary.Buttons[pendingScrollValue];
+            canvasButton = MediaGlobals.ButtonsLibrary.Buttons[buttonIndex];
             buttonEditorControl.DataSource = CadMemory;
             buttonEditorControl.Button = canvasButton;
 
@@ -587,32 +587,32 @@ namespace Animator.ButtonEditor
 
         private void ShowFirstButton()
         {
-            pendingScrollValue = 0;
+            buttonIndex = 0;
             ShowCurrentButton();
         }
 
         private void ShowPreviousButton()
         {
             // Stepping back stops at the first button.
-            if (pendingScrollValue == 0)
+            if (buttonIndex == 0)
                 return;
-            pendingScrollValue--;
+            buttonIndex--;
             ShowCurrentButton();
         }
 
         private void ShowNextButton()
         {
             // Stepping forward stops at the last button.
-            if (pendingScrollValue == MediaGlobals.ButtonsLibrary.Buttons.Count - 1)
+            if (buttonIndex == MediaGlobals.ButtonsLibrary.Buttons.Count - 1)
                 return;
-            pendingScrollValue++;
+            buttonIndex++;
             ShowCurrentButton();
         }
 
         private void ShowLastButton()
         {
             // An empty library would give an index of -1.
-            pendingScrollValue = MediaGlobals.ButtonsLibrary.Buttons.Count - 1;
+            buttonIndex = MediaGlobals.ButtonsLibrary.Buttons.Count - 1;
             ShowCurrentButton();
         }
         #endregion

@@ -62,7 +62,7 @@ namespace Animator.ButtonEditor
             e.Handled = MediaDrawCommands.AddMisaNo(mediaCommander, command, e.ActionID);
         }
 
-        private void OnEditorClosing(object sender, System.ComponentModel.CancelEventArgs e)
+        private void OnInspectorClosing(object sender, System.ComponentModel.CancelEventArgs e)
         {
             buttonEditorControl.Repaint(); 
             // The inspector reference is dropped when the editor closes.
@@ -78,19 +78,19 @@ namespace Animator.ButtonEditor
            mediaCommander.DoCommand(StringResources.GetString(7370), string.Empty); 
         }
 
-        private void RunSecondTool(object sender, ItemClickEventArgs e)
+        private void OnDrawCommandOneClick(object sender, ItemClickEventArgs e)
         {
             mediaCommander.Clear();
             mediaCommander.DoCommand(StringResources.GetString(7385), string.Empty);           
         }
         
-        private void RunThirdTool(object sender, ItemClickEventArgs e)
+        private void OnDrawCommandTwoClick(object sender, ItemClickEventArgs e)
         {
             mediaCommander.Clear();
             mediaCommander.DoCommand(StringResources.GetString(7402), string.Empty);   
         }
 
-        private void RunFourthTool(object sender, ItemClickEventArgs e)
+        private void OnDrawCommandThreeClick(object sender, ItemClickEventArgs e)
         {
             mediaCommander.Clear();
             mediaCommander.DoCommand(StringResources.GetString(7419), string.Empty); 
@@ -127,10 +127,10 @@ namespace Animator.ButtonEditor
 
         private void ShowStatusMessage(object sender, StatusMessageEventArgs e)
         {
-            this.statusPosition.Caption = e.Message;
+            this.statusMessage.Caption = e.Message;
         }
 
-        private void BindEditorControl(object sender, ItemClickEventArgs e)
+        private void OnCenterViewClick(object sender, ItemClickEventArgs e)
         {
             ShapeEditHelpers.CenterViewport(tracksSource, this.ButtonEditorControl);
         }
@@ -157,9 +157,9 @@ namespace Animator.ButtonEditor
         private void UpdateCursorInfo(object sender, Lorbefen.MediaGis.Core.MouseEventArgs2D e)
         {
             //Show coordinates.
-            this.statusSelection.Caption = buttonEditorControl.CoordsToDisplayText(e.WX, e.WY);
+            this.statusCoordinates.Caption = buttonEditorControl.CoordsToDisplayText(e.WX, e.WY);
             // The zoom panel shows the event's X and Y values labelled as deltas.
-            this.statusZoom.Caption = string.Format("DeltaX:{0} DeltaY:{1}", e.X, e.Y);       
+            this.statusDelta.Caption = string.Format("DeltaX:{0} DeltaY:{1}", e.X, e.Y);       
             // Update AccuDraw controls.
             if (this.AccuDrawUserControl.FrameStyle != Lorbefen.MediaGis.WinForms.FrameStyle.AlwaysHide)
             {
@@ -192,12 +192,12 @@ namespace Animator.ButtonEditor
         private void UpdateZoomCaption(object sender, ZoomChangeEventArgs e)
         {
             // The caption is rebuilt from the current scale on every zoom change.
-            this.statusMessage.Caption = string.Format("Scale:{0}", buttonEditorControl.GraphicMaster.CurrentScale());
+            this.statusScale.Caption = string.Format("Scale:{0}", buttonEditorControl.GraphicMaster.CurrentScale());
         }
 
         private void ToggleGridVisibility(object sender, ItemClickEventArgs e)
         {
-           Globals.Preferences.GridInfo.ShowGrid = barCheckSnap.Checked;
+           Globals.Preferences.GridInfo.ShowGrid = barCheckShowGrid.Checked;
            // Turning the grid on or off needs a full regeneration, while the snap setting below
            // only needs a refresh.
            buttonEditorControl.RegenDrawing();
@@ -205,7 +205,7 @@ namespace Animator.ButtonEditor
 
         private void ToggleSnapToGrid(object sender, ItemClickEventArgs e)
         {
-            Globals.Preferences.GridInfo.SnapToGrid = barCheckGrid.Checked;
+            Globals.Preferences.GridInfo.SnapToGrid = barCheckSnapToGrid.Checked;
             buttonEditorControl.Refresh();
         }
 
@@ -228,7 +228,7 @@ namespace Animator.ButtonEditor
             ShapeEditHelpers.CenterViewport(tracksSource, this.ButtonEditorControl);
         }
 
-        private void SelectLayerFromNavBar(object sender, DevExpress.XtraNavBar.NavBarLinkEventArgs e)
+        private void SelectShapeFromNavBar(object sender, DevExpress.XtraNavBar.NavBarLinkEventArgs e)
         {           
             string strLayerName = e.Link.Group.Caption;
             int intShapeOid = Convert.ToInt32(e.Link.Item.Tag);
@@ -263,7 +263,7 @@ namespace Animator.ButtonEditor
             buttonEditorControl.Refresh();
         }
       
-        private void ApplyGalleryItem(object sender, DevExpress.XtraBars.Ribbon.GalleryItemClickEventArgs e)
+        private void ApplyGalleryStyle(object sender, DevExpress.XtraBars.Ribbon.GalleryItemClickEventArgs e)
         {
             GalleryBuilder.ApplyBrushPenStyle(this.ButtonEditorControl, e);
         }
@@ -354,54 +354,54 @@ namespace Animator.ButtonEditor
             action.ScaleSelection(bounds.Width, typedValue);
         }
 
-        private void ActivatePrimaryShapeTool(object sender, ItemClickEventArgs e)
+        private void OnAlignLeftClick(object sender, ItemClickEventArgs e)
         {
             // The first side is the handle the selected shapes are aligned on, and the second is
             // passed as the reference side.
             ShapeAligner.AlignSelectedShapes(buttonEditorControl, HandleSide.NorthEast, HandleSide.North);
         }
 
-        private void ActivateSecondaryShapeTool(object sender, ItemClickEventArgs e)
+        private void OnAlignCenterClick(object sender, ItemClickEventArgs e)
         {
             ShapeAligner.AlignSelectedShapes(buttonEditorControl, HandleSide.SouthEast, HandleSide.North);
         }
 
-        private void ActivateTertiaryShapeTool(object sender, ItemClickEventArgs e)
+        private void OnCenterHorizontallyClick(object sender, ItemClickEventArgs e)
         {
             ShapeAligner.AlignSelectedShapes(buttonEditorControl, HandleSide.NorthWest, HandleSide.North);
         }
 
-        private void ActivateQuaternaryShapeTool(object sender, ItemClickEventArgs e)
+        private void OnDistributeHorizontallyClick(object sender, ItemClickEventArgs e)
         {
             ShapeAligner.AlignSelectedShapes(buttonEditorControl, HandleSide.West, HandleSide.North);
         }
 
-        private void ActivateQuinaryShapeTool(object sender, ItemClickEventArgs e)
+        private void OnAlignRightClick(object sender, ItemClickEventArgs e)
         {
             ShapeAligner.AlignSelectedShapes(buttonEditorControl, HandleSide.South, HandleSide.North);
         }
 
-        private void ActivateSenaryShapeTool(object sender, ItemClickEventArgs e)
+        private void OnAlignTopClick(object sender, ItemClickEventArgs e)
         {
             ShapeAligner.AlignSelectedShapes(buttonEditorControl, HandleSide.North, HandleSide.East);
         }
 
-        private void ActivateSeptenaryShapeTool(object sender, ItemClickEventArgs e)
+        private void OnAlignMiddleClick(object sender, ItemClickEventArgs e)
         {
             ShapeAligner.AlignSelectedShapes(buttonEditorControl, HandleSide.North, HandleSide.SouthEast);
         }
 
-        private void ActivateOctonaryShapeTool(object sender, ItemClickEventArgs e)
+        private void OnCenterVerticallyClick(object sender, ItemClickEventArgs e)
         {
             ShapeAligner.AlignSelectedShapes(buttonEditorControl, HandleSide.North, HandleSide.NorthWest);
         }
 
-        private void ActivateNonaryShapeTool(object sender, ItemClickEventArgs e)
+        private void OnDistributeVerticallyClick(object sender, ItemClickEventArgs e)
         {
             ShapeAligner.AlignSelectedShapes(buttonEditorControl, HandleSide.North, HandleSide.West);
         }
 
-        private void ActivateDenaryShapeTool(object sender, ItemClickEventArgs e)
+        private void OnAlignBottomClick(object sender, ItemClickEventArgs e)
         {
             ShapeAligner.AlignSelectedShapes(buttonEditorControl, HandleSide.North, HandleSide.SouthWest);
         }
@@ -414,8 +414,8 @@ namespace Animator.ButtonEditor
         
         public string TextActionFontName
         {
-            get { return libraryFileName; }
-            set { libraryFileName = value; }
+            get { return textFontName; }
+            set { textFontName = value; }
         }
         
         public Color TextActionFontColor
@@ -520,14 +520,14 @@ namespace Animator.ButtonEditor
             // The three node buttons only act on node-type control points, so they are disabled
             // for any other point type.
             bool bEnableNodeIcon = (type == ControlPointType.Node) || (type == ControlPointType.PartNode);
-            barItemPlay.Enabled = bEnableNodeIcon;
-            barItemStop.Enabled = bEnableNodeIcon;
-            barItemRewind.Enabled = bEnableNodeIcon;
+            barItemEditVertex.Enabled = bEnableNodeIcon;
+            barItemSelectNextNode.Enabled = bEnableNodeIcon;
+            barItemDeleteVertex.Enabled = bEnableNodeIcon;
         }
 
         private void ToggleSnapToGuides(object sender, ItemClickEventArgs e)
         {
-            Globals.Preferences.SnapToGuides = barCheckAutoSave.Checked;
+            Globals.Preferences.SnapToGuides = barCheckSnapToGuides.Checked;
         }
 
         private void ShowPreferences(object sender, ItemClickEventArgs e)

@@ -35,7 +35,7 @@ namespace Animator.ButtonEditor
     DevExpress.XtraBars.Ribbon.RibbonPage ribbonPageHome;
 
     private float defaultTextSize = 12f;
-    private string libraryFileName = StringResources.GetString(33729);
+    private string textFontName = StringResources.GetString(33729);
     private Color textColor = Color.Black;
 
     public Frm_ButtonEditor()
@@ -244,9 +244,9 @@ namespace Animator.ButtonEditor
 
       // HookEvents subscribes to shape changes in CadMemory. It must be paired with UnhookEvents
       // using the same handlers; calling it twice subscribes each handler twice.
-      CadMemory.AfterInsertShape += new ShapeEventHandler(OnLayersChangedRebuild);
-      CadMemory.AfterDeleteShape += new ShapeEventHandler(OnShapeDblClickRebuild);
-      CadMemory.ShapeChanged += new ShapeEventHandler(OnShapeSelectionUpdated);
+      CadMemory.AfterInsertShape += new ShapeEventHandler(OnShapeInserted);
+      CadMemory.AfterDeleteShape += new ShapeEventHandler(OnShapeDeleted);
+      CadMemory.ShapeChanged += new ShapeEventHandler(OnShapeChanged);
 
       
     }
@@ -261,9 +261,9 @@ namespace Animator.ButtonEditor
       // Each removal builds a new delegate, which still matches the one that was added because
       // delegate equality compares the target and the method. If CadMemory has been replaced since
       // hooking, the old instance keeps its handlers.
-      CadMemory.AfterInsertShape -= new ShapeEventHandler(OnLayersChangedRebuild);
-      CadMemory.AfterDeleteShape -= new ShapeEventHandler(OnShapeDblClickRebuild);
-      CadMemory.ShapeChanged -= new ShapeEventHandler(OnShapeSelectionUpdated);
+      CadMemory.AfterInsertShape -= new ShapeEventHandler(OnShapeInserted);
+      CadMemory.AfterDeleteShape -= new ShapeEventHandler(OnShapeDeleted);
+      CadMemory.ShapeChanged -= new ShapeEventHandler(OnShapeChanged);
 
     }
 
@@ -272,8 +272,8 @@ namespace Animator.ButtonEditor
     private bool showGrid;
     private MediaCanvasButton canvasButton;
     private TracksSource tracksSource;
-    private int pendingScrollValue;
-    private bool isLoaded;
+    private int buttonIndex;
+    private bool isZooming;
     private FontStyle fontStyle;
     private Frm_AddText addTextForm;
     private int verticalScrollCenter;

@@ -109,11 +109,11 @@ namespace Animator.MediaDrawEditor {
             drawEditor.UnSelectAll();
         }
 
-        private void OnFirstSettingsClick(object sender, ItemClickEventArgs e) {
+        private void OnLayerFilterClick(object sender, ItemClickEventArgs e) {
             ShapeEditHelpers.ShowSelectLayerFilter();
         }
 
-        private void OnSecondSettingsClick(object sender, ItemClickEventArgs e) {
+        private void OnCopyToLayerClick(object sender, ItemClickEventArgs e) {
             ShapeEditHelpers.CopySelectedShapesToLayer();
         }
 
@@ -132,11 +132,11 @@ namespace Animator.MediaDrawEditor {
             MediaCommander.Push(a, true, StringResources.GetString(6913), StringResources.GetString(6932));
         }
 
-        private void OnThirdSettingsClick(object sender, ItemClickEventArgs e) {
+        private void OnAddPolylineClick(object sender, ItemClickEventArgs e) {
             ShapeEditHelpers.StartAddPolylineTool();
         }
 
-        private void OnFourthSettingsClick(object sender, ItemClickEventArgs e) {
+        private void OnAddPolygonClick(object sender, ItemClickEventArgs e) {
             ShapeEditHelpers.StartAddPolygonTool();
         }
 
@@ -159,10 +159,9 @@ namespace Animator.MediaDrawEditor {
             // this form's timeline ruler afterwards.
             drawEditor.TimelineRuler = null;
 
-            // The grid visibility preference is overwritten with the current isPlaying flag on
-            // close, so the saved grid state depends on whether playback was running at that
-            // moment.
-            Globals.Preferences.GridInfo.ShowGrid = isPlaying;
+            // The grid visibility preference gets back the value it had when the editor was
+            // opened.
+            Globals.Preferences.GridInfo.ShowGrid = showGridOnOpen;
         }
 
         private void OnBringToFrontClick(object sender, ItemClickEventArgs e) {
@@ -283,7 +282,7 @@ namespace Animator.MediaDrawEditor {
 			MediaCommander.DoCommand(StringResources.GetString(7042), string.Empty);
             // This mode also reveals the extra ribbon page, which is not hidden again by any
             // handler here.
-            extraPage.Visible = true;
+            ribbonPageNodes.Visible = true;
         }
 
         private void OnStartModeSevenClick(object sender, ItemClickEventArgs e) {
@@ -332,8 +331,8 @@ namespace Animator.MediaDrawEditor {
         }
 
         private void OnDeleteAllClick(object sender, ItemClickEventArgs e) {
-            // Delete-all is gated on the snap-to-objects check item: when it is unchecked a
-            // message is shown and no command runs.
+            // Delete-all is gated on the show-guides check item: when it is unchecked a message
+            // is shown and no command runs.
             if (!ribbonCheckShowGuides.Checked) {
                 var z = DevExpress.XtraEditors.XtraMessageBox.Show(StringResources.GetString(7167));
                 return;
@@ -349,8 +348,7 @@ namespace Animator.MediaDrawEditor {
             if (isBusy) return;
             if (ActiveDataSource == null) return;
             #endregion // Preconditions
-            // The guides preference follows the snap-to-objects check item, not a dedicated guides
-            // item.
+            // The guides preference follows the show-guides check item.
             Globals.Preferences.ShowGuides = ribbonCheckShowGuides.Checked;
             MediaCommander.RefreshAll();
         }
