@@ -1029,9 +1029,9 @@ namespace Animator.MediaDrawEditor
             // 
             // ribbonCheckTextTool
             // 
-            this.ribbonCheckTextTool.Caption = "ribbonCheckEnableHints";
+            this.ribbonCheckTextTool.Caption = "ribbonCheckTextTool";
             this.ribbonCheckTextTool.Id = 72;
-            this.ribbonCheckTextTool.Name = "ribbonCheckEnableHints";
+            this.ribbonCheckTextTool.Name = "ribbonCheckTextTool";
             this.ribbonCheckTextTool.ItemClick += new ItemClickEventHandler(this.TextToolToggle);
             // 
             // ribbonEditFont
@@ -1045,7 +1045,7 @@ namespace Animator.MediaDrawEditor
             // ribbonEditFontSize
             // 
             this.ribbonEditFontSize.Id = 74;
-            this.ribbonEditFontSize.Name = "ribbonEditFontFamily";
+            this.ribbonEditFontSize.Name = "ribbonEditFontSize";
             this.ribbonEditFontSize.Edit = this.repositoryFontSize;
             this.ribbonEditFontSize.Width = 90;
             this.ribbonEditFontSize.EditValueChanged += new EventHandler(this.TextFontSizeChanged);
@@ -1053,7 +1053,7 @@ namespace Animator.MediaDrawEditor
             // ribbonEditTextColor
             // 
             this.ribbonEditTextColor.Id = 75;
-            this.ribbonEditTextColor.Name = "ribbonEditLineColor";
+            this.ribbonEditTextColor.Name = "ribbonEditTextColor";
             this.ribbonEditTextColor.Edit = this.repositoryTextColor;
             this.ribbonEditTextColor.Width = 90;
             // 
@@ -1066,77 +1066,77 @@ namespace Animator.MediaDrawEditor
             // 
             // ribbonCheckBold
             // 
-            this.ribbonCheckBold.Caption = "ribbonCheckShowBounds";
+            this.ribbonCheckBold.Caption = "ribbonCheckBold";
             this.ribbonCheckBold.Id = 77;
-            this.ribbonCheckBold.Name = "ribbonCheckShowBounds";
+            this.ribbonCheckBold.Name = "ribbonCheckBold";
             this.ribbonCheckBold.ItemClick += new ItemClickEventHandler(this.TextBoldToggled);
             // 
             // ribbonCheckItalic
             // 
-            this.ribbonCheckItalic.Caption = "ribbonCheckShowGuides";
+            this.ribbonCheckItalic.Caption = "ribbonCheckItalic";
             this.ribbonCheckItalic.Id = 78;
-            this.ribbonCheckItalic.Name = "ribbonCheckShowGuides";
+            this.ribbonCheckItalic.Name = "ribbonCheckItalic";
             this.ribbonCheckItalic.ItemClick += new ItemClickEventHandler(this.TextItalicToggled);
             // 
             // ribbonCheckUnderline
             // 
-            this.ribbonCheckUnderline.Caption = "ribbonCheckShowHandles";
+            this.ribbonCheckUnderline.Caption = "ribbonCheckUnderline";
             this.ribbonCheckUnderline.Id = 79;
-            this.ribbonCheckUnderline.Name = "ribbonCheckShowHandles";
+            this.ribbonCheckUnderline.Name = "ribbonCheckUnderline";
             this.ribbonCheckUnderline.ItemClick += new ItemClickEventHandler(this.TextUnderlineToggled);
             // 
             // ribbonCheckStrikeout
             // 
-            this.ribbonCheckStrikeout.Caption = "ribbonCheckShowLabels";
+            this.ribbonCheckStrikeout.Caption = "ribbonCheckStrikeout";
             this.ribbonCheckStrikeout.Id = 80;
-            this.ribbonCheckStrikeout.Name = "ribbonCheckShowLabels";
+            this.ribbonCheckStrikeout.Name = "ribbonCheckStrikeout";
             this.ribbonCheckStrikeout.ItemClick += new ItemClickEventHandler(this.TextStrikeoutToggled);
             // 
             // ribbonCheckAlignNear
             // 
-            this.ribbonCheckAlignNear.Caption = "ribbonCheckLockRatio";
+            this.ribbonCheckAlignNear.Caption = "ribbonCheckAlignNear";
             this.ribbonCheckAlignNear.Id = 81;
-            this.ribbonCheckAlignNear.Name = "ribbonCheckLockRatio";
+            this.ribbonCheckAlignNear.Name = "ribbonCheckAlignNear";
             this.ribbonCheckAlignNear.GroupIndex = 1;
             this.ribbonCheckAlignNear.ItemClick += new ItemClickEventHandler(this.TextAlignNearClick);
             // 
             // ribbonCheckAlignCenter
             // 
-            this.ribbonCheckAlignCenter.Caption = "ribbonCheckSnapAngles";
+            this.ribbonCheckAlignCenter.Caption = "ribbonCheckAlignCenter";
             this.ribbonCheckAlignCenter.Id = 82;
-            this.ribbonCheckAlignCenter.Name = "ribbonCheckSnapAngles";
+            this.ribbonCheckAlignCenter.Name = "ribbonCheckAlignCenter";
             this.ribbonCheckAlignCenter.GroupIndex = 1;
             this.ribbonCheckAlignCenter.ItemClick += new ItemClickEventHandler(this.TextAlignCenterClick);
             // 
             // ribbonCheckAlignFar
             // 
-            this.ribbonCheckAlignFar.Caption = "ribbonCheckSnapEdges";
+            this.ribbonCheckAlignFar.Caption = "ribbonCheckAlignFar";
             this.ribbonCheckAlignFar.Id = 83;
-            this.ribbonCheckAlignFar.Name = "ribbonCheckSnapEdges";
+            this.ribbonCheckAlignFar.Name = "ribbonCheckAlignFar";
             this.ribbonCheckAlignFar.GroupIndex = 1;
             this.ribbonCheckAlignFar.ItemClick += new ItemClickEventHandler(this.TextAlignFarClick);
             // 
             // ribbonCheckLineAlignNear
             // 
-            this.ribbonCheckLineAlignNear.Caption = "ribbonCheckShowOutline";
+            this.ribbonCheckLineAlignNear.Caption = "ribbonCheckLineAlignNear";
             this.ribbonCheckLineAlignNear.Id = 84;
-            this.ribbonCheckLineAlignNear.Name = "ribbonCheckShowOutline";
+            this.ribbonCheckLineAlignNear.Name = "ribbonCheckLineAlignNear";
             this.ribbonCheckLineAlignNear.GroupIndex = 2;
             this.ribbonCheckLineAlignNear.ItemClick += new ItemClickEventHandler(this.TextLineAlignNearClick);
             // 
             // ribbonCheckLineAlignCenter
             // 
-            this.ribbonCheckLineAlignCenter.Caption = "ribbonCheckShowOpacity";
+            this.ribbonCheckLineAlignCenter.Caption = "ribbonCheckLineAlignCenter";
             this.ribbonCheckLineAlignCenter.Id = 85;
-            this.ribbonCheckLineAlignCenter.Name = "ribbonCheckShowOpacity";
+            this.ribbonCheckLineAlignCenter.Name = "ribbonCheckLineAlignCenter";
             this.ribbonCheckLineAlignCenter.GroupIndex = 2;
             this.ribbonCheckLineAlignCenter.ItemClick += new ItemClickEventHandler(this.TextLineAlignCenterClick);
             // 
             // ribbonCheckLineAlignFar
             // 
-            this.ribbonCheckLineAlignFar.Caption = "ribbonCheckShowShadow";
+            this.ribbonCheckLineAlignFar.Caption = "ribbonCheckLineAlignFar";
             this.ribbonCheckLineAlignFar.Id = 86;
-            this.ribbonCheckLineAlignFar.Name = "ribbonCheckShowShadow";
+            this.ribbonCheckLineAlignFar.Name = "ribbonCheckLineAlignFar";
             this.ribbonCheckLineAlignFar.GroupIndex = 2;
             this.ribbonCheckLineAlignFar.ItemClick += new ItemClickEventHandler(this.TextLineAlignFarClick);
             // 
@@ -1149,9 +1149,9 @@ namespace Animator.MediaDrawEditor
             // 
             // ribbonCheckDropShadow
             // 
-            this.ribbonCheckDropShadow.Caption = "ribbonCheckLoop";
+            this.ribbonCheckDropShadow.Caption = "ribbonCheckDropShadow";
             this.ribbonCheckDropShadow.Id = 88;
-            this.ribbonCheckDropShadow.Name = "ribbonCheckLoop";
+            this.ribbonCheckDropShadow.Name = "ribbonCheckDropShadow";
             this.ribbonCheckDropShadow.ItemClick += new ItemClickEventHandler(this.ApplyDropShadow);
             // 
             // wordArtGalleryItem
@@ -1226,78 +1226,78 @@ namespace Animator.MediaDrawEditor
             // 
             // alignLeftItem
             // 
-            this.alignLeftItem.Caption = "snapModeAItem";
+            this.alignLeftItem.Caption = "alignLeftItem";
             this.alignLeftItem.Id = 99;
-            this.alignLeftItem.Name = "snapModeAItem";
+            this.alignLeftItem.Name = "alignLeftItem";
             this.alignLeftItem.ItemClick += new ItemClickEventHandler(this.OnAlignLeftClick);
             // 
             // alignCenterItem
             // 
-            this.alignCenterItem.Caption = "snapModeBItem";
+            this.alignCenterItem.Caption = "alignCenterItem";
             this.alignCenterItem.Id = 100;
-            this.alignCenterItem.Name = "snapModeBItem";
+            this.alignCenterItem.Name = "alignCenterItem";
             this.alignCenterItem.ItemClick += new ItemClickEventHandler(this.OnAlignCenterClick);
             // 
             // centerHorizontallyItem
             // 
-            this.centerHorizontallyItem.Caption = "snapModeCItem";
+            this.centerHorizontallyItem.Caption = "centerHorizontallyItem";
             this.centerHorizontallyItem.Id = 101;
-            this.centerHorizontallyItem.Name = "snapModeCItem";
+            this.centerHorizontallyItem.Name = "centerHorizontallyItem";
             this.centerHorizontallyItem.ItemClick += new ItemClickEventHandler(this.OnCenterHorizontallyClick);
             // 
             // distributeHorizontallyItem
             // 
-            this.distributeHorizontallyItem.Caption = "snapModeDItem";
+            this.distributeHorizontallyItem.Caption = "distributeHorizontallyItem";
             this.distributeHorizontallyItem.Id = 102;
-            this.distributeHorizontallyItem.Name = "snapModeDItem";
+            this.distributeHorizontallyItem.Name = "distributeHorizontallyItem";
             this.distributeHorizontallyItem.ItemClick += new ItemClickEventHandler(this.OnDistributeHorizontallyClick);
             // 
             // alignRightItem
             // 
-            this.alignRightItem.Caption = "snapModeEItem";
+            this.alignRightItem.Caption = "alignRightItem";
             this.alignRightItem.Id = 103;
-            this.alignRightItem.Name = "snapModeEItem";
+            this.alignRightItem.Name = "alignRightItem";
             this.alignRightItem.ItemClick += new ItemClickEventHandler(this.OnAlignRightClick);
             // 
             // alignTopItem
             // 
-            this.alignTopItem.Caption = "snapModeFItem";
+            this.alignTopItem.Caption = "alignTopItem";
             this.alignTopItem.Id = 104;
-            this.alignTopItem.Name = "snapModeFItem";
+            this.alignTopItem.Name = "alignTopItem";
             this.alignTopItem.ItemClick += new ItemClickEventHandler(this.OnAlignTopClick);
             // 
             // alignMiddleItem
             // 
-            this.alignMiddleItem.Caption = "snapModeGItem";
+            this.alignMiddleItem.Caption = "alignMiddleItem";
             this.alignMiddleItem.Id = 105;
-            this.alignMiddleItem.Name = "snapModeGItem";
+            this.alignMiddleItem.Name = "alignMiddleItem";
             this.alignMiddleItem.ItemClick += new ItemClickEventHandler(this.OnAlignMiddleClick);
             // 
             // centerVerticallyItem
             // 
-            this.centerVerticallyItem.Caption = "snapModeHItem";
+            this.centerVerticallyItem.Caption = "centerVerticallyItem";
             this.centerVerticallyItem.Id = 106;
-            this.centerVerticallyItem.Name = "snapModeHItem";
+            this.centerVerticallyItem.Name = "centerVerticallyItem";
             this.centerVerticallyItem.ItemClick += new ItemClickEventHandler(this.OnCenterVerticallyClick);
             // 
             // distributeVerticallyItem
             // 
-            this.distributeVerticallyItem.Caption = "snapModeIItem";
+            this.distributeVerticallyItem.Caption = "distributeVerticallyItem";
             this.distributeVerticallyItem.Id = 107;
-            this.distributeVerticallyItem.Name = "snapModeIItem";
+            this.distributeVerticallyItem.Name = "distributeVerticallyItem";
             this.distributeVerticallyItem.ItemClick += new ItemClickEventHandler(this.OnDistributeVerticallyClick);
             // 
             // alignBottomItem
             // 
-            this.alignBottomItem.Caption = "snapModeJItem";
+            this.alignBottomItem.Caption = "alignBottomItem";
             this.alignBottomItem.Id = 108;
-            this.alignBottomItem.Name = "snapModeJItem";
+            this.alignBottomItem.Name = "alignBottomItem";
             this.alignBottomItem.ItemClick += new ItemClickEventHandler(this.OnAlignBottomClick);
             // 
             // ribbonEditX
             // 
             this.ribbonEditX.Id = 109;
-            this.ribbonEditX.Name = "ribbonEditOpacity";
+            this.ribbonEditX.Name = "ribbonEditX";
             this.ribbonEditX.Edit = this.repositoryPositionX;
             this.ribbonEditX.Width = 90;
             this.ribbonEditX.EditValueChanged += new EventHandler(this.OnTranslateXChanged);
@@ -1305,7 +1305,7 @@ namespace Animator.MediaDrawEditor
             // ribbonEditY
             // 
             this.ribbonEditY.Id = 110;
-            this.ribbonEditY.Name = "ribbonEditRotation";
+            this.ribbonEditY.Name = "ribbonEditY";
             this.ribbonEditY.Edit = this.repositoryPositionY;
             this.ribbonEditY.Width = 90;
             this.ribbonEditY.EditValueChanged += new EventHandler(this.OnTranslateYChanged);
@@ -1313,7 +1313,7 @@ namespace Animator.MediaDrawEditor
             // ribbonEditWidth
             // 
             this.ribbonEditWidth.Id = 111;
-            this.ribbonEditWidth.Name = "ribbonEditScale";
+            this.ribbonEditWidth.Name = "ribbonEditWidth";
             this.ribbonEditWidth.Edit = this.repositoryWidth;
             this.ribbonEditWidth.Width = 90;
             this.ribbonEditWidth.EditValueChanged += new EventHandler(this.OnScaleWidthChanged);
@@ -1321,7 +1321,7 @@ namespace Animator.MediaDrawEditor
             // ribbonEditHeight
             // 
             this.ribbonEditHeight.Id = 112;
-            this.ribbonEditHeight.Name = "ribbonEditPositionX";
+            this.ribbonEditHeight.Name = "ribbonEditHeight";
             this.ribbonEditHeight.Edit = this.repositoryHeight;
             this.ribbonEditHeight.Width = 90;
             this.ribbonEditHeight.EditValueChanged += new EventHandler(this.OnScaleHeightChanged);
@@ -1538,23 +1538,23 @@ namespace Animator.MediaDrawEditor
             // 
             // ribbonCheckCurrentFrameImage
             // 
-            this.ribbonCheckCurrentFrameImage.Caption = "ribbonCheckCompactMode";
+            this.ribbonCheckCurrentFrameImage.Caption = "ribbonCheckCurrentFrameImage";
             this.ribbonCheckCurrentFrameImage.Id = 143;
-            this.ribbonCheckCurrentFrameImage.Name = "ribbonCheckCompactMode";
+            this.ribbonCheckCurrentFrameImage.Name = "ribbonCheckCurrentFrameImage";
             this.ribbonCheckCurrentFrameImage.ItemClick += new ItemClickEventHandler(this.ShowCurrentFrameImageClick);
             // 
             // ribbonCheckShowGrid
             // 
-            this.ribbonCheckShowGrid.Caption = "ribbonCheckShowStatusBar";
+            this.ribbonCheckShowGrid.Caption = "ribbonCheckShowGrid";
             this.ribbonCheckShowGrid.Id = 144;
-            this.ribbonCheckShowGrid.Name = "ribbonCheckShowStatusBar";
+            this.ribbonCheckShowGrid.Name = "ribbonCheckShowGrid";
             this.ribbonCheckShowGrid.ItemClick += new ItemClickEventHandler(this.OnShowGridChanged);
             // 
             // ribbonCheckSnapToGrid
             // 
-            this.ribbonCheckSnapToGrid.Caption = "ribbonCheckShowToolbar";
+            this.ribbonCheckSnapToGrid.Caption = "ribbonCheckSnapToGrid";
             this.ribbonCheckSnapToGrid.Id = 145;
-            this.ribbonCheckSnapToGrid.Name = "ribbonCheckShowToolbar";
+            this.ribbonCheckSnapToGrid.Name = "ribbonCheckSnapToGrid";
             this.ribbonCheckSnapToGrid.ItemClick += new ItemClickEventHandler(this.OnSnapToGridChanged);
             // 
             // configureGridItem
@@ -1566,31 +1566,31 @@ namespace Animator.MediaDrawEditor
             // 
             // ribbonCheckShowNumbers
             // 
-            this.ribbonCheckShowNumbers.Caption = "ribbonCheckTimelineLoop";
+            this.ribbonCheckShowNumbers.Caption = "ribbonCheckShowNumbers";
             this.ribbonCheckShowNumbers.Id = 147;
-            this.ribbonCheckShowNumbers.Name = "ribbonCheckTimelineLoop";
+            this.ribbonCheckShowNumbers.Name = "ribbonCheckShowNumbers";
             this.ribbonCheckShowNumbers.ItemClick += new ItemClickEventHandler(this.OnShowNumbersClick);
             // 
             // ribbonEditArcStyle
             // 
             this.ribbonEditArcStyle.Id = 148;
-            this.ribbonEditArcStyle.Name = "ribbonEditFontSize";
+            this.ribbonEditArcStyle.Name = "ribbonEditArcStyle";
             this.ribbonEditArcStyle.Edit = this.repositoryArcStyle;
             this.ribbonEditArcStyle.Width = 90;
             this.ribbonEditArcStyle.EditValueChanged += new EventHandler(this.OnArcStyleEditValueChanged);
             // 
             // ribbonCheckShowGuides
             // 
-            this.ribbonCheckShowGuides.Caption = "ribbonCheckSnapToObjects";
+            this.ribbonCheckShowGuides.Caption = "ribbonCheckShowGuides";
             this.ribbonCheckShowGuides.Id = 149;
-            this.ribbonCheckShowGuides.Name = "ribbonCheckSnapToObjects";
+            this.ribbonCheckShowGuides.Name = "ribbonCheckShowGuides";
             this.ribbonCheckShowGuides.ItemClick += new ItemClickEventHandler(this.OnShowGuidesClick);
             // 
             // ribbonCheckSnapToGuides
             // 
-            this.ribbonCheckSnapToGuides.Caption = "ribbonCheckShowGridLines";
+            this.ribbonCheckSnapToGuides.Caption = "ribbonCheckSnapToGuides";
             this.ribbonCheckSnapToGuides.Id = 150;
-            this.ribbonCheckSnapToGuides.Name = "ribbonCheckShowGridLines";
+            this.ribbonCheckSnapToGuides.Name = "ribbonCheckSnapToGuides";
             this.ribbonCheckSnapToGuides.ItemClick += new ItemClickEventHandler(this.SnapToGuidesClick);
             // 
             // deleteGuidelineItem
@@ -1679,51 +1679,51 @@ namespace Animator.MediaDrawEditor
             // 
             // makeVertexTangentItem
             // 
-            this.makeVertexTangentItem.Caption = "ribbonButtonHelpContents";
+            this.makeVertexTangentItem.Caption = "makeVertexTangentItem";
             this.makeVertexTangentItem.Id = 163;
-            this.makeVertexTangentItem.Name = "ribbonButtonHelpContents";
+            this.makeVertexTangentItem.Name = "makeVertexTangentItem";
             this.makeVertexTangentItem.ItemClick += new ItemClickEventHandler(this.MakeVertexTangentClick);
             // 
             // makeVertexBrokenItem
             // 
-            this.makeVertexBrokenItem.Caption = "ribbonButtonHelpIndex";
+            this.makeVertexBrokenItem.Caption = "makeVertexBrokenItem";
             this.makeVertexBrokenItem.Id = 164;
-            this.makeVertexBrokenItem.Name = "ribbonButtonHelpIndex";
+            this.makeVertexBrokenItem.Name = "makeVertexBrokenItem";
             this.makeVertexBrokenItem.ItemClick += new ItemClickEventHandler(this.MakeVertexBrokenClick);
             // 
             // vertexToCurveItem
             // 
-            this.vertexToCurveItem.Caption = "ribbonButtonHelpSupport";
+            this.vertexToCurveItem.Caption = "vertexToCurveItem";
             this.vertexToCurveItem.Id = 165;
-            this.vertexToCurveItem.Name = "ribbonButtonHelpSupport";
+            this.vertexToCurveItem.Name = "vertexToCurveItem";
             this.vertexToCurveItem.ItemClick += new ItemClickEventHandler(this.VertexToCurveClick);
             // 
             // vertexToLinearItem
             // 
-            this.vertexToLinearItem.Caption = "ribbonButtonHelpUpdates";
+            this.vertexToLinearItem.Caption = "vertexToLinearItem";
             this.vertexToLinearItem.Id = 166;
-            this.vertexToLinearItem.Name = "ribbonButtonHelpUpdates";
+            this.vertexToLinearItem.Name = "vertexToLinearItem";
             this.vertexToLinearItem.ItemClick += new ItemClickEventHandler(this.VertexToLinearClick);
             // 
             // allToCurveItem
             // 
-            this.allToCurveItem.Caption = "ribbonButtonHelpFeedback";
+            this.allToCurveItem.Caption = "allToCurveItem";
             this.allToCurveItem.Id = 167;
-            this.allToCurveItem.Name = "ribbonButtonHelpFeedback";
+            this.allToCurveItem.Name = "allToCurveItem";
             this.allToCurveItem.ItemClick += new ItemClickEventHandler(this.AllToCurveClick);
             // 
             // allToLinearItem
             // 
-            this.allToLinearItem.Caption = "ribbonButtonHelpTutorial";
+            this.allToLinearItem.Caption = "allToLinearItem";
             this.allToLinearItem.Id = 168;
-            this.allToLinearItem.Name = "ribbonButtonHelpTutorial";
+            this.allToLinearItem.Name = "allToLinearItem";
             this.allToLinearItem.ItemClick += new ItemClickEventHandler(this.AllToLinearClick);
             // 
             // selectNextNodeItem
             // 
-            this.selectNextNodeItem.Caption = "ribbonButtonHelpShortcuts";
+            this.selectNextNodeItem.Caption = "selectNextNodeItem";
             this.selectNextNodeItem.Id = 169;
-            this.selectNextNodeItem.Name = "ribbonButtonHelpShortcuts";
+            this.selectNextNodeItem.Name = "selectNextNodeItem";
             this.selectNextNodeItem.ItemClick += new ItemClickEventHandler(this.OnSelectNextNodeClick);
             // 
             // staticItemStatusMessage
@@ -1740,12 +1740,12 @@ namespace Animator.MediaDrawEditor
             // staticItemStatusCoordinates
             // 
             this.staticItemStatusCoordinates.Id = 172;
-            this.staticItemStatusCoordinates.Name = "staticItemStatusZoom";
+            this.staticItemStatusCoordinates.Name = "staticItemStatusCoordinates";
             // 
             // staticItemStatusScale
             // 
             this.staticItemStatusScale.Id = 173;
-            this.staticItemStatusScale.Name = "staticItemStatusTime";
+            this.staticItemStatusScale.Name = "staticItemStatusScale";
             // 
             // repositoryFont
             // 
@@ -1760,7 +1760,7 @@ namespace Animator.MediaDrawEditor
             // repositoryTextColor
             // 
             this.repositoryTextColor.AutoHeight = false;
-            this.repositoryTextColor.Name = "repositoryLineColor";
+            this.repositoryTextColor.Name = "repositoryTextColor";
             // 
             // repositoryPositionX
             // 
@@ -2125,7 +2125,7 @@ namespace Animator.MediaDrawEditor
             // 
             this.ribbonPageNodes.Groups.AddRange(new RibbonPageGroup[] {
                 this.ribbonGroupNodes});
-            this.ribbonPageNodes.Name = "extraPage";
+            this.ribbonPageNodes.Name = "ribbonPageNodes";
             this.ribbonPageNodes.Text = "extraPage";
             this.ribbonPageNodes.Visible = false;
             // 
@@ -2259,7 +2259,7 @@ namespace Animator.MediaDrawEditor
             this.verticalScrollBar.Dock = DockStyle.Right;
             this.verticalScrollBar.LargeChange = 10;
             this.verticalScrollBar.Maximum = 1000;
-            this.verticalScrollBar.Name = "timelineVerticalScroll";
+            this.verticalScrollBar.Name = "verticalScrollBar";
             this.verticalScrollBar.Scroll += new ScrollEventHandler(this.OnVerticalScroll);
             // 
             // Frm_AnimatorEditor
