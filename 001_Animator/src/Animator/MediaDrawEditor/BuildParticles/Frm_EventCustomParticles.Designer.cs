@@ -14,19 +14,19 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.layoutControl = new DevExpress.XtraLayout.LayoutControl();
             this.emitterAreaGuideCombo = new DevExpress.XtraEditors.ComboBoxEdit();
             this.emitterRotationEdit = new DevExpress.XtraEditors.SpinEdit();
-            this.activityEditHintLabel = new DevExpress.XtraEditors.LabelControl();
+            this.emitterHintLabel = new DevExpress.XtraEditors.LabelControl();
             this.removeActionButton = new DevExpress.XtraEditors.SimpleButton();
             this.addActionButton = new DevExpress.XtraEditors.SimpleButton();
             this.actionList = new DevExpress.XtraEditors.ListBoxControl();
-            this.activityEditLabel = new DevExpress.XtraEditors.LabelControl();
+            this.actionTitleLabel = new DevExpress.XtraEditors.LabelControl();
             this.removeInitializerButton = new DevExpress.XtraEditors.SimpleButton();
             this.addInitializerButton = new DevExpress.XtraEditors.SimpleButton();
             this.initializerList = new DevExpress.XtraEditors.ListBoxControl();
-            this.activityTitleLabel = new DevExpress.XtraEditors.LabelControl();
+            this.initializerTitleLabel = new DevExpress.XtraEditors.LabelControl();
             this.removeActivityButton = new DevExpress.XtraEditors.SimpleButton();
             this.addActivityButton = new DevExpress.XtraEditors.SimpleButton();
             this.activityList = new DevExpress.XtraEditors.ListBoxControl();
-            this.counterTitleLabel = new DevExpress.XtraEditors.LabelControl();
+            this.activityTitleLabel = new DevExpress.XtraEditors.LabelControl();
             this.counterHintLabel = new DevExpress.XtraEditors.LabelControl();
             this.counterList = new DevExpress.XtraEditors.ListBoxControl();
             this.removeImageButton = new DevExpress.XtraEditors.SimpleButton();
@@ -46,61 +46,61 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.durationEdit = new DevExpress.XtraEditors.TextEdit();
             this.delayEdit = new DevExpress.XtraEditors.TextEdit();
             this.rootGroup = new DevExpress.XtraLayout.LayoutControlGroup();
+            this.okButtonItem = new DevExpress.XtraLayout.LayoutControlItem();
+            this.cancelButtonItem = new DevExpress.XtraLayout.LayoutControlItem();
+            this.buttonsSpaceItem = new DevExpress.XtraLayout.EmptySpaceItem();
+            this.tabsGroup = new DevExpress.XtraLayout.TabbedControlGroup();
+            this.generalGroup = new DevExpress.XtraLayout.LayoutControlGroup();
+            this.imagesSpaceItem = new DevExpress.XtraLayout.EmptySpaceItem();
+            this.removeImageButtonItem = new DevExpress.XtraLayout.LayoutControlItem();
+            this.addImageButtonItem = new DevExpress.XtraLayout.LayoutControlItem();
+            this.imageFilesItem = new DevExpress.XtraLayout.LayoutControlItem();
+            this.compositeOperationItem = new DevExpress.XtraLayout.LayoutControlItem();
+            this.easingItem = new DevExpress.XtraLayout.LayoutControlItem();
             this.delayItem = new DevExpress.XtraLayout.LayoutControlItem();
             this.durationItem = new DevExpress.XtraLayout.LayoutControlItem();
-            this.imagesSpaceItem = new DevExpress.XtraLayout.EmptySpaceItem();
-            this.tabsGroup = new DevExpress.XtraLayout.TabbedControlGroup();
-            this.activityGroup = new DevExpress.XtraLayout.LayoutControlGroup();
-            this.counterSpaceItem = new DevExpress.XtraLayout.EmptySpaceItem();
-            this.counterListItem = new DevExpress.XtraLayout.LayoutControlItem();
-            this.counterPanelItem = new DevExpress.XtraLayout.LayoutControlItem();
-            this.counterButtonsItem = new DevExpress.XtraLayout.LayoutControlItem();
-            this.counterHeaderItem = new DevExpress.XtraLayout.LayoutControlItem();
-            this.counterFooterItem = new DevExpress.XtraLayout.LayoutControlItem();
-            this.counterAddItem = new DevExpress.XtraLayout.LayoutControlItem();
-            this.counterRemoveItem = new DevExpress.XtraLayout.LayoutControlItem();
-            this.counterSettingsItem = new DevExpress.XtraLayout.LayoutControlItem();
-            this.counterSplitter = new DevExpress.XtraLayout.SplitterItem();
-            this.counterSplitItem = new DevExpress.XtraLayout.LayoutControlItem();
-            this.counterLabelItem = new DevExpress.XtraLayout.LayoutControlItem();
+            this.enabledItem = new DevExpress.XtraLayout.LayoutControlItem();
+            this.generalSplitter = new DevExpress.XtraLayout.SplitterItem();
+            this.particleTypeItem = new DevExpress.XtraLayout.LayoutControlItem();
+            this.runAheadItem = new DevExpress.XtraLayout.LayoutControlItem();
             this.emitterGroup = new DevExpress.XtraLayout.LayoutControlGroup();
-            this.emitterItem = new DevExpress.XtraLayout.LayoutControlItem();
+            this.emitterHintItem = new DevExpress.XtraLayout.LayoutControlItem();
             this.emitterSpaceItem = new DevExpress.XtraLayout.EmptySpaceItem();
             this.emitterRotationItem = new DevExpress.XtraLayout.LayoutControlItem();
             this.emitterAreaGuideItem = new DevExpress.XtraLayout.LayoutControlItem();
-            this.counterListGroup = new DevExpress.XtraLayout.LayoutControlGroup();
+            this.counterGroup = new DevExpress.XtraLayout.LayoutControlGroup();
+            this.counterListItem = new DevExpress.XtraLayout.LayoutControlItem();
             this.counterEditorItem = new DevExpress.XtraLayout.LayoutControlItem();
-            this.counterEditorSpaceItem = new DevExpress.XtraLayout.LayoutControlItem();
             this.counterEditorSplitter = new DevExpress.XtraLayout.SplitterItem();
             this.counterHintItem = new DevExpress.XtraLayout.LayoutControlItem();
-            this.counterGroup = new DevExpress.XtraLayout.LayoutControlGroup();
-            this.counterTitleItem = new DevExpress.XtraLayout.LayoutControlItem();
+            this.activityGroup = new DevExpress.XtraLayout.LayoutControlGroup();
+            this.activityTitleItem = new DevExpress.XtraLayout.LayoutControlItem();
             this.activityListItem = new DevExpress.XtraLayout.LayoutControlItem();
             this.activityEditorItem = new DevExpress.XtraLayout.LayoutControlItem();
-            this.activityButtonsItem = new DevExpress.XtraLayout.LayoutControlItem();
-            this.activityHeaderItem = new DevExpress.XtraLayout.LayoutControlItem();
+            this.addActivityButtonItem = new DevExpress.XtraLayout.LayoutControlItem();
+            this.removeActivityButtonItem = new DevExpress.XtraLayout.LayoutControlItem();
             this.activitySpaceItem = new DevExpress.XtraLayout.EmptySpaceItem();
-            this.activityPreviewSplitter = new DevExpress.XtraLayout.SplitterItem();
-            this.initializerGroup = new DevExpress.XtraLayout.LayoutControlGroup();
-            this.activityTitleItem = new DevExpress.XtraLayout.LayoutControlItem();
-            this.activityPreviewItem = new DevExpress.XtraLayout.LayoutControlItem();
-            this.activityPreviewButtonsItem = new DevExpress.XtraLayout.LayoutControlItem();
-            this.activityPreviewHeaderItem = new DevExpress.XtraLayout.LayoutControlItem();
-            this.activityPreviewFooterItem = new DevExpress.XtraLayout.LayoutControlItem();
-            this.activityPreviewSpaceItem = new DevExpress.XtraLayout.EmptySpaceItem();
             this.activitySplitter = new DevExpress.XtraLayout.SplitterItem();
+            this.initializerGroup = new DevExpress.XtraLayout.LayoutControlGroup();
+            this.initializerTitleItem = new DevExpress.XtraLayout.LayoutControlItem();
+            this.initializerListItem = new DevExpress.XtraLayout.LayoutControlItem();
+            this.initializerEditorItem = new DevExpress.XtraLayout.LayoutControlItem();
+            this.addInitializerButtonItem = new DevExpress.XtraLayout.LayoutControlItem();
+            this.removeInitializerButtonItem = new DevExpress.XtraLayout.LayoutControlItem();
+            this.initializerSpaceItem = new DevExpress.XtraLayout.EmptySpaceItem();
+            this.initializerSplitter = new DevExpress.XtraLayout.SplitterItem();
             this.actionGroup = new DevExpress.XtraLayout.LayoutControlGroup();
-            this.activityEditListItem = new DevExpress.XtraLayout.LayoutControlItem();
-            this.activityEditButtonsItem = new DevExpress.XtraLayout.LayoutControlItem();
-            this.activityEditLabelItem = new DevExpress.XtraLayout.LayoutControlItem();
-            this.activityEditSpaceItem = new DevExpress.XtraLayout.EmptySpaceItem();
-            this.activityEditAddItem = new DevExpress.XtraLayout.LayoutControlItem();
-            this.activityEditRemoveItem = new DevExpress.XtraLayout.LayoutControlItem();
-            this.activityEditSplitter = new DevExpress.XtraLayout.SplitterItem();
+            this.actionTitleItem = new DevExpress.XtraLayout.LayoutControlItem();
+            this.actionListItem = new DevExpress.XtraLayout.LayoutControlItem();
+            this.removeActionButtonItem = new DevExpress.XtraLayout.LayoutControlItem();
+            this.actionSpaceItem = new DevExpress.XtraLayout.EmptySpaceItem();
+            this.addActionButtonItem = new DevExpress.XtraLayout.LayoutControlItem();
+            this.actionPanelItem = new DevExpress.XtraLayout.LayoutControlItem();
+            this.actionSplitter = new DevExpress.XtraLayout.SplitterItem();
             this.modeComboBox = new DevExpress.XtraEditors.ComboBoxEdit();
             this.triggerItem = new DevExpress.XtraLayout.LayoutControlItem();
             this.dependentEdit = new DevExpress.XtraEditors.ComboBoxEdit();
-            this.emitterTypeItem = new DevExpress.XtraLayout.LayoutControlItem();
+            this.dependentItem = new DevExpress.XtraLayout.LayoutControlItem();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControl)).BeginInit();
             this.layoutControl.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.emitterAreaGuideCombo.Properties)).BeginInit();
@@ -121,61 +121,61 @@ namespace Animator.MediaDrawEditor.BuildParticles
             ((System.ComponentModel.ISupportInitialize)(this.durationEdit.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.delayEdit.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.rootGroup)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.okButtonItem)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cancelButtonItem)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.buttonsSpaceItem)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tabsGroup)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.generalGroup)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.imagesSpaceItem)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.removeImageButtonItem)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.addImageButtonItem)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.imageFilesItem)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.compositeOperationItem)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.easingItem)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.delayItem)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.durationItem)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.imagesSpaceItem)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.tabsGroup)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.activityGroup)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.counterSpaceItem)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.counterListItem)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.counterPanelItem)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.counterButtonsItem)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.counterHeaderItem)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.counterFooterItem)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.counterAddItem)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.counterRemoveItem)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.counterSettingsItem)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.counterSplitter)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.counterSplitItem)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.counterLabelItem)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.enabledItem)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.generalSplitter)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.particleTypeItem)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.runAheadItem)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.emitterGroup)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.emitterItem)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.emitterHintItem)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.emitterSpaceItem)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.emitterRotationItem)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.emitterAreaGuideItem)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.counterListGroup)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.counterGroup)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.counterListItem)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.counterEditorItem)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.counterEditorSpaceItem)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.counterEditorSplitter)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.counterHintItem)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.counterGroup)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.counterTitleItem)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.activityGroup)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.activityTitleItem)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.activityListItem)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.activityEditorItem)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.activityButtonsItem)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.activityHeaderItem)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.addActivityButtonItem)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.removeActivityButtonItem)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.activitySpaceItem)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.activityPreviewSplitter)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.initializerGroup)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.activityTitleItem)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.activityPreviewItem)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.activityPreviewButtonsItem)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.activityPreviewHeaderItem)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.activityPreviewFooterItem)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.activityPreviewSpaceItem)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.activitySplitter)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.initializerGroup)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.initializerTitleItem)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.initializerListItem)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.initializerEditorItem)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.addInitializerButtonItem)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.removeInitializerButtonItem)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.initializerSpaceItem)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.initializerSplitter)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.actionGroup)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.activityEditListItem)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.activityEditButtonsItem)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.activityEditLabelItem)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.activityEditSpaceItem)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.activityEditAddItem)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.activityEditRemoveItem)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.activityEditSplitter)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.actionTitleItem)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.actionListItem)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.removeActionButtonItem)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.actionSpaceItem)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.addActionButtonItem)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.actionPanelItem)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.actionSplitter)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.modeComboBox.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.triggerItem)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.dependentEdit.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.emitterTypeItem)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dependentItem)).BeginInit();
             this.SuspendLayout();
             // 
             // layoutControl
@@ -184,19 +184,19 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.layoutControl.Controls.Add(this.modeComboBox);
             this.layoutControl.Controls.Add(this.emitterAreaGuideCombo);
             this.layoutControl.Controls.Add(this.emitterRotationEdit);
-            this.layoutControl.Controls.Add(this.activityEditHintLabel);
+            this.layoutControl.Controls.Add(this.emitterHintLabel);
             this.layoutControl.Controls.Add(this.removeActionButton);
             this.layoutControl.Controls.Add(this.addActionButton);
             this.layoutControl.Controls.Add(this.actionList);
-            this.layoutControl.Controls.Add(this.activityEditLabel);
+            this.layoutControl.Controls.Add(this.actionTitleLabel);
             this.layoutControl.Controls.Add(this.removeInitializerButton);
             this.layoutControl.Controls.Add(this.addInitializerButton);
             this.layoutControl.Controls.Add(this.initializerList);
-            this.layoutControl.Controls.Add(this.activityTitleLabel);
+            this.layoutControl.Controls.Add(this.initializerTitleLabel);
             this.layoutControl.Controls.Add(this.removeActivityButton);
             this.layoutControl.Controls.Add(this.addActivityButton);
             this.layoutControl.Controls.Add(this.activityList);
-            this.layoutControl.Controls.Add(this.counterTitleLabel);
+            this.layoutControl.Controls.Add(this.activityTitleLabel);
             this.layoutControl.Controls.Add(this.counterHintLabel);
             this.layoutControl.Controls.Add(this.counterList);
             this.layoutControl.Controls.Add(this.removeImageButton);
@@ -252,15 +252,15 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.emitterRotationEdit.StyleController = this.layoutControl;
             this.emitterRotationEdit.TabIndex = 72;
             // 
-            // activityEditHintLabel
+            // emitterHintLabel
             // 
-            this.activityEditHintLabel.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
-            this.activityEditHintLabel.Location = new System.Drawing.Point(24, 44);
-            this.activityEditHintLabel.Name = "labelControl11";
-            this.activityEditHintLabel.Size = new System.Drawing.Size(646, 78);
-            this.activityEditHintLabel.StyleController = this.layoutControl;
-            this.activityEditHintLabel.TabIndex = 8;
-            this.activityEditHintLabel.Text = @"<b><u>Add</u></b> - новые состояния. В этом списке порядок его следования не имеет точного, строго определенного смысла. Этот порядок, используется чтобы пересчитывать начальные позиции/координаты. Когда начальное состояние не инициализировано, состояния с начала списка <b>""Add""</b> определяют стартовую позицию.";
+            this.emitterHintLabel.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
+            this.emitterHintLabel.Location = new System.Drawing.Point(24, 44);
+            this.emitterHintLabel.Name = "labelControl11";
+            this.emitterHintLabel.Size = new System.Drawing.Size(646, 78);
+            this.emitterHintLabel.StyleController = this.layoutControl;
+            this.emitterHintLabel.TabIndex = 8;
+            this.emitterHintLabel.Text = @"<b><u>Add</u></b> - новые состояния. В этом списке порядок его следования не имеет точного, строго определенного смысла. Этот порядок, используется чтобы пересчитывать начальные позиции/координаты. Когда начальное состояние не инициализировано, состояния с начала списка <b>""Add""</b> определяют стартовую позицию.";
             // 
             // removeActionButton
             // 
@@ -291,15 +291,15 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.actionList.TabIndex = 64;
             this.actionList.SelectedIndexChanged += new System.EventHandler(this.HandleActionSelectionChanged);
             // 
-            // activityEditLabel
+            // actionTitleLabel
             // 
-            this.activityEditLabel.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
-            this.activityEditLabel.Location = new System.Drawing.Point(24, 44);
-            this.activityEditLabel.Name = "labelControl10";
-            this.activityEditLabel.Size = new System.Drawing.Size(646, 13);
-            this.activityEditLabel.StyleController = this.layoutControl;
-            this.activityEditLabel.TabIndex = 10;
-            this.activityEditLabel.Text = "labelControl3";
+            this.actionTitleLabel.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
+            this.actionTitleLabel.Location = new System.Drawing.Point(24, 44);
+            this.actionTitleLabel.Name = "labelControl10";
+            this.actionTitleLabel.Size = new System.Drawing.Size(646, 13);
+            this.actionTitleLabel.StyleController = this.layoutControl;
+            this.actionTitleLabel.TabIndex = 10;
+            this.actionTitleLabel.Text = "labelControl3";
             // 
             // removeInitializerButton
             // 
@@ -330,15 +330,15 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.initializerList.TabIndex = 63;
             this.initializerList.SelectedIndexChanged += new System.EventHandler(this.OnRefreshInitializerEditor);
             // 
-            // activityTitleLabel
+            // initializerTitleLabel
             // 
-            this.activityTitleLabel.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
-            this.activityTitleLabel.Location = new System.Drawing.Point(24, 44);
-            this.activityTitleLabel.Name = "labelControl8";
-            this.activityTitleLabel.Size = new System.Drawing.Size(646, 13);
-            this.activityTitleLabel.StyleController = this.layoutControl;
-            this.activityTitleLabel.TabIndex = 9;
-            this.activityTitleLabel.Text = "labelControl3";
+            this.initializerTitleLabel.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
+            this.initializerTitleLabel.Location = new System.Drawing.Point(24, 44);
+            this.initializerTitleLabel.Name = "labelControl8";
+            this.initializerTitleLabel.Size = new System.Drawing.Size(646, 13);
+            this.initializerTitleLabel.StyleController = this.layoutControl;
+            this.initializerTitleLabel.TabIndex = 9;
+            this.initializerTitleLabel.Text = "labelControl3";
             // 
             // removeActivityButton
             // 
@@ -369,15 +369,15 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.activityList.TabIndex = 59;
             this.activityList.SelectedIndexChanged += new System.EventHandler(this.OnActivitySelectionChanged);
             // 
-            // counterTitleLabel
+            // activityTitleLabel
             // 
-            this.counterTitleLabel.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
-            this.counterTitleLabel.Location = new System.Drawing.Point(24, 44);
-            this.counterTitleLabel.Name = "labelControl7";
-            this.counterTitleLabel.Size = new System.Drawing.Size(646, 13);
-            this.counterTitleLabel.StyleController = this.layoutControl;
-            this.counterTitleLabel.TabIndex = 8;
-            this.counterTitleLabel.Text = "labelControl3";
+            this.activityTitleLabel.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
+            this.activityTitleLabel.Location = new System.Drawing.Point(24, 44);
+            this.activityTitleLabel.Name = "labelControl7";
+            this.activityTitleLabel.Size = new System.Drawing.Size(646, 13);
+            this.activityTitleLabel.StyleController = this.layoutControl;
+            this.activityTitleLabel.TabIndex = 8;
+            this.activityTitleLabel.Text = "labelControl3";
             // 
             // counterHintLabel
             // 
@@ -562,9 +562,9 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.rootGroup.EnableIndentsWithoutBorders = DevExpress.Utils.DefaultBoolean.True;
             this.rootGroup.GroupBordersVisible = false;
             this.rootGroup.Items.AddRange(new DevExpress.XtraLayout.BaseLayoutItem[] {
-            this.delayItem,
-            this.durationItem,
-            this.imagesSpaceItem,
+            this.okButtonItem,
+            this.cancelButtonItem,
+            this.buttonsSpaceItem,
             this.tabsGroup});
             this.rootGroup.Location = new System.Drawing.Point(0, 0);
             this.rootGroup.Name = "Root";
@@ -572,222 +572,222 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.rootGroup.Text = "Root";
             this.rootGroup.TextVisible = false;
             // 
-            // delayItem
+            // okButtonItem
             // 
-            this.delayItem.Control = this.okButton;
-            this.delayItem.CustomizationFormText = "layoutControlItem1";
-            this.delayItem.Location = new System.Drawing.Point(504, 479);
-            this.delayItem.MaxSize = new System.Drawing.Size(83, 26);
-            this.delayItem.MinSize = new System.Drawing.Size(83, 26);
-            this.delayItem.Name = "layoutControlItem1";
-            this.delayItem.Size = new System.Drawing.Size(83, 26);
-            this.delayItem.SizeConstraintsType = DevExpress.XtraLayout.SizeConstraintsType.Custom;
-            this.delayItem.Text = "layoutControlItem1";
-            this.delayItem.TextSize = new System.Drawing.Size(0, 0);
-            this.delayItem.TextToControlDistance = 0;
-            this.delayItem.TextVisible = false;
+            this.okButtonItem.Control = this.okButton;
+            this.okButtonItem.CustomizationFormText = "layoutControlItem1";
+            this.okButtonItem.Location = new System.Drawing.Point(504, 479);
+            this.okButtonItem.MaxSize = new System.Drawing.Size(83, 26);
+            this.okButtonItem.MinSize = new System.Drawing.Size(83, 26);
+            this.okButtonItem.Name = "layoutControlItem1";
+            this.okButtonItem.Size = new System.Drawing.Size(83, 26);
+            this.okButtonItem.SizeConstraintsType = DevExpress.XtraLayout.SizeConstraintsType.Custom;
+            this.okButtonItem.Text = "layoutControlItem1";
+            this.okButtonItem.TextSize = new System.Drawing.Size(0, 0);
+            this.okButtonItem.TextToControlDistance = 0;
+            this.okButtonItem.TextVisible = false;
             // 
-            // durationItem
+            // cancelButtonItem
             // 
-            this.durationItem.Control = this.cancelButton;
-            this.durationItem.CustomizationFormText = "layoutControlItem23";
-            this.durationItem.Location = new System.Drawing.Point(587, 479);
-            this.durationItem.MaxSize = new System.Drawing.Size(87, 26);
-            this.durationItem.MinSize = new System.Drawing.Size(87, 26);
-            this.durationItem.Name = "layoutControlItem23";
-            this.durationItem.Size = new System.Drawing.Size(87, 26);
-            this.durationItem.SizeConstraintsType = DevExpress.XtraLayout.SizeConstraintsType.Custom;
-            this.durationItem.Text = "layoutControlItem23";
-            this.durationItem.TextSize = new System.Drawing.Size(0, 0);
-            this.durationItem.TextToControlDistance = 0;
-            this.durationItem.TextVisible = false;
+            this.cancelButtonItem.Control = this.cancelButton;
+            this.cancelButtonItem.CustomizationFormText = "layoutControlItem23";
+            this.cancelButtonItem.Location = new System.Drawing.Point(587, 479);
+            this.cancelButtonItem.MaxSize = new System.Drawing.Size(87, 26);
+            this.cancelButtonItem.MinSize = new System.Drawing.Size(87, 26);
+            this.cancelButtonItem.Name = "layoutControlItem23";
+            this.cancelButtonItem.Size = new System.Drawing.Size(87, 26);
+            this.cancelButtonItem.SizeConstraintsType = DevExpress.XtraLayout.SizeConstraintsType.Custom;
+            this.cancelButtonItem.Text = "layoutControlItem23";
+            this.cancelButtonItem.TextSize = new System.Drawing.Size(0, 0);
+            this.cancelButtonItem.TextToControlDistance = 0;
+            this.cancelButtonItem.TextVisible = false;
             // 
-            // imagesSpaceItem
+            // buttonsSpaceItem
             // 
-            this.imagesSpaceItem.CustomizationFormText = "EmptySpaceItem3";
-            this.imagesSpaceItem.Location = new System.Drawing.Point(0, 479);
-            this.imagesSpaceItem.Name = "EmptySpaceItem3";
-            this.imagesSpaceItem.Size = new System.Drawing.Size(504, 26);
-            this.imagesSpaceItem.Text = "EmptySpaceItem3";
-            this.imagesSpaceItem.TextSize = new System.Drawing.Size(0, 0);
+            this.buttonsSpaceItem.CustomizationFormText = "EmptySpaceItem3";
+            this.buttonsSpaceItem.Location = new System.Drawing.Point(0, 479);
+            this.buttonsSpaceItem.Name = "EmptySpaceItem3";
+            this.buttonsSpaceItem.Size = new System.Drawing.Size(504, 26);
+            this.buttonsSpaceItem.Text = "EmptySpaceItem3";
+            this.buttonsSpaceItem.TextSize = new System.Drawing.Size(0, 0);
             // 
             // tabsGroup
             // 
             this.tabsGroup.CustomizationFormText = "tabbedControlGroup1";
             this.tabsGroup.Location = new System.Drawing.Point(0, 0);
             this.tabsGroup.Name = "tabbedControlGroup1";
-            this.tabsGroup.SelectedTabPage = this.activityGroup;
+            this.tabsGroup.SelectedTabPage = this.generalGroup;
             this.tabsGroup.SelectedTabPageIndex = 0;
             this.tabsGroup.Size = new System.Drawing.Size(674, 479);
             this.tabsGroup.TabPages.AddRange(new DevExpress.XtraLayout.BaseLayoutItem[] {
-            this.activityGroup,
+            this.generalGroup,
             this.emitterGroup,
-            this.counterListGroup,
             this.counterGroup,
+            this.activityGroup,
             this.initializerGroup,
             this.actionGroup});
             this.tabsGroup.Text = "tabbedControlGroup1";
             // 
-            // activityGroup
+            // generalGroup
             // 
-            this.activityGroup.CustomizationFormText = "Выбор анимации";
-            this.activityGroup.Items.AddRange(new DevExpress.XtraLayout.BaseLayoutItem[] {
-            this.counterSpaceItem,
-            this.counterListItem,
-            this.counterPanelItem,
-            this.counterButtonsItem,
-            this.counterHeaderItem,
-            this.counterFooterItem,
-            this.counterAddItem,
-            this.counterRemoveItem,
-            this.counterSettingsItem,
-            this.counterSplitter,
-            this.counterSplitItem,
-            this.counterLabelItem,
+            this.generalGroup.CustomizationFormText = "Выбор анимации";
+            this.generalGroup.Items.AddRange(new DevExpress.XtraLayout.BaseLayoutItem[] {
+            this.imagesSpaceItem,
+            this.removeImageButtonItem,
+            this.addImageButtonItem,
+            this.imageFilesItem,
+            this.compositeOperationItem,
+            this.easingItem,
+            this.delayItem,
+            this.durationItem,
+            this.enabledItem,
+            this.generalSplitter,
+            this.particleTypeItem,
+            this.runAheadItem,
             this.triggerItem,
-            this.emitterTypeItem});
-            this.activityGroup.Location = new System.Drawing.Point(0, 0);
-            this.activityGroup.Name = "layoutControlGroup7";
-            this.activityGroup.Size = new System.Drawing.Size(650, 435);
-            this.activityGroup.Text = "Выбор анимации";
+            this.dependentItem});
+            this.generalGroup.Location = new System.Drawing.Point(0, 0);
+            this.generalGroup.Name = "layoutControlGroup7";
+            this.generalGroup.Size = new System.Drawing.Size(650, 435);
+            this.generalGroup.Text = "Выбор анимации";
             // 
-            // counterSpaceItem
+            // imagesSpaceItem
             // 
-            this.counterSpaceItem.CustomizationFormText = "EmptySpaceItem11";
-            this.counterSpaceItem.Location = new System.Drawing.Point(200, 409);
-            this.counterSpaceItem.Name = "EmptySpaceItem11";
-            this.counterSpaceItem.Size = new System.Drawing.Size(450, 26);
-            this.counterSpaceItem.Text = "EmptySpaceItem11";
-            this.counterSpaceItem.TextSize = new System.Drawing.Size(0, 0);
+            this.imagesSpaceItem.CustomizationFormText = "EmptySpaceItem11";
+            this.imagesSpaceItem.Location = new System.Drawing.Point(200, 409);
+            this.imagesSpaceItem.Name = "EmptySpaceItem11";
+            this.imagesSpaceItem.Size = new System.Drawing.Size(450, 26);
+            this.imagesSpaceItem.Text = "EmptySpaceItem11";
+            this.imagesSpaceItem.TextSize = new System.Drawing.Size(0, 0);
             // 
-            // counterListItem
+            // removeImageButtonItem
             // 
-            this.counterListItem.Control = this.removeImageButton;
-            this.counterListItem.CustomizationFormText = "layoutControlItem8";
-            this.counterListItem.Location = new System.Drawing.Point(98, 409);
-            this.counterListItem.MaxSize = new System.Drawing.Size(102, 26);
-            this.counterListItem.MinSize = new System.Drawing.Size(102, 26);
-            this.counterListItem.Name = "layoutControlItem8";
-            this.counterListItem.Size = new System.Drawing.Size(102, 26);
-            this.counterListItem.SizeConstraintsType = DevExpress.XtraLayout.SizeConstraintsType.Custom;
-            this.counterListItem.Text = "layoutControlItem8";
-            this.counterListItem.TextSize = new System.Drawing.Size(0, 0);
-            this.counterListItem.TextToControlDistance = 0;
-            this.counterListItem.TextVisible = false;
+            this.removeImageButtonItem.Control = this.removeImageButton;
+            this.removeImageButtonItem.CustomizationFormText = "layoutControlItem8";
+            this.removeImageButtonItem.Location = new System.Drawing.Point(98, 409);
+            this.removeImageButtonItem.MaxSize = new System.Drawing.Size(102, 26);
+            this.removeImageButtonItem.MinSize = new System.Drawing.Size(102, 26);
+            this.removeImageButtonItem.Name = "layoutControlItem8";
+            this.removeImageButtonItem.Size = new System.Drawing.Size(102, 26);
+            this.removeImageButtonItem.SizeConstraintsType = DevExpress.XtraLayout.SizeConstraintsType.Custom;
+            this.removeImageButtonItem.Text = "layoutControlItem8";
+            this.removeImageButtonItem.TextSize = new System.Drawing.Size(0, 0);
+            this.removeImageButtonItem.TextToControlDistance = 0;
+            this.removeImageButtonItem.TextVisible = false;
             // 
-            // counterPanelItem
+            // addImageButtonItem
             // 
-            this.counterPanelItem.Control = this.addImageButton;
-            this.counterPanelItem.CustomizationFormText = "layoutControlItem13";
-            this.counterPanelItem.Location = new System.Drawing.Point(0, 409);
-            this.counterPanelItem.MaxSize = new System.Drawing.Size(98, 26);
-            this.counterPanelItem.MinSize = new System.Drawing.Size(98, 26);
-            this.counterPanelItem.Name = "layoutControlItem13";
-            this.counterPanelItem.Size = new System.Drawing.Size(98, 26);
-            this.counterPanelItem.SizeConstraintsType = DevExpress.XtraLayout.SizeConstraintsType.Custom;
-            this.counterPanelItem.Text = "layoutControlItem13";
-            this.counterPanelItem.TextSize = new System.Drawing.Size(0, 0);
-            this.counterPanelItem.TextToControlDistance = 0;
-            this.counterPanelItem.TextVisible = false;
+            this.addImageButtonItem.Control = this.addImageButton;
+            this.addImageButtonItem.CustomizationFormText = "layoutControlItem13";
+            this.addImageButtonItem.Location = new System.Drawing.Point(0, 409);
+            this.addImageButtonItem.MaxSize = new System.Drawing.Size(98, 26);
+            this.addImageButtonItem.MinSize = new System.Drawing.Size(98, 26);
+            this.addImageButtonItem.Name = "layoutControlItem13";
+            this.addImageButtonItem.Size = new System.Drawing.Size(98, 26);
+            this.addImageButtonItem.SizeConstraintsType = DevExpress.XtraLayout.SizeConstraintsType.Custom;
+            this.addImageButtonItem.Text = "layoutControlItem13";
+            this.addImageButtonItem.TextSize = new System.Drawing.Size(0, 0);
+            this.addImageButtonItem.TextToControlDistance = 0;
+            this.addImageButtonItem.TextVisible = false;
             // 
-            // counterButtonsItem
+            // imageFilesItem
             // 
-            this.counterButtonsItem.Control = this.imageFilesListBox;
-            this.counterButtonsItem.CustomizationFormText = StringResources.GetString(149129);
-            this.counterButtonsItem.Location = new System.Drawing.Point(0, 306);
-            this.counterButtonsItem.Name = "layoutControlItem14";
-            this.counterButtonsItem.Size = new System.Drawing.Size(650, 103);
-            this.counterButtonsItem.Text = StringResources.GetString(149184);
-            this.counterButtonsItem.TextLocation = DevExpress.Utils.Locations.Top;
-            this.counterButtonsItem.TextSize = new System.Drawing.Size(213, 13);
+            this.imageFilesItem.Control = this.imageFilesListBox;
+            this.imageFilesItem.CustomizationFormText = StringResources.GetString(149129);
+            this.imageFilesItem.Location = new System.Drawing.Point(0, 306);
+            this.imageFilesItem.Name = "layoutControlItem14";
+            this.imageFilesItem.Size = new System.Drawing.Size(650, 103);
+            this.imageFilesItem.Text = StringResources.GetString(149184);
+            this.imageFilesItem.TextLocation = DevExpress.Utils.Locations.Top;
+            this.imageFilesItem.TextSize = new System.Drawing.Size(213, 13);
             // 
-            // counterHeaderItem
+            // compositeOperationItem
             // 
-            this.counterHeaderItem.Control = this.compositeOperationCombo;
-            this.counterHeaderItem.CustomizationFormText = "Выбор ячейки спарк эффекта";
-            this.counterHeaderItem.Location = new System.Drawing.Point(0, 234);
-            this.counterHeaderItem.Name = "layoutControlItem25";
-            this.counterHeaderItem.Size = new System.Drawing.Size(650, 24);
-            this.counterHeaderItem.Text = StringResources.GetString(149249);
-            this.counterHeaderItem.TextSize = new System.Drawing.Size(213, 13);
+            this.compositeOperationItem.Control = this.compositeOperationCombo;
+            this.compositeOperationItem.CustomizationFormText = "Выбор ячейки спарк эффекта";
+            this.compositeOperationItem.Location = new System.Drawing.Point(0, 234);
+            this.compositeOperationItem.Name = "layoutControlItem25";
+            this.compositeOperationItem.Size = new System.Drawing.Size(650, 24);
+            this.compositeOperationItem.Text = StringResources.GetString(149249);
+            this.compositeOperationItem.TextSize = new System.Drawing.Size(213, 13);
             // 
-            // counterFooterItem
+            // easingItem
             // 
-            this.counterFooterItem.Control = this.easingEditor;
-            this.counterFooterItem.CustomizationFormText = "layoutControlItem5";
-            this.counterFooterItem.Location = new System.Drawing.Point(0, 72);
-            this.counterFooterItem.Name = "layoutControlItem5";
-            this.counterFooterItem.Size = new System.Drawing.Size(650, 156);
-            this.counterFooterItem.Text = "layoutControlItem5";
-            this.counterFooterItem.TextSize = new System.Drawing.Size(0, 0);
-            this.counterFooterItem.TextToControlDistance = 0;
-            this.counterFooterItem.TextVisible = false;
+            this.easingItem.Control = this.easingEditor;
+            this.easingItem.CustomizationFormText = "layoutControlItem5";
+            this.easingItem.Location = new System.Drawing.Point(0, 72);
+            this.easingItem.Name = "layoutControlItem5";
+            this.easingItem.Size = new System.Drawing.Size(650, 156);
+            this.easingItem.Text = "layoutControlItem5";
+            this.easingItem.TextSize = new System.Drawing.Size(0, 0);
+            this.easingItem.TextToControlDistance = 0;
+            this.easingItem.TextVisible = false;
             // 
-            // counterAddItem
+            // delayItem
             // 
-            this.counterAddItem.Control = this.delayEdit;
-            this.counterAddItem.CustomizationFormText = StringResources.GetString(34915);
-            this.counterAddItem.Location = new System.Drawing.Point(0, 24);
-            this.counterAddItem.Name = StringResources.GetString(35448);
-            this.counterAddItem.Size = new System.Drawing.Size(360, 24);
-            this.counterAddItem.Text = StringResources.GetString(34915);
-            this.counterAddItem.TextSize = new System.Drawing.Size(213, 13);
+            this.delayItem.Control = this.delayEdit;
+            this.delayItem.CustomizationFormText = StringResources.GetString(34915);
+            this.delayItem.Location = new System.Drawing.Point(0, 24);
+            this.delayItem.Name = StringResources.GetString(35448);
+            this.delayItem.Size = new System.Drawing.Size(360, 24);
+            this.delayItem.Text = StringResources.GetString(34915);
+            this.delayItem.TextSize = new System.Drawing.Size(213, 13);
             // 
-            // counterRemoveItem
+            // durationItem
             // 
-            this.counterRemoveItem.Control = this.durationEdit;
-            this.counterRemoveItem.CustomizationFormText = "Масштабировать спарк по X";
-            this.counterRemoveItem.Location = new System.Drawing.Point(360, 24);
-            this.counterRemoveItem.Name = "layoutControlItem2";
-            this.counterRemoveItem.Size = new System.Drawing.Size(290, 24);
-            this.counterRemoveItem.Text = "Масштабировать спарк по X";
-            this.counterRemoveItem.TextSize = new System.Drawing.Size(213, 13);
+            this.durationItem.Control = this.durationEdit;
+            this.durationItem.CustomizationFormText = "Масштабировать спарк по X";
+            this.durationItem.Location = new System.Drawing.Point(360, 24);
+            this.durationItem.Name = "layoutControlItem2";
+            this.durationItem.Size = new System.Drawing.Size(290, 24);
+            this.durationItem.Text = "Масштабировать спарк по X";
+            this.durationItem.TextSize = new System.Drawing.Size(213, 13);
             // 
-            // counterSettingsItem
+            // enabledItem
             // 
-            this.counterSettingsItem.Control = this.enabledCheck;
-            this.counterSettingsItem.CustomizationFormText = StringResources.GetString(35623);
-            this.counterSettingsItem.Location = new System.Drawing.Point(0, 0);
-            this.counterSettingsItem.Name = StringResources.GetString(35623);
-            this.counterSettingsItem.Size = new System.Drawing.Size(108, 24);
-            this.counterSettingsItem.Text = StringResources.GetString(35623);
-            this.counterSettingsItem.TextSize = new System.Drawing.Size(0, 0);
-            this.counterSettingsItem.TextToControlDistance = 0;
-            this.counterSettingsItem.TextVisible = false;
+            this.enabledItem.Control = this.enabledCheck;
+            this.enabledItem.CustomizationFormText = StringResources.GetString(35623);
+            this.enabledItem.Location = new System.Drawing.Point(0, 0);
+            this.enabledItem.Name = StringResources.GetString(35623);
+            this.enabledItem.Size = new System.Drawing.Size(108, 24);
+            this.enabledItem.Text = StringResources.GetString(35623);
+            this.enabledItem.TextSize = new System.Drawing.Size(0, 0);
+            this.enabledItem.TextToControlDistance = 0;
+            this.enabledItem.TextVisible = false;
             // 
-            // counterSplitter
+            // generalSplitter
             // 
-            this.counterSplitter.AllowHotTrack = true;
-            this.counterSplitter.CustomizationFormText = "splitterItem2";
-            this.counterSplitter.Location = new System.Drawing.Point(0, 228);
-            this.counterSplitter.Name = "splitterItem2";
-            this.counterSplitter.Size = new System.Drawing.Size(650, 6);
+            this.generalSplitter.AllowHotTrack = true;
+            this.generalSplitter.CustomizationFormText = "splitterItem2";
+            this.generalSplitter.Location = new System.Drawing.Point(0, 228);
+            this.generalSplitter.Name = "splitterItem2";
+            this.generalSplitter.Size = new System.Drawing.Size(650, 6);
             // 
-            // counterSplitItem
+            // particleTypeItem
             // 
-            this.counterSplitItem.Control = this.particleTypeCombo;
-            this.counterSplitItem.CustomizationFormText = "Тип отображения";
-            this.counterSplitItem.Location = new System.Drawing.Point(0, 258);
-            this.counterSplitItem.Name = "layoutControlItem12";
-            this.counterSplitItem.Size = new System.Drawing.Size(650, 24);
-            this.counterSplitItem.Text = StringResources.GetString(149302);
-            this.counterSplitItem.TextSize = new System.Drawing.Size(213, 13);
+            this.particleTypeItem.Control = this.particleTypeCombo;
+            this.particleTypeItem.CustomizationFormText = "Тип отображения";
+            this.particleTypeItem.Location = new System.Drawing.Point(0, 258);
+            this.particleTypeItem.Name = "layoutControlItem12";
+            this.particleTypeItem.Size = new System.Drawing.Size(650, 24);
+            this.particleTypeItem.Text = StringResources.GetString(149302);
+            this.particleTypeItem.TextSize = new System.Drawing.Size(213, 13);
             // 
-            // counterLabelItem
+            // runAheadItem
             // 
-            this.counterLabelItem.Control = this.runAheadEdit;
-            this.counterLabelItem.CustomizationFormText = "Задержка между состояниями";
-            this.counterLabelItem.Location = new System.Drawing.Point(0, 282);
-            this.counterLabelItem.Name = "layoutControlItem26";
-            this.counterLabelItem.Size = new System.Drawing.Size(650, 24);
-            this.counterLabelItem.Text = "Задержка между состояниями";
-            this.counterLabelItem.TextSize = new System.Drawing.Size(213, 13);
+            this.runAheadItem.Control = this.runAheadEdit;
+            this.runAheadItem.CustomizationFormText = "Задержка между состояниями";
+            this.runAheadItem.Location = new System.Drawing.Point(0, 282);
+            this.runAheadItem.Name = "layoutControlItem26";
+            this.runAheadItem.Size = new System.Drawing.Size(650, 24);
+            this.runAheadItem.Text = "Задержка между состояниями";
+            this.runAheadItem.TextSize = new System.Drawing.Size(213, 13);
             // 
             // emitterGroup
             // 
             this.emitterGroup.CustomizationFormText = "Настройка позиции эффекта";
             this.emitterGroup.Items.AddRange(new DevExpress.XtraLayout.BaseLayoutItem[] {
-            this.emitterItem,
+            this.emitterHintItem,
             this.emitterSpaceItem,
             this.emitterRotationItem,
             this.emitterAreaGuideItem});
@@ -796,17 +796,17 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.emitterGroup.Size = new System.Drawing.Size(650, 435);
             this.emitterGroup.Text = "Настройка позиции эффекта";
             // 
-            // emitterItem
+            // emitterHintItem
             // 
-            this.emitterItem.Control = this.activityEditHintLabel;
-            this.emitterItem.CustomizationFormText = StringResources.GetString(149397);
-            this.emitterItem.Location = new System.Drawing.Point(0, 0);
-            this.emitterItem.Name = StringResources.GetString(149397);
-            this.emitterItem.Size = new System.Drawing.Size(650, 82);
-            this.emitterItem.Text = StringResources.GetString(149397);
-            this.emitterItem.TextSize = new System.Drawing.Size(0, 0);
-            this.emitterItem.TextToControlDistance = 0;
-            this.emitterItem.TextVisible = false;
+            this.emitterHintItem.Control = this.emitterHintLabel;
+            this.emitterHintItem.CustomizationFormText = StringResources.GetString(149397);
+            this.emitterHintItem.Location = new System.Drawing.Point(0, 0);
+            this.emitterHintItem.Name = StringResources.GetString(149397);
+            this.emitterHintItem.Size = new System.Drawing.Size(650, 82);
+            this.emitterHintItem.Text = StringResources.GetString(149397);
+            this.emitterHintItem.TextSize = new System.Drawing.Size(0, 0);
+            this.emitterHintItem.TextToControlDistance = 0;
+            this.emitterHintItem.TextVisible = false;
             // 
             // emitterSpaceItem
             // 
@@ -837,40 +837,40 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.emitterAreaGuideItem.Text = "Выбор Состояний, при удалении";
             this.emitterAreaGuideItem.TextSize = new System.Drawing.Size(213, 13);
             // 
-            // counterListGroup
+            // counterGroup
             // 
-            this.counterListGroup.CustomizationFormText = "Параметры масштабирования";
-            this.counterListGroup.Items.AddRange(new DevExpress.XtraLayout.BaseLayoutItem[] {
+            this.counterGroup.CustomizationFormText = "Параметры масштабирования";
+            this.counterGroup.Items.AddRange(new DevExpress.XtraLayout.BaseLayoutItem[] {
+            this.counterListItem,
             this.counterEditorItem,
-            this.counterEditorSpaceItem,
             this.counterEditorSplitter,
             this.counterHintItem});
-            this.counterListGroup.Location = new System.Drawing.Point(0, 0);
-            this.counterListGroup.Name = "layoutControlGroup3";
-            this.counterListGroup.Size = new System.Drawing.Size(650, 435);
-            this.counterListGroup.Text = "Параметры масштабирования";
+            this.counterGroup.Location = new System.Drawing.Point(0, 0);
+            this.counterGroup.Name = "layoutControlGroup3";
+            this.counterGroup.Size = new System.Drawing.Size(650, 435);
+            this.counterGroup.Text = "Параметры масштабирования";
+            // 
+            // counterListItem
+            // 
+            this.counterListItem.Control = this.counterList;
+            this.counterListItem.CustomizationFormText = "layoutControlItem16";
+            this.counterListItem.Location = new System.Drawing.Point(0, 17);
+            this.counterListItem.Name = "layoutControlItem16";
+            this.counterListItem.Size = new System.Drawing.Size(219, 418);
+            this.counterListItem.Text = "layoutControlItem16";
+            this.counterListItem.TextLocation = DevExpress.Utils.Locations.Top;
+            this.counterListItem.TextSize = new System.Drawing.Size(213, 13);
             // 
             // counterEditorItem
             // 
-            this.counterEditorItem.Control = this.counterList;
-            this.counterEditorItem.CustomizationFormText = "layoutControlItem16";
-            this.counterEditorItem.Location = new System.Drawing.Point(0, 17);
-            this.counterEditorItem.Name = "layoutControlItem16";
-            this.counterEditorItem.Size = new System.Drawing.Size(219, 418);
-            this.counterEditorItem.Text = "layoutControlItem16";
+            this.counterEditorItem.Control = this.counterEditorPanel;
+            this.counterEditorItem.CustomizationFormText = "layoutControlItem4";
+            this.counterEditorItem.Location = new System.Drawing.Point(225, 17);
+            this.counterEditorItem.Name = "layoutControlItem4";
+            this.counterEditorItem.Size = new System.Drawing.Size(425, 418);
+            this.counterEditorItem.Text = StringResources.GetString(149761);
             this.counterEditorItem.TextLocation = DevExpress.Utils.Locations.Top;
             this.counterEditorItem.TextSize = new System.Drawing.Size(213, 13);
-            // 
-            // counterEditorSpaceItem
-            // 
-            this.counterEditorSpaceItem.Control = this.counterEditorPanel;
-            this.counterEditorSpaceItem.CustomizationFormText = "layoutControlItem4";
-            this.counterEditorSpaceItem.Location = new System.Drawing.Point(225, 17);
-            this.counterEditorSpaceItem.Name = "layoutControlItem4";
-            this.counterEditorSpaceItem.Size = new System.Drawing.Size(425, 418);
-            this.counterEditorSpaceItem.Text = StringResources.GetString(149761);
-            this.counterEditorSpaceItem.TextLocation = DevExpress.Utils.Locations.Top;
-            this.counterEditorSpaceItem.TextSize = new System.Drawing.Size(213, 13);
             // 
             // counterEditorSplitter
             // 
@@ -892,33 +892,33 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.counterHintItem.TextToControlDistance = 0;
             this.counterHintItem.TextVisible = false;
             // 
-            // counterGroup
+            // activityGroup
             // 
-            this.counterGroup.CustomizationFormText = "Параметры анимации";
-            this.counterGroup.Items.AddRange(new DevExpress.XtraLayout.BaseLayoutItem[] {
-            this.counterTitleItem,
+            this.activityGroup.CustomizationFormText = "Параметры анимации";
+            this.activityGroup.Items.AddRange(new DevExpress.XtraLayout.BaseLayoutItem[] {
+            this.activityTitleItem,
             this.activityListItem,
             this.activityEditorItem,
-            this.activityButtonsItem,
-            this.activityHeaderItem,
+            this.addActivityButtonItem,
+            this.removeActivityButtonItem,
             this.activitySpaceItem,
-            this.activityPreviewSplitter});
-            this.counterGroup.Location = new System.Drawing.Point(0, 0);
-            this.counterGroup.Name = "layoutControlGroup6";
-            this.counterGroup.Size = new System.Drawing.Size(650, 435);
-            this.counterGroup.Text = "Параметры анимации";
+            this.activitySplitter});
+            this.activityGroup.Location = new System.Drawing.Point(0, 0);
+            this.activityGroup.Name = "layoutControlGroup6";
+            this.activityGroup.Size = new System.Drawing.Size(650, 435);
+            this.activityGroup.Text = "Параметры анимации";
             // 
-            // counterTitleItem
+            // activityTitleItem
             // 
-            this.counterTitleItem.Control = this.counterTitleLabel;
-            this.counterTitleItem.CustomizationFormText = "layoutControlItem6";
-            this.counterTitleItem.Location = new System.Drawing.Point(0, 0);
-            this.counterTitleItem.Name = "layoutControlItem6";
-            this.counterTitleItem.Size = new System.Drawing.Size(650, 17);
-            this.counterTitleItem.Text = "layoutControlItem6";
-            this.counterTitleItem.TextSize = new System.Drawing.Size(0, 0);
-            this.counterTitleItem.TextToControlDistance = 0;
-            this.counterTitleItem.TextVisible = false;
+            this.activityTitleItem.Control = this.activityTitleLabel;
+            this.activityTitleItem.CustomizationFormText = "layoutControlItem6";
+            this.activityTitleItem.Location = new System.Drawing.Point(0, 0);
+            this.activityTitleItem.Name = "layoutControlItem6";
+            this.activityTitleItem.Size = new System.Drawing.Size(650, 17);
+            this.activityTitleItem.Text = "layoutControlItem6";
+            this.activityTitleItem.TextSize = new System.Drawing.Size(0, 0);
+            this.activityTitleItem.TextToControlDistance = 0;
+            this.activityTitleItem.TextVisible = false;
             // 
             // activityListItem
             // 
@@ -942,35 +942,35 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.activityEditorItem.TextLocation = DevExpress.Utils.Locations.Top;
             this.activityEditorItem.TextSize = new System.Drawing.Size(213, 13);
             // 
-            // activityButtonsItem
+            // addActivityButtonItem
             // 
-            this.activityButtonsItem.Control = this.addActivityButton;
-            this.activityButtonsItem.CustomizationFormText = "layoutControlItem32";
-            this.activityButtonsItem.Location = new System.Drawing.Point(0, 409);
-            this.activityButtonsItem.MaxSize = new System.Drawing.Size(96, 26);
-            this.activityButtonsItem.MinSize = new System.Drawing.Size(96, 26);
-            this.activityButtonsItem.Name = "layoutControlItem32";
-            this.activityButtonsItem.Size = new System.Drawing.Size(96, 26);
-            this.activityButtonsItem.SizeConstraintsType = DevExpress.XtraLayout.SizeConstraintsType.Custom;
-            this.activityButtonsItem.Text = "layoutControlItem32";
-            this.activityButtonsItem.TextSize = new System.Drawing.Size(0, 0);
-            this.activityButtonsItem.TextToControlDistance = 0;
-            this.activityButtonsItem.TextVisible = false;
+            this.addActivityButtonItem.Control = this.addActivityButton;
+            this.addActivityButtonItem.CustomizationFormText = "layoutControlItem32";
+            this.addActivityButtonItem.Location = new System.Drawing.Point(0, 409);
+            this.addActivityButtonItem.MaxSize = new System.Drawing.Size(96, 26);
+            this.addActivityButtonItem.MinSize = new System.Drawing.Size(96, 26);
+            this.addActivityButtonItem.Name = "layoutControlItem32";
+            this.addActivityButtonItem.Size = new System.Drawing.Size(96, 26);
+            this.addActivityButtonItem.SizeConstraintsType = DevExpress.XtraLayout.SizeConstraintsType.Custom;
+            this.addActivityButtonItem.Text = "layoutControlItem32";
+            this.addActivityButtonItem.TextSize = new System.Drawing.Size(0, 0);
+            this.addActivityButtonItem.TextToControlDistance = 0;
+            this.addActivityButtonItem.TextVisible = false;
             // 
-            // activityHeaderItem
+            // removeActivityButtonItem
             // 
-            this.activityHeaderItem.Control = this.removeActivityButton;
-            this.activityHeaderItem.CustomizationFormText = "layoutControlItem30";
-            this.activityHeaderItem.Location = new System.Drawing.Point(96, 409);
-            this.activityHeaderItem.MaxSize = new System.Drawing.Size(93, 26);
-            this.activityHeaderItem.MinSize = new System.Drawing.Size(93, 26);
-            this.activityHeaderItem.Name = "layoutControlItem30";
-            this.activityHeaderItem.Size = new System.Drawing.Size(93, 26);
-            this.activityHeaderItem.SizeConstraintsType = DevExpress.XtraLayout.SizeConstraintsType.Custom;
-            this.activityHeaderItem.Text = "layoutControlItem30";
-            this.activityHeaderItem.TextSize = new System.Drawing.Size(0, 0);
-            this.activityHeaderItem.TextToControlDistance = 0;
-            this.activityHeaderItem.TextVisible = false;
+            this.removeActivityButtonItem.Control = this.removeActivityButton;
+            this.removeActivityButtonItem.CustomizationFormText = "layoutControlItem30";
+            this.removeActivityButtonItem.Location = new System.Drawing.Point(96, 409);
+            this.removeActivityButtonItem.MaxSize = new System.Drawing.Size(93, 26);
+            this.removeActivityButtonItem.MinSize = new System.Drawing.Size(93, 26);
+            this.removeActivityButtonItem.Name = "layoutControlItem30";
+            this.removeActivityButtonItem.Size = new System.Drawing.Size(93, 26);
+            this.removeActivityButtonItem.SizeConstraintsType = DevExpress.XtraLayout.SizeConstraintsType.Custom;
+            this.removeActivityButtonItem.Text = "layoutControlItem30";
+            this.removeActivityButtonItem.TextSize = new System.Drawing.Size(0, 0);
+            this.removeActivityButtonItem.TextToControlDistance = 0;
+            this.removeActivityButtonItem.TextVisible = false;
             // 
             // activitySpaceItem
             // 
@@ -981,209 +981,209 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.activitySpaceItem.Text = "layoutControlItem19";
             this.activitySpaceItem.TextSize = new System.Drawing.Size(0, 0);
             // 
-            // activityPreviewSplitter
+            // activitySplitter
             // 
-            this.activityPreviewSplitter.AllowHotTrack = true;
-            this.activityPreviewSplitter.CustomizationFormText = "splitterItem4";
-            this.activityPreviewSplitter.Location = new System.Drawing.Point(217, 17);
-            this.activityPreviewSplitter.Name = "splitterItem4";
-            this.activityPreviewSplitter.Size = new System.Drawing.Size(6, 418);
+            this.activitySplitter.AllowHotTrack = true;
+            this.activitySplitter.CustomizationFormText = "splitterItem4";
+            this.activitySplitter.Location = new System.Drawing.Point(217, 17);
+            this.activitySplitter.Name = "splitterItem4";
+            this.activitySplitter.Size = new System.Drawing.Size(6, 418);
             // 
             // initializerGroup
             // 
             this.initializerGroup.CustomizationFormText = "Параметры после удаления (Delete or Hide)";
             this.initializerGroup.Items.AddRange(new DevExpress.XtraLayout.BaseLayoutItem[] {
-            this.activityTitleItem,
-            this.activityPreviewItem,
-            this.activityPreviewButtonsItem,
-            this.activityPreviewHeaderItem,
-            this.activityPreviewFooterItem,
-            this.activityPreviewSpaceItem,
-            this.activitySplitter});
+            this.initializerTitleItem,
+            this.initializerListItem,
+            this.initializerEditorItem,
+            this.addInitializerButtonItem,
+            this.removeInitializerButtonItem,
+            this.initializerSpaceItem,
+            this.initializerSplitter});
             this.initializerGroup.Location = new System.Drawing.Point(0, 0);
             this.initializerGroup.Name = "layoutControlGroup9";
             this.initializerGroup.Size = new System.Drawing.Size(650, 435);
             this.initializerGroup.Text = "Параметры после удаления (Delete or Hide)";
             // 
-            // activityTitleItem
+            // initializerTitleItem
             // 
-            this.activityTitleItem.Control = this.activityTitleLabel;
-            this.activityTitleItem.CustomizationFormText = "layoutControlItem28";
-            this.activityTitleItem.Location = new System.Drawing.Point(0, 0);
-            this.activityTitleItem.Name = "layoutControlItem28";
-            this.activityTitleItem.Size = new System.Drawing.Size(650, 17);
-            this.activityTitleItem.Text = "layoutControlItem28";
-            this.activityTitleItem.TextSize = new System.Drawing.Size(0, 0);
-            this.activityTitleItem.TextToControlDistance = 0;
-            this.activityTitleItem.TextVisible = false;
+            this.initializerTitleItem.Control = this.initializerTitleLabel;
+            this.initializerTitleItem.CustomizationFormText = "layoutControlItem28";
+            this.initializerTitleItem.Location = new System.Drawing.Point(0, 0);
+            this.initializerTitleItem.Name = "layoutControlItem28";
+            this.initializerTitleItem.Size = new System.Drawing.Size(650, 17);
+            this.initializerTitleItem.Text = "layoutControlItem28";
+            this.initializerTitleItem.TextSize = new System.Drawing.Size(0, 0);
+            this.initializerTitleItem.TextToControlDistance = 0;
+            this.initializerTitleItem.TextVisible = false;
             // 
-            // activityPreviewItem
+            // initializerListItem
             // 
-            this.activityPreviewItem.Control = this.initializerList;
-            this.activityPreviewItem.CustomizationFormText = "layoutControlItem29";
-            this.activityPreviewItem.Location = new System.Drawing.Point(0, 17);
-            this.activityPreviewItem.Name = "layoutControlItem29";
-            this.activityPreviewItem.Size = new System.Drawing.Size(217, 392);
-            this.activityPreviewItem.Text = "layoutControlItem29";
-            this.activityPreviewItem.TextLocation = DevExpress.Utils.Locations.Top;
-            this.activityPreviewItem.TextSize = new System.Drawing.Size(213, 13);
+            this.initializerListItem.Control = this.initializerList;
+            this.initializerListItem.CustomizationFormText = "layoutControlItem29";
+            this.initializerListItem.Location = new System.Drawing.Point(0, 17);
+            this.initializerListItem.Name = "layoutControlItem29";
+            this.initializerListItem.Size = new System.Drawing.Size(217, 392);
+            this.initializerListItem.Text = "layoutControlItem29";
+            this.initializerListItem.TextLocation = DevExpress.Utils.Locations.Top;
+            this.initializerListItem.TextSize = new System.Drawing.Size(213, 13);
             // 
-            // activityPreviewButtonsItem
+            // initializerEditorItem
             // 
-            this.activityPreviewButtonsItem.Control = this.initializerEditorPanel;
-            this.activityPreviewButtonsItem.CustomizationFormText = StringResources.GetString(150037);
-            this.activityPreviewButtonsItem.Location = new System.Drawing.Point(223, 17);
-            this.activityPreviewButtonsItem.Name = StringResources.GetString(36051);
-            this.activityPreviewButtonsItem.Size = new System.Drawing.Size(427, 418);
-            this.activityPreviewButtonsItem.Text = StringResources.GetString(150037);
-            this.activityPreviewButtonsItem.TextLocation = DevExpress.Utils.Locations.Top;
-            this.activityPreviewButtonsItem.TextSize = new System.Drawing.Size(213, 13);
+            this.initializerEditorItem.Control = this.initializerEditorPanel;
+            this.initializerEditorItem.CustomizationFormText = StringResources.GetString(150037);
+            this.initializerEditorItem.Location = new System.Drawing.Point(223, 17);
+            this.initializerEditorItem.Name = StringResources.GetString(36051);
+            this.initializerEditorItem.Size = new System.Drawing.Size(427, 418);
+            this.initializerEditorItem.Text = StringResources.GetString(150037);
+            this.initializerEditorItem.TextLocation = DevExpress.Utils.Locations.Top;
+            this.initializerEditorItem.TextSize = new System.Drawing.Size(213, 13);
             // 
-            // activityPreviewHeaderItem
+            // addInitializerButtonItem
             // 
-            this.activityPreviewHeaderItem.Control = this.addInitializerButton;
-            this.activityPreviewHeaderItem.CustomizationFormText = StringResources.GetString(36119);
-            this.activityPreviewHeaderItem.Location = new System.Drawing.Point(0, 409);
-            this.activityPreviewHeaderItem.MaxSize = new System.Drawing.Size(92, 26);
-            this.activityPreviewHeaderItem.MinSize = new System.Drawing.Size(92, 26);
-            this.activityPreviewHeaderItem.Name = StringResources.GetString(36119);
-            this.activityPreviewHeaderItem.Size = new System.Drawing.Size(92, 26);
-            this.activityPreviewHeaderItem.SizeConstraintsType = DevExpress.XtraLayout.SizeConstraintsType.Custom;
-            this.activityPreviewHeaderItem.Text = StringResources.GetString(36119);
-            this.activityPreviewHeaderItem.TextSize = new System.Drawing.Size(0, 0);
-            this.activityPreviewHeaderItem.TextToControlDistance = 0;
-            this.activityPreviewHeaderItem.TextVisible = false;
+            this.addInitializerButtonItem.Control = this.addInitializerButton;
+            this.addInitializerButtonItem.CustomizationFormText = StringResources.GetString(36119);
+            this.addInitializerButtonItem.Location = new System.Drawing.Point(0, 409);
+            this.addInitializerButtonItem.MaxSize = new System.Drawing.Size(92, 26);
+            this.addInitializerButtonItem.MinSize = new System.Drawing.Size(92, 26);
+            this.addInitializerButtonItem.Name = StringResources.GetString(36119);
+            this.addInitializerButtonItem.Size = new System.Drawing.Size(92, 26);
+            this.addInitializerButtonItem.SizeConstraintsType = DevExpress.XtraLayout.SizeConstraintsType.Custom;
+            this.addInitializerButtonItem.Text = StringResources.GetString(36119);
+            this.addInitializerButtonItem.TextSize = new System.Drawing.Size(0, 0);
+            this.addInitializerButtonItem.TextToControlDistance = 0;
+            this.addInitializerButtonItem.TextVisible = false;
             // 
-            // activityPreviewFooterItem
+            // removeInitializerButtonItem
             // 
-            this.activityPreviewFooterItem.Control = this.removeInitializerButton;
-            this.activityPreviewFooterItem.CustomizationFormText = "layoutControlItem33";
-            this.activityPreviewFooterItem.Location = new System.Drawing.Point(92, 409);
-            this.activityPreviewFooterItem.MaxSize = new System.Drawing.Size(100, 26);
-            this.activityPreviewFooterItem.MinSize = new System.Drawing.Size(100, 26);
-            this.activityPreviewFooterItem.Name = "layoutControlItem33";
-            this.activityPreviewFooterItem.Size = new System.Drawing.Size(100, 26);
-            this.activityPreviewFooterItem.SizeConstraintsType = DevExpress.XtraLayout.SizeConstraintsType.Custom;
-            this.activityPreviewFooterItem.Text = "layoutControlItem33";
-            this.activityPreviewFooterItem.TextSize = new System.Drawing.Size(0, 0);
-            this.activityPreviewFooterItem.TextToControlDistance = 0;
-            this.activityPreviewFooterItem.TextVisible = false;
+            this.removeInitializerButtonItem.Control = this.removeInitializerButton;
+            this.removeInitializerButtonItem.CustomizationFormText = "layoutControlItem33";
+            this.removeInitializerButtonItem.Location = new System.Drawing.Point(92, 409);
+            this.removeInitializerButtonItem.MaxSize = new System.Drawing.Size(100, 26);
+            this.removeInitializerButtonItem.MinSize = new System.Drawing.Size(100, 26);
+            this.removeInitializerButtonItem.Name = "layoutControlItem33";
+            this.removeInitializerButtonItem.Size = new System.Drawing.Size(100, 26);
+            this.removeInitializerButtonItem.SizeConstraintsType = DevExpress.XtraLayout.SizeConstraintsType.Custom;
+            this.removeInitializerButtonItem.Text = "layoutControlItem33";
+            this.removeInitializerButtonItem.TextSize = new System.Drawing.Size(0, 0);
+            this.removeInitializerButtonItem.TextToControlDistance = 0;
+            this.removeInitializerButtonItem.TextVisible = false;
             // 
-            // activityPreviewSpaceItem
+            // initializerSpaceItem
             // 
-            this.activityPreviewSpaceItem.CustomizationFormText = "EmptySpaceItem10";
-            this.activityPreviewSpaceItem.Location = new System.Drawing.Point(192, 409);
-            this.activityPreviewSpaceItem.Name = "EmptySpaceItem10";
-            this.activityPreviewSpaceItem.Size = new System.Drawing.Size(25, 26);
-            this.activityPreviewSpaceItem.Text = "EmptySpaceItem10";
-            this.activityPreviewSpaceItem.TextSize = new System.Drawing.Size(0, 0);
+            this.initializerSpaceItem.CustomizationFormText = "EmptySpaceItem10";
+            this.initializerSpaceItem.Location = new System.Drawing.Point(192, 409);
+            this.initializerSpaceItem.Name = "EmptySpaceItem10";
+            this.initializerSpaceItem.Size = new System.Drawing.Size(25, 26);
+            this.initializerSpaceItem.Text = "EmptySpaceItem10";
+            this.initializerSpaceItem.TextSize = new System.Drawing.Size(0, 0);
             // 
-            // activitySplitter
+            // initializerSplitter
             // 
-            this.activitySplitter.AllowHotTrack = true;
-            this.activitySplitter.CustomizationFormText = "splitterItem3";
-            this.activitySplitter.Location = new System.Drawing.Point(217, 17);
-            this.activitySplitter.Name = "splitterItem3";
-            this.activitySplitter.Size = new System.Drawing.Size(6, 418);
+            this.initializerSplitter.AllowHotTrack = true;
+            this.initializerSplitter.CustomizationFormText = "splitterItem3";
+            this.initializerSplitter.Location = new System.Drawing.Point(217, 17);
+            this.initializerSplitter.Name = "splitterItem3";
+            this.initializerSplitter.Size = new System.Drawing.Size(6, 418);
             // 
             // actionGroup
             // 
             this.actionGroup.CustomizationFormText = StringResources.GetString(85343);
             this.actionGroup.Items.AddRange(new DevExpress.XtraLayout.BaseLayoutItem[] {
-            this.activityEditListItem,
-            this.activityEditButtonsItem,
-            this.activityEditLabelItem,
-            this.activityEditSpaceItem,
-            this.activityEditAddItem,
-            this.activityEditRemoveItem,
-            this.activityEditSplitter});
+            this.actionTitleItem,
+            this.actionListItem,
+            this.removeActionButtonItem,
+            this.actionSpaceItem,
+            this.addActionButtonItem,
+            this.actionPanelItem,
+            this.actionSplitter});
             this.actionGroup.Location = new System.Drawing.Point(0, 0);
             this.actionGroup.Name = StringResources.GetString(150201);
             this.actionGroup.Size = new System.Drawing.Size(650, 435);
             this.actionGroup.Text = StringResources.GetString(85343);
             // 
-            // activityEditListItem
+            // actionTitleItem
             // 
-            this.activityEditListItem.Control = this.activityEditLabel;
-            this.activityEditListItem.CustomizationFormText = StringResources.GetString(150240);
-            this.activityEditListItem.Location = new System.Drawing.Point(0, 0);
-            this.activityEditListItem.Name = StringResources.GetString(150240);
-            this.activityEditListItem.Size = new System.Drawing.Size(650, 17);
-            this.activityEditListItem.Text = StringResources.GetString(150240);
-            this.activityEditListItem.TextSize = new System.Drawing.Size(0, 0);
-            this.activityEditListItem.TextToControlDistance = 0;
-            this.activityEditListItem.TextVisible = false;
+            this.actionTitleItem.Control = this.actionTitleLabel;
+            this.actionTitleItem.CustomizationFormText = StringResources.GetString(150240);
+            this.actionTitleItem.Location = new System.Drawing.Point(0, 0);
+            this.actionTitleItem.Name = StringResources.GetString(150240);
+            this.actionTitleItem.Size = new System.Drawing.Size(650, 17);
+            this.actionTitleItem.Text = StringResources.GetString(150240);
+            this.actionTitleItem.TextSize = new System.Drawing.Size(0, 0);
+            this.actionTitleItem.TextToControlDistance = 0;
+            this.actionTitleItem.TextVisible = false;
             // 
-            // activityEditButtonsItem
+            // actionListItem
             // 
-            this.activityEditButtonsItem.Control = this.actionList;
-            this.activityEditButtonsItem.CustomizationFormText = StringResources.GetString(85343);
-            this.activityEditButtonsItem.Location = new System.Drawing.Point(0, 17);
-            this.activityEditButtonsItem.Name = StringResources.GetString(150279);
-            this.activityEditButtonsItem.Size = new System.Drawing.Size(185, 392);
-            this.activityEditButtonsItem.Text = StringResources.GetString(85343);
-            this.activityEditButtonsItem.TextLocation = DevExpress.Utils.Locations.Top;
-            this.activityEditButtonsItem.TextSize = new System.Drawing.Size(0, 0);
-            this.activityEditButtonsItem.TextToControlDistance = 0;
-            this.activityEditButtonsItem.TextVisible = false;
+            this.actionListItem.Control = this.actionList;
+            this.actionListItem.CustomizationFormText = StringResources.GetString(85343);
+            this.actionListItem.Location = new System.Drawing.Point(0, 17);
+            this.actionListItem.Name = StringResources.GetString(150279);
+            this.actionListItem.Size = new System.Drawing.Size(185, 392);
+            this.actionListItem.Text = StringResources.GetString(85343);
+            this.actionListItem.TextLocation = DevExpress.Utils.Locations.Top;
+            this.actionListItem.TextSize = new System.Drawing.Size(0, 0);
+            this.actionListItem.TextToControlDistance = 0;
+            this.actionListItem.TextVisible = false;
             // 
-            // activityEditLabelItem
+            // removeActionButtonItem
             // 
-            this.activityEditLabelItem.Control = this.removeActionButton;
-            this.activityEditLabelItem.CustomizationFormText = "layoutControlItem22";
-            this.activityEditLabelItem.Location = new System.Drawing.Point(79, 409);
-            this.activityEditLabelItem.MaxSize = new System.Drawing.Size(87, 26);
-            this.activityEditLabelItem.MinSize = new System.Drawing.Size(87, 26);
-            this.activityEditLabelItem.Name = "layoutControlItem22";
-            this.activityEditLabelItem.Size = new System.Drawing.Size(87, 26);
-            this.activityEditLabelItem.SizeConstraintsType = DevExpress.XtraLayout.SizeConstraintsType.Custom;
-            this.activityEditLabelItem.Text = "layoutControlItem22";
-            this.activityEditLabelItem.TextSize = new System.Drawing.Size(0, 0);
-            this.activityEditLabelItem.TextToControlDistance = 0;
-            this.activityEditLabelItem.TextVisible = false;
+            this.removeActionButtonItem.Control = this.removeActionButton;
+            this.removeActionButtonItem.CustomizationFormText = "layoutControlItem22";
+            this.removeActionButtonItem.Location = new System.Drawing.Point(79, 409);
+            this.removeActionButtonItem.MaxSize = new System.Drawing.Size(87, 26);
+            this.removeActionButtonItem.MinSize = new System.Drawing.Size(87, 26);
+            this.removeActionButtonItem.Name = "layoutControlItem22";
+            this.removeActionButtonItem.Size = new System.Drawing.Size(87, 26);
+            this.removeActionButtonItem.SizeConstraintsType = DevExpress.XtraLayout.SizeConstraintsType.Custom;
+            this.removeActionButtonItem.Text = "layoutControlItem22";
+            this.removeActionButtonItem.TextSize = new System.Drawing.Size(0, 0);
+            this.removeActionButtonItem.TextToControlDistance = 0;
+            this.removeActionButtonItem.TextVisible = false;
             // 
-            // activityEditSpaceItem
+            // actionSpaceItem
             // 
-            this.activityEditSpaceItem.CustomizationFormText = StringResources.GetString(6212);
-            this.activityEditSpaceItem.Location = new System.Drawing.Point(166, 409);
-            this.activityEditSpaceItem.Name = StringResources.GetString(6212);
-            this.activityEditSpaceItem.Size = new System.Drawing.Size(19, 26);
-            this.activityEditSpaceItem.Text = StringResources.GetString(6212);
-            this.activityEditSpaceItem.TextSize = new System.Drawing.Size(0, 0);
+            this.actionSpaceItem.CustomizationFormText = StringResources.GetString(6212);
+            this.actionSpaceItem.Location = new System.Drawing.Point(166, 409);
+            this.actionSpaceItem.Name = StringResources.GetString(6212);
+            this.actionSpaceItem.Size = new System.Drawing.Size(19, 26);
+            this.actionSpaceItem.Text = StringResources.GetString(6212);
+            this.actionSpaceItem.TextSize = new System.Drawing.Size(0, 0);
             // 
-            // activityEditAddItem
+            // addActionButtonItem
             // 
-            this.activityEditAddItem.Control = this.addActionButton;
-            this.activityEditAddItem.CustomizationFormText = StringResources.GetString(150357);
-            this.activityEditAddItem.Location = new System.Drawing.Point(0, 409);
-            this.activityEditAddItem.MaxSize = new System.Drawing.Size(79, 26);
-            this.activityEditAddItem.MinSize = new System.Drawing.Size(79, 26);
-            this.activityEditAddItem.Name = StringResources.GetString(150357);
-            this.activityEditAddItem.Size = new System.Drawing.Size(79, 26);
-            this.activityEditAddItem.SizeConstraintsType = DevExpress.XtraLayout.SizeConstraintsType.Custom;
-            this.activityEditAddItem.Text = StringResources.GetString(150357);
-            this.activityEditAddItem.TextSize = new System.Drawing.Size(0, 0);
-            this.activityEditAddItem.TextToControlDistance = 0;
-            this.activityEditAddItem.TextVisible = false;
+            this.addActionButtonItem.Control = this.addActionButton;
+            this.addActionButtonItem.CustomizationFormText = StringResources.GetString(150357);
+            this.addActionButtonItem.Location = new System.Drawing.Point(0, 409);
+            this.addActionButtonItem.MaxSize = new System.Drawing.Size(79, 26);
+            this.addActionButtonItem.MinSize = new System.Drawing.Size(79, 26);
+            this.addActionButtonItem.Name = StringResources.GetString(150357);
+            this.addActionButtonItem.Size = new System.Drawing.Size(79, 26);
+            this.addActionButtonItem.SizeConstraintsType = DevExpress.XtraLayout.SizeConstraintsType.Custom;
+            this.addActionButtonItem.Text = StringResources.GetString(150357);
+            this.addActionButtonItem.TextSize = new System.Drawing.Size(0, 0);
+            this.addActionButtonItem.TextToControlDistance = 0;
+            this.addActionButtonItem.TextVisible = false;
             // 
-            // activityEditRemoveItem
+            // actionPanelItem
             // 
-            this.activityEditRemoveItem.Control = this.actionPanel;
-            this.activityEditRemoveItem.CustomizationFormText = "layoutControlItem20";
-            this.activityEditRemoveItem.Location = new System.Drawing.Point(191, 17);
-            this.activityEditRemoveItem.Name = "layoutControlItem20";
-            this.activityEditRemoveItem.Size = new System.Drawing.Size(459, 418);
-            this.activityEditRemoveItem.Text = "layoutControlItem20";
-            this.activityEditRemoveItem.TextLocation = DevExpress.Utils.Locations.Top;
-            this.activityEditRemoveItem.TextSize = new System.Drawing.Size(213, 13);
+            this.actionPanelItem.Control = this.actionPanel;
+            this.actionPanelItem.CustomizationFormText = "layoutControlItem20";
+            this.actionPanelItem.Location = new System.Drawing.Point(191, 17);
+            this.actionPanelItem.Name = "layoutControlItem20";
+            this.actionPanelItem.Size = new System.Drawing.Size(459, 418);
+            this.actionPanelItem.Text = "layoutControlItem20";
+            this.actionPanelItem.TextLocation = DevExpress.Utils.Locations.Top;
+            this.actionPanelItem.TextSize = new System.Drawing.Size(213, 13);
             // 
-            // activityEditSplitter
+            // actionSplitter
             // 
-            this.activityEditSplitter.AllowHotTrack = true;
-            this.activityEditSplitter.CustomizationFormText = StringResources.GetString(150492);
-            this.activityEditSplitter.Location = new System.Drawing.Point(185, 17);
-            this.activityEditSplitter.Name = StringResources.GetString(150492);
-            this.activityEditSplitter.Size = new System.Drawing.Size(6, 418);
+            this.actionSplitter.AllowHotTrack = true;
+            this.actionSplitter.CustomizationFormText = StringResources.GetString(150492);
+            this.actionSplitter.Location = new System.Drawing.Point(185, 17);
+            this.actionSplitter.Name = StringResources.GetString(150492);
+            this.actionSplitter.Size = new System.Drawing.Size(6, 418);
             // 
             // modeComboBox
             // 
@@ -1219,15 +1219,15 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.dependentEdit.StyleController = this.layoutControl;
             this.dependentEdit.TabIndex = 23;
             // 
-            // emitterTypeItem
+            // dependentItem
             // 
-            this.emitterTypeItem.Control = this.dependentEdit;
-            this.emitterTypeItem.CustomizationFormText = "Выбор ячейки при удалении спарка";
-            this.emitterTypeItem.Location = new System.Drawing.Point(0, 48);
-            this.emitterTypeItem.Name = StringResources.GetString(150558);
-            this.emitterTypeItem.Size = new System.Drawing.Size(650, 24);
-            this.emitterTypeItem.Text = "Выбор ячейки при удалении спарка";
-            this.emitterTypeItem.TextSize = new System.Drawing.Size(213, 13);
+            this.dependentItem.Control = this.dependentEdit;
+            this.dependentItem.CustomizationFormText = "Выбор ячейки при удалении спарка";
+            this.dependentItem.Location = new System.Drawing.Point(0, 48);
+            this.dependentItem.Name = StringResources.GetString(150558);
+            this.dependentItem.Size = new System.Drawing.Size(650, 24);
+            this.dependentItem.Text = "Выбор ячейки при удалении спарка";
+            this.dependentItem.TextSize = new System.Drawing.Size(213, 13);
             // 
             // Frm_EventCustomParticles
             // 
@@ -1260,61 +1260,61 @@ namespace Animator.MediaDrawEditor.BuildParticles
             ((System.ComponentModel.ISupportInitialize)(this.durationEdit.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.delayEdit.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.rootGroup)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.okButtonItem)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cancelButtonItem)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.buttonsSpaceItem)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tabsGroup)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.generalGroup)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.imagesSpaceItem)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.removeImageButtonItem)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.addImageButtonItem)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.imageFilesItem)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.compositeOperationItem)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.easingItem)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.delayItem)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.durationItem)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.imagesSpaceItem)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.tabsGroup)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.activityGroup)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.counterSpaceItem)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.counterListItem)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.counterPanelItem)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.counterButtonsItem)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.counterHeaderItem)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.counterFooterItem)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.counterAddItem)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.counterRemoveItem)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.counterSettingsItem)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.counterSplitter)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.counterSplitItem)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.counterLabelItem)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.enabledItem)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.generalSplitter)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.particleTypeItem)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.runAheadItem)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.emitterGroup)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.emitterItem)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.emitterHintItem)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.emitterSpaceItem)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.emitterRotationItem)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.emitterAreaGuideItem)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.counterListGroup)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.counterGroup)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.counterListItem)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.counterEditorItem)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.counterEditorSpaceItem)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.counterEditorSplitter)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.counterHintItem)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.counterGroup)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.counterTitleItem)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.activityGroup)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.activityTitleItem)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.activityListItem)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.activityEditorItem)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.activityButtonsItem)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.activityHeaderItem)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.addActivityButtonItem)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.removeActivityButtonItem)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.activitySpaceItem)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.activityPreviewSplitter)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.initializerGroup)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.activityTitleItem)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.activityPreviewItem)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.activityPreviewButtonsItem)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.activityPreviewHeaderItem)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.activityPreviewFooterItem)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.activityPreviewSpaceItem)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.activitySplitter)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.initializerGroup)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.initializerTitleItem)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.initializerListItem)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.initializerEditorItem)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.addInitializerButtonItem)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.removeInitializerButtonItem)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.initializerSpaceItem)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.initializerSplitter)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.actionGroup)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.activityEditListItem)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.activityEditButtonsItem)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.activityEditLabelItem)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.activityEditSpaceItem)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.activityEditAddItem)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.activityEditRemoveItem)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.activityEditSplitter)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.actionTitleItem)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.actionListItem)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.removeActionButtonItem)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.actionSpaceItem)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.addActionButtonItem)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.actionPanelItem)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.actionSplitter)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.modeComboBox.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.triggerItem)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dependentEdit.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.emitterTypeItem)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dependentItem)).EndInit();
             this.ResumeLayout(false);
 
         }
