@@ -45,18 +45,18 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             this._dialog__ItemsRoot = new DevExpress.XtraLayout.LayoutControlGroup();
             this._layoutControlItemTextStart = new DevExpress.XtraLayout.LayoutControlItem();
             this._layoutControlItemTextDuration = new DevExpress.XtraLayout.LayoutControlItem();
-            this._layoutControlItemRectangle = new DevExpress.XtraLayout.LayoutControlItem();
+            this._layoutControlItemEasing = new DevExpress.XtraLayout.LayoutControlItem();
             this._layoutControlItem_OK = new DevExpress.XtraLayout.LayoutControlItem();
             this._layoutControlItem_Cancel = new DevExpress.XtraLayout.LayoutControlItem();
-            this._emptySpaceItemHeader = new DevExpress.XtraLayout.EmptySpaceItem();
-            this._layoutControlItemHorAlign = new DevExpress.XtraLayout.LayoutControlItem();
-            this._layoutControlItemVertAlign = new DevExpress.XtraLayout.LayoutControlItem();
-            this._layoutControlItemExpansionRate = new DevExpress.XtraLayout.LayoutControlItem();
-            this._emptySpaceItem = new DevExpress.XtraLayout.EmptySpaceItem();
+            this._emptySpaceItemButtons = new DevExpress.XtraLayout.EmptySpaceItem();
             this._layoutControlItemListBox = new DevExpress.XtraLayout.LayoutControlItem();
             this._layoutControlItemBtnAdd = new DevExpress.XtraLayout.LayoutControlItem();
-            this._layoutControlItemPowerText = new DevExpress.XtraLayout.LayoutControlItem();
             this._layoutControlItemBtnRemove = new DevExpress.XtraLayout.LayoutControlItem();
+            this._emptySpaceItem = new DevExpress.XtraLayout.EmptySpaceItem();
+            this._layoutControlItemPower = new DevExpress.XtraLayout.LayoutControlItem();
+            this._layoutControlItemExpansionRate = new DevExpress.XtraLayout.LayoutControlItem();
+            this._layoutControlItemEnabled = new DevExpress.XtraLayout.LayoutControlItem();
+            this._layoutControlItemTrigger = new DevExpress.XtraLayout.LayoutControlItem();
             ((System.ComponentModel.ISupportInitialize)(this._dialog_LayoutControl)).BeginInit();
             this._dialog_LayoutControl.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this._ccb_Trigger.Properties)).BeginInit();
@@ -69,18 +69,18 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             ((System.ComponentModel.ISupportInitialize)(this._dialog__ItemsRoot)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this._layoutControlItemTextStart)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this._layoutControlItemTextDuration)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this._layoutControlItemRectangle)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this._layoutControlItemEasing)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this._layoutControlItem_OK)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this._layoutControlItem_Cancel)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this._emptySpaceItemHeader)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this._layoutControlItemHorAlign)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this._layoutControlItemVertAlign)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this._layoutControlItemExpansionRate)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this._emptySpaceItem)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this._emptySpaceItemButtons)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this._layoutControlItemListBox)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this._layoutControlItemBtnAdd)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this._layoutControlItemPowerText)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this._layoutControlItemBtnRemove)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this._emptySpaceItem)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this._layoutControlItemPower)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this._layoutControlItemExpansionRate)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this._layoutControlItemEnabled)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this._layoutControlItemTrigger)).BeginInit();
             this.SuspendLayout();
             // 
             // _dialog_LayoutControl
@@ -245,18 +245,18 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             this._dialog__ItemsRoot.Items.AddRange(new DevExpress.XtraLayout.BaseLayoutItem[] {
             this._layoutControlItemTextStart,
             this._layoutControlItemTextDuration,
-            this._layoutControlItemRectangle,
+            this._layoutControlItemEasing,
             this._layoutControlItem_OK,
             this._layoutControlItem_Cancel,
-            this._emptySpaceItemHeader,
-            this._layoutControlItemHorAlign,
-            this._layoutControlItemVertAlign,
-            this._layoutControlItemExpansionRate,
-            this._emptySpaceItem,
+            this._emptySpaceItemButtons,
             this._layoutControlItemListBox,
             this._layoutControlItemBtnAdd,
-            this._layoutControlItemPowerText,
-            this._layoutControlItemBtnRemove});
+            this._layoutControlItemBtnRemove,
+            this._emptySpaceItem,
+            this._layoutControlItemPower,
+            this._layoutControlItemExpansionRate,
+            this._layoutControlItemEnabled,
+            this._layoutControlItemTrigger});
             this._dialog__ItemsRoot.Location = new System.Drawing.Point(0, 0);
             this._dialog__ItemsRoot.Name = "Root";
             this._dialog__ItemsRoot.Size = new System.Drawing.Size(413, 413);
@@ -283,17 +283,17 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             this._layoutControlItemTextDuration.Text = "Time duration:";
             this._layoutControlItemTextDuration.TextSize = new System.Drawing.Size(82, 13);
             // 
-            // _layoutControlItemRectangle
+            // _layoutControlItemEasing
             // 
-            this._layoutControlItemRectangle.Control = this._dialog__userControlEasing;
-            this._layoutControlItemRectangle.CustomizationFormText = "_layoutControlItemRectangle";
-            this._layoutControlItemRectangle.Location = new System.Drawing.Point(0, 48);
-            this._layoutControlItemRectangle.Name = "layoutControlItem2";
-            this._layoutControlItemRectangle.Size = new System.Drawing.Size(393, 184);
-            this._layoutControlItemRectangle.Text = "_layoutControlItemRectangle";
-            this._layoutControlItemRectangle.TextSize = new System.Drawing.Size(0, 0);
-            this._layoutControlItemRectangle.TextToControlDistance = 0;
-            this._layoutControlItemRectangle.TextVisible = false;
+            this._layoutControlItemEasing.Control = this._dialog__userControlEasing;
+            this._layoutControlItemEasing.CustomizationFormText = "_layoutControlItemRectangle";
+            this._layoutControlItemEasing.Location = new System.Drawing.Point(0, 48);
+            this._layoutControlItemEasing.Name = "layoutControlItem2";
+            this._layoutControlItemEasing.Size = new System.Drawing.Size(393, 184);
+            this._layoutControlItemEasing.Text = "_layoutControlItemRectangle";
+            this._layoutControlItemEasing.TextSize = new System.Drawing.Size(0, 0);
+            this._layoutControlItemEasing.TextToControlDistance = 0;
+            this._layoutControlItemEasing.TextVisible = false;
             // 
             // _layoutControlItem_OK
             // 
@@ -325,55 +325,55 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             this._layoutControlItem_Cancel.TextToControlDistance = 0;
             this._layoutControlItem_Cancel.TextVisible = false;
             // 
-            // _emptySpaceItemHeader
+            // _emptySpaceItemButtons
             // 
-            this._emptySpaceItemHeader.CustomizationFormText = "emptySpaceHeader";
-            this._emptySpaceItemHeader.Location = new System.Drawing.Point(0, 367);
-            this._emptySpaceItemHeader.Name = "emptySpaceHeader";
-            this._emptySpaceItemHeader.Size = new System.Drawing.Size(247, 26);
-            this._emptySpaceItemHeader.Text = "emptySpaceHeader";
-            this._emptySpaceItemHeader.TextSize = new System.Drawing.Size(0, 0);
+            this._emptySpaceItemButtons.CustomizationFormText = "emptySpaceHeader";
+            this._emptySpaceItemButtons.Location = new System.Drawing.Point(0, 367);
+            this._emptySpaceItemButtons.Name = "emptySpaceHeader";
+            this._emptySpaceItemButtons.Size = new System.Drawing.Size(247, 26);
+            this._emptySpaceItemButtons.Text = "emptySpaceHeader";
+            this._emptySpaceItemButtons.TextSize = new System.Drawing.Size(0, 0);
             // 
-            // _layoutControlItemHorAlign
+            // _layoutControlItemListBox
             // 
-            this._layoutControlItemHorAlign.Control = this._listBoxControl;
-            this._layoutControlItemHorAlign.CustomizationFormText = "Explode shapes:";
-            this._layoutControlItemHorAlign.Location = new System.Drawing.Point(0, 232);
-            this._layoutControlItemHorAlign.Name = "layoutControlItemHorAlign";
-            this._layoutControlItemHorAlign.Size = new System.Drawing.Size(393, 85);
-            this._layoutControlItemHorAlign.Text = "Explode shapes:";
-            this._layoutControlItemHorAlign.TextLocation = DevExpress.Utils.Locations.Top;
-            this._layoutControlItemHorAlign.TextSize = new System.Drawing.Size(82, 13);
+            this._layoutControlItemListBox.Control = this._listBoxControl;
+            this._layoutControlItemListBox.CustomizationFormText = "Explode shapes:";
+            this._layoutControlItemListBox.Location = new System.Drawing.Point(0, 232);
+            this._layoutControlItemListBox.Name = "layoutControlItemHorAlign";
+            this._layoutControlItemListBox.Size = new System.Drawing.Size(393, 85);
+            this._layoutControlItemListBox.Text = "Explode shapes:";
+            this._layoutControlItemListBox.TextLocation = DevExpress.Utils.Locations.Top;
+            this._layoutControlItemListBox.TextSize = new System.Drawing.Size(82, 13);
             // 
-            // _layoutControlItemVertAlign
+            // _layoutControlItemBtnAdd
             // 
-            this._layoutControlItemVertAlign.Control = this._btnAdd;
-            this._layoutControlItemVertAlign.CustomizationFormText = "layoutControlItem1";
-            this._layoutControlItemVertAlign.Location = new System.Drawing.Point(0, 341);
-            this._layoutControlItemVertAlign.MaxSize = new System.Drawing.Size(82, 26);
-            this._layoutControlItemVertAlign.MinSize = new System.Drawing.Size(82, 26);
-            this._layoutControlItemVertAlign.Name = "layoutControlItem1";
-            this._layoutControlItemVertAlign.Size = new System.Drawing.Size(82, 26);
-            this._layoutControlItemVertAlign.SizeConstraintsType = DevExpress.XtraLayout.SizeConstraintsType.Custom;
-            this._layoutControlItemVertAlign.Text = "layoutControlItem1";
-            this._layoutControlItemVertAlign.TextSize = new System.Drawing.Size(0, 0);
-            this._layoutControlItemVertAlign.TextToControlDistance = 0;
-            this._layoutControlItemVertAlign.TextVisible = false;
+            this._layoutControlItemBtnAdd.Control = this._btnAdd;
+            this._layoutControlItemBtnAdd.CustomizationFormText = "layoutControlItem1";
+            this._layoutControlItemBtnAdd.Location = new System.Drawing.Point(0, 341);
+            this._layoutControlItemBtnAdd.MaxSize = new System.Drawing.Size(82, 26);
+            this._layoutControlItemBtnAdd.MinSize = new System.Drawing.Size(82, 26);
+            this._layoutControlItemBtnAdd.Name = "layoutControlItem1";
+            this._layoutControlItemBtnAdd.Size = new System.Drawing.Size(82, 26);
+            this._layoutControlItemBtnAdd.SizeConstraintsType = DevExpress.XtraLayout.SizeConstraintsType.Custom;
+            this._layoutControlItemBtnAdd.Text = "layoutControlItem1";
+            this._layoutControlItemBtnAdd.TextSize = new System.Drawing.Size(0, 0);
+            this._layoutControlItemBtnAdd.TextToControlDistance = 0;
+            this._layoutControlItemBtnAdd.TextVisible = false;
             // 
-            // _layoutControlItemExpansionRate
+            // _layoutControlItemBtnRemove
             // 
-            this._layoutControlItemExpansionRate.Control = this._btnRemove;
-            this._layoutControlItemExpansionRate.CustomizationFormText = "layoutControlItem8";
-            this._layoutControlItemExpansionRate.Location = new System.Drawing.Point(82, 341);
-            this._layoutControlItemExpansionRate.MaxSize = new System.Drawing.Size(82, 26);
-            this._layoutControlItemExpansionRate.MinSize = new System.Drawing.Size(82, 26);
-            this._layoutControlItemExpansionRate.Name = "layoutControlItem8";
-            this._layoutControlItemExpansionRate.Size = new System.Drawing.Size(82, 26);
-            this._layoutControlItemExpansionRate.SizeConstraintsType = DevExpress.XtraLayout.SizeConstraintsType.Custom;
-            this._layoutControlItemExpansionRate.Text = "layoutControlItem8";
-            this._layoutControlItemExpansionRate.TextSize = new System.Drawing.Size(0, 0);
-            this._layoutControlItemExpansionRate.TextToControlDistance = 0;
-            this._layoutControlItemExpansionRate.TextVisible = false;
+            this._layoutControlItemBtnRemove.Control = this._btnRemove;
+            this._layoutControlItemBtnRemove.CustomizationFormText = "layoutControlItem8";
+            this._layoutControlItemBtnRemove.Location = new System.Drawing.Point(82, 341);
+            this._layoutControlItemBtnRemove.MaxSize = new System.Drawing.Size(82, 26);
+            this._layoutControlItemBtnRemove.MinSize = new System.Drawing.Size(82, 26);
+            this._layoutControlItemBtnRemove.Name = "layoutControlItem8";
+            this._layoutControlItemBtnRemove.Size = new System.Drawing.Size(82, 26);
+            this._layoutControlItemBtnRemove.SizeConstraintsType = DevExpress.XtraLayout.SizeConstraintsType.Custom;
+            this._layoutControlItemBtnRemove.Text = "layoutControlItem8";
+            this._layoutControlItemBtnRemove.TextSize = new System.Drawing.Size(0, 0);
+            this._layoutControlItemBtnRemove.TextToControlDistance = 0;
+            this._layoutControlItemBtnRemove.TextVisible = false;
             // 
             // _emptySpaceItem
             // 
@@ -384,47 +384,47 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             this._emptySpaceItem.Text = "_emptySpaceItem";
             this._emptySpaceItem.TextSize = new System.Drawing.Size(0, 0);
             // 
-            // _layoutControlItemListBox
+            // _layoutControlItemPower
             // 
-            this._layoutControlItemListBox.Control = this._textPower;
-            this._layoutControlItemListBox.CustomizationFormText = "Power";
-            this._layoutControlItemListBox.Location = new System.Drawing.Point(0, 317);
-            this._layoutControlItemListBox.Name = "layoutControlItemListBox";
-            this._layoutControlItemListBox.Size = new System.Drawing.Size(196, 24);
-            this._layoutControlItemListBox.Text = "Power";
-            this._layoutControlItemListBox.TextSize = new System.Drawing.Size(82, 13);
+            this._layoutControlItemPower.Control = this._textPower;
+            this._layoutControlItemPower.CustomizationFormText = "Power";
+            this._layoutControlItemPower.Location = new System.Drawing.Point(0, 317);
+            this._layoutControlItemPower.Name = "layoutControlItemListBox";
+            this._layoutControlItemPower.Size = new System.Drawing.Size(196, 24);
+            this._layoutControlItemPower.Text = "Power";
+            this._layoutControlItemPower.TextSize = new System.Drawing.Size(82, 13);
             // 
-            // _layoutControlItemBtnAdd
+            // _layoutControlItemExpansionRate
             // 
-            this._layoutControlItemBtnAdd.Control = this._textExpansionRate;
-            this._layoutControlItemBtnAdd.CustomizationFormText = "Explosion Level";
-            this._layoutControlItemBtnAdd.Location = new System.Drawing.Point(196, 317);
-            this._layoutControlItemBtnAdd.Name = "layoutControlItemBtnAdd";
-            this._layoutControlItemBtnAdd.Size = new System.Drawing.Size(197, 24);
-            this._layoutControlItemBtnAdd.Text = "Explosion Level";
-            this._layoutControlItemBtnAdd.TextSize = new System.Drawing.Size(82, 13);
+            this._layoutControlItemExpansionRate.Control = this._textExpansionRate;
+            this._layoutControlItemExpansionRate.CustomizationFormText = "Explosion Level";
+            this._layoutControlItemExpansionRate.Location = new System.Drawing.Point(196, 317);
+            this._layoutControlItemExpansionRate.Name = "layoutControlItemBtnAdd";
+            this._layoutControlItemExpansionRate.Size = new System.Drawing.Size(197, 24);
+            this._layoutControlItemExpansionRate.Text = "Explosion Level";
+            this._layoutControlItemExpansionRate.TextSize = new System.Drawing.Size(82, 13);
             // 
-            // _layoutControlItemPowerText
+            // _layoutControlItemEnabled
             // 
-            this._layoutControlItemPowerText.Control = this._checkedBoxEnabled;
-            this._layoutControlItemPowerText.CustomizationFormText = "Enabled";
-            this._layoutControlItemPowerText.Location = new System.Drawing.Point(0, 0);
-            this._layoutControlItemPowerText.Name = "Enabled";
-            this._layoutControlItemPowerText.Size = new System.Drawing.Size(82, 24);
-            this._layoutControlItemPowerText.Text = "Enabled";
-            this._layoutControlItemPowerText.TextSize = new System.Drawing.Size(0, 0);
-            this._layoutControlItemPowerText.TextToControlDistance = 0;
-            this._layoutControlItemPowerText.TextVisible = false;
+            this._layoutControlItemEnabled.Control = this._checkedBoxEnabled;
+            this._layoutControlItemEnabled.CustomizationFormText = "Enabled";
+            this._layoutControlItemEnabled.Location = new System.Drawing.Point(0, 0);
+            this._layoutControlItemEnabled.Name = "Enabled";
+            this._layoutControlItemEnabled.Size = new System.Drawing.Size(82, 24);
+            this._layoutControlItemEnabled.Text = "Enabled";
+            this._layoutControlItemEnabled.TextSize = new System.Drawing.Size(0, 0);
+            this._layoutControlItemEnabled.TextToControlDistance = 0;
+            this._layoutControlItemEnabled.TextVisible = false;
             // 
-            // _layoutControlItemBtnRemove
+            // _layoutControlItemTrigger
             // 
-            this._layoutControlItemBtnRemove.Control = this._ccb_Trigger;
-            this._layoutControlItemBtnRemove.CustomizationFormText = "layoutControlItem11";
-            this._layoutControlItemBtnRemove.Location = new System.Drawing.Point(82, 0);
-            this._layoutControlItemBtnRemove.Name = "layoutControlItemBtnRemove";
-            this._layoutControlItemBtnRemove.Size = new System.Drawing.Size(311, 24);
-            this._layoutControlItemBtnRemove.Text = "layoutControlItem11";
-            this._layoutControlItemBtnRemove.TextSize = new System.Drawing.Size(82, 13);
+            this._layoutControlItemTrigger.Control = this._ccb_Trigger;
+            this._layoutControlItemTrigger.CustomizationFormText = "layoutControlItem11";
+            this._layoutControlItemTrigger.Location = new System.Drawing.Point(82, 0);
+            this._layoutControlItemTrigger.Name = "layoutControlItemBtnRemove";
+            this._layoutControlItemTrigger.Size = new System.Drawing.Size(311, 24);
+            this._layoutControlItemTrigger.Text = "layoutControlItem11";
+            this._layoutControlItemTrigger.TextSize = new System.Drawing.Size(82, 13);
             // 
             // Frm_EventExplodeObjects
             // 
@@ -449,18 +449,18 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             ((System.ComponentModel.ISupportInitialize)(this._dialog__ItemsRoot)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this._layoutControlItemTextStart)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this._layoutControlItemTextDuration)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this._layoutControlItemRectangle)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this._layoutControlItemEasing)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this._layoutControlItem_OK)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this._layoutControlItem_Cancel)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this._emptySpaceItemHeader)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this._layoutControlItemHorAlign)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this._layoutControlItemVertAlign)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this._layoutControlItemExpansionRate)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this._emptySpaceItem)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this._emptySpaceItemButtons)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this._layoutControlItemListBox)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this._layoutControlItemBtnAdd)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this._layoutControlItemPowerText)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this._layoutControlItemBtnRemove)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this._emptySpaceItem)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this._layoutControlItemPower)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this._layoutControlItemExpansionRate)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this._layoutControlItemEnabled)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this._layoutControlItemTrigger)).EndInit();
             this.ResumeLayout(false);
 
         }
@@ -476,24 +476,24 @@ namespace Animator.MediaDrawEditor.GlobalEditors
         private DevExpress.XtraEditors.TextEdit _comparisonTimeDuration;
         private DevExpress.XtraLayout.LayoutControlItem _layoutControlItemTextStart;
         private DevExpress.XtraLayout.LayoutControlItem _layoutControlItemTextDuration;
-        private DevExpress.XtraLayout.LayoutControlItem _layoutControlItemRectangle;
-        private DevExpress.XtraLayout.LayoutControlItem _layoutControlItemHorAlign;
-        private DevExpress.XtraLayout.LayoutControlItem _layoutControlItemVertAlign; 
+        private DevExpress.XtraLayout.LayoutControlItem _layoutControlItemEasing;
+        private DevExpress.XtraLayout.LayoutControlItem _layoutControlItemListBox;
+        private DevExpress.XtraLayout.LayoutControlItem _layoutControlItemBtnAdd; 
         private DevExpress.XtraLayout.EmptySpaceItem _emptySpaceItem;
         private DevExpress.XtraEditors.ListBoxControl _listBoxControl;
-        private DevExpress.XtraLayout.LayoutControlItem _layoutControlItemListBox; 
+        private DevExpress.XtraLayout.LayoutControlItem _layoutControlItemPower; 
         private DevExpress.XtraEditors.SimpleButton _btnRemove;
         private DevExpress.XtraEditors.SimpleButton _btnAdd;
-        private DevExpress.XtraLayout.LayoutControlItem _layoutControlItemBtnAdd;
-        private DevExpress.XtraLayout.LayoutControlItem _layoutControlItemBtnRemove;
+        private DevExpress.XtraLayout.LayoutControlItem _layoutControlItemExpansionRate;
+        private DevExpress.XtraLayout.LayoutControlItem _layoutControlItemTrigger;
         private DevExpress.XtraEditors.SpinEdit _textPower;
         private DevExpress.XtraEditors.SpinEdit _textExpansionRate;
-        private DevExpress.XtraLayout.LayoutControlItem _layoutControlItemExpansionRate;
-        private DevExpress.XtraLayout.EmptySpaceItem _emptySpaceItemHeader;
+        private DevExpress.XtraLayout.LayoutControlItem _layoutControlItemBtnRemove;
+        private DevExpress.XtraLayout.EmptySpaceItem _emptySpaceItemButtons;
         private DevExpress.XtraLayout.LayoutControlItem _layoutControlItem_OK;
         private DevExpress.XtraLayout.LayoutControlItem _layoutControlItem_Cancel;
         private DevExpress.XtraEditors.CheckEdit _checkedBoxEnabled;
-        private DevExpress.XtraLayout.LayoutControlItem _layoutControlItemPowerText;
+        private DevExpress.XtraLayout.LayoutControlItem _layoutControlItemEnabled;
         private DevExpress.XtraEditors.ComboBoxEdit _ccb_Trigger;
     }
 }
