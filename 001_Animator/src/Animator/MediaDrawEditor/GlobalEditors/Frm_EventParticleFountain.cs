@@ -39,13 +39,13 @@ namespace Animator.MediaDrawEditor.GlobalEditors
 		private DevExpress.XtraEditors.ListBoxControl cbImages;
 		private DevExpress.XtraEditors.ColorEdit ceColInit2;
 		private DevExpress.XtraEditors.ColorEdit ceColInit1;
-		private DevExpress.XtraLayout.LayoutControlItem _cbImages_;
+		private DevExpress.XtraLayout.LayoutControlItem _btnRemoveImage_;
 		private DevExpress.XtraLayout.LayoutControlItem _ceColInit2_;
 		private DevExpress.XtraLayout.LayoutControlItem _ceColInit1_;
 		private DevExpress.XtraEditors.SimpleButton _btnRemoveImage;
-		private DevExpress.XtraLayout.LayoutControlItem _btnRemoveImage_;
-		private DevExpress.XtraEditors.SimpleButton _btnLoadImage;
 		private DevExpress.XtraLayout.LayoutControlItem _btnLoadImage_;
+		private DevExpress.XtraEditors.SimpleButton _btnLoadImage;
+		private DevExpress.XtraLayout.LayoutControlItem _cbImages_;
         private DevExpress.XtraEditors.ComboBoxEdit cbTrigger;
         private DevExpress.XtraLayout.LayoutControlItem _cbTrigger_;
         private DevExpress.XtraEditors.ComboBoxEdit cbParticleType;
@@ -103,11 +103,11 @@ namespace Animator.MediaDrawEditor.GlobalEditors
 			this._btnOk_ = new DevExpress.XtraLayout.LayoutControlItem();
 			this._btnCancel_ = new DevExpress.XtraLayout.LayoutControlItem();
 			this._EmptySpaceItem_ = new DevExpress.XtraLayout.EmptySpaceItem();
-			this._cbImages_ = new DevExpress.XtraLayout.LayoutControlItem();
+			this._btnRemoveImage_ = new DevExpress.XtraLayout.LayoutControlItem();
 			this._ceColInit2_ = new DevExpress.XtraLayout.LayoutControlItem();
 			this._ceColInit1_ = new DevExpress.XtraLayout.LayoutControlItem();
-			this._btnRemoveImage_ = new DevExpress.XtraLayout.LayoutControlItem();
 			this._btnLoadImage_ = new DevExpress.XtraLayout.LayoutControlItem();
+			this._cbImages_ = new DevExpress.XtraLayout.LayoutControlItem();
 			this._cbShape_ = new DevExpress.XtraLayout.LayoutControlItem();
 			this._cbTrigger_ = new DevExpress.XtraLayout.LayoutControlItem();
 			this._cbParticleType = new DevExpress.XtraLayout.LayoutControlItem();
@@ -137,11 +137,11 @@ namespace Animator.MediaDrawEditor.GlobalEditors
 			((System.ComponentModel.ISupportInitialize)(this._btnOk_)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this._btnCancel_)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this._EmptySpaceItem_)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this._cbImages_)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this._btnRemoveImage_)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this._ceColInit2_)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this._ceColInit1_)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this._btnRemoveImage_)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this._btnLoadImage_)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this._cbImages_)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this._cbShape_)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this._cbTrigger_)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this._cbParticleType)).BeginInit();
@@ -380,13 +380,13 @@ namespace Animator.MediaDrawEditor.GlobalEditors
 						this._cbDeathZone,
 						this._cbParticleType,
 						this._cbEmitterArea,
-						this._cbImages_,
+						this._btnRemoveImage_,
 						this._ceColInit1_,
 						this._ceColInit2_,
 						this._btnOk_,
 						this._btnCancel_,
-						this._btnRemoveImage_,
 						this._btnLoadImage_,
+						this._cbImages_,
 						this._CBSplitter});
 			this.layoutControlGroup1.Location = new System.Drawing.Point(0, 0);
 			this.layoutControlGroup1.Name = "layoutControlGroup1";
@@ -487,17 +487,17 @@ namespace Animator.MediaDrawEditor.GlobalEditors
 			this._EmptySpaceItem_.Text = "_EmptySpaceItem_";
 			this._EmptySpaceItem_.TextSize = new System.Drawing.Size(0, 0);
 			// 
-			// _cbImages_
+			// _btnRemoveImage_
 			// 
-			this._cbImages_.Control = this._btnRemoveImage;
-			this._cbImages_.CustomizationFormText = "_cbImages_";
-			this._cbImages_.Location = new System.Drawing.Point(101, 435);
-			this._cbImages_.Name = "_cbImages_";
-			this._cbImages_.Size = new System.Drawing.Size(108, 26);
-			this._cbImages_.Text = "_cbImages_";
-			this._cbImages_.TextSize = new System.Drawing.Size(0, 0);
-			this._cbImages_.TextToControlDistance = 0;
-			this._cbImages_.TextVisible = false;
+			this._btnRemoveImage_.Control = this._btnRemoveImage;
+			this._btnRemoveImage_.CustomizationFormText = "_cbImages_";
+			this._btnRemoveImage_.Location = new System.Drawing.Point(101, 435);
+			this._btnRemoveImage_.Name = "_cbImages_";
+			this._btnRemoveImage_.Size = new System.Drawing.Size(108, 26);
+			this._btnRemoveImage_.Text = "_cbImages_";
+			this._btnRemoveImage_.TextSize = new System.Drawing.Size(0, 0);
+			this._btnRemoveImage_.TextToControlDistance = 0;
+			this._btnRemoveImage_.TextVisible = false;
 			// 
 			// _ceColInit2_
 			// 
@@ -519,31 +519,31 @@ namespace Animator.MediaDrawEditor.GlobalEditors
 			this._ceColInit1_.Text = "Color (Init)";
 			this._ceColInit1_.TextSize = new System.Drawing.Size(125, 13);
 			// 
-			// _btnRemoveImage_
-			// 
-			this._btnRemoveImage_.Control = this._btnLoadImage;
-			this._btnRemoveImage_.CustomizationFormText = "_btnRemoveImage_";
-			this._btnRemoveImage_.Location = new System.Drawing.Point(0, 435);
-			this._btnRemoveImage_.MaxSize = new System.Drawing.Size(101, 26);
-			this._btnRemoveImage_.MinSize = new System.Drawing.Size(101, 26);
-			this._btnRemoveImage_.Name = "_btnRemoveImage_";
-			this._btnRemoveImage_.Size = new System.Drawing.Size(101, 26);
-			this._btnRemoveImage_.SizeConstraintsType = DevExpress.XtraLayout.SizeConstraintsType.Custom;
-			this._btnRemoveImage_.Text = "_btnRemoveImage_";
-			this._btnRemoveImage_.TextSize = new System.Drawing.Size(0, 0);
-			this._btnRemoveImage_.TextToControlDistance = 0;
-			this._btnRemoveImage_.TextVisible = false;
-			// 
 			// _btnLoadImage_
 			// 
-			this._btnLoadImage_.Control = this.cbImages;
-			this._btnLoadImage_.CustomizationFormText = "_btnLoadImage_";
-			this._btnLoadImage_.Location = new System.Drawing.Point(0, 318);
-			this._btnLoadImage_.Name = "_btnLoadImage_";
-			this._btnLoadImage_.Size = new System.Drawing.Size(498, 117);
-			this._btnLoadImage_.Text = "_btnLoadImage_";
-			this._btnLoadImage_.TextLocation = DevExpress.Utils.Locations.Left;
-			this._btnLoadImage_.TextSize = new System.Drawing.Size(125, 13);
+			this._btnLoadImage_.Control = this._btnLoadImage;
+			this._btnLoadImage_.CustomizationFormText = "_btnRemoveImage_";
+			this._btnLoadImage_.Location = new System.Drawing.Point(0, 435);
+			this._btnLoadImage_.MaxSize = new System.Drawing.Size(101, 26);
+			this._btnLoadImage_.MinSize = new System.Drawing.Size(101, 26);
+			this._btnLoadImage_.Name = "_btnRemoveImage_";
+			this._btnLoadImage_.Size = new System.Drawing.Size(101, 26);
+			this._btnLoadImage_.SizeConstraintsType = DevExpress.XtraLayout.SizeConstraintsType.Custom;
+			this._btnLoadImage_.Text = "_btnRemoveImage_";
+			this._btnLoadImage_.TextSize = new System.Drawing.Size(0, 0);
+			this._btnLoadImage_.TextToControlDistance = 0;
+			this._btnLoadImage_.TextVisible = false;
+			// 
+			// _cbImages_
+			// 
+			this._cbImages_.Control = this.cbImages;
+			this._cbImages_.CustomizationFormText = "_btnLoadImage_";
+			this._cbImages_.Location = new System.Drawing.Point(0, 318);
+			this._cbImages_.Name = "_btnLoadImage_";
+			this._cbImages_.Size = new System.Drawing.Size(498, 117);
+			this._cbImages_.Text = "_btnLoadImage_";
+			this._cbImages_.TextLocation = DevExpress.Utils.Locations.Left;
+			this._cbImages_.TextSize = new System.Drawing.Size(125, 13);
 			// 
 			// _cbShape_
 			// 
@@ -637,11 +637,11 @@ namespace Animator.MediaDrawEditor.GlobalEditors
 			((System.ComponentModel.ISupportInitialize)(this._btnOk_)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this._btnCancel_)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this._EmptySpaceItem_)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this._cbImages_)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this._btnRemoveImage_)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this._ceColInit2_)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this._ceColInit1_)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this._btnRemoveImage_)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this._btnLoadImage_)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this._cbImages_)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this._cbShape_)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this._cbTrigger_)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this._cbParticleType)).EndInit();
