@@ -59,10 +59,10 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             this.layoutControlItem3 = new DevExpress.XtraLayout.LayoutControlItem();
             this.layoutControlGroup2 = new DevExpress.XtraLayout.LayoutControlGroup();
             this.layoutControlItem7 = new DevExpress.XtraLayout.LayoutControlItem();
-            this.layoutControlItem_ApplyEvent = new DevExpress.XtraLayout.LayoutControlItem();
+            this.layoutControlItem_AnimationPath = new DevExpress.XtraLayout.LayoutControlItem();
             this.layoutControlItem_EventTrigger = new DevExpress.XtraLayout.LayoutControlItem();
             this.layoutControlItem8 = new DevExpress.XtraLayout.LayoutControlItem();
-            this.layoutControlItem_ApplyAnimationPath = new DevExpress.XtraLayout.LayoutControlItem();
+            this.layoutControlItem_AnimationType = new DevExpress.XtraLayout.LayoutControlItem();
             this.layoutControlItem9 = new DevExpress.XtraLayout.LayoutControlItem();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControl1)).BeginInit();
             this.layoutControl1.SuspendLayout();
@@ -91,10 +91,10 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem3)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlGroup2)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem7)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem_ApplyEvent)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem_AnimationPath)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem_EventTrigger)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem8)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem_ApplyAnimationPath)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem_AnimationType)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem9)).BeginInit();
             this.SuspendLayout();
             // 
@@ -425,8 +425,8 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             this.layoutControlGroup2.CustomizationFormText = "Κίνηση αγγίγματος σε συντεταγμένες περιοχής";
             this.layoutControlGroup2.Items.AddRange(new DevExpress.XtraLayout.BaseLayoutItem[] {
             this.layoutControlItem7,
-            this.layoutControlItem_ApplyEvent,
-            this.layoutControlItem_ApplyAnimationPath});
+            this.layoutControlItem_AnimationPath,
+            this.layoutControlItem_AnimationType});
             this.layoutControlGroup2.Location = new System.Drawing.Point(0, 271);
             this.layoutControlGroup2.Name = "layoutControlGroup2";
             this.layoutControlGroup2.Size = new System.Drawing.Size(408, 115);
@@ -444,15 +444,15 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             this.layoutControlItem7.TextToControlDistance = 0;
             this.layoutControlItem7.TextVisible = false;
             // 
-            // layoutControlItem_ApplyEvent
+            // layoutControlItem_AnimationPath
             // 
-            this.layoutControlItem_ApplyEvent.Control = this.comboBoxEdit_AnimationPath;
-            this.layoutControlItem_ApplyEvent.CustomizationFormText = "Εφαρμόστε στο διαδρομή";
-            this.layoutControlItem_ApplyEvent.Location = new System.Drawing.Point(0, 23);
-            this.layoutControlItem_ApplyEvent.Name = "layoutControlItem_ApplyEvent";
-            this.layoutControlItem_ApplyEvent.Size = new System.Drawing.Size(384, 24);
-            this.layoutControlItem_ApplyEvent.Text = "Εφαρμόστε στο διαδρομή";
-            this.layoutControlItem_ApplyEvent.TextSize = new System.Drawing.Size(95, 13);
+            this.layoutControlItem_AnimationPath.Control = this.comboBoxEdit_AnimationPath;
+            this.layoutControlItem_AnimationPath.CustomizationFormText = "Εφαρμόστε στο διαδρομή";
+            this.layoutControlItem_AnimationPath.Location = new System.Drawing.Point(0, 23);
+            this.layoutControlItem_AnimationPath.Name = "layoutControlItem_ApplyEvent";
+            this.layoutControlItem_AnimationPath.Size = new System.Drawing.Size(384, 24);
+            this.layoutControlItem_AnimationPath.Text = "Εφαρμόστε στο διαδρομή";
+            this.layoutControlItem_AnimationPath.TextSize = new System.Drawing.Size(95, 13);
             // 
             // layoutControlItem_EventTrigger
             // 
@@ -474,15 +474,15 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             this.layoutControlItem8.Text = "Προορισμός εναύσματος";
             this.layoutControlItem8.TextSize = new System.Drawing.Size(95, 13);
             // 
-            // layoutControlItem_ApplyAnimationPath
+            // layoutControlItem_AnimationType
             // 
-            this.layoutControlItem_ApplyAnimationPath.Control = this.comboBoxEdit_AnimationType;
-            this.layoutControlItem_ApplyAnimationPath.CustomizationFormText = "Τύπος Ανίμησης";
-            this.layoutControlItem_ApplyAnimationPath.Location = new System.Drawing.Point(0, 47);
-            this.layoutControlItem_ApplyAnimationPath.Name = "layoutControlItem_ApplyAnimationPath";
-            this.layoutControlItem_ApplyAnimationPath.Size = new System.Drawing.Size(384, 24);
-            this.layoutControlItem_ApplyAnimationPath.Text = "Τύπος Ανίμησης";
-            this.layoutControlItem_ApplyAnimationPath.TextSize = new System.Drawing.Size(95, 13);
+            this.layoutControlItem_AnimationType.Control = this.comboBoxEdit_AnimationType;
+            this.layoutControlItem_AnimationType.CustomizationFormText = "Τύπος Ανίμησης";
+            this.layoutControlItem_AnimationType.Location = new System.Drawing.Point(0, 47);
+            this.layoutControlItem_AnimationType.Name = "layoutControlItem_ApplyAnimationPath";
+            this.layoutControlItem_AnimationType.Size = new System.Drawing.Size(384, 24);
+            this.layoutControlItem_AnimationType.Text = "Τύπος Ανίμησης";
+            this.layoutControlItem_AnimationType.TextSize = new System.Drawing.Size(95, 13);
             // 
             // layoutControlItem9
             // 
@@ -536,10 +536,10 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem3)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlGroup2)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem7)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem_ApplyEvent)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem_AnimationPath)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem_EventTrigger)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem8)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem_ApplyAnimationPath)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem_AnimationType)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem9)).EndInit();
             this.ResumeLayout(false);
 
@@ -571,9 +571,9 @@ namespace Animator.MediaDrawEditor.GlobalEditors
         private DevExpress.XtraEditors.CheckEdit checkBox_FollowPath;
         private DevExpress.XtraLayout.LayoutControlGroup layoutControlGroup2;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem7;
-        private DevExpress.XtraLayout.LayoutControlItem layoutControlItem_ApplyEvent;
+        private DevExpress.XtraLayout.LayoutControlItem layoutControlItem_AnimationPath;
         private DevExpress.XtraEditors.ComboBoxEdit comboBoxEdit_AnimationType;
-        private DevExpress.XtraLayout.LayoutControlItem layoutControlItem_ApplyAnimationPath;
+        private DevExpress.XtraLayout.LayoutControlItem layoutControlItem_AnimationType;
         private DevExpress.XtraEditors.ComboBoxEdit comboBoxEdit_AnimationPath;
         private DevExpress.XtraEditors.ComboBoxEdit comboBoxEdit_EventTrigger;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem_EventTrigger;
