@@ -41,7 +41,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
 		private DevExpress.XtraEditors.SimpleButton buttonEx_EditAnimatorMovie;
 		private DevExpress.XtraLayout.LayoutControlItem layoutControlItem_EditAnimatorMovie;
 		private DevExpress.XtraEditors.SimpleButton buttonEx_ImageFilterEdit;
-		private DevExpress.XtraLayout.LayoutControlItem layoutControlItem_Ok;
+		private DevExpress.XtraLayout.LayoutControlItem layoutControlItem_ImageFilterEdit;
 
 		const int WS_CHILD = 0x40000000;
 
@@ -94,7 +94,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             this.emptySpaceItem1 = new DevExpress.XtraLayout.EmptySpaceItem();
             this.layoutControlItem_GridControl = new DevExpress.XtraLayout.LayoutControlItem();
             this.layoutControlItem_EditAnimatorMovie = new DevExpress.XtraLayout.LayoutControlItem();
-            this.layoutControlItem_Ok = new DevExpress.XtraLayout.LayoutControlItem();
+            this.layoutControlItem_ImageFilterEdit = new DevExpress.XtraLayout.LayoutControlItem();
             this.shapeClickAction = new Lorbefen.MediaGis.WinForms.Actions.ShapeClickAction(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.layoutControl)).BeginInit();
             this.layoutControl.SuspendLayout();
@@ -104,7 +104,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             ((System.ComponentModel.ISupportInitialize)(this.emptySpaceItem1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem_GridControl)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem_EditAnimatorMovie)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem_Ok)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem_ImageFilterEdit)).BeginInit();
             this.SuspendLayout();
             // 
             // layoutControl
@@ -169,7 +169,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             this.emptySpaceItem1,
             this.layoutControlItem_GridControl,
             this.layoutControlItem_EditAnimatorMovie,
-            this.layoutControlItem_Ok});
+            this.layoutControlItem_ImageFilterEdit});
             this.layoutControlGroup_Client.Location = new System.Drawing.Point(0, 0);
             this.layoutControlGroup_Client.Name = "lorbefenLayoutControlGroup";
             this.layoutControlGroup_Client.Size = new System.Drawing.Size(398, 400);
@@ -227,20 +227,20 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             this.layoutControlItem_EditAnimatorMovie.TextToControlDistance = 0;
             this.layoutControlItem_EditAnimatorMovie.TextVisible = false;
             // 
-            // layoutControlItem_Ok
+            // layoutControlItem_ImageFilterEdit
             // 
-            this.layoutControlItem_Ok.Control = this.buttonEx_ImageFilterEdit;
-            this.layoutControlItem_Ok.CustomizationFormText = "layoutControlItem_Ok";
-            this.layoutControlItem_Ok.Location = new System.Drawing.Point(74, 352);
-            this.layoutControlItem_Ok.MaxSize = new System.Drawing.Size(74, 26);
-            this.layoutControlItem_Ok.MinSize = new System.Drawing.Size(74, 26);
-            this.layoutControlItem_Ok.Name = "layoutControlItem_Ok";
-            this.layoutControlItem_Ok.Size = new System.Drawing.Size(74, 26);
-            this.layoutControlItem_Ok.SizeConstraintsType = DevExpress.XtraLayout.SizeConstraintsType.Custom;
-            this.layoutControlItem_Ok.Text = "layoutControlItem_Ok";
-            this.layoutControlItem_Ok.TextSize = new System.Drawing.Size(0, 0);
-            this.layoutControlItem_Ok.TextToControlDistance = 0;
-            this.layoutControlItem_Ok.TextVisible = false;
+            this.layoutControlItem_ImageFilterEdit.Control = this.buttonEx_ImageFilterEdit;
+            this.layoutControlItem_ImageFilterEdit.CustomizationFormText = "layoutControlItem_Ok";
+            this.layoutControlItem_ImageFilterEdit.Location = new System.Drawing.Point(74, 352);
+            this.layoutControlItem_ImageFilterEdit.MaxSize = new System.Drawing.Size(74, 26);
+            this.layoutControlItem_ImageFilterEdit.MinSize = new System.Drawing.Size(74, 26);
+            this.layoutControlItem_ImageFilterEdit.Name = "layoutControlItem_Ok";
+            this.layoutControlItem_ImageFilterEdit.Size = new System.Drawing.Size(74, 26);
+            this.layoutControlItem_ImageFilterEdit.SizeConstraintsType = DevExpress.XtraLayout.SizeConstraintsType.Custom;
+            this.layoutControlItem_ImageFilterEdit.Text = "layoutControlItem_Ok";
+            this.layoutControlItem_ImageFilterEdit.TextSize = new System.Drawing.Size(0, 0);
+            this.layoutControlItem_ImageFilterEdit.TextToControlDistance = 0;
+            this.layoutControlItem_ImageFilterEdit.TextVisible = false;
             // 
             // shapeClickAction
             // 
@@ -281,7 +281,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             ((System.ComponentModel.ISupportInitialize)(this.emptySpaceItem1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem_GridControl)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem_EditAnimatorMovie)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem_Ok)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem_ImageFilterEdit)).EndInit();
             this.ResumeLayout(false);
         }
 
