@@ -207,7 +207,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
       this.layoutControlGroup3 = new DevExpress.XtraLayout.LayoutControlGroup();
       this.layoutControlItem1 = new DevExpress.XtraLayout.LayoutControlItem();
       this.layoutControlItem3 = new DevExpress.XtraLayout.LayoutControlItem();
-      this.emptySpaceItem = new DevExpress.XtraLayout.LayoutControlItem();
+      this.labelControlItem = new DevExpress.XtraLayout.LayoutControlItem();
       this.layoutControlItem2 = new DevExpress.XtraLayout.LayoutControlItem();
       this.layoutControlItem6 = new DevExpress.XtraLayout.LayoutControlItem();
       this.layoutControlItem7 = new DevExpress.XtraLayout.LayoutControlItem();
@@ -225,7 +225,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
       ((System.ComponentModel.ISupportInitialize)(this.layoutControlGroup3)).BeginInit();
       ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem1)).BeginInit();
       ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem3)).BeginInit();
-      ((System.ComponentModel.ISupportInitialize)(this.emptySpaceItem)).BeginInit();
+      ((System.ComponentModel.ISupportInitialize)(this.labelControlItem)).BeginInit();
       ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem2)).BeginInit();
       ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem6)).BeginInit();
       ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem7)).BeginInit();
@@ -388,7 +388,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
       this.layoutControlGroup3.Items.AddRange(new DevExpress.XtraLayout.BaseLayoutItem[] {
             this.layoutControlItem1,
             this.layoutControlItem3,
-            this.emptySpaceItem,
+            this.labelControlItem,
             this.layoutControlItem2,
             this.layoutControlItem6,
             this.layoutControlItem7,
@@ -420,17 +420,17 @@ namespace Animator.MediaDrawEditor.BuildParticles
       this.layoutControlItem3.Text = "Внутренний радиус";
       this.layoutControlItem3.TextSize = new System.Drawing.Size(90, 13);
       // 
-      // emptySpaceItem
+      // labelControlItem
       // 
-      this.emptySpaceItem.Control = this.labelControl;
-      this.emptySpaceItem.CustomizationFormText = "emptySpaceItem";
-      this.emptySpaceItem.Location = new System.Drawing.Point(0, 0);
-      this.emptySpaceItem.Name = "emptySpaceItem";
-      this.emptySpaceItem.Size = new System.Drawing.Size(243, 56);
-      this.emptySpaceItem.Text = "emptySpaceItem";
-      this.emptySpaceItem.TextSize = new System.Drawing.Size(0, 0);
-      this.emptySpaceItem.TextToControlDistance = 0;
-      this.emptySpaceItem.TextVisible = false;
+      this.labelControlItem.Control = this.labelControl;
+      this.labelControlItem.CustomizationFormText = "emptySpaceItem";
+      this.labelControlItem.Location = new System.Drawing.Point(0, 0);
+      this.labelControlItem.Name = "emptySpaceItem";
+      this.labelControlItem.Size = new System.Drawing.Size(243, 56);
+      this.labelControlItem.Text = "emptySpaceItem";
+      this.labelControlItem.TextSize = new System.Drawing.Size(0, 0);
+      this.labelControlItem.TextToControlDistance = 0;
+      this.labelControlItem.TextVisible = false;
       // 
       // layoutControlItem2
       // 
@@ -501,7 +501,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
       ((System.ComponentModel.ISupportInitialize)(this.layoutControlGroup3)).EndInit();
       ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem1)).EndInit();
       ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem3)).EndInit();
-      ((System.ComponentModel.ISupportInitialize)(this.emptySpaceItem)).EndInit();
+      ((System.ComponentModel.ISupportInitialize)(this.labelControlItem)).EndInit();
       ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem2)).EndInit();
       ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem6)).EndInit();
       ((System.ComponentModel.ISupportInitialize)(this.layoutControlItem7)).EndInit();
@@ -537,7 +537,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem1;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem3;
         private DevExpress.XtraEditors.LabelControl labelControl;
-        private DevExpress.XtraLayout.LayoutControlItem emptySpaceItem;
+        private DevExpress.XtraLayout.LayoutControlItem labelControlItem;
         private DevExpress.XtraEditors.SpinEdit intSpinEditMaxAngle;
         private DevExpress.XtraEditors.SpinEdit intSpinEditMinAngle;
         private DevExpress.XtraEditors.SpinEdit intSpinEditInnerRadius;
