@@ -35,9 +35,9 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.spinEditStartY = new DevExpress.XtraEditors.SpinEdit();
             this.spinEditEndY = new DevExpress.XtraEditors.SpinEdit();
             this.spinEditStartX = new DevExpress.XtraEditors.SpinEdit();
-            this.labelControlCellName = new DevExpress.XtraEditors.LabelControl();
+            this.labelControlDescription = new DevExpress.XtraEditors.LabelControl();
             this.Root = new DevExpress.XtraLayout.LayoutControlGroup();
-            this.layoutControlItemAddElements = new DevExpress.XtraLayout.LayoutControlItem();
+            this.layoutControlItemDescription = new DevExpress.XtraLayout.LayoutControlItem();
             this.layoutControlItemStartX = new DevExpress.XtraLayout.LayoutControlItem();
             this.layoutControlItemStartY = new DevExpress.XtraLayout.LayoutControlItem();
             this.layoutControlItemAreaGuideStart = new DevExpress.XtraLayout.LayoutControlItem();
@@ -53,7 +53,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
             ((System.ComponentModel.ISupportInitialize)(this.spinEditEndY.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.spinEditStartX.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.Root)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.layoutControlItemAddElements)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.layoutControlItemDescription)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItemStartX)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItemStartY)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItemAreaGuideStart)).BeginInit();
@@ -70,7 +70,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.layoutControl1.Controls.Add(this.spinEditStartY);
             this.layoutControl1.Controls.Add(this.spinEditEndY);
             this.layoutControl1.Controls.Add(this.spinEditStartX);
-            this.layoutControl1.Controls.Add(this.labelControlCellName);
+            this.layoutControl1.Controls.Add(this.labelControlDescription);
             this.layoutControl1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.layoutControl1.Location = new System.Drawing.Point(0, 0);
             this.layoutControl1.Name = "layoutControl1";
@@ -181,15 +181,15 @@ namespace Animator.MediaDrawEditor.BuildParticles
                 "ηρία θέση";
             this.spinEditStartX.EditValueChanged += new System.EventHandler(this.spinEditStartXY_EditValueChanged);
             // 
-            // labelControlCellName
+            // labelControlDescription
             // 
-            this.labelControlCellName.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
-            this.labelControlCellName.Location = new System.Drawing.Point(12, 12);
-            this.labelControlCellName.Name = "labelControlCellName";
-            this.labelControlCellName.Size = new System.Drawing.Size(269, 39);
-            this.labelControlCellName.StyleController = this.layoutControl1;
-            this.labelControlCellName.TabIndex = 7;
-            this.labelControlCellName.Text = "Άνβανση ενός στοιχείου από την θέση Α στη θέση Β σε άμεμπτο χρόνο";
+            this.labelControlDescription.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
+            this.labelControlDescription.Location = new System.Drawing.Point(12, 12);
+            this.labelControlDescription.Name = "labelControlCellName";
+            this.labelControlDescription.Size = new System.Drawing.Size(269, 39);
+            this.labelControlDescription.StyleController = this.layoutControl1;
+            this.labelControlDescription.TabIndex = 7;
+            this.labelControlDescription.Text = "Άνβανση ενός στοιχείου από την θέση Α στη θέση Β σε άμεμπτο χρόνο";
             // 
             // Root
             // 
@@ -197,7 +197,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.Root.EnableIndentsWithoutBorders = DevExpress.Utils.DefaultBoolean.True;
             this.Root.GroupBordersVisible = false;
             this.Root.Items.AddRange(new DevExpress.XtraLayout.BaseLayoutItem[] {
-            this.layoutControlItemAddElements,
+            this.layoutControlItemDescription,
             this.layoutControlItemStartX,
             this.layoutControlItemStartY,
             this.layoutControlItemAreaGuideStart,
@@ -210,17 +210,17 @@ namespace Animator.MediaDrawEditor.BuildParticles
             this.Root.Text = "Root";
             this.Root.TextVisible = false;
             // 
-            // layoutControlItemAddElements
+            // layoutControlItemDescription
             // 
-            this.layoutControlItemAddElements.Control = this.labelControlCellName;
-            this.layoutControlItemAddElements.CustomizationFormText = "layoutControlItemAddElements";
-            this.layoutControlItemAddElements.Location = new System.Drawing.Point(0, 0);
-            this.layoutControlItemAddElements.Name = "layoutControlItemAddElements";
-            this.layoutControlItemAddElements.Size = new System.Drawing.Size(273, 43);
-            this.layoutControlItemAddElements.Text = "layoutControlItemAddElements";
-            this.layoutControlItemAddElements.TextSize = new System.Drawing.Size(0, 0);
-            this.layoutControlItemAddElements.TextToControlDistance = 0;
-            this.layoutControlItemAddElements.TextVisible = false;
+            this.layoutControlItemDescription.Control = this.labelControlDescription;
+            this.layoutControlItemDescription.CustomizationFormText = "layoutControlItemAddElements";
+            this.layoutControlItemDescription.Location = new System.Drawing.Point(0, 0);
+            this.layoutControlItemDescription.Name = "layoutControlItemAddElements";
+            this.layoutControlItemDescription.Size = new System.Drawing.Size(273, 43);
+            this.layoutControlItemDescription.Text = "layoutControlItemAddElements";
+            this.layoutControlItemDescription.TextSize = new System.Drawing.Size(0, 0);
+            this.layoutControlItemDescription.TextToControlDistance = 0;
+            this.layoutControlItemDescription.TextVisible = false;
             // 
             // layoutControlItemStartX
             // 
@@ -298,7 +298,7 @@ namespace Animator.MediaDrawEditor.BuildParticles
             ((System.ComponentModel.ISupportInitialize)(this.spinEditEndY.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.spinEditStartX.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.Root)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.layoutControlItemAddElements)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.layoutControlItemDescription)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItemStartX)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItemStartY)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItemAreaGuideStart)).EndInit();
@@ -318,9 +318,9 @@ namespace Animator.MediaDrawEditor.BuildParticles
         private DevExpress.XtraEditors.SpinEdit spinEditStartY;
         private DevExpress.XtraEditors.SpinEdit spinEditEndY;
         private DevExpress.XtraEditors.SpinEdit spinEditStartX;
-        private DevExpress.XtraEditors.LabelControl labelControlCellName;
+        private DevExpress.XtraEditors.LabelControl labelControlDescription;
         private DevExpress.XtraLayout.LayoutControlGroup Root;
-        private DevExpress.XtraLayout.LayoutControlItem layoutControlItemAddElements;
+        private DevExpress.XtraLayout.LayoutControlItem layoutControlItemDescription;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItemStartX;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItemStartY;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItemAreaGuideStart;
