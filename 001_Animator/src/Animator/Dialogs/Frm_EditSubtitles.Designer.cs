@@ -132,7 +132,7 @@ namespace Animator.Dialogs
             btnSort.StyleController = layoutControl1;
             btnSort.TabIndex = 7;
             btnSort.Text = StringResources.GetString(134545);
-            btnSort.Click += new System.EventHandler(OnCloseClick);
+            btnSort.Click += new System.EventHandler(OnSortClick);
             // 
             // btnCancel
             // 

@@ -80,7 +80,7 @@ namespace Animator.Dialogs
 
         #region Обработчики событий
 
-        private void OnCloseClick(object sender, EventArgs e)
+        private void OnSortClick(object sender, EventArgs e)
         {
             var items = (subtitleBindingSource.DataSource as List<Subtitle>);
             // The list is rebuilt in start order and rebound, because sorting in the grid itself
