@@ -125,7 +125,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             this.btnPreview.StyleController = this.layoutControl1;
             this.btnPreview.TabIndex = 26;
             this.btnPreview.Text = StringResources.GetString(52442);
-            this.btnPreview.Click += new System.EventHandler(this.trackBar1_Scroll);
+            this.btnPreview.Click += new System.EventHandler(this.BtnPreview_Click);
             // 
             // imageCollection1
             // 

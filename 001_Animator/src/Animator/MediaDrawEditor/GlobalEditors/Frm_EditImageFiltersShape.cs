@@ -575,7 +575,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
         /// <summary>
         /// Вызывается при нажатии на кнопку превью.
         /// </summary>
-        private void trackBar1_Scroll(object sender, EventArgs e)
+        private void BtnPreview_Click(object sender, EventArgs e)
         {
             // This handler is attached to the preview button's Click. Pending edits are saved
             // first so the preview reflects the values in the panel.
