@@ -120,7 +120,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void ButtonEdit_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
+        private void ceCompositeOperation_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
             // Only the ellipsis button opens help. The combo's drop-down button falls through
             // without action.
@@ -128,10 +128,9 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             Process.Start(StringManager.AppHelpPath + VideoGISTrace.AdmDefEventCircle);
         }
 
-        private void ceCompositeOperation_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
+        private void cbeShapeName_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
-            // The Delete button clears the shape selection. This handler is wired to the shape
-            // combo, not the composite operation combo.
+            // The Delete button clears the shape selection.
             if (e.Button.Kind == DevExpress.XtraEditors.Controls.ButtonPredefines.Delete)
                 this.cbeShapeName.EditValue = null;
         }
@@ -245,7 +244,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             this.cbeShapeName.Size = new System.Drawing.Size(253, 20);
             this.cbeShapeName.StyleController = this.layoutControl1;
             this.cbeShapeName.TabIndex = 40;
-            this.cbeShapeName.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.ceCompositeOperation_ButtonClick);
+            this.cbeShapeName.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.cbeShapeName_ButtonClick);
             // 
             // ceEventTrigger
             // 
@@ -270,7 +269,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             this.ceCompositeOperation.Size = new System.Drawing.Size(253, 20);
             this.ceCompositeOperation.StyleController = this.layoutControl1;
             this.ceCompositeOperation.TabIndex = 20;
-            this.ceCompositeOperation.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.ButtonEdit_ButtonClick);
+            this.ceCompositeOperation.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.ceCompositeOperation_ButtonClick);
             // 
             // ceParticleType
             // 
