@@ -287,7 +287,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
 			e.Handled = true;
 		}
 
-		void cmdShapeName_ButtonClick(object sender, ButtonPressedEventArgs e)
+		void cmb_CompositeOperation_ButtonClick(object sender, ButtonPressedEventArgs e)
 		{
 			// This editor also has a combo button; only the ellipsis button reacts here.
 			if (e.Button.Kind != ButtonPredefines.Ellipsis)
@@ -295,7 +295,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
 			Process.Start(StringResources.GetString(33971));
 		}
 
-		void cmdClear_Click(object sender,ButtonPressedEventArgs e)
+		void cmb_ShapeName_ButtonClick(object sender,ButtonPressedEventArgs e)
 		{
 			// The Delete button clears the shape name and leaves the combo's other buttons alone.
 			if (e.Button.Kind == ButtonPredefines.Delete)
@@ -469,7 +469,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
 			this.cmb_ShapeName.Size = new System.Drawing.Size(312, 20);
 			this.cmb_ShapeName.StyleController = this.layoutControl1;
 			this.cmb_ShapeName.TabIndex = 43;
-			this.cmb_ShapeName.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.cmdClear_Click);
+			this.cmb_ShapeName.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.cmb_ShapeName_ButtonClick);
 			// 
 			// cmb_Trigger
 			// 
@@ -494,7 +494,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
 			this.cmb_CompositeOperation.Size = new System.Drawing.Size(312, 20);
 			this.cmb_CompositeOperation.StyleController = this.layoutControl1;
 			this.cmb_CompositeOperation.TabIndex = 22;
-			this.cmb_CompositeOperation.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.cmdShapeName_ButtonClick);
+			this.cmb_CompositeOperation.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.cmb_CompositeOperation_ButtonClick);
 			// 
 			// cmdImageRemove
 			// 
