@@ -35,8 +35,8 @@ namespace Animator.MediaDrawEditor.GlobalEditors
         private LayoutControlItem layoutItemEnabled;
         private ComboBoxEdit m_comboEventTrigger;
         private LayoutControlItem layoutItemTrigger;
-        private ComboBoxEdit m_textEdTexts;
-        private LayoutControlItem layoutItemTexts;
+        private ComboBoxEdit m_comboShapeName;
+        private LayoutControlItem layoutItemShapeName;
 
         public Frm_EventTypewriterText()
         {
@@ -51,11 +51,11 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             )
         {
            
-            m_textEdTexts.Enabled = false;
+            m_comboShapeName.Enabled = false;
             if (!string.IsNullOrEmpty(etwt.ShapeName))
             {
-                m_textEdTexts.Properties.Items.Add(etwt.ShapeName);
-                m_textEdTexts.SelectedItem = etwt.ShapeName;
+                m_comboShapeName.Properties.Items.Add(etwt.ShapeName);
+                m_comboShapeName.SelectedItem = etwt.ShapeName;
             }
 
             //Fill Combo for Event Trigger  
@@ -97,7 +97,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 etwt.Trigger = (EventTrigger)this.m_comboEventTrigger.SelectedIndex;              
                 // An empty or cleared picker gives a null item, which Convert.ToString turns into
                 // an empty shape name.
-                etwt.ShapeName = Convert.ToString(m_textEdTexts.SelectedItem);
+                etwt.ShapeName = Convert.ToString(m_comboShapeName.SelectedItem);
                 
                 
             }
@@ -105,18 +105,18 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             return dr;
         }
              
-        private void btnTracks_ButtonClick(object sender, ButtonPressedEventArgs e)
+        private void m_comboShapeName_ButtonClick(object sender, ButtonPressedEventArgs e)
         {
             // Only the Delete button clears the chosen shape; the Combo button opens the list.
             if ((e.Button.Kind == ButtonPredefines.Delete))
             {
-                m_textEdTexts.EditValue = null;
+                m_comboShapeName.EditValue = null;
             }
         }
 
         private void combo_SelectedIndexChanged(object sender, EventArgs e)
         {
-            this.m_textEdTexts.Enabled = this.m_comboEventTrigger.SelectedIndex > 0;
+            this.m_comboShapeName.Enabled = this.m_comboEventTrigger.SelectedIndex > 0;
         }
 
         protected override void Dispose(bool disposing)
@@ -133,7 +133,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             SerializableAppearanceObject serializableAppearanceObject1 = new SerializableAppearanceObject();
             ComponentResourceManager resources = new ComponentResourceManager(typeof(Frm_EventTypewriterText));
             this.layoutControl1 = new LayoutControl();
-            this.m_textEdTexts = new ComboBoxEdit();
+            this.m_comboShapeName = new ComboBoxEdit();
             this.m_comboEventTrigger = new ComboBoxEdit();
             this.m_checkEnabled = new CheckEdit();
             this.btnCancel = new SimpleButton();
@@ -150,10 +150,10 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             this.emptySpaceItem1 = new EmptySpaceItem();
             this.layoutItemEnabled = new LayoutControlItem();
             this.layoutItemTrigger = new LayoutControlItem();
-            this.layoutItemTexts = new LayoutControlItem();
+            this.layoutItemShapeName = new LayoutControlItem();
             ((ISupportInitialize)(this.layoutControl1)).BeginInit();
             this.layoutControl1.SuspendLayout();
-            ((ISupportInitialize)(this.m_textEdTexts.Properties)).BeginInit();
+            ((ISupportInitialize)(this.m_comboShapeName.Properties)).BeginInit();
             ((ISupportInitialize)(this.m_comboEventTrigger.Properties)).BeginInit();
             ((ISupportInitialize)(this.m_checkEnabled.Properties)).BeginInit();
             ((ISupportInitialize)(this.m_beDelay.Properties)).BeginInit();
@@ -167,12 +167,12 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             ((ISupportInitialize)(this.emptySpaceItem1)).BeginInit();
             ((ISupportInitialize)(this.layoutItemEnabled)).BeginInit();
             ((ISupportInitialize)(this.layoutItemTrigger)).BeginInit();
-            ((ISupportInitialize)(this.layoutItemTexts)).BeginInit();
+            ((ISupportInitialize)(this.layoutItemShapeName)).BeginInit();
             this.SuspendLayout();
             // 
             // layoutControl1
             // 
-            this.layoutControl1.Controls.Add(this.m_textEdTexts);
+            this.layoutControl1.Controls.Add(this.m_comboShapeName);
             this.layoutControl1.Controls.Add(this.m_comboEventTrigger);
             this.layoutControl1.Controls.Add(this.m_checkEnabled);
             this.layoutControl1.Controls.Add(this.btnCancel);
@@ -189,18 +189,18 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             this.layoutControl1.TabIndex = 0;
             this.layoutControl1.Text = StringResources.GetString(5077);
             // 
-            // m_textEdTexts
+            // m_comboShapeName
             // 
-            this.m_textEdTexts.Location = new Point(88, 60);
-            this.m_textEdTexts.Name = StringResources.GetString(34092);
-            this.m_textEdTexts.Properties.Buttons.AddRange(new EditorButton[] {
+            this.m_comboShapeName.Location = new Point(88, 60);
+            this.m_comboShapeName.Name = StringResources.GetString(34092);
+            this.m_comboShapeName.Properties.Buttons.AddRange(new EditorButton[] {
                 new EditorButton(ButtonPredefines.Combo),
                 new EditorButton(ButtonPredefines.Delete, "", -1, true, true, false, ImageLocation.MiddleCenter, null, new KeyShortcut(Keys.None), serializableAppearanceObject1, StringResources.GetString(34125), null, null, true)});
-            this.m_textEdTexts.Properties.TextEditStyle = TextEditStyles.DisableTextEditor;
-            this.m_textEdTexts.Size = new Size(375, 20);
-            this.m_textEdTexts.StyleController = this.layoutControl1;
-            this.m_textEdTexts.TabIndex = 50;
-            this.m_textEdTexts.ButtonClick += new ButtonPressedEventHandler(this.btnTracks_ButtonClick);
+            this.m_comboShapeName.Properties.TextEditStyle = TextEditStyles.DisableTextEditor;
+            this.m_comboShapeName.Size = new Size(375, 20);
+            this.m_comboShapeName.StyleController = this.layoutControl1;
+            this.m_comboShapeName.TabIndex = 50;
+            this.m_comboShapeName.ButtonClick += new ButtonPressedEventHandler(this.m_comboShapeName_ButtonClick);
             // 
             // m_comboEventTrigger
             // 
@@ -286,7 +286,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 this.emptySpaceItem1,
                 this.layoutItemEnabled,
                 this.layoutItemTrigger,
-                this.layoutItemTexts});
+                this.layoutItemShapeName});
             this.layoutControlGroup1.Location = new Point(0, 0);
             this.layoutControlGroup1.Name = StringResources.GetString(5533);
             this.layoutControlGroup1.Size = new Size(475, 332);
@@ -386,15 +386,15 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             this.layoutItemTrigger.Text = StringResources.GetString(36020);
             this.layoutItemTrigger.TextSize = new Size(72, 13);
             // 
-            // layoutItemTexts
+            // layoutItemShapeName
             // 
-            this.layoutItemTexts.Control = this.m_textEdTexts;
-            this.layoutItemTexts.CustomizationFormText = StringResources.GetString(36090);
-            this.layoutItemTexts.Location = new Point(0, 48);
-            this.layoutItemTexts.Name = StringResources.GetString(35039);
-            this.layoutItemTexts.Size = new Size(455, 24);
-            this.layoutItemTexts.Text = StringResources.GetString(36090);
-            this.layoutItemTexts.TextSize = new Size(72, 13);
+            this.layoutItemShapeName.Control = this.m_comboShapeName;
+            this.layoutItemShapeName.CustomizationFormText = StringResources.GetString(36090);
+            this.layoutItemShapeName.Location = new Point(0, 48);
+            this.layoutItemShapeName.Name = StringResources.GetString(35039);
+            this.layoutItemShapeName.Size = new Size(455, 24);
+            this.layoutItemShapeName.Text = StringResources.GetString(36090);
+            this.layoutItemShapeName.TextSize = new Size(72, 13);
             // 
             // Frm_EventTypewriterText
             // 
@@ -409,7 +409,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             this.Text = StringResources.GetString(177926);
             ((ISupportInitialize)(this.layoutControl1)).EndInit();
             this.layoutControl1.ResumeLayout(false);
-            ((ISupportInitialize)(this.m_textEdTexts.Properties)).EndInit();
+            ((ISupportInitialize)(this.m_comboShapeName.Properties)).EndInit();
             ((ISupportInitialize)(this.m_comboEventTrigger.Properties)).EndInit();
             ((ISupportInitialize)(this.m_checkEnabled.Properties)).EndInit();
             ((ISupportInitialize)(this.m_beDelay.Properties)).EndInit();
@@ -423,7 +423,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             ((ISupportInitialize)(this.emptySpaceItem1)).EndInit();
             ((ISupportInitialize)(this.layoutItemEnabled)).EndInit();
             ((ISupportInitialize)(this.layoutItemTrigger)).EndInit();
-            ((ISupportInitialize)(this.layoutItemTexts)).EndInit();
+            ((ISupportInitialize)(this.layoutItemShapeName)).EndInit();
             this.ResumeLayout(false);
         }
     }
