@@ -92,7 +92,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             this.cb_ShapeName.Size = new System.Drawing.Size(309, 20);
             this.cb_ShapeName.StyleController = this.layoutControl1;
             this.cb_ShapeName.TabIndex = 49;
-            this.cb_ShapeName.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.cb_PolygonGuide_ButtonClick);
+            this.cb_ShapeName.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.cb_ShapeName_ButtonClick);
             // 
             // cb_Trigger
             // 

@@ -67,7 +67,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             return res;
         }
 
-        private void cb_PolygonGuide_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
+        private void cb_ShapeName_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
             if (e.Button.Kind == DevExpress.XtraEditors.Controls.ButtonPredefines.Delete)
             {
