@@ -151,7 +151,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
 			this.cmbCompositeOperation.Size = new System.Drawing.Size(288, 20);
 			this.cmbCompositeOperation.StyleController = this.layoutControl1;
 			this.cmbCompositeOperation.TabIndex = 23;
-			this.cmbCompositeOperation.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.cbe_Context_ButtonClick);
+			this.cmbCompositeOperation.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.cmbCompositeOperation_ButtonClick);
 			// 
 			// spin_runAhead
 			// 

@@ -124,7 +124,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
 
 		}
 
-		private void cbe_Context_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
+		private void cmbCompositeOperation_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
 		{
 
 			// Only the OK button opens the help page; the drop-down button is ignored.
