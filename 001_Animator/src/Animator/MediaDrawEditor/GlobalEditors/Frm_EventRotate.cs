@@ -174,7 +174,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             this.cmbAreaGuideShape.StyleController = this.layoutControl1;
             this.cmbAreaGuideShape.TabIndex = 6;
             this.cmbAreaGuideShape.ToolTip = StringResources.GetString(67493);
-            this.cmbAreaGuideShape.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.buttonButtonEdit2_ButtonClick);
+            this.cmbAreaGuideShape.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.cmbAreaGuideShape_ButtonClick);
             // 
             // userControl_Easing1
             // 
@@ -489,7 +489,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
         /// Delete button clears the guide area selection; other buttons keep their default
         /// behaviour.
         /// </summary>
-        private void buttonButtonEdit2_ButtonClick(object sender, ButtonPressedEventArgs e)
+        private void cmbAreaGuideShape_ButtonClick(object sender, ButtonPressedEventArgs e)
         {
             if (e.Button.Kind != DevExpress.XtraEditors.Controls.ButtonPredefines.Delete)
                 return;
