@@ -99,7 +99,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             this.cbeJsShape.Size = new System.Drawing.Size(427, 20);
             this.cbeJsShape.StyleController = this.layoutControl1;
             this.cbeJsShape.TabIndex = 37;
-            this.cbeJsShape.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.buttonEdit1_ButtonClick);
+            this.cbeJsShape.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.cbeJsShape_ButtonClick);
             // 
             // cbeTriger
             // 
