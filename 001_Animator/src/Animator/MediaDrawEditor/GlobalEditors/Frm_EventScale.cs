@@ -84,7 +84,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors {
 
       // Called by hand to sync the shape combo with the trigger; with the trigger at index 0 the
       // shape combo stays disabled.
-      _tb_ValueChang(_triggercomboBoxEdit, EventArgs.Empty);
+      _triggercomboBoxEdit_SelectedIndexChanged(_triggercomboBoxEdit, EventArgs.Empty);
 
       // ShowDialog blocks until the dialog closes; the grid preference is restored right after,
       // whatever the result, so Cancel also gets the grid back.
@@ -127,13 +127,13 @@ namespace Animator.MediaDrawEditor.GlobalEditors {
       _tbAreaGuide.SelectedIndex = -1;
     }
 
-    private void _cb_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e) {
+    private void _shapeComboBoxEdit_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e) {
       if (e.Button.Kind == DevExpress.XtraEditors.Controls.ButtonPredefines.Delete) {
         _shapeComboBoxEdit.EditValue = null;
       }
     }
 
-    private void _tb_ValueChang(object sender, EventArgs e) {
+    private void _triggercomboBoxEdit_SelectedIndexChanged(object sender, EventArgs e) {
       // Only triggers past index 0 let the user pick a shape.
       _shapeComboBoxEdit.Enabled = _triggercomboBoxEdit.SelectedIndex > 0;
     }
@@ -251,7 +251,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors {
       this._shapeComboBoxEdit.Size = new System.Drawing.Size(341, 20);
       this._shapeComboBoxEdit.StyleController = this._layoutControl;
       this._shapeComboBoxEdit.TabIndex = 46;
-      this._shapeComboBoxEdit.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this._cb_ButtonClick);
+      this._shapeComboBoxEdit.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this._shapeComboBoxEdit_ButtonClick);
       // 
       // _triggercomboBoxEdit
       // 
@@ -263,7 +263,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors {
       this._triggercomboBoxEdit.Size = new System.Drawing.Size(260, 20);
       this._triggercomboBoxEdit.StyleController = this._layoutControl;
       this._triggercomboBoxEdit.TabIndex = 48;
-      this._triggercomboBoxEdit.SelectedIndexChanged += new System.EventHandler(this._tb_ValueChang);
+      this._triggercomboBoxEdit.SelectedIndexChanged += new System.EventHandler(this._triggercomboBoxEdit_SelectedIndexChanged);
       // 
       // _checkEdit
       // 
