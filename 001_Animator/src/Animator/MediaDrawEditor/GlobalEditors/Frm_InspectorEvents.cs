@@ -979,7 +979,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
         /// and the moved row is selected again. For example, with the selection at 2, entries 1 and
         /// 2 swap and the selection becomes 1.
         /// </summary>
-        private void m_simpleButton_TopRank_Click(object sender, System.EventArgs e)
+        private void m_simpleButton_UpRank_Click(object sender, System.EventArgs e)
 		{
             if ((m_events == null) || (listBoxControl_Events.SelectedIndex<=0))
 			    return;
@@ -1256,7 +1256,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
             this.simpleButton_Up.StyleController = this.layoutControl_Main;
             this.simpleButton_Up.TabIndex = 9;
             this.simpleButton_Up.Text = Licensing.StringResources.GetString(52697);
-            this.simpleButton_Up.Click += new System.EventHandler(this.m_simpleButton_TopRank_Click);
+            this.simpleButton_Up.Click += new System.EventHandler(this.m_simpleButton_UpRank_Click);
             // 
             // listBoxControl_Events
             // 
