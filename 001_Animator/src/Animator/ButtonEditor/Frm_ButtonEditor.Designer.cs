@@ -26,7 +26,7 @@ namespace Animator.ButtonEditor
             this.components = new Container();
             ComponentResourceManager resources = new ComponentResourceManager(typeof(Frm_ButtonEditor));
             this.ribbonControl = new RibbonControl();
-            this.imagesLarge = new ImageCollection(this.components);
+            this.imagesSmall = new ImageCollection(this.components);
             this.barItemNew = new BarButtonItem();
             this.barItemGuidelineCommand = new BarButtonItem();
             this.barItemMeasures = new BarButtonItem();
@@ -163,7 +163,7 @@ namespace Animator.ButtonEditor
             this.barItemPreviousButton = new BarButtonItem();
             this.barItemNextButton = new BarButtonItem();
             this.barItemLastButton = new BarButtonItem();
-            this.imagesSmall = new ImageCollection(this.components);
+            this.imagesLarge = new ImageCollection(this.components);
             this.ribbonPageCategory = new RibbonPageCategory();
             this.ribbonPageStyle = new RibbonPage();
             this.ribbonGroupPosition = new RibbonPageGroup();
@@ -209,7 +209,7 @@ namespace Animator.ButtonEditor
             this.verticalScrollBar = new DevExpress.XtraEditors.VScrollBar();
             this.toolTip = new System.Windows.Forms.ToolTip(this.components);
             ((ISupportInitialize)this.ribbonControl).BeginInit();
-            ((ISupportInitialize)this.imagesLarge).BeginInit();
+            ((ISupportInitialize)this.imagesSmall).BeginInit();
             ((ISupportInitialize)this.repositoryX).BeginInit();
             ((ISupportInitialize)this.repositoryY).BeginInit();
             ((ISupportInitialize)this.repositoryWidth).BeginInit();
@@ -217,7 +217,7 @@ namespace Animator.ButtonEditor
             ((ISupportInitialize)this.repositoryFont).BeginInit();
             ((ISupportInitialize)this.repositoryFontSize).BeginInit();
             ((ISupportInitialize)this.repositoryColor).BeginInit();
-            ((ISupportInitialize)this.imagesSmall).BeginInit();
+            ((ISupportInitialize)this.imagesLarge).BeginInit();
             ((ISupportInitialize)this.dockManager).BeginInit();
             this.dockPanelLeft.SuspendLayout();
             this.controlContainerLeft.SuspendLayout();
@@ -236,7 +236,7 @@ namespace Animator.ButtonEditor
             this.ribbonControl.ApplicationIcon = ImageResources.ssvideoeditornall;
             this.ribbonControl.ExpandCollapseItem.Id = 0;
             this.ribbonControl.ExpandCollapseItem.Name = "";
-            this.ribbonControl.Images = this.imagesLarge;
+            this.ribbonControl.Images = this.imagesSmall;
             this.ribbonControl.Items.AddRange(new BarItem[] {
                 this.ribbonControl.ExpandCollapseItem,
                 this.barItemNew,
@@ -368,7 +368,7 @@ namespace Animator.ButtonEditor
                 this.barItemPreviousButton,
                 this.barItemNextButton,
                 this.barItemLastButton});
-            this.ribbonControl.LargeImages = this.imagesSmall;
+            this.ribbonControl.LargeImages = this.imagesLarge;
             this.ribbonControl.Location = new Point(0, 0);
             this.ribbonControl.MaxItemId = 149;
             this.ribbonControl.Name = StringResources.GetString(8534);
@@ -395,63 +395,63 @@ namespace Animator.ButtonEditor
             this.ribbonControl.Size = new Size(826, 148);
             this.ribbonControl.StatusBar = this.ribbonStatusBar;
             // 
-            // imagesLarge
+            // imagesSmall
             // 
-            this.imagesLarge.ImageStream = (ImageCollectionStreamer)resources.GetObject(StringResources.GetString(8643));
-            this.imagesLarge.Images.SetKeyName(52, StringResources.GetString(8700));
-            this.imagesLarge.Images.SetKeyName(53, StringResources.GetString(8741));
-            this.imagesLarge.Images.SetKeyName(54, StringResources.GetString(8786));
-            this.imagesLarge.Images.SetKeyName(55, StringResources.GetString(8845));
-            this.imagesLarge.Images.SetKeyName(56, StringResources.GetString(8896));
-            this.imagesLarge.Images.SetKeyName(57, StringResources.GetString(8939));
-            this.imagesLarge.Images.SetKeyName(58, StringResources.GetString(8978));
-            this.imagesLarge.Images.SetKeyName(59, StringResources.GetString(9019));
-            this.imagesLarge.Images.SetKeyName(60, StringResources.GetString(9066));
-            this.imagesLarge.Images.SetKeyName(61, StringResources.GetString(9113));
-            this.imagesLarge.Images.SetKeyName(62, StringResources.GetString(9154));
-            this.imagesLarge.Images.SetKeyName(63, StringResources.GetString(9187));
-            this.imagesLarge.Images.SetKeyName(64, StringResources.GetString(9218));
-            this.imagesLarge.Images.SetKeyName(65, StringResources.GetString(9237));
-            this.imagesLarge.Images.SetKeyName(66, StringResources.GetString(9256));
-            this.imagesLarge.Images.SetKeyName(67, StringResources.GetString(9291));
-            this.imagesLarge.Images.SetKeyName(68, StringResources.GetString(9326));
-            this.imagesLarge.Images.SetKeyName(69, StringResources.GetString(9357));
-            this.imagesLarge.Images.SetKeyName(70, StringResources.GetString(9392));
-            this.imagesLarge.Images.SetKeyName(71, StringResources.GetString(9433));
-            this.imagesLarge.Images.SetKeyName(72, StringResources.GetString(9474));
-            this.imagesLarge.Images.SetKeyName(73, StringResources.GetString(9515));
-            this.imagesLarge.Images.SetKeyName(74, StringResources.GetString(9542));
-            this.imagesLarge.Images.SetKeyName(75, StringResources.GetString(9573));
-            this.imagesLarge.Images.SetKeyName(76, StringResources.GetString(9618));
-            this.imagesLarge.Images.SetKeyName(77, StringResources.GetString(9653));
-            this.imagesLarge.Images.SetKeyName(78, StringResources.GetString(9696));
-            this.imagesLarge.Images.SetKeyName(79, StringResources.GetString(9326));
-            this.imagesLarge.Images.SetKeyName(80, StringResources.GetString(9731));
-            this.imagesLarge.Images.SetKeyName(81, StringResources.GetString(9766));
-            this.imagesLarge.Images.SetKeyName(82, StringResources.GetString(9795));
-            this.imagesLarge.Images.SetKeyName(83, StringResources.GetString(9838));
-            this.imagesLarge.Images.SetKeyName(84, StringResources.GetString(9877));
-            this.imagesLarge.Images.SetKeyName(85, StringResources.GetString(9930));
-            this.imagesLarge.Images.SetKeyName(86, StringResources.GetString(9357));
-            this.imagesLarge.Images.SetKeyName(87, StringResources.GetString(9967));
-            this.imagesLarge.Images.SetKeyName(88, StringResources.GetString(10000));
-            this.imagesLarge.Images.SetKeyName(89, StringResources.GetString(10033));
-            this.imagesLarge.Images.SetKeyName(90, StringResources.GetString(10070));
-            this.imagesLarge.Images.SetKeyName(91, StringResources.GetString(10105));
-            this.imagesLarge.Images.SetKeyName(92, StringResources.GetString(10144));
-            this.imagesLarge.Images.SetKeyName(93, StringResources.GetString(10173));
-            this.imagesLarge.Images.SetKeyName(94, StringResources.GetString(10202));
-            this.imagesLarge.Images.SetKeyName(95, StringResources.GetString(10229));
-            this.imagesLarge.Images.SetKeyName(96, StringResources.GetString(10260));
-            this.imagesLarge.Images.SetKeyName(97, StringResources.GetString(10295));
-            this.imagesLarge.Images.SetKeyName(98, StringResources.GetString(10336));
-            this.imagesLarge.Images.SetKeyName(99, StringResources.GetString(10367));
-            this.imagesLarge.Images.SetKeyName(100, StringResources.GetString(10394));
-            this.imagesLarge.Images.SetKeyName(101, StringResources.GetString(10423));
-            this.imagesLarge.Images.SetKeyName(102, StringResources.GetString(10462));
-            this.imagesLarge.Images.SetKeyName(103, StringResources.GetString(10487));
-            this.imagesLarge.Images.SetKeyName(104, StringResources.GetString(10518));
-            this.imagesLarge.Images.SetKeyName(105, StringResources.GetString(10549));
+            this.imagesSmall.ImageStream = (ImageCollectionStreamer)resources.GetObject(StringResources.GetString(8643));
+            this.imagesSmall.Images.SetKeyName(52, StringResources.GetString(8700));
+            this.imagesSmall.Images.SetKeyName(53, StringResources.GetString(8741));
+            this.imagesSmall.Images.SetKeyName(54, StringResources.GetString(8786));
+            this.imagesSmall.Images.SetKeyName(55, StringResources.GetString(8845));
+            this.imagesSmall.Images.SetKeyName(56, StringResources.GetString(8896));
+            this.imagesSmall.Images.SetKeyName(57, StringResources.GetString(8939));
+            this.imagesSmall.Images.SetKeyName(58, StringResources.GetString(8978));
+            this.imagesSmall.Images.SetKeyName(59, StringResources.GetString(9019));
+            this.imagesSmall.Images.SetKeyName(60, StringResources.GetString(9066));
+            this.imagesSmall.Images.SetKeyName(61, StringResources.GetString(9113));
+            this.imagesSmall.Images.SetKeyName(62, StringResources.GetString(9154));
+            this.imagesSmall.Images.SetKeyName(63, StringResources.GetString(9187));
+            this.imagesSmall.Images.SetKeyName(64, StringResources.GetString(9218));
+            this.imagesSmall.Images.SetKeyName(65, StringResources.GetString(9237));
+            this.imagesSmall.Images.SetKeyName(66, StringResources.GetString(9256));
+            this.imagesSmall.Images.SetKeyName(67, StringResources.GetString(9291));
+            this.imagesSmall.Images.SetKeyName(68, StringResources.GetString(9326));
+            this.imagesSmall.Images.SetKeyName(69, StringResources.GetString(9357));
+            this.imagesSmall.Images.SetKeyName(70, StringResources.GetString(9392));
+            this.imagesSmall.Images.SetKeyName(71, StringResources.GetString(9433));
+            this.imagesSmall.Images.SetKeyName(72, StringResources.GetString(9474));
+            this.imagesSmall.Images.SetKeyName(73, StringResources.GetString(9515));
+            this.imagesSmall.Images.SetKeyName(74, StringResources.GetString(9542));
+            this.imagesSmall.Images.SetKeyName(75, StringResources.GetString(9573));
+            this.imagesSmall.Images.SetKeyName(76, StringResources.GetString(9618));
+            this.imagesSmall.Images.SetKeyName(77, StringResources.GetString(9653));
+            this.imagesSmall.Images.SetKeyName(78, StringResources.GetString(9696));
+            this.imagesSmall.Images.SetKeyName(79, StringResources.GetString(9326));
+            this.imagesSmall.Images.SetKeyName(80, StringResources.GetString(9731));
+            this.imagesSmall.Images.SetKeyName(81, StringResources.GetString(9766));
+            this.imagesSmall.Images.SetKeyName(82, StringResources.GetString(9795));
+            this.imagesSmall.Images.SetKeyName(83, StringResources.GetString(9838));
+            this.imagesSmall.Images.SetKeyName(84, StringResources.GetString(9877));
+            this.imagesSmall.Images.SetKeyName(85, StringResources.GetString(9930));
+            this.imagesSmall.Images.SetKeyName(86, StringResources.GetString(9357));
+            this.imagesSmall.Images.SetKeyName(87, StringResources.GetString(9967));
+            this.imagesSmall.Images.SetKeyName(88, StringResources.GetString(10000));
+            this.imagesSmall.Images.SetKeyName(89, StringResources.GetString(10033));
+            this.imagesSmall.Images.SetKeyName(90, StringResources.GetString(10070));
+            this.imagesSmall.Images.SetKeyName(91, StringResources.GetString(10105));
+            this.imagesSmall.Images.SetKeyName(92, StringResources.GetString(10144));
+            this.imagesSmall.Images.SetKeyName(93, StringResources.GetString(10173));
+            this.imagesSmall.Images.SetKeyName(94, StringResources.GetString(10202));
+            this.imagesSmall.Images.SetKeyName(95, StringResources.GetString(10229));
+            this.imagesSmall.Images.SetKeyName(96, StringResources.GetString(10260));
+            this.imagesSmall.Images.SetKeyName(97, StringResources.GetString(10295));
+            this.imagesSmall.Images.SetKeyName(98, StringResources.GetString(10336));
+            this.imagesSmall.Images.SetKeyName(99, StringResources.GetString(10367));
+            this.imagesSmall.Images.SetKeyName(100, StringResources.GetString(10394));
+            this.imagesSmall.Images.SetKeyName(101, StringResources.GetString(10423));
+            this.imagesSmall.Images.SetKeyName(102, StringResources.GetString(10462));
+            this.imagesSmall.Images.SetKeyName(103, StringResources.GetString(10487));
+            this.imagesSmall.Images.SetKeyName(104, StringResources.GetString(10518));
+            this.imagesSmall.Images.SetKeyName(105, StringResources.GetString(10549));
             // 
             // barItemNew
             // 
@@ -1485,52 +1485,52 @@ namespace Animator.ButtonEditor
             this.barItemLastButton.Name = StringResources.GetString(45352);
             this.barItemLastButton.ItemClick += new ItemClickEventHandler(this.OnLastButtonClick);
             // 
-            // imagesSmall
+            // imagesLarge
             // 
-            this.imagesSmall.ImageSize = new Size(32, 32);
-            this.imagesSmall.ImageStream = (ImageCollectionStreamer)resources.GetObject(StringResources.GetString(29174));
-            this.imagesSmall.Images.SetKeyName(2, StringResources.GetString(29231));
-            this.imagesSmall.Images.SetKeyName(7, StringResources.GetString(29248));
-            this.imagesSmall.Images.SetKeyName(17, StringResources.GetString(29275));
-            this.imagesSmall.Images.SetKeyName(32, StringResources.GetString(29298));
-            this.imagesSmall.Images.SetKeyName(33, StringResources.GetString(9357));
-            this.imagesSmall.Images.SetKeyName(34, StringResources.GetString(9326));
-            this.imagesSmall.Images.SetKeyName(39, StringResources.GetString(29333));
-            this.imagesSmall.Images.SetKeyName(42, StringResources.GetString(9218));
-            this.imagesSmall.Images.SetKeyName(62, StringResources.GetString(29368));
-            this.imagesSmall.Images.SetKeyName(63, StringResources.GetString(29397));
-            this.imagesSmall.Images.SetKeyName(68, StringResources.GetString(29428));
-            this.imagesSmall.Images.SetKeyName(69, StringResources.GetString(29469));
-            this.imagesSmall.Images.SetKeyName(70, StringResources.GetString(29486));
-            this.imagesSmall.Images.SetKeyName(71, StringResources.GetString(29509));
-            this.imagesSmall.Images.SetKeyName(72, StringResources.GetString(29534));
-            this.imagesSmall.Images.SetKeyName(73, StringResources.GetString(29577));
-            this.imagesSmall.Images.SetKeyName(74, StringResources.GetString(29622));
-            this.imagesSmall.Images.SetKeyName(85, StringResources.GetString(29649));
-            this.imagesSmall.Images.SetKeyName(114, StringResources.GetString(29686));
-            this.imagesSmall.Images.SetKeyName(116, StringResources.GetString(29711));
-            this.imagesSmall.Images.SetKeyName(117, StringResources.GetString(29730));
-            this.imagesSmall.Images.SetKeyName(118, StringResources.GetString(29248));
-            this.imagesSmall.Images.SetKeyName(119, StringResources.GetString(29761));
-            this.imagesSmall.Images.SetKeyName(120, StringResources.GetString(29790));
-            this.imagesSmall.Images.SetKeyName(121, StringResources.GetString(29829));
-            this.imagesSmall.Images.SetKeyName(122, StringResources.GetString(29846));
-            this.imagesSmall.Images.SetKeyName(123, StringResources.GetString(29877));
-            this.imagesSmall.Images.SetKeyName(124, StringResources.GetString(29914));
-            this.imagesSmall.Images.SetKeyName(125, StringResources.GetString(29941));
-            this.imagesSmall.Images.SetKeyName(126, StringResources.GetString(29964));
-            this.imagesSmall.Images.SetKeyName(127, StringResources.GetString(30003));
-            this.imagesSmall.Images.SetKeyName(128, StringResources.GetString(30038));
-            this.imagesSmall.Images.SetKeyName(129, StringResources.GetString(30067));
-            this.imagesSmall.Images.SetKeyName(130, StringResources.GetString(30104));
-            this.imagesSmall.Images.SetKeyName(131, StringResources.GetString(30129));
-            this.imagesSmall.Images.SetKeyName(132, StringResources.GetString(30170));
-            this.imagesSmall.Images.SetKeyName(133, StringResources.GetString(30221));
-            this.imagesSmall.Images.SetKeyName(134, StringResources.GetString(30268));
-            this.imagesSmall.Images.SetKeyName(135, StringResources.GetString(30305));
-            this.imagesSmall.Images.SetKeyName(136, StringResources.GetString(30342));
-            this.imagesSmall.Images.SetKeyName(137, StringResources.GetString(30383));
-            this.imagesSmall.Images.SetKeyName(138, StringResources.GetString(30436));
+            this.imagesLarge.ImageSize = new Size(32, 32);
+            this.imagesLarge.ImageStream = (ImageCollectionStreamer)resources.GetObject(StringResources.GetString(29174));
+            this.imagesLarge.Images.SetKeyName(2, StringResources.GetString(29231));
+            this.imagesLarge.Images.SetKeyName(7, StringResources.GetString(29248));
+            this.imagesLarge.Images.SetKeyName(17, StringResources.GetString(29275));
+            this.imagesLarge.Images.SetKeyName(32, StringResources.GetString(29298));
+            this.imagesLarge.Images.SetKeyName(33, StringResources.GetString(9357));
+            this.imagesLarge.Images.SetKeyName(34, StringResources.GetString(9326));
+            this.imagesLarge.Images.SetKeyName(39, StringResources.GetString(29333));
+            this.imagesLarge.Images.SetKeyName(42, StringResources.GetString(9218));
+            this.imagesLarge.Images.SetKeyName(62, StringResources.GetString(29368));
+            this.imagesLarge.Images.SetKeyName(63, StringResources.GetString(29397));
+            this.imagesLarge.Images.SetKeyName(68, StringResources.GetString(29428));
+            this.imagesLarge.Images.SetKeyName(69, StringResources.GetString(29469));
+            this.imagesLarge.Images.SetKeyName(70, StringResources.GetString(29486));
+            this.imagesLarge.Images.SetKeyName(71, StringResources.GetString(29509));
+            this.imagesLarge.Images.SetKeyName(72, StringResources.GetString(29534));
+            this.imagesLarge.Images.SetKeyName(73, StringResources.GetString(29577));
+            this.imagesLarge.Images.SetKeyName(74, StringResources.GetString(29622));
+            this.imagesLarge.Images.SetKeyName(85, StringResources.GetString(29649));
+            this.imagesLarge.Images.SetKeyName(114, StringResources.GetString(29686));
+            this.imagesLarge.Images.SetKeyName(116, StringResources.GetString(29711));
+            this.imagesLarge.Images.SetKeyName(117, StringResources.GetString(29730));
+            this.imagesLarge.Images.SetKeyName(118, StringResources.GetString(29248));
+            this.imagesLarge.Images.SetKeyName(119, StringResources.GetString(29761));
+            this.imagesLarge.Images.SetKeyName(120, StringResources.GetString(29790));
+            this.imagesLarge.Images.SetKeyName(121, StringResources.GetString(29829));
+            this.imagesLarge.Images.SetKeyName(122, StringResources.GetString(29846));
+            this.imagesLarge.Images.SetKeyName(123, StringResources.GetString(29877));
+            this.imagesLarge.Images.SetKeyName(124, StringResources.GetString(29914));
+            this.imagesLarge.Images.SetKeyName(125, StringResources.GetString(29941));
+            this.imagesLarge.Images.SetKeyName(126, StringResources.GetString(29964));
+            this.imagesLarge.Images.SetKeyName(127, StringResources.GetString(30003));
+            this.imagesLarge.Images.SetKeyName(128, StringResources.GetString(30038));
+            this.imagesLarge.Images.SetKeyName(129, StringResources.GetString(30067));
+            this.imagesLarge.Images.SetKeyName(130, StringResources.GetString(30104));
+            this.imagesLarge.Images.SetKeyName(131, StringResources.GetString(30129));
+            this.imagesLarge.Images.SetKeyName(132, StringResources.GetString(30170));
+            this.imagesLarge.Images.SetKeyName(133, StringResources.GetString(30221));
+            this.imagesLarge.Images.SetKeyName(134, StringResources.GetString(30268));
+            this.imagesLarge.Images.SetKeyName(135, StringResources.GetString(30305));
+            this.imagesLarge.Images.SetKeyName(136, StringResources.GetString(30342));
+            this.imagesLarge.Images.SetKeyName(137, StringResources.GetString(30383));
+            this.imagesLarge.Images.SetKeyName(138, StringResources.GetString(30436));
             // 
             // ribbonPageCategory
             // 
@@ -1961,7 +1961,7 @@ namespace Animator.ButtonEditor
             this.ResizeEnd += new EventHandler(this.ResetRepaintFlags);
             this.KeyPress += new KeyPressEventHandler(this.OnEscapeKeyPress);
             ((ISupportInitialize)this.ribbonControl).EndInit();
-            ((ISupportInitialize)this.imagesLarge).EndInit();
+            ((ISupportInitialize)this.imagesSmall).EndInit();
             ((ISupportInitialize)this.repositoryX).EndInit();
             ((ISupportInitialize)this.repositoryY).EndInit();
             ((ISupportInitialize)this.repositoryWidth).EndInit();
@@ -1969,7 +1969,7 @@ namespace Animator.ButtonEditor
             ((ISupportInitialize)this.repositoryFont).EndInit();
             ((ISupportInitialize)this.repositoryFontSize).EndInit();
             ((ISupportInitialize)this.repositoryColor).EndInit();
-            ((ISupportInitialize)this.imagesSmall).EndInit();
+            ((ISupportInitialize)this.imagesLarge).EndInit();
             ((ISupportInitialize)this.dockManager).EndInit();
             this.dockPanelLeft.ResumeLayout(false);
             this.controlContainerLeft.ResumeLayout(false);
@@ -1988,11 +1988,7 @@ namespace Animator.ButtonEditor
         /// 149. Raise MaxItemId when an item is added with a higher Id.
         /// </summary>
         RibbonControl ribbonControl;
-        /// <summary>
-        /// Assigned to the ribbon's Images (small images), so ImageIndex values on check items
-        /// index into this collection.
-        /// </summary>
-        ImageCollection imagesLarge;
+        ImageCollection imagesSmall;
         BarButtonItem barItemNew;
         BarButtonItem barItemGuidelineCommand;
         BarButtonItem barItemMeasures;
@@ -2148,11 +2144,7 @@ namespace Animator.ButtonEditor
         BarButtonItem barItemPreviousButton;
         BarButtonItem barItemNextButton;
         BarButtonItem barItemLastButton;
-        /// <summary>
-        /// Holds 32x32 images and is assigned to the ribbon's LargeImages, so LargeImageIndex
-        /// values index into this collection, not into imagesLarge.
-        /// </summary>
-        ImageCollection imagesSmall;
+        ImageCollection imagesLarge;
         RibbonPageCategory ribbonPageCategory;
         RibbonPage ribbonPageStyle;
         RibbonPageGroup ribbonGroupPosition;
