@@ -168,7 +168,7 @@ namespace Lorbefen.MediaGis.Core
 			w.Write(_NumPointsInCurve);
 			// The style is written as one byte, matching the ReadByte in LoadFromStream; both
 			// methods must keep the same field order after the base data.
-			byte temp = (byte)(int) ArcStyle;
+			byte temp = (byte)ArcStyle;
 			w.Write(temp);
 		}
 

@@ -1118,7 +1118,7 @@ namespace Lorbefen.MediaGis.Core
             double d, min = double.MaxValue;
             for (i = 0; i < v.Count; i++)
             {
-                d = (double)Globals.Dist2D(v[i], p);
+                d = Globals.Dist2D(v[i], p);
                 if (d < min)
                     min = d;
             }

@@ -3075,8 +3075,8 @@ namespace Lorbefen.MediaGis.Core
         /// </summary>
         public static Color CalcContrastColor(Color Source)
         {
-            int lcol = ((int)((((Source.R << 16) | (Source.G << 8)) | Source.B))) ^ 0xFFFFFF;
-            return Color.FromArgb((int)Source.A, (lcol & 0xFF0000) >> 16, (lcol & 0xFF00) >> 8, lcol & 0xFF);
+            int lcol = ((Source.R << 16) | (Source.G << 8) | Source.B) ^ 0xFFFFFF;
+            return Color.FromArgb(Source.A, (lcol & 0xFF0000) >> 16, (lcol & 0xFF00) >> 8, lcol & 0xFF);
         }
         /// <summary>
         /// Colours are stored as a single ARGB Int32, matching WriteColor.

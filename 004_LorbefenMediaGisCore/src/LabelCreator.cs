@@ -266,7 +266,7 @@ namespace Lorbefen.MediaGis.Core
             double centerY = (topLeft.Y + bottomRight.Y) / 2.0;
             // The Y formulas below treat a larger Y as further up, so the base point sits at the
             // top of the text.
-            double shapeHeight = Math.Abs((double)(bottomRight.Y - topLeft.Y));
+            double shapeHeight = Math.Abs(bottomRight.Y - topLeft.Y);
             if (textShape == null)
             {
                 textShape = new TextShape(topLeft, text, fontHeightInPoints, 0.0);

@@ -345,13 +345,13 @@ namespace Lorbefen.MediaGis.Core
 				}
 				// In background runs progress is reported every refreshFrequency draws so the
 				// control invalidates and shows partial output.
-				if (refreshFrequency > 0L && (long)this._DrawCount > refreshFrequency)
+				if (refreshFrequency > 0L && this._DrawCount > refreshFrequency)
 				{
 					this._BackgroundWorker.ReportProgress(this._DrawCount);
 					this._DrawCount = 0;
 				}
 			}
-			else if (this._IsTimerDefined && (long)this._DrawCount > refreshFrequency)
+			else if (this._IsTimerDefined && this._DrawCount > refreshFrequency)
 			{
 				this._PaintParams.DataSource.OnRepaintTimer(ref this._Canceled);
 				if (this._Canceled)

@@ -367,7 +367,7 @@ namespace Lorbefen.MediaGis.Core
 			float barTop = myRectangle.Top + textH + onePixel;
 			// The bar's height is what is left of the rectangle under the label row. With a very
 			// small Height this can be zero or negative.
-			barRect = new RectangleF(myRectangle.Left + textInterval / 2 + onePixel, barTop, barWidth, (float)(myRectangle.Height - textH  - onePixel));
+			barRect = new RectangleF(myRectangle.Left + textInterval / 2 + onePixel, barTop, barWidth, myRectangle.Height - textH  - onePixel);
 			Brush majorBrush = _MajorBrush.CreateBrush();
 			Brush minorBrush = _MinorBrush.CreateBrush();
 			Brush fontBrush = new SolidBrush(_FontColor);

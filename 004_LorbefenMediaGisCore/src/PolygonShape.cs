@@ -125,7 +125,7 @@ namespace Lorbefen.MediaGis.Core
                 {
                     for (i = 0; i < ArcsStartIndex.Count; i++)
                     {
-                        n = (int)ArcsStartIndex[i];
+                        n = ArcsStartIndex[i];
                         w.Write(n);
                     }
                 }
@@ -435,7 +435,7 @@ namespace Lorbefen.MediaGis.Core
             // node to its handle as separate parts.
             if (drawMode == ShapeDrawMode.RubberPen && ContainsBeziers() && Points.Count > 1)
             {
-                BaseShape bezierControlLines = new PolylineShape((int)(BezierList.Count * 2));
+                BaseShape bezierControlLines = new PolylineShape(BezierList.Count * 2);
                 for (int i = 0; i < BezierList.Count; i++)
                 {
                     int index = BezierList[i].Index;

@@ -497,7 +497,7 @@ namespace Lorbefen.MediaGis.Core
 		private int Compare_B(int recno, bool Value, int Idx, bool IsDesc)
 		{
 			Oid = recno;
-			bool tmp = (bool)Fields[Idx].AsBoolean;
+			bool tmp = Fields[Idx].AsBoolean;
 			int Buffer = tmp ? 1 : 0;
 			tmp = Value;
 			int B = tmp ? 1 : 0;

@@ -51,8 +51,8 @@ namespace Lorbefen.MediaGis.Core
 			for (int i = 0; i <= this._ZoomLevels; i++)
 			{
 				int halfPixels = pixels / 2;
-				this._PixelsPerLonDegree.Add((double)pixels / 360.0);
-				this._PixelsPerLonRadian.Add((double)pixels / 6.2831853071795862);
+				this._PixelsPerLonDegree.Add(pixels / 360.0);
+				this._PixelsPerLonRadian.Add(pixels / 6.2831853071795862);
 				this._PixelOrigo.Add(new Point(halfPixels, halfPixels));
 				this._PixelRange.Add(pixels);
 				pixels *= 2;
@@ -110,10 +110,10 @@ namespace Lorbefen.MediaGis.Core
 		private Point FromLatLngToPixel(PointReal latlng, int zoom)
 		{
 			Point point = this._PixelOrigo[zoom];
-			int x = (int)Math.Round((double)point.X + latlng.X * this._PixelsPerLonDegree[zoom]);
+			int x = (int)Math.Round(point.X + latlng.X * this._PixelsPerLonDegree[zoom]);
 			// Clamping the sine keeps the Mercator log finite near the poles.
 			double sinY = this.Bound(Math.Sin(this.DegreesToRadians(latlng.Y)), -0.9999, 0.9999);
-			int y = (int)Math.Round((double)point.Y + 0.5 * Math.Log((1.0 + sinY) / (1.0 - sinY)) * -this._PixelsPerLonRadian[zoom]);
+			int y = (int)Math.Round(point.Y + 0.5 * Math.Log((1.0 + sinY) / (1.0 - sinY)) * -this._PixelsPerLonRadian[zoom]);
 			return new Point(x, y);
 		}
 		//
@@ -164,7 +164,7 @@ namespace Lorbefen.MediaGis.Core
 				{
 					point.X -= this.CalcWrapWidth(i);
 				}
-				if ((double)Math.Abs(point2.X - point.X) <= (double)viewSize.Width && (double)Math.Abs(point2.Y - point.Y) <= (double)viewSize.Height)
+				if (Math.Abs(point2.X - point.X) <= viewSize.Width && Math.Abs(point2.Y - point.Y) <= viewSize.Height)
 				{
 					return i;
 				}
