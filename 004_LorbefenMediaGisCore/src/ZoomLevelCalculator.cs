@@ -52,7 +52,7 @@ namespace Lorbefen.MediaGis.Core
 			{
 				int halfPixels = pixels / 2;
 				this._PixelsPerLonDegree.Add(pixels / 360.0);
-				this._PixelsPerLonRadian.Add(pixels / 6.2831853071795862);
+				this._PixelsPerLonRadian.Add(pixels / Globals.TwoPi);
 				this._PixelOrigo.Add(new Point(halfPixels, halfPixels));
 				this._PixelRange.Add(pixels);
 				pixels *= 2;
@@ -92,7 +92,7 @@ namespace Lorbefen.MediaGis.Core
 		//     Radians
 		private double DegreesToRadians(double deg)
 		{
-			return deg * 0.017453292519943295;
+			return deg * Globals.DegToRad;
 		}
 		//
 		// Summary:
