@@ -17,7 +17,7 @@ namespace Lorbefen.MediaGis.Core
 	/// </summary>
 	public class Vector : List<PointReal>
 	{
-		private const int PICKED_POINT = -1;
+		private const int PICKED_SEGMENT = -1;
 		private const int PICKED_INTERIOR = -2;
 		private const int PICKED_NONE = -3;
 
@@ -468,7 +468,7 @@ namespace Lorbefen.MediaGis.Core
 			if (best > aperture)
 				return PICKED_NONE;
 			distance = best;
-			return PICKED_POINT;
+			return PICKED_SEGMENT;
 		}
 
 		/// <summary>
