@@ -887,7 +887,7 @@ namespace Lorbefen.MediaGis.Core
                 if (shape.Points.Count == 1)
                     return _Points[0].IsFuzzEqualTo(shape.Points[0]);
                 return (shape is ClosedShape && shape.Points.Count > 1 &&
-                        !(shape.DrawPoints.PointInPolygon2D(_Points[0], out pi, 0.0, this.TransformMatrix) < -2));
+                        !(shape.DrawPoints.PointInPolygon2D(_Points[0], out pi, 0.0, this.TransformMatrix) < Globals.PICKED_INTERIOR));
             }
 
             // Multi-part shapes use the raw points because the parts indices refer to them, and
@@ -945,7 +945,7 @@ namespace Lorbefen.MediaGis.Core
                         for (i = 0; i < seg2.Count; i++)
                         {
                             //  if seg2[i] is neither inside nor on the border then "nothing is inside"
-                            if (vectIntT.VertLineMethodPointInPolygon2D(seg2[i], out pi, TOL) < -2)
+                            if (vectIntT.VertLineMethodPointInPolygon2D(seg2[i], out pi, TOL) < Globals.PICKED_INTERIOR)
                             {
                                 all = false;
                                 break;
@@ -1015,7 +1015,7 @@ namespace Lorbefen.MediaGis.Core
                         // A PointCode of -2 or more means this vertex hits one of the shape's
                         // vertices.
                         p = shape.PointCode(boundaries[i], 0.0, ref dist, true, true);
-                        if (p >= -2)
+                        if (p >= Globals.PICKED_INTERIOR)
                         {
                             found = true;
                             break;
@@ -1090,12 +1090,12 @@ namespace Lorbefen.MediaGis.Core
                 nhit = DrawPoints.PointInPolygon2D(Globals.Point2D(X, Y), out dist, 1.0e-8, TransformMatrix);
                 // For closed shapes, codes of -2 and above mean inside or on the border. Open
                 // shapes instead use the touch limit around the polyline.
-                return (nhit >= -2);
+                return (nhit >= Globals.PICKED_INTERIOR);
             }
             else
             {
                 nhit = DrawPoints.PointOnPolyLine2D(Globals.Point2D(X, Y), ref dist, Globals.Preferences.TouchLimit, Globals.IDENTITY_MATRIX2D);
-                return (nhit >= -1);
+                return (nhit >= Globals.PICKED_SEGMENT);
             }
         }
 
@@ -1214,7 +1214,7 @@ namespace Lorbefen.MediaGis.Core
             bool useDrawPoints)
         {
             int i;
-            int pcode = -3;
+            int pcode = Globals.PICKED_NONE;
             // The threshold starts above the aperture, so any hit within the aperture wins. The
             // result is -3 when nothing is near. The index of the hit is also stored in the global
             // preference.

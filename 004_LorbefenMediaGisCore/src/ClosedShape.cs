@@ -97,7 +97,7 @@ namespace Lorbefen.MediaGis.Core
 		{
 			//	see if it's inside our bounding box
 			int basePC = base.PointCode(point, aperture, ref distance, selectPickingInside, useDrawPoints);
-			if (basePC >= -2 || !selectPickingInside)
+			if (basePC >= Globals.PICKED_INTERIOR || !selectPickingInside)
 			{
 				return basePC;
 			}	//	if
@@ -126,7 +126,7 @@ namespace Lorbefen.MediaGis.Core
 						tmpVector.Add(pnts[i]);
 					}	//	for (i)
 					basePC = tmpVector.PointInPolygon2D(point, out distance, aperture, TransformMatrix);
-					if (basePC >= -2 || partIndex >= pnts.Parts.Count-1)
+					if (basePC >= Globals.PICKED_INTERIOR || partIndex >= pnts.Parts.Count-1)
 					{
 						break;
 					}	//	if
@@ -175,7 +175,7 @@ namespace Lorbefen.MediaGis.Core
 				{
 					for (int j = 0; j < shape.Points.Count; j++)
 					{
-						if (vectors[i].PointInPolygon2D(shape.Points[j], out distance, Globals.Preferences.TouchLimit, Globals.IDENTITY_MATRIX2D) == -2)
+						if (vectors[i].PointInPolygon2D(shape.Points[j], out distance, Globals.Preferences.TouchLimit, Globals.IDENTITY_MATRIX2D) == Globals.PICKED_INTERIOR)
 						{
 							counter++;
 							break;
@@ -202,7 +202,7 @@ namespace Lorbefen.MediaGis.Core
 						for (int i = 0; i < shape.DrawPoints.Count; i++)
 						{
 							// Check each point of the shape against this...
-							if (DrawPoints.PointInPolygon2D(shape.DrawPoints[i], out distance, Globals.Preferences.TouchLimit, Globals.IDENTITY_MATRIX2D) == -2)
+							if (DrawPoints.PointInPolygon2D(shape.DrawPoints[i], out distance, Globals.Preferences.TouchLimit, Globals.IDENTITY_MATRIX2D) == Globals.PICKED_INTERIOR)
 							{
 								counter++;
 							}	//	if (ptc == -2)
@@ -241,7 +241,7 @@ namespace Lorbefen.MediaGis.Core
 							{
 								for (int j = 0; j < vects1.Count; j++)	//	v1
 								{
-									if (vects1[j].PointInPolygon2D(v[k], out distance, Globals.Preferences.TouchLimit, Globals.IDENTITY_MATRIX2D) == -2)
+									if (vects1[j].PointInPolygon2D(v[k], out distance, Globals.Preferences.TouchLimit, Globals.IDENTITY_MATRIX2D) == Globals.PICKED_INTERIOR)
 									{
 										counter++;
 										break;
@@ -316,7 +316,7 @@ namespace Lorbefen.MediaGis.Core
 							int counter = 0;
 							for (int j = 0; j < vect2.Count; j++)
 							{
-								if (vect1.VertLineMethodPointInPolygon2D(vect2[j], out distance, epsilon) >= -2)	//	v1
+								if (vect1.VertLineMethodPointInPolygon2D(vect2[j], out distance, epsilon) >= Globals.PICKED_INTERIOR)	//	v1
 								{
 									counter++;
 								}	//	if

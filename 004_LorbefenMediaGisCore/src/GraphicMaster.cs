@@ -3393,7 +3393,7 @@ namespace Lorbefen.MediaGis.Core
             d1 = 0;
             int code = shape.PointCode(Globals.Point2D(x, y),  d0, ref  d1, 
                 Globals.Preferences.SelectPickingInside, true);
-            return (code == -2 && d1 <= 0);
+            return (code == Globals.PICKED_INTERIOR && d1 <= 0);
         }
         public int PointRelate(BaseShape shape, int aperture, double x, double y)
         {

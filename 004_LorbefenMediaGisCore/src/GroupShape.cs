@@ -167,16 +167,16 @@ namespace Lorbefen.MediaGis.Core
 		/// </summary>
 		public override int PointCode(PointReal point, double aperture, ref double distance, bool selectPickingInside, bool useDrawPoints)
 		{
-			int Result = -3;
+			int Result = Globals.PICKED_NONE;
 			for (int i = 0; i < Count; i++)
 			{
 				Result = Shapes[i].PointCode(point, aperture, ref distance, selectPickingInside, useDrawPoints);
-				if (Result >= -2)
+				if (Result >= Globals.PICKED_INTERIOR)
 					break;
 			}
-			if (Result > -2)    // i.e. point  is within polygon region.
+			if (Result > Globals.PICKED_INTERIOR)    // i.e. point  is within polygon region.
 			{
-				Result = -1;    // dragRecType = moveREC
+				Result = Globals.PICKED_SEGMENT;    // dragRecType = moveREC
 				Globals.Preferences.GNumPoint = 0;  // if drag, only use rect 1 as base
 			}
 			return Result;

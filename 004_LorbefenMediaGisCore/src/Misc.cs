@@ -177,7 +177,7 @@ namespace Lorbefen.MediaGis.Core
                     {
                       distance = 0;
                       pointCode = bs.PointCode(p, realAperture, ref distance, Globals.Preferences.SelectPickingInside, true);
-                      if (pointCode >= -2 && distance <= minDist)
+                      if (pointCode >= Globals.PICKED_INTERIOR && distance <= minDist)
                         ok = true;
                       if (ok)
                       {

@@ -107,7 +107,7 @@ namespace Lorbefen.MediaGis.Core
 			double distance = 0, x, y;
 			shape.Centroid(out x, out y);
 			int pointCode = DrawPoints.PointOnPolyLine2D(Points[0], ref distance, 0, TransformMatrix);
-			return pointCode == -1;
+			return pointCode == Globals.PICKED_SEGMENT;
 		}	//	ContainsCentroid()
 		
 		
@@ -131,7 +131,7 @@ namespace Lorbefen.MediaGis.Core
 					for (int j = 0; j < shape.Points.Count; j++)
 					{
 						distance = 0;
-						if (vectors[i].PointOnPolyLine2D(shape.Points[j], ref distance, Globals.Preferences.TouchLimit, Globals.IDENTITY_MATRIX2D) == -1)
+						if (vectors[i].PointOnPolyLine2D(shape.Points[j], ref distance, Globals.Preferences.TouchLimit, Globals.IDENTITY_MATRIX2D) == Globals.PICKED_SEGMENT)
 						{
 							return false;
 						}	//	if (Points.PointOnPolyLine2D())
@@ -179,7 +179,7 @@ namespace Lorbefen.MediaGis.Core
 					for (int i = 0; i < DrawPoints.Count; i++)
 					{
 						// Check if each point of this is in the shape...
-						if (shape.DrawPoints.PointInPolygon2D(DrawPoints[i], out distance, Globals.Preferences.TouchLimit, Globals.IDENTITY_MATRIX2D) >= -2)
+						if (shape.DrawPoints.PointInPolygon2D(DrawPoints[i], out distance, Globals.Preferences.TouchLimit, Globals.IDENTITY_MATRIX2D) >= Globals.PICKED_INTERIOR)
 						{
 							// If yes return false
 							return false;
@@ -203,7 +203,7 @@ namespace Lorbefen.MediaGis.Core
 						{
 							for (int k = 0; k < vects2.Count; k++)
 							{
-								if (vects2[k].PointInPolygon2D(vct1[j], out distance, Globals.Preferences.TouchLimit, Globals.IDENTITY_MATRIX2D) >= -2)
+								if (vects2[k].PointInPolygon2D(vct1[j], out distance, Globals.Preferences.TouchLimit, Globals.IDENTITY_MATRIX2D) >= Globals.PICKED_INTERIOR)
 								{
 									return false;
 								}	//	if

@@ -505,7 +505,7 @@ namespace Lorbefen.MediaGis.Core
                 {
                     double distance = 0;
                     // -1 from PointOnPolyLine2D means the point lies on the line.
-                    return (shape.DrawPoints.PointOnPolyLine2D(Points[0], ref distance, 0, TransformMatrix) == -1);
+                    return (shape.DrawPoints.PointOnPolyLine2D(Points[0], ref distance, 0, TransformMatrix) == Globals.PICKED_SEGMENT);
                 }
             }
             else if (Points.Count > 1)
@@ -561,7 +561,7 @@ namespace Lorbefen.MediaGis.Core
                         int pointCode = shape.DrawPoints.PointInPolygon2D(Points[0], out distance, 0, TransformMatrix);
                         // The placemark's point lies outside the closed shape (-3) or on its
                         // boundary (-1).
-                        return (pointCode == -3 || pointCode == -1);
+                        return (pointCode == Globals.PICKED_NONE || pointCode == Globals.PICKED_SEGMENT);
                     }
                     else
                         return true;
@@ -594,9 +594,9 @@ namespace Lorbefen.MediaGis.Core
                 {
                     double distance = 0;
                     if (shape.IsClosed())
-                        return (shape.DrawPoints.PointInPolygon2D(Points[0], out distance, 0, TransformMatrix) == -3);
+                        return (shape.DrawPoints.PointInPolygon2D(Points[0], out distance, 0, TransformMatrix) == Globals.PICKED_NONE);
                     else
-                        return (shape.DrawPoints.PointOnPolyLine2D(Points[0], ref distance, 0, TransformMatrix) == -3);
+                        return (shape.DrawPoints.PointOnPolyLine2D(Points[0], ref distance, 0, TransformMatrix) == Globals.PICKED_NONE);
                 }
             }
             else if (Points.Count > 1) // polyline or area

@@ -101,7 +101,7 @@ namespace Lorbefen.MediaGis.Core
 
             double t = 0;
             // Only a -1 result from PointOnPolyLine2D counts as intersecting.
-            return (shape.DrawPoints.PointOnPolyLine2D(this.Points[0], ref t, 0, TransformMatrix) == -1);
+            return (shape.DrawPoints.PointOnPolyLine2D(this.Points[0], ref t, 0, TransformMatrix) == Globals.PICKED_SEGMENT);
         }
 
         public override bool ContainsCentroid(BaseShape shape)
@@ -124,7 +124,7 @@ namespace Lorbefen.MediaGis.Core
                 int r = shape.DrawPoints.PointInPolygon2D(this.Points[0], out t, 0, TransformMatrix);
                 // Both -3 and -1 from PointInPolygon2D count as outside here, unlike FullyOutside
                 // which accepts only -3.
-                return (r == -3 || r == -1);
+                return (r == Globals.PICKED_NONE || r == Globals.PICKED_SEGMENT);
             }
 
             return true;
@@ -141,10 +141,10 @@ namespace Lorbefen.MediaGis.Core
             double t = 0;
             if (shape.IsClosed())
             {
-                return (shape.DrawPoints.PointInPolygon2D(this.Points[0], out t, 0, TransformMatrix) == -3);
+                return (shape.DrawPoints.PointInPolygon2D(this.Points[0], out t, 0, TransformMatrix) == Globals.PICKED_NONE);
             }
 
-            return (shape.DrawPoints.PointOnPolyLine2D(this.Points[0], ref t, 0, TransformMatrix) == -3);
+            return (shape.DrawPoints.PointOnPolyLine2D(this.Points[0], ref t, 0, TransformMatrix) == Globals.PICKED_NONE);
         }
     }
 }
