@@ -28,10 +28,10 @@ namespace Lorbefen.MediaGis.Core.Expressions
         case MathFunction.Sin:
         case MathFunction.Sqr:
         case MathFunction.Sqrt:
-          valid = this.ParameterCount == 1 && (int)this.Param(0).ExpressionType >= 1;
+          valid = this.ParameterCount == 1 && this.Param(0).ExpressionType >= ExpressionType.Float;
           break;
         case MathFunction.Power:
-          valid = this.ParameterCount == 2 && (int)this.Param(0).ExpressionType >= 1 && (int)this.Param(1).ExpressionType >= 1;
+          valid = this.ParameterCount == 2 && this.Param(0).ExpressionType >= ExpressionType.Float && this.Param(1).ExpressionType >= ExpressionType.Float;
           break;
         case MathFunction.Pi:
           valid = this.ParameterCount == 0;
