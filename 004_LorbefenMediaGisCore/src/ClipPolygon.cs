@@ -200,31 +200,31 @@ namespace Lorbefen.MediaGis.Core
 
             foreach (pcPointList c in p)
             {
-                int num = 0;
+                int vertexCount = 0;
                 for (int i = 0; i < c.NumVertices; i++)
                     if (OptimalPoint(c.vertex, i, c.NumVertices))
                     {
-                        table[num].vertex = c.vertex[i];
+                        table[vertexCount].vertex = c.vertex[i];
                         AddToSBTree(ref sbtEntries, ref sbtree, c.vertex[i].Y);
-                        num++;
+                        vertexCount++;
                     }
 
                 for (int pass = 0; pass < 2; pass++)
                 {
-                    int step = pass == 0 ? 1 : num - 1;
-                    for (int min = 0; min < num; min++)
+                    int step = pass == 0 ? 1 : vertexCount - 1;
+                    for (int min = 0; min < vertexCount; min++)
                     {
-                        int prev = (min + num - step) % num, next = (min + step) % num;
+                        int prev = (min + vertexCount - step) % vertexCount, next = (min + step) % vertexCount;
                         // A local minimum in the walking direction starts a bound that climbs to
                         // the next local maximum.
                         if (!(table[prev].vertex.Y >= table[min].vertex.Y && table[next].vertex.Y > table[min].vertex.Y))
                             continue;
                         int numEdges = 1;
                         int max = next;
-                        while (table[(max + step) % num].vertex.Y > table[max].vertex.Y)
+                        while (table[(max + step) % vertexCount].vertex.Y > table[max].vertex.Y)
                         {
                             numEdges++;
-                            max = (max + step) % num;
+                            max = (max + step) % vertexCount;
                         }
 
                         int first = eIndex;
@@ -238,7 +238,7 @@ namespace Lorbefen.MediaGis.Core
                             pcEdgeNode e = table[first + i];
                             e.xb = table[v].vertex.X;
                             e.bot = table[v].vertex;
-                            v = (v + step) % num;
+                            v = (v + step) % vertexCount;
                             e.top = table[v].vertex;
                             e.dx = (table[v].vertex.X - e.bot.X) / (e.top.Y - e.bot.Y);
                             e.istype = type;

@@ -3254,7 +3254,7 @@ namespace Lorbefen.MediaGis.Core
             if (this.Selection.Count == 0)
                 return;
             BaseShape shape;
-            int h, num, nodes, k, newOid, w, v;
+            int h, pointCount, nodes, k, newOid, w, v;
             List<Layer> nLayer, nLayers;
             List<Vector> ptsP;
             List<Vector> localPoly = new List<Vector>();
@@ -3319,13 +3319,13 @@ namespace Lorbefen.MediaGis.Core
                 for (int j = 0; j < localPoint.Count; j++)
                 {
                     segmentos = localPoint[j];
-                    num = segmentos.Count;
+                    pointCount = segmentos.Count;
                     // Parts stores the index of each part's first point. For example, parts of 3
                     // and 4 points give starts 0 and 3.
                     shape.Points.Parts.Add(nodes);
-                    for (h = 0; h < num; h++)
+                    for (h = 0; h < pointCount; h++)
                         shape.Points.Add(segmentos[h]);
-                    nodes += num;
+                    nodes += pointCount;
                 }
                 if (shape.Points.Parts.Count == 1)
                     shape.Points.Parts.Clear();
@@ -3349,11 +3349,11 @@ namespace Lorbefen.MediaGis.Core
                 for (h = 0; h < localPoly.Count; h++)
                 {
                     segmentos = localPoly[h];
-                    num = segmentos.Count;
+                    pointCount = segmentos.Count;
                     shape.Points.Parts.Add(nodes);
-                    for (k = 0; k < num; k++)
+                    for (k = 0; k < pointCount; k++)
                         shape.Points.Add(segmentos[k]);
-                    nodes += num;
+                    nodes += pointCount;
                 }
                 if (shape.Points.Parts.Count == 1)
                     shape.Points.Parts.Clear();

@@ -270,13 +270,13 @@ namespace Lorbefen.MediaGis.Core
 				// If opacity is less than 1 then use it.
 				if (opacity >= 0 && opacity < 1)
 				{
-					float[][] array = new float[5][]{
+					float[][] matrixItems = new float[5][]{
 						new float[] {1, 0, 0, 0, 0},
 						new float[] {0, 1, 0, 0, 0},
 						new float[] {0, 0, 1, 0, 0},
 						new float[] {0, 0, 0, opacity, 0},
 						new float[] {0, 0, 0, 0, 1}};
-					ColorMatrix colorMatrix = new ColorMatrix(array);
+					ColorMatrix colorMatrix = new ColorMatrix(matrixItems);
 					imageAttributes = new ImageAttributes();
 					// Marks the attributes as created here, so only these are disposed below.
 					ownsImageAttributes = true;

@@ -295,7 +295,7 @@ namespace Lorbefen.MediaGis.Core
         public void FindArea(CompareOperator Compare, double Area1, double Area2, List<int> ol)
         {
             double area;
-            bool flag;
+            bool matches;
             int i;
             if (!Page.IsLeaf)
             {
@@ -322,41 +322,41 @@ namespace Lorbefen.MediaGis.Core
                     case CompareOperator.BT:
                         {
                             // BT is inclusive at both ends: Area1 <= area <= Area2.
-                            flag = (!(area >= Area1) ? false : area <= Area2);
+                            matches = (!(area >= Area1) ? false : area <= Area2);
                             break;
                         }
                     case CompareOperator.EQ:
                         {
-                            flag = area == Area1;
+                            matches = area == Area1;
                             break;
                         }
                     case CompareOperator.GT:
                         {
-                            flag = area > Area1;
+                            matches = area > Area1;
                             break;
                         }
                     case CompareOperator.GE:
                         {
-                            flag = area >= Area1;
+                            matches = area >= Area1;
                             break;
                         }
                     case CompareOperator.LT:
                         {
-                            flag = area < Area1;
+                            matches = area < Area1;
                             break;
                         }
                     case CompareOperator.LE:
                         {
-                            flag = area <= Area1;
+                            matches = area <= Area1;
                             break;
                         }
                     default:
                         {
-                            flag = false;
+                            matches = false;
                             break;
                         }
                 }
-                if (flag)
+                if (matches)
                 {
                     ol.Add(Page.Entries[i].Child);
                 }
