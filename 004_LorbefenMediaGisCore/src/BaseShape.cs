@@ -829,7 +829,7 @@ namespace Lorbefen.MediaGis.Core
         /// </summary>
         public virtual bool Intersects(BaseShape shape)
         {
-            RectReal rIntersect = RTree.Intersect_rect(this.Bounds, (RectReal)shape.Bounds);
+            RectReal rIntersect = RTree.Intersect_rect(this.Bounds, shape.Bounds);
             return (rIntersect != RectReal.Invalid);
         }
 

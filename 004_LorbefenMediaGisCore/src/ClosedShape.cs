@@ -168,7 +168,7 @@ namespace Lorbefen.MediaGis.Core
 
 			if (CheckIsOnePoint(shape))
 			{
-                System.Collections.Generic.List<Vector> vectors = Globals.GetListOfVectors((BaseShape)this);
+                System.Collections.Generic.List<Vector> vectors = Globals.GetListOfVectors(this);
 				int counter = 0;
 				distance = 0;
 				for (int i = 0; i < vectors.Count; i++)
@@ -213,7 +213,7 @@ namespace Lorbefen.MediaGis.Core
 					
 					else
 					{
-                        System.Collections.Generic.List<Vector> vects1 = Globals.GetListOfVectors((BaseShape)this);	//	v1
+                        System.Collections.Generic.List<Vector> vects1 = Globals.GetListOfVectors(this);	//	v1
                         System.Collections.Generic.List<Vector> vects2 = Globals.GetListOfVectors(shape);		//	v2
 						
 						for (int i = 0; i < vects1.Count; i++)

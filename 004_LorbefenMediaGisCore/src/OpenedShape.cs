@@ -125,7 +125,7 @@ namespace Lorbefen.MediaGis.Core
 			if (CheckIsOnePoint(shape))
 			{
 				double distance;
-                System.Collections.Generic.List<Vector> vectors = Globals.GetListOfVectors((BaseShape)this);
+                System.Collections.Generic.List<Vector> vectors = Globals.GetListOfVectors(this);
 				for (int i = 0; i < vectors.Count; i++)
 				{
 					for (int j = 0; j < shape.Points.Count; j++)
@@ -150,7 +150,7 @@ namespace Lorbefen.MediaGis.Core
 				}	//	if (Points.Parts.Count < 2)
 				else
 				{
-                    System.Collections.Generic.List<Vector> vects1 = Globals.GetListOfVectors((BaseShape)this);
+                    System.Collections.Generic.List<Vector> vects1 = Globals.GetListOfVectors(this);
                     System.Collections.Generic.List<Vector> vects2 = Globals.GetListOfVectors(shape);
 					
 					for (int i = 0; i < vects1.Count; i++)
@@ -193,7 +193,7 @@ namespace Lorbefen.MediaGis.Core
 				{
                     // Multi-part case: every vertex of every part of this shape is tested against
                     // every part of the other; one hit is enough to return false.
-                    System.Collections.Generic.List<Vector> vects1 = Globals.GetListOfVectors((BaseShape)this);
+                    System.Collections.Generic.List<Vector> vects1 = Globals.GetListOfVectors(this);
                     System.Collections.Generic.List<Vector> vects2 = Globals.GetListOfVectors(shape);
 					
 					for (int i = 0; i < vects1.Count; i++)
