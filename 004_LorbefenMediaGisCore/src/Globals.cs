@@ -375,8 +375,8 @@ namespace Lorbefen.MediaGis.Core
             {
                 return null;
             }
-            var contrsutor = type.GetConstructor(BindingFlags.Public | BindingFlags.Instance, null, new Type[] { typeof(int) }, new ParameterModifier[] { });
-            var shape = contrsutor != null && numPoints > 0 ? contrsutor.Invoke(new object[] { numPoints }) : Activator.CreateInstance(type);
+            var constructor = type.GetConstructor(BindingFlags.Public | BindingFlags.Instance, null, new Type[] { typeof(int) }, new ParameterModifier[] { });
+            var shape = constructor != null && numPoints > 0 ? constructor.Invoke(new object[] { numPoints }) : Activator.CreateInstance(type);
             return (BaseShape)shape;
         }
 

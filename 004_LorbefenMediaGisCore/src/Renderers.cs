@@ -18,9 +18,9 @@ namespace Lorbefen.MediaGis.Core
       if (index <= 0 || index > Count - 1)
         return false;
 
-      BaseRenderer renederer = this[index - 1];
+      BaseRenderer renderer = this[index - 1];
       this[index - 1] = this[index];
-      this[index] = renederer;
+      this[index] = renderer;
 
       return true;
     }
@@ -33,9 +33,9 @@ namespace Lorbefen.MediaGis.Core
       if (index < 0 || index >= Count - 1)
         return false;
 
-      BaseRenderer renederer = this[index + 1];
+      BaseRenderer renderer = this[index + 1];
       this[index + 1] = this[index];
-      this[index] = renederer;
+      this[index] = renderer;
 
       return true;
     }
