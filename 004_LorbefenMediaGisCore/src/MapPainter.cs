@@ -337,8 +337,7 @@ namespace Lorbefen.MediaGis.Core
 			long refreshFrequency = (this._PaintParams.DataSource.RefreshFrequency > 0L) ? this._PaintParams.DataSource.RefreshFrequency : 5000L;
 			if (this.IsRunning)
 			{
-				bool cancellationPending = this._BackgroundWorker.CancellationPending;
-				if (cancellationPending)
+				if (this._BackgroundWorker.CancellationPending)
 				{
 					this._Canceled = true;
 					return true;
