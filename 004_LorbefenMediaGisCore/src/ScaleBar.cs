@@ -271,7 +271,7 @@ namespace Lorbefen.MediaGis.Core
             if (italic) style |= System.Drawing.FontStyle.Italic;
             if (underline) style |= System.Drawing.FontStyle.Underline;
             if (strikeout) style |= System.Drawing.FontStyle.Strikeout;
-            _font = new Font(face, (float)size, style, GraphicsUnit.Point);
+            _font = new Font(face, size, style, GraphicsUnit.Point);
 
             a = r.ReadByte();
             red = r.ReadByte();
