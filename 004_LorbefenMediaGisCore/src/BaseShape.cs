@@ -878,7 +878,7 @@ namespace Lorbefen.MediaGis.Core
             Vector boundaries, vertices, seg2, vectIntT, vectT;
             bool found, all;
             bool pInsideShape = false;
-            double pi;
+            double pointDistance;
 
             // A single point counts as inside only if it equals another single point or lies
             // within or on a closed shape. A code below -2 means outside.
@@ -887,7 +887,7 @@ namespace Lorbefen.MediaGis.Core
                 if (shape.Points.Count == 1)
                     return _Points[0].IsFuzzEqualTo(shape.Points[0]);
                 return (shape is ClosedShape && shape.Points.Count > 1 &&
-                        !(shape.DrawPoints.PointInPolygon2D(_Points[0], out pi, 0.0, this.TransformMatrix) < Globals.PICKED_INTERIOR));
+                        !(shape.DrawPoints.PointInPolygon2D(_Points[0], out pointDistance, 0.0, this.TransformMatrix) < Globals.PICKED_INTERIOR));
             }
 
             // Multi-part shapes use the raw points because the parts indices refer to them, and
@@ -945,7 +945,7 @@ namespace Lorbefen.MediaGis.Core
                         for (i = 0; i < seg2.Count; i++)
                         {
                             //  if seg2[i] is neither inside nor on the border then "nothing is inside"
-                            if (vectIntT.VertLineMethodPointInPolygon2D(seg2[i], out pi, TOL) < Globals.PICKED_INTERIOR)
+                            if (vectIntT.VertLineMethodPointInPolygon2D(seg2[i], out pointDistance, TOL) < Globals.PICKED_INTERIOR)
                             {
                                 all = false;
                                 break;

@@ -3264,7 +3264,7 @@ namespace Lorbefen.MediaGis.Core
             Layer layerP, layerP_;
             layerP = null; layerP_ = null;
             w = 0; v = 0;
-            bool uL;
+            bool singleLayer;
             Vector segmentos;
             IntegerList lst = new IntegerList();
             for (int i = 0; i < this.Selection.Count; i++)
@@ -3329,11 +3329,11 @@ namespace Lorbefen.MediaGis.Core
                 }
                 if (shape.Points.Parts.Count == 1)
                     shape.Points.Parts.Clear();
-                uL = true;
+                singleLayer = true;
                 for (h = 1; h < nLayers.Count; h++)
                     if (nLayers[h] != nLayers[0])
-                    { uL = false; break; }
-                if (uL)
+                    { singleLayer = false; break; }
+                if (singleLayer)
                 {
                     newOid = nLayers[0].AddShape(shape);
                     if (newOid > 0)
@@ -3357,15 +3357,15 @@ namespace Lorbefen.MediaGis.Core
                 }
                 if (shape.Points.Parts.Count == 1)
                     shape.Points.Parts.Clear();
-                uL = true;
+                singleLayer = true;
                 for (h = 1; h < nLayer.Count; h++)
                 {
                     if (nLayer[h] != nLayer[0])
                     {
-                        uL = false; break;
+                        singleLayer = false; break;
                     }
                 }
-                if (uL)
+                if (singleLayer)
                 {
                     newOid = nLayer[0].AddShape(shape);
                     if (newOid > 0)

@@ -338,21 +338,21 @@ namespace Lorbefen.MediaGis.Core
 			if (WinArea.Emax.Y > clipArea.Emax.Y){WinArea.Emax.Y = clipArea.Emax.Y;}
 			
 			//shows everything on the printer
-			int m = 5;
-			bool st = true;
+			int savedMinDrawLimit = 5;
+			bool savedShowText = true;
 			if (grapher.IsPrinter)
 			{
 				// On a printer the minimum draw size is dropped and text is forced on, so that
 				// every feature prints. The old values are kept so they can be restored
 				// afterwards.
-				m = Globals.Preferences.MinDrawLimit;
+				savedMinDrawLimit = Globals.Preferences.MinDrawLimit;
 				Globals.Preferences.MinDrawLimit = 0;
-				st = Globals.Preferences.ShowText;
+				savedShowText = Globals.Preferences.ShowText;
 				Globals.Preferences.ShowText = true;
 			}
 
-			GraphicMaster m1 = new GraphicMaster();
-			long rf = DataSource.RefreshFrequency;
+			GraphicMaster graphicMaster = new GraphicMaster();
+			long savedRefreshFrequency = DataSource.RefreshFrequency;
 			// The refresh frequency is zeroed while painting and restored in the finally block,
 			// even when painting throws.
 			DataSource.RefreshFrequency = 0;
@@ -364,13 +364,13 @@ namespace Lorbefen.MediaGis.Core
 			graphics.SetClip(r1, CombineMode.Replace);
 			try
 			{
-				m1.PaintShapes(WinArea, DataSource, graphics, GFX, Selection, _PrintMode, null);
+				graphicMaster.PaintShapes(WinArea, DataSource, graphics, GFX, Selection, _PrintMode, null);
 			}
 			finally
 			{
                 graphics.ResetClip();
 				r1.Dispose();
-				DataSource.RefreshFrequency = rf;
+				DataSource.RefreshFrequency = savedRefreshFrequency;
 			}
 
 			//restore on screen settings
@@ -378,8 +378,8 @@ namespace Lorbefen.MediaGis.Core
 			{
 				// This is not in a finally block, so an exception while painting leaves the
 				// printer preferences in place.
-				Globals.Preferences.MinDrawLimit = m;
-				Globals.Preferences.ShowText = st;
+				Globals.Preferences.MinDrawLimit = savedMinDrawLimit;
+				Globals.Preferences.ShowText = savedShowText;
 			}
 
 

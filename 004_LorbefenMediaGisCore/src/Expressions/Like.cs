@@ -101,7 +101,7 @@ namespace Lorbefen.MediaGis.Core.Expressions
       string Str;
       Int32 i, cntPers;
       char PrevChar, EscChar;
-      bool b;
+      bool isWildcard;
       LikeItem item;
 
       EscChar = ParameterCount > 2 && Param(2).AsString.Length > 0 ? Param(2).AsString[0] : '\0';
@@ -149,9 +149,9 @@ namespace Lorbefen.MediaGis.Core.Expressions
       {
         // A wildcard counts unless the previous character is the escape; the escape itself is
         // dropped from the literal.
-        b = Str[i] == '%' && (EscChar == '\0' || PrevChar != EscChar) ||
+        isWildcard = Str[i] == '%' && (EscChar == '\0' || PrevChar != EscChar) ||
           Str[i] == '_' && PrevChar != EscChar;
-        if (b)
+        if (isWildcard)
         {
           if (sb.Length > 0)
           {
