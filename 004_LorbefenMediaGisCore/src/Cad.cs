@@ -531,7 +531,7 @@ namespace Lorbefen.MediaGis.Core
 				rdt.Columns.Add(dc);
 				// Each index page row holds 56 fixed entry slots, matching BucketSize below.
 				// Unused slots are zeroed, not null.
-				for (int i = 0; i < 56; i++)
+				for (int i = 0; i < RTree.BUCKET_SIZE; i++)
 				{
 					dc = new DataColumn(String.Format("Entry{0}.Xmin", i), typeof(Double));
 					rdt.Columns.Add(dc);
@@ -552,7 +552,7 @@ namespace Lorbefen.MediaGis.Core
 				dr["Parent"] = -1;
 				dr["FullEntries"] = 0;
 				dr["IsLeaf"] = true;
-				for (int i = 0; i < 56; i++)
+				for (int i = 0; i < RTree.BUCKET_SIZE; i++)
 				{
 					dr[String.Format("Entry{0}.Xmin", i)] = 0.0;
 					dr[String.Format("Entry{0}.Ymin", i)] = 0.0;
@@ -566,8 +566,8 @@ namespace Lorbefen.MediaGis.Core
 				layer.RTree.RootOid = root_oid;
 				layer.RTree.Depth = 0;
 				// Pages hold up to 56 entries, with at least 20 expected per page.
-				layer.RTree.BucketSize = 56;
-				layer.RTree.LowerBound = 20;
+				layer.RTree.BucketSize = RTree.BUCKET_SIZE;
+				layer.RTree.LowerBound = RTree.LOWER_BOUND;
 			}
 			{
 				DataTable ldt = _Storage.Tables["Layers"];
@@ -997,7 +997,7 @@ namespace Lorbefen.MediaGis.Core
 			dr["Parent"] = -1;
 			dr["FullEntries"] = 0;
 			dr["IsLeaf"] = true;
-			for (int i = 0; i < 56; i++)
+			for (int i = 0; i < RTree.BUCKET_SIZE; i++)
 			{
 				dr[String.Format("Entry{0}.Xmin", i)] = 0.0;
 				dr[String.Format("Entry{0}.Ymin", i)] = 0.0;
@@ -1355,7 +1355,7 @@ namespace Lorbefen.MediaGis.Core
 			dr["Parent"] = -1;
 			dr["FullEntries"] = 0;
 			dr["IsLeaf"] = true;
-			for (int i = 0; i < 56; i++)
+			for (int i = 0; i < RTree.BUCKET_SIZE; i++)
 			{
 				dr[String.Format("Entry{0}.Xmin", i)] = 0.0;
 				dr[String.Format("Entry{0}.Ymin", i)] = 0.0;

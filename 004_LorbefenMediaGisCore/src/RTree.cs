@@ -14,8 +14,8 @@ namespace Lorbefen.MediaGis.Core
 		/// The instance BucketSize and LowerBound start equal to BUCKET_SIZE and LOWER_BOUND but
 		/// can be changed on their own; HALF_BUCKET is derived from the constant only.
 		/// </summary>
-		private int _bucketSize = 56;
-		private int _lowerBound = 20;
+		private int _bucketSize = BUCKET_SIZE;
+		private int _lowerBound = LOWER_BOUND;
 		public const byte BUCKET_SIZE = 56;
 		public const byte LOWER_BOUND = 20;
 		public const int HALF_BUCKET = (BUCKET_SIZE / 2);
