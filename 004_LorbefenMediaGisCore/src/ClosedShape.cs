@@ -292,7 +292,7 @@ namespace Lorbefen.MediaGis.Core
 							vect1.Add(v1[j]);						//	v1
 						}	//	for (j)
 						
-						double epsilon = 0.00000001;
+						double epsilon = Globals.TOL_EPSILON;
 						int v2PartCount = v2.Parts.Count;
 						int v2idx = 0, v21, v22;
 						if (v2PartCount < 2)

@@ -2021,8 +2021,8 @@ namespace Lorbefen.MediaGis.Core
                 horzDistance = ext.Emax.X - ext.Emin.X;
                 vertDistance = ext.Emax.Y - ext.Emin.Y;
                 // A non-positive or huge extent also triggers a recompute of the bounds.
-                if (horzDistance <= 0 || vertDistance <= 0 || horzDistance <= -1e100 || vertDistance <= -1e100
-                    || horzDistance >= 1e100 || vertDistance >= 1e100)
+                if (horzDistance <= 0 || vertDistance <= 0 || horzDistance <= Globals.MINCOORD || vertDistance <= Globals.MINCOORD
+                    || horzDistance >= Globals.MAXCOORD || vertDistance >= Globals.MAXCOORD)
                 {
                     _DataSource.QuickUpdateBounds(this.Grapher);
                     ext = _DataSource.Bounds;
@@ -2117,8 +2117,8 @@ namespace Lorbefen.MediaGis.Core
             // Windows narrower than 1e-8 on either axis are ignored, because they would give a
             // degenerate transform. ForceEndUpdate runs first, so pending update flags are cleared
             // even then.
-            if (newWindow.IsInvalid() || Math.Abs(newWindow.Emax.X - newWindow.Emin.X) < 0.00000001 ||
-                Math.Abs(newWindow.Emax.Y - newWindow.Emin.Y) < 0.00000001)
+            if (newWindow.IsInvalid() || Math.Abs(newWindow.Emax.X - newWindow.Emin.X) < Globals.TOL_EPSILON ||
+                Math.Abs(newWindow.Emax.Y - newWindow.Emin.Y) < Globals.TOL_EPSILON)
                 return;
             this.Grapher.SetViewTo(newWindow);
             Repaint(useThread);
