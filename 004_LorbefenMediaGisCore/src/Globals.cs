@@ -375,8 +375,8 @@ namespace Lorbefen.MediaGis.Core
             {
                 return null;
             }
-            var contrsutor = type.GetConstructor(BindingFlags.Public | BindingFlags.Instance, null, new Type[] { typeof(int) }, new ParameterModifier[] { });
-            var shape = contrsutor != null && numPoints > 0 ? contrsutor.Invoke(new object[] { numPoints }) : Activator.CreateInstance(type);
+            var constructor = type.GetConstructor(BindingFlags.Public | BindingFlags.Instance, null, new Type[] { typeof(int) }, new ParameterModifier[] { });
+            var shape = constructor != null && numPoints > 0 ? constructor.Invoke(new object[] { numPoints }) : Activator.CreateInstance(type);
             return (BaseShape)shape;
         }
 
@@ -3075,8 +3075,8 @@ namespace Lorbefen.MediaGis.Core
         /// </summary>
         public static Color CalcContrastColor(Color Source)
         {
-            int lcol = ((int)((((Source.R << 16) | (Source.G << 8)) | Source.B))) ^ 0xFFFFFF;
-            return Color.FromArgb((int)Source.A, (lcol & 0xFF0000) >> 16, (lcol & 0xFF00) >> 8, lcol & 0xFF);
+            int lcol = ((Source.R << 16) | (Source.G << 8) | Source.B) ^ 0xFFFFFF;
+            return Color.FromArgb(Source.A, (lcol & 0xFF0000) >> 16, (lcol & 0xFF00) >> 8, lcol & 0xFF);
         }
         /// <summary>
         /// Colours are stored as a single ARGB Int32, matching WriteColor.

@@ -2021,8 +2021,8 @@ namespace Lorbefen.MediaGis.Core
                 horzDistance = ext.Emax.X - ext.Emin.X;
                 vertDistance = ext.Emax.Y - ext.Emin.Y;
                 // A non-positive or huge extent also triggers a recompute of the bounds.
-                if (horzDistance <= 0 || vertDistance <= 0 || horzDistance <= -1e100 || vertDistance <= -1e100
-                    || horzDistance >= 1e100 || vertDistance >= 1e100)
+                if (horzDistance <= 0 || vertDistance <= 0 || horzDistance <= Globals.MINCOORD || vertDistance <= Globals.MINCOORD
+                    || horzDistance >= Globals.MAXCOORD || vertDistance >= Globals.MAXCOORD)
                 {
                     _DataSource.QuickUpdateBounds(this.Grapher);
                     ext = _DataSource.Bounds;
@@ -2117,8 +2117,8 @@ namespace Lorbefen.MediaGis.Core
             // Windows narrower than 1e-8 on either axis are ignored, because they would give a
             // degenerate transform. ForceEndUpdate runs first, so pending update flags are cleared
             // even then.
-            if (newWindow.IsInvalid() || Math.Abs(newWindow.Emax.X - newWindow.Emin.X) < 0.00000001 ||
-                Math.Abs(newWindow.Emax.Y - newWindow.Emin.Y) < 0.00000001)
+            if (newWindow.IsInvalid() || Math.Abs(newWindow.Emax.X - newWindow.Emin.X) < Globals.TOL_EPSILON ||
+                Math.Abs(newWindow.Emax.Y - newWindow.Emin.Y) < Globals.TOL_EPSILON)
                 return;
             this.Grapher.SetViewTo(newWindow);
             Repaint(useThread);
@@ -3254,7 +3254,7 @@ namespace Lorbefen.MediaGis.Core
             if (this.Selection.Count == 0)
                 return;
             BaseShape shape;
-            int h, num, nodes, k, newOid, w, v;
+            int h, pointCount, nodes, k, newOid, w, v;
             List<Layer> nLayer, nLayers;
             List<Vector> ptsP;
             List<Vector> localPoly = new List<Vector>();
@@ -3264,7 +3264,7 @@ namespace Lorbefen.MediaGis.Core
             Layer layerP, layerP_;
             layerP = null; layerP_ = null;
             w = 0; v = 0;
-            bool uL;
+            bool singleLayer;
             Vector segmentos;
             IntegerList lst = new IntegerList();
             for (int i = 0; i < this.Selection.Count; i++)
@@ -3319,21 +3319,21 @@ namespace Lorbefen.MediaGis.Core
                 for (int j = 0; j < localPoint.Count; j++)
                 {
                     segmentos = localPoint[j];
-                    num = segmentos.Count;
+                    pointCount = segmentos.Count;
                     // Parts stores the index of each part's first point. For example, parts of 3
                     // and 4 points give starts 0 and 3.
                     shape.Points.Parts.Add(nodes);
-                    for (h = 0; h < num; h++)
+                    for (h = 0; h < pointCount; h++)
                         shape.Points.Add(segmentos[h]);
-                    nodes += num;
+                    nodes += pointCount;
                 }
                 if (shape.Points.Parts.Count == 1)
                     shape.Points.Parts.Clear();
-                uL = true;
+                singleLayer = true;
                 for (h = 1; h < nLayers.Count; h++)
                     if (nLayers[h] != nLayers[0])
-                    { uL = false; break; }
-                if (uL)
+                    { singleLayer = false; break; }
+                if (singleLayer)
                 {
                     newOid = nLayers[0].AddShape(shape);
                     if (newOid > 0)
@@ -3349,23 +3349,23 @@ namespace Lorbefen.MediaGis.Core
                 for (h = 0; h < localPoly.Count; h++)
                 {
                     segmentos = localPoly[h];
-                    num = segmentos.Count;
+                    pointCount = segmentos.Count;
                     shape.Points.Parts.Add(nodes);
-                    for (k = 0; k < num; k++)
+                    for (k = 0; k < pointCount; k++)
                         shape.Points.Add(segmentos[k]);
-                    nodes += num;
+                    nodes += pointCount;
                 }
                 if (shape.Points.Parts.Count == 1)
                     shape.Points.Parts.Clear();
-                uL = true;
+                singleLayer = true;
                 for (h = 1; h < nLayer.Count; h++)
                 {
                     if (nLayer[h] != nLayer[0])
                     {
-                        uL = false; break;
+                        singleLayer = false; break;
                     }
                 }
-                if (uL)
+                if (singleLayer)
                 {
                     newOid = nLayer[0].AddShape(shape);
                     if (newOid > 0)
@@ -3393,7 +3393,7 @@ namespace Lorbefen.MediaGis.Core
             d1 = 0;
             int code = shape.PointCode(Globals.Point2D(x, y),  d0, ref  d1, 
                 Globals.Preferences.SelectPickingInside, true);
-            return (code == -2 && d1 <= 0);
+            return (code == Globals.PICKED_INTERIOR && d1 <= 0);
         }
         public int PointRelate(BaseShape shape, int aperture, double x, double y)
         {

@@ -337,21 +337,20 @@ namespace Lorbefen.MediaGis.Core
 			long refreshFrequency = (this._PaintParams.DataSource.RefreshFrequency > 0L) ? this._PaintParams.DataSource.RefreshFrequency : 5000L;
 			if (this.IsRunning)
 			{
-				bool cancellationPending = this._BackgroundWorker.CancellationPending;
-				if (cancellationPending)
+				if (this._BackgroundWorker.CancellationPending)
 				{
 					this._Canceled = true;
 					return true;
 				}
 				// In background runs progress is reported every refreshFrequency draws so the
 				// control invalidates and shows partial output.
-				if (refreshFrequency > 0L && (long)this._DrawCount > refreshFrequency)
+				if (refreshFrequency > 0L && this._DrawCount > refreshFrequency)
 				{
 					this._BackgroundWorker.ReportProgress(this._DrawCount);
 					this._DrawCount = 0;
 				}
 			}
-			else if (this._IsTimerDefined && (long)this._DrawCount > refreshFrequency)
+			else if (this._IsTimerDefined && this._DrawCount > refreshFrequency)
 			{
 				this._PaintParams.DataSource.OnRepaintTimer(ref this._Canceled);
 				if (this._Canceled)

@@ -107,7 +107,7 @@ namespace Lorbefen.MediaGis.Core
 			double distance = 0, x, y;
 			shape.Centroid(out x, out y);
 			int pointCode = DrawPoints.PointOnPolyLine2D(Points[0], ref distance, 0, TransformMatrix);
-			return pointCode == -1;
+			return pointCode == Globals.PICKED_SEGMENT;
 		}	//	ContainsCentroid()
 		
 		
@@ -125,13 +125,13 @@ namespace Lorbefen.MediaGis.Core
 			if (CheckIsOnePoint(shape))
 			{
 				double distance;
-                System.Collections.Generic.List<Vector> vectors = Globals.GetListOfVectors((BaseShape)this);
+                System.Collections.Generic.List<Vector> vectors = Globals.GetListOfVectors(this);
 				for (int i = 0; i < vectors.Count; i++)
 				{
 					for (int j = 0; j < shape.Points.Count; j++)
 					{
 						distance = 0;
-						if (vectors[i].PointOnPolyLine2D(shape.Points[j], ref distance, Globals.Preferences.TouchLimit, Globals.IDENTITY_MATRIX2D) == -1)
+						if (vectors[i].PointOnPolyLine2D(shape.Points[j], ref distance, Globals.Preferences.TouchLimit, Globals.IDENTITY_MATRIX2D) == Globals.PICKED_SEGMENT)
 						{
 							return false;
 						}	//	if (Points.PointOnPolyLine2D())
@@ -150,7 +150,7 @@ namespace Lorbefen.MediaGis.Core
 				}	//	if (Points.Parts.Count < 2)
 				else
 				{
-                    System.Collections.Generic.List<Vector> vects1 = Globals.GetListOfVectors((BaseShape)this);
+                    System.Collections.Generic.List<Vector> vects1 = Globals.GetListOfVectors(this);
                     System.Collections.Generic.List<Vector> vects2 = Globals.GetListOfVectors(shape);
 					
 					for (int i = 0; i < vects1.Count; i++)
@@ -179,7 +179,7 @@ namespace Lorbefen.MediaGis.Core
 					for (int i = 0; i < DrawPoints.Count; i++)
 					{
 						// Check if each point of this is in the shape...
-						if (shape.DrawPoints.PointInPolygon2D(DrawPoints[i], out distance, Globals.Preferences.TouchLimit, Globals.IDENTITY_MATRIX2D) >= -2)
+						if (shape.DrawPoints.PointInPolygon2D(DrawPoints[i], out distance, Globals.Preferences.TouchLimit, Globals.IDENTITY_MATRIX2D) >= Globals.PICKED_INTERIOR)
 						{
 							// If yes return false
 							return false;
@@ -193,7 +193,7 @@ namespace Lorbefen.MediaGis.Core
 				{
                     // Multi-part case: every vertex of every part of this shape is tested against
                     // every part of the other; one hit is enough to return false.
-                    System.Collections.Generic.List<Vector> vects1 = Globals.GetListOfVectors((BaseShape)this);
+                    System.Collections.Generic.List<Vector> vects1 = Globals.GetListOfVectors(this);
                     System.Collections.Generic.List<Vector> vects2 = Globals.GetListOfVectors(shape);
 					
 					for (int i = 0; i < vects1.Count; i++)
@@ -203,7 +203,7 @@ namespace Lorbefen.MediaGis.Core
 						{
 							for (int k = 0; k < vects2.Count; k++)
 							{
-								if (vects2[k].PointInPolygon2D(vct1[j], out distance, Globals.Preferences.TouchLimit, Globals.IDENTITY_MATRIX2D) >= -2)
+								if (vects2[k].PointInPolygon2D(vct1[j], out distance, Globals.Preferences.TouchLimit, Globals.IDENTITY_MATRIX2D) >= Globals.PICKED_INTERIOR)
 								{
 									return false;
 								}	//	if
