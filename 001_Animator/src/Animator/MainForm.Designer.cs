@@ -55,12 +55,12 @@ namespace Animator
             this.videoParametersButton = new DevExpress.XtraBars.BarButtonItem();
             this.preferencesButton = new DevExpress.XtraBars.BarButtonItem();
             this.optionsMenu = new DevExpress.XtraBars.BarSubItem();
-            this.rulerCommandCButton = new DevExpress.XtraBars.BarButtonItem();
-            this.rulerCommandDButton = new DevExpress.XtraBars.BarButtonItem();
-            this.rulerCommandEButton = new DevExpress.XtraBars.BarButtonItem();
-            this.rulerCommandFButton = new DevExpress.XtraBars.BarButtonItem();
-            this.rulerCommandAButton = new DevExpress.XtraBars.BarButtonItem();
-            this.rulerCommandBButton = new DevExpress.XtraBars.BarButtonItem();
+            this.zoomToRulerSelectionButton = new DevExpress.XtraBars.BarButtonItem();
+            this.zoomToWholeProjectButton = new DevExpress.XtraBars.BarButtonItem();
+            this.selectItemsInRulerSelectionButton = new DevExpress.XtraBars.BarButtonItem();
+            this.addItemsInRulerSelectionButton = new DevExpress.XtraBars.BarButtonItem();
+            this.goToRulerSelectionStartButton = new DevExpress.XtraBars.BarButtonItem();
+            this.goToRulerSelectionEndButton = new DevExpress.XtraBars.BarButtonItem();
             this.clearRulerSelectionButton = new DevExpress.XtraBars.BarButtonItem();
             this.subtitlesItemButton = new DevExpress.XtraBars.BarButtonItem();
             this.effectGallery = new DevExpress.XtraBars.RibbonGalleryBarItem();
@@ -204,12 +204,12 @@ namespace Animator
             this.videoParametersButton,
             this.preferencesButton,
             this.optionsMenu,
-            this.rulerCommandCButton,
-            this.rulerCommandDButton,
-            this.rulerCommandEButton,
-            this.rulerCommandFButton,
-            this.rulerCommandAButton,
-            this.rulerCommandBButton,
+            this.zoomToRulerSelectionButton,
+            this.zoomToWholeProjectButton,
+            this.selectItemsInRulerSelectionButton,
+            this.addItemsInRulerSelectionButton,
+            this.goToRulerSelectionStartButton,
+            this.goToRulerSelectionEndButton,
             this.clearRulerSelectionButton,
             this.importTracksButton,
             this.subtitlesItemButton,
@@ -673,58 +673,58 @@ namespace Animator
             this.optionsMenu.LargeImageIndex = 33;
             this.optionsMenu.Name = StringResources.GetString(24208);
             // 
-            // rulerCommandCButton
+            // zoomToRulerSelectionButton
             // 
-            this.rulerCommandCButton.Caption = StringResources.GetString(68915);
-            this.rulerCommandCButton.Hint = StringResources.GetString(81513);
-            this.rulerCommandCButton.Id = 48;
-            this.rulerCommandCButton.LargeImageIndex = 38;
-            this.rulerCommandCButton.Name = StringResources.GetString(81602);
-            this.rulerCommandCButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRulerCommandC);
+            this.zoomToRulerSelectionButton.Caption = StringResources.GetString(68915);
+            this.zoomToRulerSelectionButton.Hint = StringResources.GetString(81513);
+            this.zoomToRulerSelectionButton.Id = 48;
+            this.zoomToRulerSelectionButton.LargeImageIndex = 38;
+            this.zoomToRulerSelectionButton.Name = StringResources.GetString(81602);
+            this.zoomToRulerSelectionButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnZoomToRulerSelectionClick);
             // 
-            // rulerCommandDButton
+            // zoomToWholeProjectButton
             // 
-            this.rulerCommandDButton.Caption = StringResources.GetString(81647);
-            this.rulerCommandDButton.Hint = StringResources.GetString(81668);
-            this.rulerCommandDButton.Id = 49;
-            this.rulerCommandDButton.LargeImageIndex = 37;
-            this.rulerCommandDButton.Name = StringResources.GetString(81763);
-            this.rulerCommandDButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRulerCommandD);
+            this.zoomToWholeProjectButton.Caption = StringResources.GetString(81647);
+            this.zoomToWholeProjectButton.Hint = StringResources.GetString(81668);
+            this.zoomToWholeProjectButton.Id = 49;
+            this.zoomToWholeProjectButton.LargeImageIndex = 37;
+            this.zoomToWholeProjectButton.Name = StringResources.GetString(81763);
+            this.zoomToWholeProjectButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnZoomToWholeProjectClick);
             // 
-            // rulerCommandEButton
+            // selectItemsInRulerSelectionButton
             // 
-            this.rulerCommandEButton.Caption = StringResources.GetString(81796);
-            this.rulerCommandEButton.Hint = StringResources.GetString(81825);
-            this.rulerCommandEButton.Id = 50;
-            this.rulerCommandEButton.LargeImageIndex = 39;
-            this.rulerCommandEButton.Name = StringResources.GetString(81926);
-            this.rulerCommandEButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRulerCommandE);
+            this.selectItemsInRulerSelectionButton.Caption = StringResources.GetString(81796);
+            this.selectItemsInRulerSelectionButton.Hint = StringResources.GetString(81825);
+            this.selectItemsInRulerSelectionButton.Id = 50;
+            this.selectItemsInRulerSelectionButton.LargeImageIndex = 39;
+            this.selectItemsInRulerSelectionButton.Name = StringResources.GetString(81926);
+            this.selectItemsInRulerSelectionButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnSelectItemsInRulerSelectionClick);
             // 
-            // rulerCommandFButton
+            // addItemsInRulerSelectionButton
             // 
-            this.rulerCommandFButton.Caption = StringResources.GetString(81967);
-            this.rulerCommandFButton.Hint = StringResources.GetString(81984);
-            this.rulerCommandFButton.Id = 51;
-            this.rulerCommandFButton.LargeImageIndex = 40;
-            this.rulerCommandFButton.Name = StringResources.GetString(82075);
-            this.rulerCommandFButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRulerCommandF);
+            this.addItemsInRulerSelectionButton.Caption = StringResources.GetString(81967);
+            this.addItemsInRulerSelectionButton.Hint = StringResources.GetString(81984);
+            this.addItemsInRulerSelectionButton.Id = 51;
+            this.addItemsInRulerSelectionButton.LargeImageIndex = 40;
+            this.addItemsInRulerSelectionButton.Name = StringResources.GetString(82075);
+            this.addItemsInRulerSelectionButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnAddItemsInRulerSelectionClick);
             // 
-            // rulerCommandAButton
+            // goToRulerSelectionStartButton
             // 
-            this.rulerCommandAButton.Caption = StringResources.GetString(82094);
-            this.rulerCommandAButton.Id = 52;
-            this.rulerCommandAButton.LargeImageIndex = 35;
-            this.rulerCommandAButton.Name = StringResources.GetString(82121);
-            this.rulerCommandAButton.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
-            this.rulerCommandAButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRulerCommandA);
+            this.goToRulerSelectionStartButton.Caption = StringResources.GetString(82094);
+            this.goToRulerSelectionStartButton.Id = 52;
+            this.goToRulerSelectionStartButton.LargeImageIndex = 35;
+            this.goToRulerSelectionStartButton.Name = StringResources.GetString(82121);
+            this.goToRulerSelectionStartButton.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
+            this.goToRulerSelectionStartButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnGoToRulerSelectionStartClick);
             // 
-            // rulerCommandBButton
+            // goToRulerSelectionEndButton
             // 
-            this.rulerCommandBButton.Caption = StringResources.GetString(82160);
-            this.rulerCommandBButton.Id = 53;
-            this.rulerCommandBButton.LargeImageIndex = 36;
-            this.rulerCommandBButton.Name = StringResources.GetString(82175);
-            this.rulerCommandBButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnRulerCommandB);
+            this.goToRulerSelectionEndButton.Caption = StringResources.GetString(82160);
+            this.goToRulerSelectionEndButton.Id = 53;
+            this.goToRulerSelectionEndButton.LargeImageIndex = 36;
+            this.goToRulerSelectionEndButton.Name = StringResources.GetString(82175);
+            this.goToRulerSelectionEndButton.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnGoToRulerSelectionEndClick);
             // 
             // clearRulerSelectionButton
             // 
@@ -1201,10 +1201,10 @@ namespace Animator
             // 
             this.renderGroup.AllowTextClipping = false;
             this.renderGroup.ItemLinks.Add(this.clearRulerSelectionButton);
-            this.renderGroup.ItemLinks.Add(this.rulerCommandCButton);
-            this.renderGroup.ItemLinks.Add(this.rulerCommandDButton);
-            this.renderGroup.ItemLinks.Add(this.rulerCommandEButton);
-            this.renderGroup.ItemLinks.Add(this.rulerCommandFButton);
+            this.renderGroup.ItemLinks.Add(this.zoomToRulerSelectionButton);
+            this.renderGroup.ItemLinks.Add(this.zoomToWholeProjectButton);
+            this.renderGroup.ItemLinks.Add(this.selectItemsInRulerSelectionButton);
+            this.renderGroup.ItemLinks.Add(this.addItemsInRulerSelectionButton);
             this.renderGroup.ItemLinks.Add(this.reselectTracksButton, true);
             this.renderGroup.Name = StringResources.GetString(31373);
             this.renderGroup.Text = StringResources.GetString(85267);

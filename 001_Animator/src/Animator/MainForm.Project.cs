@@ -420,33 +420,33 @@ namespace Animator {
             }
         }
 
-        private void OnRulerCommandA(object sender, ItemClickEventArgs e) {
-            FilterAttributeReader.RulerCommandA(TracksEditor.TimelineRuler);
+        private void OnGoToRulerSelectionStartClick(object sender, ItemClickEventArgs e) {
+            FilterAttributeReader.GoToRulerSelectionStart(TracksEditor.TimelineRuler);
             this.TracksEditor.TrackControl.Repaint();
         }
 
-        private void OnRulerCommandB(object sender, ItemClickEventArgs e) {
-            FilterAttributeReader.RulerCommandB(TracksEditor.TimelineRuler);
+        private void OnGoToRulerSelectionEndClick(object sender, ItemClickEventArgs e) {
+            FilterAttributeReader.GoToRulerSelectionEnd(TracksEditor.TimelineRuler);
             this.TracksEditor.TrackControl.Repaint();
         }
 
-        private void OnRulerCommandC(object sender, ItemClickEventArgs e) {
-            FilterAttributeReader.RulerCommandC(TracksEditor.TimelineRuler);
+        private void OnZoomToRulerSelectionClick(object sender, ItemClickEventArgs e) {
+            FilterAttributeReader.ZoomToRulerSelection(TracksEditor.TimelineRuler);
             this.TracksEditor.TrackControl.Repaint();
         }
 
-        private void OnRulerCommandD(object sender, ItemClickEventArgs e) {
-            FilterAttributeReader.RulerCommandD(TracksEditor.TimelineRuler);
+        private void OnZoomToWholeProjectClick(object sender, ItemClickEventArgs e) {
+            FilterAttributeReader.ZoomToWholeProject(TracksEditor.TimelineRuler);
             this.TracksEditor.TrackControl.Repaint();
         }
 
-        private void OnRulerCommandE(object sender, ItemClickEventArgs e) {
-            FilterAttributeReader.RulerCommandE(TracksEditor.TimelineRuler);
+        private void OnSelectItemsInRulerSelectionClick(object sender, ItemClickEventArgs e) {
+            FilterAttributeReader.SelectItemsInRulerSelection(TracksEditor.TimelineRuler);
             this.TracksEditor.TrackControl.Repaint();
         }
 
-        private void OnRulerCommandF(object sender, ItemClickEventArgs e) {
-            FilterAttributeReader.RulerCommandF(TracksEditor.TimelineRuler);
+        private void OnAddItemsInRulerSelectionClick(object sender, ItemClickEventArgs e) {
+            FilterAttributeReader.AddItemsInRulerSelection(TracksEditor.TimelineRuler);
             this.TracksEditor.TrackControl.Repaint();
         }
 

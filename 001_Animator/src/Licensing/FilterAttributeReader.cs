@@ -135,9 +135,9 @@ namespace Licensing
         }
 
         //**************************************************************************
-        // Method:		RulerCommandA()
+        // Method:		GoToRulerSelectionStart()
         // Description:	move the current frame to the start of the ruler selection
-        internal static void RulerCommandA(TimelineRuler timelineRuler)
+        internal static void GoToRulerSelectionStart(TimelineRuler timelineRuler)
         {
             TimeSpan from, to;
             GetRulerRange(timelineRuler, out from, out to);
@@ -145,9 +145,9 @@ namespace Licensing
         }
 
         //**************************************************************************
-        // Method:		RulerCommandB()
+        // Method:		GoToRulerSelectionEnd()
         // Description:	move the current frame to the end of the ruler selection
-        internal static void RulerCommandB(TimelineRuler timelineRuler)
+        internal static void GoToRulerSelectionEnd(TimelineRuler timelineRuler)
         {
             TimeSpan from, to;
             GetRulerRange(timelineRuler, out from, out to);
@@ -155,9 +155,9 @@ namespace Licensing
         }
 
         //**************************************************************************
-        // Method:		RulerCommandC()
+        // Method:		ZoomToRulerSelection()
         // Description:	show the ruler selection across the whole timeline window
-        internal static void RulerCommandC(TimelineRuler timelineRuler)
+        internal static void ZoomToRulerSelection(TimelineRuler timelineRuler)
         {
             TimeSpan from, to;
             GetRulerRange(timelineRuler, out from, out to);
@@ -168,9 +168,9 @@ namespace Licensing
         }
 
         //**************************************************************************
-        // Method:		RulerCommandD()
+        // Method:		ZoomToWholeProject()
         // Description:	show the whole project across the timeline window
-        internal static void RulerCommandD(TimelineRuler timelineRuler)
+        internal static void ZoomToWholeProject(TimelineRuler timelineRuler)
         {
             TimeSpan total = timelineRuler.TrackControl.TracksSource.TotalTime;
             if (total <= TimeSpan.Zero)
@@ -180,17 +180,17 @@ namespace Licensing
         }
 
         //**************************************************************************
-        // Method:		RulerCommandE()
+        // Method:		SelectItemsInRulerSelection()
         // Description:	select the items that overlap the ruler selection
-        internal static void RulerCommandE(TimelineRuler timelineRuler)
+        internal static void SelectItemsInRulerSelection(TimelineRuler timelineRuler)
         {
             ReselectTrackItems(timelineRuler, CollectTrackItems(timelineRuler, true), false, true);
         }
 
         //**************************************************************************
-        // Method:		RulerCommandF()
+        // Method:		AddItemsInRulerSelection()
         // Description:	add the items that overlap the ruler selection to the selection
-        internal static void RulerCommandF(TimelineRuler timelineRuler)
+        internal static void AddItemsInRulerSelection(TimelineRuler timelineRuler)
         {
             ReselectTrackItems(timelineRuler, CollectTrackItems(timelineRuler, true), true, true);
         }
