@@ -17,17 +17,17 @@ namespace Licensing
     internal static class FilterAttributeReader
     {
         //**************************************************************************
-        // Method:		GetPROPERTYAttribute()
+        // Method:		GetFilterPropertyAttribute()
         // Description:	the FilterProperty attribute of a filter parameter, or null
-        internal static FilterPropertyAttribute GetPROPERTYAttribute(PropertyInfo propertyInfo)
+        internal static FilterPropertyAttribute GetFilterPropertyAttribute(PropertyInfo propertyInfo)
         {
             return Attribute.GetCustomAttribute(propertyInfo, typeof(FilterPropertyAttribute)) as FilterPropertyAttribute;
         }
 
         //**************************************************************************
-        // Method:		GetRANGEAttribute()
+        // Method:		GetFilterRangeAttribute()
         // Description:	the FilterRange attribute of a filter parameter, or null
-        internal static FilterRangeAttribute GetRANGEAttribute(PropertyInfo propertyInfo)
+        internal static FilterRangeAttribute GetFilterRangeAttribute(PropertyInfo propertyInfo)
         {
             return Attribute.GetCustomAttribute(propertyInfo, typeof(FilterRangeAttribute)) as FilterRangeAttribute;
         }
@@ -37,7 +37,7 @@ namespace Licensing
         // Description:	the range of a numeric filter parameter; null when it has none
         internal static FilterRangeAttribute GetFilterRange(PropertyInfo propertyInfo)
         {
-            return GetRANGEAttribute(propertyInfo);
+            return GetFilterRangeAttribute(propertyInfo);
         }
 
         //**************************************************************************

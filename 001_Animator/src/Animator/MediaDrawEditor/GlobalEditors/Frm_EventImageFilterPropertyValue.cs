@@ -242,11 +242,11 @@ namespace Animator.MediaDrawEditor.GlobalEditors
 			this.lbxFilterProerties.Items.Clear();
 			foreach (PropertyInfo pinfo in pinfos)
 			{
-				FilterPropertyAttribute attr = FilterAttributeReader.GetPROPERTYAttribute(pinfo);
+				FilterPropertyAttribute attr = FilterAttributeReader.GetFilterPropertyAttribute(pinfo);
 				if (attr == null)
 					continue;
 
-				FilterRangeAttribute frattr = FilterAttributeReader.GetRANGEAttribute(pinfo);
+				FilterRangeAttribute frattr = FilterAttributeReader.GetFilterRangeAttribute(pinfo);
 				this.lbxFilterProerties.Items.Add(new AttributeInfo(pinfo, attr, frattr));
 			}
 
