@@ -16,7 +16,7 @@ namespace Licensing
         private static Animator.MediaDrawEditor.Miscel.Frm_ActionContainer actionContainerForm;
         private static System.Resources.ResourceManager resourceManager = null;
         private static System.Globalization.CultureInfo culture;
-        private static string waitCaption;
+        private static string tempFilePath;
         private static DevExpress.Utils.WaitDialogForm waitDialog;
         private static string lastMessage;
         
@@ -121,14 +121,14 @@ namespace Licensing
         }
         
         /// <summary>
-        /// Gets or sets the caption of the wait dialog
+        /// Gets or sets the path of the temporary file that the delete-file commands remove
         /// </summary>
-        internal static string WaitCaption {
+        internal static string TempFilePath {
             get {
-                return waitCaption;
+                return tempFilePath;
             }
             set {
-                waitCaption = value;
+                tempFilePath = value;
             }
         }
         

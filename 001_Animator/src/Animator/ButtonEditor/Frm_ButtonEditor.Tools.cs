@@ -139,9 +139,9 @@ namespace Animator.ButtonEditor
         {
             // The file is only deleted and the message only shown if the file exists, so a second
             // click does nothing.
-            if (File.Exists(EditorSession.WaitCaption))
+            if (File.Exists(EditorSession.TempFilePath))
             {
-                File.Delete(EditorSession.WaitCaption);
+                File.Delete(EditorSession.TempFilePath);
                 DialogResult result = DevExpress.XtraEditors.XtraMessageBox.Show("The temporary file has been deleted "); 
             }
         }

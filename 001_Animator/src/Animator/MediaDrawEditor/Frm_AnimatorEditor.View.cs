@@ -138,9 +138,9 @@ namespace Animator.MediaDrawEditor
 		{
 			// The file is deleted and the message shown only when it exists. A missing file gives
 			// no feedback.
-			if (File.Exists (EditorSession.WaitCaption))
+			if (File.Exists (EditorSession.TempFilePath))
 			{
-				File.Delete (EditorSession.WaitCaption);
+				File.Delete (EditorSession.TempFilePath);
 				XtraMessageBox.Show (StringResources.GetString (7467));
 			}
 		}
