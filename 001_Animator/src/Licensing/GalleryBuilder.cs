@@ -38,7 +38,7 @@ namespace Licensing
             foreach (MediaCanvasButton aMediaCanvasButton in MediaGlobals.ButtonsLibrary.Buttons)
             {
                 GalleryItem aGalleryItem = new GalleryItem();
-                int aItemIndex = aGalleryItemGroup.Items.Add(aGalleryItem);
+                aGalleryItemGroup.Items.Add(aGalleryItem);
 
                 //set up items
                 aGalleryItem.Caption = aMediaCanvasButton.Name;
@@ -153,7 +153,7 @@ namespace Licensing
                 if (mapLayer == null)
                     return;
 
-                int aShapeID = EditorSession.Host.DrawEditorControl.AddShape(mapLayer.Name, oNewShape);
+                EditorSession.Host.DrawEditorControl.AddShape(mapLayer.Name, oNewShape);
                 EditorSession.Host.DrawEditorControl.Repaint(false);
             }
         }
@@ -190,13 +190,13 @@ namespace Licensing
 
                 GalleryItemGroup aGalleryItemGroup = new GalleryItemGroup();
                 aGalleryItemGroup.Caption = Convert.ToString(oDataRowGroup[Resource1.StyleLibrary_Element_Name]);
-                int aGroupItemIndex = aRibbonGalleryBarItem.Gallery.Groups.Add(aGalleryItemGroup);
+                aRibbonGalleryBarItem.Gallery.Groups.Add(aGalleryItemGroup);
 
                 //add items
                 foreach (DataRow oDataRow in oDataRows)
                 {
                     GalleryItem aGalleryItem = new GalleryItem();
-                    int aItemIndex = aGalleryItemGroup.Items.Add(aGalleryItem);
+                    aGalleryItemGroup.Items.Add(aGalleryItem);
 
                     //set up items
                     aGalleryItem.Caption = Convert.ToString(oDataRow[Resource1.StyleLibrary_Element_Name]);
@@ -562,13 +562,13 @@ namespace Licensing
 
                 GalleryItemGroup aGalleryItemGroup = new GalleryItemGroup();
                 aGalleryItemGroup.Caption = Convert.ToString(oDataRowGroup[Resource1.StyleLibrary_Element_Name]);
-                int aGroupItemIndex = aRibbonGalleryBarItem.Gallery.Groups.Add(aGalleryItemGroup);
+                aRibbonGalleryBarItem.Gallery.Groups.Add(aGalleryItemGroup);
 
                 //add items
                 foreach (DataRow oDataRow in oDataRows)
                 {
                     GalleryItem aGalleryItem = new GalleryItem();
-                    int aItemIndex = aGalleryItemGroup.Items.Add(aGalleryItem);
+                    aGalleryItemGroup.Items.Add(aGalleryItem);
 
                     //set up items
                     aGalleryItem.Caption = Convert.ToString(oDataRow[Resource1.StyleLibrary_Element_Name]);

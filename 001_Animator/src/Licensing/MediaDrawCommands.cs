@@ -93,7 +93,7 @@ namespace Licensing
                 // Report error
                 if (exitCode != 0)
                 {
-                    DialogResult res = XtraMessageBox.Show(strError);
+                    XtraMessageBox.Show(strError);
                     // An empty string tells the caller the conversion failed after the error has
                     // already been shown.
                     return string.Empty;

@@ -336,9 +336,8 @@ namespace Licensing
             int iStartRI = d.RepositoryItems.Count;
             var colorEdit = new DevExpress.XtraEditors.Repository.RepositoryItemColorEdit();
             var colorButton = new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Close, StringResources.GetString(158491));
-            // The returned index is kept but never read. The handler tells this button apart by
-            // its Close kind, not by its position.
-            int iColorButtonIndex = colorEdit.Buttons.Add(colorButton);
+            // The handler tells this button apart by its Close kind, not by its position.
+            colorEdit.Buttons.Add(colorButton);
             // The handler is attached to the repository item rather than to one row. That way
             // every colour row sharing this item gets the custom dialog.
             colorEdit.ButtonClick += ColorEdit_ButtonClick;
@@ -390,8 +389,7 @@ namespace Licensing
             r.Properties.Value = SelectionBrushColor;
             category.ChildRows.Add(r);
 
-            // The returned index is not used. The same holds for ii and ij below.
-            int ig = d.Rows.Add(category);
+            d.Rows.Add(category);
 
             #region Options
             // Categories appear in the order they are added: selection, options, rubber band, then
@@ -526,7 +524,7 @@ namespace Licensing
             category.ChildRows.Add(r);
 
             // The rubber band category ends here. FullViewCursorColor is grouped with it.
-            int ii = d.Rows.Add(category);
+            d.Rows.Add(category);
 
             category = new CategoryRow(StringResources.GetString(160337));
 
@@ -580,7 +578,7 @@ namespace Licensing
             r.Properties.Value = ControlPointsShowNumber;
             category.ChildRows.Add(r);
 
-            int ij = d.Rows.Add(category);
+            d.Rows.Add(category);
 
             #endregion
 

@@ -89,7 +89,7 @@ internal class ShapeEditHelpers
                             // RemoveShapeEventReferences, build link names the same way, so these
                             // strings must keep one format.
                             string stShape = string.Format(StringResources.GetString(33740), layer.Name, shape.Name);
-                            int index = comboBox.Items.Add(stShape);
+                            comboBox.Items.Add(stShape);
 
                             // Only the first entry whose text matches selItemName, ignoring case,
                             // becomes the selection. An empty or null selItemName selects nothing,
@@ -105,7 +105,7 @@ internal class ShapeEditHelpers
                 else
                 {
                     string stShape = string.Format(StringResources.GetString(33740), layer.Name, shape.Name);
-                    int index = comboBox.Items.Add(stShape);
+                    comboBox.Items.Add(stShape);
 
                     if (string.IsNullOrEmpty(selItemName) || (selectedIndex >= 0) || string.Compare(stShape, selItemName, true) != 0)
                         continue;
@@ -352,13 +352,13 @@ internal class ShapeEditHelpers
 
         if (memCad.Selection.Count == 0)
 		{
-			DialogResult res = XtraMessageBox.Show(StringResources.GetString(94049));
+			XtraMessageBox.Show(StringResources.GetString(94049));
             return;
 		}
 
         if (memCad.Selection.SelectedCount != 1)
 		{
-			DialogResult res = XtraMessageBox.Show(StringResources.GetString(94092));
+			XtraMessageBox.Show(StringResources.GetString(94092));
             return;
 		}
 
@@ -459,7 +459,7 @@ internal class ShapeEditHelpers
 	                    {
 	                        // All polygons go to the current layer; the existence of that layer
 	                        // was checked before the wait cursor was set.
-	                        Int32 idNew = memCad.AddShape(modSource.CurrentLayerName, shp);
+	                        memCad.AddShape(modSource.CurrentLayerName, shp);
 	                    }
 	                }
 	            }
@@ -550,8 +550,8 @@ internal class ShapeEditHelpers
         DBColumnCollection columnsDef2 = new DBColumnCollection();
         // The layer gets a single byte-array column, and the current layer name is set to the same
         // resource string as the new layer.
-        DBColumn aerialCol2 = columnsDef2.Add(StringResources.GetString(94295), typeof(Byte[]), 0);
-        Int32 aerialLay = memCad.AddLayer(StringResources.GetString(94308), columnsDef2);
+        columnsDef2.Add(StringResources.GetString(94295), typeof(Byte[]), 0);
+        memCad.AddLayer(StringResources.GetString(94308), columnsDef2);
 
         memCad.CurrentLayerName = StringResources.GetString(94308);
     }
@@ -876,7 +876,7 @@ internal class ShapeEditHelpers
                 Byte brushType = binReader.ReadByte();
 			    BrushStyle brushStyle = new BrushStyle();
 			    brushStyle.LoadFromStream(binReader);
-			    Int32 newIdx = brushStyles.Add(brushStyle);
+			    brushStyles.Add(brushStyle);
 		    }
         }
         finally
@@ -895,7 +895,7 @@ internal class ShapeEditHelpers
         // no selection present nothing to clip
 	    if (EditorSession.Host.DrawEditorControl.Selection.Count == 0 || EditorSession.Host.DrawEditorControl.Selection.SelectedCount < 2)
 		{
-			DialogResult res = XtraMessageBox.Show(StringResources.GetString(94492));
+			XtraMessageBox.Show(StringResources.GetString(94492));
             return;
 		}
 
@@ -941,7 +941,7 @@ internal class ShapeEditHelpers
 			    srcList.Add(sh);
 			    // One entry is added per selected shape, not per layer, so the check below
 			    // compares every shape's layer with the first.
-			    Int32 layerID = layersWithChanges.Add(selLayer.Layer);
+			    layersWithChanges.Add(selLayer.Layer);
 
 			    // The first selected shape supplies the database values for every result shape.
 			    if (firstLayer == null)
@@ -1095,7 +1095,7 @@ internal class ShapeEditHelpers
 
         if (layer == null || layer.IsInZoomRange(g) == false || layer.Thematics.IsInZoomRange(g) == false)
         {
-        	DialogResult res = XtraMessageBox.Show(StringResources.GetString(94602));
+        	XtraMessageBox.Show(StringResources.GetString(94602));
             // The user has already seen the message box, so no error message is passed back and
             // the command is refused.
             e.Accept = false;
@@ -1111,7 +1111,7 @@ internal class ShapeEditHelpers
 	    Selection selection = EditorSession.Host.DrawEditorControl.Selection;
 	    if (selection.Count == 0)
 		{
-			DialogResult res = XtraMessageBox.Show(StringResources.GetString(94782));
+			XtraMessageBox.Show(StringResources.GetString(94782));
             return;
 		}
 
@@ -1140,7 +1140,7 @@ internal class ShapeEditHelpers
                         Globals.NormalizePolygon(newShape);
 					    // The new shape is added to the same layer. The old oid is deleted only
 					    // after the loop, so the selection's oids stay valid while it runs.
-					    Int32 tmpOID = layer.AddShape(newShape);
+					    layer.AddShape(newShape);
 					    goalOids.Add(oid);
 				    }
 			    }
@@ -1159,7 +1159,7 @@ internal class ShapeEditHelpers
     {
 	    if (EditorSession.Host.DrawEditorControl.Selection.Count == 0)
 		{
-			DialogResult res = XtraMessageBox.Show(StringResources.GetString(94782));
+			XtraMessageBox.Show(StringResources.GetString(94782));
             return;
 		}
 
@@ -1185,7 +1185,7 @@ internal class ShapeEditHelpers
 					    // Same conversion pattern as ConvertSelectedToGuides, but no normalisation
 					    // is applied.
 					    BaseShape newShape = new MediaAnimationPathShape(shape.DrawPoints);
-					    Int32 tmpOID = layer.AddShape(newShape);
+					    layer.AddShape(newShape);
 					    goalOids.Add(oid);
 				    }
 			    }
@@ -1273,10 +1273,10 @@ internal class ShapeEditHelpers
         // An empty list means nothing was copied, and a separate message is shown for that case.
         if (notifyCopied.Length == 0)
 		{
-			DialogResult result = XtraMessageBox.Show(StringResources.GetString(94875));
+			XtraMessageBox.Show(StringResources.GetString(94875));
             return;
 		}
-		DialogResult res = XtraMessageBox.Show(notifyCopied);
+		XtraMessageBox.Show(notifyCopied);
 		return;
     }
 
@@ -1287,7 +1287,7 @@ internal class ShapeEditHelpers
 
         if (selection.Count == 0)
         {
-            DialogResult res = XtraMessageBox.Show(StringResources.GetString(94782));
+            XtraMessageBox.Show(StringResources.GetString(94782));
             return;
         }
 
