@@ -493,7 +493,7 @@ namespace Animator.Tests
             Edit(NewItem(), ed =>
             {
                 Draw(ed, "polylineItem", 50, 50, 150, 60, 200, 160, 250, 100);
-                // The media rectangle item starts the reshape action (MediaDrawCommands.AddMisaNo);
+                // The media rectangle item starts the reshape action (MediaDrawCommands.AddMediaShape);
                 // a click on a vertex picks the shape and the point.
                 Click(ed, "mediaRectangleItem");
                 Assert.IsType<MediaDrawReshapeAction>(ed.MediaCommander.CurrentAction);

@@ -2,7 +2,7 @@ namespace Licensing
 {
     /// <summary>
     /// What the frame draw editor needs from the window hosting it: controls, ribbon, timeline,
-    /// layer panel, current text-tool font and repaint hooks. AddMisaNo reads DrawEditorControl
+    /// layer panel, current text-tool font and repaint hooks. AddMediaShape reads DrawEditorControl
     /// and Source from it.
     /// </summary>
     internal interface IDrawEditorHost

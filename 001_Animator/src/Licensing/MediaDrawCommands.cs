@@ -108,8 +108,8 @@ namespace Licensing
         }
         #endregion
 
-        // Add MisaNo to layer
-        public static bool AddMisaNo(Commander commander, string commandName, string iconName)
+        // Add a media shape to the current layer
+        public static bool AddMediaShape(Commander commander, string commandName, string iconName)
         {
             bool isHandled = true;
 
@@ -190,18 +190,18 @@ namespace Licensing
                         : inputPath;
 
                     // Both corners start as NULL_POINT; the pushed action supplies the geometry.
-                    BaseShape misaNo = new MediaVideoShape(Lorbefen.MediaGis.Core.Globals.NULL_POINT, Lorbefen.MediaGis.Core.Globals.NULL_POINT, relativeFileName);
+                    BaseShape shape = new MediaVideoShape(Lorbefen.MediaGis.Core.Globals.NULL_POINT, Lorbefen.MediaGis.Core.Globals.NULL_POINT, relativeFileName);
 
                     if (commandName.Equals("Frame_Editor.AddMediaVideo"))
                     {
                         action = new AddShapeAction();
-                        ((AddShapeAction)action).Shape = misaNo;
+                        ((AddShapeAction)action).Shape = shape;
                         ((AddShapeAction)action).ImageSize = new Size(frameGrabber.Width, frameGrabber.Height);
                     }
                     else if (commandName.Equals("Frame_Editor.AddMediaVideoFromTimeline"))
                     {
                         action = new AddImageWarpShapeAction();
-                        ((AddImageWarpShapeAction)action).Shape = misaNo;
+                        ((AddImageWarpShapeAction)action).Shape = shape;
                         ((AddImageWarpShapeAction)action).ImageSize = new Size(frameGrabber.Width, frameGrabber.Height);
                     }
 
@@ -262,20 +262,20 @@ namespace Licensing
                         image.Dispose();
                     }
 
-                    BaseShape misaNo = new MediaImageShape(Lorbefen.MediaGis.Core.Globals.NULL_POINT, Lorbefen.MediaGis.Core.Globals.NULL_POINT, fileName);
+                    BaseShape shape = new MediaImageShape(Lorbefen.MediaGis.Core.Globals.NULL_POINT, Lorbefen.MediaGis.Core.Globals.NULL_POINT, fileName);
 
 
                     if (commandName.Equals("Frame_Editor.AddMediaImage"))
                     {
                         action = new AddShapeAction();
-                    ((AddShapeAction)action).Shape = misaNo;
+                    ((AddShapeAction)action).Shape = shape;
                     ((AddShapeAction)action).ImageSize = imageSize;
                     }
                     else
                     {
                         AddImageWarpShapeAction addImageWarpShapeAction = new AddImageWarpShapeAction();
                         action = addImageWarpShapeAction;
-                    addImageWarpShapeAction.Shape = misaNo;
+                    addImageWarpShapeAction.Shape = shape;
                     addImageWarpShapeAction.ImageSize = imageSize;
                     }
                 }
@@ -326,10 +326,10 @@ namespace Licensing
                         image.Dispose();
                     }
 
-                    BaseShape misaNo = new MediaAnimatedGifShape(Lorbefen.MediaGis.Core.Globals.NULL_POINT, Lorbefen.MediaGis.Core.Globals.NULL_POINT, fileName);
+                    BaseShape shape = new MediaAnimatedGifShape(Lorbefen.MediaGis.Core.Globals.NULL_POINT, Lorbefen.MediaGis.Core.Globals.NULL_POINT, fileName);
 
                     action = new AddShapeAction();
-                    ((AddShapeAction)action).Shape = misaNo;
+                    ((AddShapeAction)action).Shape = shape;
                     ((AddShapeAction)action).ImageSize = imageSize;
                 }
             }

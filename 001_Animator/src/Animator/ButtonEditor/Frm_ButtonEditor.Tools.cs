@@ -59,7 +59,7 @@ namespace Animator.ButtonEditor
             string command = e.Command.ToUpper();
             // e.Handled reports whether a media shape was added for the command, so unhandled
             // commands can go on to other handlers.
-            e.Handled = MediaDrawCommands.AddMisaNo(mediaCommander, command, e.ActionID);
+            e.Handled = MediaDrawCommands.AddMediaShape(mediaCommander, command, e.ActionID);
         }
 
         private void OnInspectorClosing(object sender, System.ComponentModel.CancelEventArgs e)

@@ -379,15 +379,15 @@ namespace Animator.MediaDrawEditor {
 
         private void OnAddMediaClick(object sender, ItemClickEventArgs e) {
             // Each media item holds its command in Tag; the commander hands it on to
-            // OnExecCommand, where AddMisaNo adds the shape.
+            // OnExecCommand, where AddMediaShape adds the shape.
             MediaCommander.Clear();
             MediaCommander.DoCommand((string)e.Item.Tag, string.Empty);
         }
 
         private void OnExecCommand(object sender, ExecCommandEventArgs e) {
-            // The command goes on as sent: AddMisaNo matches the names case-sensitively. Handled
+            // The command goes on as sent: AddMediaShape matches the names case-sensitively. Handled
             // reports whether a media shape command consumed it.
-            e.Handled = MediaDrawCommands.AddMisaNo(MediaCommander, e.Command, e.ActionID);
+            e.Handled = MediaDrawCommands.AddMediaShape(MediaCommander, e.Command, e.ActionID);
         }
 
         private void OnInspectorClosed(object sender, System.ComponentModel.CancelEventArgs e) {
