@@ -64,8 +64,8 @@ namespace Licensing
         {
             // Stays false unless a matching dialog returns OK. Cancel, closing the window, or any
             // other result counts as not confirmed.
-            bool z;
-            z = false;
+            bool confirmed;
+            confirmed = false;
             // The branches are tested top to bottom and only the first match runs. If one event
             // class derives from another, the derived check must come before its base, or the base
             // dialog would open for it. Keep this in mind when adding a branch.
@@ -75,7 +75,7 @@ namespace Licensing
                 // soon as EnterDialog returns.
                 using (Animator.ButtonEditor.Frm_EventGotoPage r = new Animator.ButtonEditor.Frm_EventGotoPage())
                 {
-                    z = r.EnterDialog((EventGotoPage)eventBase)
+                    confirmed = r.EnterDialog((EventGotoPage)eventBase)
                         == DialogResult.OK;
                 }
             }
@@ -83,42 +83,42 @@ namespace Licensing
             {
                 using (Animator.ButtonEditor.Frm_EventWebLink r = new Animator.ButtonEditor.Frm_EventWebLink())
                 {
-                    z = r.EnterDialog((EventWebLink)eventBase) == DialogResult.OK;
+                    confirmed = r.EnterDialog((EventWebLink)eventBase) == DialogResult.OK;
                 }
             }
             else if (eventBase is EventShow)
             {
                 using (var r = new Frm_EventShow())
                 {
-                    z = r.EnterDialog((EventShow)eventBase) == System.Windows.Forms.DialogResult.OK;
+                    confirmed = r.EnterDialog((EventShow)eventBase) == System.Windows.Forms.DialogResult.OK;
                 }
             }
             else if (eventBase is EventParticleFountain)
             {
                 using (var r = new Frm_EventParticleFountain())
                 {
-                    z = r.EnterDialog((EventParticleFountain)eventBase) == System.Windows.Forms.DialogResult.OK;
+                    confirmed = r.EnterDialog((EventParticleFountain)eventBase) == System.Windows.Forms.DialogResult.OK;
                 }
             }
             else if (eventBase is EventImageFilterPropertyValue)
             {
                 using (var r = new Frm_EventImageFilterPropertyValue())
                 {
-                    z = r.EnterDialog((EventImageFilterPropertyValue)eventBase) == System.Windows.Forms.DialogResult.OK;
+                    confirmed = r.EnterDialog((EventImageFilterPropertyValue)eventBase) == System.Windows.Forms.DialogResult.OK;
                 }
             }
             else if (eventBase is EventClipRegion)
             {
                 using (var r = new Frm_EventClipRegion())
                 {
-                    z = r.EnterDialog((EventClipRegion)eventBase) == System.Windows.Forms.DialogResult.OK;
+                    confirmed = r.EnterDialog((EventClipRegion)eventBase) == System.Windows.Forms.DialogResult.OK;
                 }
             }
             else if (eventBase is EventMoveToLayer)
             {
                 using (var r = new Frm_EventMoveToLayer())
                 {
-                    z = r.EnterDialog((EventMoveToLayer)eventBase) == System.Windows.Forms.DialogResult.OK;
+                    confirmed = r.EnterDialog((EventMoveToLayer)eventBase) == System.Windows.Forms.DialogResult.OK;
                 }
             }
             else if (eventBase is EventParticleTweenToZone)
@@ -126,7 +126,7 @@ namespace Licensing
                 // The particle tween-to-zone event uses the form named Frm_EventTweenToZone.
                 using (var r = new Frm_EventTweenToZone())
                 {
-                    z = r.EnterDialog((EventParticleTweenToZone)eventBase) == System.Windows.Forms.DialogResult.OK;
+                    confirmed = r.EnterDialog((EventParticleTweenToZone)eventBase) == System.Windows.Forms.DialogResult.OK;
                 }
             }
             else if (eventBase is EventCustomParticles)
@@ -135,7 +135,7 @@ namespace Licensing
                 // one namespace is imported. The full name picks the intended form.
                 using (var r = new Animator.MediaDrawEditor.BuildParticles.Frm_EventCustomParticles())
                 {
-                    z = r.EnterDialog((EventCustomParticles)eventBase) == System.Windows.Forms.DialogResult.OK;
+                    confirmed = r.EnterDialog((EventCustomParticles)eventBase) == System.Windows.Forms.DialogResult.OK;
                 }
             }
             else if (eventBase is EventExplodeObjects)
@@ -146,70 +146,70 @@ namespace Licensing
                 {
                     // The action is passed through unchanged. The dialog is handed both the action
                     // and the event it edits.
-                    z = r.EnterDialog(action, (EventExplodeObjects)eventBase) == System.Windows.Forms.DialogResult.OK;
+                    confirmed = r.EnterDialog(action, (EventExplodeObjects)eventBase) == System.Windows.Forms.DialogResult.OK;
                 }
             }
             else if (eventBase is EventImageMotionBlur)
             {
                 using (var r = new Frm_EventImageMotionBlur())
                 {
-                    z = r.EnterDialog((EventImageMotionBlur)eventBase) == System.Windows.Forms.DialogResult.OK;
+                    confirmed = r.EnterDialog((EventImageMotionBlur)eventBase) == System.Windows.Forms.DialogResult.OK;
                 }
             }
             else if (eventBase is EventImageGaussianBlur)
             {
                 using (var r = new Frm_EventImageGaussianBlur())
                 {
-                    z = r.EnterDialog((EventImageGaussianBlur)eventBase) == System.Windows.Forms.DialogResult.OK;
+                    confirmed = r.EnterDialog((EventImageGaussianBlur)eventBase) == System.Windows.Forms.DialogResult.OK;
                 }
             }
             else if (eventBase is EventImageJitter)
             {
                 using (var r = new Frm_EventImageJitter())
                 {
-                    z = r.EnterDialog((EventImageJitter)eventBase) == System.Windows.Forms.DialogResult.OK;
+                    confirmed = r.EnterDialog((EventImageJitter)eventBase) == System.Windows.Forms.DialogResult.OK;
                 }
             }
             else if (eventBase is EventImagePixelate)
             {
                 using (var r = new Frm_EventImagePixelate())
                 {
-                    z = r.EnterDialog((EventImagePixelate)eventBase) == System.Windows.Forms.DialogResult.OK;
+                    confirmed = r.EnterDialog((EventImagePixelate)eventBase) == System.Windows.Forms.DialogResult.OK;
                 }
             }
             else if (eventBase is EventHide)
             {
                 using (var r = new Frm_EventHide())
                 {
-                    z = r.EnterDialog((EventHide)eventBase) == System.Windows.Forms.DialogResult.OK;
+                    confirmed = r.EnterDialog((EventHide)eventBase) == System.Windows.Forms.DialogResult.OK;
                 }
             }
             else if (eventBase is EventTransformToPolygonGuide)
             {
                 using (var r = new Animator.MediaDrawEditor.GlobalEditors.Frm_EventTransformToPolygonGuide())
                 {
-                    z = r.EnterDialog((EventTransformToPolygonGuide)eventBase) == System.Windows.Forms.DialogResult.OK;
+                    confirmed = r.EnterDialog((EventTransformToPolygonGuide)eventBase) == System.Windows.Forms.DialogResult.OK;
                 }
             }
             else if (eventBase is EventWaterDrops)
             {
                 using (var r = new Frm_EventWaterDrops())
                 {
-                    z = r.EnterDialog((EventWaterDrops)eventBase) == System.Windows.Forms.DialogResult.OK;
+                    confirmed = r.EnterDialog((EventWaterDrops)eventBase) == System.Windows.Forms.DialogResult.OK;
                 }
             }
             else if (eventBase is EventSphere)
             {
                 using (var r = new Frm_EventSphere())
                 {
-                    z = r.EnterDialog((EventSphere)eventBase) == System.Windows.Forms.DialogResult.OK;
+                    confirmed = r.EnterDialog((EventSphere)eventBase) == System.Windows.Forms.DialogResult.OK;
                 }
             }
             else if (eventBase is EventBlurAreaGuide)
             {
                 using (var r = new Frm_EventBlurAreaGuide())
                 {
-                    z = r.EnterDialog((EventBlurAreaGuide)eventBase) == System.Windows.Forms.DialogResult.OK;
+                    confirmed = r.EnterDialog((EventBlurAreaGuide)eventBase) == System.Windows.Forms.DialogResult.OK;
                 }
             }
             else if (eventBase is EventPixelateAreaGuide)
@@ -218,126 +218,126 @@ namespace Licensing
                 // Frm_EventImagePixelate. The two pixelate event kinds each have their own dialog.
                 using (var r = new Frm_EventPixelate())
                 {
-                    z = r.EnterDialog((EventPixelateAreaGuide)eventBase) == System.Windows.Forms.DialogResult.OK;
+                    confirmed = r.EnterDialog((EventPixelateAreaGuide)eventBase) == System.Windows.Forms.DialogResult.OK;
                 }
             }
             else if (eventBase is EventWater)
             {
                 using (var r = new Frm_EventWater())
                 {
-                    z = r.EnterDialog((EventWater)eventBase) == System.Windows.Forms.DialogResult.OK;
+                    confirmed = r.EnterDialog((EventWater)eventBase) == System.Windows.Forms.DialogResult.OK;
                 }
             }
             else if (eventBase is EventTypewriterText)
             {
                 using (var r = new Frm_EventTypewriterText())
                 {
-                    z = r.EnterDialog((EventTypewriterText)eventBase) == System.Windows.Forms.DialogResult.OK;
+                    confirmed = r.EnterDialog((EventTypewriterText)eventBase) == System.Windows.Forms.DialogResult.OK;
                 }
             }
             else if (eventBase is EventChangeProperty)
             {
                 using (var r = new Frm_EventChangeProperty())
                 {
-                    z = r.EnterDialog((EventChangeProperty)eventBase) == System.Windows.Forms.DialogResult.OK;
+                    confirmed = r.EnterDialog((EventChangeProperty)eventBase) == System.Windows.Forms.DialogResult.OK;
                 }
             }
             else if (eventBase is EventAnimate)
             {
                 using (var r = new Animator.MediaDrawEditor.GlobalEditors.Frm_EventAnimate())
                 {
-                    z = r.EnterDialog((EventAnimate)eventBase) == System.Windows.Forms.DialogResult.OK;
+                    confirmed = r.EnterDialog((EventAnimate)eventBase) == System.Windows.Forms.DialogResult.OK;
                 }
             }
             else if (eventBase is EventJsParticles)
             {
                 using (var r = new Animator.MediaDrawEditor.GlobalEditors.Frm_EventJsParticles())
                 {
-                    z = r.EnterDialog((EventJsParticles)eventBase) == System.Windows.Forms.DialogResult.OK;
+                    confirmed = r.EnterDialog((EventJsParticles)eventBase) == System.Windows.Forms.DialogResult.OK;
                 }
             }
             else if (eventBase is EventExplodeImage)
             {
                 using (var r = new Animator.MediaDrawEditor.GlobalEditors.Frm_EventExplodeImage())
                 {
-                    z = r.EnterDialog((EventExplodeImage)eventBase) == System.Windows.Forms.DialogResult.OK;
+                    confirmed = r.EnterDialog((EventExplodeImage)eventBase) == System.Windows.Forms.DialogResult.OK;
                 }
             }
             else if (eventBase is EventImplodeImage)
             {
                 using (var r = new Animator.MediaDrawEditor.GlobalEditors.Frm_EventImplodeImage())
                 {
-                    z = r.EnterDialog((EventImplodeImage)eventBase) == System.Windows.Forms.DialogResult.OK;
+                    confirmed = r.EnterDialog((EventImplodeImage)eventBase) == System.Windows.Forms.DialogResult.OK;
                 }
             }
             else if (eventBase is EventParticleSnow)
             {
                 using (var r = new Animator.MediaDrawEditor.GlobalEditors.Frm_EventParticleSnow())
                 {
-                    z = r.EnterDialog((EventParticleSnow)eventBase) == System.Windows.Forms.DialogResult.OK;
+                    confirmed = r.EnterDialog((EventParticleSnow)eventBase) == System.Windows.Forms.DialogResult.OK;
                 }
             }
             else if (eventBase is EventParticleStarField)
             {
                 using (var r = new Animator.MediaDrawEditor.GlobalEditors.Frm_EventParticleStarField())
                 {
-                    z = r.EnterDialog((EventParticleStarField)eventBase) == System.Windows.Forms.DialogResult.OK;
+                    confirmed = r.EnterDialog((EventParticleStarField)eventBase) == System.Windows.Forms.DialogResult.OK;
                 }
             }
             else if (eventBase is EventParticleFireworks)
             {
                 using (var r = new Animator.MediaDrawEditor.GlobalEditors.Frm_EventParticleFireworks())
                 {
-                    z = r.EnterDialog((EventParticleFireworks)eventBase) == System.Windows.Forms.DialogResult.OK;
+                    confirmed = r.EnterDialog((EventParticleFireworks)eventBase) == System.Windows.Forms.DialogResult.OK;
                 }
             }
             else if (eventBase is EventParticleSpark)
             {
                 using (var r = new Animator.MediaDrawEditor.GlobalEditors.Frm_EventParticleSpark())
                 {
-                    z = r.EnterDialog((EventParticleSpark)eventBase) == DialogResult.OK;
+                    confirmed = r.EnterDialog((EventParticleSpark)eventBase) == DialogResult.OK;
                 }
             }
             else if (eventBase is EventScale)
             {
                 using (var r = new Frm_EventScale())
                 {
-                    z = r.EnterDialog((EventScale)eventBase) == System.Windows.Forms.DialogResult.OK;
+                    confirmed = r.EnterDialog((EventScale)eventBase) == System.Windows.Forms.DialogResult.OK;
                 }
             }
             else if (eventBase is EventRotate)
             {
                 using (var r = new Frm_EventRotate())
                 {
-                    z = r.EnterDialog((EventRotate)eventBase) == System.Windows.Forms.DialogResult.OK;
+                    confirmed = r.EnterDialog((EventRotate)eventBase) == System.Windows.Forms.DialogResult.OK;
                 }
             }
             else if (eventBase is EventPlaySound)
             {
                 using (var r = new Frm_EventPlaySound())
                 {
-                    z = r.EnterDialog((EventPlaySound)eventBase) == System.Windows.Forms.DialogResult.OK;
+                    confirmed = r.EnterDialog((EventPlaySound)eventBase) == System.Windows.Forms.DialogResult.OK;
                 }
             }
             else if (eventBase is EventMove)
             {
                 using (var r = new Frm_EventMove())
                 {
-                    z = r.EnterDialog((EventMove)eventBase) == System.Windows.Forms.DialogResult.OK;
+                    confirmed = r.EnterDialog((EventMove)eventBase) == System.Windows.Forms.DialogResult.OK;
                 }
             }
             else if (eventBase is EventShowLayer)
             {
                 using (var r = new Frm_EventShowLayer())
                 {
-                    z = r.EnterDialog((EventShowLayer)eventBase) == System.Windows.Forms.DialogResult.OK;
+                    confirmed = r.EnterDialog((EventShowLayer)eventBase) == System.Windows.Forms.DialogResult.OK;
                 }
             }
             else if (eventBase is EventHideLayer)
             {
                 using (var r = new Frm_EventHideLayer())
                 {
-                    z = r.EnterDialog((EventHideLayer)eventBase) == System.Windows.Forms.DialogResult.OK;
+                    confirmed = r.EnterDialog((EventHideLayer)eventBase) == System.Windows.Forms.DialogResult.OK;
                 }
             }
             else if (eventBase is EventBringToFront)
@@ -346,7 +346,7 @@ namespace Licensing
                 // overload runs follows from the event type passed in.
                 using (var r = new Frm_EventDisplayOrder())
                 {
-                    z = r.EnterDialog((EventBringToFront)eventBase) == System.Windows.Forms.DialogResult.OK;
+                    confirmed = r.EnterDialog((EventBringToFront)eventBase) == System.Windows.Forms.DialogResult.OK;
                 }
             }
             else if (eventBase is EventSendToBack)
@@ -355,7 +355,7 @@ namespace Licensing
                 // reusing the one above.
                 using (var r = new Frm_EventDisplayOrder())
                 {
-                    z = r.EnterDialog((EventSendToBack)eventBase) == System.Windows.Forms.DialogResult.OK;
+                    confirmed = r.EnterDialog((EventSendToBack)eventBase) == System.Windows.Forms.DialogResult.OK;
                 }
             }
             else if (eventBase is EventZoomSequence)
@@ -366,19 +366,19 @@ namespace Licensing
                 {
                     // Passes the click action along with the event, like the explode-objects
                     // branch.
-                    z = r.EnterDialog(action, eventBase as EventZoomSequence) == System.Windows.Forms.DialogResult.OK;
+                    confirmed = r.EnterDialog(action, eventBase as EventZoomSequence) == System.Windows.Forms.DialogResult.OK;
                 }
             }
             else if (eventBase is EventTransformToAreaGuide)
             {
                 using (var r = new Frm_EventTransformToAreaGuide())
                 {
-                    z = r.EnterDialog(eventBase as EventTransformToAreaGuide) == System.Windows.Forms.DialogResult.OK;
+                    confirmed = r.EnterDialog(eventBase as EventTransformToAreaGuide) == System.Windows.Forms.DialogResult.OK;
                 }
             }
             // Reports only whether the user confirmed. Any changes to eventBase are made by the
             // dialog itself, and this method does not roll them back.
-            return z;
+            return confirmed;
         }
     }
 }
