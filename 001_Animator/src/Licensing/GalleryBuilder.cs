@@ -222,7 +222,7 @@ namespace Licensing
                             // The reader is positioned on the root and then every element is
                             // visited; only the element named like the column is loaded, at
                             // whatever depth it occurs.
-                            XmlNodeType aNodeType = reader.MoveToContent();
+                            reader.MoveToContent();
                             while (reader.Read())
                             {
                                 XmlNodeType aXmlNodeType1 = reader.NodeType;
@@ -285,7 +285,7 @@ namespace Licensing
                             XmlTextReader aXmlTextReader = new XmlTextReader(aStringReader);
                             aXmlTextReader.XmlResolver = null;
                             XmlReader reader = XmlReader.Create(aXmlTextReader, aSettings);
-                            XmlNodeType aNodeType = reader.MoveToContent();
+                            reader.MoveToContent();
                             while (reader.Read())
                             {
                                 switch (reader.NodeType)
@@ -410,7 +410,7 @@ namespace Licensing
                 XmlTextReader aXmlTextReader = new XmlTextReader(aStringReader);
                 aXmlTextReader.XmlResolver = null;
                 XmlReader reader = XmlReader.Create(aXmlTextReader, aSettings);
-                XmlNodeType aNodeType = reader.MoveToContent();
+                reader.MoveToContent();
                 while (reader.Read())
                 {
                     XmlNodeType aXmlNodeType1 = reader.NodeType;
@@ -473,7 +473,7 @@ namespace Licensing
                 XmlTextReader aXmlTextReader = new XmlTextReader(aStringReader);
                 aXmlTextReader.XmlResolver = null;
                 XmlReader reader = XmlReader.Create(aXmlTextReader, aSettings);
-                XmlNodeType aNodeType = reader.MoveToContent();
+                reader.MoveToContent();
                 while (reader.Read())
                 {
                     switch (reader.NodeType)
@@ -587,7 +587,7 @@ namespace Licensing
                             XmlTextReader aXmlTextReader = new XmlTextReader(aStringReader);
                             aXmlTextReader.XmlResolver = null;
                             XmlReader reader = XmlReader.Create(aXmlTextReader, aSettings);
-                            XmlNodeType aNodeType = reader.MoveToContent();
+                            reader.MoveToContent();
                             while (reader.Read())
                             {
                                 XmlNodeType aXmlNodeType1 = reader.NodeType;
@@ -722,7 +722,7 @@ namespace Licensing
                 XmlTextReader aXmlTextReader = new XmlTextReader(aStringReader);
                 aXmlTextReader.XmlResolver = null;
                 XmlReader reader = XmlReader.Create(aXmlTextReader, aSettings);
-                XmlNodeType aNodeType = reader.MoveToContent();
+                reader.MoveToContent();
                 while (reader.Read())
                 {
                     XmlNodeType aXmlNodeType1 = reader.NodeType;
@@ -754,7 +754,7 @@ namespace Licensing
                 XmlTextReader aXmlTextReader = new XmlTextReader(aStringReader);
                 aXmlTextReader.XmlResolver = null;
                 XmlReader reader = XmlReader.Create(aXmlTextReader, aSettings);
-                XmlNodeType aNodeType = reader.MoveToContent();
+                reader.MoveToContent();
                 while (reader.Read())
                 {
                     switch (reader.NodeType)
