@@ -225,8 +225,7 @@ namespace Licensing
                             reader.MoveToContent();
                             while (reader.Read())
                             {
-                                XmlNodeType aXmlNodeType1 = reader.NodeType;
-                                switch (aXmlNodeType1)
+                                switch (reader.NodeType)
                                 {
                                     case XmlNodeType.Element:
                                         {
@@ -258,8 +257,7 @@ namespace Licensing
                             reader.MoveToContent();
                             while (reader.Read())
                             {
-                                XmlNodeType aXmlNodeType1 = reader.NodeType;
-                                switch (aXmlNodeType1)
+                                switch (reader.NodeType)
                                 {
                                     case XmlNodeType.Element:
                                         {
@@ -413,8 +411,7 @@ namespace Licensing
                 reader.MoveToContent();
                 while (reader.Read())
                 {
-                    XmlNodeType aXmlNodeType1 = reader.NodeType;
-                    switch (aXmlNodeType1)
+                    switch (reader.NodeType)
                     {
                         case XmlNodeType.Element:
                             {
@@ -445,8 +442,7 @@ namespace Licensing
                 reader.MoveToContent();
                 while (reader.Read())
                 {
-                    XmlNodeType aXmlNodeType1 = reader.NodeType;
-                    switch (aXmlNodeType1)
+                    switch (reader.NodeType)
                     {
                         case XmlNodeType.Element:
                             {
@@ -590,8 +586,7 @@ namespace Licensing
                             reader.MoveToContent();
                             while (reader.Read())
                             {
-                                XmlNodeType aXmlNodeType1 = reader.NodeType;
-                                switch (aXmlNodeType1)
+                                switch (reader.NodeType)
                                 {
                                     case XmlNodeType.Element:
                                         {
@@ -622,8 +617,7 @@ namespace Licensing
                             reader.MoveToContent();
                             while (reader.Read())
                             {
-                                XmlNodeType aXmlNodeType1 = reader.NodeType;
-                                switch (aXmlNodeType1)
+                                switch (reader.NodeType)
                                 {
                                     case XmlNodeType.Element:
                                         {
@@ -725,8 +719,7 @@ namespace Licensing
                 reader.MoveToContent();
                 while (reader.Read())
                 {
-                    XmlNodeType aXmlNodeType1 = reader.NodeType;
-                    switch (aXmlNodeType1)
+                    switch (reader.NodeType)
                     {
                         case XmlNodeType.Element:
                             {
