@@ -182,7 +182,6 @@ namespace Licensing
             DataSet oDataSet = new DataSet(Resource1.StyleLibrary_XmlElement_StyleLibrary);
             oDataSet.ReadXml(aXmlFile, XmlReadMode.ReadSchema);
             DataTable oDataTableGroups = oDataSet.Tables[Resource1.StyleLibrary_XmlElement_Groups];
-            DataTable oDataTableStyles = oDataSet.Tables[Resource1.StyleLibrary_XmlElement_StyleLibrary];
             foreach (DataRow oDataRowGroup in oDataTableGroups.Rows)
             {
                 DataRelation oDataRelation = oDataSet.Relations[Resource1.StyleLibrary_OwnerGroup_Relation];
@@ -381,7 +380,7 @@ namespace Licensing
             // by the schema in the file.
             int aStyleID = Convert.ToInt32(e.Item.Tag);
             DataSet oDataSet = new DataSet(Resource1.StyleLibrary_XmlElement_StyleLibrary);
-            XmlReadMode XmlReadMode = oDataSet.ReadXml(aXmlFile, XmlReadMode.ReadSchema);
+            oDataSet.ReadXml(aXmlFile, XmlReadMode.ReadSchema);
             DataTable aDataTable = oDataSet.Tables[Resource1.StyleLibrary_XmlElement_StyleLibrary];
             DataRow aDataRow = aDataTable.Rows.Find(aStyleID) as DataRow;
             if (aDataRow == null)
@@ -548,9 +547,8 @@ namespace Licensing
             aRibbonGalleryBarItem.Gallery.Groups.Clear();
 
             DataSet oDataSet = new DataSet(Resource1.StyleLibrary_XmlElement_StyleLibrary);
-            XmlReadMode XmlReadMode = oDataSet.ReadXml(aXmlFile, XmlReadMode.ReadSchema);
+            oDataSet.ReadXml(aXmlFile, XmlReadMode.ReadSchema);
             DataTable oDataTableGroups = oDataSet.Tables[Resource1.StyleLibrary_XmlElement_Groups];
-            DataTable oDataTableStyles = oDataSet.Tables[Resource1.StyleLibrary_XmlElement_StyleLibrary];
             foreach (DataRow oDataRowGroup in oDataTableGroups.Rows)
             {
                 DataRelation oDataRelation = oDataSet.Relations[Resource1.StyleLibrary_OwnerGroup_Relation];
@@ -694,7 +692,7 @@ namespace Licensing
 
             int aStyleID = Convert.ToInt32(e.Item.Tag);
             DataSet oDataSet = new DataSet(Resource1.StyleLibrary_XmlElement_StyleLibrary);
-            XmlReadMode XmlReadMode = oDataSet.ReadXml(aXmlFile, XmlReadMode.ReadSchema);
+            oDataSet.ReadXml(aXmlFile, XmlReadMode.ReadSchema);
             DataTable aDataTable = oDataSet.Tables[Resource1.StyleLibrary_XmlElement_StyleLibrary];
             DataRow aDataRow = aDataTable.Rows.Find(aStyleID) as DataRow;
             if (aDataRow == null)
