@@ -382,7 +382,7 @@ namespace Licensing
             DataSet oDataSet = new DataSet(Resource1.StyleLibrary_XmlElement_StyleLibrary);
             oDataSet.ReadXml(aXmlFile, XmlReadMode.ReadSchema);
             DataTable aDataTable = oDataSet.Tables[Resource1.StyleLibrary_XmlElement_StyleLibrary];
-            DataRow aDataRow = aDataTable.Rows.Find(aStyleID) as DataRow;
+            DataRow aDataRow = aDataTable.Rows.Find(aStyleID);
             if (aDataRow == null)
                 return;
 
@@ -694,7 +694,7 @@ namespace Licensing
             DataSet oDataSet = new DataSet(Resource1.StyleLibrary_XmlElement_StyleLibrary);
             oDataSet.ReadXml(aXmlFile, XmlReadMode.ReadSchema);
             DataTable aDataTable = oDataSet.Tables[Resource1.StyleLibrary_XmlElement_StyleLibrary];
-            DataRow aDataRow = aDataTable.Rows.Find(aStyleID) as DataRow;
+            DataRow aDataRow = aDataTable.Rows.Find(aStyleID);
             if (aDataRow == null)
                 return;
 
