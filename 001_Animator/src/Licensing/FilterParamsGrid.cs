@@ -1340,8 +1340,8 @@ namespace Licensing
             repCheck = null;
             repColor = null;
             grid.Rows.Clear();
-            DevExpress.XtraVerticalGrid.Rows.EditorRow ppp;
-            CategoryRow r;
+            DevExpress.XtraVerticalGrid.Rows.EditorRow row;
+            CategoryRow category;
             ParamsType tpType;
             
             
@@ -1351,40 +1351,40 @@ namespace Licensing
                 case ImageFilterType.Grayscale:
                     tpType = typeof(VideoTimeline.ImageFilter.GrayscaleParams);
 
-                    r = new CategoryRow("FILTER_GRAYSCALE");
+                    category = new CategoryRow("FILTER_GRAYSCALE");
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_GRAYSCALE_REDCOEFFICIENT";
-                    ppp.Properties.FieldName = "Grayscale_RedCoefficient";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("Grayscale_RedCoefficient"), filterParams, grid);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_GRAYSCALE_REDCOEFFICIENT";
+                    row.Properties.FieldName = "Grayscale_RedCoefficient";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("Grayscale_RedCoefficient"), filterParams, grid);
                     // Unlike the other cases, Grayscale values come through the wrapper
                     // properties. These return 0 rather than throw when FilterParams is some other
                     // class.
-                    ppp.Properties.Value = this.GrayscaleRed;
-                    r.ChildRows.Add(ppp);
+                    row.Properties.Value = this.GrayscaleRed;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_GRAYSCALE_GREENCOEFFICIENT";
-                    ppp.Properties.FieldName = "Grayscale_GreenCoefficient";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("Grayscale_GreenCoefficient"), filterParams, grid);
-                    ppp.Properties.Value = this.GrayscaleGreen;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_GRAYSCALE_GREENCOEFFICIENT";
+                    row.Properties.FieldName = "Grayscale_GreenCoefficient";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("Grayscale_GreenCoefficient"), filterParams, grid);
+                    row.Properties.Value = this.GrayscaleGreen;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_GRAYSCALE_BLUECOEFFICIENT";
-                    ppp.Properties.FieldName = "Grayscale_BlueCoefficient";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("Grayscale_BlueCoefficient"), filterParams, grid);
-                    ppp.Properties.Value = this.GrayscaleBlue;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_GRAYSCALE_BLUECOEFFICIENT";
+                    row.Properties.FieldName = "Grayscale_BlueCoefficient";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("Grayscale_BlueCoefficient"), filterParams, grid);
+                    row.Properties.Value = this.GrayscaleBlue;
+                    category.ChildRows.Add(row);
 
-                    // The category and its child rows reach the grid only here. Rows added to r
-                    // before this point are not visible until r is added.
-                    c = grid.Rows.Add(r);
+                    // The category and its child rows reach the grid only here. Rows added to category
+                    // before this point are not visible until category is added.
+                    c = grid.Rows.Add(category);
                     break;
 
 
                 case ImageFilterType.ColourFiltering:
-                    r = new CategoryRow("FILTER_COLOURFILTERING");
+                    category = new CategoryRow("FILTER_COLOURFILTERING");
 
                     // "as" returns null when the runtime class differs, and every read of prms
                     // below then throws. The same holds for each prmsN in the cases that follow.
@@ -1392,493 +1392,493 @@ namespace Licensing
 
                     tpType = typeof(VideoTimeline.ImageFilter.ColourFilteringParams);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_COLOURFILTERING_REDLOW";
-                    ppp.Properties.FieldName = "ColourFiltering_RedLow";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("ColourFiltering_RedLow"), prms, grid);
-                    ppp.Properties.Value = prms.RedLow;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_COLOURFILTERING_REDLOW";
+                    row.Properties.FieldName = "ColourFiltering_RedLow";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("ColourFiltering_RedLow"), prms, grid);
+                    row.Properties.Value = prms.RedLow;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_COLOURFILTERING_REDHIGH";
-                    ppp.Properties.FieldName = "ColourFiltering_RedHigh";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("ColourFiltering_RedHigh"), prms, grid);
-                    ppp.Properties.Value = prms.RedHigh;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_COLOURFILTERING_REDHIGH";
+                    row.Properties.FieldName = "ColourFiltering_RedHigh";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("ColourFiltering_RedHigh"), prms, grid);
+                    row.Properties.Value = prms.RedHigh;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_COLOURFILTERING_GREENLOW";
-                    ppp.Properties.FieldName = "ColourFiltering_GreenLow";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("ColourFiltering_GreenLow"), prms, grid);
-                    ppp.Properties.Value = prms.GreenLow;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_COLOURFILTERING_GREENLOW";
+                    row.Properties.FieldName = "ColourFiltering_GreenLow";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("ColourFiltering_GreenLow"), prms, grid);
+                    row.Properties.Value = prms.GreenLow;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_COLOURFILTERING_GREENHIGH";
-                    ppp.Properties.FieldName = "ColourFiltering_GreenHigh";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("ColourFiltering_GreenHigh"), prms, grid);
-                    ppp.Properties.Value = prms.GreenHigh;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_COLOURFILTERING_GREENHIGH";
+                    row.Properties.FieldName = "ColourFiltering_GreenHigh";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("ColourFiltering_GreenHigh"), prms, grid);
+                    row.Properties.Value = prms.GreenHigh;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_COLOURFILTERING_BLUELOW";
-                    ppp.Properties.FieldName = "ColourFiltering_BlueLow";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("ColourFiltering_BlueLow"), prms, grid);
-                    ppp.Properties.Value = prms.BlueLow;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_COLOURFILTERING_BLUELOW";
+                    row.Properties.FieldName = "ColourFiltering_BlueLow";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("ColourFiltering_BlueLow"), prms, grid);
+                    row.Properties.Value = prms.BlueLow;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_COLOURFILTERING_BLUEHIGH";
-                    ppp.Properties.FieldName = "ColourFiltering_BlueHigh";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("ColourFiltering_BlueHigh"), prms, grid);
-                    ppp.Properties.Value = prms.BlueHigh;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_COLOURFILTERING_BLUEHIGH";
+                    row.Properties.FieldName = "ColourFiltering_BlueHigh";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("ColourFiltering_BlueHigh"), prms, grid);
+                    row.Properties.Value = prms.BlueHigh;
+                    category.ChildRows.Add(row);
 
-                    c = grid.Rows.Add(r);
+                    c = grid.Rows.Add(category);
                     break;
 
                 case ImageFilterType.HueModifiers:
-                    r = new CategoryRow("FILTER_HUEMODIFIERS");
+                    category = new CategoryRow("FILTER_HUEMODIFIERS");
 
                     HueModifiersParams prms2 = filterParams as HueModifiersParams;
 
                     tpType = typeof(VideoTimeline.ImageFilter.HueModifiersParams);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "HueModifier_Hue";
-                    ppp.Properties.FieldName = "HueModifier_Hue";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("HueModifier_Hue"), prms2, grid);
-                    ppp.Properties.Value = prms2.Hue;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "HueModifier_Hue";
+                    row.Properties.FieldName = "HueModifier_Hue";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("HueModifier_Hue"), prms2, grid);
+                    row.Properties.Value = prms2.Hue;
+                    category.ChildRows.Add(row);
 
-                    c = grid.Rows.Add(r);
+                    c = grid.Rows.Add(category);
                     break;
 
                 case ImageFilterType.SaturationCorrection:
-                    r = new CategoryRow("FILTER_SATURATIONCORRECTION");
+                    category = new CategoryRow("FILTER_SATURATIONCORRECTION");
 
                     SaturationCorrectionParams prms3 = filterParams as SaturationCorrectionParams;
 
                     tpType = typeof(VideoTimeline.ImageFilter.SaturationCorrectionParams);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_SATURATIONCORRECTION_BRIGHTNESSADJUST";
-                    ppp.Properties.FieldName = "Saturation_AdjustValue";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("Saturation_AdjustValue"), prms3, grid);
-                    ppp.Properties.Value = prms3.AdjustValue;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_SATURATIONCORRECTION_BRIGHTNESSADJUST";
+                    row.Properties.FieldName = "Saturation_AdjustValue";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("Saturation_AdjustValue"), prms3, grid);
+                    row.Properties.Value = prms3.AdjustValue;
+                    category.ChildRows.Add(row);
 
 
 
-                    c = grid.Rows.Add(r);
+                    c = grid.Rows.Add(category);
                     break;
 
                 case ImageFilterType.HSLFiltering:
-                    r = new CategoryRow("FILTER_HSLFILTERING");
+                    category = new CategoryRow("FILTER_HSLFILTERING");
 
                     HSLFilteringParams prms4 = filterParams as HSLFilteringParams;
 
                     tpType = typeof(VideoTimeline.ImageFilter.HSLFilteringParams);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_HSLFILTERING_HUELOW";
-                    ppp.Properties.FieldName = "HSLFiltering_HueLow";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("HSLFiltering_HueLow"), prms4, grid);
-                    ppp.Properties.Value = prms4.HueLow;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_HSLFILTERING_HUELOW";
+                    row.Properties.FieldName = "HSLFiltering_HueLow";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("HSLFiltering_HueLow"), prms4, grid);
+                    row.Properties.Value = prms4.HueLow;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_HSLFILTERING_HUEHIGH";
-                    ppp.Properties.FieldName = "HSLFiltering_HueHigh";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("HSLFiltering_HueHigh"), prms4, grid);
-                    ppp.Properties.Value = prms4.HueHigh;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_HSLFILTERING_HUEHIGH";
+                    row.Properties.FieldName = "HSLFiltering_HueHigh";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("HSLFiltering_HueHigh"), prms4, grid);
+                    row.Properties.Value = prms4.HueHigh;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_HSLFILTERING_SATURATIONLOW";
-                    ppp.Properties.FieldName = "HSLFiltering_SaturationLow";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("HSLFiltering_SaturationLow"), prms4, grid);
-                    ppp.Properties.Value = prms4.SaturationLow;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_HSLFILTERING_SATURATIONLOW";
+                    row.Properties.FieldName = "HSLFiltering_SaturationLow";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("HSLFiltering_SaturationLow"), prms4, grid);
+                    row.Properties.Value = prms4.SaturationLow;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_HSLFILTERING_SATURATIONHIGH";
-                    ppp.Properties.FieldName = "HSLFiltering_SaturationHigh";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("HSLFiltering_SaturationHigh"), prms4, grid);
-                    ppp.Properties.Value = prms4.SaturationHigh;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_HSLFILTERING_SATURATIONHIGH";
+                    row.Properties.FieldName = "HSLFiltering_SaturationHigh";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("HSLFiltering_SaturationHigh"), prms4, grid);
+                    row.Properties.Value = prms4.SaturationHigh;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_HSLFILTERING_LUMINANCELOW";
-                    ppp.Properties.FieldName = "HSLFiltering_LuminanceLow";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("HSLFiltering_LuminanceLow"), prms4, grid);
-                    ppp.Properties.Value = prms4.LuminanceLow;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_HSLFILTERING_LUMINANCELOW";
+                    row.Properties.FieldName = "HSLFiltering_LuminanceLow";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("HSLFiltering_LuminanceLow"), prms4, grid);
+                    row.Properties.Value = prms4.LuminanceLow;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_HSLFILTERING_LUMINANCEHIGH";
-                    ppp.Properties.FieldName = "HSLFiltering_LuminanceHigh";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("HSLFiltering_LuminanceHigh"), prms4, grid);
-                    ppp.Properties.Value = prms4.LuminanceHigh;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_HSLFILTERING_LUMINANCEHIGH";
+                    row.Properties.FieldName = "HSLFiltering_LuminanceHigh";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("HSLFiltering_LuminanceHigh"), prms4, grid);
+                    row.Properties.Value = prms4.LuminanceHigh;
+                    category.ChildRows.Add(row);
 
-                    c = grid.Rows.Add(r);
+                    c = grid.Rows.Add(category);
                     break;
 
                 case ImageFilterType.YCbCrLinear:
-                    r = new CategoryRow("FILTER_YCBCRLINEAR");
+                    category = new CategoryRow("FILTER_YCBCRLINEAR");
 
                     YCbCrLinearParams prms5 = filterParams as YCbCrLinearParams;
 
                     tpType = typeof(VideoTimeline.ImageFilter.YCbCrLinearParams);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_YCBCRLINEAR_INCBLOW";
-                    ppp.Properties.FieldName = "YCbCrLinear_InCbLow";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrLinear_InCbLow"), prms5, grid);
-                    ppp.Properties.Value = prms5.InCbLow;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_YCBCRLINEAR_INCBLOW";
+                    row.Properties.FieldName = "YCbCrLinear_InCbLow";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrLinear_InCbLow"), prms5, grid);
+                    row.Properties.Value = prms5.InCbLow;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_YCBCRLINEAR_INCBHIGH";
-                    ppp.Properties.FieldName = "YCbCrLinear_InCbHigh";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrLinear_InCbHigh"), prms5, grid);
-                    ppp.Properties.Value = prms5.InCbHigh;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_YCBCRLINEAR_INCBHIGH";
+                    row.Properties.FieldName = "YCbCrLinear_InCbHigh";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrLinear_InCbHigh"), prms5, grid);
+                    row.Properties.Value = prms5.InCbHigh;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_YCBCRLINEAR_INCRLOW";
-                    ppp.Properties.FieldName = "YCbCrLinear_InCrLow";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrLinear_InCrLow"), prms5, grid);
-                    ppp.Properties.Value = prms5.InCrLow;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_YCBCRLINEAR_INCRLOW";
+                    row.Properties.FieldName = "YCbCrLinear_InCrLow";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrLinear_InCrLow"), prms5, grid);
+                    row.Properties.Value = prms5.InCrLow;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_YCBCRLINEAR_INCRHIGH";
-                    ppp.Properties.FieldName = "YCbCrLinear_InCrHigh";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrLinear_InCrHigh"), prms5, grid);
-                    ppp.Properties.Value = prms5.InCrHigh;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_YCBCRLINEAR_INCRHIGH";
+                    row.Properties.FieldName = "YCbCrLinear_InCrHigh";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrLinear_InCrHigh"), prms5, grid);
+                    row.Properties.Value = prms5.InCrHigh;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_YCBCRLINEAR_INYLOW";
-                    ppp.Properties.FieldName = "YCbCrLinear_InYLow";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrLinear_InYLow"), prms5, grid);
-                    ppp.Properties.Value = prms5.InYLow;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_YCBCRLINEAR_INYLOW";
+                    row.Properties.FieldName = "YCbCrLinear_InYLow";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrLinear_InYLow"), prms5, grid);
+                    row.Properties.Value = prms5.InYLow;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_YCBCRLINEAR_INYHIGH";
-                    ppp.Properties.FieldName = "YCbCrLinear_InYHigh";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrLinear_InYHigh"), prms5, grid);
-                    ppp.Properties.Value = prms5.InYHigh;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_YCBCRLINEAR_INYHIGH";
+                    row.Properties.FieldName = "YCbCrLinear_InYHigh";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrLinear_InYHigh"), prms5, grid);
+                    row.Properties.Value = prms5.InYHigh;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_YCBCRLINEAR_OUTCBLOW";
-                    ppp.Properties.FieldName = "YCbCrLinear_OutCbLow";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrLinear_OutCbLow"), prms5, grid);
-                    ppp.Properties.Value = prms5.OutCbLow;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_YCBCRLINEAR_OUTCBLOW";
+                    row.Properties.FieldName = "YCbCrLinear_OutCbLow";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrLinear_OutCbLow"), prms5, grid);
+                    row.Properties.Value = prms5.OutCbLow;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_YCBCRLINEAR_OUTCBHIGH";
-                    ppp.Properties.FieldName = "YCbCrLinear_OutCbHigh";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrLinear_OutCbHigh"), prms5, grid);
-                    ppp.Properties.Value = prms5.OutCbHigh;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_YCBCRLINEAR_OUTCBHIGH";
+                    row.Properties.FieldName = "YCbCrLinear_OutCbHigh";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrLinear_OutCbHigh"), prms5, grid);
+                    row.Properties.Value = prms5.OutCbHigh;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_YCBCRLINEAR_OUTCRLOW";
-                    ppp.Properties.FieldName = "YCbCrLinear_OutCrLow";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrLinear_OutCrLow"), prms5, grid);
-                    ppp.Properties.Value = prms5.OutCrLow;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_YCBCRLINEAR_OUTCRLOW";
+                    row.Properties.FieldName = "YCbCrLinear_OutCrLow";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrLinear_OutCrLow"), prms5, grid);
+                    row.Properties.Value = prms5.OutCrLow;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_YCBCRLINEAR_OUTCRHIGH";
-                    ppp.Properties.FieldName = "YCbCrLinear_OutCrHigh";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrLinear_OutCrHigh"), prms5, grid);
-                    ppp.Properties.Value = prms5.OutCrHigh;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_YCBCRLINEAR_OUTCRHIGH";
+                    row.Properties.FieldName = "YCbCrLinear_OutCrHigh";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrLinear_OutCrHigh"), prms5, grid);
+                    row.Properties.Value = prms5.OutCrHigh;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_YCBCRLINEAR_OUTCBLOW";
-                    ppp.Properties.FieldName = "YCbCrLinear_OutYLow";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrLinear_OutYLow"), prms5, grid);
-                    ppp.Properties.Value = prms5.OutYLow;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_YCBCRLINEAR_OUTCBLOW";
+                    row.Properties.FieldName = "YCbCrLinear_OutYLow";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrLinear_OutYLow"), prms5, grid);
+                    row.Properties.Value = prms5.OutYLow;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_YCBCRLINEAR_OUTCBHIGH";
-                    ppp.Properties.FieldName = "YCbCrLinear_OutYHigh";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrLinear_OutYHigh"), prms5, grid);
-                    ppp.Properties.Value = prms5.OutYHigh;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_YCBCRLINEAR_OUTCBHIGH";
+                    row.Properties.FieldName = "YCbCrLinear_OutYHigh";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrLinear_OutYHigh"), prms5, grid);
+                    row.Properties.Value = prms5.OutYHigh;
+                    category.ChildRows.Add(row);
 
-                    c = grid.Rows.Add(r);
+                    c = grid.Rows.Add(category);
                     break;
 
                 case ImageFilterType.YCbCrFiltering:
-                    r = new CategoryRow("FILTER_YCBCRFILTERING");
+                    category = new CategoryRow("FILTER_YCBCRFILTERING");
 
                     YCbCrFilteringParams prms6 = filterParams as YCbCrFilteringParams;
 
                     tpType = typeof(VideoTimeline.ImageFilter.YCbCrFilteringParams);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_YCBCRFILTERING_CBLOW";
-                    ppp.Properties.FieldName = "YCbCrFiltering_CbLow";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrFiltering_CbLow"), prms6, grid);
-                    ppp.Properties.Value = prms6.CbLow;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_YCBCRFILTERING_CBLOW";
+                    row.Properties.FieldName = "YCbCrFiltering_CbLow";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrFiltering_CbLow"), prms6, grid);
+                    row.Properties.Value = prms6.CbLow;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_YCBCRFILTERING_CBHIGH";
-                    ppp.Properties.FieldName = "YCbCrFiltering_CbHigh";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrFiltering_CbHigh"), prms6, grid);
-                    ppp.Properties.Value = prms6.CbHigh;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_YCBCRFILTERING_CBHIGH";
+                    row.Properties.FieldName = "YCbCrFiltering_CbHigh";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrFiltering_CbHigh"), prms6, grid);
+                    row.Properties.Value = prms6.CbHigh;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_YCBCRFILTERING_CRLOW";
-                    ppp.Properties.FieldName = "YCbCrFiltering_CrLow";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrFiltering_CrLow"), prms6, grid);
-                    ppp.Properties.Value = prms6.CrLow;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_YCBCRFILTERING_CRLOW";
+                    row.Properties.FieldName = "YCbCrFiltering_CrLow";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrFiltering_CrLow"), prms6, grid);
+                    row.Properties.Value = prms6.CrLow;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_YCBCRFILTERING_CRHIGH";
-                    ppp.Properties.FieldName = "YCbCrFiltering_CrHigh";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrFiltering_CrHigh"), prms6, grid);
-                    ppp.Properties.Value = prms6.CrHigh;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_YCBCRFILTERING_CRHIGH";
+                    row.Properties.FieldName = "YCbCrFiltering_CrHigh";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrFiltering_CrHigh"), prms6, grid);
+                    row.Properties.Value = prms6.CrHigh;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_YCBCRFILTERING_FILLCOLORCBINDEX";
-                    ppp.Properties.FieldName = "YCbCrFiltering_FillColorCbIndex";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrFiltering_FillColorCbIndex"), prms6, grid);
-                    ppp.Properties.Value = prms6.FillColorCbIndex;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_YCBCRFILTERING_FILLCOLORCBINDEX";
+                    row.Properties.FieldName = "YCbCrFiltering_FillColorCbIndex";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrFiltering_FillColorCbIndex"), prms6, grid);
+                    row.Properties.Value = prms6.FillColorCbIndex;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_YCBCRFILTERING_FILLCOLORCRINDEX";
-                    ppp.Properties.FieldName = "YCbCrFiltering_FillColorCrIndex";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrFiltering_FillColorCrIndex"), prms6, grid);
-                    ppp.Properties.Value = prms6.FillColorCrIndex;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_YCBCRFILTERING_FILLCOLORCRINDEX";
+                    row.Properties.FieldName = "YCbCrFiltering_FillColorCrIndex";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrFiltering_FillColorCrIndex"), prms6, grid);
+                    row.Properties.Value = prms6.FillColorCrIndex;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_YCBCRFILTERING_FILLCOLORYINDEX";
-                    ppp.Properties.FieldName = "YCbCrFiltering_FillColorYIndex";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrFiltering_FillColorYIndex"), prms6, grid);
-                    ppp.Properties.Value = prms6.FillColorYIndex;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_YCBCRFILTERING_FILLCOLORYINDEX";
+                    row.Properties.FieldName = "YCbCrFiltering_FillColorYIndex";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrFiltering_FillColorYIndex"), prms6, grid);
+                    row.Properties.Value = prms6.FillColorYIndex;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_YCBCRFILTERING_FILLCOLORCB";
-                    ppp.Properties.FieldName = "YCbCrFiltering_FillColorCb";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrFiltering_FillColorCb"), prms6, grid);
-                    ppp.Properties.Value = prms6.FillColorCb;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_YCBCRFILTERING_FILLCOLORCB";
+                    row.Properties.FieldName = "YCbCrFiltering_FillColorCb";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrFiltering_FillColorCb"), prms6, grid);
+                    row.Properties.Value = prms6.FillColorCb;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_YCBCRFILTERING_FILLCOLORCR";
-                    ppp.Properties.FieldName = "YCbCrFiltering_FillColorCr";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrFiltering_FillColorCr"), prms6, grid);
-                    ppp.Properties.Value = prms6.FillColorCr;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_YCBCRFILTERING_FILLCOLORCR";
+                    row.Properties.FieldName = "YCbCrFiltering_FillColorCr";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrFiltering_FillColorCr"), prms6, grid);
+                    row.Properties.Value = prms6.FillColorCr;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_YCBCRFILTERING_FILLCOLORY";
-                    ppp.Properties.FieldName = "YCbCrFiltering_FillColorY";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrFiltering_FillColorY"), prms6, grid);
-                    ppp.Properties.Value = prms6.FillColorY;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_YCBCRFILTERING_FILLCOLORY";
+                    row.Properties.FieldName = "YCbCrFiltering_FillColorY";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrFiltering_FillColorY"), prms6, grid);
+                    row.Properties.Value = prms6.FillColorY;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_YCBCRFILTERING_FILLOUTSIDERANGE";
-                    ppp.Properties.FieldName = "YCbCrFiltering_FillOutsideRange";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrFiltering_FillOutsideRange"), prms6, grid);
-                    ppp.Properties.Value = prms6.FillOutsideRange;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_YCBCRFILTERING_FILLOUTSIDERANGE";
+                    row.Properties.FieldName = "YCbCrFiltering_FillOutsideRange";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrFiltering_FillOutsideRange"), prms6, grid);
+                    row.Properties.Value = prms6.FillOutsideRange;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_YCBCRFILTERING_UPDATECB";
-                    ppp.Properties.FieldName = "YCbCrFiltering_UpdateCb";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrFiltering_UpdateCb"), prms6, grid);
-                    ppp.Properties.Value = prms6.UpdateCb;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_YCBCRFILTERING_UPDATECB";
+                    row.Properties.FieldName = "YCbCrFiltering_UpdateCb";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrFiltering_UpdateCb"), prms6, grid);
+                    row.Properties.Value = prms6.UpdateCb;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_YCBCRFILTERING_UPDATECR";
-                    ppp.Properties.FieldName = "YCbCrFiltering_UpdateCr";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrFiltering_UpdateCr"), prms6, grid);
-                    ppp.Properties.Value = prms6.UpdateCr;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_YCBCRFILTERING_UPDATECR";
+                    row.Properties.FieldName = "YCbCrFiltering_UpdateCr";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrFiltering_UpdateCr"), prms6, grid);
+                    row.Properties.Value = prms6.UpdateCr;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_YCBCRFILTERING_UPDATEY";
-                    ppp.Properties.FieldName = "YCbCrFiltering_UpdateY";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrFiltering_UpdateY"), prms6, grid);
-                    ppp.Properties.Value = prms6.UpdateY;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_YCBCRFILTERING_UPDATEY";
+                    row.Properties.FieldName = "YCbCrFiltering_UpdateY";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrFiltering_UpdateY"), prms6, grid);
+                    row.Properties.Value = prms6.UpdateY;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_YCBCRFILTERING_YLOW";
-                    ppp.Properties.FieldName = "YCbCrFiltering_YLow";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrFiltering_YLow"), prms6, grid);
-                    ppp.Properties.Value = prms6.YLow;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_YCBCRFILTERING_YLOW";
+                    row.Properties.FieldName = "YCbCrFiltering_YLow";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrFiltering_YLow"), prms6, grid);
+                    row.Properties.Value = prms6.YLow;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_YCBCRFILTERING_YHIGH";
-                    ppp.Properties.FieldName = "YCbCrFiltering_YHigh";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrFiltering_YHigh"), prms6, grid);
-                    ppp.Properties.Value = prms6.YHigh;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_YCBCRFILTERING_YHIGH";
+                    row.Properties.FieldName = "YCbCrFiltering_YHigh";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("YCbCrFiltering_YHigh"), prms6, grid);
+                    row.Properties.Value = prms6.YHigh;
+                    category.ChildRows.Add(row);
 
-                    c = grid.Rows.Add(r);
+                    c = grid.Rows.Add(category);
                     break;
 
                 case ImageFilterType.LevelsLinear:
-                    r = new CategoryRow("FILTER_LEVELSLINEAR");
+                    category = new CategoryRow("FILTER_LEVELSLINEAR");
 
                     LevelsLinearParams prms7 = filterParams as LevelsLinearParams;
 
                     tpType = typeof(VideoTimeline.ImageFilter.LevelsLinearParams);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_LEVELSLINEAR_INREDLOW";
-                    ppp.Properties.FieldName = "LevelsLinear_InRedLow";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("LevelsLinear_InRedLow"), prms7, grid);
-                    ppp.Properties.Value = prms7.InRedLow;
-                    r.ChildRows.Add(ppp);
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_LEVELSLINEAR_INREDHIGH";
-                    ppp.Properties.FieldName = "LevelsLinear_InRedHigh";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("LevelsLinear_InRedHigh"), prms7, grid);
-                    ppp.Properties.Value = prms7.InRedHigh;
-                    r.ChildRows.Add(ppp);
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_LEVELSLINEAR_INGREENLOW";
-                    ppp.Properties.FieldName = "LevelsLinear_InGreenLow";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("LevelsLinear_InGreenLow"), prms7, grid);
-                    ppp.Properties.Value = prms7.InGreenLow;
-                    r.ChildRows.Add(ppp);
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_LEVELSLINEAR_INGREENHIGH";
-                    ppp.Properties.FieldName = "LevelsLinear_InGreenHigh";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("LevelsLinear_InGreenHigh"), prms7, grid);
-                    ppp.Properties.Value = prms7.InGreenHigh;
-                    r.ChildRows.Add(ppp);
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_LEVELSLINEAR_INBLUELOW";
-                    ppp.Properties.FieldName = "LevelsLinear_InBlueLow";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("LevelsLinear_InBlueLow"), prms7, grid);
-                    ppp.Properties.Value = prms7.InBlueLow;
-                    r.ChildRows.Add(ppp);
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_LEVELSLINEAR_INBLUEHIGH";
-                    ppp.Properties.FieldName = "LevelsLinear_InBlueHigh";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("LevelsLinear_InBlueHigh"), prms7, grid);
-                    ppp.Properties.Value = prms7.InBlueHigh;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_LEVELSLINEAR_INREDLOW";
+                    row.Properties.FieldName = "LevelsLinear_InRedLow";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("LevelsLinear_InRedLow"), prms7, grid);
+                    row.Properties.Value = prms7.InRedLow;
+                    category.ChildRows.Add(row);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_LEVELSLINEAR_INREDHIGH";
+                    row.Properties.FieldName = "LevelsLinear_InRedHigh";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("LevelsLinear_InRedHigh"), prms7, grid);
+                    row.Properties.Value = prms7.InRedHigh;
+                    category.ChildRows.Add(row);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_LEVELSLINEAR_INGREENLOW";
+                    row.Properties.FieldName = "LevelsLinear_InGreenLow";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("LevelsLinear_InGreenLow"), prms7, grid);
+                    row.Properties.Value = prms7.InGreenLow;
+                    category.ChildRows.Add(row);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_LEVELSLINEAR_INGREENHIGH";
+                    row.Properties.FieldName = "LevelsLinear_InGreenHigh";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("LevelsLinear_InGreenHigh"), prms7, grid);
+                    row.Properties.Value = prms7.InGreenHigh;
+                    category.ChildRows.Add(row);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_LEVELSLINEAR_INBLUELOW";
+                    row.Properties.FieldName = "LevelsLinear_InBlueLow";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("LevelsLinear_InBlueLow"), prms7, grid);
+                    row.Properties.Value = prms7.InBlueLow;
+                    category.ChildRows.Add(row);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_LEVELSLINEAR_INBLUEHIGH";
+                    row.Properties.FieldName = "LevelsLinear_InBlueHigh";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("LevelsLinear_InBlueHigh"), prms7, grid);
+                    row.Properties.Value = prms7.InBlueHigh;
+                    category.ChildRows.Add(row);
 
-                    c = grid.Rows.Add(r);
+                    c = grid.Rows.Add(category);
                     break;
 
                 case ImageFilterType.Jitter:
-                    r = new CategoryRow("FILTER_JITTER");
+                    category = new CategoryRow("FILTER_JITTER");
 
                     JitterParams prms8 = filterParams as JitterParams;
 
                     tpType = typeof(VideoTimeline.ImageFilter.JitterParams);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_JITTER_JITTER";
-                    ppp.Properties.FieldName = "Jittering_Degree";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("Jittering_Degree"), prms8, grid);
-                    ppp.Properties.Value = prms8.Degree;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_JITTER_JITTER";
+                    row.Properties.FieldName = "Jittering_Degree";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("Jittering_Degree"), prms8, grid);
+                    row.Properties.Value = prms8.Degree;
+                    category.ChildRows.Add(row);
 
-                    c = grid.Rows.Add(r);
+                    c = grid.Rows.Add(category);
                     break;
 
                 case ImageFilterType.Pixelate:
-                    r = new CategoryRow("FILTER_PIXELATE");
+                    category = new CategoryRow("FILTER_PIXELATE");
 
                     PixelateParams prms9 = filterParams as PixelateParams;
 
                     tpType = typeof(VideoTimeline.ImageFilter.PixelateParams);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_PIXELATE_NUMPIXELS";
-                    ppp.Properties.FieldName = "Pixelate_NumPixels";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("Pixelate_NumPixels"), prms9, grid);
-                    ppp.Properties.Value = prms9.NumPixels;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_PIXELATE_NUMPIXELS";
+                    row.Properties.FieldName = "Pixelate_NumPixels";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("Pixelate_NumPixels"), prms9, grid);
+                    row.Properties.Value = prms9.NumPixels;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_PIXELATE_GRID";
-                    ppp.Properties.FieldName = "Pixelate_Grid";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("Pixelate_Grid"), prms9, grid);
-                    ppp.Properties.Value = prms9.Grid;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_PIXELATE_GRID";
+                    row.Properties.FieldName = "Pixelate_Grid";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("Pixelate_Grid"), prms9, grid);
+                    row.Properties.Value = prms9.Grid;
+                    category.ChildRows.Add(row);
 
-                    c = grid.Rows.Add(r);
+                    c = grid.Rows.Add(category);
                     break;
 
                 case ImageFilterType.GaussianBlur:
-                    r = new CategoryRow("FILTER_GAUSSIANBLUR");
+                    category = new CategoryRow("FILTER_GAUSSIANBLUR");
 
                     GaussianBlurParams prmsa = filterParams as GaussianBlurParams;
 
                     tpType = typeof(VideoTimeline.ImageFilter.GaussianBlurParams);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_GAUSSIANBLUR_RADIUS";
-                    ppp.Properties.FieldName = "GaussianBlur_Radius";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("GaussianBlur_Radius"), prmsa, grid);
-                    ppp.Properties.Value = prmsa.Radius;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_GAUSSIANBLUR_RADIUS";
+                    row.Properties.FieldName = "GaussianBlur_Radius";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("GaussianBlur_Radius"), prmsa, grid);
+                    row.Properties.Value = prmsa.Radius;
+                    category.ChildRows.Add(row);
 
-                    c = grid.Rows.Add(r);
+                    c = grid.Rows.Add(category);
                     break;
 
                 case ImageFilterType.MotionBlur:
-                    r = new CategoryRow("FILTER_MOTIONBLUR");
+                    category = new CategoryRow("FILTER_MOTIONBLUR");
 
                     MotionBlurParams prmsb = filterParams as MotionBlurParams;
 
                     tpType = typeof(VideoTimeline.ImageFilter.MotionBlurParams);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_MOTIONBLUR_ANGLE";
-                    ppp.Properties.FieldName = "MotionBlur_Angle";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("MotionBlur_Angle"), prmsb, grid);
-                    ppp.Properties.Value = prmsb.Angle;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_MOTIONBLUR_ANGLE";
+                    row.Properties.FieldName = "MotionBlur_Angle";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("MotionBlur_Angle"), prmsb, grid);
+                    row.Properties.Value = prmsb.Angle;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_MOTIONBLUR_DISTANCE";
-                    ppp.Properties.FieldName = "MotionBlur_Distance";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("MotionBlur_Distance"), prmsb, grid);
-                    ppp.Properties.Value = prmsb.Distance;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_MOTIONBLUR_DISTANCE";
+                    row.Properties.FieldName = "MotionBlur_Distance";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("MotionBlur_Distance"), prmsb, grid);
+                    row.Properties.Value = prmsb.Distance;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_MOTIONBLUR_CENTERED";
-                    ppp.Properties.FieldName = "MotionBlur_Centered";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("MotionBlur_Centered"), prmsb, grid);
-                    ppp.Properties.Value = prmsb.Centered;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_MOTIONBLUR_CENTERED";
+                    row.Properties.FieldName = "MotionBlur_Centered";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("MotionBlur_Centered"), prmsb, grid);
+                    row.Properties.Value = prmsb.Centered;
+                    category.ChildRows.Add(row);
 
-                    c = grid.Rows.Add(r);
+                    c = grid.Rows.Add(category);
                     break;
 
                 case ImageFilterType.Texturer:
-                    r = new CategoryRow("FILTER_TEXTURIZER");
+                    category = new CategoryRow("FILTER_TEXTURIZER");
 
                     TexturerParams prmsc = filterParams as TexturerParams;
 
@@ -1893,144 +1893,144 @@ namespace Licensing
                     // into the enum.
                     ComboBoxFiller.AddItems(grid.RepositoryItems[c] as RepositoryItemComboBox, Enum.GetNames(typeof(TexturerType)));
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_TEXTURIZER_TEXTURETYPE";
-                    ppp.Properties.FieldName = "Texturizer_TexturerType";
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_TEXTURIZER_TEXTURETYPE";
+                    row.Properties.FieldName = "Texturizer_TexturerType";
                     // This row uses the combo box just added rather than CreateRowEditor, which
                     // returns null for enum properties.
-                    ppp.Properties.RowEdit = grid.RepositoryItems[c];
-                    ppp.Properties.Value = prmsc.TexturerType;
-                    r.ChildRows.Add(ppp);
+                    row.Properties.RowEdit = grid.RepositoryItems[c];
+                    row.Properties.Value = prmsc.TexturerType;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_TEXTURIZER_EFFECTLEVEL";
-                    ppp.Properties.FieldName = "Texturizer_FilterLevel";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("Texturizer_FilterLevel"), prmsc, grid);
-                    ppp.Properties.Value = prmsc.FilterLevel;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_TEXTURIZER_EFFECTLEVEL";
+                    row.Properties.FieldName = "Texturizer_FilterLevel";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("Texturizer_FilterLevel"), prmsc, grid);
+                    row.Properties.Value = prmsc.FilterLevel;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_TEXTURIZER_ORIGINALLEVEL";
-                    ppp.Properties.FieldName = "Texturizer_PreserveLevel";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("Texturizer_PreserveLevel"), prmsc, grid);
-                    ppp.Properties.Value = prmsc.PreserveLevel;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_TEXTURIZER_ORIGINALLEVEL";
+                    row.Properties.FieldName = "Texturizer_PreserveLevel";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("Texturizer_PreserveLevel"), prmsc, grid);
+                    row.Properties.Value = prmsc.PreserveLevel;
+                    category.ChildRows.Add(row);
 
                     // c is reused here and now holds the row index, no longer the repository
                     // index.
-                    c = grid.Rows.Add(r);
+                    c = grid.Rows.Add(category);
                     break;
 
                 case ImageFilterType.ZoomBlur:
-                    r = new CategoryRow("FILTER_ZOOMBLUR");
+                    category = new CategoryRow("FILTER_ZOOMBLUR");
 
                     ZoomBlurParams prmse = filterParams as ZoomBlurParams;
 
                     tpType = typeof(VideoTimeline.ImageFilter.ZoomBlurParams);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "ZoomBlur_Amount";
-                    ppp.Properties.FieldName = "ZoomBlur_Amount";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("ZoomBlur_Amount"), prmse, grid);
-                    ppp.Properties.Value = prmse.Amount;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "ZoomBlur_Amount";
+                    row.Properties.FieldName = "ZoomBlur_Amount";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("ZoomBlur_Amount"), prmse, grid);
+                    row.Properties.Value = prmse.Amount;
+                    category.ChildRows.Add(row);
 
-                    c = grid.Rows.Add(r);
+                    c = grid.Rows.Add(category);
                     break;
 
                 case ImageFilterType.WetFloor:
-                    r = new CategoryRow("FILTER_WETFLOOR");
+                    category = new CategoryRow("FILTER_WETFLOOR");
 
                     WetFloorParams prms10 = filterParams as WetFloorParams;
 
                     tpType = typeof(VideoTimeline.ImageFilter.WetFloorParams);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_WETFLOOR_TRANSPARENTAREA";
-                    ppp.Properties.FieldName = "WetFloor_TransparentArea";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("WetFloor_TransparentArea"), prms10, grid);
-                    ppp.Properties.Value = prms10.TransparentArea;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_WETFLOOR_TRANSPARENTAREA";
+                    row.Properties.FieldName = "WetFloor_TransparentArea";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("WetFloor_TransparentArea"), prms10, grid);
+                    row.Properties.Value = prms10.TransparentArea;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_WETFLOOR_DISTANCE";
-                    ppp.Properties.FieldName = "WetFloor_Distance";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("WetFloor_Distance"), prms10, grid);
-                    ppp.Properties.Value = prms10.Distance;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_WETFLOOR_DISTANCE";
+                    row.Properties.FieldName = "WetFloor_Distance";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("WetFloor_Distance"), prms10, grid);
+                    row.Properties.Value = prms10.Distance;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_WETFLOOR_ALPHA";
-                    ppp.Properties.FieldName = "WetFloor_Alpha";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("WetFloor_Alpha"), prms10, grid);
-                    ppp.Properties.Value = prms10.Alpha;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_WETFLOOR_ALPHA";
+                    row.Properties.FieldName = "WetFloor_Alpha";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("WetFloor_Alpha"), prms10, grid);
+                    row.Properties.Value = prms10.Alpha;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_WETFLOOR_IGNORE";
-                    ppp.Properties.FieldName = "WetFloor_Ignore";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("WetFloor_Ignore"), prms10, grid);
-                    ppp.Properties.Value = prms10.Ignore;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_WETFLOOR_IGNORE";
+                    row.Properties.FieldName = "WetFloor_Ignore";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("WetFloor_Ignore"), prms10, grid);
+                    row.Properties.Value = prms10.Ignore;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "WetFloor_Quality";
-                    ppp.Properties.FieldName = "WetFloor_Quality";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("WetFloor_Quality"), prms10, grid);
-                    ppp.Properties.Value = prms10.Quality;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "WetFloor_Quality";
+                    row.Properties.FieldName = "WetFloor_Quality";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("WetFloor_Quality"), prms10, grid);
+                    row.Properties.Value = prms10.Quality;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_WETFLOOR_PCTRANS";
-                    ppp.Properties.FieldName = "WetFloor_PcTrans";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("WetFloor_PcTrans"), prms10, grid);
-                    ppp.Properties.Value = prms10.PcTrans;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_WETFLOOR_PCTRANS";
+                    row.Properties.FieldName = "WetFloor_PcTrans";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("WetFloor_PcTrans"), prms10, grid);
+                    row.Properties.Value = prms10.PcTrans;
+                    category.ChildRows.Add(row);
 
-                    c = grid.Rows.Add(r);
+                    c = grid.Rows.Add(category);
                     break;
 
                 case ImageFilterType.FragmentBlur:
-                    r = new CategoryRow("FILTER_FRAGMENTBLUR");
+                    category = new CategoryRow("FILTER_FRAGMENTBLUR");
 
                     FragmentBlurParams prms11 = filterParams as FragmentBlurParams;
 
                     tpType = typeof(VideoTimeline.ImageFilter.FragmentBlurParams);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FragmentBlur_Fragments";
-                    ppp.Properties.FieldName = "FragmentBlur_Fragments";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("FragmentBlur_Fragments"), prms11, grid);
-                    ppp.Properties.Value = prms11.Fragments;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FragmentBlur_Fragments";
+                    row.Properties.FieldName = "FragmentBlur_Fragments";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("FragmentBlur_Fragments"), prms11, grid);
+                    row.Properties.Value = prms11.Fragments;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "MotionBlur_Distance";
-                    ppp.Properties.FieldName = "FragmentBlur_Distance";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("MotionBlur_Distance"), prms11, grid);
-                    ppp.Properties.Value = prms11.Distance;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "MotionBlur_Distance";
+                    row.Properties.FieldName = "FragmentBlur_Distance";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("MotionBlur_Distance"), prms11, grid);
+                    row.Properties.Value = prms11.Distance;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FragmentBlur_Rotation";
-                    ppp.Properties.FieldName = "FragmentBlur_Rotation";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("FragmentBlur_Rotation"), prms11, grid);
-                    ppp.Properties.Value = prms11.Rotation;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FragmentBlur_Rotation";
+                    row.Properties.FieldName = "FragmentBlur_Rotation";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("FragmentBlur_Rotation"), prms11, grid);
+                    row.Properties.Value = prms11.Rotation;
+                    category.ChildRows.Add(row);
 
-                    c = grid.Rows.Add(r);
+                    c = grid.Rows.Add(category);
                     break;
 
                 // A category is created for Highlight but never added to the grid, so this filter
                 // type shows no rows.
                 case ImageFilterType.Highlight:
-                    r = new CategoryRow("FILTER_HIGHLIGHT");
+                    category = new CategoryRow("FILTER_HIGHLIGHT");
                     tpType = typeof(VideoTimeline.ImageFilter.HighlightParams);
 
                     break;
 
                 case ImageFilterType.ChromaKey:
-                    r = new CategoryRow("FILTER_CHROMAKEY");
+                    category = new CategoryRow("FILTER_CHROMAKEY");
 
                     ChromaKeyParams prms13 = filterParams as ChromaKeyParams;
 
@@ -2042,35 +2042,35 @@ namespace Licensing
                     // Chroma key types are listed by enum name, in declaration order.
                     ComboBoxFiller.AddItems(cbb, Enum.GetNames(typeof(ChromaKeyType)));
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_CHROMAKEY_KEYTYPE";
-                    ppp.Properties.FieldName = "ChromaKey_ChromaType";
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_CHROMAKEY_KEYTYPE";
+                    row.Properties.FieldName = "ChromaKey_ChromaType";
                     // The enum property has no spin, check or colour editor, so the combo box
                     // created above is assigned directly.
-                    ppp.Properties.RowEdit = cbb;
-                    ppp.Properties.Value = prms13.ChromaType;
-                    r.ChildRows.Add(ppp);
+                    row.Properties.RowEdit = cbb;
+                    row.Properties.Value = prms13.ChromaType;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_CHROMAKEY_LOWBOUND";
-                    ppp.Properties.FieldName = "ChromaKey_AlphaFunction_LowBound";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("ChromaKey_AlphaFunction_LowBound"), prms13, grid);
-                    ppp.Properties.Value = prms13.AlphaFunction_LowBound;
-                    r.ChildRows.Add(ppp);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_CHROMAKEY_LOWBOUND";
+                    row.Properties.FieldName = "ChromaKey_AlphaFunction_LowBound";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("ChromaKey_AlphaFunction_LowBound"), prms13, grid);
+                    row.Properties.Value = prms13.AlphaFunction_LowBound;
+                    category.ChildRows.Add(row);
 
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_CHROMAKEY_UPPERBOUND";
-                    ppp.Properties.FieldName = "ChromaKey_AlphaFunction_UpperBound";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("ChromaKey_AlphaFunction_UpperBound"), prms13, grid);
-                    ppp.Properties.Value = prms13.AlphaFunction_UpperBound;
-                    r.ChildRows.Add(ppp);
-                    ppp = new EditorRow();
-                    ppp.Properties.Caption = "FILTER_CHROMAKEY_SOFTENGREEN";
-                    ppp.Properties.FieldName = "ChromaKey_SoftenGreen";
-                    ppp.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("ChromaKey_SoftenGreen"), prms13, grid);
-                    ppp.Properties.Value = prms13.SoftenGreen;
-                    r.ChildRows.Add(ppp);
-                    c = grid.Rows.Add(r);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_CHROMAKEY_UPPERBOUND";
+                    row.Properties.FieldName = "ChromaKey_AlphaFunction_UpperBound";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("ChromaKey_AlphaFunction_UpperBound"), prms13, grid);
+                    row.Properties.Value = prms13.AlphaFunction_UpperBound;
+                    category.ChildRows.Add(row);
+                    row = new EditorRow();
+                    row.Properties.Caption = "FILTER_CHROMAKEY_SOFTENGREEN";
+                    row.Properties.FieldName = "ChromaKey_SoftenGreen";
+                    row.Properties.RowEdit = CreateRowEditor(tpType.GetProperty("ChromaKey_SoftenGreen"), prms13, grid);
+                    row.Properties.Value = prms13.SoftenGreen;
+                    category.ChildRows.Add(row);
+                    c = grid.Rows.Add(category);
 
                     break;
             }
