@@ -316,24 +316,24 @@ namespace Licensing
             if (c != System.Drawing.Color.Empty)
                 ed.EditValue = c;
         }
-        public void PopulateGrid(VGridControlBase d)
+        public void PopulateGrid(VGridControlBase grid)
         {
             // The open in-place editor is closed before its row and repository item are removed.
             // It would otherwise still refer to an editor that is no longer in the grid.
-            d.CloseEditor();
+            grid.CloseEditor();
 
             // Rows and repository items are rebuilt from scratch on every call. This lets
             // PopulateGrid run again on the same grid without piling up duplicate categories or
             // editors.
-            d.Rows.Clear();
-            d.RepositoryItems.Clear();
+            grid.Rows.Clear();
+            grid.RepositoryItems.Clear();
 
             // Clearing the collection just above always leaves this at zero. The four items added
             // next therefore sit at fixed slots: the arc style combo at iStartRI, the check edit
             // at iStartRI + 1, the colour edit at iStartRI + 2 and the second combo at iStartRI +
             // 3. Keep the Add calls below in that order or the index variables will point at the
             // wrong editor.
-            int iStartRI = d.RepositoryItems.Count;
+            int iStartRI = grid.RepositoryItems.Count;
             var colorEdit = new DevExpress.XtraEditors.Repository.RepositoryItemColorEdit();
             var colorButton = new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Close, StringResources.GetString(158491));
             // The handler tells this button apart by its Close kind, not by its position.
@@ -341,10 +341,10 @@ namespace Licensing
             // The handler is attached to the repository item rather than to one row. That way
             // every colour row sharing this item gets the custom dialog.
             colorEdit.ButtonClick += ColorEdit_ButtonClick;
-            d.RepositoryItems.Add(new DevExpress.XtraEditors.Repository.RepositoryItemComboBox());
-            d.RepositoryItems.Add(new DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit());
-            d.RepositoryItems.Add(colorEdit);
-            d.RepositoryItems.Add(new DevExpress.XtraEditors.Repository.RepositoryItemComboBox());
+            grid.RepositoryItems.Add(new DevExpress.XtraEditors.Repository.RepositoryItemComboBox());
+            grid.RepositoryItems.Add(new DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit());
+            grid.RepositoryItems.Add(colorEdit);
+            grid.RepositoryItems.Add(new DevExpress.XtraEditors.Repository.RepositoryItemComboBox());
 
             int iArcStyleCombo = iStartRI;
             int iBoolCombo = iStartRI + 1;
@@ -353,7 +353,7 @@ namespace Licensing
 
             // Both combo items are fetched by index and cast with as. If the Add order above
             // changes, these become null and the next line throws.
-            DevExpress.XtraEditors.Repository.RepositoryItemComboBox comboEditorArcStyle = d.RepositoryItems[iArcStyleCombo] as DevExpress.XtraEditors.Repository.RepositoryItemComboBox;
+            DevExpress.XtraEditors.Repository.RepositoryItemComboBox comboEditorArcStyle = grid.RepositoryItems[iArcStyleCombo] as DevExpress.XtraEditors.Repository.RepositoryItemComboBox;
             // With HideTextEditor the value can only be picked from the list, not typed. This
             // keeps ArcStyle input to the names that Enum.Parse in its setter can accept.
             comboEditorArcStyle.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;
@@ -361,7 +361,7 @@ namespace Licensing
             // ArcStyle property returns and parses without regard to case.
             comboEditorArcStyle.Items.AddRange(Enum.GetNames(typeof(Lorbefen.MediaGis.Core.ArcStyle)));
 
-            DevExpress.XtraEditors.Repository.RepositoryItemComboBox comboArcPoly = d.RepositoryItems[iArcPolyCombo] as DevExpress.XtraEditors.Repository.RepositoryItemComboBox;
+            DevExpress.XtraEditors.Repository.RepositoryItemComboBox comboArcPoly = grid.RepositoryItems[iArcPolyCombo] as DevExpress.XtraEditors.Repository.RepositoryItemComboBox;
             // This combo is left empty here. ComboBoxFiller fills it later, when the SymbolMarker
             // row is built.
             comboArcPoly.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;
@@ -369,27 +369,27 @@ namespace Licensing
             CategoryRow category = new CategoryRow(StringResources.GetString(30535));
             // Rows without a RowEdit get the grid's default editor for the type of their value,
             // such as int, double or float.
-            EditorRow r = new EditorRow(StringResources.GetString(158538));
-            r.Properties.Caption = StringResources.GetString(158573);
+            EditorRow row = new EditorRow(StringResources.GetString(158538));
+            row.Properties.Caption = StringResources.GetString(158573);
             // Each row gets a copy of the current preference value when it is built. Later edits
             // in the grid do not flow back through these properties from this method, and the
             // shown code attaches no row value handler.
-            r.Properties.Value = SelectionPenWidth;
-            category.ChildRows.Add(r);
+            row.Properties.Value = SelectionPenWidth;
+            category.ChildRows.Add(row);
 
-            r = new EditorRow(StringResources.GetString(158612));
-            r.Properties.Caption = StringResources.GetString(158647);
-            r.Properties.RowEdit = d.RepositoryItems[iColorCombo];
-            r.Properties.Value = SelectionPenColor;
-            category.ChildRows.Add(r);
+            row = new EditorRow(StringResources.GetString(158612));
+            row.Properties.Caption = StringResources.GetString(158647);
+            row.Properties.RowEdit = grid.RepositoryItems[iColorCombo];
+            row.Properties.Value = SelectionPenColor;
+            category.ChildRows.Add(row);
 
-            r = new EditorRow(StringResources.GetString(158686));
-            r.Properties.Caption = StringResources.GetString(158725);
-            r.Properties.RowEdit = d.RepositoryItems[iColorCombo];
-            r.Properties.Value = SelectionBrushColor;
-            category.ChildRows.Add(r);
+            row = new EditorRow(StringResources.GetString(158686));
+            row.Properties.Caption = StringResources.GetString(158725);
+            row.Properties.RowEdit = grid.RepositoryItems[iColorCombo];
+            row.Properties.Value = SelectionBrushColor;
+            category.ChildRows.Add(row);
 
-            d.Rows.Add(category);
+            grid.Rows.Add(category);
 
             #region Options
             // Categories appear in the order they are added: selection, options, rubber band, then
@@ -397,188 +397,188 @@ namespace Licensing
             // calls.
             category = new CategoryRow(StringResources.GetString(86320));
 
-            r = new EditorRow(StringResources.GetString(158768));
-            r.Properties.Caption = StringResources.GetString(158795);
-            r.Properties.Value = MaxSavedViews;
-            category.ChildRows.Add(r);
+            row = new EditorRow(StringResources.GetString(158768));
+            row.Properties.Caption = StringResources.GetString(158795);
+            row.Properties.Value = MaxSavedViews;
+            category.ChildRows.Add(row);
 
-            r = new EditorRow(StringResources.GetString(158834));
-            r.Properties.Caption = StringResources.GetString(158885);
-            r.Properties.RowEdit = d.RepositoryItems[iBoolCombo];
-            r.Properties.Value = CentroidAsCG;
-            category.ChildRows.Add(r);
+            row = new EditorRow(StringResources.GetString(158834));
+            row.Properties.Caption = StringResources.GetString(158885);
+            row.Properties.RowEdit = grid.RepositoryItems[iBoolCombo];
+            row.Properties.Value = CentroidAsCG;
+            category.ChildRows.Add(row);
 
-            r = new EditorRow(StringResources.GetString(158944));
-            r.Properties.Caption = StringResources.GetString(158981);
-            r.Properties.Value = ControlPointsWidth;
-            category.ChildRows.Add(r);
+            row = new EditorRow(StringResources.GetString(158944));
+            row.Properties.Caption = StringResources.GetString(158981);
+            row.Properties.Value = ControlPointsWidth;
+            category.ChildRows.Add(row);
 
-            r = new EditorRow(StringResources.GetString(159040));
-            r.Properties.Caption = StringResources.GetString(159067);
-            r.Properties.Value = ApertureWidth;
-            category.ChildRows.Add(r);
+            row = new EditorRow(StringResources.GetString(159040));
+            row.Properties.Caption = StringResources.GetString(159067);
+            row.Properties.Value = ApertureWidth;
+            category.ChildRows.Add(row);
 
-            r = new EditorRow(StringResources.GetString(159114));
-            r.Properties.Caption = StringResources.GetString(159135);
-            r.Properties.Value = TouchLimit;
-            category.ChildRows.Add(r);
+            row = new EditorRow(StringResources.GetString(159114));
+            row.Properties.Caption = StringResources.GetString(159135);
+            row.Properties.Value = TouchLimit;
+            category.ChildRows.Add(row);
 
-            r = new EditorRow(StringResources.GetString(159182));
-            r.Properties.Caption = StringResources.GetString(159215);
-            r.Properties.Value = MinDrawLimit;
-            category.ChildRows.Add(r);
+            row = new EditorRow(StringResources.GetString(159182));
+            row.Properties.Caption = StringResources.GetString(159215);
+            row.Properties.Value = MinDrawLimit;
+            category.ChildRows.Add(row);
 
-            r = new EditorRow(StringResources.GetString(159270));
-            r.Properties.Caption = StringResources.GetString(159309);
-            r.Properties.RowEdit = d.RepositoryItems[iBoolCombo];
-            r.Properties.Value = SelectPickingInside;
-            category.ChildRows.Add(r);
-
-
-            r = new EditorRow(StringResources.GetString(159352));
-            r.Properties.Caption = StringResources.GetString(159381);
-            r.Properties.Value = SplineSegs;
-            category.ChildRows.Add(r);
+            row = new EditorRow(StringResources.GetString(159270));
+            row.Properties.Caption = StringResources.GetString(159309);
+            row.Properties.RowEdit = grid.RepositoryItems[iBoolCombo];
+            row.Properties.Value = SelectPickingInside;
+            category.ChildRows.Add(row);
 
 
-            r = new EditorRow(StringResources.GetString(159412));
-            r.Properties.Caption = StringResources.GetString(159435);
-            r.Properties.Value = ArcSegs;
-            category.ChildRows.Add(r);
+            row = new EditorRow(StringResources.GetString(159352));
+            row.Properties.Caption = StringResources.GetString(159381);
+            row.Properties.Value = SplineSegs;
+            category.ChildRows.Add(row);
 
-            r = new EditorRow(StringResources.GetString(159460));
-            r.Properties.Caption = StringResources.GetString(159497);
-            r.Properties.Value = SegmentCurvePoints;
-            category.ChildRows.Add(r);
 
-            r = new EditorRow(StringResources.GetString(159538));
-            r.Properties.Caption = StringResources.GetString(159569);
-            r.Properties.Value = EllipseSegs;
-            category.ChildRows.Add(r);
+            row = new EditorRow(StringResources.GetString(159412));
+            row.Properties.Caption = StringResources.GetString(159435);
+            row.Properties.Value = ArcSegs;
+            category.ChildRows.Add(row);
 
-            r = new EditorRow(StringResources.GetString(159602));
-            r.Properties.Caption = StringResources.GetString(159619);
-            r.Properties.RowEdit = d.RepositoryItems[iArcStyleCombo];
-            r.Properties.Value = ArcStyle;
-            category.ChildRows.Add(r);
+            row = new EditorRow(StringResources.GetString(159460));
+            row.Properties.Caption = StringResources.GetString(159497);
+            row.Properties.Value = SegmentCurvePoints;
+            category.ChildRows.Add(row);
 
-            r = new EditorRow(StringResources.GetString(159638));
-            r.Properties.Caption = StringResources.GetString(159661);
-            r.Properties.Value = NumDecimals;
-            category.ChildRows.Add(r);
+            row = new EditorRow(StringResources.GetString(159538));
+            row.Properties.Caption = StringResources.GetString(159569);
+            row.Properties.Value = EllipseSegs;
+            category.ChildRows.Add(row);
 
-            r = new EditorRow(StringResources.GetString(159700));
-            r.Properties.Caption = StringResources.GetString(159725);
-            r.Properties.RowEdit = d.RepositoryItems[iArcPolyCombo];
+            row = new EditorRow(StringResources.GetString(159602));
+            row.Properties.Caption = StringResources.GetString(159619);
+            row.Properties.RowEdit = grid.RepositoryItems[iArcStyleCombo];
+            row.Properties.Value = ArcStyle;
+            category.ChildRows.Add(row);
+
+            row = new EditorRow(StringResources.GetString(159638));
+            row.Properties.Caption = StringResources.GetString(159661);
+            row.Properties.Value = NumDecimals;
+            category.ChildRows.Add(row);
+
+            row = new EditorRow(StringResources.GetString(159700));
+            row.Properties.Caption = StringResources.GetString(159725);
+            row.Properties.RowEdit = grid.RepositoryItems[iArcPolyCombo];
             // The combo is filled each time the grid is built. Because the repository items were
             // cleared above, its items are not repeated.
-            ComboBoxFiller.Fill(d.RepositoryItems[iArcPolyCombo] as DevExpress.XtraEditors.Repository.RepositoryItemComboBox);
+            ComboBoxFiller.Fill(grid.RepositoryItems[iArcPolyCombo] as DevExpress.XtraEditors.Repository.RepositoryItemComboBox);
             // The row starts with the short SymbolMarker value. Whether it matches one of the
             // filled combo items depends on ComboBoxFiller.
-            r.Properties.Value = SymbolMarker;
-            category.ChildRows.Add(r);
+            row.Properties.Value = SymbolMarker;
+            category.ChildRows.Add(row);
 
-            d.Rows.Add(category);
+            grid.Rows.Add(category);
 
             category = new CategoryRow(StringResources.GetString(159752));
 
-            r = new EditorRow(StringResources.GetString(159781));
-            r.Properties.Caption = StringResources.GetString(159812);
-            r.Properties.Value = RubberPenWeight;
-            category.ChildRows.Add(r);
+            row = new EditorRow(StringResources.GetString(159781));
+            row.Properties.Caption = StringResources.GetString(159812);
+            row.Properties.Value = RubberPenWeight;
+            category.ChildRows.Add(row);
 
-            r = new EditorRow(StringResources.GetString(159847));
-            r.Properties.Caption = StringResources.GetString(159876);
-            r.Properties.RowEdit = d.RepositoryItems[iColorCombo];
-            r.Properties.Value = RubberColor;
-            category.ChildRows.Add(r);
+            row = new EditorRow(StringResources.GetString(159847));
+            row.Properties.Caption = StringResources.GetString(159876);
+            row.Properties.RowEdit = grid.RepositoryItems[iColorCombo];
+            row.Properties.Value = RubberColor;
+            category.ChildRows.Add(row);
 
-            r = new EditorRow(StringResources.GetString(159909));
-            r.Properties.Caption = StringResources.GetString(159940);
-            r.Properties.RowEdit = d.RepositoryItems[iColorCombo];
-            r.Properties.Value = RubberFillColor;
-            category.ChildRows.Add(r);
+            row = new EditorRow(StringResources.GetString(159909));
+            row.Properties.Caption = StringResources.GetString(159940);
+            row.Properties.RowEdit = grid.RepositoryItems[iColorCombo];
+            row.Properties.Value = RubberFillColor;
+            category.ChildRows.Add(row);
 
-            r = new EditorRow(StringResources.GetString(159975));
-            r.Properties.Caption = StringResources.GetString(160018);
-            r.Properties.RowEdit = d.RepositoryItems[iColorCombo];
-            r.Properties.Value = RubberFillColorRotate;
-            category.ChildRows.Add(r);
+            row = new EditorRow(StringResources.GetString(159975));
+            row.Properties.Caption = StringResources.GetString(160018);
+            row.Properties.RowEdit = grid.RepositoryItems[iColorCombo];
+            row.Properties.Value = RubberFillColorRotate;
+            category.ChildRows.Add(row);
 
-            r = new EditorRow(StringResources.GetString(160067));
-            r.Properties.Caption = StringResources.GetString(160110);
-            r.Properties.RowEdit = d.RepositoryItems[iColorCombo];
-            r.Properties.Value = RubberCrossFrameColor;
-            category.ChildRows.Add(r);
+            row = new EditorRow(StringResources.GetString(160067));
+            row.Properties.Caption = StringResources.GetString(160110);
+            row.Properties.RowEdit = grid.RepositoryItems[iColorCombo];
+            row.Properties.Value = RubberCrossFrameColor;
+            category.ChildRows.Add(row);
 
-            r = new EditorRow(StringResources.GetString(160159));
-            r.Properties.Caption = StringResources.GetString(160198);
-            r.Properties.RowEdit = d.RepositoryItems[iColorCombo];
-            r.Properties.Value = RubberColorAuxLines;
-            category.ChildRows.Add(r);
+            row = new EditorRow(StringResources.GetString(160159));
+            row.Properties.Caption = StringResources.GetString(160198);
+            row.Properties.RowEdit = grid.RepositoryItems[iColorCombo];
+            row.Properties.Value = RubberColorAuxLines;
+            category.ChildRows.Add(row);
 
-            r = new EditorRow(StringResources.GetString(160255));
-            r.Properties.Caption = StringResources.GetString(160294);
-            r.Properties.RowEdit = d.RepositoryItems[iColorCombo];
-            r.Properties.Value = FullViewCursorColor;
-            category.ChildRows.Add(r);
+            row = new EditorRow(StringResources.GetString(160255));
+            row.Properties.Caption = StringResources.GetString(160294);
+            row.Properties.RowEdit = grid.RepositoryItems[iColorCombo];
+            row.Properties.Value = FullViewCursorColor;
+            category.ChildRows.Add(row);
 
             // The rubber band category ends here. FullViewCursorColor is grouped with it.
-            d.Rows.Add(category);
+            grid.Rows.Add(category);
 
             category = new CategoryRow(StringResources.GetString(160337));
 
-            r = new EditorRow(StringResources.GetString(160366));
-            r.Properties.Caption = StringResources.GetString(160409);
-            r.Properties.RowEdit = d.RepositoryItems[iColorCombo];
-            r.Properties.Value = ControlPointsPenColor;
-            category.ChildRows.Add(r);
+            row = new EditorRow(StringResources.GetString(160366));
+            row.Properties.Caption = StringResources.GetString(160409);
+            row.Properties.RowEdit = grid.RepositoryItems[iColorCombo];
+            row.Properties.Value = ControlPointsPenColor;
+            category.ChildRows.Add(row);
 
-            r = new EditorRow(StringResources.GetString(160450));
-            r.Properties.Caption = StringResources.GetString(160507);
-            r.Properties.RowEdit = d.RepositoryItems[iColorCombo];
+            row = new EditorRow(StringResources.GetString(160450));
+            row.Properties.Caption = StringResources.GetString(160507);
+            row.Properties.RowEdit = grid.RepositoryItems[iColorCombo];
             // In this category the node end fill row comes before the node start row, and the
             // rotate rows follow. Swapping these lines changes the display order.
-            r.Properties.Value = ControlPointNodeEndFillColor;
-            category.ChildRows.Add(r);
+            row.Properties.Value = ControlPointNodeEndFillColor;
+            category.ChildRows.Add(row);
 
-            r = new EditorRow(StringResources.GetString(160556));
-            r.Properties.Caption = StringResources.GetString(160617);
-            r.Properties.RowEdit = d.RepositoryItems[iColorCombo];
-            r.Properties.Value = ControlPointNodeStartFillColor;
-            category.ChildRows.Add(r);
+            row = new EditorRow(StringResources.GetString(160556));
+            row.Properties.Caption = StringResources.GetString(160617);
+            row.Properties.RowEdit = grid.RepositoryItems[iColorCombo];
+            row.Properties.Value = ControlPointNodeStartFillColor;
+            category.ChildRows.Add(row);
 
-            r = new EditorRow(StringResources.GetString(160670));
-            r.Properties.Caption = StringResources.GetString(160735);
-            r.Properties.RowEdit = d.RepositoryItems[iColorCombo];
-            r.Properties.Value = ControlPointRotateStartFillColor;
-            category.ChildRows.Add(r);
+            row = new EditorRow(StringResources.GetString(160670));
+            row.Properties.Caption = StringResources.GetString(160735);
+            row.Properties.RowEdit = grid.RepositoryItems[iColorCombo];
+            row.Properties.Value = ControlPointRotateStartFillColor;
+            category.ChildRows.Add(row);
 
-            r = new EditorRow(StringResources.GetString(160792));
-            r.Properties.Caption = StringResources.GetString(160853);
-            r.Properties.RowEdit = d.RepositoryItems[iColorCombo];
-            r.Properties.Value = ControlPointRotateEndFillColor;
-            category.ChildRows.Add(r);
+            row = new EditorRow(StringResources.GetString(160792));
+            row.Properties.Caption = StringResources.GetString(160853);
+            row.Properties.RowEdit = grid.RepositoryItems[iColorCombo];
+            row.Properties.Value = ControlPointRotateEndFillColor;
+            category.ChildRows.Add(row);
 
-            r = new EditorRow(StringResources.GetString(160906));
-            r.Properties.Caption = StringResources.GetString(160959);
-            r.Properties.RowEdit = d.RepositoryItems[iColorCombo];
-            r.Properties.Value = ControlPointsDisabledColor;
-            category.ChildRows.Add(r);
+            row = new EditorRow(StringResources.GetString(160906));
+            row.Properties.Caption = StringResources.GetString(160959);
+            row.Properties.RowEdit = grid.RepositoryItems[iColorCombo];
+            row.Properties.Value = ControlPointsDisabledColor;
+            category.ChildRows.Add(row);
 
-            r = new EditorRow(StringResources.GetString(161018));
-            r.Properties.Caption = StringResources.GetString(161079);
-            r.Properties.RowEdit = d.RepositoryItems[iColorCombo];
-            r.Properties.Value = ControlPointsDisabledFillColor;
-            category.ChildRows.Add(r);
+            row = new EditorRow(StringResources.GetString(161018));
+            row.Properties.Caption = StringResources.GetString(161079);
+            row.Properties.RowEdit = grid.RepositoryItems[iColorCombo];
+            row.Properties.Value = ControlPointsDisabledFillColor;
+            category.ChildRows.Add(row);
 
-            r = new EditorRow(StringResources.GetString(161148));
-            r.Properties.Caption = StringResources.GetString(161195);
-            r.Properties.RowEdit = d.RepositoryItems[iBoolCombo];
-            r.Properties.Value = ControlPointsShowNumber;
-            category.ChildRows.Add(r);
+            row = new EditorRow(StringResources.GetString(161148));
+            row.Properties.Caption = StringResources.GetString(161195);
+            row.Properties.RowEdit = grid.RepositoryItems[iBoolCombo];
+            row.Properties.Value = ControlPointsShowNumber;
+            category.ChildRows.Add(row);
 
-            d.Rows.Add(category);
+            grid.Rows.Add(category);
 
             #endregion
 
