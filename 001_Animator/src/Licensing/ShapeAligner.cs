@@ -57,7 +57,7 @@ namespace Licensing
             double offsetx = 0d;
             double offsety = 0d;
             double widthSum = 0d, heightSum = 0d;
-            BaseShape sh = null;
+            BaseShape canvas = null;
             List<FormatShape> shpsX = null, shpsY = null;
             FormatShape fshp = null;
 			FormatShape fshp2 = null;
@@ -84,19 +84,19 @@ namespace Licensing
                 {
                     // In base-model mode the canvas runs from (0,0) to (Width,Height). In other
                     // modes it is centred on the origin.
-                    sh = new RectangleShape(new PointReal(0, 0),
+                    canvas = new RectangleShape(new PointReal(0, 0),
 					     new PointReal(prjSource.Width, prjSource.Height));
                 }
                 else
                 {
 
-                    sh = new RectangleShape(new PointReal(-prjSource.Width / 2d, -prjSource.Height / 2d),
+                    canvas = new RectangleShape(new PointReal(-prjSource.Width / 2d, -prjSource.Height / 2d),
 						new PointReal(prjSource.Width / 2d, prjSource.Height / 2d));
                 }
             }
             else if (EditorSession.Host.DrawEditorControl is Animator.ButtonEditor.ButtonEditorControl)
             {
-                sh = new RectangleShape(new PointReal(-prjSource.Width / 2d, -prjSource.Height / 2d),
+                canvas = new RectangleShape(new PointReal(-prjSource.Width / 2d, -prjSource.Height / 2d),
 					  new PointReal(prjSource.Width / 2d, prjSource.Height / 2d));
             }
 
@@ -119,7 +119,7 @@ namespace Licensing
                 cX /= shapes.Count;
                 cY /= shapes.Count;
 
-                RectReal bounds = sh.Points.Bounds;
+                RectReal bounds = canvas.Points.Bounds;
                 // Example: canvas from 0 to 100 with mean centre cX=40 gives offsetx=10, so every
                 // shape moves right by 10.
                 offsetx = bounds.Xmin + bounds.Width / 2 - cX;
@@ -313,16 +313,16 @@ namespace Licensing
             List<Layer> layerList = new List<Layer>();
             IntegerList oids = new IntegerList();                    
             
-            foreach (SelectionLayer shapelist in baseMap.Selection)
+            foreach (SelectionLayer selectionLayer in baseMap.Selection)
             {
-	            foreach (int i in shapelist.SelectedOids)
+	            foreach (int i in selectionLayer.SelectedOids)
 	            {
 	                BaseShape shape =
-						 shapelist.Layer.LoadShape(i);
+						 selectionLayer.Layer.LoadShape(i);
 					
 	                shapes.Add(shape);
 	                oids.Add(i);
-	                layerList.Add(shapelist.Layer);                    
+	                layerList.Add(selectionLayer.Layer);                    
 	            }
             }
             MoveShapes(baseMap, layerList, shapes, oids, hor, vert);
