@@ -348,28 +348,28 @@ internal class ShapeEditHelpers
     /// </summary>
     public static void ConvertTextToPolygons()
     {
-        BaseMapControl memCad = EditorSession.Host.DrawEditorControl;
+        BaseMapControl mapControl = EditorSession.Host.DrawEditorControl;
 
-        if (memCad.Selection.Count == 0)
+        if (mapControl.Selection.Count == 0)
 		{
 			XtraMessageBox.Show(StringResources.GetString(94049));
             return;
 		}
 
-        if (memCad.Selection.SelectedCount != 1)
+        if (mapControl.Selection.SelectedCount != 1)
 		{
 			XtraMessageBox.Show(StringResources.GetString(94092));
             return;
 		}
 
-        BaseShape shape = memCad.Selection[0].Layer.LoadShape(memCad.Selection[0].SelectedOids[0]);
+        BaseShape shape = mapControl.Selection[0].Layer.LoadShape(mapControl.Selection[0].SelectedOids[0]);
         if (!shape.GetType().Equals(typeof(MediaTextExShape)))
         {
             XtraMessageBox.Show(StringResources.GetString(94169));
             return;
         }
 
-        DataSource modSource = memCad.DataSource;
+        DataSource modSource = mapControl.DataSource;
         if (String.IsNullOrEmpty(modSource.CurrentLayerName))
         {
             XtraMessageBox.Show(StringResources.GetString(94236));
@@ -387,7 +387,7 @@ internal class ShapeEditHelpers
             // shape's own size is not used.
             using (Font biggerFont = new Font(textShape.FontStyle.Name, 100, textShape.FontStyle.Style))
             {
-                using (Graphics g = Graphics.FromImage(memCad.DoubleBuffer))
+                using (Graphics g = Graphics.FromImage(mapControl.DoubleBuffer))
                 {
 	                using (GraphicsPath path = new GraphicsPath())
 	                {
@@ -459,12 +459,12 @@ internal class ShapeEditHelpers
 	                    {
 	                        // All polygons go to the current layer; the existence of that layer
 	                        // was checked before the wait cursor was set.
-	                        memCad.AddShape(modSource.CurrentLayerName, shp);
+	                        mapControl.AddShape(modSource.CurrentLayerName, shp);
 	                    }
 	                }
 	            }
             }
-            memCad.Repaint();
+            mapControl.Repaint();
         }
         finally
         {
@@ -476,21 +476,21 @@ internal class ShapeEditHelpers
     /// <summary>
     /// copy the map control content to the clipboard as a metafile
     /// </summary>
-    public static void CopyMapAsMetafile(BaseMapControl memCad)
+    public static void CopyMapAsMetafile(BaseMapControl mapControl)
     {
-        using (Graphics g = memCad.CreateGraphics())
+        using (Graphics g = mapControl.CreateGraphics())
         {
             // The reference DC sets the metafile's resolution. While the HDC is held, g must not
             // be drawn on, and it is released only after the metafile is disposed.
             IntPtr hdc = g.GetHdc();
-            using (Metafile mf = new Metafile(hdc, new Rectangle(0, 0, memCad.Width, memCad.Height)))
+            using (Metafile mf = new Metafile(hdc, new Rectangle(0, 0, mapControl.Width, mapControl.Height)))
             {
                 using (Graphics g2 = Graphics.FromImage(mf))
                 {
-                    RectReal visualWindow = memCad.Grapher.CurrentParams.VisualWindow;
+                    RectReal visualWindow = mapControl.Grapher.CurrentParams.VisualWindow;
                     // Paints the current visual window in print mode into the metafile, not into
                     // the screen control.
-                    memCad.GraphicMaster.PaintShapes(visualWindow, memCad.DataSource, g2,  memCad.Grapher, memCad.Selection, PrintMode.MODE_PRINT_WINDOW, null);
+                    mapControl.GraphicMaster.PaintShapes(visualWindow, mapControl.DataSource, g2,  mapControl.Grapher, mapControl.Selection, PrintMode.MODE_PRINT_WINDOW, null);
                 }
                 // Passing true keeps the clipboard data available after the application exits.
                 Clipboard.SetDataObject(mf, true);
@@ -556,33 +556,33 @@ internal class ShapeEditHelpers
         memCad.CurrentLayerName = StringResources.GetString(94308);
     }
 
-    public static void CenterViewport(TracksSource source, BaseMapControl memCad )
+    public static void CenterViewport(TracksSource source, BaseMapControl mapControl )
     {
         RectReal bounds = RectReal.Empty;
         // The viewport must match the client size before the window is set, otherwise the
         // centering below uses stale sizes.
-        memCad.Grapher.SetViewPort(memCad.ClientSize);
+        mapControl.Grapher.SetViewPort(mapControl.ClientSize);
 
-        if (memCad is Animator.MediaDrawEditor.DrawEditorControl)
+        if (mapControl is Animator.MediaDrawEditor.DrawEditorControl)
         {
             // Pads the source frame equally on both sides. For example, a client width of 800 and
             // a source width of 640 give dx 80, so the window runs from -80 to 720.
-            Double dx = (memCad.ClientSize.Width - source.Width) / 2.0;
-            Double dy = (memCad.ClientSize.Height - source.Height) / 2.0;
+            Double dx = (mapControl.ClientSize.Width - source.Width) / 2.0;
+            Double dy = (mapControl.ClientSize.Height - source.Height) / 2.0;
             bounds = new RectReal(0 - dx, 0 - dy, source.Width + dx, source.Height + dy);
         }
-        else if (memCad is Animator.ButtonEditor.ButtonEditorControl)
+        else if (mapControl is Animator.ButtonEditor.ButtonEditorControl)
         {
             // The button editor has no frame size, so its window is centred on the origin and
             // spans the client size.
-            Double dx = (memCad.ClientSize.Width - 0 ) / 2.0;
-            Double dy = (memCad.ClientSize.Height - 0) / 2.0;
+            Double dx = (mapControl.ClientSize.Width - 0 ) / 2.0;
+            Double dy = (mapControl.ClientSize.Height - 0) / 2.0;
             bounds = new RectReal(0 - dx, 0 - dy, 0 + dx, 0 + dy);
         }
 
-        memCad.Grapher.SetWindow(bounds);
-        memCad.Grapher.SetViewTo(bounds);
-        memCad.Repaint();
+        mapControl.Grapher.SetWindow(bounds);
+        mapControl.Grapher.SetViewTo(bounds);
+        mapControl.Repaint();
     }
 
     internal static void UpdateRibbonCaption(bool refreshLayers)
@@ -623,12 +623,12 @@ internal class ShapeEditHelpers
     internal static void CopySelectedShapesToLayer()
     {
 
-        BaseMapControl memCad = EditorSession.Host.DrawEditorControl;
+        BaseMapControl mapControl = EditorSession.Host.DrawEditorControl;
 
-        if (memCad == null || memCad.Selection.Count == 0)
+        if (mapControl == null || mapControl.Selection.Count == 0)
             return;
 
-        Layer dstLayer = Animator.MediaDrawEditor.Miscel.Frm_LayerSelect.GetLayerFromDialog(memCad.DataSource, null);
+        Layer dstLayer = Animator.MediaDrawEditor.Miscel.Frm_LayerSelect.GetLayerFromDialog(mapControl.DataSource, null);
         if (dstLayer == null)
             return;
 
@@ -640,11 +640,11 @@ internal class ShapeEditHelpers
             for (Int32 idx = 0; idx < Globals.RegisteredShapes.Count; idx++)
                 protoTypes[idx] = Globals.CreateShape(idx, 4 /* 4 points to create in each shape */);
 
-            DataSource source = memCad.DataSource;
+            DataSource source = mapControl.DataSource;
             for (Int32 layerIndex = 0; layerIndex < source.Layers.Count; layerIndex++)
             {
                 Layer layer = source.Layers[layerIndex];
-                Int32 selectedIndex = memCad.Selection.IndexOf(layer); // -1 if not found
+                Int32 selectedIndex = mapControl.Selection.IndexOf(layer); // -1 if not found
 	            // Skips layers with no selection, and skips the destination layer so copies are
 	            // never added to the layer being read.
 	            if (selectedIndex < 0 || layer == dstLayer)
@@ -677,7 +677,7 @@ internal class ShapeEditHelpers
                     BaseShape protoType = protoTypes[shapeIndex];
                     shapes.LoadShape(protoType);
 
-	                if (memCad.Selection[selectedIndex].IsSelected(oid))
+	                if (mapControl.Selection[selectedIndex].IsSelected(oid))
 	                {
                         Int32 newOID = dstLayer.AddShape(protoType);
                         // Moves to the new row so that CurrentRow below refers to the copy.
@@ -1282,8 +1282,8 @@ internal class ShapeEditHelpers
 
     internal static void CropSelectionToImage()
     {
-        BaseMapControl memCad = EditorSession.Host.DrawEditorControl;
-        Selection selection = memCad.Selection;
+        BaseMapControl mapControl = EditorSession.Host.DrawEditorControl;
+        Selection selection = mapControl.Selection;
 
         if (selection.Count == 0)
         {
@@ -1293,7 +1293,7 @@ internal class ShapeEditHelpers
 
         // The clone gives a canvas the size of the screen buffer, which is then cleared to
         // transparent so only the selected shapes remain on it.
-        using (Bitmap canvas = memCad.DoubleBuffer.Clone() as Bitmap)
+        using (Bitmap canvas = mapControl.DoubleBuffer.Clone() as Bitmap)
         {
             using (Graphics g = Graphics.FromImage(canvas))
             {
@@ -1312,7 +1312,7 @@ internal class ShapeEditHelpers
                         BaseShape shape = layer.LoadShape(oid);
                         if (shape != null)
                         {
-                            memCad.DrawShape(g, shape, default(ShapeDrawMode));
+                            mapControl.DrawShape(g, shape, default(ShapeDrawMode));
                             drawnOids.Add(oid);
                         }
                     }
@@ -1328,8 +1328,8 @@ internal class ShapeEditHelpers
                 // converted back to map coordinates.
                 using (Bitmap cropped = VideoTimeline.Engine.Utils.CropBitmap(canvas, out topLeft, out bottomRight))
                 {
-                    PointReal realTopLeft = memCad.Grapher.PointToReal(topLeft);
-                    PointReal realBottomRight = memCad.Grapher.PointToReal(bottomRight);
+                    PointReal realTopLeft = mapControl.Grapher.PointToReal(topLeft);
+                    PointReal realBottomRight = mapControl.Grapher.PointToReal(bottomRight);
                     RectReal bounds = new RectReal(realTopLeft, realBottomRight);
                     // The screen y axis and the map y axis may run in opposite directions, so the
                     // corners are put into minimum and maximum order.
@@ -1343,12 +1343,12 @@ internal class ShapeEditHelpers
                     // The image shape stores only the file name, so it resolves against the media
                     // path.
                     MediaImageShape imageShape = new MediaImageShape(bounds.Emin, bounds.Emax, Path.GetFileName(fileName));
-                    imageShape.UpdateBounds(memCad.Grapher);
-                    memCad.AddShape(memCad.DataSource.CurrentLayerName, imageShape);
+                    imageShape.UpdateBounds(mapControl.Grapher);
+                    mapControl.AddShape(mapControl.DataSource.CurrentLayerName, imageShape);
                 }
 
                 selection.Clear();
-                memCad.Repaint();
+                mapControl.Repaint();
             }
         }
     }
