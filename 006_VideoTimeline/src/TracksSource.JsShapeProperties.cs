@@ -252,7 +252,7 @@ namespace VideoTimeline
         /// <summary>
         /// Writes the script properties common to every shape: points, name, visibility, outline
         /// effect, composite operation, shadow, glow, bounds and, when usepen is set, the pen. The
-        /// cast to IMisaNo is used without a null check, so the shape passed in must implement
+        /// cast to IMediaShape is used without a null check, so the shape passed in must implement
         /// it.
         /// </summary>
         private string GetShapeBaseJsProps(BaseShape shape, bool usepen, string prefix)
@@ -264,7 +264,7 @@ namespace VideoTimeline
                 // order the same in the script.
                 _points.Append(string.Format(CultureInfo.InvariantCulture, "\r\n    {2}.v.points.push(new Point({0}, {1}));", pt.X, pt.Y, prefix));
                 }
-            MediaDraw.Shapes.IMisaNo misano = shape as MediaDraw.Shapes.IMisaNo;
+            MediaDraw.Shapes.IMediaShape mediaShape = shape as MediaDraw.Shapes.IMediaShape;
 
             StringBuilder template = new StringBuilder();
             template.Append(@"
@@ -283,7 +283,7 @@ namespace VideoTimeline
 ");
             StringBuilder _dropshadow = new StringBuilder();
             // A hidden drop shadow writes nothing, so the script keeps its own defaults for it.
-            if (misano.DropShadow.Visible)
+            if (mediaShape.DropShadow.Visible)
                 {
                 _dropshadow.AppendFormat(
 @"
@@ -295,21 +295,21 @@ namespace VideoTimeline
     {7}.dropShadow.extruded = {5};
     {7}.dropShadow.diffused = {6};
 ",
-                 misano.DropShadow.Visible ? "true" : "false",
-                 misano.DropShadow.OffsetX,
-                 misano.DropShadow.OffsetY,
-                 misano.DropShadow.Thickness,
-                 MediaDraw.MediaGlobals.GetHtml5CanvasColor(misano.DropShadow.Color),
-                 misano.DropShadow.Extruded ? "true" : "false",
-                 misano.DropShadow.Diffused ? "true" : "false",
+                 mediaShape.DropShadow.Visible ? "true" : "false",
+                 mediaShape.DropShadow.OffsetX,
+                 mediaShape.DropShadow.OffsetY,
+                 mediaShape.DropShadow.Thickness,
+                 MediaDraw.MediaGlobals.GetHtml5CanvasColor(mediaShape.DropShadow.Color),
+                 mediaShape.DropShadow.Extruded ? "true" : "false",
+                 mediaShape.DropShadow.Diffused ? "true" : "false",
                  prefix
                  );
                 }
             StringBuilder _glow = new StringBuilder();
             // Glow colors are also written whenever an outline effect other than None or NoOutline
             // is active, because those outline effects use the glow colors and thicknesses.
-            if (misano.Glow.Visible || (misano.OutlineEffect != MediaDraw.Shapes.OutlineEffect.None &&
-                        misano.OutlineEffect != MediaDraw.Shapes.OutlineEffect.NoOutline))
+            if (mediaShape.Glow.Visible || (mediaShape.OutlineEffect != MediaDraw.Shapes.OutlineEffect.None &&
+                        mediaShape.OutlineEffect != MediaDraw.Shapes.OutlineEffect.NoOutline))
                 {
                 _glow.AppendFormat(
                 @"
@@ -318,10 +318,10 @@ namespace VideoTimeline
     {4}.glow.thickness1 = {2};
     {4}.glow.thickness2 = {3};
 ",
-                MediaDraw.MediaGlobals.GetHtml5CanvasColor(misano.Glow.OutlineColor1),//0
-                MediaDraw.MediaGlobals.GetHtml5CanvasColor(misano.Glow.OutlineColor2),
-                misano.Glow.Thickness1,
-                misano.Glow.Thickness2,
+                MediaDraw.MediaGlobals.GetHtml5CanvasColor(mediaShape.Glow.OutlineColor1),//0
+                MediaDraw.MediaGlobals.GetHtml5CanvasColor(mediaShape.Glow.OutlineColor2),
+                mediaShape.Glow.Thickness1,
+                mediaShape.Glow.Thickness2,
                  prefix
                 );
                 }
@@ -352,8 +352,8 @@ namespace VideoTimeline
             return string.Format(template.ToString(),
                 _points.ToString(),
                 shape.Name,
-                misano.Visible ? "true" : "false",
-                MediaDraw.MediaGlobals.ToLowerCamelCase(misano.OutlineEffect.ToString()),
+                mediaShape.Visible ? "true" : "false",
+                MediaDraw.MediaGlobals.ToLowerCamelCase(mediaShape.OutlineEffect.ToString()),
                 _dropshadow.ToString(),
                 _glow.ToString(),
                 shape.Bounds.Xmin,

@@ -473,14 +473,14 @@ namespace VideoTimeline
 
         /// <summary>
         /// Builds the per-shape hook that sets visibility and the source sample time for video
-        /// shapes while an animator is painting. Shapes that are not IMisaNo
+        /// shapes while an animator is painting. Shapes that are not IMediaShape
         /// keep their default visibility.
         /// </summary>
         internal static BeforePaintShapeEventHandler GetBeforePaintShapeDelegate(TimeSpan ts)
         {
             BeforePaintShapeEventHandler beforePaintShape = (sender, e) =>
                 {
-                    var temp = e.Shape as IMisaNo;
+                    var temp = e.Shape as IMediaShape;
                     if (temp != null)
                         e.CanShow = temp.Visible;
 

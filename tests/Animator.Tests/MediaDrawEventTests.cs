@@ -16,7 +16,7 @@ namespace Animator.Tests
 
         static MediaDrawEventTests()
         {
-            MediaGlobals.RegisterMisaNos();
+            MediaGlobals.RegisterMediaShapes();
             Globals.RegisterShape("MediaPolygonGuideShape", typeof(MediaPolygonGuideShape));
         }
 
@@ -91,16 +91,16 @@ namespace Animator.Tests
         {
             MediaPolygonShape hidden = Box(0, 0, 10, 10);
             hidden.Visible = false;
-            Assert.False(((IMisaNo)Play<EventShow>(hidden, Before, e => { })).Visible);
-            Assert.True(((IMisaNo)Play<EventShow>(hidden, After, e => { })).Visible);
+            Assert.False(((IMediaShape)Play<EventShow>(hidden, Before, e => { })).Visible);
+            Assert.True(((IMediaShape)Play<EventShow>(hidden, After, e => { })).Visible);
 
             MediaPolygonShape shown = Box(0, 0, 10, 10);
             shown.BrushStyle.Color = Color.Red;
-            Assert.True(((IMisaNo)Play<EventHide>(shown, Before, e => { })).Visible);
-            IMisaNo fading = (IMisaNo)Play<EventHide>(shown, During, e => { });
+            Assert.True(((IMediaShape)Play<EventHide>(shown, Before, e => { })).Visible);
+            IMediaShape fading = (IMediaShape)Play<EventHide>(shown, During, e => { });
             Assert.True(fading.Visible);
             Assert.Equal(0.5, fading.FillOpacity, 2);
-            Assert.False(((IMisaNo)Play<EventHide>(shown, After, e => { })).Visible);
+            Assert.False(((IMediaShape)Play<EventHide>(shown, After, e => { })).Visible);
 
             // a fading text keeps its font colour and fades its gradient's end colour
             MediaTextShape text = new MediaTextShape(new PointReal(0, 100), "Hi", 12, 0);
@@ -177,7 +177,7 @@ namespace Animator.Tests
                         // Real (25, 25) is pixel (25, 175), inside the guide; (75, 75) is outside.
                         Assert.Equal(clipped ? Color.Red.ToArgb() : 0, frame.GetPixel(25, 175).ToArgb());
                         Assert.Equal(0, frame.GetPixel(75, 125).ToArgb());
-                        Assert.Equal(!clipped, ((IMisaNo)layer.LoadShape(oid)).Visible);
+                        Assert.Equal(!clipped, ((IMediaShape)layer.LoadShape(oid)).Visible);
                     }
                 }
             }

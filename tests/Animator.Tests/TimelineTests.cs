@@ -28,7 +28,7 @@ namespace Animator.Tests
 
         static TimelineTests()
         {
-            MediaGlobals.RegisterMisaNos();
+            MediaGlobals.RegisterMediaShapes();
             Directory.CreateDirectory(Dir);
         }
 

@@ -111,7 +111,7 @@ namespace Licensing
 			LoadLicense();
 	
 			// register media shapes
-			MediaGlobals.RegisterMisaNos();
+			MediaGlobals.RegisterMediaShapes();
 			// the button library the button editor saves
 			MediaGlobals.ButtonsLibrary.Open(Path.Combine(EditorSession.LastMessage, StringResources.GetString(43814)));
 			// Visual styles and text rendering must be set before the first form is created.

@@ -46,7 +46,7 @@ namespace VideoTimeline.MediaDraw
         /// Registers the media shapes with the core so drawings holding them can be stored and
         /// read back. Registering again only renames, so a second call changes nothing.
         /// </summary>
-        public static void RegisterMisaNos()
+        public static void RegisterMediaShapes()
         {
             Type[] types = new Type[]
             {

@@ -163,12 +163,12 @@ namespace VideoTimeline.MediaDraw.EventsDef
       _PathLen = 0.0;
       _LastPoint = PointReal.Empty;
 
-      IMisaNo misaNo = basePath as IMisaNo;
+      IMediaShape mediaShape = basePath as IMediaShape;
 
       if (_AutoShowObject)
       {
-        misaNo.Visible = true;
-        misaNo.SetOpacity(1);
+        mediaShape.Visible = true;
+        mediaShape.SetOpacity(1);
 
         Layer.UpdateShape(Oid, basePath);
       }
@@ -372,7 +372,7 @@ namespace VideoTimeline.MediaDraw.EventsDef
       {
         BaseShape baseShape = Layer.LoadShape(Oid);
 
-        IMisaNo misaNo = baseShape as IMisaNo;
+        IMediaShape mediaShape = baseShape as IMediaShape;
 
         MatrixReal matrix = Globals.Translate2D(dx, dy);
         baseShape.MatrixTransform(matrix);
@@ -382,7 +382,7 @@ namespace VideoTimeline.MediaDraw.EventsDef
         {
           // Subtracting the current RotateAngle turns the shape to the segment direction without
           // adding to earlier rotations.
-          angle = Globals.Angle2D(p1, p2) - misaNo.RotateAngle;
+          angle = Globals.Angle2D(p1, p2) - mediaShape.RotateAngle;
 
           // rotate around center point
           PointReal cp = baseShape.Bounds.Center;

@@ -70,8 +70,8 @@ namespace VideoTimeline.MediaDraw.EventsDef
         public override void Update(TimeSpan t, double position, Graphics graphics)
         {
             BaseShape shape = Layer.LoadShape(Oid);
-            IMisaNo misaNo = shape as IMisaNo;
-            if (shape == null || (misaNo != null && !misaNo.Visible) || string.IsNullOrEmpty(_ClippingShapeName))
+            IMediaShape mediaShape = shape as IMediaShape;
+            if (shape == null || (mediaShape != null && !mediaShape.Visible) || string.IsNullOrEmpty(_ClippingShapeName))
                 return;
             Layer clipLayer;
             int clipOid;
@@ -101,9 +101,9 @@ namespace VideoTimeline.MediaDraw.EventsDef
 
             // A fresh copy is hidden, so nothing the drawing changed on the shape is stored.
             BaseShape stored = Layer.LoadShape(Oid);
-            if (stored is IMisaNo)
+            if (stored is IMediaShape)
             {
-                ((IMisaNo)stored).Visible = false;
+                ((IMediaShape)stored).Visible = false;
                 Layer.UpdateShape(Oid, stored);
             }
             base.Update(t, position, graphics);

@@ -248,11 +248,11 @@ namespace VideoTimeline.MediaDraw.EventsDef
 
                         // The visibility before hiding is kept in a field, so the source shape is
                         // hidden while the particles take its place.
-                        _WasVisible = ((IMisaNo)u).Visible;
+                        _WasVisible = ((IMediaShape)u).Visible;
 
                         if (_WasVisible)
                         {
-                            ((IMisaNo)u).Visible = false;
+                            ((IMediaShape)u).Visible = false;
                             Layer.UpdateShape(Oid, u);
                         }
                     }

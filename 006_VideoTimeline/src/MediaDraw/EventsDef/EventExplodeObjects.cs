@@ -234,7 +234,7 @@ namespace VideoTimeline.MediaDraw.EventsDef
                         shp.MatrixTransform(matrix);
                         shp.ApplyTransform(Grapher);
 
-                        (shp as VideoTimeline.MediaDraw.Shapes.IMisaNo).RotateAngle = particle.Rotation;
+                        (shp as VideoTimeline.MediaDraw.Shapes.IMediaShape).RotateAngle = particle.Rotation;
                         // Stores the changed shape back so the layer renders it.
                         particle.Layer.UpdateShape(particle.Oid, shp);
                     }

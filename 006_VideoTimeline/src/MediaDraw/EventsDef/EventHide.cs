@@ -73,18 +73,18 @@ namespace VideoTimeline.MediaDraw.EventsDef
             }
 
             BaseShape baseShape = Layer.LoadShape(Oid);
-            IMisaNo misaNo = (baseShape as IMisaNo);
+            IMediaShape mediaShape = (baseShape as IMediaShape);
             // A shape that is already hidden is shown once, at the first update, so the fade can
             // be seen.
             if (!_Setup)
             {                
                 _Setup = true;
-                if (!misaNo.Visible)
+                if (!mediaShape.Visible)
                 {
-                    misaNo.Visible = true;
+                    mediaShape.Visible = true;
                 }
             }
-            misaNo.SetOpacity(opacity);
+            mediaShape.SetOpacity(opacity);
             Layer.UpdateShape(Oid, baseShape);
             
             base.Update(t, position, graphics);
@@ -96,8 +96,8 @@ namespace VideoTimeline.MediaDraw.EventsDef
         public override void AfterFinish()
         {
             BaseShape shape = Layer.LoadShape(Oid);
-            IMisaNo misaNo = (shape as IMisaNo);
-            misaNo.Visible = false;
+            IMediaShape mediaShape = (shape as IMediaShape);
+            mediaShape.Visible = false;
             Layer.UpdateShape(Oid, shape);
             
             base.AfterFinish();

@@ -87,14 +87,14 @@ namespace VideoTimeline.MediaDraw.EventsDef
                             continue;
 
                         BaseShape shape = enumerator.LoadShape();
-                        // Shapes must implement IMisaNo, or the null cast result throws on the
+                        // Shapes must implement IMediaShape, or the null cast result throws on the
                         // next line.
-                        IMisaNo misaNo = shape as IMisaNo;
+                        IMediaShape mediaShape = shape as IMediaShape;
                         // Hidden shapes are made visible so the fade-out starts from a visible
                         // layer.
-                        if (!misaNo.Visible)
+                        if (!mediaShape.Visible)
                         {
-                            misaNo.Visible = true;
+                            mediaShape.Visible = true;
                             enumerator.UpdateShape(shape);
                         }
 
@@ -123,7 +123,7 @@ namespace VideoTimeline.MediaDraw.EventsDef
                         continue;
 
                     BaseShape shape = enumerator.LoadShape();                    
-                    IMisaNo misaNo = shape as IMisaNo;
+                    IMediaShape mediaShape = shape as IMediaShape;
 
                     // Opacity falls linearly: position 0.3 gives 1 - 0.3 = 0.7. Once the value
                     // turns negative the shape keeps its last opacity. The lookup throws for
@@ -132,7 +132,7 @@ namespace VideoTimeline.MediaDraw.EventsDef
                     if (fadeOpacity < 0)
                         continue;
 
-                    misaNo.SetOpacity(fadeOpacity);
+                    mediaShape.SetOpacity(fadeOpacity);
                     enumerator.UpdateShape(shape);
                 }
             }
@@ -163,11 +163,11 @@ namespace VideoTimeline.MediaDraw.EventsDef
 
                     BaseShape shape = enumerator.LoadShape();
                     int oid = enumerator.Oid;
-                    IMisaNo misaNo = shape as IMisaNo;
+                    IMediaShape mediaShape = shape as IMediaShape;
 
                     // Hiding at the end removes the shapes whatever opacity the last frame
                     // reached.
-                    misaNo.Visible = false;
+                    mediaShape.Visible = false;
                     enumerator.UpdateShape(shape);
                 }
             }

@@ -86,12 +86,12 @@ namespace VideoTimeline.MediaDraw.EventsDef
             shape.MatrixTransform(Globals.Rotate2D(stepAngle, _Centre));
             shape.MatrixTransform(Globals.Scale2D(stepScale, stepScale, _Centre));
             shape.ApplyTransform(Grapher);
-            IMisaNo misaNo = shape as IMisaNo;
-            if (misaNo != null)
+            IMediaShape mediaShape = shape as IMediaShape;
+            if (mediaShape != null)
             {
-                misaNo.SetOpacity((float)(1 - p));
+                mediaShape.SetOpacity((float)(1 - p));
                 if (p >= 1)
-                    misaNo.Visible = false;
+                    mediaShape.Visible = false;
             }
             Layer.UpdateShape(Oid, shape);
             base.Update(t, position, graphics);

@@ -78,13 +78,13 @@ namespace VideoTimeline.MediaDraw.EventsDef
                 return;
 
             BaseShape shape = Layer.LoadShape(Oid);
-            IMisaNo mshape = shape as IMisaNo;
+            IMediaShape mshape = shape as IMediaShape;
 
             if (!_Init)
             {
                 _Init = true;
 
-                // The shape must implement IMisaNo; otherwise mshape is null and this throws.
+                // The shape must implement IMediaShape; otherwise mshape is null and this throws.
                 if (!mshape.Visible)
                     mshape.Visible = true;
             }
@@ -99,7 +99,7 @@ namespace VideoTimeline.MediaDraw.EventsDef
         public override void AfterFinish()
         {
             BaseShape shape = Layer.LoadShape(Oid);
-            IMisaNo mshape = shape as IMisaNo;
+            IMediaShape mshape = shape as IMediaShape;
             // Visibility is forced on at the end even if no update ran, while opacity keeps its
             // last value.
             mshape.Visible = true;

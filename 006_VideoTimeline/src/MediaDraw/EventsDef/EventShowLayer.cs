@@ -87,14 +87,14 @@ namespace VideoTimeline.MediaDraw.EventsDef
 
                         BaseShape shape = enumerator.LoadShape();
 
-                        // Every shape on the layer must implement IMisaNo, or the cast yields
+                        // Every shape on the layer must implement IMediaShape, or the cast yields
                         // null and the next line throws.
-                        IMisaNo misaNo = shape as IMisaNo;
+                        IMediaShape mediaShape = shape as IMediaShape;
                         // Hidden shapes are switched on up front so they can be seen as their
                         // opacity rises.
-                        if (!misaNo.Visible)
+                        if (!mediaShape.Visible)
                         {
-                            misaNo.Visible = true;
+                            mediaShape.Visible = true;
                             enumerator.UpdateShape(shape);
                         }
 
@@ -126,13 +126,13 @@ namespace VideoTimeline.MediaDraw.EventsDef
 
                     BaseShape shape = enumerator.LoadShape();
                     
-                    IMisaNo misaNo = shape as IMisaNo;
+                    IMediaShape mediaShape = shape as IMediaShape;
 
                     // This lookup throws for any shape that BeforeStart did not see.
                     if (fadeOpacity < _FromOpacity[shape.Oid])
                         continue;
 
-                    misaNo.SetOpacity(fadeOpacity);
+                    mediaShape.SetOpacity(fadeOpacity);
 
                     enumerator.UpdateShape(shape);
                 }
@@ -163,11 +163,11 @@ namespace VideoTimeline.MediaDraw.EventsDef
 
                     BaseShape shape = enumerator.LoadShape();
                     int oid = enumerator.Oid;
-                    IMisaNo misaNo = shape as IMisaNo;
+                    IMediaShape mediaShape = shape as IMediaShape;
 
                     // Only visibility is set here. Opacity stays at whatever the last Update
                     // applied.
-                    misaNo.Visible = true;
+                    mediaShape.Visible = true;
                     enumerator.UpdateShape(shape);
                 }
             }

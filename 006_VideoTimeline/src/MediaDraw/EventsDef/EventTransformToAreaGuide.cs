@@ -95,10 +95,10 @@ namespace VideoTimeline.MediaDraw.EventsDef
         /// </summary>
         internal static void GetFrame(BaseShape shape, out double width, out double height, out double angle)
         {
-            IMisaNo misaNo = shape as IMisaNo;
-            width = misaNo != null ? misaNo.RotatedWidth : shape.Bounds.Width;
-            height = misaNo != null ? misaNo.RotatedHeight : shape.Bounds.Height;
-            angle = misaNo != null ? misaNo.RotateAngle : 0;
+            IMediaShape mediaShape = shape as IMediaShape;
+            width = mediaShape != null ? mediaShape.RotatedWidth : shape.Bounds.Width;
+            height = mediaShape != null ? mediaShape.RotatedHeight : shape.Bounds.Height;
+            angle = mediaShape != null ? mediaShape.RotateAngle : 0;
         }
 
         /// <summary>

@@ -11,7 +11,7 @@ namespace VideoTimeline.MediaDraw.Shapes
     /// Image shape that adds visibility, cursor, smoothing, outline effect, drop shadow and glow,
     /// and saves them after the base image data.
     /// </summary>
-    public class MediaAnimatedGifShape : ImageShape, IMisaNo
+    public class MediaAnimatedGifShape : ImageShape, IMediaShape
     {
         OutlineEffect _OutlineEffect;
         /// <summary>

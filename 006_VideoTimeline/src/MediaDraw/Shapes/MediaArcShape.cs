@@ -9,7 +9,7 @@ namespace VideoTimeline.MediaDraw.Shapes
     /// Arc shape with the media extras: fill and stroke opacity, outline and glow effects, drop
     /// shadow, a text overlay and a cursor name, all saved after the base shape's data.
     /// </summary>
-    public class MediaArcShape : ArcShape, IMisaNo
+    public class MediaArcShape : ArcShape, IMediaShape
     {
         #region Private members
 
@@ -428,7 +428,7 @@ namespace VideoTimeline.MediaDraw.Shapes
 
 		#endregion
 
-        #region IMisaNo Members
+        #region IMediaShape Members
 
 
         public OutlineEffect OutlineEffect

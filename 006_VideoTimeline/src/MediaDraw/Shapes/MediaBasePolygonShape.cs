@@ -8,7 +8,7 @@ namespace VideoTimeline.MediaDraw.Shapes
     /// Polygon with fill, stroke, opacity, outline effect, glow, drop shadow and a caption drawn
     /// in its bounds; the base of the media polygons and polygon guides.
     /// </summary>
-    public class MediaBasePolygonShape : PolygonShape, IMisaNo
+    public class MediaBasePolygonShape : PolygonShape, IMediaShape
     {
         #region Constructors
 
@@ -198,7 +198,7 @@ namespace VideoTimeline.MediaDraw.Shapes
 
         #endregion Drawing
 
-        #region IMisaNo Members
+        #region IMediaShape Members
 
         private string _Cursor = "default";
         public string Cursor

@@ -4,7 +4,7 @@ using Lorbefen.MediaGis.Core;
 
 namespace VideoTimeline.MediaDraw.Shapes
 {
-    public class MediaBasePolylineShape : PolylineShape, IMisaNo
+    public class MediaBasePolylineShape : PolylineShape, IMediaShape
     {
         #region Constructors
 
@@ -161,7 +161,7 @@ namespace VideoTimeline.MediaDraw.Shapes
 
         #endregion Drawing
 
-        #region IMisaNo Members
+        #region IMediaShape Members
 
         private string _Cursor = "default";
         public string Cursor

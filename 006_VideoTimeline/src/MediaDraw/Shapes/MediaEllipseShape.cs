@@ -5,7 +5,7 @@ namespace VideoTimeline.MediaDraw.Shapes
     /// <summary>
     /// ellipse based on <see cref="BaseShape"/>
     /// </summary>
-    public class MediaEllipseShape : EllipseShape, IMisaNo
+    public class MediaEllipseShape : EllipseShape, IMediaShape
     {
         OutlineEffect _OutlineEffect;
         MediaTextExShape _TextShape = new MediaTextExShape();

@@ -11,7 +11,7 @@ namespace VideoTimeline.MediaDraw.Shapes
     //--------------------------------------------------------------
     #region class MediaGroupShape
 
-    public class MediaGroupShape : GroupShape, IMisaNo
+    public class MediaGroupShape : GroupShape, IMediaShape
     {
         private OutlineEffect _TextEffect;
         private string _Cursor = "default";
@@ -87,7 +87,7 @@ namespace VideoTimeline.MediaDraw.Shapes
 
         #endregion
         //---------------------------------
-        #region IMisaNo custom implementation
+        #region IMediaShape custom implementation
 
         public override void Draw(Grapher grapher, ref Bitmap bitmap, Graphics graphics, RectReal clipArea, Region region, ShapeDrawMode drawMode)
         {
@@ -341,7 +341,7 @@ namespace VideoTimeline.MediaDraw.Shapes
 
         #endregion
         //---------------------------------
-        #region IMisaNo Members
+        #region IMediaShape Members
         public TextDropShadow DropShadow
         {
             get

@@ -9,7 +9,7 @@ namespace VideoTimeline.MediaDraw.Shapes
     /// <summary>
     /// A dotted, unfilled box. Its hit tests act on Points[0] only, as a single point.
     /// </summary>
-    public class MediaHighlightShape : RectangleShape, IMisaNo
+    public class MediaHighlightShape : RectangleShape, IMediaShape
     {
         /// <summary>
         /// The fields below are initialised before this constructor body runs, despite their

@@ -13,7 +13,7 @@ namespace VideoTimeline.MediaDraw.Shapes
     /// Image shape with text-style outline, drop shadow, chroma key, colour filter, reflection and
     /// an optional second overlay image.
     /// </summary>
-    public class MediaImageShape : ImageShape, IMisaNo
+    public class MediaImageShape : ImageShape, IMediaShape
     {
         public MediaImageShape()
         {

@@ -12,7 +12,7 @@ namespace VideoTimeline.MediaDraw.Shapes
     /// Rounded rectangle with an optional outlined or shadowed border and a caption. Its extra
     /// corner-radius handle is appended after the base class control points.
     /// </summary>
-    public class MediaRoundRectangleShape : RectangleShape, IMisaNo
+    public class MediaRoundRectangleShape : RectangleShape, IMediaShape
     {
         #region Implementation
 
@@ -119,25 +119,25 @@ namespace VideoTimeline.MediaDraw.Shapes
             {
                 if (_OutlineEffect == OutlineEffect.SingleOutline)
                 {
-                    pOutlineText.TextOutline(((IMisaNo)this).FillColor, Glow.OutlineColor1, Glow.Thickness1);
+                    pOutlineText.TextOutline(((IMediaShape)this).FillColor, Glow.OutlineColor1, Glow.Thickness1);
                 }
                 else if (_OutlineEffect == OutlineEffect.DoubleOutline)
                 {
-                    pOutlineText.TextDblOutline(((IMisaNo)this).FillColor, Glow.OutlineColor1, Glow.OutlineColor2, Glow.Thickness1, Glow.Thickness2);
+                    pOutlineText.TextDblOutline(((IMediaShape)this).FillColor, Glow.OutlineColor1, Glow.OutlineColor2, Glow.Thickness1, Glow.Thickness2);
                 }
                 else if (_OutlineEffect == OutlineEffect.TextGlow)
                 {
-                    pOutlineText.TextGlow(((IMisaNo)this).FillColor, Glow.OutlineColor1, Glow.Thickness1);
+                    pOutlineText.TextGlow(((IMediaShape)this).FillColor, Glow.OutlineColor1, Glow.Thickness1);
                 }
                 else if (_OutlineEffect == OutlineEffect.GradientOutline)
                 {
                     // Gradient outline uses one combined width, e.g. Thickness1 3 and Thickness2 2
                     // give 5.
-                    pOutlineText.TextGradOutline(((IMisaNo)this).FillColor, Glow.OutlineColor1, Glow.OutlineColor2, Glow.Thickness1 + Glow.Thickness2);
+                    pOutlineText.TextGradOutline(((IMediaShape)this).FillColor, Glow.OutlineColor1, Glow.OutlineColor2, Glow.Thickness1 + Glow.Thickness2);
                 }
                 else if (_OutlineEffect == OutlineEffect.NoOutline)
                 {
-                    pOutlineText.TextNoOutline(((IMisaNo)this).FillColor);
+                    pOutlineText.TextNoOutline(((IMediaShape)this).FillColor);
                 }
                 else if (_OutlineEffect == OutlineEffect.JustOutline)
                 {
@@ -145,7 +145,7 @@ namespace VideoTimeline.MediaDraw.Shapes
                 }
                 else if (_OutlineEffect == OutlineEffect.DoubleTextGlow)
                 {
-                    pOutlineText.TextDblGlow(((IMisaNo)this).FillColor, Glow.OutlineColor1, Glow.OutlineColor2, Glow.Thickness1, Glow.Thickness2);
+                    pOutlineText.TextDblGlow(((IMediaShape)this).FillColor, Glow.OutlineColor1, Glow.OutlineColor2, Glow.Thickness1, Glow.Thickness2);
                 }
             }
             else
@@ -600,7 +600,7 @@ namespace VideoTimeline.MediaDraw.Shapes
 
         #region Interface Implementations
 
-        #region IMisaNo Members
+        #region IMediaShape Members
 
         public string Cursor
         {

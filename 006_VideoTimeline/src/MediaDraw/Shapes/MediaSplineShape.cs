@@ -8,7 +8,7 @@ namespace VideoTimeline.MediaDraw.Shapes {
     /// Curve shape for overlay scenes that adds visibility, smoothing, outline effect, shadow, glow
     /// and cursor settings on top of the spline.
     /// </summary>
-    public class MediaSplineShape : SplineShape, IMisaNo {
+    public class MediaSplineShape : SplineShape, IMediaShape {
         private OutlineEffect _TextEffect;
         private string _Cursor = "default";
         private bool _Visible = true;

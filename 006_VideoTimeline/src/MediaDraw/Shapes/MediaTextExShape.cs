@@ -14,7 +14,7 @@ namespace VideoTimeline.MediaDraw.Shapes
     /// Text shape for the timeline that adds outline, glow and drop-shadow effects, auto-sizing, a
     /// binding text and a cursor name, and persists them after the base shape data.
     /// </summary>
-    public class MediaTextExShape : TextExShape, IMisaNo
+    public class MediaTextExShape : TextExShape, IMediaShape
     {
         private string _Cursor = "default";        
         private bool _Visible = true;
@@ -484,7 +484,7 @@ namespace VideoTimeline.MediaDraw.Shapes
 
         #endregion
 
-        #region MisaNo Members
+        #region MediaShape Members
 
         public OutlineEffect OutlineEffect
         {

@@ -7,7 +7,7 @@ using Lorbefen.MediaGis.Core;
 
 namespace VideoTimeline.MediaDraw.Shapes
 {
-    public class MediaTextShape : TextShape, IMisaNo
+    public class MediaTextShape : TextShape, IMediaShape
     {
         private string _BindingText;
         private OutlineEffect _TextEffect = OutlineEffect.NoOutline;

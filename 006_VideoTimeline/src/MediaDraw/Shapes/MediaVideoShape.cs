@@ -13,7 +13,7 @@ namespace VideoTimeline.MediaDraw.Shapes
     /// A video clip is shown as a single still frame taken from the file, with chroma key and an
     /// image filter applied before drawing.
     /// </summary>
-    public class MediaVideoShape : ImageShape, IMisaNo
+    public class MediaVideoShape : ImageShape, IMediaShape
     {
         private string _VideoUrl;
         // FX
@@ -264,7 +264,7 @@ namespace VideoTimeline.MediaDraw.Shapes
         }
 
 
-        #region IMisaNo
+        #region IMediaShape
 
         public string FieldName
         {

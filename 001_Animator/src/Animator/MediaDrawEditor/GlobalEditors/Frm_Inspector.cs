@@ -640,7 +640,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
 			if(selectedShapeEditor != null &&
 				this.selectedShapeEditor.Shape is MediaAnimatorShape)
 			{
-				VideoTimeline.MediaDraw.Shapes.MediaAnimatorShape misaNo = this.selectedShapeEditor.Shape as VideoTimeline.MediaDraw.Shapes.MediaAnimatorShape;
+				VideoTimeline.MediaDraw.Shapes.MediaAnimatorShape mediaShape = this.selectedShapeEditor.Shape as VideoTimeline.MediaDraw.Shapes.MediaAnimatorShape;
 
 				#region Loading from File
 
@@ -664,9 +664,9 @@ namespace Animator.MediaDrawEditor.GlobalEditors
 				    // File layout, in order: width and height as Int32, an aspect flag byte
 				    // (non-zero means true), map data, an Int32 layer count, then per layer a
 				    // presence byte, a name string if that byte is non-zero, and the layer data.
-				    misaNo.MovieWidth = br.ReadInt32();
-					misaNo.MovieHeight = br.ReadInt32();
-					misaNo.PreserveAspectRatio = br.ReadByte() == 0 ? false : true;
+				    mediaShape.MovieWidth = br.ReadInt32();
+					mediaShape.MovieHeight = br.ReadInt32();
+					mediaShape.PreserveAspectRatio = br.ReadByte() == 0 ? false : true;
 					
 					VideoTimeline.MemCad.MemoryCad memoryCad = new VideoTimeline.MemCad.MemoryCad();
 					memoryCad.MapData.LoadFromStream(br);
@@ -690,7 +690,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
 					// The flag is cleared first so DoOpen opens the freshly loaded data.
 					memoryCad.IsOpened = false;
 					memoryCad.DoOpen();
-					misaNo.Cad = memoryCad;
+					mediaShape.Cad = memoryCad;
 				}
 				finally
 				{

@@ -47,9 +47,9 @@ namespace Animator.MediaDrawEditor.GlobalEditors
         }
 
         #region Parts of the shape
-        private IMisaNo Misa
+        private IMediaShape MediaShape
         {
-            get { return baseShape as IMisaNo; }
+            get { return baseShape as IMediaShape; }
         }
 
         /// <summary>
@@ -63,7 +63,7 @@ namespace Animator.MediaDrawEditor.GlobalEditors
         /// <summary>
         /// The text inside a rectangle-like shape (or the text shape itself).
         /// </summary>
-        private IMisaNo InsideTextMisa
+        private IMediaShape InsideTextMediaShape
         {
             get { return MediaDrawUtils.GetTextExShape(baseShape); }
         }
@@ -181,32 +181,32 @@ namespace Animator.MediaDrawEditor.GlobalEditors
 
         public string Cursor
         {
-            get { return Misa == null ? default(string) : Misa.Cursor; }
-            set { if (Misa == null) return; Misa.Cursor = value; OnChanged(); }
+            get { return MediaShape == null ? default(string) : MediaShape.Cursor; }
+            set { if (MediaShape == null) return; MediaShape.Cursor = value; OnChanged(); }
         }
 
         public double Rotangle
         {
-            get { return Misa == null ? default(double) : Misa.RotateAngle; }
-            set { if (Misa == null) return; Misa.RotateAngle = value; OnChanged(); }
+            get { return MediaShape == null ? default(double) : MediaShape.RotateAngle; }
+            set { if (MediaShape == null) return; MediaShape.RotateAngle = value; OnChanged(); }
         }
 
         public bool Visible
         {
-            get { return Misa == null || Misa.Visible; }
-            set { if (Misa == null) return; Misa.Visible = value; OnChanged(); }
+            get { return MediaShape == null || MediaShape.Visible; }
+            set { if (MediaShape == null) return; MediaShape.Visible = value; OnChanged(); }
         }
 
         public OutlineEffect OutlineEffect
         {
-            get { return Misa == null ? default(OutlineEffect) : Misa.OutlineEffect; }
-            set { if (Misa == null) return; Misa.OutlineEffect = value; OnChanged(); }
+            get { return MediaShape == null ? default(OutlineEffect) : MediaShape.OutlineEffect; }
+            set { if (MediaShape == null) return; MediaShape.OutlineEffect = value; OnChanged(); }
         }
 
         public SmoothingMode SmoothingMode
         {
-            get { return Misa == null ? default(SmoothingMode) : Misa.SmoothingMode; }
-            set { if (Misa == null) return; Misa.SmoothingMode = value; OnChanged(); }
+            get { return MediaShape == null ? default(SmoothingMode) : MediaShape.SmoothingMode; }
+            set { if (MediaShape == null) return; MediaShape.SmoothingMode = value; OnChanged(); }
         }
 
         public RectReal Bounds
@@ -504,164 +504,164 @@ namespace Animator.MediaDrawEditor.GlobalEditors
 
         public bool DropShadowVisible
         {
-            get { return Misa == null ? default(bool) : Misa.DropShadow.Visible; }
-            set { if (Misa == null) return; Misa.DropShadow.Visible = value; OnChanged(); }
+            get { return MediaShape == null ? default(bool) : MediaShape.DropShadow.Visible; }
+            set { if (MediaShape == null) return; MediaShape.DropShadow.Visible = value; OnChanged(); }
         }
 
         public int DropShadowOffsetX
         {
-            get { return Misa == null ? default(int) : Misa.DropShadow.OffsetX; }
-            set { if (Misa == null) return; Misa.DropShadow.OffsetX = value; OnChanged(); }
+            get { return MediaShape == null ? default(int) : MediaShape.DropShadow.OffsetX; }
+            set { if (MediaShape == null) return; MediaShape.DropShadow.OffsetX = value; OnChanged(); }
         }
 
         public int DropShadowOffsetY
         {
-            get { return Misa == null ? default(int) : Misa.DropShadow.OffsetY; }
-            set { if (Misa == null) return; Misa.DropShadow.OffsetY = value; OnChanged(); }
+            get { return MediaShape == null ? default(int) : MediaShape.DropShadow.OffsetY; }
+            set { if (MediaShape == null) return; MediaShape.DropShadow.OffsetY = value; OnChanged(); }
         }
 
         public int DropShadowThickness
         {
-            get { return Misa == null ? default(int) : Misa.DropShadow.Thickness; }
-            set { if (Misa == null) return; Misa.DropShadow.Thickness = value; OnChanged(); }
+            get { return MediaShape == null ? default(int) : MediaShape.DropShadow.Thickness; }
+            set { if (MediaShape == null) return; MediaShape.DropShadow.Thickness = value; OnChanged(); }
         }
 
         public bool DropShadowExtruded
         {
-            get { return Misa == null ? default(bool) : Misa.DropShadow.Extruded; }
-            set { if (Misa == null) return; Misa.DropShadow.Extruded = value; OnChanged(); }
+            get { return MediaShape == null ? default(bool) : MediaShape.DropShadow.Extruded; }
+            set { if (MediaShape == null) return; MediaShape.DropShadow.Extruded = value; OnChanged(); }
         }
 
         public bool DropShadowDiffused
         {
-            get { return Misa == null ? default(bool) : Misa.DropShadow.Diffused; }
-            set { if (Misa == null) return; Misa.DropShadow.Diffused = value; OnChanged(); }
+            get { return MediaShape == null ? default(bool) : MediaShape.DropShadow.Diffused; }
+            set { if (MediaShape == null) return; MediaShape.DropShadow.Diffused = value; OnChanged(); }
         }
 
         public Color DropShadowColor
         {
-            get { return Misa == null ? default(Color) : Misa.DropShadow.Color; }
-            set { if (Misa == null) return; Misa.DropShadow.Color = Color.FromArgb(Misa.DropShadow.Color.A, value); OnChanged(); }
+            get { return MediaShape == null ? default(Color) : MediaShape.DropShadow.Color; }
+            set { if (MediaShape == null) return; MediaShape.DropShadow.Color = Color.FromArgb(MediaShape.DropShadow.Color.A, value); OnChanged(); }
         }
 
         public int DropShadowTransparency
         {
-            get { return Misa == null ? default(int) : 255 - Misa.DropShadow.Color.A; }
-            set { if (Misa == null) return; Misa.DropShadow.Color = Color.FromArgb(255 - value, Misa.DropShadow.Color); OnChanged(); }
+            get { return MediaShape == null ? default(int) : 255 - MediaShape.DropShadow.Color.A; }
+            set { if (MediaShape == null) return; MediaShape.DropShadow.Color = Color.FromArgb(255 - value, MediaShape.DropShadow.Color); OnChanged(); }
         }
 
         public bool GlowVisible
         {
-            get { return Misa == null ? default(bool) : Misa.Glow.Visible; }
-            set { if (Misa == null) return; Misa.Glow.Visible = value; OnChanged(); }
+            get { return MediaShape == null ? default(bool) : MediaShape.Glow.Visible; }
+            set { if (MediaShape == null) return; MediaShape.Glow.Visible = value; OnChanged(); }
         }
 
         public Color GlowOutlineColor1
         {
-            get { return Misa == null ? default(Color) : Misa.Glow.OutlineColor1; }
-            set { if (Misa == null) return; Misa.Glow.OutlineColor1 = value; OnChanged(); }
+            get { return MediaShape == null ? default(Color) : MediaShape.Glow.OutlineColor1; }
+            set { if (MediaShape == null) return; MediaShape.Glow.OutlineColor1 = value; OnChanged(); }
         }
 
         public Color GlowOutlineColor2
         {
-            get { return Misa == null ? default(Color) : Misa.Glow.OutlineColor2; }
-            set { if (Misa == null) return; Misa.Glow.OutlineColor2 = value; OnChanged(); }
+            get { return MediaShape == null ? default(Color) : MediaShape.Glow.OutlineColor2; }
+            set { if (MediaShape == null) return; MediaShape.Glow.OutlineColor2 = value; OnChanged(); }
         }
 
         public int GlowThickness1
         {
-            get { return Misa == null ? default(int) : Misa.Glow.Thickness1; }
-            set { if (Misa == null) return; Misa.Glow.Thickness1 = value; OnChanged(); }
+            get { return MediaShape == null ? default(int) : MediaShape.Glow.Thickness1; }
+            set { if (MediaShape == null) return; MediaShape.Glow.Thickness1 = value; OnChanged(); }
         }
 
         public int GlowThickness2
         {
-            get { return Misa == null ? default(int) : Misa.Glow.Thickness2; }
-            set { if (Misa == null) return; Misa.Glow.Thickness2 = value; OnChanged(); }
+            get { return MediaShape == null ? default(int) : MediaShape.Glow.Thickness2; }
+            set { if (MediaShape == null) return; MediaShape.Glow.Thickness2 = value; OnChanged(); }
         }
 
         public bool InsideTextDropShadowVisible
         {
-            get { return InsideTextMisa == null ? default(bool) : InsideTextMisa.DropShadow.Visible; }
-            set { if (InsideTextMisa == null) return; InsideTextMisa.DropShadow.Visible = value; OnChanged(); }
+            get { return InsideTextMediaShape == null ? default(bool) : InsideTextMediaShape.DropShadow.Visible; }
+            set { if (InsideTextMediaShape == null) return; InsideTextMediaShape.DropShadow.Visible = value; OnChanged(); }
         }
 
         public int InsideTextDropShadowOffsetX
         {
-            get { return InsideTextMisa == null ? default(int) : InsideTextMisa.DropShadow.OffsetX; }
-            set { if (InsideTextMisa == null) return; InsideTextMisa.DropShadow.OffsetX = value; OnChanged(); }
+            get { return InsideTextMediaShape == null ? default(int) : InsideTextMediaShape.DropShadow.OffsetX; }
+            set { if (InsideTextMediaShape == null) return; InsideTextMediaShape.DropShadow.OffsetX = value; OnChanged(); }
         }
 
         public int InsideTextDropShadowOffsetY
         {
-            get { return InsideTextMisa == null ? default(int) : InsideTextMisa.DropShadow.OffsetY; }
-            set { if (InsideTextMisa == null) return; InsideTextMisa.DropShadow.OffsetY = value; OnChanged(); }
+            get { return InsideTextMediaShape == null ? default(int) : InsideTextMediaShape.DropShadow.OffsetY; }
+            set { if (InsideTextMediaShape == null) return; InsideTextMediaShape.DropShadow.OffsetY = value; OnChanged(); }
         }
 
         public int InsideTextDropShadowThickness
         {
-            get { return InsideTextMisa == null ? default(int) : InsideTextMisa.DropShadow.Thickness; }
-            set { if (InsideTextMisa == null) return; InsideTextMisa.DropShadow.Thickness = value; OnChanged(); }
+            get { return InsideTextMediaShape == null ? default(int) : InsideTextMediaShape.DropShadow.Thickness; }
+            set { if (InsideTextMediaShape == null) return; InsideTextMediaShape.DropShadow.Thickness = value; OnChanged(); }
         }
 
         public bool InsideTextDropShadowExtruded
         {
-            get { return InsideTextMisa == null ? default(bool) : InsideTextMisa.DropShadow.Extruded; }
-            set { if (InsideTextMisa == null) return; InsideTextMisa.DropShadow.Extruded = value; OnChanged(); }
+            get { return InsideTextMediaShape == null ? default(bool) : InsideTextMediaShape.DropShadow.Extruded; }
+            set { if (InsideTextMediaShape == null) return; InsideTextMediaShape.DropShadow.Extruded = value; OnChanged(); }
         }
 
         public bool InsideTextDropShadowDiffused
         {
-            get { return InsideTextMisa == null ? default(bool) : InsideTextMisa.DropShadow.Diffused; }
-            set { if (InsideTextMisa == null) return; InsideTextMisa.DropShadow.Diffused = value; OnChanged(); }
+            get { return InsideTextMediaShape == null ? default(bool) : InsideTextMediaShape.DropShadow.Diffused; }
+            set { if (InsideTextMediaShape == null) return; InsideTextMediaShape.DropShadow.Diffused = value; OnChanged(); }
         }
 
         public Color InsideTextDropShadowColor
         {
-            get { return InsideTextMisa == null ? default(Color) : InsideTextMisa.DropShadow.Color; }
-            set { if (InsideTextMisa == null) return; InsideTextMisa.DropShadow.Color = Color.FromArgb(InsideTextMisa.DropShadow.Color.A, value); OnChanged(); }
+            get { return InsideTextMediaShape == null ? default(Color) : InsideTextMediaShape.DropShadow.Color; }
+            set { if (InsideTextMediaShape == null) return; InsideTextMediaShape.DropShadow.Color = Color.FromArgb(InsideTextMediaShape.DropShadow.Color.A, value); OnChanged(); }
         }
 
         public int InsideTextDropShadowTransparency
         {
-            get { return InsideTextMisa == null ? default(int) : 255 - InsideTextMisa.DropShadow.Color.A; }
-            set { if (InsideTextMisa == null) return; InsideTextMisa.DropShadow.Color = Color.FromArgb(255 - value, InsideTextMisa.DropShadow.Color); OnChanged(); }
+            get { return InsideTextMediaShape == null ? default(int) : 255 - InsideTextMediaShape.DropShadow.Color.A; }
+            set { if (InsideTextMediaShape == null) return; InsideTextMediaShape.DropShadow.Color = Color.FromArgb(255 - value, InsideTextMediaShape.DropShadow.Color); OnChanged(); }
         }
 
         public bool InsideTextGlowVisible
         {
-            get { return InsideTextMisa == null ? default(bool) : InsideTextMisa.Glow.Visible; }
-            set { if (InsideTextMisa == null) return; InsideTextMisa.Glow.Visible = value; OnChanged(); }
+            get { return InsideTextMediaShape == null ? default(bool) : InsideTextMediaShape.Glow.Visible; }
+            set { if (InsideTextMediaShape == null) return; InsideTextMediaShape.Glow.Visible = value; OnChanged(); }
         }
 
         public Color InsideTextGlowOutlineColor1
         {
-            get { return InsideTextMisa == null ? default(Color) : InsideTextMisa.Glow.OutlineColor1; }
-            set { if (InsideTextMisa == null) return; InsideTextMisa.Glow.OutlineColor1 = value; OnChanged(); }
+            get { return InsideTextMediaShape == null ? default(Color) : InsideTextMediaShape.Glow.OutlineColor1; }
+            set { if (InsideTextMediaShape == null) return; InsideTextMediaShape.Glow.OutlineColor1 = value; OnChanged(); }
         }
 
         public Color InsideTextGlowOutlineColor2
         {
-            get { return InsideTextMisa == null ? default(Color) : InsideTextMisa.Glow.OutlineColor2; }
-            set { if (InsideTextMisa == null) return; InsideTextMisa.Glow.OutlineColor2 = value; OnChanged(); }
+            get { return InsideTextMediaShape == null ? default(Color) : InsideTextMediaShape.Glow.OutlineColor2; }
+            set { if (InsideTextMediaShape == null) return; InsideTextMediaShape.Glow.OutlineColor2 = value; OnChanged(); }
         }
 
         public int InsideTextGlowThickness1
         {
-            get { return InsideTextMisa == null ? default(int) : InsideTextMisa.Glow.Thickness1; }
-            set { if (InsideTextMisa == null) return; InsideTextMisa.Glow.Thickness1 = value; OnChanged(); }
+            get { return InsideTextMediaShape == null ? default(int) : InsideTextMediaShape.Glow.Thickness1; }
+            set { if (InsideTextMediaShape == null) return; InsideTextMediaShape.Glow.Thickness1 = value; OnChanged(); }
         }
 
         public int InsideTextGlowThickness2
         {
-            get { return InsideTextMisa == null ? default(int) : InsideTextMisa.Glow.Thickness2; }
-            set { if (InsideTextMisa == null) return; InsideTextMisa.Glow.Thickness2 = value; OnChanged(); }
+            get { return InsideTextMediaShape == null ? default(int) : InsideTextMediaShape.Glow.Thickness2; }
+            set { if (InsideTextMediaShape == null) return; InsideTextMediaShape.Glow.Thickness2 = value; OnChanged(); }
         }
 
         public OutlineEffect InsideTextOutlineEffect
         {
-            get { return InsideTextMisa == null ? default(OutlineEffect) : InsideTextMisa.OutlineEffect; }
-            set { if (InsideTextMisa == null) return; InsideTextMisa.OutlineEffect = value; OnChanged(); }
+            get { return InsideTextMediaShape == null ? default(OutlineEffect) : InsideTextMediaShape.OutlineEffect; }
+            set { if (InsideTextMediaShape == null) return; InsideTextMediaShape.OutlineEffect = value; OnChanged(); }
         }
 
         public bool FormatFlags_DirectionRightToLeft

@@ -12,7 +12,7 @@ namespace VideoTimeline.MediaDraw.Shapes.MoreShapes
     /// Rectangle shape with fill, stroke and opacity settings, an outline effect, glow, drop shadow
     /// and a caption drawn inside its rotated frame.
     /// </summary>
-    public abstract class MediaBaseRectShape : RectangleShape, IMisaNo
+    public abstract class MediaBaseRectShape : RectangleShape, IMediaShape
     {
         private OutlineEffect _OutlineEffect;
         private MediaTextExShape _TextShape = new MediaTextExShape();

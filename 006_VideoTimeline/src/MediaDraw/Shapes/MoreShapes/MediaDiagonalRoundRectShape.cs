@@ -10,7 +10,7 @@ using Lorbefen.MediaGis.Core;
 
 namespace VideoTimeline.MediaDraw.Shapes.MoreShapes
 {
-    public class MediaDiagonalRoundRectShape : RectangleShape, IMisaNo
+    public class MediaDiagonalRoundRectShape : RectangleShape, IMediaShape
     {
         double _UpperLeftRadius;
         double _UpperRightRadius;

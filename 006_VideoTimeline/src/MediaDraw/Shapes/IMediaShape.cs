@@ -4,7 +4,7 @@ using Lorbefen.MediaGis.Core;
 using VideoTimeline.Pages;
 
 namespace VideoTimeline.MediaDraw.Shapes {
-    public interface IMisaNo {
+    public interface IMediaShape {
         OutlineEffect OutlineEffect { get; set; }
         void SetOpacity(float opacity);
         /// <summary>
