@@ -56,7 +56,8 @@ namespace Animator.Tests
             ExpressionSolver solver = new ExpressionSolver(CreateTownsLayer());
             Assert.True(solver.CheckExpression("upper(Name) + ' ' + Pop"));
             Assert.False(solver.CheckExpression("Pop > "));
-            Assert.ThrowsAny<Exception>(() => solver.ParseExpression("Pop > 100 Name"));
+            Exception error = Assert.ThrowsAny<Exception>(() => solver.ParseExpression("Pop > 100 Name"));
+            Assert.Contains("col", error.Message);
             Assert.Null(solver.Expression);
         }
     }

@@ -362,11 +362,13 @@ namespace Lorbefen.MediaGis.Core.Expressions
 
         // Create parser, parse
         Lorbefen.MediaGis.Core.ExpressionParser.Parser parser = new Lorbefen.MediaGis.Core.ExpressionParser.Parser(scanner);
+        parser.errors.errorStream = errors;
         Lorbefen.MediaGis.Core.ExpressionParser.Parser.Solver = this;
         parser.Parse();
 
         if (parser.errors.count > 0)
         {
+          errors.Flush();
           string errorText = Encoding.ASCII.GetString(interiorStream.ToArray());
           Globals.GisError(errorText);
           // On parse errors, the partial results are dropped so callers see a null Expression.
