@@ -6,8 +6,10 @@ using System.Windows.Forms;
 using Animator.MediaDrawEditor;
 using DevExpress.XtraLayout;
 using Lorbefen.MediaGis.Core;
+using VideoTimeline.ImageFilter;
 using VideoTimeline.MediaDraw.CustomParticles;
 using VideoTimeline.MediaDraw.EventsDef;
+using VideoTimeline.MediaDraw.Shapes;
 using VideoTimeline.TrackItems;
 using Xunit;
 using static Animator.Tests.DrawingEditorTests;
@@ -72,6 +74,34 @@ namespace Animator.Tests
                 Assert.Equal(42, AddEvent<EventMove>(ed, "barButtonItem_Move", "Frm_EventMove", Setting("spinX", 42m)).X);
                 Assert.Equal(33, AddEvent<EventRotate>(ed, "barButtonItem_Rotate", "Frm_EventRotate", Setting("txtRotationAngle", "33")).RotationAngle);
                 Assert.Equal(2.5, AddEvent<EventScale>(ed, "barButtonItem_Scale", "Frm_EventScale", Setting("_tbxTo", "2.5")).ScaleTo);
+            });
+        }
+
+        [Fact]
+        public void FilterPropertyEditorWithNoPropertyShownLeavesTheEvent()
+        {
+            OnAShape(ed =>
+            {
+                // The drawn shape becomes a filters shape: Pixelate has listed properties, Invert none.
+                MediaImageFiltersShape filters = new MediaImageFiltersShape(new PointReal(100, 100), new PointReal(300, 200));
+                filters.FilterParameters.Add(new PixelateParams { Id = "p" });
+                filters.FilterParameters.Add(new InvertParams { Id = "i" });
+                Canvas(ed).UpdateShape(1, filters);
+                Canvas(ed).Go(1);
+                AnimatorTrackItem.SaveShapeEvents(Canvas(ed), new List<EventBase>
+                {
+                    new EventImageFilterPropertyValue(Canvas(ed), 1) { FilterId = "p", PropertyName = "Gone", PropertyValue = 3 },
+                });
+                Canvas(ed).CancelFilter();
+                Func<int, Action<Form>, List<EventBase>> edit = (row, answer) => InEventList(ed, "Frm_EventImageFilterPropertyValue", f =>
+                {
+                    Field<ListBox>(f, "listBoxControl_Events").SelectedIndex = row;
+                    return Answer(Field<Button>(f, "simpleButton_Edit").PerformClick, answer);
+                });
+                // the stored property is not among the filter's
+                List<EventBase> events = edit(0, PressOk);
+                EventImageFilterPropertyValue gone = (EventImageFilterPropertyValue)events[0];
+                Assert.Equal(new object[] { "p", "Gone", 3 }, new[] { gone.FilterId, gone.PropertyName, gone.PropertyValue });
             });
         }
 

@@ -130,8 +130,8 @@ namespace Animator.MediaDrawEditor.GlobalEditors
 					this.lbxFilterProerties.SelectedIndex = selIndex;
 				}
 			}
-			// Runs even when no filter matched; it returns at once when either list has no
-			// selection, leaving mediaValueControl null.
+			// Runs even when no filter matched; when either list has no selection it removes any
+			// editor and returns, leaving mediaValueControl null.
 			this.OnSelectedFilterPropertyChanged();
 
 			// The stored value overrides the filter's current value that the editor was seeded
@@ -280,18 +280,18 @@ namespace Animator.MediaDrawEditor.GlobalEditors
 		/// </summary>
 		private void OnSelectedFilterPropertyChanged()
 		{
-			if (this.lbxFilterProerties.SelectedIndex < 0
-				|| this.dglCBFilters.SelectedIndex < 0)
-				return;
-
 			// The previous editor is removed from the panel and disposed before a new one is
-			// built, so the panel holds at most one editor.
+			// built, so the panel holds at most one editor and none while no property is selected.
 			if (this.mediaValueControl != null)
 			{
 				this.panelControl4.Controls.Clear();
 				this.mediaValueControl.Dispose();
 				this.mediaValueControl = null;
 			}
+
+			if (this.lbxFilterProerties.SelectedIndex < 0
+				|| this.dglCBFilters.SelectedIndex < 0)
+				return;
 
 			MediaImageFiltersShape imageFilterShape = this.aventimagepropertyvalue.Layer.LoadShape(this.aventimagepropertyvalue.Oid) as MediaImageFiltersShape;
 			ImageFilterParams ifparams = imageFilterShape.FilterParameters[this.dglCBFilters.SelectedIndex];
