@@ -91,6 +91,7 @@ namespace Animator.Tests
                 AnimatorTrackItem.SaveShapeEvents(Canvas(ed), new List<EventBase>
                 {
                     new EventImageFilterPropertyValue(Canvas(ed), 1) { FilterId = "p", PropertyName = "Gone", PropertyValue = 3 },
+                    new EventImageFilterPropertyValue(Canvas(ed), 1) { FilterId = "p", PropertyName = "NumPixels", PropertyValue = 5 },
                 });
                 Canvas(ed).CancelFilter();
                 Func<int, Action<Form>, List<EventBase>> edit = (row, answer) => InEventList(ed, "Frm_EventImageFilterPropertyValue", f =>
@@ -99,9 +100,12 @@ namespace Animator.Tests
                     return Answer(Field<Button>(f, "simpleButton_Edit").PerformClick, answer);
                 });
                 // the stored property is not among the filter's
-                List<EventBase> events = edit(0, PressOk);
-                EventImageFilterPropertyValue gone = (EventImageFilterPropertyValue)events[0];
+                edit(0, PressOk);
+                // the user switches to the filter without properties
+                List<EventBase> events = edit(1, f => { Field<ListBox>(f, "dglCBFilters").SelectedIndex = 1; PressOk(f); });
+                EventImageFilterPropertyValue gone = (EventImageFilterPropertyValue)events[0], pixels = (EventImageFilterPropertyValue)events[1];
                 Assert.Equal(new object[] { "p", "Gone", 3 }, new[] { gone.FilterId, gone.PropertyName, gone.PropertyValue });
+                Assert.Equal(new object[] { "p", "NumPixels", 5 }, new[] { pixels.FilterId, pixels.PropertyName, pixels.PropertyValue });
             });
         }
 

@@ -256,8 +256,9 @@ namespace Animator.MediaDrawEditor.GlobalEditors
 				// replaces it below; if that name is not found, SelectedIndex becomes -1 and no
 				// value editor is built.
 				this.lbxFilterProerties.SelectedIndex = 0;
-				this.OnSelectedFilterPropertyChanged();
 			}
+			// Also runs for a filter without listed properties, so the previous filter's editor goes.
+			this.OnSelectedFilterPropertyChanged();
 
 			this.isLoading = false;
 		}
