@@ -78,6 +78,17 @@ namespace Animator.Tests
         }
 
         [Fact]
+        public void ScaleEditorKeepsTheScaleForANonNumericEntry()
+        {
+            OnAShape(ed =>
+            {
+                EventScale scale = AddEvent<EventScale>(ed, "barButtonItem_Scale", "Frm_EventScale", f => { Set(f, "_tbxFrom", "abc"); Set(f, "_tbxTo", "2.5"); PressOk(f); });
+                Assert.Equal(100, scale.ScaleFrom);
+                Assert.Equal(2.5, scale.ScaleTo);
+            });
+        }
+
+        [Fact]
         public void FilterPropertyEditorWithNoPropertyShownLeavesTheEvent()
         {
             OnAShape(ed =>

@@ -105,10 +105,10 @@ namespace Animator.MediaDrawEditor.GlobalEditors {
       // Casting the index back assumes the combo items are the ScaleAxis names in declaration
       // order with values 0, 1, 2 and so on, as filled above.
       es.ScaleAxis = (ScaleAxis)_cbScaleAxis.SelectedIndex;
-      // The From and To boxes have no mask, so text that does not parse as a double throws here
-      // after the dialog has closed, and the fields above are already written.
-      es.ScaleFrom = Convert.ToDouble(_tbxFrom.Text);
-      es.ScaleTo = Convert.ToDouble(_tbxTo.Text);
+      // The From and To boxes have no mask; an empty or non-numeric entry keeps the previous value.
+      double scale;
+      if (double.TryParse(_tbxFrom.Text, out scale)) es.ScaleFrom = scale;
+      if (double.TryParse(_tbxTo.Text, out scale)) es.ScaleTo = scale;
       // With no guide chosen (cleared with the delete button or never matched) an empty name is
       // stored.
       es.AreaGuideShapeName = _tbAreaGuide.SelectedItem != null?_tbAreaGuide.SelectedItem.ToString():string.Empty;
