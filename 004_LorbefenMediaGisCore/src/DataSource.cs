@@ -492,13 +492,15 @@ namespace Lorbefen.MediaGis.Core
         /// <summary>
         /// This method is used by the application to communicate that a event occured and then the event occured.
         /// </summary>
-        public void OnBeforeDragDrop(Layer layer, int oid, bool accept)
+        public void OnBeforeDragDrop(Layer layer, int oid, ref bool accept)
         {
-            // Unlike the other accept events, accept is passed by value here, so whatever a
-            // handler sets on the arguments never reaches the caller.
             var eh = Events[BeforeDragDropEventKey] as ShapeAcceptEventHandler;
             if (eh != null)
-                eh(this, new ShapeAcceptEventArgs(layer, oid, accept));
+            {
+                var e = new ShapeAcceptEventArgs(layer, oid, accept);
+                eh(this, e);
+                accept = e.Accept;
+            }
         }
         /// <summary>
         /// Queries if the event is defined.

@@ -62,6 +62,22 @@ namespace Animator.Tests
         }
 
         [Fact]
+        public void AcceptHandlersAnswerReachesTheCaller()
+        {
+            using (Cad cad = new Cad())
+            {
+                Layer layer = NewLayer(cad);
+                int oid = layer.AddShape(Square(0, 0, 10));
+                cad.BeforeDragDrop += (s, e) => e.Accept = false;
+
+                bool drop = true;
+                cad.OnBeforeDragDrop(layer, oid, ref drop);
+
+                Assert.False(drop);
+            }
+        }
+
+        [Fact]
         public void SavedXmlOpensWithTheSameShapes()
         {
             string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xml");

@@ -146,9 +146,7 @@ namespace Lorbefen.MediaGis.WinForms.Actions
                     if (cPtType == ControlPointType.MiddleArcControlPoint)
                     {
                         mapViewer.DataSource.OnBeforeDragDrop(
-                            _currentLayer, _currentOid, accept);
-                        // accept is passed by value and never changes, so this early return is
-                        // never taken.
+                            _currentLayer, _currentOid, ref accept);
                         if (!accept)
                             return;
                     }
