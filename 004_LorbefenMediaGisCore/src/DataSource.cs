@@ -848,13 +848,15 @@ namespace Lorbefen.MediaGis.Core
         /// <summary>
         /// This method is used by the application to communicate that a event occured and then the event occured.
         /// </summary>
-        public void OnIsControlPointSelectable(BaseShape shape, Layer layer, int oid, int index, ControlPointType controlPointType, bool accept)
+        public void OnIsControlPointSelectable(BaseShape shape, Layer layer, int oid, int index, ControlPointType controlPointType, ref bool accept)
         {
-            // accept is passed by value and nothing is read back from the arguments, so the caller
-            // gets no answer through this method.
             var eh = Events[IsControlPointSelectableEventKey] as IsControlPointSelectableEventHandler;
             if (eh != null)
-                eh(this, new IsControlPointSelectableEventArgs(shape, layer, oid, index, controlPointType, accept));
+            {
+                var e = new IsControlPointSelectableEventArgs(shape, layer, oid, index, controlPointType, accept);
+                eh(this, e);
+                accept = e.Accept;
+            }
         }
         /// <summary>
         /// Queries if the event is defined.

@@ -69,11 +69,14 @@ namespace Animator.Tests
                 Layer layer = NewLayer(cad);
                 int oid = layer.AddShape(Square(0, 0, 10));
                 cad.BeforeDragDrop += (s, e) => e.Accept = false;
+                cad.IsControlPointSelectable += (s, e) => e.Accept = false;
 
-                bool drop = true;
+                bool drop = true, selectable = true;
                 cad.OnBeforeDragDrop(layer, oid, ref drop);
+                cad.OnIsControlPointSelectable(layer.LoadShape(oid), layer, oid, 0, ControlPointType.CP_VERTICE, ref selectable);
 
                 Assert.False(drop);
+                Assert.False(selectable);
             }
         }
 

@@ -174,6 +174,22 @@ namespace Animator.Tests
         }
 
         [Fact]
+        public void ReshapeLeavesAVertexTheDataSourceRefuses()
+        {
+            int oid = AddSquare(100, 100, 100);
+            int asked = 0;
+            _cad.IsControlPointSelectable += (s, e) => { asked++; e.Accept = false; };
+            _commander.DoCommand("RESHAPE");
+
+            Click(150, 100);
+            Click(100, 100);
+            Click(50, 50);
+
+            Assert.True(asked > 0);
+            AssertNear(new RectReal(100, 100, 200, 200), _layer.LoadShape(oid).Bounds);
+        }
+
+        [Fact]
         public void UndoRemovesTheAddedShapeAndRedoBringsItBack()
         {
             int oid = AddSquare(100, 100, 100);

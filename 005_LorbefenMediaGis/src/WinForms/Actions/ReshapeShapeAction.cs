@@ -990,9 +990,7 @@ namespace Lorbefen.MediaGis.WinForms.Actions
                                 if (_SelectedVertices.IndexOfValue(i) < 0)
                                 {
                                     bool selectable = true;
-                                    // selectable is passed by value, so it stays true whatever the
-                                    // handler does.
-                                    mapViewer.DataSource.OnIsControlPointSelectable(shape, _CurrentLayer, _CurrentOid, i, shape.GetControlPointType(i), selectable);
+                                    mapViewer.DataSource.OnIsControlPointSelectable(shape, _CurrentLayer, _CurrentOid, i, shape.GetControlPointType(i), ref selectable);
                                     if (selectable)
                                     {
                                         _SelectedVertices.Add(i);
@@ -1077,7 +1075,7 @@ namespace Lorbefen.MediaGis.WinForms.Actions
 						if( idxPicked >= 0 && Distance<=ApertureQuote)
 						{
 							bool selectable = true;
-							mapViewer.DataSource.OnIsControlPointSelectable(shape, _CurrentLayer, _CurrentOid, idxPicked, shape.GetControlPointType(idxPicked), selectable);
+							mapViewer.DataSource.OnIsControlPointSelectable(shape, _CurrentLayer, _CurrentOid, idxPicked, shape.GetControlPointType(idxPicked), ref selectable);
 							if (selectable)
 							{
 								AddEnabled = true;
@@ -1094,7 +1092,7 @@ namespace Lorbefen.MediaGis.WinForms.Actions
 							{
 
 								bool selectable = true;
-								mapViewer.DataSource.OnIsControlPointSelectable(shape, _CurrentLayer, _CurrentOid, Globals.Preferences.GNumPoint, ControlPointType.CP_SEGMENT_SELECTED, selectable);
+								mapViewer.DataSource.OnIsControlPointSelectable(shape, _CurrentLayer, _CurrentOid, Globals.Preferences.GNumPoint, ControlPointType.CP_SEGMENT_SELECTED, ref selectable);
 								if (selectable)
 								{
 
