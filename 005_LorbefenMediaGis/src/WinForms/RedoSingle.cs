@@ -153,23 +153,23 @@ namespace Lorbefen.MediaGis.WinForms
         BaseShape shape;
         int shapeIndex;
         // Fields are read in the order AddRedo wrote them; a record whose layer no longer exists
-        // is skipped without reading its shape data.
+        // is still read in full but not applied.
         for (int i = 1; i <= _count; i++)
         {
           UndoAction action = (UndoAction)r.ReadByte();
           bool hasLayerName = r.ReadByte() != 0;
           string layerName = hasLayerName ? r.ReadString() : string.Empty;
           int oid = r.ReadInt32();
+          shape = null;
+          if (action == UndoAction.Untransform)
+          {
+            shapeIndex = r.ReadInt32();
+            shape = Globals.CreateShape(shapeIndex, 1);
+            shape.LoadFromStream(r);
+          }
           Layer layer = _mapViewer.DataSource.Layers.LayerByName(layerName);
           if (layer != null)
           {
-            shape = null;
-            if (action == UndoAction.Untransform)
-            {
-              shapeIndex = r.ReadInt32();
-              shape = Globals.CreateShape(shapeIndex, 1);
-              shape.LoadFromStream(r);
-            }
             switch (action)
             {
               // Each recorded undo action is replayed as its inverse.
