@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Lorbefen.MediaGis.Core;
 using Lorbefen.MediaGis.WinForms;
@@ -185,6 +186,30 @@ namespace Animator.Tests
 
             _map.Redo.Redo();
             Assert.Equal(new[] { oid }, _layer.GetAllRecords());
+        }
+
+        [Fact]
+        public void UndoAndRedoOfAMoveSkipALayerDeletedSinceTheStep()
+        {
+            // One step records a square on each of three layers; the first layer is deleted before
+            // the undo and the second before the redo.
+            Func<double, PolygonShape> square = x => new PolygonShape(new[] { new PointReal(x, x), new PointReal(x + 50, x), new PointReal(x + 50, x + 50), new PointReal(x, x) });
+            Layer[] layers = { _layer, _cad.Layers[_cad.AddLayer("B")], _cad.Layers[_cad.AddLayer("C")] };
+            int[] oids = layers.Select(l => l.AddShape(square(100))).ToArray();
+            _map.Undo.BeginUndo(UndoAction.Untransform);
+            for (int i = 0; i < 3; i++)
+                _map.Undo.AddUndo(layers[i], oids[i], UndoAction.Untransform);
+            _map.Undo.EndUndo();
+            for (int i = 0; i < 3; i++)
+                layers[i].UpdateShape(oids[i], square(200));
+
+            _cad.DeleteLayer("Shapes");
+            _map.Undo.Undo();
+            Assert.Equal(100, layers[2].LoadShape(oids[2]).Bounds.Emin.X);
+
+            _cad.DeleteLayer("B");
+            _map.Redo.Redo();
+            Assert.Equal(200, layers[2].LoadShape(oids[2]).Bounds.Emin.X);
         }
 
         [Fact]

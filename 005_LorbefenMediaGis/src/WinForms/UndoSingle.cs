@@ -243,15 +243,15 @@ namespace Lorbefen.MediaGis.WinForms {
                     }
                     int oid = this._reader.ReadInt32();
                     BaseShape shape = null;
+                    // An Untransform record's shape bytes are consumed even when the layer is
+                    // missing, so the following records are read from the right position.
+                    if (b == UndoAction.Untransform) {
+                        int shapeIndex = this._reader.ReadInt32();
+                        shape = Globals.CreateShape(shapeIndex, 1);
+                        shape.LoadFromStream(this._reader);
+                    }
                     Layer layer = this._mapViewer.DataSource.Layers.LayerByName(layerName);
-                    // When the layer is missing, an Untransform record's shape bytes are not
-                    // consumed. The following records would then be read from the wrong position.
                     if (layer != null) {
-                        if (b == UndoAction.Untransform) {
-                            int shapeIndex = this._reader.ReadInt32();
-                            shape = Globals.CreateShape(shapeIndex, 1);
-                            shape.LoadFromStream(this._reader);
-                        }
                         // The redo entry is added before the change is applied, so redo can
                         // capture the state it had beforehand.
                         this._mapViewer.Redo.AddRedo(layer, oid, b);
