@@ -14,6 +14,7 @@ using VideoTimeline.MediaDraw.Shapes;
 using VideoTimeline.TrackItems;
 using VideoTimeline.TracksCore;
 using Xunit;
+using UndoAction = Lorbefen.MediaGis.WinForms.UndoAction;
 using static Animator.Tests.TestHelpers;
 
 namespace Animator.Tests
@@ -258,6 +259,26 @@ namespace Animator.Tests
                 Add(control, commander, new AudioTrackItem("a.wav", TimeSpan.FromSeconds(2), TimeSpan.FromSeconds(8), 1), 5);
                 Assert.StartsWith("Track 3 ", Items(control.TracksSource).Single());
             }
+        }
+
+        [Fact]
+        public void UndoOfAMoveSkipsATrackRenamedSinceTheStep()
+        {
+            TrackControl control = new TrackControl();
+            new MemSourceStorage(control.TracksSource);
+            Track first = control.TracksSource.AddTrack("Track 1"), second = control.TracksSource.AddTrack("Track 2");
+            int a = first.AddTrackItem(new AudioTrackItem("a.wav", TimeSpan.Zero, TimeSpan.FromSeconds(1), 1));
+            int b = second.AddTrackItem(new AudioTrackItem("b.wav", TimeSpan.Zero, TimeSpan.FromSeconds(1), 1));
+            control.Undo.BeginUndo(UndoAction.Transform);
+            control.Undo.AddUndo(first, a, UndoAction.Transform);
+            control.Undo.AddUndo(second, b, UndoAction.Transform);
+            control.Undo.EndUndo();
+            second.UpdateTrackItem(b, new AudioTrackItem("b.wav", TimeSpan.FromSeconds(5), TimeSpan.FromSeconds(6), 1));
+
+            first.Name = "Renamed";
+            control.Undo.Undo();
+            Assert.Equal(0, ((BaseTrackItem)second.LoadTrackItem(b)).TrackStart.TotalMilliseconds);
+            control.Dispose();
         }
 
         [Fact]

@@ -268,22 +268,21 @@ namespace VideoTimeline.Undo
                     int trackId = _Reader.ReadInt32();
 
                     TrackItem tempItem = null;
+                    // A Transform record is read in full even when no track matches the name, so
+                    // the next record starts where this one ends.
+                    if (action == UndoAction.Transform)
+                    {
+                        // Point count and type are read before the body because
+                        // CreateTrackItem needs both to build the right item before
+                        // LoadFromStream.
+                        int numPoints = _Reader.ReadInt32();
+                        int type = _Reader.ReadInt32();
+                        tempItem = Engine.TimelineGlobals.CreateTrackItem(type, numPoints);
+                        tempItem.LoadFromStream(_Reader);
+                    }
                     Track tt = _TracksControl.TracksSource.Tracks.TrackByName(sourceName);
-                    // When no track matches the name, the rest of the record is not read. For a
-                    // Transform, the next record would then start inside this one's data.
                     if (tt != null)
                     {
-                        if (action == UndoAction.Transform)
-                        {
-                            // Point count and type are read before the body because
-                            // CreateTrackItem needs both to build the right item before
-                            // LoadFromStream.
-                            int numPoints = _Reader.ReadInt32();
-                            int type = _Reader.ReadInt32();
-                            tempItem = Engine.TimelineGlobals.CreateTrackItem(type, numPoints);
-                            tempItem.LoadFromStream(_Reader);
-                        }
-
                         // The action is handed to redo before it is undone here, with the same
                         // track, id and action.
                         _TracksControl.Redo.AddRedo(tt, trackId, action);
