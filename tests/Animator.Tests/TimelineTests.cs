@@ -282,6 +282,22 @@ namespace Animator.Tests
         }
 
         [Fact]
+        public void AnimatorShapeWithANamelessMemoryLayerLoadsWhatFollowsIt()
+        {
+            MediaAnimatorShape saved = new MediaAnimatorShape(new PointReal(0, 0), new PointReal(100, 100)) { Duration = 1234 };
+            saved.Cad.AddLayer("");
+            saved.Cad.AddLayer("Top");
+            MemoryStream stream = new MemoryStream();
+            saved.SaveToStream(new BinaryWriter(stream));
+            stream.Position = 0;
+
+            MediaAnimatorShape loaded = new MediaAnimatorShape();
+            loaded.LoadFromStream(new BinaryReader(stream));
+            Assert.Equal(new[] { "Canvas", "Top" }, loaded.Cad.MemoryLayers.Keys);
+            Assert.Equal(1234, loaded.Duration);
+        }
+
+        [Fact]
         public void ControlClosesWithAStepLeftToRedo()
         {
             TrackControl control = new TrackControl();

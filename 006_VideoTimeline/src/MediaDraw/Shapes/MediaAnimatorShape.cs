@@ -126,13 +126,12 @@ namespace VideoTimeline.MediaDraw.Shapes
                     name = reader.ReadString();
                 else
                     name = string.Empty;
-                // The layer body is read only when a name is present, while SaveToStream writes
-                // the body for every layer, so a nameless layer leaves its body unread in the
-                // stream.
+                // SaveToStream writes the body for every layer, so it is read even for a
+                // nameless layer, which is not added.
+                MemoryLayer memory_layer = new MemoryLayer();
+                memory_layer.LoadFromStream(reader);
                 if (string.IsNullOrEmpty(name) == false)
                 {
-                    MemoryLayer memory_layer = new MemoryLayer();
-                    memory_layer.LoadFromStream(reader);
                     _Cad.MemoryLayers.Add(name, memory_layer);
                 }
             }
