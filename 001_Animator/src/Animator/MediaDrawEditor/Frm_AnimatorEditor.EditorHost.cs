@@ -244,16 +244,13 @@ namespace Animator.MediaDrawEditor
                 for (int i = 0; i < cntOfLayers; i++)
                 {
                     // Each layer record starts with a flag byte; a zero flag means no path string
-                    // and no layer body follow, so the loop moves to the next record without
-                    // reading more.
+                    // follows. The layer body always follows and is read, but only a layer with a
+                    // path is added.
                     string path = br.ReadByte() != 0 ? br.ReadString() : string.Empty;
-                    // A layer body is only read when its path is non-empty, so a record with a set
-                    // flag but an empty path contributes no body to the stream.
+                    MemoryLayer layer = new MemoryLayer();
+                    layer.LoadFromStream(br);
                     if (!string.IsNullOrEmpty(path))
                     {
-                        MemoryLayer layer = new MemoryLayer();
-                        layer.LoadFromStream(br);
-
                         mediaAnimatorShape.Cad.MemoryLayers.Add(path, layer);
                     }
                 }

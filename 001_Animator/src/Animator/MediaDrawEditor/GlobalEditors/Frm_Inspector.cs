@@ -677,12 +677,12 @@ namespace Animator.MediaDrawEditor.GlobalEditors
 						string memLayerName = String.Empty;
 						if(br.ReadByte() != 0)
 							memLayerName = br.ReadString();
-						// A layer with no name or an empty name has no layer data following it, so
-						// nothing more is read for that entry.
+						// The layer data follows every entry and is read, but a layer with no name
+						// or an empty name is not added.
+						var memLyr = new VideoTimeline.MemCad.MemoryLayer();
+						memLyr.LoadFromStream(br);
 						if(String.IsNullOrEmpty(memLayerName) == false)
 						{
-							var memLyr = new VideoTimeline.MemCad.MemoryLayer();
-							memLyr.LoadFromStream(br);
 							memoryCad.MemoryLayers.Add(memLayerName, memLyr);
 						}
 					}
