@@ -31,6 +31,11 @@ namespace Animator.Tests
                     OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, x1 + (x2 - x1) * i / 4, y1 + (y2 - y1) * i / 4, 0));
                 OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, x2, y2, 0));
             }
+
+            public void Key(Keys keyData)
+            {
+                OnKeyUp(new KeyEventArgs(keyData));
+            }
         }
 
         readonly Form _form = new Form();
@@ -171,6 +176,18 @@ namespace Animator.Tests
             Application.DoEvents();
 
             AssertNear(new RectReal(150, 80, 250, 180), _layer.LoadShape(oid).Bounds);
+        }
+
+        [Fact]
+        public void ControlArrowsNudgeTheSelectionTenPixelsTheirWay()
+        {
+            int oid = AddSquare(100, 100, 100);
+            Click(150, 150);
+
+            _map.Key(Keys.Control | Keys.Left);
+            AssertNear(new RectReal(90, 100, 190, 200), _layer.LoadShape(oid).Bounds);
+            _map.Key(Keys.Control | Keys.Up);
+            AssertNear(new RectReal(90, 110, 190, 210), _layer.LoadShape(oid).Bounds);
         }
 
         [Fact]

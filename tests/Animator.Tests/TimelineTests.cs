@@ -261,6 +261,22 @@ namespace Animator.Tests
         }
 
         [Fact]
+        public void ControlArrowsNudgeTheSelectionTenPixelsTheirWay()
+        {
+            using (Form form = Timeline(out TrackControl control, out TrackCommander commander))
+            {
+                Track track = control.TracksSource.Tracks[0];
+                int oid = track.AddTrackItem(new AudioTrackItem("a.wav", TimeSpan.FromSeconds(10), TimeSpan.FromSeconds(16), 1));
+                control.Selection.Add(track, oid);
+                double start = ((BaseTrackItem)track.LoadTrackItem(oid)).TrackStart.TotalMilliseconds, ten = control.Grapher.DistToRealX(10);
+                typeof(Control).GetMethod("OnKeyUp", Any).Invoke(control, new object[] { new KeyEventArgs(Keys.Control | Keys.Left) });
+                Assert.Equal(start - ten, ((BaseTrackItem)track.LoadTrackItem(oid)).TrackStart.TotalMilliseconds, 0);
+                typeof(Control).GetMethod("OnKeyUp", Any).Invoke(control, new object[] { new KeyEventArgs(Keys.Control | Keys.Right) });
+                Assert.Equal(start, ((BaseTrackItem)track.LoadTrackItem(oid)).TrackStart.TotalMilliseconds, 0);
+            }
+        }
+
+        [Fact]
         public void ControlClosesWithAStepLeftToRedo()
         {
             TrackControl control = new TrackControl();

@@ -478,7 +478,7 @@ namespace Lorbefen.MediaGis.WinForms
                     if (baseMapControl == null || baseMapControl.Selection.Count == 0 || !Commander.DefaultCanTransform)
                         return;
 
-                    if ((e.KeyValue == (int)Keys.Up) || (e.KeyValue == (int)Keys.Down) || (e.KeyValue == (int)Keys.Right) || (e.KeyValue == (int)Keys.Left))
+                    if ((e.KeyCode == Keys.Up) || (e.KeyCode == Keys.Down) || (e.KeyCode == Keys.Right) || (e.KeyCode == Keys.Left))
                     {
                         step = e.Control? 10 : 1;
                         dx = baseMapControl.Grapher.DistToRealX(step);

@@ -558,8 +558,8 @@ namespace VideoTimeline.CommanderCore
             {
                 return;
             }
-            if (e.KeyValue == (int)Keys.Up || e.KeyValue == (int)Keys.Down ||
-                e.KeyValue == (int)Keys.Right || e.KeyValue == (int)Keys.Left)
+            if (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down ||
+                e.KeyCode == Keys.Right || e.KeyCode == Keys.Left)
             {
                 // Arrow nudges move one pixel, or ten with Control, converted to real units at the
                 // current zoom.

@@ -698,8 +698,8 @@ namespace VideoTimeline.MediaDraw.DrawTracks
                 return;
             }
 
-            if (e.KeyValue == Convert.ToByte((Keys.Up)) || e.KeyValue == Convert.ToByte(Keys.Down)
-                || e.KeyValue == Convert.ToByte((Keys.Right)) || e.KeyValue == Convert.ToByte((Keys.Left)))
+            if (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down
+                || e.KeyCode == Keys.Right || e.KeyCode == Keys.Left)
             {
                 // Ctrl nudges 10 pixels instead of 1, converted to timeline units at the current
                 // zoom.
