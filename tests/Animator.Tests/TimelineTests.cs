@@ -277,6 +277,19 @@ namespace Animator.Tests
         }
 
         [Fact]
+        public void ShapesAddedToAZappedDrawingLayerAreFound()
+        {
+            Layer layer = new AnimatorTrackItem("anim", TimeSpan.Zero, TimeSpan.FromSeconds(1), 1).Cad.Layers[0];
+            layer.AddShape(new MediaEllipseShape(new PointReal(0, 0), new PointReal(10, 10)));
+            layer.Zap();
+            int first = layer.AddShape(new MediaEllipseShape(new PointReal(100, 100), new PointReal(200, 200)));
+            int second = layer.AddShape(new MediaEllipseShape(new PointReal(300, 100), new PointReal(400, 200)));
+            List<int> found = new List<int>();
+            layer.RTree.Search(new RectReal(0, 0, 500, 500), found);
+            Assert.Equal(new[] { first, second }, found);
+        }
+
+        [Fact]
         public void ControlClosesWithAStepLeftToRedo()
         {
             TrackControl control = new TrackControl();
