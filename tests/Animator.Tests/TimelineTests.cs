@@ -9,6 +9,7 @@ using VideoTimeline;
 using VideoTimeline.CommanderCore;
 using VideoTimeline.ImageFilter;
 using VideoTimeline.MediaDraw;
+using VideoTimeline.MediaDraw.DrawTracks;
 using VideoTimeline.MediaDraw.EventsDef;
 using VideoTimeline.MediaDraw.Shapes;
 using VideoTimeline.TrackItems;
@@ -287,6 +288,19 @@ namespace Animator.Tests
             List<int> found = new List<int>();
             layer.RTree.Search(new RectReal(0, 0, 500, 500), found);
             Assert.Equal(new[] { first, second }, found);
+        }
+
+        [Fact]
+        public void DrawTrackCommanderTellsAfterCommandWhenAnActionIsKilled()
+        {
+            using (DrawTrackCommander commander = new DrawTrackCommander())
+            {
+                List<string> ended = new List<string>();
+                commander.AfterCommand += (sender, e) => ended.Add(e.ActionID);
+                DrawTrackAction action = new DrawTrackDefaultAction { ActionID = "draw" };
+                commander.KillAction(ref action);
+                Assert.Equal(new[] { "draw" }, ended);
+            }
         }
 
         [Fact]
