@@ -9,6 +9,7 @@ using VideoTimeline;
 using VideoTimeline.CommanderCore;
 using VideoTimeline.ImageFilter;
 using VideoTimeline.MediaDraw;
+using VideoTimeline.MediaDraw.DrawTracks;
 using VideoTimeline.MediaDraw.EventsDef;
 using VideoTimeline.MediaDraw.Shapes;
 using VideoTimeline.TrackItems;
@@ -295,6 +296,48 @@ namespace Animator.Tests
             loaded.LoadFromStream(new BinaryReader(stream));
             Assert.Equal(new[] { "Canvas", "Top" }, loaded.Cad.MemoryLayers.Keys);
             Assert.Equal(1234, loaded.Duration);
+        }
+
+        [Fact]
+        public void ControlArrowsNudgeTheSelectionTenPixelsTheirWay()
+        {
+            using (Form form = Timeline(out TrackControl control, out TrackCommander commander))
+            {
+                Track track = control.TracksSource.Tracks[0];
+                int oid = track.AddTrackItem(new AudioTrackItem("a.wav", TimeSpan.FromSeconds(10), TimeSpan.FromSeconds(16), 1));
+                control.Selection.Add(track, oid);
+                double start = ((BaseTrackItem)track.LoadTrackItem(oid)).TrackStart.TotalMilliseconds, ten = control.Grapher.DistToRealX(10);
+                typeof(Control).GetMethod("OnKeyUp", Any).Invoke(control, new object[] { new KeyEventArgs(Keys.Control | Keys.Left) });
+                Assert.Equal(start - ten, ((BaseTrackItem)track.LoadTrackItem(oid)).TrackStart.TotalMilliseconds, 0);
+                typeof(Control).GetMethod("OnKeyUp", Any).Invoke(control, new object[] { new KeyEventArgs(Keys.Control | Keys.Right) });
+                Assert.Equal(start, ((BaseTrackItem)track.LoadTrackItem(oid)).TrackStart.TotalMilliseconds, 0);
+            }
+        }
+
+        [Fact]
+        public void ShapesAddedToAZappedDrawingLayerAreFound()
+        {
+            Layer layer = new AnimatorTrackItem("anim", TimeSpan.Zero, TimeSpan.FromSeconds(1), 1).Cad.Layers[0];
+            layer.AddShape(new MediaEllipseShape(new PointReal(0, 0), new PointReal(10, 10)));
+            layer.Zap();
+            int first = layer.AddShape(new MediaEllipseShape(new PointReal(100, 100), new PointReal(200, 200)));
+            int second = layer.AddShape(new MediaEllipseShape(new PointReal(300, 100), new PointReal(400, 200)));
+            List<int> found = new List<int>();
+            layer.RTree.Search(new RectReal(0, 0, 500, 500), found);
+            Assert.Equal(new[] { first, second }, found);
+        }
+
+        [Fact]
+        public void DrawTrackCommanderTellsAfterCommandWhenAnActionIsKilled()
+        {
+            using (DrawTrackCommander commander = new DrawTrackCommander())
+            {
+                List<string> ended = new List<string>();
+                commander.AfterCommand += (sender, e) => ended.Add(e.ActionID);
+                DrawTrackAction action = new DrawTrackDefaultAction { ActionID = "draw" };
+                commander.KillAction(ref action);
+                Assert.Equal(new[] { "draw" }, ended);
+            }
         }
 
         [Fact]
