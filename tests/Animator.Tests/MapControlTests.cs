@@ -23,6 +23,11 @@ namespace Animator.Tests
                 OnMouseUp(new MouseEventArgs(button, 1, x, y, 0));
             }
 
+            public void Move(int x, int y)
+            {
+                OnMouseMove(new MouseEventArgs(MouseButtons.None, 0, x, y, 0));
+            }
+
             public void Drag(int x1, int y1, int x2, int y2)
             {
                 OnMouseMove(new MouseEventArgs(MouseButtons.None, 0, x1, y1, 0));
@@ -146,6 +151,31 @@ namespace Animator.Tests
 
             Assert.True(processed);
             Assert.Equal(Lorbefen.MediaGis.StringManager.Strings.AddarcAction_EndPoint, _commander.CurrentAction.Caption);
+        }
+
+        [Fact]
+        public void ReturnStartsTheNextPolylineAfresh()
+        {
+            _commander.DoCommand("POLYLINE");
+            Click(100, 100);
+            bool processed = false;
+            _commander.CurrentAction.OnActionDoCommand("A", ref processed);
+            Click(200, 100);
+            _map.Move(10, 10);
+            _commander.MapControl_KeyPress(_map, new KeyPressEventArgs((char)Keys.Return));
+
+            Click(100, 200);
+            Click(300, 200);
+            _map.Move(10, 10);
+            _commander.MapControl_KeyPress(_map, new KeyPressEventArgs((char)Keys.Return));
+
+            Assert.Null(_error);
+            var oids = _layer.GetAllRecords();
+            Assert.Equal(2, oids.Count);
+            PolylineShape second = (PolylineShape)_layer.LoadShape(oids[1]);
+            Assert.Equal(2, second.Points.Count);
+            Assert.Empty(second.ArcsStartIndex);
+            AssertNear(new RectReal(100, 200, 300, 200), second.Bounds);
         }
 
         [Fact]

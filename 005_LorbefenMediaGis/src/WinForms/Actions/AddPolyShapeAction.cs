@@ -739,6 +739,10 @@ namespace Lorbefen.MediaGis.WinForms.Actions
 				{
 					_CurrentIndex = 0;
 					_DefiningPoint = false;
+					_Shape.Points.SetCount(0);
+					if (arcstartIndexList != null)
+						arcstartIndexList.Clear();
+					_PolyCurrentAction = PolyCurrentAction.Line;
 				}
 
 				e.Handled = true;
