@@ -179,6 +179,19 @@ namespace Animator.Tests
         }
 
         [Fact]
+        public void ReturnRightAfterTheLastClickAddsThePolyline()
+        {
+            _commander.DoCommand("POLYLINE");
+            Click(100, 100);
+            Click(200, 100);
+            _commander.MapControl_KeyPress(_map, new KeyPressEventArgs((char)Keys.Return));
+
+            Assert.Null(_error);
+            Assert.Single(_layer.GetAllRecords());
+            Assert.Equal(2, _layer.LoadShape(_layer.GetAllRecords()[0]).Points.Count);
+        }
+
+        [Fact]
         public void ClickOnAShapeSelectsIt()
         {
             int oid = AddSquare(100, 100, 100);

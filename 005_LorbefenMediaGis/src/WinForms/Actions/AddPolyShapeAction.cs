@@ -697,8 +697,9 @@ namespace Lorbefen.MediaGis.WinForms.Actions
 					return;
 				}
 
-				// The uncommitted rubber point is removed before the shape is handed on.
-				_Shape.Points.RemoveAt(_CurrentIndex);
+				// The uncommitted rubber point, present once the mouse has moved since the last
+				// click, is removed before the shape is handed on.
+				_Shape.Points.SetCount(_CurrentIndex);
 
 				IntegerList arcstartIndexList = null;
 				if (_Shape is PolylineShape)
