@@ -192,6 +192,19 @@ namespace Animator.Tests
         }
 
         [Fact]
+        public void ReleasingARealtimeZoomDragOffTheMapResumesUpdates()
+        {
+            _commander.DoCommand("REALTIMEZOOM");
+            RectReal before = _map.Grapher.CurrentParams.VisualWindow;
+
+            _map.Drag(200, 150, 200, 320);
+            Application.DoEvents();
+
+            Assert.False(_map.InUpdate);
+            AssertNear(before, _map.Grapher.CurrentParams.VisualWindow);
+        }
+
+        [Fact]
         public void ClickOnAShapeSelectsIt()
         {
             int oid = AddSquare(100, 100, 100);

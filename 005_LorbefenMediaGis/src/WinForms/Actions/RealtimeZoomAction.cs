@@ -122,10 +122,13 @@ namespace Lorbefen.MediaGis.WinForms.Actions
 				return;
 			// Moving up gives a positive dy and a ratio below 1.
 			int dy = _StartPoint.Y - e.Y;
-			// A release outside the control's height is ignored and leaves the view and update
-			// state unchanged.
+			// A release outside the control's height leaves the view unchanged and only resumes
+			// the updates suspended at mouse down.
 			if (e.Y < 0 || e.Y > _WorkMapControl.Height)
+			{
+				_WorkMapControl.CancelUpdate();
 				return;
+			}
 
 			// Ratio = 1 - dy/height; with a 400 px control, dragging up 100 px gives 0.75 and down
 			// 100 px gives 1.25.
