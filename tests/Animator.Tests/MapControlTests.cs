@@ -205,6 +205,20 @@ namespace Animator.Tests
         }
 
         [Fact]
+        public void RightClickAfterARealtimeZoomLeavesTheView()
+        {
+            _commander.DoCommand("REALTIMEZOOM");
+            _map.Drag(200, 150, 200, 100);
+            Application.DoEvents();
+            RectReal zoomed = _map.Grapher.CurrentParams.VisualWindow;
+
+            _map.Mouse(MouseButtons.Right, 200, 250);
+            Application.DoEvents();
+
+            AssertNear(zoomed, _map.Grapher.CurrentParams.VisualWindow);
+        }
+
+        [Fact]
         public void ClickOnAShapeSelectsIt()
         {
             int oid = AddSquare(100, 100, 100);

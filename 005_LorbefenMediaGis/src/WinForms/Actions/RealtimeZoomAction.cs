@@ -117,6 +117,9 @@ namespace Lorbefen.MediaGis.WinForms.Actions
 
 		void RealtimeZoomAction_MouseUp(object sender,MouseEventArgs2D e)
 		{
+			// Only the left release that ends a drag under way applies the zoom.
+			if ((e.Button & System.Windows.Forms.MouseButtons.Left) == 0 || !_RealTimeZooming)
+				return;
 			_RealTimeZooming = false;
 			if (_WorkMapControl == null)
 				return;
