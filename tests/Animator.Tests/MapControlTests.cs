@@ -23,6 +23,11 @@ namespace Animator.Tests
                 OnMouseUp(new MouseEventArgs(button, 1, x, y, 0));
             }
 
+            public void Press(int x, int y)
+            {
+                OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+            }
+
             public void Move(int x, int y)
             {
                 OnMouseMove(new MouseEventArgs(MouseButtons.None, 0, x, y, 0));
@@ -216,6 +221,18 @@ namespace Animator.Tests
             Application.DoEvents();
 
             AssertNear(zoomed, _map.Grapher.CurrentParams.VisualWindow);
+        }
+
+        [Fact]
+        public void EscapeDuringARealtimeZoomDragResumesUpdates()
+        {
+            _commander.DoCommand("REALTIMEZOOM");
+            _map.Press(200, 150);
+            _commander.MapControl_KeyPress(_map, new KeyPressEventArgs((char)Keys.Escape));
+            Application.DoEvents();
+
+            Assert.IsType<DefaultAction>(_commander.CurrentAction);
+            Assert.False(_map.InUpdate);
         }
 
         [Fact]

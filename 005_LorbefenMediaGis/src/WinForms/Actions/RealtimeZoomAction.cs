@@ -64,6 +64,10 @@ namespace Lorbefen.MediaGis.WinForms.Actions
 				_Buffer.Dispose();
 				_Buffer = null;
 			}
+			// Ending the action mid-drag (Escape or Return) resumes the updates suspended at mouse
+			// down.
+			if (_RealTimeZooming)
+				_WorkMapControl.CancelUpdate();
 			// _CursorGis is set only in Initialize; the hourglass setting saved there is restored
 			// here.
 			if (this.Commander.FocusedMapControl != null)
