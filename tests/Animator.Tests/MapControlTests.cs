@@ -24,6 +24,16 @@ namespace Animator.Tests
                 OnMouseUp(new MouseEventArgs(button, 1, x, y, 0));
             }
 
+            public void Press(int x, int y)
+            {
+                OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+            }
+
+            public void Move(int x, int y)
+            {
+                OnMouseMove(new MouseEventArgs(MouseButtons.None, 0, x, y, 0));
+            }
+
             public void Drag(int x1, int y1, int x2, int y2)
             {
                 OnMouseMove(new MouseEventArgs(MouseButtons.None, 0, x1, y1, 0));
@@ -152,6 +162,83 @@ namespace Animator.Tests
 
             Assert.True(processed);
             Assert.Equal(Lorbefen.MediaGis.StringManager.Strings.AddarcAction_EndPoint, _commander.CurrentAction.Caption);
+        }
+
+        [Fact]
+        public void ReturnStartsTheNextPolylineAfresh()
+        {
+            _commander.DoCommand("POLYLINE");
+            Click(100, 100);
+            bool processed = false;
+            _commander.CurrentAction.OnActionDoCommand("A", ref processed);
+            Click(200, 100);
+            _map.Move(10, 10);
+            _commander.MapControl_KeyPress(_map, new KeyPressEventArgs((char)Keys.Return));
+
+            Click(100, 200);
+            Click(300, 200);
+            _map.Move(10, 10);
+            _commander.MapControl_KeyPress(_map, new KeyPressEventArgs((char)Keys.Return));
+
+            Assert.Null(_error);
+            var oids = _layer.GetAllRecords();
+            Assert.Equal(2, oids.Count);
+            PolylineShape second = (PolylineShape)_layer.LoadShape(oids[1]);
+            Assert.Equal(2, second.Points.Count);
+            Assert.Empty(second.ArcsStartIndex);
+            AssertNear(new RectReal(100, 200, 300, 200), second.Bounds);
+        }
+
+        [Fact]
+        public void ReturnRightAfterTheLastClickAddsThePolyline()
+        {
+            _commander.DoCommand("POLYLINE");
+            Click(100, 100);
+            Click(200, 100);
+            _commander.MapControl_KeyPress(_map, new KeyPressEventArgs((char)Keys.Return));
+
+            Assert.Null(_error);
+            Assert.Single(_layer.GetAllRecords());
+            Assert.Equal(2, _layer.LoadShape(_layer.GetAllRecords()[0]).Points.Count);
+        }
+
+        [Fact]
+        public void ReleasingARealtimeZoomDragOffTheMapResumesUpdates()
+        {
+            _commander.DoCommand("REALTIMEZOOM");
+            RectReal before = _map.Grapher.CurrentParams.VisualWindow;
+
+            _map.Drag(200, 150, 200, 320);
+            Application.DoEvents();
+
+            Assert.False(_map.InUpdate);
+            AssertNear(before, _map.Grapher.CurrentParams.VisualWindow);
+        }
+
+        [Fact]
+        public void RightClickAfterARealtimeZoomLeavesTheView()
+        {
+            _commander.DoCommand("REALTIMEZOOM");
+            _map.Drag(200, 150, 200, 100);
+            Application.DoEvents();
+            RectReal zoomed = _map.Grapher.CurrentParams.VisualWindow;
+
+            _map.Mouse(MouseButtons.Right, 200, 250);
+            Application.DoEvents();
+
+            AssertNear(zoomed, _map.Grapher.CurrentParams.VisualWindow);
+        }
+
+        [Fact]
+        public void EscapeDuringARealtimeZoomDragResumesUpdates()
+        {
+            _commander.DoCommand("REALTIMEZOOM");
+            _map.Press(200, 150);
+            _commander.MapControl_KeyPress(_map, new KeyPressEventArgs((char)Keys.Escape));
+            Application.DoEvents();
+
+            Assert.IsType<DefaultAction>(_commander.CurrentAction);
+            Assert.False(_map.InUpdate);
         }
 
         [Fact]

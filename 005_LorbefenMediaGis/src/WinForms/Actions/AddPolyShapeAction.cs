@@ -697,8 +697,9 @@ namespace Lorbefen.MediaGis.WinForms.Actions
 					return;
 				}
 
-				// The uncommitted rubber point is removed before the shape is handed on.
-				_Shape.Points.RemoveAt(_CurrentIndex);
+				// The uncommitted rubber point, present once the mouse has moved since the last
+				// click, is removed before the shape is handed on.
+				_Shape.Points.SetCount(_CurrentIndex);
 
 				IntegerList arcstartIndexList = null;
 				if (_Shape is PolylineShape)
@@ -739,6 +740,10 @@ namespace Lorbefen.MediaGis.WinForms.Actions
 				{
 					_CurrentIndex = 0;
 					_DefiningPoint = false;
+					_Shape.Points.SetCount(0);
+					if (arcstartIndexList != null)
+						arcstartIndexList.Clear();
+					_PolyCurrentAction = PolyCurrentAction.Line;
 				}
 
 				e.Handled = true;

@@ -64,6 +64,10 @@ namespace Lorbefen.MediaGis.WinForms.Actions
 				_Buffer.Dispose();
 				_Buffer = null;
 			}
+			// Ending the action mid-drag (Escape or Return) resumes the updates suspended at mouse
+			// down.
+			if (_RealTimeZooming)
+				_WorkMapControl.CancelUpdate();
 			// _CursorGis is set only in Initialize; the hourglass setting saved there is restored
 			// here.
 			if (this.Commander.FocusedMapControl != null)
@@ -117,15 +121,21 @@ namespace Lorbefen.MediaGis.WinForms.Actions
 
 		void RealtimeZoomAction_MouseUp(object sender,MouseEventArgs2D e)
 		{
+			// Only the left release that ends a drag under way applies the zoom.
+			if ((e.Button & System.Windows.Forms.MouseButtons.Left) == 0 || !_RealTimeZooming)
+				return;
 			_RealTimeZooming = false;
 			if (_WorkMapControl == null)
 				return;
 			// Moving up gives a positive dy and a ratio below 1.
 			int dy = _StartPoint.Y - e.Y;
-			// A release outside the control's height is ignored and leaves the view and update
-			// state unchanged.
+			// A release outside the control's height leaves the view unchanged and only resumes
+			// the updates suspended at mouse down.
 			if (e.Y < 0 || e.Y > _WorkMapControl.Height)
+			{
+				_WorkMapControl.CancelUpdate();
 				return;
+			}
 
 			// Ratio = 1 - dy/height; with a 400 px control, dragging up 100 px gives 0.75 and down
 			// 100 px gives 1.25.
