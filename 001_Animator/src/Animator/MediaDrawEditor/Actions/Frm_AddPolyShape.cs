@@ -60,8 +60,8 @@ namespace Animator.MediaDrawEditor.Actions
         }
 
         /// <summary>
-        /// The action keeps its points and segment mode after a shape, so it finishes and the
-        /// commander starts a fresh one chained to it (line mode, no points) for the next shape.
+        /// After a shape the action finishes and the commander starts a fresh one chained to it
+        /// (line mode, no points) for the next shape.
         /// </summary>
         private void OnOutlineDone(object sender, TrackedShapeEventArgs e)
         {
