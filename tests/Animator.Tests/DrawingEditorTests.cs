@@ -510,6 +510,29 @@ namespace Animator.Tests
             });
         }
 
+        [Fact]
+        public void VertexEditorReportsABadCoordinateAndKeepsTheCorrectedOne()
+        {
+            Edit(NewItem(), ed =>
+            {
+                Draw(ed, "polylineItem", 50, 50, 150, 60, 200, 160);
+                Click(ed, "mediaRectangleItem");
+                PointReal vertex = Canvas(ed).LoadShape(1).Points[1];
+                ClickAt(ed, MouseButtons.Left, vertex.X, vertex.Y);
+                List<string> shown = Click(ed, "editVertexItem", f =>
+                {
+                    // an empty box is reported and the dialog stays open for the correction
+                    Set(f, "txt_PosX", "");
+                    PressOk(f);
+                    Assert.True(f.Visible);
+                    Set(f, "txt_PosX", "120");
+                    PressOk(f);
+                }, m => m.DialogResult = DialogResult.OK);
+                Assert.Equal(new[] { "Frm_VertexEditor", "MessageBoxForm" }, shown);
+                Assert.Equal(120, Canvas(ed).LoadShape(1).Points[1].X);
+            });
+        }
+
         /// <summary>A red 40x20 PNG outside the images folder, to be inserted.</summary>
         static string RedImage()
         {

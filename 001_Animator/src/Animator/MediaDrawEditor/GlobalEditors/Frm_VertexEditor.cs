@@ -120,12 +120,18 @@ namespace Animator.MediaDrawEditor.GlobalEditors
         /// </summary>
         private void btn_OK_Click(object sender, EventArgs e)
         {
-            // Both texts are parsed before anything is stored; double.Parse uses the current
-            // culture and throws on empty or non-numeric text, which leaves the point and the arc
-            // and curve lists unchanged.
-            CurrentEntity.Points[PointIndex] = Globals.Point2D(
-                                                double.Parse(txt_PosX.Text, NumberStyles.Number),
-                                                double.Parse(txt_PosY.Text, NumberStyles.Number));
+            // Both texts are parsed in the current culture before anything is stored; on empty or
+            // non-numeric text a message is shown and the dialog stays open, leaving the point and
+            // the arc and curve lists unchanged.
+            double x, y;
+            if (!double.TryParse(txt_PosX.Text, NumberStyles.Number, null, out x) ||
+                !double.TryParse(txt_PosY.Text, NumberStyles.Number, null, out y))
+            {
+                DevExpress.XtraEditors.XtraMessageBox.Show("Invalid Value");
+                DialogResult = DialogResult.None;
+                return;
+            }
+            CurrentEntity.Points[PointIndex] = Globals.Point2D(x, y);
 
             //Update ArcsOrBezier start indices collection.
             if (group_Arc.Enabled)
