@@ -74,6 +74,22 @@ namespace Animator.Tests
         }
 
         [Fact]
+        public void ImageFileGivenToTheDialogIsAddedStretchedToTheFrame()
+        {
+            Start(Home, form =>
+            {
+                // as pasting an image does (Mono's clipboard can't hold a bitmap): the saved file given to the dialog
+                string png = Path.Combine(TimelineGlobals.Preferences.MediaPath, "pasted.png");
+                using (Bitmap bitmap = new Bitmap(8, 8))
+                    bitmap.Save(png, ImageFormat.Png);
+                using (Animator.Dialogs.Frm_ImageTrackItem dialog = new Animator.Dialogs.Frm_ImageTrackItem())
+                    Assert.Equal(DialogResult.OK, dialog.EnterDialog(png));
+                Place(form);
+                Assert.Equal(ZoomMode.StretchToFrame, Assert.Single(Items<ImageTrackItem>(form)).ZoomMode);
+            });
+        }
+
+        [Fact]
         public void VideoIsConvertedAndShownOnTheTrack()
         {
             Start(Home, form =>

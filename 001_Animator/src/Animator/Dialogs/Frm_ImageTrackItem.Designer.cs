@@ -277,9 +277,9 @@ namespace Animator.Dialogs
             Track track = null;
             TrackControl trackControl = Program.MainWindow.TracksEditorControl.TrackControl;
 
+            edtZoomMode.SelectedIndex = 0;
             if (string.IsNullOrEmpty(fileName) || !System.IO.File.Exists(fileName))
             {
-                edtZoomMode.SelectedIndex = 0;
                 OpenFileDialog.InitialDirectory = Globals.Preferences.ImagesPath;
                 if (!EdPathButtonClick()) return DialogResult.Cancel;
 
