@@ -401,6 +401,34 @@ namespace Animator.Tests
         }
 
         [Fact]
+        public void EventListWithoutAnEditorKeepsTheEventEditedAtOnceAndTheOneAdded()
+        {
+            Start(Home, form =>
+            {
+                Assert.Null(EditorSession.Host); // no drawing editor is open
+                Layer layer = new AnimatorTrackItem().Cad.Layers[0];
+                int oid = layer.AddShape(Square(0, 0, 10));
+                layer.Go(oid);
+                AnimatorTrackItem.SaveShapeEvents(layer, new List<EventBase> { new EventShow(layer, oid) });
+                // an event index opens that event's editor at once, without the list
+                using (Frm_InspectorEvents events = new Frm_InspectorEvents())
+                    Assert.Equal(new[] { "Frm_EventShow" }, Answer(() => events.EnterDialog(new Lorbefen.MediaGis.WinForms.Commander(), layer, oid, null, 0),
+                        f => { Set(f, "textEditDelay", 700); PressOk(f); }));
+                Assert.Equal(700, ((EventShow)AnimatorTrackItem.LoadShapeEvents(layer, oid).Single()).Delay);
+
+                List<string> editors = null;
+                using (Frm_InspectorEvents events = new Frm_InspectorEvents())
+                    Assert.Equal(new[] { "Frm_InspectorEvents" }, Answer(() => events.EnterDialog(new Lorbefen.MediaGis.WinForms.Commander(), layer, oid, null, -1), f =>
+                    {
+                        editors = Click(f, "barButtonItem_Hide", Accept);
+                        f.Close();
+                    }));
+                Assert.Equal(new[] { "Frm_EventHide" }, editors);
+                Assert.IsType<EventHide>(AnimatorTrackItem.LoadShapeEvents(layer, oid)[1]);
+            });
+        }
+
+        [Fact]
         public void TemplateIsSavedAndLoadedIntoAnotherItem()
         {
             Start(Home, form =>

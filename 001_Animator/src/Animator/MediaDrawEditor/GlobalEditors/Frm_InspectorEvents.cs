@@ -236,12 +236,13 @@ namespace Animator.MediaDrawEditor.GlobalEditors
         /// <summary>
         /// Writes the events back to the layer and repaints the editor. It then sets m_finalized
         /// before clearing the commander, so the click action's Finalized callback does not try to
-        /// close the form a second time. This path needs a non-null EditorSession.Host.
+        /// close the form a second time. Without an EditorSession.Host there is no editor to repaint.
         /// </summary>
         private void FinalizeEdit()
         {
             SaveShowEvents();
-            Licensing.EditorSession.Host.DrawEditorControl.Repaint(false);
+            if (Licensing.EditorSession.Host != null)
+                Licensing.EditorSession.Host.DrawEditorControl.Repaint(false);
 
             m_finalized = true;
             m_actionRedShape.Commander.Clear();
