@@ -425,6 +425,12 @@ namespace Animator.Tests
                     }));
                 Assert.Equal(new[] { "Frm_EventHide" }, editors);
                 Assert.IsType<EventHide>(AnimatorTrackItem.LoadShapeEvents(layer, oid)[1]);
+
+                // a bare event list, no layer: the edit stays in the given list
+                List<EventBase> list = new List<EventBase> { new EventShow(layer, oid) };
+                using (Frm_InspectorEvents events = new Frm_InspectorEvents())
+                    Answer(() => events.EnterDialog(new Lorbefen.MediaGis.WinForms.Commander(), null, -1, list, 0), f => { Set(f, "textEditDelay", 800); PressOk(f); });
+                Assert.Equal(800, ((EventShow)list[0]).Delay);
             });
         }
 

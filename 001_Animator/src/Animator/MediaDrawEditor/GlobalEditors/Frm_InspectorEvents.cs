@@ -236,7 +236,8 @@ namespace Animator.MediaDrawEditor.GlobalEditors
         /// <summary>
         /// Writes the events back to the layer and repaints the editor. It then sets m_finalized
         /// before clearing the commander, so the click action's Finalized callback does not try to
-        /// close the form a second time. Without an EditorSession.Host there is no editor to repaint.
+        /// close the form a second time. Without an EditorSession.Host there is no editor to repaint,
+        /// and a bare event list (no layer) never attached a commander to clear.
         /// </summary>
         private void FinalizeEdit()
         {
@@ -245,7 +246,8 @@ namespace Animator.MediaDrawEditor.GlobalEditors
                 Licensing.EditorSession.Host.DrawEditorControl.Repaint(false);
 
             m_finalized = true;
-            m_actionRedShape.Commander.Clear();
+            if (m_actionRedShape.Commander != null)
+                m_actionRedShape.Commander.Clear();
         }
 
         /// <summary>
