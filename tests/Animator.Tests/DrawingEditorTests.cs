@@ -401,6 +401,40 @@ namespace Animator.Tests
         }
 
         [Fact]
+        public void EventListWithoutAnEditorKeepsTheEventEditedAtOnceAndTheOneAdded()
+        {
+            Start(Home, form =>
+            {
+                Assert.Null(EditorSession.Host); // no drawing editor is open
+                Layer layer = new AnimatorTrackItem().Cad.Layers[0];
+                int oid = layer.AddShape(Square(0, 0, 10));
+                layer.Go(oid);
+                AnimatorTrackItem.SaveShapeEvents(layer, new List<EventBase> { new EventShow(layer, oid) });
+                // an event index opens that event's editor at once, without the list
+                using (Frm_InspectorEvents events = new Frm_InspectorEvents())
+                    Assert.Equal(new[] { "Frm_EventShow" }, Answer(() => events.EnterDialog(new Lorbefen.MediaGis.WinForms.Commander(), layer, oid, null, 0),
+                        f => { Set(f, "textEditDelay", 700); PressOk(f); }));
+                Assert.Equal(700, ((EventShow)AnimatorTrackItem.LoadShapeEvents(layer, oid).Single()).Delay);
+
+                List<string> editors = null;
+                using (Frm_InspectorEvents events = new Frm_InspectorEvents())
+                    Assert.Equal(new[] { "Frm_InspectorEvents" }, Answer(() => events.EnterDialog(new Lorbefen.MediaGis.WinForms.Commander(), layer, oid, null, -1), f =>
+                    {
+                        editors = Click(f, "barButtonItem_Hide", Accept);
+                        f.Close();
+                    }));
+                Assert.Equal(new[] { "Frm_EventHide" }, editors);
+                Assert.IsType<EventHide>(AnimatorTrackItem.LoadShapeEvents(layer, oid)[1]);
+
+                // a bare event list, no layer: the edit stays in the given list
+                List<EventBase> list = new List<EventBase> { new EventShow(layer, oid) };
+                using (Frm_InspectorEvents events = new Frm_InspectorEvents())
+                    Answer(() => events.EnterDialog(new Lorbefen.MediaGis.WinForms.Commander(), null, -1, list, 0), f => { Set(f, "textEditDelay", 800); PressOk(f); });
+                Assert.Equal(800, ((EventShow)list[0]).Delay);
+            });
+        }
+
+        [Fact]
         public void TemplateIsSavedAndLoadedIntoAnotherItem()
         {
             Start(Home, form =>
@@ -507,6 +541,29 @@ namespace Animator.Tests
                 Click(ed, "selectNextNodeItem");
                 Click(ed, "selectNextNodeItem");
                 Assert.Equal(line.Points[1], ed.MediaCommander.CurrentPoint);
+            });
+        }
+
+        [Fact]
+        public void VertexEditorReportsABadCoordinateAndKeepsTheCorrectedOne()
+        {
+            Edit(NewItem(), ed =>
+            {
+                Draw(ed, "polylineItem", 50, 50, 150, 60, 200, 160);
+                Click(ed, "mediaRectangleItem");
+                PointReal vertex = Canvas(ed).LoadShape(1).Points[1];
+                ClickAt(ed, MouseButtons.Left, vertex.X, vertex.Y);
+                List<string> shown = Click(ed, "editVertexItem", f =>
+                {
+                    // an empty box is reported and the dialog stays open for the correction
+                    Set(f, "txt_PosX", "");
+                    PressOk(f);
+                    Assert.True(f.Visible);
+                    Set(f, "txt_PosX", "120");
+                    PressOk(f);
+                }, m => m.DialogResult = DialogResult.OK);
+                Assert.Equal(new[] { "Frm_VertexEditor", "MessageBoxForm" }, shown);
+                Assert.Equal(120, Canvas(ed).LoadShape(1).Points[1].X);
             });
         }
 
