@@ -313,15 +313,14 @@ namespace Animator.Tests
         {
             // One step records a square on each of three layers; the first layer is deleted before
             // the undo and the second before the redo.
-            Func<double, PolygonShape> square = x => new PolygonShape(new[] { new PointReal(x, x), new PointReal(x + 50, x), new PointReal(x + 50, x + 50), new PointReal(x, x) });
             Layer[] layers = { _layer, _cad.Layers[_cad.AddLayer("B")], _cad.Layers[_cad.AddLayer("C")] };
-            int[] oids = layers.Select(l => l.AddShape(square(100))).ToArray();
+            int[] oids = layers.Select(l => l.AddShape(TestHelpers.Square(100, 100, 50))).ToArray();
             _map.Undo.BeginUndo(UndoAction.Untransform);
             for (int i = 0; i < 3; i++)
                 _map.Undo.AddUndo(layers[i], oids[i], UndoAction.Untransform);
             _map.Undo.EndUndo();
             for (int i = 0; i < 3; i++)
-                layers[i].UpdateShape(oids[i], square(200));
+                layers[i].UpdateShape(oids[i], TestHelpers.Square(200, 200, 50));
 
             _cad.DeleteLayer("Shapes");
             _map.Undo.Undo();
