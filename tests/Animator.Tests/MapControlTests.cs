@@ -203,6 +203,21 @@ namespace Animator.Tests
         }
 
         [Fact]
+        public void PolyShapeOfADerivedPolygonTypeIsDrawnAndAdded()
+        {
+            // A type derived from PolygonShape takes neither the polyline nor the polygon branch.
+            _commander.RunAction(new AddPolyShapeAction { ShapeIndex = typeof(VideoTimeline.MediaDraw.Shapes.MediaBasePolygonShape) });
+            Click(100, 100);
+            Click(200, 100);
+            Click(200, 200);
+            Click(100, 200, MouseButtons.Right);
+
+            Assert.Null(_uiError);
+            Assert.Single(_layer.GetAllRecords());
+            AssertNear(new RectReal(100, 100, 200, 200), _layer.LoadShape(_layer.GetAllRecords()[0]).Bounds);
+        }
+
+        [Fact]
         public void ReleasingARealtimeZoomDragOffTheMapResumesUpdates()
         {
             _commander.DoCommand("REALTIMEZOOM");

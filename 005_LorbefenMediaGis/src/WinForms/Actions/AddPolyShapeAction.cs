@@ -132,6 +132,9 @@ namespace Lorbefen.MediaGis.WinForms.Actions
 				{
 					_Shape = new PolygonShape( 100 );
 					_Shape.BrushStyle.Style = FillStyle.None ;
+
+					_AuxPolygon = new PolygonShape( 100 );
+					_AuxPolygon.BrushStyle.Style = FillStyle.None;
 				}
 
 				// necesary for tracking
