@@ -218,6 +218,20 @@ namespace Animator.Tests
         }
 
         [Fact]
+        public void CircumscribedRegularPolygonHasItsEdgesOnTheRadiusCircle()
+        {
+            _commander.DoCommand("REGULARPOLYGON");
+            bool processed = false;
+            _commander.CurrentAction.OnActionDoCommand("4", ref processed);
+            _commander.CurrentAction.OnActionDoCommand("C", ref processed);
+            Click(200, 150);
+            Click(250, 150);
+
+            Assert.Single(_layer.GetAllRecords());
+            AssertNear(new RectReal(150, 100, 250, 200), _layer.LoadShape(_layer.GetAllRecords()[0]).Bounds);
+        }
+
+        [Fact]
         public void ReleasingARealtimeZoomDragOffTheMapResumesUpdates()
         {
             _commander.DoCommand("REALTIMEZOOM");

@@ -136,12 +136,13 @@ namespace Lorbefen.MediaGis.WinForms.Actions
             // infinite step and is not checked here.
             dAng = (2 * Math.PI) / numSides;
             dIni = Globals.Angle2D(Pt0, Pt1);
-            // Circumscribed mode turns the first vertex by half a step while keeping the same
-            // distance from the centre, so the radius point ends up between two vertices instead
-            // of on one. With 4 sides the vertex moves 45°.
+            // Circumscribed mode turns the first vertex by half a step and moves the vertices out
+            // to radius / cos(half a step), so the radius point ends up in the middle of an edge
+            // and every edge touches the radius circle. With 4 sides the vertex moves 45°.
             if (!inscribed)
             {
                 dIni = dIni + dAng / 2;
+                dRad = dRad / Math.Cos(dAng / 2);
                 Pt1 = new PointReal(Pt0.X + Math.Cos(dIni) * dRad,
                     Pt0.Y + Math.Sin(dIni) * dRad);
             }
