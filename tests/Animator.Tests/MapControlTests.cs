@@ -296,6 +296,30 @@ namespace Animator.Tests
         }
 
         [Fact]
+        public void ControlDragCopiesAShapeOfAnotherLayerWithItsValues()
+        {
+            DBColumnCollection columns = new DBColumnCollection();
+            columns.Add("Name", typeof(string), 20);
+            Layer other = _cad.Layers[_cad.AddLayer("B", columns)];
+            columns["Name"].Value = "kept";
+            int oid = other.AddShape(TestHelpers.Square(100, 100, 100), columns);
+            Click(150, 150);
+            Point from = Pixel(150, 150), to = Pixel(250, 150);
+            // Control.ModifierKeys is read from Mono's X11 key state table.
+            object keyboard = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Keyboard", TestHelpers.Any).GetValue(null);
+            byte[] keys = TestHelpers.Field<byte[]>(keyboard, "key_state_table");
+            keys[(int)Keys.ControlKey] = 0x80;
+            try { _map.Drag(from.X, from.Y, to.X, to.Y); }
+            finally { keys[(int)Keys.ControlKey] = 0; }
+
+            int copy = other.GetAllRecords().Single(o => o != oid);
+            AssertNear(new RectReal(200, 100, 300, 200), other.LoadShape(copy).Bounds);
+            other.Go(copy);
+            Assert.Equal("kept", other.Columns["Name"].Value);
+            AssertNear(new RectReal(100, 100, 200, 200), other.LoadShape(oid).Bounds);
+        }
+
+        [Fact]
         public void ReshapeLeavesAVertexTheDataSourceRefuses()
         {
             int oid = AddSquare(100, 100, 100);

@@ -396,16 +396,16 @@ namespace Lorbefen.MediaGis.WinForms
                                             ((TextShape)ent).FontHeightInPoints = prevFontSize;
 
                                         // With Control held alone the transformed shape is added
-                                        // as a new shape on the current layer, and its database
+                                        // as a new shape on the original's layer, and its database
                                         // columns are copied when an id above zero comes back. The
                                         // original shape is then left unchanged.
                                         bool createCopy = CheckShiftState ? System.Windows.Forms.Control.ModifierKeys == Keys.Control : false;
                                         if (createCopy)
                                         {
-                                            newShapeId = baseMapControl.DataSource.CurrentLayer().AddShape(ent);
+                                            newShapeId = sel.Layer.AddShape(ent);
                                             if (newShapeId > 0)
                                             {
-                                                baseMapControl.DataSource.CurrentLayer().CopyDBColumnsValues(shapeId, newShapeId);
+                                                sel.Layer.CopyDBColumnsValues(shapeId, newShapeId);
                                             }
                                             baseMapControl.RepaintRect(ent.Bounds);
                                         }
