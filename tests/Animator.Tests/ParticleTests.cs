@@ -109,5 +109,25 @@ namespace Animator.Tests
                 }
             }
         }
+
+        [Fact]
+        public void TweenToZoneNamesAZoneThatIsNoImageOrText()
+        {
+            using (Cad cad = new Cad())
+            using (Bitmap frame = new Bitmap(200, 200))
+            using (Graphics graphics = Graphics.FromImage(frame))
+            {
+                cad.New();
+                Layer layer = cad.Layers[cad.AddLayer("Shapes")];
+                PolygonShape box = TestHelpers.Square(0, 0, 10);
+                box.Name = "box";
+                EventParticleTweenToZone ev = new EventParticleTweenToZone(layer, layer.AddShape(box));
+                ev.BitmapZone1 = "Shapes.box";
+                ev.BitmapZone2 = "Shapes.box";
+                ev.Start(null, null, new Grapher(96, 96), frame);
+                ArgumentException error = Assert.Throws<ArgumentException>(() => ev.AnimateAt(TimeSpan.FromSeconds(0.5), graphics));
+                Assert.Contains("Shapes.box", error.Message);
+            }
+        }
     }
 }

@@ -182,8 +182,8 @@ namespace VideoTimeline.MediaDraw.EventsDef
 
 				Layer layerZ1;
 				Int32 oidZ1;
-				// Zones are looked up by the names saved with the project; an empty name or an
-				// unmatched shape type leaves the bitmap null.
+				// Zones are looked up by the names saved with the project; an empty name, a missing
+				// shape or one that is neither image nor text leaves the bitmap null and throws below.
 				BaseShape ppZone1 = this.Layer.Layers.DataSource.FindShapeByName( this.BitmapZone1, out layerZ1, out oidZ1 );
 
 				Layer layerZ2;
@@ -270,6 +270,11 @@ namespace VideoTimeline.MediaDraw.EventsDef
 						rectDst.Offset(-point.X, -point.Y);
 						srcBitmap2 = VideoTimeline.Engine.Utils.CreateBitmapImage(mt.Text, font, rectDst, fmt);
 					}
+				}
+
+				if ( srcBitmap1 == null || srcBitmap2 == null )
+				{
+					throw new System.ArgumentException( string.Format( "Shape not found or incorrect type (use only an image or text shape) {0}", srcBitmap1 == null ? this.BitmapZone1 : this.BitmapZone2 ) );
 				}
 
 				// Emitter settings below read this size, so it must be set before they are built.
