@@ -223,5 +223,14 @@ namespace Animator.Tests
             Assert.Equal(SequenceTargetZoom.FitWidth, zoomCopy.Sequence[0].Effect);
             Assert.Equal(700, zoomCopy.Sequence[0].KeepDuration.TotalMilliseconds);
         }
+
+        [Fact]
+        public void UrlIsValidOnlyWhenTheWholeTextIsOne()
+        {
+            Assert.True(MediaDrawUtils.IsValidUrl("https://www.example.com:8080/maps/@37.4,-122.1?q=a+b&x=%20#top"));
+            Assert.True(MediaDrawUtils.IsValidUrl("http://[::1]/images/photo.png"));
+            Assert.False(MediaDrawUtils.IsValidUrl("not a url"));
+            Assert.False(MediaDrawUtils.IsValidUrl("http://example.com/<b>"));
+        }
     }
 }

@@ -84,12 +84,13 @@ namespace VideoTimeline.MediaDraw
        
         #region public static bool IsValidUrl(string url)
         /// <summary>
-        /// Every part of the pattern is optional, so it matches any string, including an empty one;
-        /// a null url throws.
+        /// The whole url must match: scheme, path and fragment are each optional, so an empty string
+        /// passes but text with a space or another character outside the pattern does not; a null
+        /// url throws.
         /// </summary>
         public static bool IsValidUrl(string url)
         {
-            Regex rgxUrl = new Regex(@"(([a-zA-Z][0-9a-zA-Z+\-\.]*:)?/{0,2}[0-9a-zA-Z;/?:@&=+$\.\-_!~*'()%]+)?(#[0-9a-zA-Z;/?:@&=+$\.\-_!~*'()%]+)?");
+            Regex rgxUrl = new Regex(@"^(([a-zA-Z][0-9a-zA-Z+\-\.]*:)?/{0,2}[0-9a-zA-Z;/?:@&=+$,\.\-_!~*'()%\[\]]+)?(#[0-9a-zA-Z;/?:@&=+$,\.\-_!~*'()%]+)?\z");
             return rgxUrl.IsMatch(url);
         }
         #endregion
