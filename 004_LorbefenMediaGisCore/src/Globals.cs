@@ -529,11 +529,11 @@ namespace Lorbefen.MediaGis.Core
             if (shape is PointShape || shape is PlaceShape)
             {
                 start = shape.Points[0];
-                // The ellipse box is distance wide, so around a point the buffer reaches distance
-                // / 2 from the centre rather than distance.
+                // The ellipse box reaches distance on every side, so around a point the buffer
+                // reaches distance from the centre, as a line's band does.
                 Polys = new EllipseShape(
-                Point2D(start.X - distance / 2.0, start.Y - distance / 2.0),
-                Point2D(start.X + distance / 2.0, start.Y + distance / 2.0));
+                Point2D(start.X - distance, start.Y - distance),
+                Point2D(start.X + distance, start.Y + distance));
                 Polys.UpdateBounds(null);
                 return Polys;
 

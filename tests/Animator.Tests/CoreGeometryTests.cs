@@ -24,6 +24,15 @@ namespace Animator.Tests
         }
 
         [Fact]
+        public void BufferReachesTheDistanceAroundPointsAndLines()
+        {
+            // Both buffers reach 2 from the shape: the line's band and the point's circle alike.
+            PolylineShape line = new PolylineShape(new[] { new PointReal(0, 0), new PointReal(10, 0) });
+            Assert.Equal(2, Globals.CreateBufferFromShape(line, 40, 2).Bounds.Emax.Y, 6);
+            Assert.Equal(new RectReal(-2, -2, 2, 2), Globals.CreateBufferFromShape(new PointShape(new PointReal(0, 0)), 40, 2).Bounds);
+        }
+
+        [Fact]
         public void ReducePolylineKeepsCorners()
         {
             // Points along an L with small wobbles: only the three corners stay.
