@@ -2206,9 +2206,9 @@ namespace Lorbefen.MediaGis.Core
             }
         }
         /// <summary>
-        /// Converts the selected short polylines, rectangles and images into new polygons in the
-        /// same layer, then deletes the whole selection. That includes shapes that were not
-        /// converted.
+        /// Converts the selected polylines of two or more points, rectangles and images into new
+        /// polygons in the same layer, then deletes the whole selection. That includes shapes that
+        /// were not converted.
         /// </summary>
         public void SelectionToPolygon()
         {
@@ -2230,7 +2230,7 @@ namespace Lorbefen.MediaGis.Core
             for (int i = 0; i < list.Count; i++)
             {
                 shape = list[i].Layer.LoadShape(list[i].Oid);
-                if (shape != null && ((shape is PolylineShape) && (shape.Points.Count < 3) ||
+                if (shape != null && ((shape is PolylineShape) && (shape.Points.Count > 1) ||
                     (shape is RectangleShape) || (shape is ImageShape)))
                 {
                     s = new PolygonShape(shape.DrawPoints.Count);

@@ -81,6 +81,28 @@ namespace Animator.Tests
         }
 
         [Fact]
+        public void SelectionToPolygonConvertsALongPolyline()
+        {
+            using (Cad cad = new Cad())
+            using (GraphicMaster map = new GraphicMaster())
+            {
+                Layer layer = NewLayer(cad);
+                map.DataSource = cad;
+                PolylineShape line = new PolylineShape(new[] { new PointReal(0, 0), new PointReal(10, 0), new PointReal(10, 10) });
+                line.UpdateBounds(null);
+                map.Selection.Add(layer, layer.AddShape(line));
+
+                map.SelectionToPolygon();
+
+                // The line is replaced by a closed polygon through its three points.
+                List<int> left = layer.GetAllRecords();
+                Assert.Single(left);
+                Assert.IsType<PolygonShape>(layer.LoadShape(left[0]));
+                Assert.Equal(4, layer.LoadShape(left[0]).Points.Count);
+            }
+        }
+
+        [Fact]
         public void SavedXmlOpensWithTheSameShapes()
         {
             string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xml");
