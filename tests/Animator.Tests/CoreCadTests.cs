@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using Lorbefen.MediaGis.Core;
+using VideoTimeline.MemCad;
 using Xunit;
 using static Animator.Tests.TestHelpers;
 
@@ -108,6 +109,29 @@ namespace Animator.Tests
             finally
             {
                 File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void MemoryCadCopiesEventsAndTheSourceKeepsThem()
+        {
+            using (MemoryCad cad = new MemoryCad())
+            {
+                cad.New();
+                var columns = new DBColumnCollection();
+                DBColumn events = columns.Add("Events", typeof(byte[]));
+                Layer layer = cad.Layers[cad.AddLayer("Shapes", columns)];
+                events.Value = new byte[] { 1 };
+                int source = layer.AddShape(Square(0, 0, 10), columns);
+                events.Value = new byte[] { 2 };
+                int dest = layer.AddShape(Square(20, 0, 10), columns);
+
+                layer.CopyDBColumnsValues(source, dest);
+                foreach (int oid in new[] { source, dest })
+                {
+                    layer.Go(oid);
+                    Assert.Equal(new byte[] { 1 }, layer.Columns["Events"].Value);
+                }
             }
         }
     }

@@ -836,11 +836,8 @@ namespace VideoTimeline.MemCad
             {
                 return;
             }
-            // The two records trade their Events arrays; the source ends up with the destination's
-            // old value.
-            Byte[] buffer = sourceShape.Events;
-            sourceShape.Events = destShape.Events;
-            destShape.Events = buffer;
+            // The destination takes the source's Events array; the source keeps its own.
+            destShape.Events = sourceShape.Events;
         }
 
         public override int LayerCurrentRowGetNumPoints(Layer layer, EnumeratorData enumData)
