@@ -134,5 +134,22 @@ namespace Animator.Tests
                 }
             }
         }
+
+        [Fact]
+        public void MemoryCadRebuildKeepsIndexZeroShapesOutOfTheTree()
+        {
+            using (MemoryCad cad = new MemoryCad())
+            {
+                cad.New();
+                Layer layer = cad.Layers[cad.AddLayer("Shapes")];
+                layer.AddShape(Square(0, 0, 10));
+                layer.AddShape(new NoneShape());
+
+                layer.RebuildTree();
+                int nodes = 0, entries = 0;
+                layer.RTree.FillFactor(ref nodes, ref entries);
+                Assert.Equal(1, entries);
+            }
+        }
     }
 }

@@ -1020,7 +1020,8 @@ namespace VideoTimeline.MemCad
                     pos++;
                 }
             }
-            // The tree is rebuilt after all swaps, from the non-deleted shapes and their IDs.
+            // The tree is rebuilt after all swaps, from the non-deleted shapes above index 0 and
+            // their IDs.
             layer.RebuildTree();
 
             // get result oid
@@ -1257,10 +1258,10 @@ namespace VideoTimeline.MemCad
 
             RectReal rect;
             // Tree entries are keyed by each shape's ID, which DoSendShape keeps equal to its
-            // dictionary key.
+            // dictionary key. Index-0 shapes stay out, as in LayerAddShape.
             foreach (MemoryShape memShape in memLayer.Shapes.Values)
             {
-                if (!memShape.Deleted)
+                if (!memShape.Deleted && memShape.ShapeIndex > 0)
                 {
                     rect = new RectReal(memShape.Xmin, memShape.Ymin, memShape.Xmax, memShape.Ymax);
                     layer.RTree.Insert(rect, memShape.ID);
