@@ -315,6 +315,20 @@ namespace Animator.Tests
         }
 
         [Fact]
+        public void ArrowsMoveNothingWhileTransformsAreOff()
+        {
+            using (Form form = Timeline(out TrackControl control, out TrackCommander commander))
+            {
+                commander.DefaultCanTransform = false;
+                Track track = control.TracksSource.Tracks[0];
+                int oid = track.AddTrackItem(new AudioTrackItem("a.wav", TimeSpan.FromSeconds(10), TimeSpan.FromSeconds(16), 1));
+                control.Selection.Add(track, oid);
+                typeof(Control).GetMethod("OnKeyUp", Any).Invoke(control, new object[] { new KeyEventArgs(Keys.Left) });
+                Assert.Equal(10000, ((BaseTrackItem)track.LoadTrackItem(oid)).TrackStart.TotalMilliseconds, 0);
+            }
+        }
+
+        [Fact]
         public void ShapesAddedToAZappedDrawingLayerAreFound()
         {
             Layer layer = new AnimatorTrackItem("anim", TimeSpan.Zero, TimeSpan.FromSeconds(1), 1).Cad.Layers[0];

@@ -554,7 +554,7 @@ namespace VideoTimeline.CommanderCore
 
             TrackControl TrackCtrl = Commander.TrackControl;
 
-            if (TrackCtrl == null || TrackCtrl.Selection.Count == 0)
+            if (TrackCtrl == null || TrackCtrl.Selection.Count == 0 || !Commander.DefaultCanTransform)
             {
                 return;
             }

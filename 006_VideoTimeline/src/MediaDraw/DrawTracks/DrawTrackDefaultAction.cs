@@ -693,7 +693,7 @@ namespace VideoTimeline.MediaDraw.DrawTracks
             {
                 return;
             }
-            if (trackctrl.Selection.Count == 0)
+            if (trackctrl.Selection.Count == 0 || !Commander.DefaultCanTransform)
             {
                 return;
             }
