@@ -836,11 +836,8 @@ namespace VideoTimeline.MemCad
             {
                 return;
             }
-            // The two records trade their Events arrays; the source ends up with the destination's
-            // old value.
-            Byte[] buffer = sourceShape.Events;
-            sourceShape.Events = destShape.Events;
-            destShape.Events = buffer;
+            // The destination takes the source's Events array; the source keeps its own.
+            destShape.Events = sourceShape.Events;
         }
 
         public override int LayerCurrentRowGetNumPoints(Layer layer, EnumeratorData enumData)
@@ -1023,7 +1020,8 @@ namespace VideoTimeline.MemCad
                     pos++;
                 }
             }
-            // The tree is rebuilt after all swaps, from the non-deleted shapes and their IDs.
+            // The tree is rebuilt after all swaps, from the non-deleted shapes above index 0 and
+            // their IDs.
             layer.RebuildTree();
 
             // get result oid
@@ -1260,10 +1258,10 @@ namespace VideoTimeline.MemCad
 
             RectReal rect;
             // Tree entries are keyed by each shape's ID, which DoSendShape keeps equal to its
-            // dictionary key.
+            // dictionary key. Index-0 shapes stay out, as in LayerAddShape.
             foreach (MemoryShape memShape in memLayer.Shapes.Values)
             {
-                if (!memShape.Deleted)
+                if (!memShape.Deleted && memShape.ShapeIndex > 0)
                 {
                     rect = new RectReal(memShape.Xmin, memShape.Ymin, memShape.Xmax, memShape.Ymax);
                     layer.RTree.Insert(rect, memShape.ID);
