@@ -78,13 +78,21 @@ namespace Animator.Tests
         }
 
         [Fact]
-        public void ScaleEditorKeepsTheScaleForANonNumericEntry()
+        public void ScaleEditorKeepsTheScaleForANonNumericEntryAndTakesAnEmptyTimeAsZero()
         {
             OnAShape(ed =>
             {
-                EventScale scale = AddEvent<EventScale>(ed, "barButtonItem_Scale", "Frm_EventScale", f => { Set(f, "_tbxFrom", "abc"); Set(f, "_tbxTo", "2.5"); PressOk(f); });
+                EventScale scale = AddEvent<EventScale>(ed, "barButtonItem_Scale", "Frm_EventScale", f =>
+                {
+                    Set(f, "_tbxFrom", "abc");
+                    Set(f, "_tbxTo", "2.5");
+                    Set(f, "_tbxDelay", "");
+                    Set(f, "_tbxDuration", "");
+                    PressOk(f);
+                });
                 Assert.Equal(100, scale.ScaleFrom);
                 Assert.Equal(2.5, scale.ScaleTo);
+                Assert.Equal(new[] { 0.0, 0.0 }, new[] { scale.Delay, scale.Duration });
             });
         }
 

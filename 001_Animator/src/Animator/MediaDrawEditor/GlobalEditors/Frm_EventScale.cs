@@ -97,10 +97,10 @@ namespace Animator.MediaDrawEditor.GlobalEditors {
       }
 
       es.Enabled= _checkEdit.Checked;
-      // The delay and duration masks allow only digits, but an empty box converts to 0 and a very
-      // long number overflows Int32.
-      es.Delay = Convert.ToInt32(_tbxDelay.EditValue);
-      es.Duration = Convert.ToInt32(_tbxDuration.EditValue);
+      // The delay and duration masks allow only digits or nothing; an empty box stores 0 and a
+      // very long number overflows Int32.
+      es.Delay = _tbxDelay.Text.Length == 0 ? 0 : Convert.ToInt32(_tbxDelay.EditValue);
+      es.Duration = _tbxDuration.Text.Length == 0 ? 0 : Convert.ToInt32(_tbxDuration.EditValue);
       es.EasingFunction = _easingFunctionControl.SelectedEasing;
       // Casting the index back assumes the combo items are the ScaleAxis names in declaration
       // order with values 0, 1, 2 and so on, as filled above.
