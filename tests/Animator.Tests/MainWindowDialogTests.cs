@@ -74,7 +74,7 @@ namespace Animator.Tests
         }
 
         [Fact]
-        public void ImageFileGivenToTheDialogIsAddedStretchedToTheFrame()
+        public void ImageFileGivenToTheDialogIsAddedStretchedToTheFrameWhereTheTimelineIsShown()
         {
             Start(Home, form =>
             {
@@ -82,10 +82,13 @@ namespace Animator.Tests
                 string png = Path.Combine(TimelineGlobals.Preferences.MediaPath, "pasted.png");
                 using (Bitmap bitmap = new Bitmap(8, 8))
                     bitmap.Save(png, ImageFormat.Png);
+                form.TracksEditor.TrackControl.Panning(3000, 0);
                 using (Animator.Dialogs.Frm_ImageTrackItem dialog = new Animator.Dialogs.Frm_ImageTrackItem())
                     Assert.Equal(DialogResult.OK, dialog.EnterDialog(png));
                 Place(form);
-                Assert.Equal(ZoomMode.StretchToFrame, Assert.Single(Items<ImageTrackItem>(form)).ZoomMode);
+                ImageTrackItem item = Assert.Single(Items<ImageTrackItem>(form));
+                Assert.Equal(ZoomMode.StretchToFrame, item.ZoomMode);
+                Assert.Equal(3, item.TrackStart.TotalSeconds, 1);
             });
         }
 

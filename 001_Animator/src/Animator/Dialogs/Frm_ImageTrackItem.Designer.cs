@@ -278,12 +278,11 @@ namespace Animator.Dialogs
             TrackControl trackControl = Program.MainWindow.TracksEditorControl.TrackControl;
 
             edtZoomMode.SelectedIndex = 0;
+            edtStart.Value = (decimal)trackControl.Grapher.CurrentParams.VisualWindow.Xmin;
             if (string.IsNullOrEmpty(fileName) || !System.IO.File.Exists(fileName))
             {
                 OpenFileDialog.InitialDirectory = Globals.Preferences.ImagesPath;
                 if (!EdPathButtonClick()) return DialogResult.Cancel;
-
-                edtStart.Value = (decimal)trackControl.Grapher.CurrentParams.VisualWindow.Xmin;
 
                 DialogResult d = ShowDialog();
                 if (d != DialogResult.OK || string.IsNullOrEmpty(edtPath.Text) || !System.IO.File.Exists(edtPath.Text))
