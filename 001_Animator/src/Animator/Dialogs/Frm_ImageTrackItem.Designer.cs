@@ -241,7 +241,7 @@ namespace Animator.Dialogs
 
             this.OpenFileDialog.DefaultExt = "*.bmp";
             this.OpenFileDialog.Filter = "Windows Bitmap (*.bmp)|*.bmp|Windows Metafile (*.wmf)|*.wmf|Windows Enhanced " +
-                "Metafile (*.emf)|*.emf|JPEG (*.jpeg)|*.jpeg|PNG (*.png)|*.png";
+                "Metafile (*.emf)|*.emf|JPEG (*.jpg;*.jpeg)|*.jpg;*.jpeg|PNG (*.png)|*.png";
             this.OpenFileDialog.Title = Animator.Localization.Strings.ImageTrackItems_SelectImage;
 
             this.AcceptButton = this.btnOk;
