@@ -241,7 +241,7 @@ namespace Animator.Dialogs
 
             this.OpenFileDialog.DefaultExt = "*.bmp";
             this.OpenFileDialog.Filter = "Windows Bitmap (*.bmp)|*.bmp|Windows Metafile (*.wmf)|*.wmf|Windows Enhanced " +
-                "Metafile (*.emf)|*.emf|JPEG (*.jpeg)|*.jpeg|PNG (*.png)|*.png";
+                "Metafile (*.emf)|*.emf|JPEG (*.jpg;*.jpeg)|*.jpg;*.jpeg|PNG (*.png)|*.png";
             this.OpenFileDialog.Title = Animator.Localization.Strings.ImageTrackItems_SelectImage;
 
             this.AcceptButton = this.btnOk;
@@ -278,12 +278,11 @@ namespace Animator.Dialogs
             TrackControl trackControl = Program.MainWindow.TracksEditorControl.TrackControl;
 
             edtZoomMode.SelectedIndex = 0;
+            edtStart.Value = (decimal)trackControl.Grapher.CurrentParams.VisualWindow.Xmin;
             if (string.IsNullOrEmpty(fileName) || !System.IO.File.Exists(fileName))
             {
                 OpenFileDialog.InitialDirectory = Globals.Preferences.ImagesPath;
                 if (!EdPathButtonClick()) return DialogResult.Cancel;
-
-                edtStart.Value = (decimal)trackControl.Grapher.CurrentParams.VisualWindow.Xmin;
 
                 DialogResult d = ShowDialog();
                 if (d != DialogResult.OK || string.IsNullOrEmpty(edtPath.Text) || !System.IO.File.Exists(edtPath.Text))
