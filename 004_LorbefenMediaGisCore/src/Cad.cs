@@ -284,6 +284,8 @@ namespace Lorbefen.MediaGis.Core
 			{
 				Close();
 			}
+			// A drawing never opened still holds Initialize's blank tables, which reading would add to.
+			_Storage.Tables.Clear();
 			// DTDs are refused and no resolver is set, so reading cannot fetch external entities.
 			XmlReaderSettings settings = new XmlReaderSettings();
 			settings.DtdProcessing = DtdProcessing.Prohibit;

@@ -104,6 +104,13 @@ namespace Animator.Tests
                         bounds.Add(layer.LoadShape(oid).Bounds);
                     Assert.Equal(new[] { new RectReal(0, 0, 10, 10), new RectReal(40, 10, 60, 30) }, bounds);
                 }
+                using (Cad cad = new Cad())
+                {
+                    // A new instance, never opened, loads the file too.
+                    cad.Open(file);
+                    Assert.True(cad.IsOpened);
+                    Assert.Equal(2, cad.Layers["Shapes"].GetAllRecords().Count);
+                }
             }
             finally
             {
