@@ -60,5 +60,13 @@ namespace Animator.Tests
             Assert.Contains("col", error.Message);
             Assert.Null(solver.Expression);
         }
+
+        [Fact]
+        public void LikeEscapedUnderscoreIsLiteral()
+        {
+            ExpressionSolver solver = new ExpressionSolver(CreateTownsLayer());
+            solver.ParseExpression("'a_b' like 'a!_b' escape '!'");
+            Assert.True(solver.Expression.AsBoolean);
+        }
     }
 }

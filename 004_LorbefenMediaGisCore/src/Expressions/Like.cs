@@ -130,12 +130,12 @@ namespace Lorbefen.MediaGis.Core.Expressions
           OnlyUnderscores = true;
       }
 
-      // Only '_' wildcards: the whole pattern is matched from the start and must equal the text
-      // length.
+      // Only '_' wildcards: the escape characters are dropped as below, and the whole pattern is
+      // matched from the start and must equal the text length.
       if (OnlyUnderscores && !HasPers)
       {
         item = LikeList.Add();
-        item.LikeText = Str;
+        item.LikeText = EscChar == '\0' ? Str : Str.Replace(EscChar.ToString(), String.Empty);
         item.LikePos = LikePos.Left;
         item.LikeCode = LikeCode.OnlyUnderscores;
         return;
