@@ -98,16 +98,15 @@ namespace Lorbefen.MediaGis.Core
 		
 		
 		/// <summary>
-		/// The centroid of the other shape is computed into x and y, but the test runs on this
-		/// shape's first point at zero aperture; the result is true only when that point code is
-		/// -1.
+		/// The centroid of the other shape is tested against this line at zero aperture; it is
+		/// contained when it lies on a vertex or a segment.
 		/// </summary>
 		public override bool ContainsCentroid(BaseShape shape)
 		{
 			double distance = 0, x, y;
 			shape.Centroid(out x, out y);
-			int pointCode = DrawPoints.PointOnPolyLine2D(Points[0], ref distance, 0, TransformMatrix);
-			return pointCode == Globals.PICKED_SEGMENT;
+			int pointCode = DrawPoints.PointOnPolyLine2D(Globals.Point2D(x, y), ref distance, 0, TransformMatrix);
+			return pointCode >= Globals.PICKED_SEGMENT;
 		}	//	ContainsCentroid()
 		
 		

@@ -36,5 +36,14 @@ namespace Animator.Tests
             List<PointReal> reduced = DouglasPeuckerLineSimplifier.Simplify(line, 0.1);
             Assert.Equal(new[] { new PointReal(0, 0), new PointReal(10, 0), new PointReal(10, 10) }, reduced);
         }
+
+        [Fact]
+        public void LineContainsCentroidOfAPointOnIt()
+        {
+            PolylineShape line = new PolylineShape(new[] { new PointReal(0, 0), new PointReal(10, 0) });
+            Assert.True(line.ContainsCentroid(new PointShape(new PointReal(5, 0))));
+            Assert.True(line.ContainsCentroid(new PointShape(new PointReal(10, 0))));
+            Assert.False(line.ContainsCentroid(new PointShape(new PointReal(5, 3))));
+        }
     }
 }
