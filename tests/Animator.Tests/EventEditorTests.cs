@@ -71,7 +71,10 @@ namespace Animator.Tests
         {
             OnAShape(ed =>
             {
-                Assert.Equal(42, AddEvent<EventMove>(ed, "barButtonItem_Move", "Frm_EventMove", Setting("spinX", 42m)).X);
+                // the delay box emptied as a user does, in its text box
+                EventMove move = AddEvent<EventMove>(ed, "barButtonItem_Move", "Frm_EventMove", f => { Set(f, "spinX", 42m); Field<Control>(f, "ceDelay").Controls[0].Text = ""; PressOk(f); });
+                Assert.Equal(42, move.X);
+                Assert.Equal(0, move.Delay);
                 Assert.Equal(33, AddEvent<EventRotate>(ed, "barButtonItem_Rotate", "Frm_EventRotate", Setting("txtRotationAngle", "33")).RotationAngle);
                 Assert.Equal(2.5, AddEvent<EventScale>(ed, "barButtonItem_Scale", "Frm_EventScale", Setting("_tbxTo", "2.5")).ScaleTo);
             });

@@ -8,6 +8,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Mask;
 using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
@@ -104,7 +105,7 @@ namespace DevExpress.XtraEditors
         protected override void OnMouseUp(MouseEventArgs e) { base.OnMouseUp(e); pressed = false; Invalidate(); }
     }
 
-    /// <summary>Single-line text editor; EditValue keeps the object last given, or the typed text.</summary>
+    /// <summary>Single-line text editor; EditValue keeps the object last given, or the typed text (null when a numeric mask's box is emptied).</summary>
     public class TextEdit : EditorHost
     {
         object editValue;
@@ -114,7 +115,7 @@ namespace DevExpress.XtraEditors
         internal TextEdit(RepositoryItemTextEdit properties, Control inner) : base(properties, inner)
         {
             if (inner is TextBox)
-                inner.TextChanged += (s, e) => { if (setting) return; editValue = inner.Text; RaiseEditValueChanged(); };
+                inner.TextChanged += (s, e) => { if (setting) return; editValue = inner.Text.Length == 0 && Settings.Mask.MaskType == MaskType.Numeric ? null : inner.Text; RaiseEditValueChanged(); };
             ApplyProperties();
         }
         public RepositoryItemTextEdit Properties => Settings;
