@@ -81,8 +81,9 @@ namespace Animator.Tests
         {
             Globals.Preferences.GeneralError -= OnError;
             Application.ThreadException -= OnUiError;
-            _commander.Dispose();
+            // the form first: its map loses the focus then, and the commander resumes its default action, which throws once the commander is disposed
             _form.Dispose();
+            _commander.Dispose();
             _cad.Dispose();
         }
 
